@@ -1,0 +1,10 @@
+namespace Common.Domain.CId.Watchlist
+{
+    /// <summary>
+    /// Key identifies which watchlist changed.
+    /// </summary>
+    public interface ISymbolsChangedEventListener
+    {
+        void OnSymbolsChanged(string key);
+    }
+}

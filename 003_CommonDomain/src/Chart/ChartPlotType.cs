@@ -1,0 +1,14 @@
+namespace Common.Domain.Chart
+{
+    /// <summary>
+    /// How price data is drawn on the chart.
+    /// </summary>
+    public enum ChartPlotType
+    {
+        Bars,
+        CandleSticks,
+        Line,
+        Dots,
+        Area
+    }
+}

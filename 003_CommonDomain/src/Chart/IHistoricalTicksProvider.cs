@@ -1,0 +1,15 @@
+using Common.Domain.TickData;
+using System;
+
+namespace Common.Domain.Chart
+{
+    /// <summary>
+    /// The DateTime in Loaded accompanies the batch of ticks it delivers.
+    /// </summary>
+    public interface IHistoricalTicksProvider
+    {
+        event Action<IHistoricalTicksProvider, ITickData[], DateTime> Loaded;
+        void StopLoading();
+        void GetTickData(LoadTickDataTask task);
+    }
+}

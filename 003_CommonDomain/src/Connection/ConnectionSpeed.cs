@@ -1,0 +1,11 @@
+namespace Common.Domain.Connection
+{
+    /// <summary>
+    /// Slow triggers the SlowConnection disconnect path.
+    /// </summary>
+    public enum ConnectionSpeed
+    {
+        Slow,
+        Normal
+    }
+}

@@ -1,0 +1,12 @@
+namespace Common.Domain.Copy.Followers {
+  /// <summary>
+  /// Life cycle of a following.
+  /// </summary>
+  public enum FollowerStatus {
+    Started,
+    Stopping,
+    Stopped,
+    Error,
+    Deleted
+  }
+}

@@ -1,0 +1,7 @@
+namespace Common.Domain.Drawings.Beam
+{
+	public interface IDrawingWithExtendToInfinityOption
+	{
+		bool ExtendToInfinity { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Common.Domain.Drawings.Beam
+{
+	public interface IDrawingWithShowAngleOption
+	{
+		bool ShowAngle { get; set; }
+	}
+}

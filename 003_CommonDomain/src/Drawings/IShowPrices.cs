@@ -1,0 +1,7 @@
+namespace Common.Domain.Drawings
+{
+	public interface IShowPrices
+	{
+		bool ShowPrices { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace Common.Domain.Drawings.Pitchfork
+{
+    /// <summary>
+    /// Andrews is 0, so the default is the Andrews variant.
+    /// </summary>
+    public enum PitchforkType
+    {
+        Andrews,
+        Schiff,
+        ModifiedSchiff,
+    }
+}

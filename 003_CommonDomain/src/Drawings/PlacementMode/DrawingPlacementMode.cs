@@ -1,0 +1,11 @@
+namespace Common.Domain.Drawings.PlacementMode
+{
+    /// <summary>
+    /// DefaultPlacement is 0 and so is the default value.
+    /// </summary>
+    public enum DrawingPlacementMode
+    {
+        DefaultPlacement,
+        ManualPlacement,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.Domain.Drawings
+{
+	public enum RotationDirection
+	{
+		Counterclockwise,
+		Clockwise
+	}
+}

@@ -1,0 +1,33 @@
+namespace Common.Domain.Performance
+{
+	using System;
+
+	using Core.Framework.Extension.Domain.Profiling;
+
+	using JetBrains.Annotations;
+
+	/// <summary>
+	/// Static entry point for timing sections; it does nothing until a platform trace is supplied
+	/// through Initialize.
+	/// </summary>
+	public class CommonSystemTrace
+	{
+		[NotNull]
+		public static IDisposable Measure([NotNull] string sectionName, SystemTraceLoggingMode loggingMode = SystemTraceLoggingMode.LogStart | SystemTraceLoggingMode.LogEnd)
+		{
+			if (_platformSpecificSystemTrace != null)
+			{
+				return _platformSpecificSystemTrace.Start(sectionName, loggingMode);
+			}
+
+			return Core.Framework.Extension.Disposables.EmptyDisposable.Instance;
+		}
+
+		public static void Initialize(IPlatformSpecificSystemTrace platformSpecificSystemTrace)
+		{
+			_platformSpecificSystemTrace = platformSpecificSystemTrace;
+		}
+
+		private static IPlatformSpecificSystemTrace _platformSpecificSystemTrace;
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using Core.Container.Injecting;
+
+namespace Common.Domain.ProfileManagement.Enums
+{
+    /// <summary>
+    /// Implicit values 0 to 3; Married is the default value.
+    /// </summary>
+    public enum MaritalStatus
+    {
+        Married,
+        MarriedWithKids,
+        SingleParent,
+        Single
+    }
+}

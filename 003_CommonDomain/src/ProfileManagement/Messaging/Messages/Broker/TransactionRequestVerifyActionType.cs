@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+using Core.Container.Injecting;
+
+namespace Common.Domain.ProfileManagement.Messaging.Messages.Broker
+{
+    /// <summary>
+    /// Serialized in messages, so member values must stay as declared.
+    /// </summary>
+    [DataContract]
+    public enum TransactionRequestVerifyActionType
+    {
+        Accepted,
+        Declined
+    }
+}

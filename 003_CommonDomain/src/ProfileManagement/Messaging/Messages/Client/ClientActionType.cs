@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+using Core.Container.Injecting;
+
+namespace Common.Domain.ProfileManagement.Messaging.Messages.Client
+{
+    /// <summary>
+    /// Serialized message enum; Submitting is 0 and Submitted is 1.
+    /// </summary>
+    [DataContract]
+    public enum ClientActionType
+    {
+        Submitting,
+        Submitted
+    }
+}

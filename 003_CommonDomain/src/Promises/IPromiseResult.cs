@@ -1,0 +1,14 @@
+using System.Diagnostics.CodeAnalysis;
+using Core.Container.Injecting;
+using Core.Framework;
+
+namespace Common.Domain.Promises
+{
+	/// <summary>
+	/// Succeed tells whether the promised operation succeeded.
+	/// </summary>
+	public interface IPromiseResult
+	{
+		bool Succeed { get; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace Common.Domain.Protection
+{
+	public enum ProtectionType
+	{
+		StopLoss,
+		TakeProfit
+	}
+}

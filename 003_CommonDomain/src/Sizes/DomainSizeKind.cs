@@ -1,0 +1,13 @@
+using Core.Container.Injecting;
+
+namespace Common.Domain.Sizes
+{
+    /// <summary>
+    /// Domain sizes are either lots or units, or stake.
+    /// </summary>
+    public enum DomainSizeKind
+    {
+        LotOrUnit,
+        Stake
+    }
+}

@@ -1,0 +1,5 @@
+namespace Common.Domain.Symbols.AffectedSymbols {
+	public interface IAffectedSymbolRepositoryFactory {
+		IAffectedSymbolRepository Create(string currency);
+	}
+}

@@ -1,0 +1,8 @@
+namespace Common.Domain.Symbols {
+	public enum CommissionType {
+		UsdPerMillionUsdVolume,
+		UsdPerOneLot,
+		PercentageOfTradingVolume,
+		QuoteCurrencyPerOneLot
+	}
+}

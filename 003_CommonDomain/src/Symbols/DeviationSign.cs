@@ -1,0 +1,7 @@
+namespace Common.Domain.Symbols {
+	public enum DeviationSign {
+		Negative,
+		Zero,
+		Positive
+	}
+}

@@ -1,0 +1,5 @@
+namespace Common.Domain.Symbols.Exchangers {
+	public interface ICanExchangeChangedListener {
+		void OnCanExchangeChanged();
+	}
+}

@@ -1,0 +1,5 @@
+namespace Common.Domain.Symbols.Exchangers {
+	public interface IExchangeRateChangedListener {
+		void OnExchangeRateChanged(IAssetExchanger exchanger);
+	}
+}

@@ -1,0 +1,6 @@
+namespace Common.Domain.Symbols {
+	public enum GetSymbolError {
+		SymbolNotFound,
+		Other
+	}
+}

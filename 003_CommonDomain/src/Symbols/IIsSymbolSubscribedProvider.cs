@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace Common.Domain.Symbols {
+	public interface IIsSymbolSubscribedProvider {
+		bool IsSubscribed(long symbolId);
+		event Action<IEnumerable<long>> Subscribed;
+	}
+}

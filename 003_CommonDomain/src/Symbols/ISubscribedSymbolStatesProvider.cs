@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+namespace Common.Domain.Symbols {
+	public interface ISubscribedSymbolStatesProvider {
+		IEnumerable<SymbolInfoState> GetSubscribedSymbolStates();
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Common.Domain.Symbols.MarketDepth.Cached {
+	public interface IRefreshMarketDepthTimeoutProvider {
+		TimeSpan Timeout { get; }
+	}
+}

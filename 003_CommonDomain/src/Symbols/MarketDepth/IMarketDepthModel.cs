@@ -1,0 +1,5 @@
+namespace Common.Domain.Symbols.MarketDepth {
+	public interface IMarketDepthModel : IMarketDepthItemsSource {
+		decimal? MaxVolume { get; }
+	}
+}

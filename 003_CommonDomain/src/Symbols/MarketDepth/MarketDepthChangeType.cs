@@ -1,0 +1,3 @@
+namespace Common.Domain.Symbols.MarketDepth {
+	public enum MarketDepthChangeType { Updated, Cleared }
+}

@@ -1,0 +1,6 @@
+namespace Common.Domain.Symbols.MarketDepth {
+	public enum MarketDepthQuoteType {
+		Bid,
+		Ask
+	}
+}

@@ -1,0 +1,5 @@
+namespace Common.Domain.Symbols.Quotes {
+	public interface IQuoteTimeStampSubscriptionManager {
+		ISubscription Subscribe(long symbolId);
+	}
+}

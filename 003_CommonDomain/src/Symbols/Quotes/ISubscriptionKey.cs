@@ -1,0 +1,5 @@
+namespace Common.Domain.Symbols.Quotes {
+	public interface ISubscriptionKey {
+		string GetStringRepresentationForLogger();
+	}
+}

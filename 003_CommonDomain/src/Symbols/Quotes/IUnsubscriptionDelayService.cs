@@ -1,0 +1,7 @@
+using System;
+
+namespace Common.Domain.Symbols.Quotes {
+	public interface IUnsubscriptionDelayService {
+		TimeSpan Delay { get; }
+	}
+}

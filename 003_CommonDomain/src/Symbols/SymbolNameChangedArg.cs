@@ -1,0 +1,6 @@
+namespace Common.Domain.Symbols {
+	public struct SymbolNameChangedArg {
+		public string OldSymbolName;
+		public string NewSymbolName;
+	}
+}

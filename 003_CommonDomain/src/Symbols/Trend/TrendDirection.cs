@@ -1,0 +1,12 @@
+namespace Common.Domain.Symbols.Trend
+{
+	/// <summary>
+	/// Same covers quotes that do not move the price either way.
+	/// </summary>
+	public enum TrendDirection
+	{
+		Up,
+		Down,
+		Same
+	}
+}

@@ -1,0 +1,12 @@
+namespace Common.Domain.Trade.History
+{
+	public enum HistoryFilterSortByOptions
+	{
+		ClosingTime = 0,
+		OpeningTime,
+		Symbol,
+		Direction,
+		Size,
+		NetPL
+	}
+}

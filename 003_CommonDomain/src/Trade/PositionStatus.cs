@@ -1,0 +1,8 @@
+namespace Common.Domain.Trade
+{
+	public enum PositionStatus
+	{
+		Open,
+		Closed
+	}
+}

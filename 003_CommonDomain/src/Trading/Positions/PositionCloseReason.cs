@@ -1,0 +1,10 @@
+namespace Common.Domain.Trading.Positions
+{
+	public enum PositionCloseReason
+	{
+		Closed,
+		StopLoss,
+		TakeProfit,
+		StopOut
+	}
+}

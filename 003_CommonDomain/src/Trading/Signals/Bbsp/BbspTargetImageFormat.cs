@@ -1,0 +1,8 @@
+namespace Common.Domain.Trading.Signals.Bbsp
+{
+	public enum BbspTargetImageFormat
+	{
+		Gif,
+		Png
+	}
+}

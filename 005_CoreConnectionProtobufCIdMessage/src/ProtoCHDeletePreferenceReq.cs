@@ -1,0 +1,69 @@
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using Core.Connection.Protobuf.Common;
+using ProtoBuf;
+
+namespace Core.Connection.Protobuf.CId.Messages
+{
+    [SuppressMessage("ReSharper", "InconsistentNaming")]
+    [ProtoContract]
+    public partial class ProtoCHDeletePreferenceReq : IExtensible, IHasPayloadType, ILoggableProtoObject
+    {
+        /// <summary>
+        /// Keeps undeclared wire fields across a round trip.
+        /// </summary>
+        private IExtension __pbn__extensionData;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+        }
+
+        [ProtoMember(1, Name = @"payloadType")]
+        [DefaultValue(ProtoCHPayloadType.CH_DELETE_PREFERENCE_REQ)]
+        public ProtoCHPayloadType PayloadType
+        {
+            get => __pbn__PayloadType ?? ProtoCHPayloadType.CH_DELETE_PREFERENCE_REQ;
+            set => __pbn__PayloadType = value;
+        }
+
+        public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
+
+        public void ResetPayloadType() => __pbn__PayloadType = null;
+
+        private ProtoCHPayloadType? __pbn__PayloadType;
+
+        /// <summary>
+        /// Required key; serializing while it is null is rejected by protobuf-net.
+        /// </summary>
+        [ProtoMember(2, Name = @"name", IsRequired = true)]
+        public string Name { get; set; }
+
+        [ProtoMember(3, Name = @"brokerName")]
+        [DefaultValue("")]
+        public string BrokerName
+        {
+            get => __pbn__BrokerName ?? "";
+            set => __pbn__BrokerName = value;
+        }
+
+        /// <summary>
+        /// Only an explicitly assigned broker name is written to the wire.
+        /// </summary>
+        public bool ShouldSerializeBrokerName() => __pbn__BrokerName != null;
+
+        public void ResetBrokerName() => __pbn__BrokerName = null;
+
+        private string __pbn__BrokerName;
+
+        uint IHasPayloadType.PayloadType => (uint) PayloadType;
+
+        /// <summary>
+        /// Logs only the key; the broker name is not included.
+        /// </summary>
+        public void Log(IProtoLogBuilder protoLogger)
+        {
+            protoLogger.Property(Name, nameof(Name));
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using ProtoBuf;
+
+namespace Core.Connection.Protobuf.CId.Messages
+{
+    [ProtoContract]
+    public enum ProtoCHStrategyPeriodType
+    {
+        STRATEGY_PROVIDER_PERIOD_ROI_1DAY = 1,
+        STRATEGY_PROVIDER_PERIOD_ROI_3DAYS = 2,
+        STRATEGY_PROVIDER_PERIOD_ROI_1WEEK = 3,
+        STRATEGY_PROVIDER_PERIOD_ROI_1MONTH = 4,
+        STRATEGY_PROVIDER_PERIOD_ROI_3MONTHS = 5,
+        STRATEGY_PROVIDER_PERIOD_ROI_6MONTHS = 6,
+        STRATEGY_PROVIDER_PERIOD_ROI_1YEAR = 7,
+        STRATEGY_PROVIDER_PERIOD_ROI_3YEARS = 8,
+        STRATEGY_PROVIDER_PERIOD_ROI_ALL = 9
+    }
+}

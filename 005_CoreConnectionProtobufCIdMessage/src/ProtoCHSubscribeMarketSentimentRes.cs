@@ -1,0 +1,46 @@
+namespace Core.Connection.Protobuf.CId.Messages
+{
+	using Core.Connection.Protobuf.Common;
+	using ProtoBuf;
+	using System.ComponentModel;
+
+	/// <summary>
+	/// Acknowledges a sentiment subscription and carries only its payload type.
+	/// </summary>
+	[ProtoContract]
+	public class ProtoCHSubscribeMarketSentimentRes : global::ProtoBuf.IExtensible, IHasPayloadType
+	{
+		private global::ProtoBuf.IExtension __pbn__extensionData;
+		/// <summary>
+		/// Null keeps field 1 off the wire; the getter supplies the subscribe-response type.
+		/// </summary>
+		private ProtoCHPayloadType? __pbn__PayloadType;
+
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.__pbn__extensionData, createIfMissing);
+		}
+
+		[ProtoMember(1, Name = @"payloadType")]
+		[DefaultValue(ProtoCHPayloadType.CH_SUBSCRIBE_MARKET_SENTIMENT_RES)]
+		public ProtoCHPayloadType PayloadType
+		{
+			get
+			{
+				return __pbn__PayloadType ?? ProtoCHPayloadType.CH_SUBSCRIBE_MARKET_SENTIMENT_RES;
+			}
+			set
+			{
+				__pbn__PayloadType = value;
+			}
+		}
+
+		public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
+		public void ResetPayloadType() => __pbn__PayloadType = null;
+
+		/// <summary>
+		/// Negative enum values make this checked cast throw.
+		/// </summary>
+		uint IHasPayloadType.PayloadType => checked((uint)(int)PayloadType);
+	}
+}

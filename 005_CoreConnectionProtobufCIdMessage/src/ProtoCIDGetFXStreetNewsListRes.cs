@@ -1,0 +1,62 @@
+using Core.Connection.Protobuf.Common;
+using ProtoBuf;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Core.Connection.Protobuf.CId.Messages
+{
+	/// <summary>
+	/// Response to the list request; it uses field 2 for the news, the same field number as the
+	/// single-item response.
+	/// </summary>
+	[ProtoContract]
+	public class ProtoCIDGetFXStreetNewsListRes : IExtensible, ILoggableProtoObject, IHasPayloadType
+	{
+		private IExtension __pbn__extensionData;
+
+		private ProtoCHPayloadType? __pbn__PayloadType;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref this.__pbn__extensionData, createIfMissing);
+		}
+
+		[ProtoMember(1, Name = "payloadType")]
+		[DefaultValue(ProtoCHPayloadType.CID_GET_FXSTREETNEWS_LIST_RES)]
+		public ProtoCHPayloadType PayloadType
+		{
+			get
+			{
+				ProtoCHPayloadType? __pbn__PayloadType = this.__pbn__PayloadType;
+				return !__pbn__PayloadType.HasValue ? ProtoCHPayloadType.CID_GET_FXSTREETNEWS_LIST_RES : __pbn__PayloadType.GetValueOrDefault();
+			}
+			set
+			{
+				this.__pbn__PayloadType = new ProtoCHPayloadType?(value);
+			}
+		}
+
+		public bool ShouldSerializePayloadType()
+		{
+			return this.__pbn__PayloadType != null;
+		}
+
+		public void ResetPayloadType()
+		{
+			this.__pbn__PayloadType = null;
+		}
+
+		/// <summary>
+		/// Read-only reference; the receiver fills it by appending, and it is never null.
+		/// </summary>
+		[ProtoMember(2, Name = "fxStreetNews")]
+		public List<ProtoCIDFXStreetNews> FxStreetNews { get; } = new List<ProtoCIDFXStreetNews>();
+
+		uint IHasPayloadType.PayloadType => (uint)PayloadType;
+
+		public void Log(IProtoLogBuilder builder)
+		{
+			builder.ListProperty(FxStreetNews, "FxStreetNews");
+		}
+	}
+}

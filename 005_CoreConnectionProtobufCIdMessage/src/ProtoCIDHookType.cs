@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Core.Connection.Protobuf.CId.Messages
+{
+    [ProtoContract]
+    public enum ProtoCIDHookType
+    {
+        FREE_TRADES_PERIOD = 1
+    }
+}

@@ -1,0 +1,32 @@
+using System.ComponentModel;
+using Core.Connection.Protobuf.Common;
+using ProtoBuf;
+
+namespace Core.Connection.Protobuf.CId.Messages
+{
+    /// <summary>
+    /// Reply to the delete-message request; it carries only its payload type.
+    /// </summary>
+    [ProtoContract()]
+    public class ProtoCIDManagerDeleteMessageRes : IExtensible, IHasPayloadType
+    {
+        private ProtoCHPayloadType? __pbn__PayloadType;
+        private IExtension __pbn__extensionData;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing) =>
+            Extensible.GetExtensionObject(ref this.__pbn__extensionData, createIfMissing);
+
+        [ProtoMember(1, Name = "payloadType")]
+        [DefaultValue(ProtoCHPayloadType.CID_MANAGER_DELETE_MESSAGE_RES)]
+        public ProtoCHPayloadType PayloadType {
+            // Falls back to this message's own type when field 1 is missing.
+            get => __pbn__PayloadType ?? ProtoCHPayloadType.CID_MANAGER_DELETE_MESSAGE_RES;
+            set => __pbn__PayloadType = value;
+        }
+
+        public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
+        public void ResetPayloadType() => __pbn__PayloadType = new ProtoCHPayloadType?();
+
+        uint IHasPayloadType.PayloadType => (uint) PayloadType;
+    }
+}

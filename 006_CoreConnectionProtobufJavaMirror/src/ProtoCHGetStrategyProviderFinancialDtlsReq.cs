@@ -1,0 +1,54 @@
+using Core.Connection.Protobuf.Common;
+using ProtoBuf;
+using System.ComponentModel;
+
+namespace Core.Connection.Protobuf.JavaMirror.Messages
+{
+	/// <summary>
+	/// Requests the financial details of one strategy provider.
+	/// </summary>
+	[ProtoContract()]
+	public class ProtoCHGetStrategyProviderFinancialDtlsReq : IExtensible, ILoggableProtoObject, IHasPayloadType
+	{
+		private IExtension __pbn__extensionData;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		  => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+		#region PayloadType
+		/// <summary>
+		/// Nullable backing field so that an explicitly set PayloadType is told apart from the
+		/// default. Only an explicit value is serialized.
+		/// </summary>
+		private ProtoCHPayloadType? __pbn__PayloadType;
+		[ProtoMember(1, Name = @"payloadType")]
+		[DefaultValue(ProtoCHPayloadType.CH_GET_STRATEGY_PROVIDER_FINANCIAL_DTLS_REQ)]
+		public ProtoCHPayloadType PayloadType
+		{
+			get { return __pbn__PayloadType ?? ProtoCHPayloadType.CH_GET_STRATEGY_PROVIDER_FINANCIAL_DTLS_REQ; }
+			set { __pbn__PayloadType = value; }
+		}
+		public bool ShouldSerializePayloadType() { return __pbn__PayloadType != null; }
+		public void ResetPayloadType() { __pbn__PayloadType = default(ProtoCHPayloadType?); }
+		#endregion
+		/// <summary>
+		/// Required, so a StrategyProviderId of zero is still written to the wire. Zero is not
+		/// treated as "unset".
+		/// </summary>
+		[ProtoMember(2, IsRequired = true, Name = @"strategyProviderId")]
+		public long StrategyProviderId { get; set; }
+
+		public void Log(IProtoLogBuilder builder)
+		{
+			builder
+			.Property(StrategyProviderId, nameof(StrategyProviderId))
+			;
+
+		}
+
+		/// <summary>
+		/// Checked cast, so an out-of-range payload type throws instead of wrapping.
+		/// </summary>
+		uint IHasPayloadType.PayloadType => checked((uint)PayloadType);
+
+	}
+}

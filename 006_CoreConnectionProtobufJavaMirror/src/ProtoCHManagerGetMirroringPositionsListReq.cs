@@ -1,0 +1,30 @@
+using System.ComponentModel;
+using ProtoBuf;
+using Core.Connection.Protobuf.Common;
+
+namespace Core.Connection.Protobuf.JavaMirror.Messages
+{
+    /// <summary>
+    /// Request for the mirrored positions list; it takes no filter fields.
+    /// </summary>
+    [ProtoContract]
+    public class ProtoCHManagerGetMirroringPositionsListReq : IExtensible, IHasPayloadType
+    {
+        private IExtension __pbn__extensionData;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+        [ProtoMember(1, Name = "payloadType"), DefaultValue(ProtoCHPayloadType.CH_MANAGER_GET_MIRRORING_POSITIONS_LIST_REQ)]
+        public ProtoCHPayloadType PayloadType
+        {
+            get => __pbn__PayloadType ?? ProtoCHPayloadType.CH_MANAGER_GET_MIRRORING_POSITIONS_LIST_REQ;
+            set => __pbn__PayloadType = value;
+        }
+
+        public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
+        public void ResetPayloadType() => __pbn__PayloadType = null;
+        private ProtoCHPayloadType? __pbn__PayloadType;
+
+        uint IHasPayloadType.PayloadType => (uint)PayloadType;
+    }
+}

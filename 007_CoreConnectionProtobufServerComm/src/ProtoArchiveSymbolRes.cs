@@ -1,0 +1,33 @@
+using System.ComponentModel;
+using ProtoBuf;
+using Core.Connection.Protobuf.Common;
+
+namespace Core.Connection.Protobuf.Server.Common
+{
+    /// <summary>
+    /// Archive reply that carries only its type tag; it has no Log method because it has no fields
+    /// to record.
+    /// </summary>
+    [ProtoContract]
+    public class ProtoArchiveSymbolRes : IExtensible, IHasPayloadType
+    {
+        private IExtension __pbn__extensionData;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing) => Extensible.GetExtensionObject(ref this.__pbn__extensionData, createIfMissing);
+
+        [ProtoMember(1, Name = @"payloadType")]
+        [DefaultValue(ProtoCSPayloadType.PROTO_ARCHIVE_SYMBOL_RES)]
+        public ProtoCSPayloadType PayloadType
+        {
+            get => __pbn__PayloadType ?? ProtoCSPayloadType.PROTO_ARCHIVE_SYMBOL_RES;
+            set => __pbn__PayloadType = value;
+        }
+        /// <summary>
+        /// Unset type stays off the wire, and readers fall back to PROTO_ARCHIVE_SYMBOL_RES.
+        /// </summary>
+        public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
+        public void ResetPayloadType() => __pbn__PayloadType = null;
+        private ProtoCSPayloadType? __pbn__PayloadType;
+        uint IHasPayloadType.PayloadType => (uint)this.PayloadType;
+    }
+
+}

@@ -1,0 +1,52 @@
+using ProtoBuf;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Core.Connection.Protobuf.Common;
+
+namespace Core.Connection.Protobuf.Server.Common
+{
+  /// <summary>
+  /// One page of deals for a position request.
+  /// </summary>
+  [global::ProtoBuf.ProtoContract()]
+  public class ProtoManagerDealListByPositionIdRes : IExtensible, ILoggableProtoObject, IHasPayloadType
+  {
+    private IExtension __pbn__extensionData;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+    private ProtoCSPayloadType? __pbn__PayloadType;
+    [global::ProtoBuf.ProtoMember(1, Name = @"payloadType")]
+    [global::System.ComponentModel.DefaultValue(ProtoCSPayloadType.PROTO_MANAGER_DEAL_LIST_BY_POSITION_ID_RES)]
+    public ProtoCSPayloadType PayloadType
+    {
+      get { return __pbn__PayloadType ?? ProtoCSPayloadType.PROTO_MANAGER_DEAL_LIST_BY_POSITION_ID_RES; }
+      set { __pbn__PayloadType = value; }
+    }
+    public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
+    public void ResetPayloadType() => __pbn__PayloadType = null;
+
+    /// <summary>
+    /// Get-only and created up front, so the list is never null.
+    /// </summary>
+    [global::ProtoBuf.ProtoMember(2, Name = @"deal")]
+    public List<ProtoDeal> Deal { get; } = new List<ProtoDeal>();
+
+    /// <summary>
+    /// Required, so false is still written; true means more deals remain.
+    /// </summary>
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name = @"hasMore")]
+    public bool HasMore { get; set; }
+    uint IHasPayloadType.PayloadType => (uint)PayloadType;
+
+    /// <summary>
+    /// Logs the deals, then the page flag.
+    /// </summary>
+    public void Log(IProtoLogBuilder builder)
+    {
+        builder
+            .ListProperty(Deal, nameof(Deal))
+            .Property(HasMore, nameof(HasMore));
+    }
+  }
+}

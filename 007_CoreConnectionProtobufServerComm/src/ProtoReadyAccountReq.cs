@@ -1,0 +1,37 @@
+using System.ComponentModel;
+using Core.Connection.Protobuf.Common;
+using ProtoBuf;
+
+namespace Core.Connection.Protobuf.Server.Common
+{
+    /// <summary>
+    /// Request for the account's ready state; it has no fields beyond the payload type, so it has
+    /// nothing to log.
+    /// </summary>
+    [ProtoContract]
+    public class ProtoReadyAccountReq : IExtensible, IHasPayloadType
+    {
+        private IExtension __pbn__extensionData;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing) =>
+            Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+        [ProtoMember(1, IsRequired = false, Name = "payloadType")]
+        [DefaultValue(ProtoCSPayloadType.PROTO_READY_ACCOUNT_REQ)]
+        public ProtoCSPayloadType PayloadType
+        {
+            // An unset payload type reads as this request's own type.
+            get => __pbn__PayloadType ?? ProtoCSPayloadType.PROTO_READY_ACCOUNT_REQ;
+            set { __pbn__PayloadType = value; }
+        }
+
+        public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
+
+        public void ResetPayloadType() => __pbn__PayloadType = null;
+        private ProtoCSPayloadType? __pbn__PayloadType;
+        /// <summary>
+        /// The checked conversion throws rather than wraps if the enum holds a negative value.
+        /// </summary>
+        uint IHasPayloadType.PayloadType => checked((uint) PayloadType);
+    }
+}

@@ -1,0 +1,13 @@
+namespace Core.Framework.Extension.Application.Exceptions
+{
+    using System.Collections.Generic;
+
+    public interface IMethodSignature
+    {
+        string Name { get; }
+        /// <summary>
+        /// Parameters are kept in declaration order.
+        /// </summary>
+        IList<string> Parameters { get; }
+    }
+}

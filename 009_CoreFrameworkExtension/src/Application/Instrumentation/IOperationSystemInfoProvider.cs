@@ -1,0 +1,7 @@
+namespace Core.Framework.Extension.Application.Instrumentation
+{
+	public interface IOperationSystemInfoProvider
+	{
+		string OperationSystemInfo { get; }
+	}
+}

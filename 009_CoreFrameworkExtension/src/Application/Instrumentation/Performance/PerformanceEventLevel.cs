@@ -1,0 +1,13 @@
+namespace Core.Framework.Extension.Application.Instrumentation.Performance
+{
+	/// <summary>
+	/// Ordered by severity, so levels can be compared numerically.
+	/// </summary>
+	public enum PerformanceEventLevel
+	{
+		Trace      = 0,
+		Info       = 1,
+		Important  = 2,
+		Critical   = 3,
+	}
+}

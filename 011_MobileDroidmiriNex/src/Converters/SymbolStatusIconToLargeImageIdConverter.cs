@@ -1,0 +1,37 @@
+namespace Mobile.Droid.miriNex.Converters;
+
+using System;
+using Core.Binding.Converters;
+using Mobile.Domain.Symbols;
+
+/// <summary>
+/// Large icon ids for each symbol status. SymbolStateToImageIdConverter keeps its own id set for
+/// the same statuses, so a new status needs an entry in both.
+/// </summary>
+public sealed class SymbolStatusIconToLargeImageIdConverter : ValueConverter<SymbolStatusIcon, int>
+{
+    public static readonly SymbolStatusIconToLargeImageIdConverter Instance = new();
+
+    protected override int TypedConvert(SymbolStatusIcon value, object? parameter)
+    {
+        return Convert(value);
+    }
+
+    /// <summary>
+    /// An unmapped status throws.
+    /// </summary>
+    public static int Convert(SymbolStatusIcon value)
+    {
+        return value switch
+        {
+            SymbolStatusIcon.Open => 2131165918,
+            SymbolStatusIcon.Closed => 2131165914,
+            SymbolStatusIcon.Near => 2131165912,
+            SymbolStatusIcon.Expired => 2131165908,
+            SymbolStatusIcon.New => 2131165916,
+            SymbolStatusIcon.Soon => 2131165906,
+            SymbolStatusIcon.Warning => 2131165910,
+            _ => throw new ArgumentOutOfRangeException(nameof(value))
+        };
+    }
+}

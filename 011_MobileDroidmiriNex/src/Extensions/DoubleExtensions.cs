@@ -1,0 +1,10 @@
+namespace Mobile.Droid.miriNex.Extensions;
+
+public static class DoubleExtensions
+{
+    public static float ToFloat(this double doubleValue)
+    {
+        // Values beyond float range become infinity, and precision is rounded to single.
+        return (float)doubleValue;
+    }
+}

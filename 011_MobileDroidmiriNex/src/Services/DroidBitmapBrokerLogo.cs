@@ -1,0 +1,7 @@
+using Android.Graphics;
+using Mobile.Domain.Broker;
+namespace Mobile.Droid.miriNex.Services;
+/// <summary>
+/// Wraps an Android Bitmap so shared broker code can handle it as an IBrokerLogo.
+/// </summary>
+public sealed record DroidBitmapBrokerLogo(Bitmap Bitmap) : IBrokerLogo;

@@ -1,0 +1,8 @@
+using Mobile.ViewModels.Apps.TradeApp.Positions;
+
+namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions
+{
+    public class SymbolPositionsTabView : PositionsTabViewBase<SymbolPositionsTabViewModel>
+    {
+    }
+}

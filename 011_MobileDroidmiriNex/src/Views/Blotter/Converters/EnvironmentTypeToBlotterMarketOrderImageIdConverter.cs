@@ -1,0 +1,30 @@
+using Core.Binding.Converters;
+using Mobile.Domain.Account;
+using System;
+
+namespace Mobile.Droid.miriNex.Views.Blotter.Converters
+{
+    /// <summary>
+    /// Maps the environment to the market-order icon; there is one resource for Demo and one for
+    /// Live.
+    /// </summary>
+    public sealed class EnvironmentTypeToBlotterMarketOrderImageIdConverter : ValueConverter<EnvironmentType, int>
+    {
+        public static readonly EnvironmentTypeToBlotterMarketOrderImageIdConverter Instance = new();
+        
+        private EnvironmentTypeToBlotterMarketOrderImageIdConverter()
+        {
+        }
+
+        protected override int TypedConvert(EnvironmentType value, object? parameter)
+        {
+            // Any value besides Demo or Live throws, so a new environment type needs a case here.
+            return value switch
+            {
+                EnvironmentType.Demo => 2131165335,
+                EnvironmentType.Live => 2131165336,
+                _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
+            };
+        }
+    }
+}

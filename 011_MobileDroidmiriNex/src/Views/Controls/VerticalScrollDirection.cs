@@ -1,0 +1,11 @@
+namespace Mobile.Droid.miriNex.Views.Controls
+{
+	/// <summary>
+	/// Vertical direction of a scroll.
+	/// </summary>
+	public enum VerticalScrollDirection
+	{
+		Up,
+		Down
+	}
+}

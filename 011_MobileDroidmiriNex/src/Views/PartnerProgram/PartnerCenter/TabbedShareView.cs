@@ -1,0 +1,9 @@
+namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter
+{
+    /// <summary>
+    /// Adds no members to the tabbed base fragment.
+    /// </summary>
+    public class TabbedShareView : BaseFullScreenTabbedFragment<ViewModels.PartnerProgram.PartnerCenter.PartnerCenterViewModel>
+    {
+    }
+}
