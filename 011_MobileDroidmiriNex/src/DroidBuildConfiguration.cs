@@ -1,9 +1,9 @@
 using System;
-using Mobile.Domain.Application;
-using Mobile.Domain.Application.Configuration;
-using Mobile.Domain.Application.Configuration.Elronex;
+using Common.Domain.Application;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration.Elronex;
 using Core.BrokerConfiguration;
-using Core.Tools.Application.Configuration;
+using Core.Framework.Extension.Application.Configuration;
 
 namespace Mobile.Droid.miriNex
 {

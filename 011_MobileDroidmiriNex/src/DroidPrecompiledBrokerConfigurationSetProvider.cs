@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Core.BrokerConfiguration;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 
 namespace Mobile.Droid.miriNex
 {

@@ -1,12 +1,12 @@
 using System.Threading.Tasks;
 using Android.Gms.Extensions;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Firebase.RemoteConfig;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.GooglePlayServices;
 using Mobile.Infrastructure.AbTesting;
 using Mobile.Infrastructure.Network;
-using Resolver = Core.Tools.Application.Resolver;
+using Resolver = Core.Framework.Extension.Application.Resolver;
 
 namespace Mobile.Droid.miriNex.AbTesting
 {

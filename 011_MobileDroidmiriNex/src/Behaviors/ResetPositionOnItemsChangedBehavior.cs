@@ -1,7 +1,7 @@
 using System;
-using Core.Tools.Cancellation;
-using Core.Tools.Threading;
-using Mobile.Domain.Application;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 
 namespace Mobile.Droid.miriNex.Behaviors

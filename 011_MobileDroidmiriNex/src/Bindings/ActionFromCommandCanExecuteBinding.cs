@@ -1,7 +1,7 @@
 using System;
 using Android.Views;
 using Core.Binding.Core;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Bindings

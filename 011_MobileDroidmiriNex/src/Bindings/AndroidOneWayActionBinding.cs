@@ -1,7 +1,7 @@
 using System;
 using Core.Binding.Bindings;
 using Core.Binding.Bindings.Target;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Extensions;
 using IJavaObject = Android.Runtime.IJavaObject;
 

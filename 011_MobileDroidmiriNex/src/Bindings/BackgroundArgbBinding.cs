@@ -1,5 +1,5 @@
 using Android.Views;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Bindings

@@ -1,8 +1,8 @@
 using Android.Views;
 using Core.Binding.Bindings;
 using Core.Binding.Core;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using System;
 using AndroidX.ConstraintLayout.Widget;
 using Core.Binding.WeakSubscription;

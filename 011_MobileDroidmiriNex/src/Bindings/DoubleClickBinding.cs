@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Views;
 using Core.Binding.Core;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.AutoScale;
 using Mobile.Droid.miriNex.Views.Controls;
 using MvvmCross.Platforms.Android.Binding.Target;

@@ -1,8 +1,8 @@
 using System;
 using Android.Views;
 using Core.Binding.Core;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.TestTools.Performance;
 using MvvmCross.Platforms.Android.Binding.Target;
 

@@ -1,6 +1,6 @@
 using Android.Content;
 using Android.Views;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

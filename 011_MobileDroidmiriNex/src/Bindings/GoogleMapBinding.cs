@@ -2,9 +2,9 @@ using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Mobile.Droid.miriNex.Listeners;
 using Mobile.Droid.miriNex.Services;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.ViewModels.Apps.Blotter.Items.CtidLogin;
-using Core.Tools.Cancellation;
+using Core.Framework.Extension.Cancellation;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

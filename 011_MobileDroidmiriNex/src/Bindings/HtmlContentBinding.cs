@@ -1,6 +1,6 @@
 using Android.Webkit;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

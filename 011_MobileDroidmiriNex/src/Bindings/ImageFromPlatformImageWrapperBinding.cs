@@ -1,5 +1,5 @@
 using Android.Widget;
-using Mobile.Domain.Broker;
+using Common.Domain.Broker;
 using Mobile.Droid.miriNex.Services;
 
 namespace Mobile.Droid.miriNex.Bindings

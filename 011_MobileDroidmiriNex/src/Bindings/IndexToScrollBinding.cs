@@ -1,13 +1,13 @@
 using System.Linq;
 using Android.Runtime;
 using AndroidX.RecyclerView.Widget;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Instrumentation;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Instrumentation;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings

@@ -5,7 +5,7 @@ using Android.Views;
 using Com.Airbnb.Lottie;
 using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Domain.Application.Themes;
+using Common.Domain.Application.Themes;
 using MvvmCross.Platforms.Android.Binding.Target;
 using MvvmCross.Platforms.Android.Core;
 

@@ -1,7 +1,7 @@
 using Android.Graphics.Drawables;
 using Android.Widget;
 using Core.Binding.Bindings;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

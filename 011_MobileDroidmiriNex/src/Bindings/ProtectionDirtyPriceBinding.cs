@@ -1,10 +1,10 @@
 using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Views.Chart.Trades.Protection;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.ViewModels.Chart.Trades;
 using MvvmCross.Platforms.Android.Binding.Target;
-using Core.Tools.Threading;
-using Core.Tools.Cancellation;
+using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Cancellation;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

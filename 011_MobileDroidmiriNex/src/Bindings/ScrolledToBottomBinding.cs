@@ -1,5 +1,5 @@
 using Core.Binding.Core;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using MvvmCross.Platforms.Android.Binding.Target;
 

@@ -1,6 +1,6 @@
 using Android.Views;
 using Core.Binding.Core;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using System;
 using Core.Binding.WeakSubscription;
 using Mobile.Droid.miriNex.Views.Chart.AutoScale;

@@ -1,8 +1,8 @@
 using System;
 using Android.Views;
 using Core.Binding.Core;
-using Core.Tools.Application;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.ViewModels.Commands.SkipQuickClickCommand;
 

@@ -1,6 +1,6 @@
 using Android.Widget;
-using Core.Tools.Extensions;
-using Core.Tools.System;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Bindings

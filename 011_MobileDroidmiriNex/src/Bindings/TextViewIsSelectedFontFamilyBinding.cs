@@ -2,8 +2,8 @@ using Android.App;
 using Android.Graphics;
 using Android.Runtime;
 using Android.Widget;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings

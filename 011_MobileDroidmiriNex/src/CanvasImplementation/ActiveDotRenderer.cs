@@ -1,6 +1,6 @@
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
-using Mobile.Domain.Geometry;
+using Common.Domain.Geometry;
 using Mobile.ViewModels.Extensions;
 using Mobile.Views.Canvas;
 using Mobile.Views.Drawings;
@@ -30,7 +30,7 @@ namespace Mobile.Droid.miriNex.CanvasImplementation
             _activeDotPath = CreateActiveDotPath();
         }
 
-        public void Render(in DrawingsRendererArgs drawingArgs, PixelCoordinates point, Core.Tools.System.Argb argb)
+        public void Render(in DrawingsRendererArgs drawingArgs, PixelCoordinates point, Core.Framework.Extension.System.Argb argb)
         {
             var canvas = drawingArgs.NativeCanvas.CastTo<Android.Graphics.Canvas>();
             // Save/Restore keeps the translation from leaking into later drawing on the same
@@ -58,7 +58,7 @@ namespace Mobile.Droid.miriNex.CanvasImplementation
             return path;
         }
 
-        private static Android.Graphics.Paint CreateActiveDotFillPaint(Core.Tools.System.Argb argb)
+        private static Android.Graphics.Paint CreateActiveDotFillPaint(Core.Framework.Extension.System.Argb argb)
         {
             // Alpha 77 of 255 is roughly 30% opacity for the ring fill.
             var fillArgb = argb.WithAlpha(77);
@@ -69,7 +69,7 @@ namespace Mobile.Droid.miriNex.CanvasImplementation
             return paint;
         }
 
-        private static Android.Graphics.Paint CreateActiveDotStrokePaint(Core.Tools.System.Argb argb)
+        private static Android.Graphics.Paint CreateActiveDotStrokePaint(Core.Framework.Extension.System.Argb argb)
         {
             var paintKey = new PaintKey(argb, 1.ToPixelsFloat(), FillType.Stroke);
             var paint = PaintCache.Instance.GetImmutablePaint(in paintKey);

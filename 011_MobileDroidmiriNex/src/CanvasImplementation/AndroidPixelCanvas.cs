@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Android.Graphics;
-using Core.Tools.Chart;
-using Mobile.Domain.Drawings.Geometry;
-using Mobile.Domain.Geometry;
+using Core.Framework.Extension.Chart;
+using Common.Domain.Drawings.Geometry;
+using Common.Domain.Geometry;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Views.Canvas;
@@ -11,7 +11,7 @@ using Mobile.ViewModels.Chart.Geometry;
 using Mobile.ViewModels.Extensions;
 using Android.Views;
 using Path = Android.Graphics.Path;
-using PointF = Core.Tools.Chart.PointF;
+using PointF = Core.Framework.Extension.Chart.PointF;
 
 namespace Mobile.Droid.miriNex.CanvasImplementation
 {
@@ -227,8 +227,8 @@ namespace Mobile.Droid.miriNex.CanvasImplementation
             _androidCanvas.DrawPath(path, androidPaint);
         }
 
-        public void DrawGradient(PointF[] points, Core.Tools.System.Argb gradientStartArgb,
-            Core.Tools.System.Argb gradientStopArgb)
+        public void DrawGradient(PointF[] points, Core.Framework.Extension.System.Argb gradientStartArgb,
+            Core.Framework.Extension.System.Argb gradientStopArgb)
         {
             _androidCanvas.DrawGradient(points, gradientStartArgb.ToAndroidColor(),
                 gradientStopArgb.ToAndroidColor());

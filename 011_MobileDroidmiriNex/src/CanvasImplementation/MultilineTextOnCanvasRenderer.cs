@@ -2,7 +2,7 @@ using System;
 using Android.OS;
 using Android.Text;
 using Android.Graphics;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Views.Canvas;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.ViewModels.Extensions;

@@ -1,7 +1,7 @@
 namespace Mobile.Droid.miriNex.Configuration
 {
     using System;
-    using Core.Tools.Application.Instrumentation.Log;
+    using Core.Framework.Extension.Application.Instrumentation.Log;
     using Domain.Application.Configuration;
     using Java.Net;
 

@@ -1,7 +1,7 @@
 using System;
 using Android.Views;
 using Core.Binding.Converters;
-using Mobile.Domain.Services.App;
+using Common.Domain.Services.App;
 
 namespace Mobile.Droid.miriNex.Converters;
 

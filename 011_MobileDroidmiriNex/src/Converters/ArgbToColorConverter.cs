@@ -1,6 +1,6 @@
 using Android.Graphics;
 using Core.Binding.Converters;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters

@@ -2,7 +2,7 @@ using System;
 using Android.Graphics;
 using Android.Views;
 using Core.Binding.Combiners;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Chart.Targets.Bbsp.Levels;

@@ -1,6 +1,6 @@
 using Android.Content.Res;
 using Core.Binding.Combiners;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters;

@@ -1,5 +1,5 @@
 using Core.Binding.Converters;
-using Mobile.Domain.Chart;
+using Common.Domain.Chart;
 
 namespace Mobile.Droid.miriNex.Converters;
 

@@ -2,7 +2,7 @@ using System;
 using Android.Graphics;
 using Android.Views;
 using Core.Binding.Combiners;
-using Mobile.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers;
 using Mobile.Droid.miriNex.Views.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters;

@@ -3,7 +3,7 @@ namespace Mobile.Droid.miriNex.Converters
     using System;
     using Android.Views;
     using Core.Binding.Converters;
-    using Core.Tools.Extensions;
+    using Core.Framework.Extension.Extensions;
 
     /// <summary>
     /// Visible when the bound enum value has the flag given as the parameter, otherwise Gone.

@@ -1,7 +1,7 @@
 using System;
 using Android.Views;
 using Core.Binding.Converters;
-using Mobile.Domain.Drawings.Magnet;
+using Common.Domain.Drawings.Magnet;
 
 namespace Mobile.Droid.miriNex.Converters;
 

@@ -2,7 +2,7 @@ namespace Mobile.Droid.miriNex.Converters;
 
 using System;
 using Core.Binding.Converters;
-using Mobile.Domain.PopupNotifications;
+using Common.Domain.PopupNotifications;
 
 /// <summary>
 /// Maps a popup notification state to an icon id.

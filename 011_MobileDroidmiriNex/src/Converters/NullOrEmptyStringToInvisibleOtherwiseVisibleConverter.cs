@@ -1,6 +1,6 @@
 using Android.Views;
 using Core.Binding.Converters;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters
 {

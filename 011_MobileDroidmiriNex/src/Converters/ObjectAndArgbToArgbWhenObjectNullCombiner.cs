@@ -1,6 +1,6 @@
 using System;
 using Core.Binding.Combiners;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 
 namespace Mobile.Droid.miriNex.Converters;
 

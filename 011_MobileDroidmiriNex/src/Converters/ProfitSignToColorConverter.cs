@@ -3,7 +3,7 @@ namespace Mobile.Droid.miriNex.Converters;
 using Android.Graphics;
 using Android.Views;
 using Core.Binding.Converters;
-using Mobile.Domain.Trading.Positions;
+using Common.Domain.Trading.Positions;
 using cTrader.Views.Extensions;
 
 /// <summary>

@@ -3,7 +3,7 @@ namespace Mobile.Droid.miriNex.Converters;
 using Android.Text;
 using Android.Text.Style;
 using Core.Binding.Converters;
-using Mobile.Domain.Symbols.Quotes;
+using Common.Domain.Symbols.Quotes;
 
 /// <summary>
 /// Splits the formatted price into a main part and a trailing fractional digits part, with each

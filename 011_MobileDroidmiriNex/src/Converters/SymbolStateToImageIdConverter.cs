@@ -4,7 +4,7 @@ namespace Mobile.Droid.miriNex.Converters
     using Android.Graphics;
     using Android.Views;
     using Core.Binding.Converters;
-    using Mobile.Domain.Symbols;
+    using Common.Domain.Symbols;
     using cTrader.Views.Extensions;
 
     /// <summary>

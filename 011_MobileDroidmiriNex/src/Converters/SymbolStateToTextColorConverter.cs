@@ -2,8 +2,8 @@ using System;
 using Android.Graphics;
 using Android.Views;
 using Core.Binding.Converters;
-using Core.Tools.System;
-using Mobile.Domain.Symbols;
+using Core.Framework.Extension.System;
+using Common.Domain.Symbols;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;
 

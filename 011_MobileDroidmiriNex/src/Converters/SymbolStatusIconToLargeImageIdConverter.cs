@@ -2,7 +2,7 @@ namespace Mobile.Droid.miriNex.Converters;
 
 using System;
 using Core.Binding.Converters;
-using Mobile.Domain.Symbols;
+using Common.Domain.Symbols;
 
 /// <summary>
 /// Large icon ids for each symbol status. SymbolStateToImageIdConverter keeps its own id set for

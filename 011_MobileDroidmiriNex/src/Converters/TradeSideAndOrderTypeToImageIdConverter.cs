@@ -1,7 +1,7 @@
 using System;
 using Core.Binding.Converters;
-using Mobile.Domain.Trade;
-using Mobile.Domain.Traders;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 
 namespace Mobile.Droid.miriNex.Converters

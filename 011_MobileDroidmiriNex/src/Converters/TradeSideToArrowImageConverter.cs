@@ -1,7 +1,7 @@
 using System;
 using Android.Content;
 using Android.Graphics;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Views.Chart;
 
 namespace Mobile.Droid.miriNex.Converters

@@ -1,7 +1,7 @@
 using Android.Graphics;
 using Android.Views;
 using Core.Binding.Converters;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters

@@ -1,6 +1,6 @@
 using System;
 using Core.Binding.Converters;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 
 namespace Mobile.Droid.miriNex.Converters
 {

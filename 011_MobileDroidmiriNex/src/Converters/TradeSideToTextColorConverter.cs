@@ -2,7 +2,7 @@ namespace Mobile.Droid.miriNex.Converters;
 
 using System;
 using Core.Binding.Converters;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 
 /// <summary>
 /// Maps a trade side to a style resource id. Disabled always wins over the side.

@@ -4,7 +4,7 @@ using System;
 using Android.Graphics;
 using Android.Views;
 using Core.Binding.Converters;
-using Mobile.Domain.Symbols.Trend;
+using Common.Domain.Symbols.Trend;
 using cTrader.Views.Extensions;
 
 /// <summary>

@@ -2,7 +2,7 @@ namespace Mobile.Droid.miriNex.Converters;
 
 using System;
 using Core.Binding.Converters;
-using Mobile.Domain.Symbols.Trend;
+using Common.Domain.Symbols.Trend;
 
 /// <summary>
 /// Up and Down map to arrow glyphs; NoTrend gives an empty string, so no arrow is shown.

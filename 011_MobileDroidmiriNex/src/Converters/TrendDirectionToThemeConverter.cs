@@ -1,7 +1,7 @@
 namespace Mobile.Droid.miriNex.Converters;
 
 using System;
-using Mobile.Domain.Symbols.Trend;
+using Common.Domain.Symbols.Trend;
 
 /// <summary>
 /// Like TradeSideToTextColorConverter, but for a trend: Up and no trend share the first style and

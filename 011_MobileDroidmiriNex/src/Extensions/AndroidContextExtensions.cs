@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.Util;
-using Mobile.Domain.Application.Themes;
+using Common.Domain.Application.Themes;
 
 namespace Mobile.Droid.miriNex.Extensions
 {

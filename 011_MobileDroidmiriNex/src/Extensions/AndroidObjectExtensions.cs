@@ -1,6 +1,6 @@
 using System;
 using Android.Runtime;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Extensions;
 

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Core.Tools.Chart;
+using Core.Framework.Extension.Chart;
 using Android.Graphics;
 using Mobile.Droid.miriNex.Services.Cache;
-using PointF = Core.Tools.Chart.PointF;
+using PointF = Core.Framework.Extension.Chart.PointF;
 
 namespace Mobile.Droid.miriNex.Extensions;
 

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using Core.Tools.Chart;
+using Core.Framework.Extension.Chart;
 using Android.Graphics;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
 using Mobile.Views.Canvas;
-using PointF = Core.Tools.Chart.PointF;
+using PointF = Core.Framework.Extension.Chart.PointF;
 
 namespace Mobile.Droid.miriNex.Extensions;
 

@@ -1,7 +1,7 @@
 using Android.App;
 using Android.Graphics;
 using AndroidX.Core.Content;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Google.Android.Material.Color;
 
 namespace Mobile.Droid.miriNex.Extensions

@@ -1,5 +1,5 @@
 using Android.Content;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Google.Android.Material.TextField;
 using Java.Lang;
 

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using Android.Graphics;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
 using Mobile.Views.Canvas;

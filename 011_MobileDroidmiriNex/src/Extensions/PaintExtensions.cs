@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Android.Graphics;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Views.Canvas;
 

@@ -1,4 +1,4 @@
-using Mobile.Domain.Geometry;
+using Common.Domain.Geometry;
 using Android.Graphics;
 
 namespace Mobile.Droid.miriNex.Extensions;

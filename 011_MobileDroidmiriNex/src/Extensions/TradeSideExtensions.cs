@@ -1,7 +1,7 @@
 using System;
 using Android.Graphics;
 using Android.Views;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Views.Extensions;
 
 namespace Mobile.Droid.miriNex.Extensions

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.OS;
 using Android.Webkit;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Extensions;
 

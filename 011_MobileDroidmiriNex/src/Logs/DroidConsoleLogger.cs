@@ -1,6 +1,6 @@
 using Android.Util;
-using Core.Tools.Application.Configuration;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Configuration;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Logs
 {

@@ -1,4 +1,4 @@
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Infrastructure.Instrumentation;
 
 namespace Mobile.Droid.miriNex.Logs

@@ -1,6 +1,6 @@
 using Android.Views;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Droid.ViewModels.Navigation;
 

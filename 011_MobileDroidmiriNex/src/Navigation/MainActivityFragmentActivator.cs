@@ -1,7 +1,7 @@
 using System;
 using AndroidX.Fragment.App;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
 using Java.Lang;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.ViewModels.Base.Tabs;

@@ -1,8 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using Android.OS;
-using Mobile.Domain.Chat.Attachments;
-using Mobile.Domain.Services;
+using Common.Domain.Chat.Attachments;
+using Common.Domain.Services;
 using Mobile.Droid.miriNex.Infrastructure.Chat;
 using Mobile.Droid.Infrastructure.Chat;
 namespace Mobile.Droid.miriNex.Services;

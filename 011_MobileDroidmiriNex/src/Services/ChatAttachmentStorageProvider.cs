@@ -1,8 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using Android.OS;
-using Core.Tools.FileManagement;
-using Mobile.Domain.Chat.Attachments;
+using Core.Framework.Extension.FileManagement;
+using Common.Domain.Chat.Attachments;
 using Mobile.Droid.Infrastructure.Chat.Attachments;
 using Mobile.Droid.Infrastructure.Services.File;
 using Mobile.Infrastructure.Chat.Attachments;

@@ -1,5 +1,5 @@
 using Android.Graphics;
-using Mobile.Domain.Broker;
+using Common.Domain.Broker;
 namespace Mobile.Droid.miriNex.Services;
 /// <summary>
 /// Wraps an Android Bitmap so shared broker code can handle it as an IBrokerLogo.

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Net;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling;
 using Mobile.Droid.miriNex.Services.MainActivity;

@@ -1,7 +1,7 @@
 using System;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Mobile.Domain.Application.Themes;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Application.Themes;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.MainActivity;
 namespace Mobile.Droid.miriNex.Services;

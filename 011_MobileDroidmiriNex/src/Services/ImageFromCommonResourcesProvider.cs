@@ -1,5 +1,5 @@
 using Android.Graphics;
-using Mobile.Domain.Broker;
+using Common.Domain.Broker;
 using Mobile.Images;
 using Mobile.Infrastructure.Broker;
 namespace Mobile.Droid.miriNex.Services;

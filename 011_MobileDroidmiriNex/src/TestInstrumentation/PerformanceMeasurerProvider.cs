@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Core.Tools.Application.Configuration;
-using Core.Tools.Application.Instrumentation.Performance;
+using Core.Framework.Extension.Application.Configuration;
+using Core.Framework.Extension.Application.Instrumentation.Performance;
 using Mobile.Droid.miriNex.Application.Configuration;
 using Mobile.Droid.miriNex.Extensions;
 
@@ -15,7 +15,7 @@ namespace Mobile.Droid.miriNex.TestInstrumentation
     {
         private readonly IPerformanceMeasurer _implementation;
 
-        public PerformanceMeasurerProvider(Mobile.Domain.Application.Configuration.IBuildConfiguration buildConfiguration)
+        public PerformanceMeasurerProvider(Common.Domain.Application.Configuration.IBuildConfiguration buildConfiguration)
         {
             // The configuration must also implement IShowDevelopmentFeatures, or this cast throws;
             // only builds with test tools shown get real measurements.

@@ -1,4 +1,4 @@
-using Mobile.Domain.ValueSources;
+using Common.Domain.ValueSources;
 using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.ValueSources;
 

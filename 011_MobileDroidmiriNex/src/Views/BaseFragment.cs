@@ -5,13 +5,13 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using Core.Binding.BindingContext;
 using Core.Binding.Core;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Performance;
-using Core.Tools.Threading.Asserts;
-using Mobile.Domain.Application;
-using Mobile.Domain.MemoryProfiling;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Performance;
+using Core.Framework.Extension.Threading.Asserts;
+using Common.Domain.Application;
+using Common.Domain.MemoryProfiling;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure.Views;
@@ -154,7 +154,7 @@ namespace Mobile.Droid.miriNex.Views
                 {
                     // The token comes from OnCreateView, and DestroyView cancels it, so a
                     // scheduled inflate is dropped when the view goes away before it runs.
-                    Core.Tools.Application.Resolver.Instance.Resolve<IViewActionScheduler>()
+                    Core.Framework.Extension.Application.Resolver.Instance.Resolve<IViewActionScheduler>()
                         .InvokeOrSchedule(TryInflateViewStub, InflatePriority, _inflateCancellationTokenSource?.PublicToken ?? PublicCancellationToken.None);
                 }
             }

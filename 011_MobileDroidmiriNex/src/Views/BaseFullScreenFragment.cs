@@ -1,5 +1,5 @@
 using Android.OS;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 

@@ -7,7 +7,7 @@ using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.FluidOnBoardingRibbon;
 using Android.Views;
 using Mobile.Droid.miriNex.Views.Main;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.ViewModels.TestTools.Performance;
 
 namespace Mobile.Droid.miriNex.Views

@@ -1,12 +1,12 @@
 using Android.Runtime;
 using Android.Views;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Localization;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views
 {

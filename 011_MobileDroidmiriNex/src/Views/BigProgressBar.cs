@@ -7,8 +7,8 @@ using Android.Widget;
 using Core.Binding.Views;
 using JetBrains.Annotations;
 using Mobile.ViewModels.TestTools.Performance;
-using Core.Tools.Application.Instrumentation.Log;
-using static Core.Tools.Application.Instrumentation.Log.LoggerFactory;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using static Core.Framework.Extension.Application.Instrumentation.Log.LoggerFactory;
 
 namespace Mobile.Droid.miriNex.Views
 {

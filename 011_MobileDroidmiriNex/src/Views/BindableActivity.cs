@@ -2,11 +2,11 @@ using System;
 using System.Threading;
 using Android.OS;
 using Core.Binding.BindingContext;
-using Core.Tools.Application;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Mobile.Domain.Application;
-using Mobile.Domain.MemoryProfiling;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Application;
+using Common.Domain.MemoryProfiling;
 using Mobile.Droid.CoreExtensions;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.CoreBinding.Views;
@@ -67,7 +67,7 @@ namespace Mobile.Droid.miriNex.Views
             var mainThreadDispatcher = RootResolver.Instance.Resolve<IUIThreadDispatcher>();
             var viewModel = Resolver.Instance.Resolve<TViewModel>();
             // Assignment is dispatched to the UI thread and skipped once the token is cancelled.
-            mainThreadDispatcher.ExecuteAsync(() => { ViewModel = viewModel; }, Core.Tools.Threading.DispatcherPriority.Default, _cancellationToken);
+            mainThreadDispatcher.ExecuteAsync(() => { ViewModel = viewModel; }, Core.Framework.Extension.Threading.DispatcherPriority.Default, _cancellationToken);
         }
 
         protected override void OnDestroy()

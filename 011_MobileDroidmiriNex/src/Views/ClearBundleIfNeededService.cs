@@ -1,12 +1,12 @@
 using System.Threading.Tasks;
 using Android.OS;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
-using Mobile.Domain.Async;
-using Mobile.Domain.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
+using Common.Domain.Async;
+using Common.Domain.Extensions;
 using Mobile.Droid.Infrastructure.ActivityLifecycle;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 

@@ -8,7 +8,7 @@ using Android.Widget;
 using Java.Lang;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;
-using RootResolver = Core.Tools.Application.Resolver;
+using RootResolver = Core.Framework.Extension.Application.Resolver;
 
 namespace Mobile.Droid.miriNex.Views
 {

@@ -1,5 +1,5 @@
 using Android.OS;
-using Mobile.Domain.Async;
+using Common.Domain.Async;
 
 namespace Mobile.Droid.miriNex.Views
 {

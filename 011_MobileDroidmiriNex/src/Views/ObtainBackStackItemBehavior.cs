@@ -1,16 +1,16 @@
 using System;
 using System.Linq;
 using AndroidX.Fragment.App;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.Infrastructure.Views;
-using Mobile.Domain;
-using Mobile.Domain.Application;
-using Mobile.Domain.Extensions;
+using Common.Domain;
+using Common.Domain.Application;
+using Common.Domain.Extensions;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 

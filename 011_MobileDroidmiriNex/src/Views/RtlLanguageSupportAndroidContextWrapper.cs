@@ -1,8 +1,8 @@
 using Android.Content;
 using Android.Content.Res;
 using Android.OS;
-using Core.Tools.Extensions;
-using Mobile.Domain.Application;
+using Core.Framework.Extension.Extensions;
+using Common.Domain.Application;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Java.Util;
 using ContextWrapper = Android.Content.ContextWrapper;

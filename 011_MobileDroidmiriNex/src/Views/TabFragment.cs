@@ -1,8 +1,8 @@
 using Android.OS;
 using AndroidX.Fragment.App;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Services.Navigation.Registry;

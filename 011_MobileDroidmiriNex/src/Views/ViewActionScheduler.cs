@@ -1,6 +1,6 @@
 using System;
-using Core.Tools.Cancellation;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.Infrastructure.Views;
 
 namespace Mobile.Droid.miriNex.Views

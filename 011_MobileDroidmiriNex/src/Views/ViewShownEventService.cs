@@ -1,4 +1,4 @@
-using Core.Tools.Application;
+using Core.Framework.Extension.Application;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.Droid.miriNex.Views

@@ -1,8 +1,8 @@
 using Core.Binding.BindingContext;
 using Core.Binding.Core;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Views;
-using Mobile.Domain.MemoryProfiling;
+using Common.Domain.MemoryProfiling;
 
 namespace Mobile.Droid.miriNex.CoreBinding.Binding
 {

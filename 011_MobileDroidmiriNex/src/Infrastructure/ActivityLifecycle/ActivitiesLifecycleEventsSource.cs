@@ -1,9 +1,9 @@
 using System;
 using Android.App;
 using Android.OS;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Extensions;
 using Object = Java.Lang.Object;
 

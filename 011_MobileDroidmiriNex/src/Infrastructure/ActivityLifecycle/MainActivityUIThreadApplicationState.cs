@@ -1,6 +1,6 @@
 using System;
 using Android.App;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.Infrastructure.ActivityLifecycle;
 using Mobile.Infrastructure.Application;

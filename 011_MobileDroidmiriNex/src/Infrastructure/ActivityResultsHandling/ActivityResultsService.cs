@@ -5,8 +5,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Android.App;
 using Android.Content;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Disposables;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Disposables;
 
 namespace Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling
 {

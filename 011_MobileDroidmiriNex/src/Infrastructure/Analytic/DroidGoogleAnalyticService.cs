@@ -1,6 +1,6 @@
 using Android.App;
 using Android.Gms.Analytics;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 using Mobile.Infrastructure.Analytic;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Analytic

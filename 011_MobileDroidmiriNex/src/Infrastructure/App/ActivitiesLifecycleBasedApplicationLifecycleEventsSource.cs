@@ -1,7 +1,7 @@
 using Android.App;
 using Android.Content;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Infrastructure.ActivityLifecycle;
 using Mobile.Droid.Infrastructure.Application;
 using Mobile.Infrastructure.Application;

@@ -1,6 +1,6 @@
 using Android.App;
 using Android.Content;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App
 {

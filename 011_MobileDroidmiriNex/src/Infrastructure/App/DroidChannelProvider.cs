@@ -1,4 +1,4 @@
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App
 {

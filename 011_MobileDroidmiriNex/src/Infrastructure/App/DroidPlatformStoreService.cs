@@ -1,6 +1,6 @@
 using Android.Content;
-using Mobile.Domain.Application;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application;
+using Common.Domain.Application.Configuration;
 using static Android.App.Application;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App

@@ -1,7 +1,7 @@
 using Android.OS;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Threading.Asserts;
-using Mobile.Domain.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Threading.Asserts;
+using Common.Domain.Application;
 using Mobile.Droid.ViewModels.Navigation;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using BranchXamarinSDK;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Infrastructure.Conversion;
 using Object = Java.Lang.Object;
 

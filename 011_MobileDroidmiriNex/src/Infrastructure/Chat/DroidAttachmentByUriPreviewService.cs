@@ -1,7 +1,7 @@
 using Android.App;
 using Android.Content;
 using Android.Net;
-using Mobile.Domain.Chat.Attachments;
+using Common.Domain.Chat.Attachments;
 using System.Threading.Tasks;
 using Mobile.Droid.miriNex.Services;
 

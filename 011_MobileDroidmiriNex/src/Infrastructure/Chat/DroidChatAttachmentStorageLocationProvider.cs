@@ -1,5 +1,5 @@
 using Android.OS;
-using Mobile.Domain.Chat.Attachments;
+using Common.Domain.Chat.Attachments;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Chat
 {

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using Android.Graphics;
-using Core.Tools.Tasks;
-using Mobile.Domain.Chat.Attachments;
+using Core.Framework.Extension.Tasks;
+using Common.Domain.Chat.Attachments;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Chat
 {

@@ -1,7 +1,7 @@
 using Android.Content;
-using Core.Tools.Extensions;
-using Mobile.Domain.Chat.Attachments;
-using Mobile.Domain.Services.Files;
+using Core.Framework.Extension.Extensions;
+using Common.Domain.Chat.Attachments;
+using Common.Domain.Services.Files;
 using Mobile.Droid.miriNex.Services;
 using System.Collections.Generic;
 
@@ -17,7 +17,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
         private readonly ContentResolver _contentResolver;
         private readonly IMimeTypeDetectionService _mimeTypeDetectionService;
         private readonly Dictionary<string, IFile> _singleUseCache = new Dictionary<string, IFile>();
-        private static readonly Core.Tools.Application.Instrumentation.Log.ILogger _logger = Core.Tools.Application.Instrumentation.Log.LoggerFactory.GetClassLogger("DroidSharedAttachmentReader");
+        private static readonly Core.Framework.Extension.Application.Instrumentation.Log.ILogger _logger = Core.Framework.Extension.Application.Instrumentation.Log.LoggerFactory.GetClassLogger("DroidSharedAttachmentReader");
 
         public DroidSharedAttachmentReader(IDroidApplication droidApplication, IMimeTypeDetectionService mimeTypeDetectionService)
         {

@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Database;
 using Android.Net;
 using Android.Provider;
-using Mobile.Domain.Services;
+using Common.Domain.Services;
 using Mobile.Droid.miriNex.Services;
 using Mobile.Droid.Infrastructure.Chat.Attachments;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using Core.Container.Attributes;
-using Core.Tools.Extensions;
-using Mobile.Domain.Application.Configuration;
+using Core.Framework.Extension.Extensions;
+using Common.Domain.Application.Configuration;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Container
 {

@@ -1,9 +1,9 @@
 using System.Threading.Tasks;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Application;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 using Google.Android.Material.Dialog;
 using Google.Android.Material.TextField;
 using Mobile.ViewModels.Services.Dialogs;

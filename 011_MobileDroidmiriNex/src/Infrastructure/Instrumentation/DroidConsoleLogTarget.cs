@@ -1,5 +1,5 @@
 using Android.Util;
-using Mobile.Domain.Instrumentation.Log;
+using Common.Domain.Instrumentation.Log;
 using Mobile.Infrastructure.Instrumentation.Log;
 using Mobile.ViewModels.Extensions;
 

@@ -1,8 +1,8 @@
 using System;
 using Android.Util;
-using Core.Tools.Exceptions;
+using Core.Framework.Extension.Exceptions;
 using Firebase.Crashlytics;
-using Mobile.Domain.Instrumentation.Log;
+using Common.Domain.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Instrumentation;
 

@@ -1,9 +1,9 @@
 using Core.Container;
-using Core.Tools.Application.Configuration;
-using Core.Tools.Application.Instrumentation;
-using Core.Tools.Tasks;
-using Mobile.Domain.Application;
-using Mobile.Domain.Application.Configuration;
+using Core.Framework.Extension.Application.Configuration;
+using Core.Framework.Extension.Application.Instrumentation;
+using Core.Framework.Extension.Tasks;
+using Common.Domain.Application;
+using Common.Domain.Application.Configuration;
 using Mobile.Infrastructure.Instrumentation;
 using Mobile.Infrastructure.Instrumentation.Log;
 

@@ -1,6 +1,6 @@
 using Android.Content;
 using Android.Provider;
-using Core.Tools.Application.Instrumentation;
+using Core.Framework.Extension.Application.Instrumentation;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Instrumentation;
 

@@ -1,19 +1,19 @@
-using Mobile.Domain.Localization;
+using Common.Domain.Localization;
 using Mobile.ViewModels.Services.Navigation;
 using System.Threading.Tasks;
 using Android.App;
 using Mobile.Droid.miriNex.Services.MainActivity;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Google.Android.Material.Dialog;
 using System;
-using Core.Tools.Cancellation;
-using Core.Tools.Exceptions;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Exceptions;
 using Mobile.Infrastructure.Localization;
 using Mobile.Infrastructure.Threading;
-using Core.Tools.Application;
+using Core.Framework.Extension.Application;
 using Mobile.ViewModels.Localization;
-using Core.Tools.Threading;
-using static Core.Tools.Threading.Asserts.ThreadAssert;
+using Core.Framework.Extension.Threading;
+using static Core.Framework.Extension.Threading.Asserts.ThreadAssert;
 using Mobile.Droid.Infrastructure.Services.Culture;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Localization;

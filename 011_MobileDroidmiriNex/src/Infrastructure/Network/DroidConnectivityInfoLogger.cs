@@ -4,10 +4,10 @@ using System.Linq;
 using System.Text;
 using Android.Net;
 using Android.OS;
-using Core.Tools.Collections;
-using Mobile.Domain.Time;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Collections;
+using Common.Domain.Time;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Network;
 

@@ -3,8 +3,8 @@ using System.Linq;
 using Android.Net;
 using Android.OS;
 using Mobile.Droid.Infrastructure.Network;
-using Core.Tools.Extensions;
-using Core.Tools.Collections;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Collections;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Network;
 

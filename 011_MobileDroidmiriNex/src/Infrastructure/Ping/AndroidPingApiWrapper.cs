@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
 using Mobile.Infrastructure.Network.Ping;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Ping

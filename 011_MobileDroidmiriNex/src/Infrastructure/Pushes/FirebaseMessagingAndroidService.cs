@@ -1,7 +1,7 @@
 using Android.App;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Firebase.Messaging;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Infrastructure.Pushes.Token;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Pushes

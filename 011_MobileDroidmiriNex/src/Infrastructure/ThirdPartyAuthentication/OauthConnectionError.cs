@@ -1,4 +1,4 @@
-using Mobile.Domain.Connection;
+using Common.Domain.Connection;
 using Mobile.LocalizedStrings;
 
 namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using Android.Content;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Services.Navigation;
 

@@ -1,8 +1,8 @@
 using Android.Content.Res;
 using Android.Runtime;
 using Android.Views;
-using Core.Tools.Application;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Threading.Asserts;
 using Java.Util;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.Droid.miriNex.Infrastructure.App;

@@ -1,6 +1,6 @@
 using System;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Infrastructure.App;
 
 namespace Mobile.Droid.miriNex.Services.MainActivity

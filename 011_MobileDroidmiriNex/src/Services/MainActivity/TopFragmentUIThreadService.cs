@@ -1,6 +1,6 @@
 using AndroidX.Fragment.App;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.Infrastructure.Navigation;
 using Mobile.Droid.Infrastructure.Views;

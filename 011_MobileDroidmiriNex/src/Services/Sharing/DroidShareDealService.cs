@@ -2,8 +2,8 @@ using System.Threading.Tasks;
 using Android.Content;
 using Android.Graphics;
 using Android.Views;
-using Core.Tools.Cancellation;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing;
 

@@ -2,7 +2,7 @@ using Android.App;
 using Android.Content;
 using Android.Media;
 using Android.OS;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.ViewModels.Services.Vibration;
 using System;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.News;

@@ -1,6 +1,6 @@
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Converters;
 namespace Mobile.Droid.miriNex.TestInstrumentation.AllFlags;
 public class FlagViewHolder : RecyclerView.ViewHolder

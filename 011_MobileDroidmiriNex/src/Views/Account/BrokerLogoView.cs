@@ -5,7 +5,7 @@ using Android.Widget;
 using Android.Util;
 
 using Mobile.Droid.Infrastructure.Views;
-using Mobile.Domain.Broker;
+using Common.Domain.Broker;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services;
 using Mobile.Droid.miriNex.Views.Controls;
@@ -15,7 +15,7 @@ using Mobile.ViewModels.Accounts.Selector;
 
 using Core.Binding;
 using Core.Binding.BindingContext;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Views.Account
 {

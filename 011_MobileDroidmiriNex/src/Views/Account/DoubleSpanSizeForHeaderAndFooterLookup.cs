@@ -1,5 +1,5 @@
 using AndroidX.RecyclerView.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 
 namespace Mobile.Droid.miriNex.Views.Account

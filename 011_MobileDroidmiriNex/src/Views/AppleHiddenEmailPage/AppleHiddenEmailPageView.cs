@@ -1,7 +1,7 @@
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.ViewModels.AppleHiddenEmailPage;
 

@@ -4,7 +4,7 @@ using AndroidX.ConstraintLayout.Widget;
 using AndroidX.AppCompat.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Converters;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.LocalizedStrings;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;

@@ -4,7 +4,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter
 
     using Android.Views;
 
-    using Mobile.Domain.Blotter.Events;
+    using Common.Domain.Blotter.Events;
     using Mobile.Droid.miriNex.Views.Blotter.BrokerMessages;
     using Mobile.Droid.miriNex.Views.Blotter.Copy;
     using Mobile.Droid.miriNex.Views.Blotter.FxStreetNews;

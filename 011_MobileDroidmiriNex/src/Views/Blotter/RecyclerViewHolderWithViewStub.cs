@@ -2,15 +2,15 @@ using System;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Tools.Cancellation;
-using Core.Tools.Instrumentation;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Instrumentation;
 using JetBrains.Annotations;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.Infrastructure.Services;
 using Mobile.ViewModels.Localization;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Blotter
 {	

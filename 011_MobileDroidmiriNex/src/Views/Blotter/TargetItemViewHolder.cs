@@ -3,7 +3,7 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Core;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Targets.ActionSheet;

@@ -1,8 +1,8 @@
 using System;
 using System.Linq.Expressions;
 using Android.OS;
-using Core.Tools.Application;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Browser.Internal;
 using JetBrains.Annotations;

@@ -1,6 +1,6 @@
 using Android.Graphics;
 using Android.Webkit;
-using Core.Tools.Application;
+using Core.Framework.Extension.Application;
 using Mobile.Droid.miriNex.Views.WebView;
 using Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges;
 using Mobile.ViewModels.Base;

@@ -5,7 +5,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using System;

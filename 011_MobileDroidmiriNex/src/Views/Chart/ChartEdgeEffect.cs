@@ -2,7 +2,7 @@ using System;
 using Android.Content;
 using Android.Graphics;
 using AndroidX.Core.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Java.Lang;
 
 namespace Mobile.Droid.miriNex.Views.Chart

@@ -5,7 +5,7 @@ using Android.Util;
 using Android.Widget;
 using AndroidX.Core.Content;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Indicators.Panels;
 using Mobile.Droid.Infrastructure.Views;

@@ -1,4 +1,4 @@
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.ViewModels.Extensions;
 using Mobile.Views.Drawings;

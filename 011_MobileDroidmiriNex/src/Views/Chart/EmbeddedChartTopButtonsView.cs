@@ -4,7 +4,7 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Core;
-using Mobile.Domain.ChartFrames;
+using Common.Domain.ChartFrames;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Chart.EmbeddedChart;

@@ -4,7 +4,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Core.Binding.Bindings;
-using Mobile.Domain.Application.Themes;
+using Common.Domain.Application.Themes;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Gestures;

@@ -1,8 +1,8 @@
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Performance;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Panels;
 using Core.Binding.Attributes;

@@ -1,4 +1,4 @@
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Base.MvcAbstractions;

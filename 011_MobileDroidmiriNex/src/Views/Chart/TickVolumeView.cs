@@ -4,7 +4,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using JetBrains.Annotations;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Performance;
 using Mobile.AlgoModel.DataManager;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;

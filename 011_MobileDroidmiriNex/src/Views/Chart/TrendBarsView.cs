@@ -1,12 +1,12 @@
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
-using Core.Tools.Application;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Performance;
 using Mobile.AlgoModel.DataManager;
-using Mobile.Domain.Application.Themes;
-using Mobile.Domain.ChartFrames;
-using Mobile.Domain.Chart;
+using Common.Domain.Application.Themes;
+using Common.Domain.ChartFrames;
+using Common.Domain.Chart;
 using Mobile.Droid.miriNex.CanvasImplementation;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart;

@@ -1,4 +1,4 @@
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.Views.Controls;
 using System;
 using Android.Content;

@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using static Java.Lang.Math;
 
 namespace Mobile.Droid.miriNex.Views.Composition

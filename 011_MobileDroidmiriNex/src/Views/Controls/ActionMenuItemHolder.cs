@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.ViewModels.Apps.CopyApp.Copying.ActionMenu.MenuItems;

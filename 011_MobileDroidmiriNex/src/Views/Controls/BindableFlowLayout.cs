@@ -7,7 +7,7 @@ using Android.Util;
 using Android.Views;
 using Core.Binding.Attributes;
 using Core.Binding.BindingContext;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Google.Android.Material.Internal;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 

@@ -3,7 +3,7 @@ using System.Collections.Specialized;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.CoreBinding;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.CoreBinding.Views;

@@ -5,10 +5,10 @@ using Android.Views.Animations;
 using Android.Widget;
 using Core.Binding.Attributes;
 using Core.Binding.BindingContext;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Mobile.Domain.Application;
-using Mobile.Domain.MemoryProfiling;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Common.Domain.Application;
+using Common.Domain.MemoryProfiling;
 using Mobile.Droid.miriNex.Infrastructure.Views;
 using Mobile.Droid.Infrastructure.Views;
 

@@ -1,7 +1,7 @@
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 
 namespace Mobile.Droid.miriNex.Views.Controls
 {

@@ -4,7 +4,7 @@ using Android.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Converters;
 using Core.Binding.Core;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;

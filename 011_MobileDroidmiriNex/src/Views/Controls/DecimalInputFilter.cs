@@ -1,7 +1,7 @@
 using System.Linq;
 using Android.Runtime;
 using Android.Text;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Java.Lang;
 using Mobile.ViewModels.Controls.Input;
 

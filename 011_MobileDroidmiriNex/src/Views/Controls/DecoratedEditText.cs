@@ -10,8 +10,8 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Core.View;
-using Core.Tools.Extensions;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Performance;
 using Mobile.Droid.miriNex.Extensions;
 using TextInputLayout = Google.Android.Material.TextField.TextInputLayout;
 

@@ -4,7 +4,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Android.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Extensions;

@@ -5,7 +5,7 @@ using Android.Util;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using JetBrains.Annotations;
-using Mobile.Domain.Trading.Protection;
+using Common.Domain.Trading.Protection;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;

@@ -10,11 +10,11 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.Attributes;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Threading.Asserts;
 using JetBrains.Annotations;
-using Log = Core.Tools.Application.Instrumentation.Log;
+using Log = Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Views.Controls
 {

@@ -6,7 +6,7 @@ using Android.Util;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Google.Android.Material.TextField;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;

@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;

@@ -5,10 +5,10 @@ using Android.Text;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Google.Android.Material.TextField;
 using JetBrains.Annotations;
-using Mobile.Domain.Extensions;
+using Common.Domain.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Controls
 {

@@ -6,7 +6,7 @@ using Core.Binding.BindingContext;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure.Localization;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.ViewModels.Controls.Slider;
 
 namespace Mobile.Droid.miriNex.Views.Controls {

@@ -3,8 +3,8 @@ using Android.Content;
 using Android.Runtime;
 using Android.Util;
 using Android.Widget;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 
 namespace Mobile.Droid.miriNex.Views.Controls

@@ -9,11 +9,11 @@ using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Converters;
 using JetBrains.Annotations;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.ViewModels.Main.Progress;
-using Log = Core.Tools.Application.Instrumentation.Log;
+using Log = Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Views.Controls
 {

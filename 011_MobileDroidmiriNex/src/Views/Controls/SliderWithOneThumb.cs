@@ -2,7 +2,7 @@ using System;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Google.Android.Material.Slider;
 using Java.Lang;
 using JetBrains.Annotations;

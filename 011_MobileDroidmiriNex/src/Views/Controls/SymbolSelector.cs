@@ -6,13 +6,13 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
 using Mobile.Droid.Infrastructure.Application;
 using Mobile.Infrastructure.Application;
 using Mobile.ViewModels.Controls.SymbolSelector;
 using JetBrains.Annotations;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Controls
 {

@@ -4,7 +4,7 @@ using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Converters;
-using Mobile.Domain.Symbols;
+using Common.Domain.Symbols;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;

@@ -1,9 +1,9 @@
 using System;
 using Android.OS;
 using Android.Views;
-using Core.Tools.Cancellation;
-using Core.Tools.Threading.Timers;
-using Mobile.Domain.Application;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading.Timers;
+using Common.Domain.Application;
 using Object = Java.Lang.Object;
 
 namespace Mobile.Droid.miriNex.Views.Controls
@@ -14,9 +14,9 @@ namespace Mobile.Droid.miriNex.Views.Controls
     /// </summary>
     public class TapAndHoldTriggerBehavior : Object, View.IOnTouchListener
     {
-        private readonly Core.Tools.Cancellation.IPrivateCancellationToken _cancellationToken;
+        private readonly Core.Framework.Extension.Cancellation.IPrivateCancellationToken _cancellationToken;
         private readonly TimeSpan _delayBetweenTriggers;
-        private readonly Core.Tools.Threading.IUIThreadDispatcher _uiThreadDispatcher = RootResolver.Instance.Resolve<Core.Tools.Threading.IUIThreadDispatcher>();
+        private readonly Core.Framework.Extension.Threading.IUIThreadDispatcher _uiThreadDispatcher = RootResolver.Instance.Resolve<Core.Framework.Extension.Threading.IUIThreadDispatcher>();
         private readonly IUIThreadTimer _timer;
         private readonly View _view;
         private bool _buttonWasHold;
@@ -32,7 +32,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             // Setting this listener replaces any touch listener the view already had.
             _view.SetOnTouchListener(this);
 
-            _timer = Core.Tools.Application.Resolver.Instance.Resolve<IUIThreadTimerFactory>().CreateUIThreadTimer(OnTick, _delayBetweenTriggers, false, TimerPriority.Highest);
+            _timer = Core.Framework.Extension.Application.Resolver.Instance.Resolve<IUIThreadTimerFactory>().CreateUIThreadTimer(OnTick, _delayBetweenTriggers, false, TimerPriority.Highest);
             _cancellationToken = new PrivateCancellationToken();
         }
 
@@ -68,7 +68,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         private void OnTick()
         {
-            Core.Tools.Threading.Asserts.ThreadAssert.IsUI();
+            Core.Framework.Extension.Threading.Asserts.ThreadAssert.IsUI();
 
             // The timer is stopped on its first tick, so each press raises Triggered at most once,
             // after the delay.
@@ -81,12 +81,12 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             // Raised through the dispatcher with the shared token, so nothing queued runs after
             // Dispose cancels it.
-            _uiThreadDispatcher.ExecuteAsync(() => Triggered?.Invoke(), Core.Tools.Threading.DispatcherPriority.Normal, _cancellationToken.PublicToken);
+            _uiThreadDispatcher.ExecuteAsync(() => Triggered?.Invoke(), Core.Framework.Extension.Threading.DispatcherPriority.Normal, _cancellationToken.PublicToken);
         }
 
         private void ButtonUpTrigger(bool buttonWasHold)
         {
-            _uiThreadDispatcher.ExecuteAsync(() => ButtonUpTriggered?.Invoke(buttonWasHold), Core.Tools.Threading.DispatcherPriority.Normal, _cancellationToken.PublicToken);
+            _uiThreadDispatcher.ExecuteAsync(() => ButtonUpTriggered?.Invoke(buttonWasHold), Core.Framework.Extension.Threading.DispatcherPriority.Normal, _cancellationToken.PublicToken);
         }
 
         private bool OnButtonDown()

@@ -9,7 +9,7 @@ using Android.Util;
 using AndroidX.AppCompat.Widget;
 using Core.Binding.Attributes;
 using Core.Binding.Core;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Views.Controls.HtmlTextView.TagsAndStyles;
 

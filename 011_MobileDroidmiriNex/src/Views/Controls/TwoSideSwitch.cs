@@ -8,7 +8,7 @@ using Android.Widget;
 using AndroidX.Core.Widget;
 using Google.Android.Material.SwitchMaterial;
 using Mobile.Droid.miriNex.Extensions;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Resource = Mobile.Droid.miriNex.Resource;
 
 namespace Mobile.Droid.miriNex.Views.Controls

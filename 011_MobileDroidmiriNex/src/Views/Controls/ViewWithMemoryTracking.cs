@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
-using Mobile.Domain.MemoryProfiling;
+using Common.Domain.MemoryProfiling;
 
 namespace Mobile.Droid.miriNex.Views.Controls;
 

@@ -2,8 +2,8 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
-using Mobile.Domain.Application;
-using static Core.Tools.Extensions.ObjectExtensions;
+using Common.Domain.Application;
+using static Core.Framework.Extension.Extensions.ObjectExtensions;
 
 
 namespace Mobile.Droid.miriNex.Views.Extensions

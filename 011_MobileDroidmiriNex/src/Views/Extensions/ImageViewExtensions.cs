@@ -2,7 +2,7 @@ using Android.Widget;
 using AndroidX.Core.Content;
 using Android.Graphics;
 using AndroidX.Core.Widget;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Extensions

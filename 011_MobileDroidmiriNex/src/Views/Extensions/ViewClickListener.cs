@@ -1,7 +1,7 @@
 using System;
 using Android.Views;
 using Core.Binding.Core;
-using Mobile.Domain.TestInstrumentation;
+using Common.Domain.TestInstrumentation;
 
 namespace Mobile.Droid.miriNex.Views.Extensions
 {

@@ -1,9 +1,9 @@
 using Android.Views;
-using Mobile.Domain.Geometry;
+using Common.Domain.Geometry;
 using Mobile.Droid.Infrastructure.GestureRecognizers;
-using Mobile.Domain.Time;
+using Common.Domain.Time;
 using Mobile.ViewModels.Base.MvcAbstractions;
-using static Core.Tools.Extensions.EventExtensions;
+using static Core.Framework.Extension.Extensions.EventExtensions;
 
 namespace Mobile.Droid.miriNex.Views.GestureRecognizers
 {

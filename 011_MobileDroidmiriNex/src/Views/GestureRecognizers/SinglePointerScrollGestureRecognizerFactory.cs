@@ -1,6 +1,6 @@
 using Mobile.ViewModels.Base.MvcAbstractions;
 using Mobile.Droid.Infrastructure.GestureRecognizers;
-using Mobile.Domain.Time;
+using Common.Domain.Time;
 
 namespace Mobile.Droid.miriNex.Views.GestureRecognizers
 {

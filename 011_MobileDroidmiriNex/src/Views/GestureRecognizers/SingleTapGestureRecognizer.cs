@@ -1,7 +1,7 @@
 using Android.Views;
-using Mobile.Domain.Geometry;
+using Common.Domain.Geometry;
 using Mobile.ViewModels.Base.MvcAbstractions;
-using static Core.Tools.Extensions.EventExtensions;
+using static Core.Framework.Extension.Extensions.EventExtensions;
 
 namespace Mobile.Droid.miriNex.Views.GestureRecognizers
 {

@@ -1,10 +1,10 @@
 using Android.Graphics.Drawables;
 using Android.Views;
-using Mobile.Domain.Geometry;
+using Common.Domain.Geometry;
 using Mobile.ViewModels.Base.MvcAbstractions;
 using System;
 using Android.Content.Res;
-using static Core.Tools.Extensions.EventExtensions;
+using static Core.Framework.Extension.Extensions.EventExtensions;
 using static System.String;
 
 

@@ -18,10 +18,10 @@ using Android.Runtime;
 using Firebase.DynamicLinks;
 using Google.Android.Material.AppBar;
 using Java.Interop;
-using Core.Tools.Cancellation;
-using Core.Tools.Threading;
-using Mobile.Domain.Application;
-using Mobile.Domain.Application.Configuration;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Application;
+using Common.Domain.Application.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.Analytic.BranchIO;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Droid.miriNex.Infrastructure;
@@ -56,10 +56,10 @@ using JetBrains.Annotations;
 
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Application.Instrumentation.Performance;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Performance;
+using Core.Framework.Extension.Extensions;
 
 using Google.Android.Material.FloatingActionButton;
 
@@ -492,7 +492,7 @@ namespace Mobile.Droid.miriNex.Views.Main
 		{
 			using (StartupPerformanceService.Instance.Measure ($"Create {nameof (BackStackSynchronizationService)}"))
 			{
-				await Core.Tools.Application.Resolver.Instance.InitializedTask;
+				await Core.Framework.Extension.Application.Resolver.Instance.InitializedTask;
 
 				var fragmentManagerAdapter = FragmentManagerAdapterForTutorial = new FragmentManagerAdapter (SupportFragmentManager, Resolver.Instance.Resolve <Droid.ViewModels.Main.Progress.IUIThreadNavigationEvents> ());
 				var mainActivityFragmentActivator = new MainActivityFragmentActivator (this, Resolver.Instance.Resolve<IDataContextBundleService>());

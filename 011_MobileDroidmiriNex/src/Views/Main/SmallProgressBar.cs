@@ -3,9 +3,9 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Core.Tools.Application.Configuration;
-using Core.Tools.Application.Instrumentation.Log;
-using Mobile.Domain.Application.Configuration;
+using Core.Framework.Extension.Application.Configuration;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Common.Domain.Application.Configuration;
 using Mobile.ViewModels.TestTools.Performance;
 
 namespace Mobile.Droid.miriNex.Views.Main

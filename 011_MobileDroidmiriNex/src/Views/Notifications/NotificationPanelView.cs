@@ -4,7 +4,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Domain.PopupNotifications;
+using Common.Domain.PopupNotifications;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Resources;

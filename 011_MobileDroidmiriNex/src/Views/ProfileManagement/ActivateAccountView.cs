@@ -16,10 +16,10 @@ using Mobile.Droid.Views;
 using Mobile.LocalizedStrings;
 using Mobile.Model.Configuration.Core;
 using Mobile.ViewModels.Kyc;
-using Core.Tools.Application;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Core.Tools.Threading.Timers;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Threading.Timers;
 
 namespace Mobile.Droid.miriNex.Views.ProfileManagement
 {

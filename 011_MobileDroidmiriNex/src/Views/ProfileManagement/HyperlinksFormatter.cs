@@ -3,7 +3,7 @@ using System.Linq;
 using Android.Text;
 using Android.Text.Style;
 using Android.Views;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Controls.Hyperlink;
 

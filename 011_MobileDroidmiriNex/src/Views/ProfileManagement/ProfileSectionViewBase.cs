@@ -10,9 +10,9 @@ using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Mobile.Domain.Application;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Application;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Kyc.Sections;
 

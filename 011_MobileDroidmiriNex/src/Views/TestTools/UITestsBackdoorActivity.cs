@@ -3,13 +3,13 @@ using Android.Net;
 using AndroidX.AppCompat.App;
 using Java.Interop;
 using Core.Binding.Core;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Application.Instrumentation.Performance;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Performance;
 using JetBrains.Annotations;
 using Android.Content;
 using static Android.App.ActivityManager;
-using Mobile.Domain.ChartSource;
+using Common.Domain.ChartSource;
 using Mobile.ViewModels.Apps.Menu.Items.Commands.TestTools;
 using System;
 

@@ -5,13 +5,13 @@ using Android.Net.Http;
 using Android.OS;
 using Android.Runtime;
 using Android.Webkit;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Mobile.Domain.Services.Email;
-using Mobile.Domain.Services.Links;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Services.Email;
+using Common.Domain.Services.Links;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls;
@@ -21,7 +21,7 @@ using Mobile.ViewModels.Services.Browser;
 using System;
 using System.Net;
 using System.Threading;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 
 namespace Mobile.Droid.miriNex.Views.WebView
 {

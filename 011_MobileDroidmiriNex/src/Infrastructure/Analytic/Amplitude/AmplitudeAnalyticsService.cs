@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Com.Amplitude.Api;
-using Mobile.Domain.Application.Configuration;
-using Mobile.Domain.Services;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Services;
 using Org.Json;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Analytic.Amplitude

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Runtime;
 using Com.Appsflyer;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using Mobile.Infrastructure.Analytic.AppsFlyer;
 using Object = Java.Lang.Object;
 

@@ -1,9 +1,9 @@
 #nullable enable
 using Android.App;
 using Com.Appsflyer;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 using Mobile.Infrastructure.Analytic.AppsFlyer;
-using AttributionSystem = Mobile.Domain.Application.Configuration.AttributionSystem;
+using AttributionSystem = Common.Domain.Application.Configuration.AttributionSystem;
 using Application = Android.App.Application;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Analytic.AppsFlyer

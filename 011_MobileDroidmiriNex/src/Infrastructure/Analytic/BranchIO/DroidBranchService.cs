@@ -1,11 +1,11 @@
 using Android.App;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.Infrastructure.Branch;
-using Mobile.Domain.Application.Configuration;
-using Core.Tools.Application.Configuration;
+using Common.Domain.Application.Configuration;
+using Core.Framework.Extension.Application.Configuration;
 using Application = Android.App.Application;
 using BranchXamarinSDK;
-using AttributionSystem = Mobile.Domain.Application.Configuration.AttributionSystem;
+using AttributionSystem = Common.Domain.Application.Configuration.AttributionSystem;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Analytic.BranchIO
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Android.App;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Firebase.Analytics;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Infrastructure.Analytic.CustomInAppEvents;

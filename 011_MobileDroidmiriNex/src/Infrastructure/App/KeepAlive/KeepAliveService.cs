@@ -2,9 +2,9 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Core.Tools.Time;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Time;
 using Mobile.Droid.miriNex.Infrastructure.App.KeepAlive.Alarm;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App.KeepAlive

@@ -1,8 +1,8 @@
 using Android.App;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.Infrastructure.ActivityLifecycle;
 using Mobile.Infrastructure.Application;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App.States
 {

@@ -1,5 +1,5 @@
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Threading.Timers.PowerConsuming;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Threading.Timers.PowerConsuming;
 using Mobile.Infrastructure.Application;
 using Mobile.Infrastructure.Application.States;
 using System;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Mobile.Domain.CId;
+using Common.Domain.CId;
 using Mobile.ViewModels.Services.Analytic;
 
 namespace Mobile.Droid.miriNex.Infrastructure.FacebookServices.AppEvents

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
-using Mobile.Domain.CId;
+using Common.Domain.CId;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure.App;
 using Mobile.ViewModels.Services.Analytic;

@@ -1,8 +1,8 @@
 using System.Threading.Tasks;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Mobile.Domain.CId.ThirdPartyAuthentication;
-using Mobile.Domain.Connection;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Common.Domain.CId.ThirdPartyAuthentication;
+using Common.Domain.Connection;
 
 namespace Mobile.Droid.miriNex.Infrastructure.FacebookServices.Authentication
 {

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Mobile.Domain.CId.ThirdPartyAuthentication;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Common.Domain.CId.ThirdPartyAuthentication;
 
 namespace Mobile.Droid.miriNex.Infrastructure.FacebookServices.Authentication
 {

@@ -1,9 +1,9 @@
 using System.Threading.Tasks;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Core.Tools.Threading;
-using Mobile.Domain.CId.ThirdPartyAuthentication;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
+using Common.Domain.CId.ThirdPartyAuthentication;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
 

@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using Mobile.Domain.CId.ThirdPartyAuthentication;
+using Common.Domain.CId.ThirdPartyAuthentication;
 
 namespace Mobile.Droid.miriNex.Infrastructure.FacebookServices.Authentication
 {

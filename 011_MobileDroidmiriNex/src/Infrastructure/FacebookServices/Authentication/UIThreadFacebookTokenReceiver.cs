@@ -1,10 +1,10 @@
 using System.Threading.Tasks;
 using Android.Runtime;
 using AndroidX.Fragment.App;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
-using Mobile.Domain.CId.ThirdPartyAuthentication;
-using Mobile.Domain.Connection;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
+using Common.Domain.CId.ThirdPartyAuthentication;
+using Common.Domain.Connection;
 using Mobile.Droid.Infrastructure.Navigation;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;

@@ -1,10 +1,10 @@
 using System;
 using Android.OS;
 using Android.OS.Strictmode;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
 using Java.Lang;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Services.Dialogs;

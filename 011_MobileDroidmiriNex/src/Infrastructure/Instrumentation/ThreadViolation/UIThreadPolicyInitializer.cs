@@ -1,6 +1,6 @@
 using System;
 using static Android.OS.StrictMode;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Infrastructure.Threading;
 using Mobile.ViewModels.TestTools.UIThreadPolicyViolation;
 using VERSION = Android.OS.Build.VERSION;

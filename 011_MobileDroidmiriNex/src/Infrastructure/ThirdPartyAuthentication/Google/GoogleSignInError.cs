@@ -1,5 +1,5 @@
 using Android.Gms.Auth.Api.SignIn;
-using Mobile.Domain.Connection;
+using Common.Domain.Connection;
 
 namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
 {

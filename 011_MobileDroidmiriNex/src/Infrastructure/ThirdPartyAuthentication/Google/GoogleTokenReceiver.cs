@@ -10,11 +10,11 @@ using Android.Gms.Auth.Api.SignIn;
 using Android.Gms.Extensions;
 using Android.OS;
 using Android.Runtime;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
-using Mobile.Domain.CId.ThirdPartyAuthentication;
-using Mobile.Domain.Connection;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
+using Common.Domain.CId.ThirdPartyAuthentication;
+using Common.Domain.Connection;
 using Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Xamarin.Essentials;
@@ -28,17 +28,17 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
     {
         private const string AuthToken = "authtoken";
         private const string GoogleAccountType = "com.google";
-        private static readonly Core.Tools.Application.Instrumentation.Log.ILogger _logger = Core.Tools.Application.Instrumentation.Log.LoggerFactory.GetClassLogger("GoogleTokenReceiver");
+        private static readonly Core.Framework.Extension.Application.Instrumentation.Log.ILogger _logger = Core.Framework.Extension.Application.Instrumentation.Log.LoggerFactory.GetClassLogger("GoogleTokenReceiver");
         private readonly Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling.IActivityResultsService _activityResultsService;
         private readonly Mobile.Droid.miriNex.Services.MainActivity.IUIThreadMainActivityProvider _uiThreadMainActivityProvider;
-        private readonly System.Threading.Tasks.TaskCompletionSource<Mobile.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult> _taskCompletionSource = new System.Threading.Tasks.TaskCompletionSource<Mobile.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult>();
+        private readonly System.Threading.Tasks.TaskCompletionSource<Common.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult> _taskCompletionSource = new System.Threading.Tasks.TaskCompletionSource<Common.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult>();
         private Android.Gms.Auth.Api.SignIn.GoogleSignInClient _googleApiClient;
         private bool _isDisposed;
         private bool _useOneTap;
 
         public GoogleTokenReceiver(Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling.IActivityResultsService activityResultsService, Mobile.Droid.miriNex.Services.MainActivity.IUIThreadMainActivityProvider uiThreadMainActivityProvider)
         {
-            Core.Tools.Threading.Asserts.ThreadAssert.IsUI();
+            Core.Framework.Extension.Threading.Asserts.ThreadAssert.IsUI();
             _activityResultsService = activityResultsService;
             _uiThreadMainActivityProvider = uiThreadMainActivityProvider;
             TryShowSelectAccountActivity();
@@ -69,19 +69,19 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
                     }
                     else
                     {
-                        TrySetErrorResult(new Mobile.Domain.CId.ThirdPartyAuthentication.RequestCanceledError());
+                        TrySetErrorResult(new Common.Domain.CId.ThirdPartyAuthentication.RequestCanceledError());
                     }
 
                     break;
                 }
 
                 default:
-                    TrySetErrorResult(new Mobile.Domain.Connection.Error(string.Format("resultCode: {0}", new object[]{resultCode})));
+                    TrySetErrorResult(new Common.Domain.Connection.Error(string.Format("resultCode: {0}", new object[]{resultCode})));
                     break;
             }
         }
 
-        public System.Threading.Tasks.Task<Mobile.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult> Task
+        public System.Threading.Tasks.Task<Common.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult> Task
         {
             get
             {
@@ -91,7 +91,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
 
         private async void TryShowSelectAccountActivity()
         {
-            Core.Tools.Threading.Asserts.ThreadAssert.IsUI();
+            Core.Framework.Extension.Threading.Asserts.ThreadAssert.IsUI();
             // The flag is set before any await so that the result handler and SignOut pick the
             // one-tap path. The fallback clears it, and after that the classic client must exist
             // for SignOut to use.
@@ -150,7 +150,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
 
         private static Android.Gms.Auth.Api.SignIn.GoogleSignInClient CreateGoogleApiClient()
         {
-            Core.Tools.Threading.Asserts.ThreadAssert.IsUI();
+            Core.Framework.Extension.Threading.Asserts.ThreadAssert.IsUI();
             var options = new Android.Gms.Auth.Api.SignIn.GoogleSignInOptions.Builder(Android.Gms.Auth.Api.SignIn.GoogleSignInOptions.DefaultSignIn).RequestEmail().Build();
             return Android.Gms.Auth.Api.SignIn.GoogleSignIn.GetClient(Android.App.Application.Context, options);
         }
@@ -248,26 +248,26 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
                         // session is closed once the caller sees the token. If signing out throws,
                         // no success result is set here.
                         await SignOut(oneTapClient);
-                        TrySetResult(new Mobile.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult(true, authToken, null));
+                        TrySetResult(new Common.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult(true, authToken, null));
                         return;
                     }
                 }
                 catch (Android.Accounts.OperationCanceledException opEx)
                 {
                     _logger.Warn(opEx, "CTXM-8514 Operation cancelled.");
-                    TrySetErrorResult(new Mobile.Domain.Connection.Error("OperationCanceledException", opEx.ToString()));
+                    TrySetErrorResult(new Common.Domain.Connection.Error("OperationCanceledException", opEx.ToString()));
                     return;
                 }
                 catch (Android.Accounts.AuthenticatorException authEx)
                 {
                     _logger.Warn(authEx, "CTXM-8514 AuthenticatorException cancelled.");
-                    TrySetErrorResult(new Mobile.Domain.Connection.Error("AuthenticatorException", authEx.ToString()));
+                    TrySetErrorResult(new Common.Domain.Connection.Error("AuthenticatorException", authEx.ToString()));
                     return;
                 }
                 catch (System.ObjectDisposedException disposeEx)
                 {
                     _logger.Warn(disposeEx, string.Format("CTXM-10202 ObjectDisposedException cancelled| isDisposed: {0}", new object[]{_isDisposed}));
-                    TrySetErrorResult(new Mobile.Domain.Connection.Error("ObjectDisposedException", disposeEx.ToString()));
+                    TrySetErrorResult(new Common.Domain.Connection.Error("ObjectDisposedException", disposeEx.ToString()));
                     return;
                 }
 
@@ -280,12 +280,12 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
                 catch (System.ObjectDisposedException disposeEx)
                 {
                     _logger.Warn(disposeEx, string.Format("CTXM-10202 ObjectDisposedException cancelled| isDisposed: {0}", new object[]{_isDisposed}));
-                    TrySetErrorResult(new Mobile.Domain.Connection.Error("ObjectDisposedException", disposeEx.ToString()));
+                    TrySetErrorResult(new Common.Domain.Connection.Error("ObjectDisposedException", disposeEx.ToString()));
                 }
 
                 // TrySetErrorResult is a no-op when an earlier error has already completed the
                 // task, so the first error reported wins.
-                TrySetErrorResult(new Mobile.Domain.Connection.Error("Can not get auth token"));
+                TrySetErrorResult(new Common.Domain.Connection.Error("Can not get auth token"));
             }
         }
 
@@ -314,14 +314,14 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
 
             // An empty name or type is only logged. The token request still goes ahead with the
             // account as it is.
-            if (Core.Tools.Extensions.StringExtensions.IsNullOrEmpty(account.Name))
+            if (Core.Framework.Extension.Extensions.StringExtensions.IsNullOrEmpty(account.Name))
             {
-                _logger.Warn("CTXM-9477. Account name is: '" + Core.Tools.Extensions.ToStringExtensions.ToStringOrNullValue(account.Name, "<NULL>") + "'");
+                _logger.Warn("CTXM-9477. Account name is: '" + Core.Framework.Extension.Extensions.ToStringExtensions.ToStringOrNullValue(account.Name, "<NULL>") + "'");
             }
 
-            if (Core.Tools.Extensions.StringExtensions.IsNullOrEmpty(account.Type))
+            if (Core.Framework.Extension.Extensions.StringExtensions.IsNullOrEmpty(account.Type))
             {
-                _logger.Warn("CTXM-9477. Account type is: '" + Core.Tools.Extensions.ToStringExtensions.ToStringOrNullValue(account.Type, "<NULL>") + "'");
+                _logger.Warn("CTXM-9477. Account type is: '" + Core.Framework.Extension.Extensions.ToStringExtensions.ToStringOrNullValue(account.Type, "<NULL>") + "'");
             }
 
             return accountManager.GetAuthToken(account, scope, (Android.OS.Bundle)null, (Android.App.Activity)uiActivity, (Android.Accounts.IAccountManagerCallback)null, (Android.OS.Handler)null);
@@ -362,13 +362,13 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
             // cancel.
             if (!TryGetErrorMessageFromStatus(extras, out var error))
             {
-                error = new Mobile.Domain.CId.ThirdPartyAuthentication.RequestCanceledError();
+                error = new Common.Domain.CId.ThirdPartyAuthentication.RequestCanceledError();
             }
 
             TrySetErrorResult(error);
         }
 
-        private static bool TryGetErrorMessageFromStatus(Android.OS.BaseBundle bundle, [System.Diagnostics.CodeAnalysis.NotNullWhenAttribute(true)] out Mobile.Domain.Connection.Error error)
+        private static bool TryGetErrorMessageFromStatus(Android.OS.BaseBundle bundle, [System.Diagnostics.CodeAnalysis.NotNullWhenAttribute(true)] out Common.Domain.Connection.Error error)
         {
             error = null;
             // The status is only used when the key exists and holds a Statuses object. Anything
@@ -392,14 +392,14 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
         /// All completions go through TrySet, so later attempts after the first are dropped
         /// silently instead of throwing.
         /// </summary>
-        private void TrySetResult(Mobile.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult result)
+        private void TrySetResult(Common.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult result)
         {
             _taskCompletionSource.TrySetResult(result);
         }
 
-        private void TrySetErrorResult(Mobile.Domain.Connection.Error error)
+        private void TrySetErrorResult(Common.Domain.Connection.Error error)
         {
-            TrySetResult(new Mobile.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult(false, (string)null, error));
+            TrySetResult(new Common.Domain.CId.ThirdPartyAuthentication.RequestExternalTokenResult(false, (string)null, error));
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
         /// </summary>
         public void Dispose()
         {
-            Core.Tools.Threading.Asserts.ThreadAssert.IsUI();
+            Core.Framework.Extension.Threading.Asserts.ThreadAssert.IsUI();
             _isDisposed = true;
             _googleApiClient?.Dispose();
             _logger.Info("CTXM-10202 _googleApiClient Disposed.");

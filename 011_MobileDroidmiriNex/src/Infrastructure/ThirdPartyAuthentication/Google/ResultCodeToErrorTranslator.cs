@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Core.Tools.Application.Instrumentation.Log;
-using Mobile.Domain.CId.ThirdPartyAuthentication;
-using Mobile.Domain.Connection;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Common.Domain.CId.ThirdPartyAuthentication;
+using Common.Domain.Connection;
 
 namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
 {

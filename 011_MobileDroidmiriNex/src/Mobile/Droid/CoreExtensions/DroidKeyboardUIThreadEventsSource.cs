@@ -1,8 +1,8 @@
 using System;
 using Android.Graphics;
 using Android.Views;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using Mobile.Infrastructure.Services;
 using Object = Java.Lang.Object;
 

@@ -78,7 +78,7 @@ namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
         {
             // Read from the build configuration singleton, not from the view model, so it is fixed
             // per build.
-            return ((Mobile.Domain.Application.Configuration.IBuildConfiguration)DroidBuildConfiguration.Instance).IsWebViewSignInEnabled;
+            return ((Common.Domain.Application.Configuration.IBuildConfiguration)DroidBuildConfiguration.Instance).IsWebViewSignInEnabled;
         }
 
         private ManageProfileItemView ProfileItemView => FindViewById<ManageProfileItemView>(Resource.Id.ProfileItemView);

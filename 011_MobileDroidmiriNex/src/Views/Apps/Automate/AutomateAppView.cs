@@ -4,9 +4,9 @@ using Android.Views;
 using Android.Webkit;
 using Core.Binding.Bindings;
 using Core.Binding.BindingContext;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.WebView;
@@ -14,7 +14,7 @@ using Mobile.ViewModels.Apps.Automate;
 using Mobile.ViewModels.Controls.WebView;
 using Mobile.ViewModels.Services.Navigation;
 using System;
-using Resolver = Core.Tools.Application.Resolver;
+using Resolver = Core.Framework.Extension.Application.Resolver;
 
 namespace Mobile.Droid.miriNex.Views.Apps.Automate
 {

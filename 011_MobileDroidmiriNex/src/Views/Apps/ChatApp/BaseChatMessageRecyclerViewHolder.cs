@@ -3,7 +3,7 @@ using Android.Text.Util;
 using Android.Views;
 using AndroidX.Core.Text.Util;
 using Core.Binding;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.ViewModels.Apps.ChatApp;
 using Mobile.ViewModels.Apps.ChatApp;

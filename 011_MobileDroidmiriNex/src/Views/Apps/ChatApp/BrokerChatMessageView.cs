@@ -53,6 +53,6 @@ public class BrokerChatMessageView: ConstraintLayout
 	    // A new drawable is created on every layout change, including ones where the size stays
 	    // the same.
 	    MessageContainer.Background = ChatMessageBackgroundCreator.
-		    CreateContainerBackground(MessageContainer, Mobile.Domain.Chat.ChatMessageSender.Broker);
+		    CreateContainerBackground(MessageContainer, Common.Domain.Chat.ChatMessageSender.Broker);
     }
 }

@@ -2,7 +2,7 @@ using System;
 using Android.Views;
 using Android.Widget;
 
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;

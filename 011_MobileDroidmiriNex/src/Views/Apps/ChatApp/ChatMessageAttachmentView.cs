@@ -6,7 +6,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.Bindings;
-using Mobile.Domain.Chat.Attachments;
+using Common.Domain.Chat.Attachments;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;

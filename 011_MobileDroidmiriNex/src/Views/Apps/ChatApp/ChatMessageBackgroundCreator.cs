@@ -4,7 +4,7 @@ using Android.Graphics.Drawables;
 using Android.Graphics.Drawables.Shapes;
 using Android.Runtime;
 using Android.Views;
-using Mobile.Domain.Chat;
+using Common.Domain.Chat;
 using Mobile.Droid.miriNex.Views.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Apps.ChatApp;

@@ -46,6 +46,6 @@ public class TraderChatMessageView: ConstraintLayout
 	private void OnMessageContainerLayoutChange(object? sender, LayoutChangeEventArgs e)
 	{
 		MessageContainer.Background = ChatMessageBackgroundCreator.
-			CreateContainerBackground(MessageContainer, Mobile.Domain.Chat.ChatMessageSender.Trader);
+			CreateContainerBackground(MessageContainer, Common.Domain.Chat.ChatMessageSender.Trader);
 	}
 }

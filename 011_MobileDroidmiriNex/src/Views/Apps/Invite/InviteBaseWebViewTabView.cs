@@ -1,13 +1,13 @@
 using System;
 using Android.Views;
 using Android.Webkit;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.GestureRecognizers;
 using Mobile.Droid.miriNex.Views.WebView;
-using Mobile.Domain.CId.ApplicationSettings;
+using Common.Domain.CId.ApplicationSettings;
 using JetBrains.Annotations;
-using Core.Tools.Application;
+using Core.Framework.Extension.Application;
 using Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.Droid.Infrastructure.Views;

@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;

@@ -1,6 +1,6 @@
 using Android.Views;
 using Android.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;

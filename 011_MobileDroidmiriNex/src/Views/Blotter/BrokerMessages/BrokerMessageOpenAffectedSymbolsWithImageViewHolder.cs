@@ -5,7 +5,7 @@ using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details;
 using Android.Views;
 using Android.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using View = Android.Views.View;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.BrokerMessages

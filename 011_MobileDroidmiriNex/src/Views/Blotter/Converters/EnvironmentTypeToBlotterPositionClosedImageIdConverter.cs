@@ -1,7 +1,7 @@
 #nullable enable
 
 using Core.Binding.Converters;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 using System;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Converters

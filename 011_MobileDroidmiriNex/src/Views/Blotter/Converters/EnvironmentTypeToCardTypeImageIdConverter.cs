@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Graphics;
 using AndroidX.Core.Content;
 using Core.Binding.Converters;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 using System;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Converters

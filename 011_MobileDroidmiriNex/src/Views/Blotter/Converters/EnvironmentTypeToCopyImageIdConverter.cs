@@ -1,5 +1,5 @@
 using Core.Binding.Converters;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 using System;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Converters

@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views;
 using Core.Binding.Converters;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 using Mobile.Droid.miriNex.Views.Extensions;
 using System;
 

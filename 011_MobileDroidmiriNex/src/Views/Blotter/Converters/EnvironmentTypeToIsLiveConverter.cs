@@ -1,5 +1,5 @@
 using Core.Binding.Converters;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Converters
 {

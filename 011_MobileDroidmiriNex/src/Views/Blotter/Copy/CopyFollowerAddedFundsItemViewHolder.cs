@@ -8,11 +8,11 @@ using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Tools.Core;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.Blotter.Items.Copy;
 using Mobile.ViewModels.Converters;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.Blotter.Converters;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Copy

@@ -8,8 +8,8 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;
 using Mobile.Droid.miriNex.Views.Blotter.Converters;
 using Mobile.LocalizedStrings;
-using Mobile.Domain.Account;
-using Mobile.Domain.Copy.Roi;
+using Common.Domain.Account;
+using Common.Domain.Copy.Roi;
 using Mobile.ViewModels.Apps.Blotter.Items.Copy;
 using Mobile.ViewModels.Converters;
 

@@ -2,7 +2,7 @@ using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Blotter.Converters;
-using Mobile.Domain.Copy.Roi;
+using Common.Domain.Copy.Roi;
 using Mobile.ViewModels.Apps.Blotter.Items.Copy;
 using System.Linq.Expressions;
 using Core.Binding.BindingContext;
@@ -13,7 +13,7 @@ using Mobile.LocalizedStrings;
 using Core.Binding.Converters;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Copy
 {

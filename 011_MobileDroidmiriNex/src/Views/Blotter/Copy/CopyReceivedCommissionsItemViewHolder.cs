@@ -2,7 +2,7 @@ using System;
 using System.Linq.Expressions;
 using Android.Views;
 using Android.Widget;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Blotter.Converters;
 using Mobile.LocalizedStrings;

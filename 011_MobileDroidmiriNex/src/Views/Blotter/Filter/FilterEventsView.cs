@@ -6,7 +6,7 @@ using Android.Views;
 using AndroidX.Core.Widget;
 using Core.Binding.Android.Fragment;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Tools;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -6,7 +6,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.ViewModels.Blotter;
 using Mobile.Droid.ViewModels.Blotter.Items;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.FxStreetNews
 {

@@ -3,7 +3,7 @@ using Android.Graphics;
 using Android.Widget;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Converters;

@@ -14,7 +14,7 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.CId.Solsato;
 using Mobile.ViewModels.Extensions;
-using Core.Tools.Application;
+using Core.Framework.Extension.Application;
 using InflatePriority = Mobile.Droid.Infrastructure.Views.InflatePriority;
 
 namespace Mobile.Droid.miriNex.Views.CId.Solsato

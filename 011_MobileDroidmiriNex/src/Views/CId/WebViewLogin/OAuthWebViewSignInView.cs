@@ -6,16 +6,16 @@ using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Views.WebView;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.Infrastructure.Views;
-using Mobile.Domain.Application;
-using Mobile.Domain.Extensions;
+using Common.Domain.Application;
+using Common.Domain.Extensions;
 using Mobile.ViewModels.CId.WebView;
 using Mobile.ViewModels.Services.Dialogs;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Core.Tools.Application;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Application;
 
 namespace Mobile.Droid.miriNex.Views.CId.WebViewLogin
 {

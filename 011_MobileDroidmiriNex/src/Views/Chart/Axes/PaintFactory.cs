@@ -1,5 +1,5 @@
 using Android.Graphics;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.ViewModels.Extensions;

@@ -4,7 +4,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Core.Binding.Attributes;
-using Mobile.Domain.Chart.Crosshair;
+using Common.Domain.Chart.Crosshair;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.Views.Canvas;

@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Views;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Drawings;

@@ -4,8 +4,8 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using JetBrains.Annotations;
-using Mobile.Domain.Application.Themes;
-using Mobile.Domain.Repositories.Collections;
+using Common.Domain.Application.Themes;
+using Common.Domain.Repositories.Collections;
 using Mobile.Droid.miriNex.CanvasImplementation;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
@@ -13,7 +13,7 @@ using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.Views.Canvas;
 using Mobile.Views.Drawings;
-using Resolver = Core.Tools.Application.Resolver;
+using Resolver = Core.Framework.Extension.Application.Resolver;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Drawings
 {

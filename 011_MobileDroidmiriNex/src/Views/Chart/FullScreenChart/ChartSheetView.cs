@@ -8,7 +8,7 @@ using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Targets;
 using Mobile.Droid.miriNex.Views.Controls;
 using Android.Util;
 using Android.Views;
-using Core.Tools;
+using Core.Framework.Extension;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
 using AndroidX.ConstraintLayout.Widget;
@@ -161,7 +161,7 @@ public sealed class ChartSheetView(Context context, IAttributeSet? attributeSet)
         // Sheet changes animate only when the top of the UI back stack is the phone full-screen
         // chart. An empty back stack, or any other screen on top, takes the branch without
         // animation.
-        if (Core.Tools.Application.Resolver.Instance.Resolve<IUIThreadBackStack>().BackStack.LastOrDefault()?.ViewModelType == typeof(PhoneFullScreenChartViewModel))
+        if (Core.Framework.Extension.Application.Resolver.Instance.Resolve<IUIThreadBackStack>().BackStack.LastOrDefault()?.ViewModelType == typeof(PhoneFullScreenChartViewModel))
         {
             SetVisibilityOfSheets(chartSheetKind);
         }

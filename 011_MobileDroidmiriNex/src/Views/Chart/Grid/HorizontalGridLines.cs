@@ -44,7 +44,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Grid
 
         protected override void DrawOnCanvas(Canvas canvas)
         {
-            using (Core.Tools.Performance.SystemTrace.Measure())
+            using (Core.Framework.Extension.Performance.SystemTrace.Measure())
             {
                 if (PanelViewModel == null)
                 {

@@ -4,9 +4,9 @@ using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
-using Core.Tools;
-using Core.Tools.Performance;
-using Mobile.Domain.ChartFrames;
+using Core.Framework.Extension;
+using Core.Framework.Extension.Performance;
+using Common.Domain.ChartFrames;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Extensions;
@@ -23,8 +23,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.Grid
     [Register("mirinex.PeriodSeparators")]
     public sealed class PeriodSeparators : PanelSubView
     {
-        private static readonly Core.Tools.Application.Instrumentation.Log.ILogger _logger =
-            Core.Tools.Application.Instrumentation.Log.LoggerFactory.GetClassLogger(nameof(PeriodSeparators));
+        private static readonly Core.Framework.Extension.Application.Instrumentation.Log.ILogger _logger =
+            Core.Framework.Extension.Application.Instrumentation.Log.LoggerFactory.GetClassLogger(nameof(PeriodSeparators));
         private ChartFramePeriod _chartFramePeriod;
         private bool _isDrawingErrorLogged;
         private Color _stroke;
@@ -70,7 +70,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Grid
 
         protected override void DrawOnCanvas(Canvas canvas)
         {
-            using (Core.Tools.Performance.SystemTrace.Measure())
+            using (Core.Framework.Extension.Performance.SystemTrace.Measure())
             {
                 var dateTimeTransformation = PanelViewModel?.ChartContext.DateTimeTransformation;
                 var dataManager = PanelViewModel?.ChartContext.UIThreadDataManager;

@@ -1,8 +1,8 @@
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
-using Mobile.Domain.CId.EmailAlerts.PriceAlerts;
-using Mobile.Domain.Symbols;
+using Common.Domain.CId.EmailAlerts.PriceAlerts;
+using Common.Domain.Symbols;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Trades.Drawing;
@@ -10,8 +10,8 @@ using Mobile.Droid.miriNex.Views.Chart.Trades.PendingOrders;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.Views.Canvas;
 using Core.Binding.Attributes;
-using Core.Tools.System;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.System;
+using Core.Framework.Extension.Extensions;
 using Mobile.LocalizedStrings;
 using System;
 

@@ -2,8 +2,8 @@ using System;
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
-using Mobile.Domain.CId.EmailAlerts.PriceAlerts;
-using Mobile.Domain.Symbols;
+using Common.Domain.CId.EmailAlerts.PriceAlerts;
+using Common.Domain.Symbols;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Axes.Y;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
@@ -15,7 +15,7 @@ using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Geometry;
 using Mobile.ViewModels.Chart.PriceAlerts;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Chart.PriceAlerts
 {

@@ -1,8 +1,8 @@
 using System;
 using Android.Views;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Performance;
-using Mobile.Domain.TestInstrumentation;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Performance;
+using Common.Domain.TestInstrumentation;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.Droid.miriNex.Services.Application.TickUpdates;
 using Mobile.ViewModels.Chart;

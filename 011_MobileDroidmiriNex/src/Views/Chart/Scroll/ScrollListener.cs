@@ -1,11 +1,11 @@
 using System;
 using System.Threading;
 using Android.Views;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Core.Tools.Performance;
-using Mobile.Domain.MemoryProfiling;
-using Mobile.Domain.TestInstrumentation;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Performance;
+using Common.Domain.MemoryProfiling;
+using Common.Domain.TestInstrumentation;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.Droid.miriNex.Services.Application.TickUpdates;
 using Mobile.ViewModels.Chart;

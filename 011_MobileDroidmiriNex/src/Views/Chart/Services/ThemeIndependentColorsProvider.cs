@@ -1,5 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart.Services;
 

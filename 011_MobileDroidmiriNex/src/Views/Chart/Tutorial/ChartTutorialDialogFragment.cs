@@ -7,7 +7,7 @@ using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.TypeConversion;
 using JetBrains.Annotations;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;

@@ -1,12 +1,12 @@
 using System;
 using Android.Views;
 using Core.BrokerConfiguration;
-using Core.Tools;
-using Core.Tools.Extensions;
+using Core.Framework.Extension;
+using Core.Framework.Extension.Extensions;
 using Java.Lang;
 using Math = Java.Lang.Math;
-using Mobile.Domain.MemoryProfiling;
-using Mobile.Domain.TestInstrumentation;
+using Common.Domain.MemoryProfiling;
+using Common.Domain.TestInstrumentation;
 using Mobile.Droid.miriNex.Services.Application.TickUpdates;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context;

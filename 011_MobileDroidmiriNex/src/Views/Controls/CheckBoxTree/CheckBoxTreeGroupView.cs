@@ -2,7 +2,7 @@ using System.Linq.Expressions;
 using Android.Content;
 using Android.Util;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Google.Android.Material.CheckBox;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.CoreBinding.Binding;

@@ -9,14 +9,14 @@ using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Core.Binding.Attributes;
 using Core.BrokerConfiguration;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.miriNex.Views.LayoutSettings;
 using Mobile.Droid.Infrastructure.Application;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using JetBrains.Annotations;
 
 namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes

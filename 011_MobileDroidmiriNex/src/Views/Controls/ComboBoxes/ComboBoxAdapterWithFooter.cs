@@ -4,7 +4,7 @@ using System.ComponentModel;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.CoreBinding;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 

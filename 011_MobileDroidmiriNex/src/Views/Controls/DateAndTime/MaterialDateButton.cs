@@ -5,7 +5,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Google.Android.Material.TextField;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Renders;

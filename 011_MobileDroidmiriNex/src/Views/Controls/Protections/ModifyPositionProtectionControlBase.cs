@@ -4,7 +4,7 @@ using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Converters;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Controls.Base;
@@ -12,7 +12,7 @@ using Mobile.ViewModels.Controls.Protections;
 using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Converters;
 using Mobile.LocalizedStrings;
-using Mobile.Domain.Symbols;
+using Common.Domain.Symbols;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Protections
 {

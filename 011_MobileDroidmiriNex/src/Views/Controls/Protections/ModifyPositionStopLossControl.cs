@@ -5,14 +5,14 @@ using Android.Widget;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Domain.Protection.StopLoss;
+using Common.Domain.Protection.StopLoss;
 using Mobile.ViewModels.Controls.Protections;
 using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Controls.ListOption;
-using Mobile.Domain.Trading.Protection;
+using Common.Domain.Trading.Protection;
 using Android.Views;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Protections

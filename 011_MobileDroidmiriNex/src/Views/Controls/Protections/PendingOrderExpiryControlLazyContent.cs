@@ -9,7 +9,7 @@ using Mobile.Droid.Infrastructure.Views;
 using Core.Binding.Converters;
 using Mobile.LocalizedStrings;
 using Mobile.Droid.miriNex.Extensions;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.Converters;
 using Core.Binding.BindingContext;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending;

@@ -3,7 +3,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Trading.Protection;
+using Common.Domain.Trading.Protection;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Modify.ChildViewModels;

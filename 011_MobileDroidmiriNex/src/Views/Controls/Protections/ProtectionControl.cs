@@ -4,7 +4,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Controls.Base;
 using Mobile.ViewModels.Localization;

@@ -3,7 +3,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Protection.StopLoss;
+using Common.Domain.Protection.StopLoss;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Controls.Base.StopLoss;

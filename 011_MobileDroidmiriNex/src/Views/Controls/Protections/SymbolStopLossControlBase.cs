@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Util;
 using Android.Views;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Protection.StopLoss;
+using Common.Domain.Protection.StopLoss;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;

@@ -123,7 +123,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             EstimatedPriceTextInputLayout.Hint = Mobile.LocalizedStrings.MobileStrings.EstimatedPriceShort;
             // The pips label is resolved per broker at localize time rather than taken from the
             // shared string table.
-            IncrementableNumericControl.Hint = Mobile.Domain.Application.RootResolver
+            IncrementableNumericControl.Hint = Common.Domain.Application.RootResolver
                 .Instance.Resolve<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>().PipsInPlural;
             GuaranteedStopLossCheckBox.Text = Mobile.LocalizedStrings.MobileStrings.GuaranteedStopLoss;
             TrailingStopLossCheckBox.Text = Mobile.LocalizedStrings.MobileStrings.TrailingStopLoss;

@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using Google.Android.Material.TextField;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Controls.Base.TakeProfit;

@@ -1,7 +1,7 @@
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
-using Mobile.Domain.Protection;
+using Common.Domain.Protection;
 using Mobile.ViewModels.Controls.Base;
 using Mobile.LocalizedStrings;
 

@@ -4,9 +4,9 @@ using Android.Util;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using Core.Binding.Attributes;
-using Core.Tools.Asserts;
-using Core.Tools.Extensions;
-using Core.Tools.Patterns.ObjectRecycling;
+using Core.Framework.Extension.Asserts;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Patterns.ObjectRecycling;
 using Mobile.Droid.miriNex.Views.Messaging;
 using Mobile.ViewModels.Instrumentation.Collections;
 

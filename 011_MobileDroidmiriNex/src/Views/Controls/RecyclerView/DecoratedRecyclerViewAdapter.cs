@@ -15,9 +15,9 @@ using Mobile.Droid.Infrastructure.Services;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Core.Binding.Extensions;
 using Core.Binding.WeakSubscription;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
-using Core.Tools.Threading.Asserts;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading.Asserts;
 
 namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
 {

@@ -13,13 +13,13 @@ using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.Infrastructure.Services;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Core.Binding.Attributes;
 using Core.Binding.Extensions;
 using Core.Binding.WeakSubscription;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using StaggeredGridLayoutManager = AndroidX.RecyclerView.Widget.StaggeredGridLayoutManager;
 
 namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView

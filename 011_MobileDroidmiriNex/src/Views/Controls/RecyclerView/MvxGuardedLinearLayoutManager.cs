@@ -1,7 +1,7 @@
 using AndroidX.RecyclerView.Widget;
 using Android.Content;
 using Java.Lang;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
 {

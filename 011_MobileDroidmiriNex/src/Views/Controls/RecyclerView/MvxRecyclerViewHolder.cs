@@ -6,9 +6,9 @@ using Mobile.ViewModels.TestTools.Performance;
 using AndroidX.RecyclerView.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Core;
-using Core.Tools.Application.Configuration;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Configuration;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
 {

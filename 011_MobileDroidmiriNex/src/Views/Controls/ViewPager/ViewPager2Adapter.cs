@@ -10,8 +10,8 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager2.Adapter;
 using AndroidX.ViewPager2.Widget;
 using Core.Binding.Attributes;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Navigation;
@@ -21,7 +21,7 @@ using Mobile.Droid.miriNex.Views.Main.Fragments.Root;
 using Mobile.Droid.miriNex.Views.Main.Interfaces;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
-using static Core.Tools.Exceptions.CollectionExtensions;
+using static Core.Framework.Extension.Exceptions.CollectionExtensions;
 
 namespace Mobile.Droid.miriNex.Views.Controls.ViewPager
 {

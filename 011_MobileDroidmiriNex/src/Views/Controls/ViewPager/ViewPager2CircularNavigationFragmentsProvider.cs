@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using AndroidX.Fragment.App;
-using Core.Tools.Application;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.ViewModels.Base.Tabs;

@@ -1,7 +1,7 @@
 using System.Linq.Expressions;
 using Android.Views;
 using Android.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Symbols.AffectedSymbols;

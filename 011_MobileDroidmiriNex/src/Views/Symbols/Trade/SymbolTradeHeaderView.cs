@@ -6,7 +6,7 @@ using Android.Util;
 using Android.Views;
 using AndroidX.Core.Content;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Symbols;
+using Common.Domain.Symbols;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

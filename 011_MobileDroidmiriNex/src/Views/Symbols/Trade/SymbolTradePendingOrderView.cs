@@ -20,11 +20,11 @@ using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Converters.NullableTypes;
 using Mobile.ViewModels.Converters.Symbols;
 using Mobile.ViewModels.Symbols.Trade;
-using Mobile.Domain.Localization;
-using Mobile.Domain.Symbols;
-using Mobile.Domain.Symbols.Quotes;
+using Common.Domain.Localization;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
 using Mobile.Droid.miriNex.Views.Symbols.Trade.Internal;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Core.Binding.BindingContext;
 using Core.Binding.Core;
 

@@ -1,6 +1,6 @@
 using System;
 using AndroidX.ConstraintLayout.Widget;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -12,11 +12,11 @@ using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.Infrastructure.ViewBinder;
 using Core.Binding.BindingContext;
 using Core.Binding.Converters;
-using Mobile.Domain.Symbols.Quotes;
+using Common.Domain.Symbols.Quotes;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Localization.ValueFormatters;
 using Mobile.ViewModels.Symbols.Trade.QuickTrade;
-using static Core.Tools.Application.Instrumentation.Log.LoggerFactory;
+using static Core.Framework.Extension.Application.Instrumentation.Log.LoggerFactory;
 
 namespace Mobile.Droid.miriNex.Views.Symbols.Trade
 {

@@ -44,7 +44,7 @@ namespace Mobile.Droid.miriNex.Views.TestTools.Memory
         /// Shared static buffers reused on every draw, so each result is only valid until the next
         /// Create call; all instances must draw on the same thread.
         /// </summary>
-        private static readonly List<Core.Tools.Chart.PointF> StrokePointsInstance = new List<Core.Tools.Chart.PointF>();
+        private static readonly List<Core.Framework.Extension.Chart.PointF> StrokePointsInstance = new List<Core.Framework.Extension.Chart.PointF>();
         private static readonly Path PathInstance = new Path();
 
         
@@ -207,7 +207,7 @@ namespace Mobile.Droid.miriNex.Views.TestTools.Memory
             }
         }
 
-        private List<Core.Tools.Chart.PointF> CreateStrokePoints(IReadOnlyList<double> data, MinMax minMax)
+        private List<Core.Framework.Extension.Chart.PointF> CreateStrokePoints(IReadOnlyList<double> data, MinMax minMax)
         {
           var indexToPixelsTransformation = new IndexToPixelsTransformation(Width, data.Count);
           // The 2 is passed through to the y transformation so that extreme points are not drawn
@@ -222,7 +222,7 @@ namespace Mobile.Droid.miriNex.Views.TestTools.Memory
             var x = indexToPixelsTransformation.GetPixelByIndex(i);
             var y = (float)yTransformation.GetPixelByPrice(data[i]);
 
-            points.Add(new Core.Tools.Chart.PointF(x, y));
+            points.Add(new Core.Framework.Extension.Chart.PointF(x, y));
           }
 
           return points;

@@ -31,7 +31,7 @@ namespace Mobile.Droid.miriNex.Views.TestTools.Memory
             bindingSet.BindOneWay(Value2TextView, SetColorIfNotNull, vm => vm.Argb);
         }
 
-        private static void SetColorIfNotNull(TextView view, Core.Tools.System.Argb? argb)
+        private static void SetColorIfNotNull(TextView view, Core.Framework.Extension.System.Argb? argb)
         {
             // A null Argb falls back to the theme's colorOnSurface, so rows without a colour
             // follow light or dark theme.

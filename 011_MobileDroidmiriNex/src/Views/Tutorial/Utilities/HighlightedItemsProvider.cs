@@ -1,6 +1,6 @@
 using Android.Views;
 using AndroidX.AppCompat.Widget;
-using Mobile.Domain.Tutorial;
+using Common.Domain.Tutorial;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.miriNex.Views.Tutorial.Models;

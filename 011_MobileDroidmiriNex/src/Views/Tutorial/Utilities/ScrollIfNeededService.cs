@@ -1,9 +1,9 @@
 using Android.Views;
 using AndroidX.Core.Widget;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Mobile.Domain.Tutorial;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Tutorial;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Services.Navigation.BackStack;

@@ -1,6 +1,6 @@
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Cancellation;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 using System.Threading.Tasks;
 

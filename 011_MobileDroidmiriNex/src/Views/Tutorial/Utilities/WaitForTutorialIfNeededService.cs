@@ -1,10 +1,10 @@
 using System;
 using System.Threading.Tasks;
 using Android.Views;
-using Core.Tools.Cancellation;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Threading;
-using Mobile.Domain.Tutorial;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Tutorial;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 
 namespace Mobile.Droid.miriNex.Views.Tutorial.Utilities

@@ -1,6 +1,6 @@
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Threading;
 using Java.Interop;
 using Mobile.ViewModels.Apps.Invite.WebViewInteractionServices;
 using System;

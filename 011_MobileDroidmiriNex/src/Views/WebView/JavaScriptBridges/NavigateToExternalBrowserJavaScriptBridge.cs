@@ -2,8 +2,8 @@ using Android.Content;
 using Java.Interop;
 using Mobile.Droid.miriNex.Infrastructure;
 using Xamarin.Essentials;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application;
 
 namespace Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges
 {

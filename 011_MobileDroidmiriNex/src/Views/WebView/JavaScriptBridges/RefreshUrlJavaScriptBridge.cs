@@ -1,5 +1,5 @@
 using System;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Java.Interop;
 
 namespace Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges

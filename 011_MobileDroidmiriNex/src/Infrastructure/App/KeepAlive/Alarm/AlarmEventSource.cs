@@ -1,6 +1,6 @@
 using System;
 using Android.Content;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App.KeepAlive.Alarm
 {

@@ -1,8 +1,8 @@
 using System.Threading;
 using Android.Content;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App.KeepAlive.Alarm
 {

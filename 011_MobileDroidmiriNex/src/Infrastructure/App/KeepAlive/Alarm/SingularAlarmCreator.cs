@@ -2,7 +2,7 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App.KeepAlive.Alarm

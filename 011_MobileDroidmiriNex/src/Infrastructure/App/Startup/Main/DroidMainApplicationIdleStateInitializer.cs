@@ -1,12 +1,12 @@
 using Android.OS;
 using Core.Container;
-using Core.Tools.Application.Instrumentation.Performance;
-using Core.Tools.Instrumentation;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Application.Instrumentation.Performance;
+using Core.Framework.Extension.Instrumentation;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Infrastructure.App.KeepAlive;
 using Mobile.Droid.miriNex.Infrastructure.Instrumentation.LeakDetection;
 using Mobile.Droid.miriNex.Infrastructure.Instrumentation.ThreadViolation;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 using Mobile.Droid.Infrastructure.Navigation;
 using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.ViewModels.TestTools.Performance.Sampling;

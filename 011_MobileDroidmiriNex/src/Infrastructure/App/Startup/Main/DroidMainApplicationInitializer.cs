@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Core.Container;
-using Mobile.Domain.Application.Configuration;
+using Common.Domain.Application.Configuration;
 using Mobile.Infrastructure.Analytic.CustomInAppEvents.EventHandlers;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Bootstrapper;

@@ -1,7 +1,7 @@
 using Core.Binding;
 using Core.Container;
-using Core.Tools.Application.Instrumentation.Performance;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Application.Instrumentation.Performance;
+using Core.Framework.Extension.Performance;
 using Mobile.Droid.miriNex.Infrastructure.Container;
 using Mobile.Droid.miriNex.Infrastructure.Instrumentation.LeakDetection;
 using Mobile.Droid.miriNex.Services.Trace;
@@ -59,7 +59,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Root
         /// </summary>
         private async void InitializeBundleService()
         {
-            await Resolve<IClearBundleIfNeededService>().Initialize(Core.Tools.Cancellation.PublicCancellationToken.None);
+            await Resolve<IClearBundleIfNeededService>().Initialize(Core.Framework.Extension.Cancellation.PublicCancellationToken.None);
         }
 
         protected override void OnUIThreadFirstAction()

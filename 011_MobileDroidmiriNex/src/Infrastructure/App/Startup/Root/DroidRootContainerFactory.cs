@@ -1,7 +1,7 @@
 using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.Droid.miriNex.Infrastructure.Analytic.Amplitude;
-using Mobile.Domain.Services;
+using Common.Domain.Services;
 using Mobile.Droid.miriNex.Infrastructure.Persistence;
 using Mobile.Droid.Infrastructure;
 using Mobile.Droid.Infrastructure.Services;

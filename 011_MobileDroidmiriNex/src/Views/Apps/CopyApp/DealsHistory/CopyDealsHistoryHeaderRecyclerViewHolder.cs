@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.ViewModels.Localization;
 using Mobile.LocalizedStrings;
 

@@ -1,8 +1,8 @@
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Application;
-using Mobile.Domain.Traders;
+using Common.Domain.Application;
+using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;

@@ -6,16 +6,16 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
-using Core.Tools.Chart;
+using Core.Framework.Extension.Chart;
 using JetBrains.Annotations;
-using Mobile.Domain.Copy.Equity;
+using Common.Domain.Copy.Equity;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Apps.CopyApp.EquityChart;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Extensions;
-using PointF = Core.Tools.Chart.PointF;
+using PointF = Core.Framework.Extension.Chart.PointF;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.EquityChart
 {

@@ -5,7 +5,7 @@ using Android.Util;
 using Android.Widget;
 using Core.BrokerConfiguration;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart.ExtendedRoiChart.Axes;

@@ -6,7 +6,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;

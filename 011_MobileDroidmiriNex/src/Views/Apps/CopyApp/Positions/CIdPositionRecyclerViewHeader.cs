@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.ViewModels.Localization;
 using Mobile.LocalizedStrings;

@@ -3,7 +3,7 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;

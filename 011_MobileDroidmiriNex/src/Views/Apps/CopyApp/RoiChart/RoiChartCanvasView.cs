@@ -4,7 +4,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using JetBrains.Annotations;
-using Mobile.Domain.Copy.Roi;
+using Common.Domain.Copy.Roi;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
@@ -98,7 +98,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart
                 return;
             }
 
-            var points = RoiChartPointCalculator.CreatePoints(YTransformation, Rois, Width, (x, y) => new Core.Tools.Chart.PointF(x, y));
+            var points = RoiChartPointCalculator.CreatePoints(YTransformation, Rois, Width, (x, y) => new Core.Framework.Extension.Chart.PointF(x, y));
             
             var opacity = IsLive ? LiveChartOpacity : DemoChartOpacity;
             // Fill fades from a translucent line colour at the top to fully transparent.

@@ -1,6 +1,6 @@
 using Android.Views;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Account;
+using Common.Domain.Account;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal;
 

@@ -6,7 +6,7 @@ using Core.Binding;
 using Core.Binding.Bindings;
 using Core.Binding.BindingContext;
 using Core.Binding.Converters;
-using Core.Tools.Application;
+using Core.Framework.Extension.Application;
 using JetBrains.Annotations;
 using Java.Nio;
 using Mobile.Droid.miriNex.Converters;

@@ -1,10 +1,10 @@
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges;
 using Mobile.ViewModels.Apps.Invite.InvitedTraders;
-using Mobile.Domain.CId.Configurations;
+using Common.Domain.CId.Configurations;
 using Core.Binding;
 using Core.Binding.Bindings;
-using Core.Tools.Application;
+using Core.Framework.Extension.Application;
 using Core.Binding.BindingContext;
 using Java.Lang;
 

@@ -1,8 +1,8 @@
 using Android.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.Invite.Partner;
-using Core.Tools.Application;
-using Mobile.Domain.CId.Configurations;
+using Core.Framework.Extension.Application;
+using Common.Domain.CId.Configurations;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.Droid.miriNex.Views.GestureRecognizers;
 using Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges;

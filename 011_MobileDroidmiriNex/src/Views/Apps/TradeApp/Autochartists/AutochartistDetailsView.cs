@@ -1,12 +1,12 @@
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Core.Widget;
 using Core.Binding.BindingContext;
-using Core.Tools;
-using Core.Tools.Application;
-using Core.Tools.Threading;
+using Core.Framework.Extension;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Threading;
 using Google.Android.Material.Card;
 using Google.Android.Material.Tabs;
-using Mobile.Domain.TrendBars;
+using Common.Domain.TrendBars;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Autochartists.Details;
 using Mobile.ViewModels.Converters;

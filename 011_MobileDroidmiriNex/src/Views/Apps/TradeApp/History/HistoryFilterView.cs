@@ -3,7 +3,7 @@ using System.Linq.Expressions;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Mobile.Domain.Trade.History;
+using Common.Domain.Trade.History;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
@@ -18,7 +18,7 @@ using Core.Binding;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
 {

@@ -1,8 +1,8 @@
 using System;
 using Android.Views;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Domain.Application;
-using Mobile.Domain.Trade.History;
+using Common.Domain.Application;
+using Common.Domain.Trade.History;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.History.Header;

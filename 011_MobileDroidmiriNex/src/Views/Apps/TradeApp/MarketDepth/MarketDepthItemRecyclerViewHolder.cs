@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;

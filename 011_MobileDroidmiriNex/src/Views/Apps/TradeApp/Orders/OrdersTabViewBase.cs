@@ -4,21 +4,21 @@ using Android.Widget;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Helpers.AppDevelopment;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.Domain.Application;
-using Mobile.Domain.Helpers.AppDevelopment;
+using Common.Domain.Application;
+using Common.Domain.Helpers.AppDevelopment;
 using Mobile.ViewModels;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Localization;
 using Core.Binding.BindingContext;
-using Core.Tools.Application.Instrumentation.Log;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Converters;
 using Core.Binding.Converters;
 using Mobile.ViewModels.Controls.Progress;
 using Mobile.ViewModels.TestTools.Performance;
 using Core.Binding.Core;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
-using Mobile.Domain.Symbols.SymbolStatus;
+using Common.Domain.Symbols.SymbolStatus;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders
 {

@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using Core.BrokerConfiguration;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.ViewModels;

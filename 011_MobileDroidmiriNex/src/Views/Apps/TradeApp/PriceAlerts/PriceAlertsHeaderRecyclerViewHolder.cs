@@ -1,5 +1,5 @@
-using Mobile.Domain.Application;
-using Mobile.Domain.Trade;
+using Common.Domain.Application;
+using Common.Domain.Trade;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.ViewModels.Localization;
 

@@ -1,4 +1,4 @@
-using Mobile.Domain.Symbols;
+using Common.Domain.Symbols;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;

@@ -4,7 +4,7 @@ using Mobile.ViewModels.Apps.TradeApp.Transactions;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Localization;
 using Mobile.Droid.miriNex.Converters;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Transactions
 {

@@ -2,7 +2,7 @@ using Android.Views;
 using Core.Binding.BindingContext;
 using Google.Android.Material.Button;
 using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;

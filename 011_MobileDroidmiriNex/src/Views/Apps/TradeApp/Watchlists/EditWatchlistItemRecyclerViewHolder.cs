@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Core.Tools.Threading;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using System;

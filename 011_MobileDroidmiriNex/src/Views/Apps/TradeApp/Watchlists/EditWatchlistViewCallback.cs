@@ -1,8 +1,8 @@
 using System;
 using AndroidX.RecyclerView.Widget;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
-using Mobile.Domain.Application;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Extensions;

@@ -5,7 +5,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.Localization;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists;
 

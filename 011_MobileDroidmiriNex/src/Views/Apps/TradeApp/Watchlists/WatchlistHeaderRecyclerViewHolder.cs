@@ -1,7 +1,7 @@
 using AndroidX.ConstraintLayout.Widget;
 using Android.Views;
 using Android.Widget;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;

@@ -11,9 +11,9 @@ using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Converters.Symbols;
 using Core.Binding.BindingContext;
-using Core.Tools.Cancellation;
-using Core.Tools.Threading;
-using Mobile.Domain.Application;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Application;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists;
 

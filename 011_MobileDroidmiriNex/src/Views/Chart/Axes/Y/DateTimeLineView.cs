@@ -5,13 +5,13 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Core.Binding.Attributes;
-using Core.Tools.Ext;
+using Core.Framework.Extension.Ext;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Performance;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Axes.Y
 {

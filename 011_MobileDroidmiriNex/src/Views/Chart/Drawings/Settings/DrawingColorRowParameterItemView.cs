@@ -6,8 +6,8 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Tools.Cancellation;
-using Mobile.Domain.Application;
+using Core.Framework.Extension.Cancellation;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
@@ -15,7 +15,7 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.Settings.Parameters;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
 {
@@ -107,7 +107,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
 				
 				// Posted at background priority so it runs after layout, when Left, Right and
 				// Width hold real values.
-				RootResolver.Instance.Resolve<Core.Tools.Threading.IUIThreadDispatcher>().ExecuteAsync(() =>
+				RootResolver.Instance.Resolve<Core.Framework.Extension.Threading.IUIThreadDispatcher>().ExecuteAsync(() =>
 				{
 					//wait for layout to complete
 					if (selectedColorView.Left < ScrollView.ScrollX ||
@@ -133,7 +133,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
 							.SetDuration(AutoscrollDurationMilliseconds);
 						_scrollAnimator.Start();
 					}
-				}, Core.Tools.Threading.DispatcherPriority.Background, _scrollToSelectedCancellationToken.PublicToken);
+				}, Core.Framework.Extension.Threading.DispatcherPriority.Background, _scrollToSelectedCancellationToken.PublicToken);
 
 			}
 		}

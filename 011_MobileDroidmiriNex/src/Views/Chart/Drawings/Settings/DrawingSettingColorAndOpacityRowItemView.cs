@@ -5,12 +5,12 @@ using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using JetBrains.Annotations;
 using Core.Binding.BindingContext;
-using Core.Tools;
-using Core.Tools.Cancellation;
-using Core.Tools.Extensions;
-using Core.Tools.Threading;
+using Core.Framework.Extension;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 using Android.Animation;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
@@ -18,7 +18,7 @@ using Mobile.Droid.miriNex.Views.Chart.Drawings.Settings;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.ViewModels.Chart.Settings.Parameters;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings

@@ -1,5 +1,5 @@
 using Android.Views;
-using Mobile.Domain.Drawings.Magnet;
+using Common.Domain.Drawings.Magnet;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Core.Binding.BindingContext;
 using Core.Binding.Core;

@@ -3,7 +3,7 @@ using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Drawings.Magnet;
+using Common.Domain.Drawings.Magnet;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
 

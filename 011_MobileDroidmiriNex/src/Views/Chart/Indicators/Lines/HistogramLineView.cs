@@ -4,7 +4,7 @@ using Android.Graphics;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
-using Mobile.Domain.DataSeries;
+using Common.Domain.DataSeries;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Panels.Indicators;
 using Mobile.Droid.miriNex.Converters;

@@ -1,7 +1,7 @@
 using Android.Views;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Chart.Settings.Parameters;

@@ -3,7 +3,7 @@ using Android.Runtime;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.Views.Base.MvcAbstractions;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Android.Views;
 using OldRC = Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using AndroidX.RecyclerView.Widget;

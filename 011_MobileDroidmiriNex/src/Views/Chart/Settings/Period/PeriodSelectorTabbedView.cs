@@ -2,7 +2,7 @@ using Android.Runtime;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.Views.Base.MvcAbstractions;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Settings.Period
 {

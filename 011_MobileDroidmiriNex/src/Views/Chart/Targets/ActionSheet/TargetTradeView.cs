@@ -5,7 +5,7 @@ using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Core.Binding.BindingContext;
 using Google.Android.Material.SwitchMaterial;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.Controls;

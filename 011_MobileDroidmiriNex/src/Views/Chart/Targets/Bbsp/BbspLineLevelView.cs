@@ -5,7 +5,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Core.Binding.BindingContext;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Axes.Y;

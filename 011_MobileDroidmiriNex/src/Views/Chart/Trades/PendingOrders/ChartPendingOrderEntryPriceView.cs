@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Util;
 using Core.Binding.Attributes;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Axes.Y;

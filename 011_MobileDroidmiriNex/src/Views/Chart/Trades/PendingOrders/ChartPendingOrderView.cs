@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Util;
 using Android.Views;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Application;
+using Common.Domain.Application;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Trades.Protection;

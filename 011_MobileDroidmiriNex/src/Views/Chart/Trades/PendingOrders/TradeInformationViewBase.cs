@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.Util;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Performance;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Trades.Drawing;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.Util;
 using Android.Views;
-using Mobile.Domain.Chart;
+using Common.Domain.Chart;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Axes;
@@ -16,9 +16,9 @@ using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Geometry;
 using Core.Binding.Attributes;
-using Core.Tools.Extensions;
-using Core.Tools.System;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.System;
+using Core.Framework.Extension.Performance;
 using Mobile.ViewModels.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Trades.Protection

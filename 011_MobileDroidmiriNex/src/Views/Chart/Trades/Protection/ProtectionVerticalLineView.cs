@@ -1,14 +1,14 @@
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
-using Mobile.Domain;
+using Common.Domain;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context;
 using Core.Binding.Attributes;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Performance;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Trades.Protection
 {

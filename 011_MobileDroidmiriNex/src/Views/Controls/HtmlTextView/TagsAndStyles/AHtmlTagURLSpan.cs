@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Net; 
 using Android.Text.Style; 
 using Android.Views; 
-using Core.Tools.Application.Instrumentation.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using System;
 
 namespace Mobile.Droid.miriNex.Views.Controls.HtmlTextView.TagsAndStyles

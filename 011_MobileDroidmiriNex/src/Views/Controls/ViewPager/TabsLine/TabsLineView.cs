@@ -7,7 +7,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.Attributes;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Views.Controls.ViewPager.TabsLine.SelectedTabUnderline;
 using Mobile.Droid.Infrastructure.Views;

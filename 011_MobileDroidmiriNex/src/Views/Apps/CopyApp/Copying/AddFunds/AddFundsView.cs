@@ -12,7 +12,7 @@ using Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 using Mobile.ViewModels.Converters;
 using Google.Android.Material.Button;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.LocalizedStrings;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Copying.AddFunds

@@ -2,7 +2,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Widget;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -12,7 +12,7 @@ using Mobile.LocalizedStrings;
 using View = Android.Views.View;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.Copying.AccountSelector;
 using Mobile.Droid.miriNex.Views.Main;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.Converters;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Copying.RemoveFunds

@@ -4,7 +4,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.Bindings;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Google.Android.Material.Button;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;

@@ -6,7 +6,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Copy.Roi;
+using Common.Domain.Copy.Roi;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart.ExtendedRoiChart.Axes;

@@ -4,9 +4,9 @@ using Mobile.ViewModels.Services.Navigation;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Core.Container;
-using Core.Tools.Application;
-using Core.Tools.Application.Instrumentation.Log;
-using Mobile.Domain.TestInstrumentation;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Common.Domain.TestInstrumentation;
 using Mobile.Infrastructure.Services;
 using static AndroidX.AppCompat.Widget.AppCompatTextView;
 

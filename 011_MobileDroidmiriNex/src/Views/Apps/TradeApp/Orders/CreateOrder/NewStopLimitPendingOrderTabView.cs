@@ -1,7 +1,7 @@
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Domain.Symbols;
-using Mobile.Domain.Symbols.Quotes;
-using Mobile.Domain.Traders;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Traders;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit;
 using Mobile.ViewModels.Converters;
@@ -51,7 +51,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
             CommentTextInputLayout.Hint = MobileStrings.Comment;
             // The hint reads "<LimitRange> (<PipsInPlural>)", with the plural pip word supplied by
             // the broker-specific strings provider resolved at localization time.
-            LimitRangeNumericControl.Hint = $"{MobileStrings.LimitRange} ({Mobile.Domain.Application.RootResolver.Instance.Resolve<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>().PipsInPlural})";
+            LimitRangeNumericControl.Hint = $"{MobileStrings.LimitRange} ({Common.Domain.Application.RootResolver.Instance.Resolve<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>().PipsInPlural})";
         }
 
         /// <summary>

@@ -7,8 +7,8 @@ using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Views;
 using Core.GuiSettings;
-using Mobile.Domain.Notifications;
-using Mobile.Domain.Symbols;
+using Common.Domain.Notifications;
+using Common.Domain.Symbols;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Helpers.Extensions;
@@ -25,7 +25,7 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.Protections;
 using Mobile.Droid.miriNex.Views.General;
 using Mobile.Droid.miriNex.Views.General.Toast;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.Dialog.ConstRisk;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin;
@@ -35,7 +35,7 @@ using Mobile.ViewModels.Controls.Base.StopLoss;
 using Mobile.ViewModels.Controls.Base.TakeProfit;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Settings.Chart;
-using Mobile.Domain.Traders.Delivery;
+using Common.Domain.Traders.Delivery;
 using TextInputLayout = Google.Android.Material.TextField.TextInputLayout;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder

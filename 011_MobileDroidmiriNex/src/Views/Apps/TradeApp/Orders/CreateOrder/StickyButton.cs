@@ -6,7 +6,7 @@ using Android.Widget;
 using Core.Binding.BindingContext;
 using Mobile.ViewModels.Orders.Modify.Position;
 using Fragment = AndroidX.Fragment.App.Fragment;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market;
 using Mobile.ViewModels.Base;

@@ -2,7 +2,7 @@ using System.Linq.Expressions;
 using Android.Content;
 using Android.Util;
 using Android.Widget;
-using Mobile.Domain.Localization;
+using Common.Domain.Localization;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions;

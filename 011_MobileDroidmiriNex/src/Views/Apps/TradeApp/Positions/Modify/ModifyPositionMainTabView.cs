@@ -6,7 +6,7 @@ using Android.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Core;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.Controls;

@@ -5,7 +5,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
-using Core.Tools.Chart;
+using Core.Framework.Extension.Chart;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Resources;
@@ -13,7 +13,7 @@ using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist.Chart;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Extensions;
-using PointF = Core.Tools.Chart.PointF;
+using PointF = Core.Framework.Extension.Chart.PointF;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists.Chart;
 

@@ -11,7 +11,7 @@ using AndroidX.Fragment.App;
 using AndroidX.ViewPager2.Widget;
 using Core.Binding.Bindings;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.LocalizedStrings;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -14,7 +14,7 @@ using Android.Text;
 using Android.Text.Method;
 using Android.Text.Style;
 using Android.Util;
-using Core.Tools.Helpers;
+using Core.Framework.Extension.Helpers;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Targets.TradingCentral.Details
 {

@@ -3,7 +3,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Trades.Positions.EntryPrice;
 using System;
 using Trades.PendingOrders;
 using Core.Binding.Attributes;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Drawing;
 using Extensions;
 using global::Android.Content;

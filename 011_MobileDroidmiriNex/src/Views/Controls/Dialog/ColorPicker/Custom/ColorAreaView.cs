@@ -4,7 +4,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Mobile.Droid.miriNex.Extensions;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using JetBrains.Annotations;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom

@@ -8,7 +8,7 @@ using Mobile.Droid.miriNex.Services.Cache;
 using Core.Binding;
 using Core.Binding.BindingContext;
 using Core.Binding.Core;
-using Core.Tools.System;
+using Core.Framework.Extension.System;
 using JetBrains.Annotations;
 using Mobile.ViewModels.Controls.ColorPicker;
 using Mobile.Views.Canvas;

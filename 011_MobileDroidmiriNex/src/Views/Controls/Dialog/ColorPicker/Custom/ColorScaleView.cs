@@ -6,7 +6,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Mobile.Droid.miriNex.Extensions;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.ViewModels.Controls.ColorPicker.Custom.Models;
 

@@ -5,11 +5,11 @@ using Android.Util;
 using Android.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
-using Core.Tools.Extensions;
-using Core.Tools.System;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.System;
 using JetBrains.Annotations;
 using Mobile.Views.Canvas;
-using Point = Core.Tools.Chart.Point;
+using Point = Core.Framework.Extension.Chart.Point;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
 {

@@ -4,7 +4,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services;
 using ViewStates = Android.Views.ViewStates;
@@ -19,7 +19,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 		/// MatchConstraintMaxHeight, where zero means no maximum.
 		/// </summary>
 		private const int HeightToAllowConstrainedHeightWork = 0;
-		private readonly Lazy<IDeviceMetricsProvider> _deviceMetricsLazy = new(Core.Tools.Application.Resolver.Instance.Resolve<IDeviceMetricsProvider>());
+		private readonly Lazy<IDeviceMetricsProvider> _deviceMetricsLazy = new(Core.Framework.Extension.Application.Resolver.Instance.Resolve<IDeviceMetricsProvider>());
 		private int _collapsedHeight;
 		private bool _defaultHeightInited;
 		private bool _expanded;

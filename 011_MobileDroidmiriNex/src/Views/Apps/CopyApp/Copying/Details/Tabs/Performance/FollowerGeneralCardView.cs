@@ -5,7 +5,7 @@ using Android.Util;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.GeneralCard;
 using Mobile.ViewModels.Converters;

@@ -5,7 +5,7 @@ using Android.Widget;
 using Android.Util;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.EquityChart;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;

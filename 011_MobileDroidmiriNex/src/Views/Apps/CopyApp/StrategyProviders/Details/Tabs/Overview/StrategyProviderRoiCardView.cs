@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using Controls;
 using Extensions;
 using JetBrains.Annotations;

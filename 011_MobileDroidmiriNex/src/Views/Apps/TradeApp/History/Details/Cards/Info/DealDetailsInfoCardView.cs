@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Domain.Deals;
+using Common.Domain.Deals;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

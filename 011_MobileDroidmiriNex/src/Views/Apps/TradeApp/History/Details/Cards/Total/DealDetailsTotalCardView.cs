@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using Google.Android.Material.Card;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -3,7 +3,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Tools.Extensions;
+using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;

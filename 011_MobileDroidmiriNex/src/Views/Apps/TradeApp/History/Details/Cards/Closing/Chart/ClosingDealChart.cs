@@ -3,15 +3,15 @@ using System.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
-using Core.Tools.Application;
-using Core.Tools.Chart;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Chart;
 using JetBrains.Annotations;
 using Mobile.AlgoModel.DataManager;
-using Mobile.Domain.Application.Themes;
-using Mobile.Domain.ChartFrames;
-using Mobile.Domain.Chart;
-using Mobile.Domain.TrendBars;
-using Mobile.Domain.User;
+using Common.Domain.Application.Themes;
+using Common.Domain.ChartFrames;
+using Common.Domain.Chart;
+using Common.Domain.TrendBars;
+using Common.Domain.User;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing.Services;
 using Mobile.Droid.miriNex.CanvasImplementation;
@@ -23,9 +23,9 @@ using Mobile.ViewModels.Chart.Context.ViewPort;
 using Mobile.ViewModels.Chart.Services;
 using Mobile.Views.ClosingDealChart;
 using Mobile.Views.TrendBars;
-using Argb = Core.Tools.System.Argb;
+using Argb = Core.Framework.Extension.System.Argb;
 using DateTimeTransformation = Mobile.ViewModels.Chart.DateTimeTransformation;
-using PointF = Core.Tools.Chart.PointF;
+using PointF = Core.Framework.Extension.Chart.PointF;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing.Chart
 {

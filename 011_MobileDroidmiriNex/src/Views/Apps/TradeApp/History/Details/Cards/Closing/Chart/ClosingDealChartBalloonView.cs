@@ -6,7 +6,7 @@ using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.Util;
-using Core.Tools.Performance;
+using Core.Framework.Extension.Performance;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart;
@@ -15,7 +15,7 @@ using Mobile.Droid.miriNex.Views.Chart.Trades.Drawing;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing;
 using Mobile.Views.Canvas;
 using Color = Android.Graphics.Color;
@@ -225,7 +225,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing
         /// The grip bitmap is drawn with black tinted by the accent colour through a multiply
         /// filter, so it takes on the side colour.
         /// </summary>
-        private static readonly Core.Tools.System.Argb _blackArgb = Core.Tools.System.Argb.From(255, 0, 0, 0);
+        private static readonly Core.Framework.Extension.System.Argb _blackArgb = Core.Framework.Extension.System.Argb.From(255, 0, 0, 0);
 
         protected override void OnDraw(Canvas canvas)
         {

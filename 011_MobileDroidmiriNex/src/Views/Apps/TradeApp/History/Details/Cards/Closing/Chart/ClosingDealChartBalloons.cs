@@ -9,7 +9,7 @@ using Android.Views;
 using Android.Widget;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Domain.Traders;
+using Common.Domain.Traders;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Extensions;
