@@ -19,7 +19,7 @@ public class ThreadSafeComponentRegistration : IComponentRegistration
     public ThreadSafeComponentRegistration(SingleThreadComponentRegistration singleThreadComponentRegistration)
     {
         _singleThreadComponentRegistration = singleThreadComponentRegistration;
-        _readerWriterLockSlim = new ReaderWriterLockSlim();
+        _readerWriterLockSlim = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
     }
 
     public IServiceSource? LastServiceSource

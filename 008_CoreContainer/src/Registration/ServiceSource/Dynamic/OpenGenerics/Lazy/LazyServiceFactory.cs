@@ -4,9 +4,9 @@ using Core.Container.Registration.ResolutionContext;
 namespace Core.Container.Registration.ServiceSource.Dynamic.OpenGenerics.Lazy;
 
 /// <summary>
-/// Generic factory type for T, taking no members of its own.
+/// Produces a Lazy that resolves T from the captured context on first use.
 /// </summary>
 public class LazyServiceFactory<T> : IDependencyFactory
 {
-
+    public object Create(IComponentContext resolutionContext) => new Lazy<T>(() => resolutionContext.Resolve<T>());
 }
