@@ -10,8 +10,7 @@ namespace Core.Container.Creation;
 public class ReflectionDependencyFactory : IDependencyFactory
 {
     private readonly Type _implementorType;
-    private ConstructorInfo _constructor;
-    private ParameterInfo[] _parameters;
+    private Tuple<ConstructorInfo, ParameterInfo[]> _constructor;
 
     public ReflectionDependencyFactory(Type implementorType) => _implementorType = implementorType;
 
@@ -21,16 +20,17 @@ public class ReflectionDependencyFactory : IDependencyFactory
         {
             var constructor = _implementorType.GetConstructors().OrderByDescending(c => c.GetParameters().Length)
                 .FirstOrDefault() ?? throw new InvalidOperationException(_implementorType + " has no public constructor");
-            _parameters = constructor.GetParameters();
-            _constructor = constructor;
+            _constructor = Tuple.Create(constructor, constructor.GetParameters());
         }
+
+        var (constructorInfo, parameters) = _constructor;
 
         var given = (componentContext as ComponentContextWithParameters)?.ParametersProvider.Parameters;
         var used = given == null ? null : new bool[given.Length];
-        var arguments = new object[_parameters.Length];
-        for (var i = 0; i < _parameters.Length; i++)
+        var arguments = new object[parameters.Length];
+        for (var i = 0; i < parameters.Length; i++)
         {
-            var parameterType = _parameters[i].ParameterType;
+            var parameterType = parameters[i].ParameterType;
             var index = -1;
             for (var j = 0; given != null && j < given.Length; j++)
             {
@@ -54,7 +54,7 @@ public class ReflectionDependencyFactory : IDependencyFactory
 
         try
         {
-            return _constructor.Invoke(arguments);
+            return constructorInfo.Invoke(arguments);
         }
         catch (TargetInvocationException exception) when (exception.InnerException != null)
         {
