@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Core.Container.Injecting;
 using Core.Framework;
 
 namespace Common.Domain.Promises

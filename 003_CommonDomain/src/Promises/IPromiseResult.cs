@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Core.Container.Injecting;
 using Core.Framework;
 
 namespace Common.Domain.Promises

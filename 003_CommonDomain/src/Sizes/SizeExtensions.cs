@@ -1,6 +1,5 @@
 using System;
 using Common.Domain.Sizes;
-using Core.GuiSettings.Containers;
 using JetBrains.Annotations;
 
 namespace Common.Domain.Sizes

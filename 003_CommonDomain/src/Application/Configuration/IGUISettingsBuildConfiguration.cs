@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Core.GuiSettings;
 
 namespace Common.Domain.Application.Configuration
 {

@@ -1,5 +1,6 @@
 using System;
 using Common.Domain.ProfileManagement.Enums;
+using Mobile.LocalizedStrings.Resources;
 
 namespace Common.Domain.ProfileManagement.EnumExtensions
 {

@@ -1,5 +1,4 @@
 using System;
-using Core.Container.Injecting;
 
 namespace Common.Domain.ProfileManagement.Enums
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Core.Container.Injecting;
 
 namespace Common.Domain.ProfileManagement.Enums
 {

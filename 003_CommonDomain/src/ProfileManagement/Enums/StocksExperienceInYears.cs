@@ -1,4 +1,3 @@
-using Core.Container.Injecting;
 
 namespace Common.Domain.ProfileManagement.Enums
 {

@@ -1,6 +1,5 @@
 using System;
 using Common.Domain.Repositories;
-using Core.Container.Contract;
 using Core.Framework.Extension;
 using Common.Domain.Application.Events.Simple;
 

@@ -5,7 +5,6 @@ using Common.Domain.Symbols.Quotes;
 using Core.Framework.Extension;
 using Common.Domain.Application.Events.Simple;
 using System.Collections.Generic;
-using Core.Container.Contract;
 using Common.Domain.Application.Ready;
 
 namespace Common.Domain.Trading.Positions

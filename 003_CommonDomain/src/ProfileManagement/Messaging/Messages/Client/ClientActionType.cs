@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Core.Container.Injecting;
 
 namespace Common.Domain.ProfileManagement.Messaging.Messages.Client
 {

@@ -1,0 +1,35 @@
+using System;
+
+namespace Core.Mapper
+{
+    /// <summary>How a mapped member is stored.</summary>
+    public enum MemberMapKind
+    {
+        Value,
+        IntEnum,
+        Reference,
+        Collection
+    }
+
+    /// <summary>
+    /// One persisted member of a class map: its stored name, how it is stored, and how to read it
+    /// from and write it to an instance.
+    /// </summary>
+    public sealed class MemberMap
+    {
+        public MemberMap(string name, MemberMapKind kind, Type valueType, Func<object, object> get, Action<object, object> set)
+        {
+            Name = name;
+            Kind = kind;
+            ValueType = valueType;
+            Get = get;
+            Set = set;
+        }
+
+        public string Name { get; }
+        public MemberMapKind Kind { get; }
+        public Type ValueType { get; }
+        public Func<object, object> Get { get; }
+        public Action<object, object> Set { get; }
+    }
+}
