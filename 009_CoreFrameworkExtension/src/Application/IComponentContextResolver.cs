@@ -1,7 +1,7 @@
 namespace Core.Framework.Extension.Application
 {
 	using Core.Container;
-	using System;
+	using global::System;
 
 	/// <summary>
 	/// Defines mechanism for getting components.

@@ -3,7 +3,7 @@ using Core.Container;
 
 namespace Core.Framework.Extension.Application
 {
-	using System;
+	using global::System;
 
 	public interface IResolver
 	{

@@ -1,8 +1,8 @@
 namespace Core.Framework.Extension.Callbacks
 {
-	using System;
-	using System.Threading.Tasks;
-	using System.Threading;
+	using global::System;
+	using global::System.Threading.Tasks;
+	using global::System.Threading;
 
 	public interface ICancelableActionFactory
 	{

@@ -1,6 +1,6 @@
 namespace Core.Framework.Extension.Application.Exceptions
 {
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     public interface IMethodSignature
     {

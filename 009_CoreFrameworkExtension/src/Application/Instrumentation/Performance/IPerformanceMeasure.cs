@@ -1,6 +1,6 @@
 namespace Core.Framework.Extension.Application.Instrumentation.Performance
 {
-	using System.Collections.Generic;
+	using global::System.Collections.Generic;
 
     public interface IPerformanceMeasure
     {
@@ -29,7 +29,7 @@ namespace Core.Framework.Extension.Application.Instrumentation.Performance
         /// <summary>
         /// Disposing it ends the measure.
         /// </summary>
-        System.IDisposable DisposableAccessor { get; }
+        global::System.IDisposable DisposableAccessor { get; }
 
         void AddInnerMeasure(PerformanceMeasure measure);
         void Stop();

@@ -1,7 +1,7 @@
 namespace Core.Framework.Extension.Application.Instrumentation.Performance
 {
-	using System;
-	using System.Collections.Generic;
+	using global::System;
+	using global::System.Collections.Generic;
 
 	public interface IPerformanceMeasurer
 	{

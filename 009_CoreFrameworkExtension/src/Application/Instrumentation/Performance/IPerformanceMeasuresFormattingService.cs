@@ -1,6 +1,6 @@
 namespace Core.Framework.Extension.Application.Instrumentation.Performance
 {
-	using System.Collections.Generic;
+	using global::System.Collections.Generic;
 
 	public interface IPerformanceMeasuresFormattingService
 	{

@@ -2,8 +2,8 @@ using Core.Container.Attributes;
 
 namespace Core.Framework.Extension.Application.Instrumentation.Performance
 {
-	using System.Collections.Generic;
-	using System.Text;
+	using global::System.Collections.Generic;
+	using global::System.Text;
 
 	/// <summary>
 	/// One instance is shared by every caller, so the backtrace builder below is shared state as

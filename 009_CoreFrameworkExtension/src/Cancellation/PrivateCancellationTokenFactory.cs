@@ -1,0 +1,7 @@
+namespace Core.Framework.Extension.Cancellation
+{
+	public class PrivateCancellationTokenFactory : IPrivateCancellationTokenFactory
+	{
+		public IPrivateCancellationToken Create() => new PrivateCancellationToken();
+	}
+}
