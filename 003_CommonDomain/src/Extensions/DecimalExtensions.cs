@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using Core.Framework.Extension.Extensions.CastExtensions;
+using static Core.Framework.Extension.Extensions.CastExtensions;
 using Common.Domain.Sizes;
 using Common.Domain.Symbols;
 

@@ -1,4 +1,4 @@
-using Core.Framework.Extension.Extensions.CastExtensions;
+using static Core.Framework.Extension.Extensions.CastExtensions;
 using Common.Domain.Symbols;
 
 namespace Common.Domain.Extensions

@@ -2,7 +2,7 @@ namespace Common.Domain.Extensions
 {
     using System.Linq;
     using CId.ProfileManagement;
-    using Core.Framework.Extension.Extensions.StringExtensions;
+    using static Core.Framework.Extension.Extensions.StringExtensions;
 
     public static class KycProfileExtensions
     {

@@ -2,8 +2,6 @@ namespace Common.Domain.Performance
 {
 	using System;
 
-	using Core.Framework.Extension.Domain.Profiling;
-
 	using JetBrains.Annotations;
 
 	/// <summary>

@@ -4,7 +4,6 @@ using Common.Domain.ChartObjects;
 using Common.Domain.Drawings.Levels;
 using Common.Domain.Persistence;
 using Core.Container.Attributes;
-using Core.Framework.Extension.Utils;
 using Core.Mapper.Configuration;
 
 namespace Common.Domain.Drawings.FibonacciTimezones.Levels

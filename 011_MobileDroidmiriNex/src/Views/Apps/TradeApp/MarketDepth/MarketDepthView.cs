@@ -1,7 +1,6 @@
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Framework.Extension.Utils;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.LocalizedStrings;

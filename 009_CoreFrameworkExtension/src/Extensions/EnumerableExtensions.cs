@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+
+namespace Core.Framework.Extension.Extensions
+{
+    public static class EnumerableExtensions
+    {
+        public static bool IsEmpty<T>(this IEnumerable<T> items) => !items.Any();
+
+        /// <summary>
+        /// Disposes every item; the sequence is copied first, so disposal may change the source.
+        /// </summary>
+        public static void DisposeAll<T>(this IEnumerable<T> items) where T : IDisposable
+        {
+            foreach (var item in items.ToArray()) item?.Dispose();
+        }
+
+        /// <summary>
+        /// Disposes the items that are IDisposable and skips the rest.
+        /// </summary>
+        public static void DisposeAllDisposable<T>(this IEnumerable<T> items)
+        {
+            foreach (var item in items.ToArray()) (item as IDisposable)?.Dispose();
+        }
+    }
+
+    public static class CancellationTokenSourceExtensions
+    {
+        public static void CancelAndDispose(this CancellationTokenSource source)
+        {
+            source.Cancel();
+            source.Dispose();
+        }
+    }
+
+    public static class TaskExtensions
+    {
+        private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(TaskExtensions));
+
+        /// <summary>
+        /// Lets a task run without awaiting it; a failure is logged instead of going unobserved.
+        /// </summary>
+        public static void IgnoreResult(this Task task)
+        {
+            task.ContinueWith(t => _logger.Error(t.Exception, "Ignored task failed"), TaskContinuationOptions.OnlyOnFaulted);
+        }
+    }
+}
