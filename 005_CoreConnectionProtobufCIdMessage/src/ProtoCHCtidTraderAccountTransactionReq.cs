@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using Core.Connection.Protobuf.Common;
-using Core.Connection.Protobuf.Extensions;
+using Core.Connection.Protobuf.Server.Extensions;
 
 namespace Core.Connection.Protobuf.CId.Messages
 {

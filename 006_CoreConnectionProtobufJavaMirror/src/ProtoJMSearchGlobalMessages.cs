@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Core.Connection.Protobuf.Common;
-using Core.Connection.Protobuf.JavaMirror.Common;
+using Core.Connection.Protobuf.CId.Messages;
 using Core.Framework.Extension;
 using JetBrains.Annotations;
 using ProtoBuf;

@@ -196,7 +196,7 @@ namespace Core.Connection.Protobuf.Server.Common
         /// IsRequired = false with a false default: the value is written only when set, because
         /// presence comes from the null backing field.
         /// </summary>
-        [ProtoMember(15, IsRequired = false, Name = @"hasAccess", Order = 0)]
+        [ProtoMember(15, IsRequired = false, Name = @"hasAccess")]
         [DefaultValue(false)]
         public bool HasAccess
         {

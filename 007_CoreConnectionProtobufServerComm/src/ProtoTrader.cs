@@ -130,7 +130,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Leverage.GetValueOrDefault();
             set => 
-                (this.__pbn__Leverage = new int?(value));
+                this.__pbn__Leverage = new int?(value);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__AccountType.GetValueOrDefault();
             set => 
-                (this.__pbn__AccountType = new ProtoAccountType?(value));
+                this.__pbn__AccountType = new ProtoAccountType?(value);
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Name ?? "";
             set => 
-                (this.__pbn__Name = value);
+                this.__pbn__Name = value;
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__PasswordHash ?? "";
             set => 
-                (this.__pbn__PasswordHash = value);
+                this.__pbn__PasswordHash = value;
         }
 
         public bool ShouldSerializePasswordHash() => 
@@ -230,7 +230,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Description ?? "";
             set => 
-                (this.__pbn__Description = value);
+                this.__pbn__Description = value;
         }
 
         public bool ShouldSerializeDescription() => 
@@ -247,7 +247,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Status ?? "";
             set => 
-                (this.__pbn__Status = value);
+                this.__pbn__Status = value;
         }
 
         public bool ShouldSerializeStatus() => 
@@ -264,7 +264,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__CountryId.GetValueOrDefault();
             set => 
-                (this.__pbn__CountryId = new long?(value));
+                this.__pbn__CountryId = new long?(value);
         }
 
         public bool ShouldSerializeCountryId() => 
@@ -281,7 +281,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__State ?? "";
             set => 
-                (this.__pbn__State = value);
+                this.__pbn__State = value;
         }
 
         public bool ShouldSerializeState() => 
@@ -298,7 +298,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__City ?? "";
             set => 
-                (this.__pbn__City = value);
+                this.__pbn__City = value;
         }
 
         public bool ShouldSerializeCity() => 
@@ -315,7 +315,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Address ?? "";
             set => 
-                (this.__pbn__Address = value);
+                this.__pbn__Address = value;
         }
 
         public bool ShouldSerializeAddress() => 
@@ -332,7 +332,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__ZipCode ?? "";
             set => 
-                (this.__pbn__ZipCode = value);
+                this.__pbn__ZipCode = value;
         }
 
         public bool ShouldSerializeZipCode() => 
@@ -349,7 +349,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Phone ?? "";
             set => 
-                (this.__pbn__Phone = value);
+                this.__pbn__Phone = value;
         }
 
         public bool ShouldSerializePhone() => 
@@ -369,7 +369,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__PhonePassword ?? "";
             set => 
-                (this.__pbn__PhonePassword = value);
+                this.__pbn__PhonePassword = value;
         }
 
         public bool ShouldSerializePhonePassword() => 
@@ -386,7 +386,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Email ?? "";
             set => 
-                (this.__pbn__Email = value);
+                this.__pbn__Email = value;
         }
 
         public bool ShouldSerializeEmail() => 
@@ -403,7 +403,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DocumentId ?? "";
             set => 
-                (this.__pbn__DocumentId = value);
+                this.__pbn__DocumentId = value;
         }
 
         public bool ShouldSerializeDocumentId() => 
@@ -420,7 +420,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__IntroducingBroker1 ?? "";
             set => 
-                (this.__pbn__IntroducingBroker1 = value);
+                this.__pbn__IntroducingBroker1 = value;
         }
 
         public bool ShouldSerializeIntroducingBroker1() => 
@@ -437,7 +437,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__IntroducingBroker2 ?? "";
             set => 
-                (this.__pbn__IntroducingBroker2 = value);
+                this.__pbn__IntroducingBroker2 = value;
         }
 
         public bool ShouldSerializeIntroducingBroker2() => 
@@ -458,7 +458,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__RegistrationTimestamp.GetValueOrDefault();
             set => 
-                (this.__pbn__RegistrationTimestamp = new long?(value));
+                this.__pbn__RegistrationTimestamp = new long?(value);
         }
 
         public bool ShouldSerializeRegistrationTimestamp() => 
@@ -475,7 +475,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__LastConnectTimestamp.GetValueOrDefault();
             set => 
-                (this.__pbn__LastConnectTimestamp = new long?(value));
+                this.__pbn__LastConnectTimestamp = new long?(value);
         }
 
         public bool ShouldSerializeLastConnectTimestamp() => 
@@ -492,7 +492,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Online.GetValueOrDefault();
             set => 
-                (this.__pbn__Online = new bool?(value));
+                this.__pbn__Online = new bool?(value);
         }
 
         public bool ShouldSerializeOnline() => 
@@ -509,7 +509,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__UtcLastUpdateTimestamp.GetValueOrDefault();
             set => 
-                (this.__pbn__UtcLastUpdateTimestamp = new long?(value));
+                this.__pbn__UtcLastUpdateTimestamp = new long?(value);
         }
 
         public bool ShouldSerializeUtcLastUpdateTimestamp() => 
@@ -526,7 +526,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Deleted.GetValueOrDefault();
             set => 
-                (this.__pbn__Deleted = new bool?(value));
+                this.__pbn__Deleted = new bool?(value);
         }
 
         public bool ShouldSerializeDeleted() => 
@@ -543,7 +543,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__BalanceVersion.GetValueOrDefault();
             set => 
-                (this.__pbn__BalanceVersion = new long?(value));
+                this.__pbn__BalanceVersion = new long?(value);
         }
 
         public bool ShouldSerializeBalanceVersion() => 
@@ -560,7 +560,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__IntroducingBroker.GetValueOrDefault();
             set => 
-                (this.__pbn__IntroducingBroker = new bool?(value));
+                this.__pbn__IntroducingBroker = new bool?(value);
         }
 
         public bool ShouldSerializeIntroducingBroker() => 
@@ -581,7 +581,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__ParentIntroducingBrokerIdIsNull.GetValueOrDefault();
             set => 
-                (this.__pbn__ParentIntroducingBrokerIdIsNull = new bool?(value));
+                this.__pbn__ParentIntroducingBrokerIdIsNull = new bool?(value);
         }
 
         public bool ShouldSerializeParentIntroducingBrokerIdIsNull() => 
@@ -598,7 +598,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__ParentIntroducingBrokerId.GetValueOrDefault();
             set => 
-                (this.__pbn__ParentIntroducingBrokerId = new long?(value));
+                this.__pbn__ParentIntroducingBrokerId = new long?(value);
         }
 
         public bool ShouldSerializeParentIntroducingBrokerId() => 
@@ -615,7 +615,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__IntroducingBrokerCommissionRate.GetValueOrDefault();
             set => 
-                (this.__pbn__IntroducingBrokerCommissionRate = new int?(value));
+                this.__pbn__IntroducingBrokerCommissionRate = new int?(value);
         }
 
         public bool ShouldSerializeIntroducingBrokerCommissionRate() => 
@@ -632,7 +632,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__PocketCommissionRate.GetValueOrDefault();
             set => 
-                (this.__pbn__PocketCommissionRate = new int?(value));
+                this.__pbn__PocketCommissionRate = new int?(value);
         }
 
         public bool ShouldSerializePocketCommissionRate() => 
@@ -649,7 +649,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__PocketMarkupRate.GetValueOrDefault();
             set => 
-                (this.__pbn__PocketMarkupRate = new int?(value));
+                this.__pbn__PocketMarkupRate = new int?(value);
         }
 
         public bool ShouldSerializePocketMarkupRate() => 
@@ -666,7 +666,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DefaultIntroducingBrokerCommissionRate.GetValueOrDefault();
             set => 
-                (this.__pbn__DefaultIntroducingBrokerCommissionRate = new int?(value));
+                this.__pbn__DefaultIntroducingBrokerCommissionRate = new int?(value);
         }
 
         public bool ShouldSerializeDefaultIntroducingBrokerCommissionRate() => 
@@ -683,7 +683,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DefaultPocketCommissionRate.GetValueOrDefault();
             set => 
-                (this.__pbn__DefaultPocketCommissionRate = new int?(value));
+                this.__pbn__DefaultPocketCommissionRate = new int?(value);
         }
 
         public bool ShouldSerializeDefaultPocketCommissionRate() => 
@@ -700,7 +700,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DefaultPocketMarkupRate.GetValueOrDefault();
             set => 
-                (this.__pbn__DefaultPocketMarkupRate = new int?(value));
+                this.__pbn__DefaultPocketMarkupRate = new int?(value);
         }
 
         public bool ShouldSerializeDefaultPocketMarkupRate() => 
@@ -717,7 +717,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DefaultRebateRate.GetValueOrDefault();
             set => 
-                (this.__pbn__DefaultRebateRate = new int?(value));
+                this.__pbn__DefaultRebateRate = new int?(value);
         }
 
         public bool ShouldSerializeDefaultRebateRate() => 
@@ -739,7 +739,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DefaultIbCommissionsType.GetValueOrDefault(ProtoCommissionType.USD_PER_MILLION_USD);
             set => 
-                (this.__pbn__DefaultIbCommissionsType = new ProtoCommissionType?(value));
+                this.__pbn__DefaultIbCommissionsType = new ProtoCommissionType?(value);
         }
 
         public bool ShouldSerializeDefaultIbCommissionsType() => 
@@ -759,7 +759,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__IbCommissionsType.GetValueOrDefault(ProtoCommissionType.USD_PER_MILLION_USD);
             set => 
-                (this.__pbn__IbCommissionsType = new ProtoCommissionType?(value));
+                this.__pbn__IbCommissionsType = new ProtoCommissionType?(value);
         }
 
         public bool ShouldSerializeIbCommissionsType() => 
@@ -776,7 +776,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__ManagerBonus.GetValueOrDefault();
             set => 
-                (this.__pbn__ManagerBonus = new long?(value));
+                this.__pbn__ManagerBonus = new long?(value);
         }
 
         public bool ShouldSerializeManagerBonus() => 
@@ -793,7 +793,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__IbBonus.GetValueOrDefault();
             set => 
-                (this.__pbn__IbBonus = new long?(value));
+                this.__pbn__IbBonus = new long?(value);
         }
 
         public bool ShouldSerializeIbBonus() => 
@@ -810,7 +810,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__ShowPersonalData.GetValueOrDefault();
             set => 
-                (this.__pbn__ShowPersonalData = new bool?(value));
+                this.__pbn__ShowPersonalData = new bool?(value);
         }
 
         public bool ShouldSerializeShowPersonalData() => 
@@ -827,7 +827,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__SplitRevenue.GetValueOrDefault();
             set => 
-                (this.__pbn__SplitRevenue = new bool?(value));
+                this.__pbn__SplitRevenue = new bool?(value);
         }
 
         public bool ShouldSerializeSplitRevenue() => 
@@ -848,7 +848,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__RankIdIsNull.GetValueOrDefault();
             set => 
-                (this.__pbn__RankIdIsNull = new bool?(value));
+                this.__pbn__RankIdIsNull = new bool?(value);
         }
 
         public bool ShouldSerializeRankIdIsNull() => 
@@ -869,7 +869,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__RankId.GetValueOrDefault();
             set => 
-                (this.__pbn__RankId = new int?(value));
+                this.__pbn__RankId = new int?(value);
         }
 
         public bool ShouldSerializeRankId() => 
@@ -886,7 +886,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__HasRank.GetValueOrDefault();
             set => 
-                (this.__pbn__HasRank = new bool?(value));
+                this.__pbn__HasRank = new bool?(value);
         }
 
         public bool ShouldSerializeHasRank() => 
@@ -903,7 +903,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__LastName ?? "";
             set => 
-                (this.__pbn__LastName = value);
+                this.__pbn__LastName = value;
         }
 
         public bool ShouldSerializeLastName() => 
@@ -920,7 +920,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DefaultSplitRevenue.GetValueOrDefault();
             set => 
-                (this.__pbn__DefaultSplitRevenue = new bool?(value));
+                this.__pbn__DefaultSplitRevenue = new bool?(value);
         }
 
         public bool ShouldSerializeDefaultSplitRevenue() => 
@@ -941,7 +941,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__LimitedRisk.GetValueOrDefault();
             set => 
-                (this.__pbn__LimitedRisk = new bool?(value));
+                this.__pbn__LimitedRisk = new bool?(value);
         }
 
         public bool ShouldSerializeLimitedRisk() => 
@@ -958,7 +958,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__AccessRights.GetValueOrDefault();
             set => 
-                (this.__pbn__AccessRights = new ProtoAccessRights?(value));
+                this.__pbn__AccessRights = new ProtoAccessRights?(value);
         }
 
         public bool ShouldSerializeAccessRights() => 
@@ -975,7 +975,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__SendOwnStatement.GetValueOrDefault();
             set => 
-                (this.__pbn__SendOwnStatement = new bool?(value));
+                this.__pbn__SendOwnStatement = new bool?(value);
         }
 
         public bool ShouldSerializeSendOwnStatement() => 
@@ -992,7 +992,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DepositAssetId.GetValueOrDefault();
             set => 
-                (this.__pbn__DepositAssetId = new long?(value));
+                this.__pbn__DepositAssetId = new long?(value);
         }
 
         public bool ShouldSerializeDepositAssetId() => 
@@ -1009,7 +1009,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__LogoutTimestamp.GetValueOrDefault();
             set => 
-                (this.__pbn__LogoutTimestamp = new long?(value));
+                this.__pbn__LogoutTimestamp = new long?(value);
         }
 
         public bool ShouldSerializeLogoutTimestamp() => 
@@ -1026,7 +1026,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Equity.GetValueOrDefault();
             set => 
-                (this.__pbn__Equity = new long?(value));
+                this.__pbn__Equity = new long?(value);
         }
 
         public bool ShouldSerializeEquity() => 
@@ -1043,7 +1043,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__SwapFree.GetValueOrDefault();
             set => 
-                (this.__pbn__SwapFree = new bool?(value));
+                this.__pbn__SwapFree = new bool?(value);
         }
 
         public bool ShouldSerializeSwapFree() => 
@@ -1060,7 +1060,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__NonWithdrawableBonus.GetValueOrDefault();
             set => 
-                (this.__pbn__NonWithdrawableBonus = new long?(value));
+                this.__pbn__NonWithdrawableBonus = new long?(value);
         }
 
         public bool ShouldSerializeNonWithdrawableBonus() => 
@@ -1080,7 +1080,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__LeverageInCents.GetValueOrDefault();
             set => 
-                (this.__pbn__LeverageInCents = new uint?(value));
+                this.__pbn__LeverageInCents = new uint?(value);
         }
 
         public bool ShouldSerializeLeverageInCents() => 
@@ -1097,7 +1097,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__MoveToIBGroup.GetValueOrDefault();
             set => 
-                (this.__pbn__MoveToIBGroup = new bool?(value));
+                this.__pbn__MoveToIBGroup = new bool?(value);
         }
 
         public bool ShouldSerializeMoveToIBGroup() => 
@@ -1118,7 +1118,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__TotalMarginCalculationType.GetValueOrDefault();
             set => 
-                (this.__pbn__TotalMarginCalculationType = new ProtoTotalMarginCalculationType?(value));
+                this.__pbn__TotalMarginCalculationType = new ProtoTotalMarginCalculationType?(value);
         }
 
         public bool ShouldSerializeTotalMarginCalculationType() => 
@@ -1135,7 +1135,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__BrokerName ?? "";
             set => 
-                (this.__pbn__BrokerName = value);
+                this.__pbn__BrokerName = value;
         }
 
         public bool ShouldSerializeBrokerName() => 
@@ -1152,7 +1152,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__MaxLeverage.GetValueOrDefault();
             set => 
-                (this.__pbn__MaxLeverage = new uint?(value));
+                this.__pbn__MaxLeverage = new uint?(value);
         }
 
         public bool ShouldSerializeMaxLeverage() => 
@@ -1169,7 +1169,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__FreeTrades.GetValueOrDefault();
             set => 
-                (this.__pbn__FreeTrades = new bool?(value));
+                this.__pbn__FreeTrades = new bool?(value);
         }
 
         public bool ShouldSerializeFreeTrades() => 
@@ -1186,7 +1186,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__StrategyId.GetValueOrDefault();
             set => 
-                (this.__pbn__StrategyId = new long?(value));
+                this.__pbn__StrategyId = new long?(value);
         }
 
         public bool ShouldSerializeStrategyId() => 
@@ -1203,7 +1203,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__FrenchRisk.GetValueOrDefault();
             set => 
-                (this.__pbn__FrenchRisk = new bool?(value));
+                this.__pbn__FrenchRisk = new bool?(value);
         }
 
         public bool ShouldSerializeFrenchRisk() => 
@@ -1223,7 +1223,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__Version.GetValueOrDefault();
             set => 
-                (this.__pbn__Version = new long?(value));
+                this.__pbn__Version = new long?(value);
         }
 
         public bool ShouldSerializeVersion() => 
@@ -1240,7 +1240,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__SubAccountOf.GetValueOrDefault();
             set => 
-                (this.__pbn__SubAccountOf = new long?(value));
+                this.__pbn__SubAccountOf = new long?(value);
         }
 
         public bool ShouldSerializeSubAccountOf() => 
@@ -1261,7 +1261,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__MaxNOP.GetValueOrDefault();
             set => 
-                (this.__pbn__MaxNOP = new uint?(value));
+                this.__pbn__MaxNOP = new uint?(value);
         }
 
         public bool ShouldSerializeMaxNOP() => 
@@ -1278,7 +1278,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__DisablePasswordLogin.GetValueOrDefault();
             set => 
-                (this.__pbn__DisablePasswordLogin = new bool?(value));
+                this.__pbn__DisablePasswordLogin = new bool?(value);
         }
 
         public bool ShouldSerializeDisablePasswordLogin() => 
@@ -1295,7 +1295,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__IsLimitedRisk.GetValueOrDefault();
             set => 
-                (this.__pbn__IsLimitedRisk = new bool?(value));
+                this.__pbn__IsLimitedRisk = new bool?(value);
         }
 
         public bool ShouldSerializeIsLimitedRisk() => 
@@ -1312,7 +1312,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__LimitedRiskMarginCalculationStrategy.GetValueOrDefault();
             set => 
-                (this.__pbn__LimitedRiskMarginCalculationStrategy = new ProtoLimitedRiskMarginCalculationStrategy?(value));
+                this.__pbn__LimitedRiskMarginCalculationStrategy = new ProtoLimitedRiskMarginCalculationStrategy?(value);
         }
 
         public bool ShouldSerializeLimitedRiskMarginCalculationStrategy() => 
@@ -1332,7 +1332,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__MoneyDigits.GetValueOrDefault();
             set => 
-                (this.__pbn__MoneyDigits = new uint?(value));
+                this.__pbn__MoneyDigits = new uint?(value);
         }
 
         public bool ShouldSerializeMoneyDigits() => 
@@ -1349,7 +1349,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__ManagementFee.GetValueOrDefault();
             set => 
-                (this.__pbn__ManagementFee = new long?(value));
+                this.__pbn__ManagementFee = new long?(value);
         }
 
         public bool ShouldSerializeManagementFee() => 
@@ -1366,7 +1366,7 @@ namespace Core.Connection.Protobuf.Server.Common
             get => 
                 this.__pbn__SendStatementToBroker.GetValueOrDefault();
             set => 
-                (this.__pbn__SendStatementToBroker = new bool?(value));
+                this.__pbn__SendStatementToBroker = new bool?(value);
         }
 
         public bool ShouldSerializeSendStatementToBroker() => 

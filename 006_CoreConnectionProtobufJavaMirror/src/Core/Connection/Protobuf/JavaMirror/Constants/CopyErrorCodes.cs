@@ -9,6 +9,6 @@ namespace Core.Connection.Protobuf.JavaMirror.Constants
         /// nameof keeps this in step with the enum member name when renamed, while the wire still
         /// uses the numeric value.
         /// </summary>
-        public const string NotEnoughMoney = nameof(Messages.ProtoCHErrorCode.JM_NOT_ENOUGH_MONEY);
+        public const string NotEnoughMoney = nameof(CId.Messages.ProtoCHErrorCode.JM_NOT_ENOUGH_MONEY);
     }
 }

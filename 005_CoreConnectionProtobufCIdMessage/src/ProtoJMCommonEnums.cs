@@ -1,6 +1,6 @@
 using ProtoBuf;
 
-namespace Core.Connection.Protobuf.JavaMirror.Messages
+namespace Core.Connection.Protobuf.CId.Messages
 {
     /// <summary>
     /// Enum values are the wire numbers; never renumber or reuse them, only append.

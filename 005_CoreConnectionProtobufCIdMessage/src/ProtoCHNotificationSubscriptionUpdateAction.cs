@@ -1,0 +1,13 @@
+using ProtoBuf;
+
+namespace Core.Connection.Protobuf.CId.Messages
+{
+    /// <summary>
+    /// Members are the ones the messages name; values are this program's own numbering.
+    /// </summary>
+    [ProtoContract]
+    public enum ProtoCHNotificationSubscriptionUpdateAction
+    {
+        NOTIFICATION_SUBSCRIPTION_CREATED = 1
+    }
+}

@@ -1,0 +1,16 @@
+using ProtoBuf;
+
+namespace Core.Connection.Protobuf.Server.Common
+{
+    /// <summary>
+    /// Members are the ones the messages name; values are this program's own numbering.
+    /// </summary>
+    [ProtoContract]
+    public enum ProtoExecutionType
+    {
+        ORDER_ACCEPTED = 1,
+        ORDER_CANCELLED = 2,
+        ORDER_REJECTED = 3,
+        ORDER_EXPIRED = 4
+    }
+}
