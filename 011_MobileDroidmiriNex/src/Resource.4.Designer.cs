@@ -931,6 +931,10 @@ namespace Mobile.Droid.miriNex {
 			public const int tutorial_right_selection = 2131166143;
 			public const int watchlist_item_position_count_background = 2131166144;
 			public const int x_in_circle_red = 2131166145;
+			public const int panel_side_background_full = 2131166146;
+			public const int panel_side_background_left = 2131166147;
+			public const int panel_side_background_right = 2131166148;
+			public const int panel_side_background_right_full = 2131166149;
 		}
 	}
 }

@@ -11,6 +11,76 @@ namespace Mobile.Droid.miriNex {
 		
 		public partial class Id {
 			
+			
+			// aapt resource value: 0x7f080d26
+			public const int clickArea = 2131234086;
+			
+			// aapt resource value: 0x7f080d27
+			public const int controlDividerView = 2131234087;
+			
+			// aapt resource value: 0x7f080d28
+			public const int dealParameterThreeParameterWithIconIcon = 2131234088;
+			
+			// aapt resource value: 0x7f080d29
+			public const int dealParameterThreeParameterWithIconMiddleText = 2131234089;
+			
+			// aapt resource value: 0x7f080d2a
+			public const int dealParameterThreeParameterWithIconTextBottomText = 2131234090;
+			
+			// aapt resource value: 0x7f080d2b
+			public const int dealParameterThreeParameterWithIconTopText = 2131234091;
+			
+			// aapt resource value: 0x7f080d2c
+			public const int dealParameterWithIconBottomText = 2131234092;
+			
+			// aapt resource value: 0x7f080d2d
+			public const int dealParameterWithIconIcon = 2131234093;
+			
+			// aapt resource value: 0x7f080d2e
+			public const int dealParameterWithIconMiddleText = 2131234094;
+			
+			// aapt resource value: 0x7f080d2f
+			public const int dealParameterWithIconTopText = 2131234095;
+			
+			// aapt resource value: 0x7f080d30
+			public const int followersPercentBarView = 2131234096;
+			
+			// aapt resource value: 0x7f080d31
+			public const int helpActivationButton = 2131234097;
+			
+			// aapt resource value: 0x7f080d32
+			public const int helpAnimationView = 2131234098;
+			
+			// aapt resource value: 0x7f080d33
+			public const int leftSideFrameLayout = 2131234099;
+			
+			// aapt resource value: 0x7f080d34
+			public const int leftSideTextView = 2131234100;
+			
+			// aapt resource value: 0x7f080d35
+			public const int manage_account_item_end_drawable = 2131234101;
+			
+			// aapt resource value: 0x7f080d36
+			public const int manage_account_item_start_drawable = 2131234102;
+			
+			// aapt resource value: 0x7f080d37
+			public const int manage_account_item_subtitle = 2131234103;
+			
+			// aapt resource value: 0x7f080d38
+			public const int manage_account_item_title = 2131234104;
+			
+			// aapt resource value: 0x7f080d39
+			public const int rightSideFrameLayout = 2131234105;
+			
+			// aapt resource value: 0x7f080d3a
+			public const int rightSideTextView = 2131234106;
+			
+			// aapt resource value: 0x7f080d3b
+			public const int startDrawable = 2131234107;
+			
+			// aapt resource value: 0x7f080d3c
+			public const int titleTextView = 2131234108;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

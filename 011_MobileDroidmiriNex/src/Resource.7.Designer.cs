@@ -1406,6 +1406,20 @@ namespace Mobile.Droid.miriNex {
 			public const int watchlist_tab_view = 2131428026;
 			
 			public const int webview_signin = 2131428027;
+			
+			public const int copy_help_button_appbar_layout = 2131428028;
+			
+			public const int copy_pro_followers_percent_bar_layout = 2131428029;
+			
+			public const int manage_account_item_view_layout = 2131428030;
+			
+			public const int profile_manage_item_view = 2131428031;
+			
+			public const int two_side_perecent_control = 2131428032;
+			
+			public const int x_sharedDealViewParameterWithIcon = 2131428033;
+			
+			public const int x_viewDealParameterWithIcon = 2131428034;
 		}
 	}
 }

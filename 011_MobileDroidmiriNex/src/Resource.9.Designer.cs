@@ -6,7 +6,6 @@ namespace Mobile.Droid.miriNex {
 	/// <summary>
 	///  Resource Designer Class
 	///</summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
 	public partial class Resource {
 		
 		public partial class Styleable {

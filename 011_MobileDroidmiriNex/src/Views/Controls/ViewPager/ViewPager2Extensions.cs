@@ -15,9 +15,9 @@ namespace Mobile.Droid.miriNex.Views.Controls.ViewPager
         {
             var recyclerView = Class.FromType(typeof(ViewPager2)).GetDeclaredField("mRecyclerView");
             recyclerView.Accessible = true;
-            var recyclerViewField = recyclerView.Get(viewPager2) as RecyclerView;
+            var recyclerViewField = recyclerView.Get(viewPager2) as AndroidX.RecyclerView.Widget.RecyclerView;
 
-            var touchSlop = Class.FromType(typeof(RecyclerView)).GetDeclaredField("mTouchSlop");
+            var touchSlop = Class.FromType(typeof(AndroidX.RecyclerView.Widget.RecyclerView)).GetDeclaredField("mTouchSlop");
             touchSlop.Accessible = true;
             var touchSlopValue = touchSlop.Get(recyclerViewField) as Java.Lang.Integer;
             touchSlop.Set(recyclerViewField, touchSlopValue.IntValue() * 8);

@@ -1,0 +1,101 @@
+// Stand-in for AndroidX (ConstraintLayout, AppCompat, RecyclerView, ViewPager2): layouts of the in-memory
+// view tree. Constraints are not solved: children get the parent's bounds.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+namespace AndroidX.ConstraintLayout.Widget
+{
+	[Register("androidx/constraintlayout/widget/ConstraintLayout", DoNotGenerateAcw = true)]
+	public class ConstraintLayout : ViewGroup
+	{
+		public ConstraintLayout(Context context) : base(context) { }
+		public ConstraintLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public ConstraintLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected ConstraintLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+}
+
+namespace AndroidX.AppCompat.Widget
+{
+	[Register("androidx/appcompat/widget/AppCompatImageView", DoNotGenerateAcw = true)]
+	public class AppCompatImageView : ImageView
+	{
+		public AppCompatImageView(Context context) : base(context) { }
+		public AppCompatImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatImageView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
+	[Register("androidx/appcompat/widget/AppCompatTextView", DoNotGenerateAcw = true)]
+	public class AppCompatTextView : TextView
+	{
+		public AppCompatTextView(Context context) : base(context) { }
+		public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+}
+
+namespace AndroidX.RecyclerView.Widget
+{
+	[Register("androidx/recyclerview/widget/RecyclerView", DoNotGenerateAcw = true)]
+	public class RecyclerView : ViewGroup
+	{
+		public const int ScrollStateIdle = 0, ScrollStateDragging = 1, ScrollStateSettling = 2;
+		int mTouchSlop = 8;
+
+		public RecyclerView(Context context) : base(context) { }
+		public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public RecyclerView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+		/// <summary>Scrolls settle at once here, so the list is idle between calls.</summary>
+		public int ScrollState { get; private set; }
+		public int FirstVisiblePosition { get; private set; }
+		public void StopScroll() => ScrollState = ScrollStateIdle;
+		public virtual void ScrollToPosition(int position) { FirstVisiblePosition = position; ScrollState = ScrollStateIdle; }
+	}
+}
+
+namespace AndroidX.ViewPager2.Widget
+{
+	[Register("androidx/viewpager2/widget/ViewPager2", DoNotGenerateAcw = true)]
+	public sealed class ViewPager2 : ViewGroup
+	{
+		readonly RecyclerView.Widget.RecyclerView mRecyclerView;
+		public ViewPager2(Context context) : this(context, null) { }
+		public ViewPager2(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+			mRecyclerView = new RecyclerView.Widget.RecyclerView(context);
+			AddView(mRecyclerView);
+		}
+	}
+}
+
+namespace AndroidX.Core.Content
+{
+	public static class ContextCompat
+	{
+		public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => context.GetDrawable(id);
+	}
+}
+
+namespace AndroidX.Lifecycle
+{
+	public interface ILifecycleOwner : IJavaObject { Lifecycle Lifecycle { get; } }
+	public abstract class Lifecycle : Java.Lang.Object { }
+}
+
+namespace AndroidX.Fragment.App
+{
+	public class Fragment : Java.Lang.Object { }
+
+	public class DialogFragment : Fragment
+	{
+		public Android.App.Dialog Dialog { get; protected set; }
+	}
+}

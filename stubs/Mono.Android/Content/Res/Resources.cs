@@ -1,0 +1,144 @@
+// Stand-in for Mono.Android's Android.Content.Res (Resources, TypedArray, ColorStateList): R ids are the
+// app's Resource.* constants, found by reflection; layouts and values come from the Resources/ folder
+// next to the program.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Content.Res
+{
+	[Register("android/content/res/Resources", DoNotGenerateAcw = true)]
+	public class Resources : Java.Lang.Object
+	{
+		internal static readonly Resources Host = new();
+		Dictionary<int, (string type, string name)> byId;
+		Dictionary<(string, string), int> byName;
+		Dictionary<string, string> strings;
+		int nextDynamicId = 0x7f0f0000;
+
+		public static Resources System => Host;
+		public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
+		public Configuration Configuration { get; } = new Configuration();
+
+		void Load()
+		{
+			if (byId != null) return;
+			byId = new(); byName = new();
+			foreach (var r in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(SafeTypes).Where(t => t.Name == "Resource" && t.IsClass && !t.IsNested && t.GetNestedType("Layout") != null))
+				foreach (var kind in r.GetNestedTypes())
+					foreach (var f in kind.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
+					{
+						var type = kind.Name.ToLowerInvariant() switch { "attribute" => "attr", "dimension" => "dimen", "boolean" => "bool", var k => k };
+						var id = (int)f.GetValue(null);
+						byId.TryAdd(id, (type, f.Name)); byName.TryAdd((type, f.Name), id);
+					}
+		}
+		static IEnumerable<Type> SafeTypes(Assembly a) { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } }
+
+		internal static string Folder => Path.Combine(AppContext.BaseDirectory, "Resources");
+		internal string FindFile(string type, string name)
+		{
+			var p = Path.Combine(Folder, type, name + ".xml");
+			return File.Exists(p) ? p : null;
+		}
+
+		public string GetResourceEntryName(int resid) { Load(); return byId.TryGetValue(resid, out var e) ? e.name : throw new NotFoundException($"Resource ID #0x{resid:x}"); }
+
+		/// <summary>The id that "@type/name" (or "@+id/name") names; an id that R lacks gets a new one, as aapt would give it.</summary>
+		internal int Identifier(string reference)
+		{
+			Load();
+			var s = reference.TrimStart('@').Replace("+", "");
+			var i = s.IndexOf('/'); if (i < 0) return 0;
+			var key = (s.Substring(0, i), s.Substring(i + 1).Replace('.', '_'));
+			if (key.Item1.Contains(':')) key.Item1 = key.Item1.Substring(key.Item1.IndexOf(':') + 1);
+			lock (byName)
+			{
+				if (byName.TryGetValue(key, out var id)) return id;
+				byName[key] = id = nextDynamicId++; byId[id] = key; return id;
+			}
+		}
+
+		/// <summary>The id of a named resource of this app; another package's resources are not here (0).</summary>
+		public int GetIdentifier(string name, string defType, string defPackage)
+		{
+			if (defPackage == "android") return 0;
+			Load();
+			return byName.TryGetValue((defType, name), out var id) ? id : 0;
+		}
+
+		internal string ResolveString(string value) => value != null && value.StartsWith("@string/") ? GetString(Identifier(value)) : value;
+
+		public string GetString(int id)
+		{
+			var name = GetResourceEntryName(id);
+			if (strings == null)
+			{
+				strings = new();
+				var dir = Path.Combine(Folder, "values");
+				if (Directory.Exists(dir))
+					foreach (var f in Directory.GetFiles(dir, "*.xml"))
+						foreach (var e in XDocument.Load(f).Root.Elements("string")) strings[(string)e.Attribute("name")] = e.Value;
+			}
+			return strings.TryGetValue(name, out var v) ? v : throw new NotFoundException($"String resource ID #0x{id:x}");
+		}
+
+		/// <summary>Drawing does nothing here, so every drawable is a blank placeholder that keeps its id.</summary>
+		public Drawable GetDrawable(int id, Theme theme) { GetResourceEntryName(id); return new ResourceDrawable(id); }
+		public float GetDimension(int id) { GetResourceEntryName(id); return 0f; }
+		public int GetDimensionPixelSize(int id) => (int)GetDimension(id);
+
+		public class Theme : Java.Lang.Object { }
+
+		public class NotFoundException : Java.Lang.RuntimeException
+		{
+			public NotFoundException(string message) : base(message) { }
+		}
+	}
+
+	public class ColorStateList : Java.Lang.Object { }
+
+	public class Configuration : Java.Lang.Object
+	{
+		public Android.Views.LayoutDirection LayoutDirection { get; set; }
+	}
+
+	public sealed class ResourceDrawable : Drawable
+	{
+		public ResourceDrawable(int id) { ResourceId = id; }
+		public int ResourceId { get; }
+	}
+}
+
+namespace Android.Content.Res
+{
+	/// <summary>The values that a layout element gives for the attributes of a styleable, by index.</summary>
+	public class TypedArray : Java.Lang.Object
+	{
+		readonly string[] values;
+		internal TypedArray(IAttributeSet set, int[] attrs, Resources res)
+		{
+			values = new string[attrs?.Length ?? 0];
+			for (int i = 0; i < values.Length; i++)
+			{
+				string name = null;
+				try { name = res.GetResourceEntryName(attrs[i]); } catch (Resources.NotFoundException) { }
+				values[i] = name == null ? null : set?.GetAttributeValue(null, name);
+			}
+		}
+		string Raw(int index) => index >= 0 && index < values.Length ? values[index] : null;
+		static float Number(string v) => float.Parse(new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray()), global::System.Globalization.CultureInfo.InvariantCulture);
+		public bool HasValue(int index) => Raw(index) != null;
+		public int GetInt(int index, int defValue) => Raw(index) is { } v && int.TryParse(v, out var i) ? i : defValue;
+		public float GetDimension(int index, float defValue) => Raw(index) is { } v ? Number(v) : defValue;
+		public int GetDimensionPixelSize(int index, int defValue) => Raw(index) is { } v ? (int)Math.Round(Number(v)) : defValue;
+		public void Recycle() { }
+	}
+}

@@ -1,0 +1,40 @@
+// Stand-in for Mono.Android's Java.Lang.Class and Java.Lang.Reflect.Field, answered from the managed peer types.
+using System;
+using System.Reflection;
+
+namespace Java.Lang
+{
+	public sealed class Class : Object
+	{
+		readonly Type type;
+		Class(Type type) { this.type = type; }
+		public static Class FromType(Type type) => new Class(type);
+		public bool IsInstance(Object o) => o != null && type.IsInstanceOfType(o);
+		public Java.Lang.Reflect.Field GetDeclaredField(string name) =>
+			new Java.Lang.Reflect.Field(type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+				?? throw new NoSuchFieldException(name));
+	}
+
+	public class NoSuchFieldException : Exception { public NoSuchFieldException(string message) : base(message) { } }
+}
+
+namespace Java.Lang.Reflect
+{
+	public sealed class Field : Java.Lang.Object
+	{
+		readonly FieldInfo field;
+		internal Field(FieldInfo field) { this.field = field; }
+		public bool Accessible { get; set; }
+		public Java.Lang.Object Get(Java.Lang.Object obj) => Check() ? Wrap(field.GetValue(obj)) : null;
+		public int GetInt(Java.Lang.Object obj) => Check() ? (int)field.GetValue(obj) : 0;
+		public void SetInt(Java.Lang.Object obj, int value) { if (Check()) field.SetValue(obj, value); }
+		public void Set(Java.Lang.Object obj, Java.Lang.Object value) { if (Check()) field.SetValue(obj, value is Integer i && field.FieldType == typeof(int) ? i.Value : value); }
+		bool Check() => field.IsPublic || Accessible ? true : throw new Java.Lang.IllegalAccessException(field.Name);
+		static Java.Lang.Object Wrap(object v) => v switch { Java.Lang.Object o => o, int i => new Integer(i), _ => null };
+	}
+}
+
+namespace Java.Lang
+{
+	public class IllegalAccessException : Exception { public IllegalAccessException(string message) : base(message) { } }
+}

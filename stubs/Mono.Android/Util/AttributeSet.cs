@@ -1,0 +1,38 @@
+// Stand-in for Mono.Android's Android.Util: IAttributeSet (the attributes of one layout XML element),
+// DisplayMetrics, TypedValue and Log.
+using System;
+using System.Linq;
+using System.Xml.Linq;
+using Android.Content.Res;
+using Android.Runtime;
+
+namespace Android.Util
+{
+	public interface IAttributeSet : IJavaObject
+	{
+		int AttributeCount { get; }
+		string GetAttributeValue(string @namespace, string name);
+		int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue);
+	}
+
+	internal static class Xml { public const string AndroidNs = "http://schemas.android.com/apk/res/android"; }
+
+	internal sealed class XmlAttributeSet : Java.Lang.Object, IAttributeSet
+	{
+		readonly XElement element; readonly Resources resources;
+		public XmlAttributeSet(XElement element, Resources resources) { this.element = element; this.resources = resources; }
+		public int AttributeCount => element.Attributes().Count();
+		public string GetAttributeValue(string @namespace, string name) =>
+			(string)element.Attributes().FirstOrDefault(a => a.Name.LocalName == name && (@namespace == null || a.Name.NamespaceName == @namespace || a.Name.NamespaceName == ""));
+		public int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue) =>
+			GetAttributeValue(@namespace, attribute) is { } v && v.StartsWith("@") ? resources.Identifier(v) : defaultValue;
+	}
+
+	public class DisplayMetrics : Java.Lang.Object
+	{
+		public float Density { get; set; } = 1f;
+		public float ScaledDensity { get; set; } = 1f;
+		public int WidthPixels { get; set; } = 1080;
+		public int HeightPixels { get; set; } = 1920;
+	}
+}

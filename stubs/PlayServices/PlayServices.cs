@@ -1,0 +1,50 @@
+// Stand-in for Google Play services (Android.Gms), Firebase Dynamic Links and Lottie (Com.Airbnb.Lottie).
+// This host has no Play services: availability answers ServiceMissing.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Gms.Common
+{
+	public static class ConnectionResult
+	{
+		public const int Success = 0, ServiceMissing = 1, ServiceVersionUpdateRequired = 2, ServiceDisabled = 3;
+	}
+
+	public class GoogleApiAvailability : Java.Lang.Object
+	{
+		public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
+		public virtual int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.ServiceMissing;
+	}
+}
+
+namespace Android.Gms.Tasks
+{
+	public interface IOnSuccessListener : IJavaObject { void OnSuccess(Java.Lang.Object result); }
+}
+
+namespace Firebase.DynamicLinks
+{
+	public class PendingDynamicLinkData : Java.Lang.Object
+	{
+		public PendingDynamicLinkData(Android.Net.Uri link) { Link = link; }
+		public Android.Net.Uri Link { get; }
+	}
+}
+
+namespace Com.Airbnb.Lottie
+{
+	/// <summary>An animation view that keeps its play state and progress; it draws no frames.</summary>
+	[Register("com/airbnb/lottie/LottieAnimationView", DoNotGenerateAcw = true)]
+	public class LottieAnimationView : AndroidX.AppCompat.Widget.AppCompatImageView
+	{
+		public LottieAnimationView(Context context) : base(context) { }
+		public LottieAnimationView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		protected LottieAnimationView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+		public bool IsAnimating { get; private set; }
+		public float Progress { get; set; }
+		public void PlayAnimation() => IsAnimating = true;
+		public void CancelAnimation() => IsAnimating = false;
+	}
+}
