@@ -11,6 +11,11 @@ namespace Mobile.Droid.miriNex {
 		
 		public partial class Id {
 			
+			// aapt resource value: 0x7f080301
+			public const int clickable_area_image = 2131231745;
+			
+			// aapt resource value: 0x7f080302
+			public const int clickable_area_text = 2131231746;
 			
 			// aapt resource value: 0x7f080d26
 			public const int clickArea = 2131234086;

@@ -26,9 +26,7 @@ namespace Java.Lang.Reflect
 		internal Field(FieldInfo field) { this.field = field; }
 		public bool Accessible { get; set; }
 		public Java.Lang.Object Get(Java.Lang.Object obj) => Check() ? Wrap(field.GetValue(obj)) : null;
-		public int GetInt(Java.Lang.Object obj) => Check() ? (int)field.GetValue(obj) : 0;
-		public void SetInt(Java.Lang.Object obj, int value) { if (Check()) field.SetValue(obj, value); }
-		public void Set(Java.Lang.Object obj, Java.Lang.Object value) { if (Check()) field.SetValue(obj, value is Integer i && field.FieldType == typeof(int) ? i.Value : value); }
+		public void Set(Java.Lang.Object obj, Java.Lang.Object value) { if (Check()) field.SetValue(obj, value is Integer i && field.FieldType == typeof(int) ? (object)i.Value : value); }
 		bool Check() => field.IsPublic || Accessible ? true : throw new Java.Lang.IllegalAccessException(field.Name);
 		static Java.Lang.Object Wrap(object v) => v switch { Java.Lang.Object o => o, int i => new Integer(i), _ => null };
 	}

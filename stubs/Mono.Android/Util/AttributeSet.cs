@@ -15,7 +15,12 @@ namespace Android.Util
 		int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue);
 	}
 
-	internal static class Xml { public const string AndroidNs = "http://schemas.android.com/apk/res/android"; }
+	internal static class Xml
+	{
+		public const string AndroidNs = "http://schemas.android.com/apk/res/android";
+		/// <summary>The number of a dimension such as "24dp" or "1.5".</summary>
+		public static float Number(string v) => float.Parse(new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray()), System.Globalization.CultureInfo.InvariantCulture);
+	}
 
 	internal sealed class XmlAttributeSet : Java.Lang.Object, IAttributeSet
 	{

@@ -74,17 +74,10 @@ namespace Android.Views
 			if (id != View.NoId) view.Id = id;
 			view.Visibility = attrs.GetAttributeValue(Xml.AndroidNs, "visibility") switch { "gone" => ViewStates.Gone, "invisible" => ViewStates.Invisible, _ => view.Visibility };
 			if (attrs.GetAttributeValue(Xml.AndroidNs, "enabled") == "false") view.Enabled = false;
-			view.LayoutParameters = new ViewGroup.MarginLayoutParams(Dimension(attrs, "layout_width"), Dimension(attrs, "layout_height"));
+			view.LayoutParameters = parent != null ? parent.GenerateLayoutParams(attrs) : new ViewGroup.MarginLayoutParams(Context, attrs);
 			if (view is Widget.TextView tv && attrs.GetAttributeValue(Xml.AndroidNs, "text") is { } text) tv.Text = Context.Resources.ResolveString(text);
 			return view;
 		}
-
-		static int Dimension(XmlAttributeSet attrs, string name) => attrs.GetAttributeValue(Xml.AndroidNs, name) switch
-		{
-			"match_parent" or "fill_parent" or null => ViewGroup.LayoutParams.MatchParent,
-			"wrap_content" => ViewGroup.LayoutParams.WrapContent,
-			var v => (int)float.Parse(new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray()), System.Globalization.CultureInfo.InvariantCulture)
-		};
 
 		/// <summary>Finds a view class by the tag name a layout gives it, in every loaded assembly.</summary>
 		static Type FindViewType(string name)

@@ -85,6 +85,8 @@ namespace Android.Views
 			return base.DispatchTouchEvent(e);
 		}
 		public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
+		/// <summary>The layout params this group gives a child from its layout XML attributes.</summary>
+		public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new MarginLayoutParams(Context, attrs);
 		public bool ClipChildren { get; set; } = true;
 		public bool ClipToPadding { get; set; } = true;
 		public void SetClipChildren(bool value) => ClipChildren = value;
@@ -98,7 +100,14 @@ namespace Android.Views
 			public const int MatchParent = -1, WrapContent = -2;
 			public LayoutParams(int width, int height) { Width = width; Height = height; }
 			public LayoutParams(LayoutParams source) : this(source.Width, source.Height) { }
-			public LayoutParams(Context c, IAttributeSet attrs) : this(WrapContent, WrapContent) { }
+			public LayoutParams(Context c, IAttributeSet attrs) : this(Size(attrs, "layout_width"), Size(attrs, "layout_height")) { }
+			internal static int Size(IAttributeSet attrs, string name) => attrs?.GetAttributeValue(Xml.AndroidNs, name) switch
+			{
+				null => WrapContent,
+				"match_parent" or "fill_parent" => MatchParent,
+				"wrap_content" => WrapContent,
+				var v => (int)Xml.Number(v)
+			};
 			public int Width { get; set; }
 			public int Height { get; set; }
 		}

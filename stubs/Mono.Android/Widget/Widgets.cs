@@ -188,8 +188,11 @@ namespace Android.Widget
 			}
 		}
 
+		public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
+
 		public new class LayoutParams : MarginLayoutParams
 		{
+			public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { Weight = attrs?.GetAttributeValue(Xml.AndroidNs, "layout_weight") is { } w ? Xml.Number(w) : 0; }
 			public LayoutParams(int width, int height) : base(width, height) { }
 			public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
 			public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }

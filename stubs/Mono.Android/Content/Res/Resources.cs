@@ -134,11 +134,10 @@ namespace Android.Content.Res
 			}
 		}
 		string Raw(int index) => index >= 0 && index < values.Length ? values[index] : null;
-		static float Number(string v) => float.Parse(new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray()), global::System.Globalization.CultureInfo.InvariantCulture);
 		public bool HasValue(int index) => Raw(index) != null;
 		public int GetInt(int index, int defValue) => Raw(index) is { } v && int.TryParse(v, out var i) ? i : defValue;
-		public float GetDimension(int index, float defValue) => Raw(index) is { } v ? Number(v) : defValue;
-		public int GetDimensionPixelSize(int index, int defValue) => Raw(index) is { } v ? (int)Math.Round(Number(v)) : defValue;
+		public float GetDimension(int index, float defValue) => Raw(index) is { } v ? Xml.Number(v) : defValue;
+		public int GetDimensionPixelSize(int index, int defValue) => Raw(index) is { } v ? (int)Math.Round(Xml.Number(v)) : defValue;
 		public void Recycle() { }
 	}
 }
