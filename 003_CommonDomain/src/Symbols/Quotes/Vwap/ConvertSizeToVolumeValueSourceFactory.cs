@@ -23,7 +23,7 @@ namespace Common.Domain.Symbols.Quotes.Vwap
         /// recalculated as exchange rates move.
         /// </summary>
         public IValueSourcePerDependency<decimal?> Create(ISymbol symbolModel, Size size)
-            => size.Kind == SizeKind.FixedVolume
+            => size.Kind == DomainSizeKind.LotOrUnit
                 ? (IValueSourcePerDependency<decimal?>) new ConstantValueSource<decimal?>(size.Volume)
                 : _convertStakesToVolumeValueSourceFactory.Create(size.Stake, symbolModel);
     }
