@@ -11,5 +11,10 @@ namespace Mobile.Infrastructure.Application.Startup.Root
         /// Completes once the root services are initialized.
         /// </summary>
         Task Initialization { get; }
+
+        /// <summary>
+        /// Called once by the platform's application object after the root container is built.
+        /// </summary>
+        void Start();
     }
 }

@@ -1,0 +1,78 @@
+using System;
+using System.Diagnostics;
+using System.Threading.Tasks;
+using Core.Binding;
+using Core.Container;
+using Core.Framework.Extension.Application.Instrumentation.Performance;
+using Mobile.Infrastructure.Threading;
+
+namespace Mobile.Infrastructure.Application.Startup.Root
+{
+    /// <summary>
+    /// Starts the process-wide services from the root container: the binding library first, then
+    /// what the platform adds in <see cref="InitializeRootServices"/>; when that is done
+    /// <see cref="Initialization"/> completes and <see cref="OnUIThreadFirstAction"/> is queued on the
+    /// UI thread.
+    /// </summary>
+    public class RootBootstrapper : IRootBootstrapper
+    {
+        private readonly IContainer _rootContainer;
+        private readonly BindingInitializer _bindingInitializer;
+        // Continuations run later, not inside Start, so "after root initialization" code sees
+        // what the platform did in the meantime (for example the first activity being created).
+        private readonly TaskCompletionSource<object> _initialization =
+            new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
+
+        public RootBootstrapper(IContainer rootContainer, BindingInitializer bindingInitializer)
+        {
+            _rootContainer = rootContainer;
+            _bindingInitializer = bindingInitializer;
+        }
+
+        public Task Initialization => _initialization.Task;
+
+        public void Start()
+        {
+            try
+            {
+                MeasuredInvoke(InitializeRootServices, PerformanceEventLevel.Important);
+            }
+            catch (Exception exception)
+            {
+                _initialization.TrySetException(exception);
+                throw;
+            }
+
+            _initialization.TrySetResult(null);
+            Resolve<IUIThreadExecutor>().Execute(OnUIThreadFirstAction);
+        }
+
+        protected virtual void InitializeRootServices()
+        {
+            MeasuredInvoke(_bindingInitializer.Initialize, PerformanceEventLevel.Important);
+        }
+
+        /// <summary>
+        /// Runs once on the UI thread after the root services are up.
+        /// </summary>
+        protected virtual void OnUIThreadFirstAction()
+        {
+        }
+
+        protected T Resolve<T>()
+        {
+            return (T)_rootContainer.Resolve(typeof(T));
+        }
+
+        /// <summary>
+        /// Runs a startup step and traces how long it took.
+        /// </summary>
+        protected void MeasuredInvoke(Action action, PerformanceEventLevel performanceLevel = PerformanceEventLevel.Info)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            action();
+            stopwatch.Stop();
+            Trace.WriteLine($"Startup {action.Method.Name}: {stopwatch.ElapsedMilliseconds} ms ({performanceLevel})");
+        }
+    }
+}
