@@ -1,3 +1,4 @@
+using Core.Binding.Bindings.Target.Construction;
 using Core.Binding.IoC;
 
 namespace Core.Binding
@@ -14,10 +15,12 @@ namespace Core.Binding
         }
 
         /// <summary>
-        /// Registrations shared by every platform; the platform initializer calls it after its own.
+        /// Registrations shared by every platform; the platform initializer calls it after its own
+        /// and may replace them afterwards.
         /// </summary>
         protected virtual void DoRegistrations()
         {
+            Mvx.RegisterSingleton<IReflectionBasedTargetBindingFactory>(new ReflectionBasedTargetBindingFactory());
         }
     }
 }

@@ -41,6 +41,17 @@ namespace Core.Binding.IoC
             return (TInterface)factory();
         }
 
+        public static bool TryResolve<TInterface>(out TInterface resolved) where TInterface : class
+        {
+            Func<object> factory;
+            lock (Sync)
+            {
+                Factories.TryGetValue(typeof(TInterface), out factory);
+            }
+            resolved = (TInterface)factory?.Invoke();
+            return resolved != null;
+        }
+
         /// <summary>
         /// Forgets every registration; <see cref="BindingInitializer"/> starts from a clean state.
         /// </summary>

@@ -1,0 +1,16 @@
+namespace Core.Binding.Bindings
+{
+    /// <summary>
+    /// Which way values flow between a view model property and a view property.
+    /// </summary>
+    public enum BindingMode
+    {
+        /// <summary>The target binding's own <c>DefaultMode</c>.</summary>
+        Default,
+        TwoWay,
+        OneWay,
+        /// <summary>Set once when the data context is set; later source changes are ignored.</summary>
+        OneTime,
+        OneWayToSource
+    }
+}

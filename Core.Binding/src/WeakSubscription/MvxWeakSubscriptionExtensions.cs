@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Specialized;
+
+namespace Core.Binding.WeakSubscription
+{
+    public static class MvxWeakSubscriptionExtensions
+    {
+        /// <summary>
+        /// Weak subscription to a plain <see cref="EventHandler"/> event named <paramref name="eventName"/>.
+        /// </summary>
+        public static MvxWeakEventSubscription<TSource, EventArgs> WeakSubscribe<TSource>(this TSource source, string eventName, EventHandler eventHandler)
+            where TSource : class
+        {
+            return new MvxWeakEventSubscription<TSource, EventArgs>(source, MvxWeakEventSubscription<TSource, EventArgs>.FindEvent(source, eventName), eventHandler);
+        }
+
+        public static MvxWeakEventSubscription<INotifyCollectionChanged, NotifyCollectionChangedEventArgs> WeakSubscribe(this INotifyCollectionChanged source,
+            EventHandler<NotifyCollectionChangedEventArgs> eventHandler)
+        {
+            return new MvxWeakEventSubscription<INotifyCollectionChanged, NotifyCollectionChangedEventArgs>(source, nameof(INotifyCollectionChanged.CollectionChanged), eventHandler);
+        }
+    }
+}
