@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Implementation.Threading;
+using Core.Framework.Extension.Implementation.Threading.Timers;
+using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Threading.Timers;
+using Xunit;
+
+namespace App.Tests.Framework
+{
+    public class DispatcherAndTimerTests
+    {
+        [Fact]
+        public async Task Dispatcher_runs_work_on_its_thread_by_priority_and_drops_cancelled_work()
+        {
+            using var dispatcher = new Dispatcher("Test");
+            var order = new List<string>();
+            var gate = new ManualResetEventSlim();
+            var cancellation = new PrivateCancellationToken();
+
+            // Holds the thread so the rest queues up behind it.
+            var first = dispatcher.ExecuteAsync(() => gate.Wait());
+            var low = dispatcher.ExecuteAsync(() => order.Add("low"), DispatcherPriority.Low);
+            var canceled = dispatcher.ExecuteAsync(() => order.Add("canceled"), DispatcherPriority.Highest, cancellation.PublicToken);
+            var high = dispatcher.ExecuteAsync(() => dispatcher.CheckAccess() ? "on thread" : "elsewhere", DispatcherPriority.High);
+            var failing = dispatcher.ExecuteAsync(() => throw new InvalidOperationException("boom"));
+            cancellation.Cancel();
+            gate.Set();
+
+            Assert.Equal("on thread", await high);
+            await low;
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => canceled);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => failing);
+            Assert.Equal(new[] { "low" }, order);
+            Assert.False(dispatcher.CheckAccess());
+        }
+
+        [Fact]
+        public async Task Timer_ticks_through_the_dispatcher_and_a_stopped_session_drops_its_tick()
+        {
+            using var dispatcher = new Dispatcher("Timers");
+            var systemTimers = new ManualSystemTimers();
+            var timer = new DispatcherTimer(dispatcher, systemTimers, new TimerSessionFactory()) { Interval = TimeSpan.FromSeconds(1), ScheduleMode = ScheduleMode.Once };
+            var ticks = 0;
+            timer.Tick += () => ticks++;
+
+            timer.Start();
+            systemTimers.Fire();
+            await dispatcher.ExecuteAsync(() => { });
+            Assert.Equal(1, ticks);
+            Assert.False(timer.IsStarted);
+
+            timer.Start();
+            var stale = systemTimers.Pending;
+            timer.Stop();
+            stale();
+            await dispatcher.ExecuteAsync(() => { });
+            Assert.Equal(1, ticks);
+        }
+
+        private sealed class ManualSystemTimers : ISystemTimersFactory
+        {
+            public Action Pending { get; private set; }
+
+            public IDisposable StartOnce(TimeSpan dueTime, Action callback)
+            {
+                Pending = callback;
+                return new CancellationTokenSource();
+            }
+
+            public void Fire() => Pending();
+        }
+    }
+}
