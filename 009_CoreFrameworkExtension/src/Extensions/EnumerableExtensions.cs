@@ -11,6 +11,8 @@ namespace Core.Framework.Extension.Extensions
     {
         public static bool IsEmpty<T>(this IEnumerable<T> items) => !items.Any();
 
+        public static string JoinToString<T>(this IEnumerable<T> items, string separator) => string.Join(separator, items);
+
         /// <summary>
         /// Disposes every item; the sequence is copied first, so disposal may change the source.
         /// </summary>

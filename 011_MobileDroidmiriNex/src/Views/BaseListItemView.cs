@@ -3,7 +3,7 @@ using Android.Views;
 using Core.Binding.Attributes;
 using Core.Binding.BindingContext;
 using Core.Binding.Core;
-using Core.Framework.Extension.Application.Log;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.CoreBinding.Views;

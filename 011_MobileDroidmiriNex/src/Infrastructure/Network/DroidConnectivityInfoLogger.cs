@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Android.Net;
 using Android.OS;
-using Core.Framework.Extension.Collections;
 using Common.Domain.Time;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;

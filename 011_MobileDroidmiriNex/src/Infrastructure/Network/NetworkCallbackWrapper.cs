@@ -4,7 +4,6 @@ using Android.Net;
 using Android.OS;
 using Mobile.Droid.Infrastructure.Network;
 using Core.Framework.Extension.Extensions;
-using Core.Framework.Extension.Collections;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Network;
 

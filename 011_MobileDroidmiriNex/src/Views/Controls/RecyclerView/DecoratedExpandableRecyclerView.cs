@@ -4,9 +4,8 @@ using Android.Util;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using Core.Binding.Attributes;
-using Core.Framework.Extension.Asserts;
+using Core.Framework.Extension.Threading.Asserts;
 using Core.Framework.Extension.Extensions;
-using Core.Framework.Extension.Patterns.ObjectRecycling;
 using Mobile.Droid.miriNex.Views.Messaging;
 using Mobile.ViewModels.Instrumentation.Collections;
 

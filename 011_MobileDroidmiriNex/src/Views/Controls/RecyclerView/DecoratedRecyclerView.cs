@@ -7,7 +7,6 @@ using AndroidX.RecyclerView.Widget;
 using Core.Binding.Attributes;
 using Core.Binding.BindingParsers;
 using Core.GuiSettings.Pages.Items.Declarations;
-using Core.Framework.Extension.Asserts;
 using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Controllers.GuiSettings.PageContentMediators;

@@ -21,7 +21,7 @@ using Mobile.Droid.miriNex.Views.Main.Fragments.Root;
 using Mobile.Droid.miriNex.Views.Main.Interfaces;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
-using static Core.Framework.Extension.Exceptions.CollectionExtensions;
+using static Core.Framework.Extension.Extensions.CollectionExtensions;
 
 namespace Mobile.Droid.miriNex.Views.Controls.ViewPager
 {

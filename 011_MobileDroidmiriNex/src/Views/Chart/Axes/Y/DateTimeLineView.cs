@@ -5,7 +5,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Core.Binding.Attributes;
-using Core.Framework.Extension.Ext;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
