@@ -105,7 +105,7 @@ namespace Core.Connection.Protobuf.Server.Common
     {
       // The value is stored as milliseconds counted from 1970. For example, one second after that
       // origin is stored as 1000.
-      this.FromTimestamp = value.GetTotalMillisecondsFrom1970();
+      this.FromTimestamp = UnixTimeFormatHelper.GetTotalMillisecondsFrom1970(value);
     }
 
     /// <summary>
@@ -113,7 +113,7 @@ namespace Core.Connection.Protobuf.Server.Common
     /// </summary>
     public void SetTo(DateTime value)
     {
-      this.ToTimestamp = value.GetTotalMillisecondsFrom1970();
+      this.ToTimestamp = UnixTimeFormatHelper.GetTotalMillisecondsFrom1970(value);
     }
   }
 }

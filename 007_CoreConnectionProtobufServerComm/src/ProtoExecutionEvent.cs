@@ -136,8 +136,8 @@ namespace Core.Connection.Protobuf.Server.Common
             // the epoch.
             bool isOrderTimeSet = Order != null && Order.ShouldSerializeUtcLastUpdateTimestamp();
             bool isPositionTimeSet = Position != null && Position.ShouldSerializeUtcLastUpdateTimestamp();
-            var positionTime = isPositionTimeSet ? Position.UtcLastUpdateTimestamp.GetDateTimeFromMilliseconds() : DateTime.MinValue;
-            var orderTime = isOrderTimeSet ? Order.UtcLastUpdateTimestamp.GetDateTimeFromMilliseconds() : DateTime.MinValue;
+            var positionTime = isPositionTimeSet ? UnixTimeFormatHelper.GetDateTimeFromMilliseconds(Position.UtcLastUpdateTimestamp) : DateTime.MinValue;
+            var orderTime = isOrderTimeSet ? UnixTimeFormatHelper.GetDateTimeFromMilliseconds(Order.UtcLastUpdateTimestamp) : DateTime.MinValue;
             // On equal times the order time wins, which gives the same value either way.
             var updateTime = positionTime > orderTime ? positionTime : orderTime;
             // When neither timestamp is set both stay at DateTime.MinValue and an empty string is

@@ -1,5 +1,5 @@
 using Core.Connection.Protobuf.Common;
-using Core.Extension;
+using Core.Framework.Extension;
 using ProtoBuf;
 using System.ComponentModel;
 

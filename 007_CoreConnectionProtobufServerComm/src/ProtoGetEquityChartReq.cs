@@ -1,4 +1,4 @@
-using Core.Extension;
+using Core.Framework.Extension;
 using ProtoBuf;
 using System.ComponentModel;
 using Core.Connection.Protobuf.Common;

@@ -70,7 +70,7 @@ namespace Core.Connection.Protobuf.Server.Common
 
         public void ResetLow() => _low = null;
 
-        private DateTime OpenDateTime => UnixTimeFormatHelper.GetDateTimeFromMilliseconds(OpenTime);
+        private DateTime OpenDateTime => UnixTimeFormatHelper.GetDateTimeFromMilliseconds((long) OpenTime);
 
         public void Log(IProtoLogBuilder protoLogger)
         {

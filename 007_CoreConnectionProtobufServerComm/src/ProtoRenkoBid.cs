@@ -26,7 +26,7 @@ namespace Core.Connection.Protobuf.Server.Common
         /// <summary>
         /// Timestamp is read as Unix milliseconds, so 1000 gives one second past the epoch.
         /// </summary>
-        public DateTime DateTime => UnixTimeFormatHelper.GetDateTimeFromMilliseconds(Timestamp);
+        public DateTime DateTime => UnixTimeFormatHelper.GetDateTimeFromMilliseconds((long) Timestamp);
 
         public void Log(IProtoLogBuilder protoLogger)
         {

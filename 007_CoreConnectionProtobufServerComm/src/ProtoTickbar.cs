@@ -92,6 +92,6 @@ namespace Core.Connection.Protobuf.Server.Common
         /// Relies on an overload of GetDateTimeFromMilliseconds that accepts ulong, or a conversion
         /// to one.
         /// </summary>
-        public DateTime GetCreationStamp() => UnixTimeFormatHelper.GetDateTimeFromMilliseconds(CreateTimestamp);
+        public DateTime GetCreationStamp() => UnixTimeFormatHelper.GetDateTimeFromMilliseconds((long) CreateTimestamp);
     }
 }

@@ -129,6 +129,6 @@ namespace Core.Connection.Protobuf.Server.Common
         /// <summary>
         /// Throws nothing of its own; a CreateTimestamp of 0 maps to the Unix epoch.
         /// </summary>
-        public DateTime GetCreationStamp() => UnixTimeFormatHelper.GetDateTimeFromMilliseconds(CreateTimestamp);
+        public DateTime GetCreationStamp() => UnixTimeFormatHelper.GetDateTimeFromMilliseconds((long) CreateTimestamp);
     }
 }

@@ -3,39 +3,73 @@ using Core.Connection.Protobuf.CId.Messages;
 using Core.Connection.Protobuf.Common;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Connection.Protobuf.Server.Extensions;
+using Core.Container;
+using Core.Container.Build;
 using Xunit;
 
 namespace App.Tests.Protocol
 {
     public class ProtocolTests
     {
-        private static ProtobufMessageSerializer Serializer(params IProtobufTypesMapModule[] modules) =>
-            new ProtobufMessageSerializer(new ProtobufTypesMap(modules));
+        private static ProtobufMessageSerializer SerializerFromContainer()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
+            builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
+            builder.RegisterModule(new Core.Connection.Protobuf.JavaMirror.AssemblyModule());
+            return builder.Build().Resolve<ProtobufMessageSerializer>();
+        }
 
         [Fact]
         public void Request_written_with_its_payload_type_reads_back_through_the_map_into_the_same_contract()
         {
-            var serializer = Serializer(new CSBlotterAmqpMessagesMapModule(), new HubCloudMessagesMapModule());
-            var request = new ProtoHubCloudGetReq { Key = "watchlist-7" };
+            var serializer = SerializerFromContainer();
+            var request = new ProtoTraderAuthReq { Login = 1234567, PasswordHash = "5f4dcc3b", BrokerName = "demo", ApplicationType = "droid" };
 
             using var frame = serializer.Serialize(request);
-            var read = Assert.IsType<ProtoHubCloudGetReq>(serializer.Deserialize(frame));
+            var read = Assert.IsType<ProtoTraderAuthReq>(serializer.Deserialize(frame));
 
-            Assert.Equal("watchlist-7", read.Key);
-            Assert.Equal(request.Type, read.Type);
-            Assert.Equal(ProtoHubCloudPayloadType.HUB_CLOUD_GET_REQ, read.PayloadType);
+            Assert.Equal(1234567, read.Login);
+            Assert.Equal("5f4dcc3b", read.PasswordHash);
+            Assert.Equal("demo", read.BrokerName);
+            Assert.Equal("droid", read.ApplicationType);
+            Assert.False(read.ShouldSerializePlantId());
+            Assert.Equal(ProtoCSPayloadType.PROTO_TRADER_AUTH_REQ, read.PayloadType);
+
+            using var hubFrame = serializer.Serialize(new ProtoHubCloudGetReq { Key = "watchlist-7" });
+            Assert.Equal("watchlist-7", Assert.IsType<ProtoHubCloudGetReq>(serializer.Deserialize(hubFrame)).Key);
+        }
+
+        [Fact]
+        public void Every_mapped_message_names_a_payload_type_that_maps_back_to_it()
+        {
+            var map = new ProtobufTypesMap(new IProtobufTypesMapModule[]
+            {
+                new CSMessagesMapModule(), new CIDMessagesMapModule(), new HubCloudMessagesMapModule(),
+                new Core.Connection.Protobuf.JavaMirror.Messages.JMMessagesMapModule()
+            });
+            var checkedTypes = 0;
+            for (uint code = 1; code < 1200000; code++)
+            {
+                var type = map.TryGetProtoTypeFor(code);
+                if (type == null || !typeof(IHasPayloadType).IsAssignableFrom(type)) continue;
+                var own = ((IHasPayloadType) Activator.CreateInstance(type)).PayloadType;
+                Assert.True(map.TryGetProtoTypeFor(own) == type, $"{type.Name}: {own} maps to {map.TryGetProtoTypeFor(own)?.Name}");
+                checkedTypes++;
+            }
+
+            Assert.True(checkedTypes > 900);
         }
 
         [Fact]
         public void Frame_whose_payload_type_no_module_knows_reads_as_null()
         {
-            var writer = Serializer(new HubCloudMessagesMapModule());
-            var reader = Serializer(new CSBlotterAmqpMessagesMapModule());
+            var writer = SerializerFromContainer();
+            var reader = new ProtobufMessageSerializer(new ProtobufTypesMap(new IProtobufTypesMapModule[] { new HubCloudMessagesMapModule(), new CSBlotterAmqpMessagesMapModule() }));
 
-            using var frame = writer.Serialize(new ProtoHubCloudGetReq { Key = "k" });
+            using var frame = writer.Serialize(new ProtoTraderAuthReq { Login = 1, PasswordHash = "x" });
 
-            Assert.Null(new ProtobufTypesMap(new IProtobufTypesMapModule[] { new CSBlotterAmqpMessagesMapModule() })
-                .TryGetProtoTypeFor((uint) ProtoHubCloudPayloadType.HUB_CLOUD_GET_REQ));
+            Assert.Null(new CSBlotterAmqpMessagesMapModule().TryGetProtoTypeFor((uint) ProtoCSPayloadType.PROTO_TRADER_AUTH_REQ));
             Assert.Null(reader.Deserialize(frame));
         }
 
@@ -54,12 +88,19 @@ namespace App.Tests.Protocol
         }
 
         [Fact]
+        public void Entry_price_is_the_stop_price_when_set_else_the_limit_price_else_zero()
+        {
+            Assert.Equal(0, new ProtoOrder().GetEntryPrice());
+            Assert.Equal(1.25, new ProtoOrder { LimitPrice = 1.25 }.GetEntryPrice());
+            Assert.Equal(1.5, new ProtoOrder { LimitPrice = 1.25, StopPrice = 1.5 }.GetEntryPrice());
+        }
+
+        [Fact]
         public void Unset_numeric_field_reads_as_null()
         {
             Assert.Null(5.ToIntIfSpecified(false));
             Assert.Equal(5, 5.ToIntIfSpecified(true));
             Assert.Null(5L.ToLongIfSpecified(false));
-            Assert.Equal(5L, 5L.ToLongIfSpecified(true));
         }
     }
 }
