@@ -1,4 +1,6 @@
 using System;
+using Common.Connection.Connection.Channel.Messages;
+using Common.Connection.Connection.Services;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Connection.Protobuf.Common;
 using Core.Connection.Protobuf.Server.Common;
@@ -11,6 +13,15 @@ namespace App.Tests.Protocol
 {
     public class ProtocolTests
     {
+        // What the channel does: the bytes sent arrive as a received message.
+        private static ReceivedBytesMessage Transmit(SendBytesMessage sent)
+        {
+            using (sent)
+            {
+                return new ReceivedBytesMessage(PooledBuffer.Copy(new ReadOnlySpan<byte>(sent.Buffer.Bytes, 0, sent.Buffer.Length)));
+            }
+        }
+
         private static ProtobufMessageSerializer SerializerFromContainer()
         {
             var builder = new ContainerBuilder();
@@ -26,7 +37,7 @@ namespace App.Tests.Protocol
             var serializer = SerializerFromContainer();
             var request = new ProtoTraderAuthReq { Login = 1234567, PasswordHash = "5f4dcc3b", BrokerName = "demo", ApplicationType = "droid" };
 
-            using var frame = serializer.Serialize(request);
+            using var frame = Transmit(serializer.Serialize(request));
             var read = Assert.IsType<ProtoTraderAuthReq>(serializer.Deserialize(frame));
 
             Assert.Equal(1234567, read.Login);
@@ -36,7 +47,7 @@ namespace App.Tests.Protocol
             Assert.False(read.ShouldSerializePlantId());
             Assert.Equal(ProtoCSPayloadType.PROTO_TRADER_AUTH_REQ, read.PayloadType);
 
-            using var hubFrame = serializer.Serialize(new ProtoHubCloudGetReq { Key = "watchlist-7" });
+            using var hubFrame = Transmit(serializer.Serialize(new ProtoHubCloudGetReq { Key = "watchlist-7" }));
             Assert.Equal("watchlist-7", Assert.IsType<ProtoHubCloudGetReq>(serializer.Deserialize(hubFrame)).Key);
         }
 
@@ -67,7 +78,7 @@ namespace App.Tests.Protocol
             var writer = SerializerFromContainer();
             var reader = new ProtobufMessageSerializer(new ProtobufTypesMap(new IProtobufTypesMapModule[] { new HubCloudMessagesMapModule(), new CSBlotterAmqpMessagesMapModule() }));
 
-            using var frame = writer.Serialize(new ProtoTraderAuthReq { Login = 1, PasswordHash = "x" });
+            using var frame = Transmit(writer.Serialize(new ProtoTraderAuthReq { Login = 1, PasswordHash = "x" }));
 
             Assert.Null(new CSBlotterAmqpMessagesMapModule().TryGetProtoTypeFor((uint) ProtoCSPayloadType.PROTO_TRADER_AUTH_REQ));
             Assert.Null(reader.Deserialize(frame));

@@ -1,11 +1,13 @@
 using System.IO;
+using Common.Connection.Connection.Channel.Messages;
 using Common.Connection.Connection.Services;
 using ProtoBuf;
 
 namespace Core.Connection.Protobuf.Common
 {
     /// <summary>
-    /// Writes a message into a frame and reads a frame back into its contract. A frame is the
+    /// Writes a message into the frame that a SendBytesMessage carries to the connection, and reads
+    /// the frame of a ReceivedBytesMessage back into its contract. A frame is the
     /// message as a length-prefixed protobuf field whose field number is the payload type, so the
     /// reader learns the payload type before the body and asks the map which contract to read.
     /// </summary>
@@ -18,12 +20,12 @@ namespace Core.Connection.Protobuf.Common
             _typesMap = typesMap;
         }
 
-        public IBuffer Serialize(IHasPayloadType message)
+        public SendBytesMessage Serialize(IHasPayloadType message)
         {
             using (var stream = new MemoryStream())
             {
                 Serializer.NonGeneric.SerializeWithLengthPrefix(stream, message, PrefixStyle.Base128, checked((int) message.PayloadType));
-                return PooledBuffer.Copy(new System.ReadOnlySpan<byte>(stream.GetBuffer(), 0, (int) stream.Length));
+                return new SendBytesMessage(PooledBuffer.Copy(new System.ReadOnlySpan<byte>(stream.GetBuffer(), 0, (int) stream.Length)));
             }
         }
 
@@ -31,8 +33,9 @@ namespace Core.Connection.Protobuf.Common
         /// Returns the message, or null when the map knows no contract for the frame's payload type
         /// (the frame is then skipped).
         /// </summary>
-        public object Deserialize(IBuffer frame)
+        public object Deserialize(ReceivedBytesMessage received)
         {
+            var frame = received.Buffer;
             using (var stream = new MemoryStream(frame.Bytes, 0, frame.Length, false))
             {
                 return Serializer.NonGeneric.TryDeserializeWithLengthPrefix(stream, PrefixStyle.Base128,
