@@ -30,14 +30,6 @@ namespace AndroidX.AppCompat.Widget
 		protected AppCompatImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
-	[Register("androidx/appcompat/widget/AppCompatTextView", DoNotGenerateAcw = true)]
-	public class AppCompatTextView : TextView
-	{
-		public AppCompatTextView(Context context) : base(context) { }
-		public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-		public AppCompatTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-		protected AppCompatTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-	}
 }
 
 namespace AndroidX.RecyclerView.Widget
@@ -45,7 +37,7 @@ namespace AndroidX.RecyclerView.Widget
 	[Register("androidx/recyclerview/widget/RecyclerView", DoNotGenerateAcw = true)]
 	public class RecyclerView : ViewGroup
 	{
-		public const int ScrollStateIdle = 0, ScrollStateDragging = 1, ScrollStateSettling = 2;
+		public const int ScrollStateIdle = 0;
 		int mTouchSlop = 8;
 
 		public RecyclerView(Context context) : base(context) { }
@@ -55,9 +47,9 @@ namespace AndroidX.RecyclerView.Widget
 
 		/// <summary>Scrolls settle at once here, so the list is idle between calls.</summary>
 		public int ScrollState { get; private set; }
-		public int FirstVisiblePosition { get; private set; }
 		public void StopScroll() => ScrollState = ScrollStateIdle;
-		public virtual void ScrollToPosition(int position) { FirstVisiblePosition = position; ScrollState = ScrollStateIdle; }
+		int position;
+		public virtual void ScrollToPosition(int position) { this.position = position; ScrollState = ScrollStateIdle; }
 	}
 }
 

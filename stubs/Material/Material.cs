@@ -24,14 +24,6 @@ namespace Google.Android.Material.TextField
 		}
 	}
 
-	[Register("com/google/android/material/textfield/TextInputEditText", DoNotGenerateAcw = true)]
-	public class TextInputEditText : EditText
-	{
-		public TextInputEditText(Context context) : base(context) { }
-		public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-		public TextInputEditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-		protected TextInputEditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-	}
 }
 
 namespace Google.Android.Material.Tabs

@@ -9,7 +9,7 @@ namespace Android.Gms.Common
 {
 	public static class ConnectionResult
 	{
-		public const int Success = 0, ServiceMissing = 1, ServiceVersionUpdateRequired = 2, ServiceDisabled = 3;
+		public const int Success = 0, ServiceMissing = 1;
 	}
 
 	public class GoogleApiAvailability : Java.Lang.Object

@@ -16,8 +16,6 @@ namespace Android.App
 	public class Application : ContextWrapper
 	{
 		readonly List<IActivityLifecycleCallbacks> callbacks = new();
-		internal readonly List<Activity> Activities = new();
-		internal ContentResolver Resolver { get; } = new ContentResolver();
 		internal static Application Host { get; private set; }
 
 		public Application() : base(null) { Host = this; }
@@ -25,21 +23,13 @@ namespace Android.App
 
 		public static Context Context => Host;
 		public override Context ApplicationContext => this;
-		public virtual void OnCreate() { }
 		public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => callbacks.Add(callback);
 		public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => callbacks.Remove(callback);
 
 		/// <summary>Creates the activity the intent names and takes it to the resumed state.</summary>
-		internal void StartActivity(Context from, Intent intent)
+		internal void StartActivity(Intent intent)
 		{
-			if (intent.Component == null) return;
-			var activity = (Activity)Activator.CreateInstance(intent.Component);
-			activity.Launch(this, intent, null);
-		}
-
-		internal void Dispatch(Activity a, Bundle state, Action<IActivityLifecycleCallbacks> call)
-		{
-			foreach (var c in callbacks.ToArray()) call(c);
+			if (intent.Component != null) ((Activity)Activator.CreateInstance(intent.Component, true)).Launch(this, intent, callbacks.ToArray());
 		}
 
 		public interface IActivityLifecycleCallbacks : IJavaObject
@@ -47,10 +37,6 @@ namespace Android.App
 			void OnActivityCreated(Activity activity, Bundle savedInstanceState);
 			void OnActivityStarted(Activity activity);
 			void OnActivityResumed(Activity activity);
-			void OnActivityPaused(Activity activity);
-			void OnActivityStopped(Activity activity);
-			void OnActivitySaveInstanceState(Activity activity, Bundle outState);
-			void OnActivityDestroyed(Activity activity);
 		}
 	}
 
@@ -64,60 +50,33 @@ namespace Android.App
 		public Intent Intent { get; set; }
 		public string Title { get; set; }
 		public Window Window { get; private set; }
-		public bool IsFinishing { get; private set; }
-		public bool IsDestroyed { get; private set; }
 		public override Context ApplicationContext => Application;
 		public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
-		/// <summary>Runs the activity from creation to the resumed state, as the host does for a started activity.</summary>
-		internal void Launch(Application app, Intent intent, Bundle state)
+		/// <summary>Runs the activity from creation to the resumed state and shows its window, as the host does for a started activity.</summary>
+		internal void Launch(Application app, Intent intent, Application.IActivityLifecycleCallbacks[] callbacks)
 		{
 			Application = app; Intent = intent; Window = new Window(this);
 			AttachBaseContext(app);
-			app.Activities.Add(this);
-			OnCreate(state); app.Dispatch(this, state, c => c.OnActivityCreated(this, state));
-			OnStart(); app.Dispatch(this, null, c => c.OnActivityStarted(this));
-			OnResume(); app.Dispatch(this, null, c => c.OnActivityResumed(this));
+			OnCreate(null); foreach (var c in callbacks) c.OnActivityCreated(this, null);
+			OnStart(); foreach (var c in callbacks) c.OnActivityStarted(this);
+			OnResume(); foreach (var c in callbacks) c.OnActivityResumed(this);
 			Window.DecorView.DispatchAttached(true);
-		}
-
-		public virtual void Finish()
-		{
-			if (IsFinishing) return;
-			IsFinishing = true;
-			OnPause(); Application.Dispatch(this, null, c => c.OnActivityPaused(this));
-			OnStop(); Application.Dispatch(this, null, c => c.OnActivityStopped(this));
-			Window.DecorView.DispatchAttached(false);
-			OnDestroy(); IsDestroyed = true; Application.Dispatch(this, null, c => c.OnActivityDestroyed(this));
-			Application.Activities.Remove(this);
 		}
 
 		protected virtual void OnCreate(Bundle savedInstanceState) { }
 		protected virtual void OnStart() { }
 		protected virtual void OnResume() { }
-		protected virtual void OnPause() { }
-		protected virtual void OnStop() { }
-		protected virtual void OnDestroy() { }
-		protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
 
 		public virtual void SetContentView(int layoutResID) { Window.Content.RemoveAllViews(); LayoutInflater.Inflate(layoutResID, Window.Content, true); }
 		public virtual void SetContentView(View view) { Window.Content.RemoveAllViews(); Window.Content.AddView(view); }
 		public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
-		public void RunOnUiThread(Action action)
-		{
-			if (Looper.MainLooper.IsCurrentThread) action(); else new Handler(Looper.MainLooper).Post(action);
-		}
 	}
 
-	public class Dialog : Java.Lang.Object, IDialogInterface
+	public class Dialog : Java.Lang.Object
 	{
-		public Dialog(Context context) { Context = context; Window = new Window(context); }
-		public Context Context { get; }
+		public Dialog(Context context) { Window = new Window(context); }
 		public Window Window { get; }
-		public bool IsShowing { get; private set; }
-		public void Show() { IsShowing = true; Window.DecorView.DispatchAttached(true); }
-		public void Dismiss() { if (!IsShowing) return; IsShowing = false; Window.DecorView.DispatchAttached(false); }
-		public void Cancel() => Dismiss();
 	}
 
 	/// <summary>The dialogs that ask for a date or time; the host answers through the listener.</summary>

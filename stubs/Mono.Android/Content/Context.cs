@@ -1,8 +1,6 @@
 // Stand-in for Mono.Android's Android.Content.Context and ContextWrapper: the app's handle on the host
-// (resources, preferences, services, starting activities).
+// (resources, services, starting activities).
 using System;
-using Android.Content.Res;
-using System.Collections.Generic;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
 using Android.Runtime;
@@ -16,26 +14,20 @@ namespace Android.Content
 	{
 		public const string LayoutInflaterService = "layout_inflater";
 		public const string InputMethodService = "input_method";
-		public const string ConnectivityService = "connectivity";
 
 		protected Context() { }
 		protected Context(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
 		public virtual Resources Resources => Resources.Host;
 		public virtual Context ApplicationContext => this;
-		public virtual ContentResolver ContentResolver => Android.App.Application.Host?.Resolver;
 		public Drawable GetDrawable(int id) => Resources.GetDrawable(id, null);
-		public string GetString(int resId) => Resources.GetString(resId);
-		public virtual ISharedPreferences GetSharedPreferences(string name, [GeneratedEnum] FileCreationMode mode) => SharedPreferences.Get(name);
 		public virtual Java.Lang.Object GetSystemService(string name) => name switch
 		{
 			LayoutInflaterService => Android.Views.LayoutInflater.From(this),
 			InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
 			_ => null
 		};
-		public TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new TypedArray(set, attrs, Resources);
-		public virtual void StartActivity(Intent intent) => Android.App.Application.Host.StartActivity(this, intent);
-		public virtual string PackageName => "mirinex";
+		public virtual void StartActivity(Intent intent) => Android.App.Application.Host.StartActivity(intent);
 	}
 
 	public class ContextWrapper : Context
@@ -43,7 +35,6 @@ namespace Android.Content
 		Context baseContext;
 		public ContextWrapper(Context @base) { baseContext = @base; }
 		protected ContextWrapper(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
-		public Context BaseContext => baseContext;
 		protected virtual void AttachBaseContext(Context @base) => baseContext = @base;
 		public override Context ApplicationContext => baseContext?.ApplicationContext ?? this;
 	}

@@ -42,10 +42,8 @@ namespace Java.Lang
 			Handle = IntPtr.Zero;
 		}
 
-		public virtual string ToString2() => ToString();
 		public static implicit operator Object(string value) => value == null ? null : new String(value);
 		public static implicit operator Object(int value) => new Integer(value);
-		public static implicit operator Object(bool value) => new Boolean(value);
 	}
 
 	public sealed class String : Object, ICharSequence
@@ -68,38 +66,25 @@ namespace Java.Lang
 		public override string ToString() => Value.ToString();
 	}
 
-	public sealed class Boolean : Object
-	{
-		public Boolean(bool value) { Value = value; }
-		public bool Value { get; }
-		public bool BooleanValue() => Value;
-		public override string ToString() => Value ? "true" : "false";
-	}
-
 	public class Throwable : System.Exception, IJavaObject, IJavaPeerable
 	{
-		public Throwable() { }
 		public Throwable(string message) : base(message) { }
-		public Throwable(string message, System.Exception inner) : base(message, inner) { }
 		public IntPtr Handle => IntPtr.Zero;
 		public void Dispose() { }
 	}
 
 	public class Exception : Throwable
 	{
-		public Exception() { }
 		public Exception(string message) : base(message) { }
 	}
 
 	public class RuntimeException : Exception
 	{
-		public RuntimeException() { }
 		public RuntimeException(string message) : base(message) { }
 	}
 
 	public class IllegalStateException : RuntimeException
 	{
-		public IllegalStateException() { }
 		public IllegalStateException(string message) : base(message) { }
 	}
 

@@ -34,19 +34,14 @@ namespace Java.Util
 	{
 		readonly System.Collections.Generic.List<Java.Lang.Object> items = new();
 		public bool Add(Java.Lang.Object item) { items.Add(item); return true; }
-		public int Size() => items.Count;
-		public Java.Lang.Object Get(int index) => items[index];
 	}
 }
 
 namespace Org.Apache.Http
 {
-	/// <summary>The legacy Apache HTTP client that Android ships for old Google Maps versions; only its protocol version value.</summary>
+	/// <summary>The legacy Apache HTTP client that Android ships for old Google Maps versions; only the type that loads it.</summary>
 	public class ProtocolVersion : Java.Lang.Object
 	{
-		public ProtocolVersion(string protocol, int major, int minor) { Protocol = protocol; Major = major; Minor = minor; }
-		public string Protocol { get; }
-		public int Major { get; }
-		public int Minor { get; }
+		public ProtocolVersion(string protocol, int major, int minor) { }
 	}
 }

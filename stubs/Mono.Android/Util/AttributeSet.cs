@@ -10,7 +10,6 @@ namespace Android.Util
 {
 	public interface IAttributeSet : IJavaObject
 	{
-		int AttributeCount { get; }
 		string GetAttributeValue(string @namespace, string name);
 		int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue);
 	}
@@ -26,7 +25,6 @@ namespace Android.Util
 	{
 		readonly XElement element; readonly Resources resources;
 		public XmlAttributeSet(XElement element, Resources resources) { this.element = element; this.resources = resources; }
-		public int AttributeCount => element.Attributes().Count();
 		public string GetAttributeValue(string @namespace, string name) =>
 			(string)element.Attributes().FirstOrDefault(a => a.Name.LocalName == name && (@namespace == null || a.Name.NamespaceName == @namespace || a.Name.NamespaceName == ""));
 		public int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue) =>
@@ -35,9 +33,6 @@ namespace Android.Util
 
 	public class DisplayMetrics : Java.Lang.Object
 	{
-		public float Density { get; set; } = 1f;
-		public float ScaledDensity { get; set; } = 1f;
-		public int WidthPixels { get; set; } = 1080;
-		public int HeightPixels { get; set; } = 1920;
+		public float Density { get; } = 1f;
 	}
 }

@@ -19,11 +19,7 @@ namespace Android.Views
 		public long DownTime { get; private set; }
 		public float GetX() => x;
 		public float GetY() => y;
-		public float RawX => x;
-		public float RawY => y;
-		public int PointerCount => 1;
 		internal MotionEvent OffsetCopy(float dx, float dy) => new MotionEvent(Action, x + dx, y + dy, EventTime) { DownTime = DownTime };
-		public void Recycle() { }
 	}
 
 	[Flags]
@@ -39,7 +35,6 @@ namespace Android.Views
 		readonly IOnGestureListener listener;
 		MotionEvent down;
 		public GestureDetector(Context context, IOnGestureListener listener) { this.listener = listener; }
-		public GestureDetector(IOnGestureListener listener) { this.listener = listener; }
 		public virtual bool OnTouchEvent(MotionEvent e)
 		{
 			switch (e.ActionMasked)
@@ -58,9 +53,7 @@ namespace Android.Views
 		{
 			bool OnDown(MotionEvent e);
 			bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY);
-			void OnLongPress(MotionEvent e);
 			bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY);
-			void OnShowPress(MotionEvent e);
 			bool OnSingleTapUp(MotionEvent e);
 		}
 
@@ -68,31 +61,18 @@ namespace Android.Views
 		{
 			public virtual bool OnDown(MotionEvent e) => false;
 			public virtual bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY) => false;
-			public virtual void OnLongPress(MotionEvent e) { }
 			public virtual bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY) => false;
-			public virtual void OnShowPress(MotionEvent e) { }
 			public virtual bool OnSingleTapUp(MotionEvent e) => false;
 		}
 	}
 
-	/// <summary>Sets the target values when started: the host does not animate.</summary>
+	/// <summary>Keeps the actions to run when the animation starts and ends; the host does not animate.</summary>
 	public sealed class ViewPropertyAnimator : Java.Lang.Object
 	{
-		readonly View view; Action start, end; Action<View> apply = _ => { };
-		internal ViewPropertyAnimator(View view) { this.view = view; }
-		ViewPropertyAnimator Then(Action<View> a) { var p = apply; apply = v => { p(v); a(v); }; return this; }
-		public ViewPropertyAnimator Alpha(float value) => Then(v => v.Alpha = value);
-		public ViewPropertyAnimator TranslationX(float value) => Then(v => v.TranslationX = value);
-		public ViewPropertyAnimator TranslationY(float value) => Then(v => v.TranslationY = value);
-		public ViewPropertyAnimator SetDuration(long duration) => this;
-		public ViewPropertyAnimator WithStartAction(Java.Lang.IRunnable runnable) { start = runnable.Run; return this; }
-		public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable runnable) { end = runnable.Run; return this; }
-		public void Start()
-		{
-			var (s, a, e) = (start, apply, end); start = end = null; apply = _ => { };
-			s?.Invoke(); a(view); e?.Invoke();
-		}
-		public void Cancel() { start = end = null; apply = _ => { }; }
+		Java.Lang.IRunnable start, end;
+		internal ViewPropertyAnimator() { }
+		public ViewPropertyAnimator WithStartAction(Java.Lang.IRunnable runnable) { start = runnable; return this; }
+		public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable runnable) { end = runnable; return this; }
 	}
 }
 
@@ -106,7 +86,7 @@ namespace Android.Views.Animations
 		public long Duration { get; set; }
 		protected virtual void ApplyTransformation(float interpolatedTime, Transformation t) { }
 		public virtual bool WillChangeBounds() => true;
-		internal void RunInstantly(View view) { ApplyTransformation(1f, new Transformation()); }
+		internal void ApplyFinalFrame() => ApplyTransformation(1f, new Transformation());
 	}
 }
 
@@ -119,7 +99,6 @@ namespace Android.Animation
 			void OnAnimationStart(Animator animation);
 			void OnAnimationEnd(Animator animation);
 			void OnAnimationCancel(Animator animation);
-			void OnAnimationRepeat(Animator animation);
 		}
 	}
 
@@ -128,7 +107,6 @@ namespace Android.Animation
 		public virtual void OnAnimationStart(Animator animation) { }
 		public virtual void OnAnimationEnd(Animator animation) { }
 		public virtual void OnAnimationCancel(Animator animation) { }
-		public virtual void OnAnimationRepeat(Animator animation) { }
 	}
 }
 

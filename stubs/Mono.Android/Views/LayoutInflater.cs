@@ -38,7 +38,6 @@ namespace Android.Views
 			}
 			var view = CreateView(element, root);
 			if (view is ViewGroup group) AddChildren(element, group);
-			view.FinishInflate();
 			if (root != null && attachToRoot) { root.AddView(view); return root; }
 			return view;
 		}
@@ -58,7 +57,6 @@ namespace Android.Views
 				}
 				var child = CreateView(e, group);
 				if (child is ViewGroup g) AddChildren(e, g);
-				child.FinishInflate();
 				group.AddView(child);
 			}
 		}

@@ -20,12 +20,11 @@ namespace Android.Content.Res
 		internal static readonly Resources Host = new();
 		Dictionary<int, (string type, string name)> byId;
 		Dictionary<(string, string), int> byName;
-		Dictionary<string, string> strings;
+		Dictionary<(string, string), string> values;
 		int nextDynamicId = 0x7f0f0000;
 
 		public static Resources System => Host;
 		public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
-		public Configuration Configuration { get; } = new Configuration();
 
 		void Load()
 		{
@@ -76,24 +75,27 @@ namespace Android.Content.Res
 
 		internal string ResolveString(string value) => value != null && value.StartsWith("@string/") ? GetString(Identifier(value)) : value;
 
-		public string GetString(int id)
+		public string GetString(int id) => Value("string", id);
+
+		/// <summary>A value of the app's Resources/values/*.xml (string, dimen...), by its R id.</summary>
+		string Value(string type, int id)
 		{
 			var name = GetResourceEntryName(id);
-			if (strings == null)
+			if (values == null)
 			{
-				strings = new();
+				values = new();
 				var dir = Path.Combine(Folder, "values");
 				if (Directory.Exists(dir))
 					foreach (var f in Directory.GetFiles(dir, "*.xml"))
-						foreach (var e in XDocument.Load(f).Root.Elements("string")) strings[(string)e.Attribute("name")] = e.Value;
+						foreach (var e in XDocument.Load(f).Root.Elements()) values[(e.Name.LocalName, (string)e.Attribute("name"))] = e.Value;
 			}
-			return strings.TryGetValue(name, out var v) ? v : throw new NotFoundException($"String resource ID #0x{id:x}");
+			return values.TryGetValue((type, name), out var v) ? v : throw new NotFoundException($"{type} resource ID #0x{id:x}");
 		}
 
 		/// <summary>Drawing does nothing here, so every drawable is a blank placeholder that keeps its id.</summary>
 		public Drawable GetDrawable(int id, Theme theme) { GetResourceEntryName(id); return new ResourceDrawable(id); }
-		public float GetDimension(int id) { GetResourceEntryName(id); return 0f; }
-		public int GetDimensionPixelSize(int id) => (int)GetDimension(id);
+		public float GetDimension(int id) => Xml.Number(Value("dimen", id)) * DisplayMetrics.Density;
+		public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
 
 		public class Theme : Java.Lang.Object { }
 
@@ -104,11 +106,6 @@ namespace Android.Content.Res
 	}
 
 	public class ColorStateList : Java.Lang.Object { }
-
-	public class Configuration : Java.Lang.Object
-	{
-		public Android.Views.LayoutDirection LayoutDirection { get; set; }
-	}
 
 	public sealed class ResourceDrawable : Drawable
 	{
@@ -134,10 +131,8 @@ namespace Android.Content.Res
 			}
 		}
 		string Raw(int index) => index >= 0 && index < values.Length ? values[index] : null;
-		public bool HasValue(int index) => Raw(index) != null;
 		public int GetInt(int index, int defValue) => Raw(index) is { } v && int.TryParse(v, out var i) ? i : defValue;
 		public float GetDimension(int index, float defValue) => Raw(index) is { } v ? Xml.Number(v) : defValue;
 		public int GetDimensionPixelSize(int index, int defValue) => Raw(index) is { } v ? (int)Math.Round(Xml.Number(v)) : defValue;
-		public void Recycle() { }
 	}
 }
