@@ -21,11 +21,6 @@ namespace Android.Runtime
 		public bool DoNotGenerateAcw { get; set; }
 	}
 
-	[AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Constructor, AllowMultiple = true)]
-	public sealed class PreserveAttribute : Attribute
-	{
-	}
-
 	public interface IJavaObject : IDisposable { IntPtr Handle { get; } }
 
 	public static class ResourceIdManager { public static void UpdateIdValues() { } }
@@ -34,10 +29,7 @@ namespace Android.Runtime
 	{
 		internal readonly long Primitive; internal readonly IntPtr Ref;
 		public JValue(int value) { Primitive = value; Ref = IntPtr.Zero; }
-		public JValue(long value) { Primitive = value; Ref = IntPtr.Zero; }
-		public JValue(bool value) { Primitive = value ? 1 : 0; Ref = IntPtr.Zero; }
 		public JValue(IntPtr value) { Primitive = 0; Ref = value; }
-		public JValue(Java.Lang.Object value) : this(value?.Handle ?? IntPtr.Zero) { }
 	}
 
 	public static class JNINativeWrapper

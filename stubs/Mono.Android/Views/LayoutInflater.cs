@@ -17,14 +17,13 @@ namespace Android.Views
 	public class LayoutInflater : Java.Lang.Object
 	{
 		static readonly Dictionary<string, Type> viewTypes = new();
-		static readonly string[] frameworkPrefixes = { "Android.Widget.", "Android.Views.", "Android.Webkit." };
+		static readonly string[] frameworkPrefixes = { "Android.Widget.", "Android.Views." };
 
 		protected LayoutInflater(Context context) { Context = context; }
 		public Context Context { get; }
 
 		public static LayoutInflater From(Context context) => context == null ? null : new LayoutInflater(context);
 
-		public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 		public View Inflate(int resource, ViewGroup root, bool attachToRoot)
 		{
 			var name = Context.Resources.GetResourceEntryName(resource);
@@ -46,15 +45,6 @@ namespace Android.Views
 		{
 			foreach (var e in parent.Elements())
 			{
-				if (e.Name.LocalName == "include")
-				{
-					var layout = new XmlAttributeSet(e, Context.Resources).GetAttributeResourceValue(null, "layout", 0);
-					var v = Inflate(layout, group, false);
-					var id = new XmlAttributeSet(e, Context.Resources).GetAttributeResourceValue(Xml.AndroidNs, "id", View.NoId);
-					if (id != View.NoId) v.Id = id;
-					group.AddView(v);
-					continue;
-				}
 				var child = CreateView(e, group);
 				if (child is ViewGroup g) AddChildren(e, g);
 				group.AddView(child);
@@ -63,7 +53,7 @@ namespace Android.Views
 
 		View CreateView(XElement e, ViewGroup parent)
 		{
-			var name = e.Name.LocalName == "view" ? (string)e.Attribute("class") : e.Name.LocalName;
+			var name = e.Name.LocalName;
 			var type = FindViewType(name) ?? throw new InflateException($"Binary XML file: Error inflating class {name}");
 			var attrs = new XmlAttributeSet(e, Context.Resources);
 			var ctor = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });
@@ -71,9 +61,7 @@ namespace Android.Views
 			var id = attrs.GetAttributeResourceValue(Xml.AndroidNs, "id", View.NoId);
 			if (id != View.NoId) view.Id = id;
 			view.Visibility = attrs.GetAttributeValue(Xml.AndroidNs, "visibility") switch { "gone" => ViewStates.Gone, "invisible" => ViewStates.Invisible, _ => view.Visibility };
-			if (attrs.GetAttributeValue(Xml.AndroidNs, "enabled") == "false") view.Enabled = false;
 			view.LayoutParameters = parent != null ? parent.GenerateLayoutParams(attrs) : new ViewGroup.MarginLayoutParams(Context, attrs);
-			if (view is Widget.TextView tv && attrs.GetAttributeValue(Xml.AndroidNs, "text") is { } text) tv.Text = Context.Resources.ResolveString(text);
 			return view;
 		}
 
@@ -88,8 +76,7 @@ namespace Android.Views
 				t = all.FirstOrDefault(x => x.GetCustomAttribute<RegisterAttribute>(false) is { DoNotGenerateAcw: false } r && (r.Name == name || r.Name.Replace('/', '.') == name))
 					?? all.FirstOrDefault(x => string.Equals(x.FullName, name, StringComparison.OrdinalIgnoreCase))
 					?? all.FirstOrDefault(x => x.GetCustomAttribute<RegisterAttribute>(false)?.Name.Replace('/', '.') == name)
-					?? (name.Contains('.') ? null : all.FirstOrDefault(x => frameworkPrefixes.Any(p => x.FullName == p + name)))
-					?? (name.Contains('.') ? all.FirstOrDefault(x => x.Name == name.Substring(name.LastIndexOf('.') + 1) && x.Namespace != null && x.Namespace.Split('.')[0] is "AndroidX" or "Google" or "Com") : null);
+					?? (name.Contains('.') ? null : all.FirstOrDefault(x => frameworkPrefixes.Any(p => x.FullName == p + name)));
 				return viewTypes[name] = t;
 			}
 		}

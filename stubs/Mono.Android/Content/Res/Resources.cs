@@ -73,11 +73,7 @@ namespace Android.Content.Res
 			return byName.TryGetValue((defType, name), out var id) ? id : 0;
 		}
 
-		internal string ResolveString(string value) => value != null && value.StartsWith("@string/") ? GetString(Identifier(value)) : value;
-
-		public string GetString(int id) => Value("string", id);
-
-		/// <summary>A value of the app's Resources/values/*.xml (string, dimen...), by its R id.</summary>
+		/// <summary>A value of the app's Resources/values/*.xml (dimen...), by its R id.</summary>
 		string Value(string type, int id)
 		{
 			var name = GetResourceEntryName(id);
