@@ -91,25 +91,18 @@ namespace Android.Runtime
 		{
 			var id = (MethodId)Resolve(methodId);
 			var target = Resolve(handle);
-			Invoke(target, id.Name, id.Signature, i => args[i].Ref != IntPtr.Zero ? Resolve(args[i].Ref) : args[i].Primitive);
+			Invoke(target, id.Name, id.Signature, i => args[i]);
 		}
 
 		/// <summary>Calls the managed method that carries [Register(name, signature)] on the target's type or its interfaces.</summary>
-		internal static object Invoke(object target, string name, string signature, Func<int, object> arg)
+		static object Invoke(object target, string name, string signature, Func<int, JValue> arg)
 		{
 			var m = target.GetType().GetInterfaces().SelectMany(i => i.GetMethods()).Concat(target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 				.FirstOrDefault(x => x.GetCustomAttribute<RegisterAttribute>() is { } r && r.Name == name && r.Signature == signature);
 			if (m == null || m.IsAbstract && m.DeclaringType.IsClass) throw new Java.Lang.AbstractMethodError(name + signature);
 			var ps = m.GetParameters();
-			var values = ps.Select((p, i) => Convert(arg(i), p.ParameterType)).ToArray();
+			var values = ps.Select((p, i) => p.ParameterType.IsPrimitive ? System.Convert.ChangeType(arg(i).Primitive, p.ParameterType) : Resolve(arg(i).Ref)).ToArray();
 			return m.Invoke(target, values);
-		}
-		static object Convert(object v, Type t)
-		{
-			if (v == null) return null;
-			if (t.IsInstanceOfType(v)) return v;
-			if (t.IsPrimitive) return System.Convert.ChangeType(v, t);
-			return v;
 		}
 	}
 
