@@ -1,7 +1,9 @@
 // Stand-in for Mono.Android's Android.App: Application and Activity with their lifecycles, played by the host
-// in memory (create, start, resume, pause, stop, destroy); the content view is the activity's view tree.
+// in memory (create, start, resume, pause, stop, destroy); the content view is the activity's view tree;
+// the main thread's synchronization context posts to the main looper.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -11,6 +13,16 @@ namespace Android.App
 {
 	public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
 	[Flags] public enum PendingIntentFlags { OneShot = 1073741824, NoCreate = 536870912, CancelCurrent = 268435456, UpdateCurrent = 134217728, Immutable = 67108864, Mutable = 33554432 }
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ApplicationAttribute : Attribute { public string Name { get; set; } }
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ActivityAttribute : Attribute
+	{
+		public string Name { get; set; }
+		public bool MainLauncher { get; set; }
+	}
 
 	[Register("android/app/Application", DoNotGenerateAcw = true)]
 	public class Application : ContextWrapper
@@ -22,21 +34,31 @@ namespace Android.App
 		protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Host = this; }
 
 		public static Context Context => Host;
+		/// <summary>Posts to the main thread's looper.</summary>
+		public static SynchronizationContext SynchronizationContext { get; } = new LooperSynchronizationContext(Looper.MainLooper);
 		public override Context ApplicationContext => this;
+		public virtual void OnCreate() { }
 		public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => callbacks.Add(callback);
 		public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => callbacks.Remove(callback);
 
 		/// <summary>Creates the activity the intent names and takes it to the resumed state.</summary>
-		internal void StartActivity(Intent intent)
+		internal Activity StartActivity(Intent intent)
 		{
-			if (intent.Component != null) ((Activity)Activator.CreateInstance(intent.Component, true)).Launch(this, intent, callbacks.ToArray());
+			if (intent.Component == null) return null;
+			var activity = (Activity)Activator.CreateInstance(intent.Component, true);
+			activity.Launch(this, intent);
+			return activity;
 		}
+		internal void Dispatch(Action<IActivityLifecycleCallbacks> call) { foreach (var c in callbacks.ToArray()) call(c); }
 
 		public interface IActivityLifecycleCallbacks : IJavaObject
 		{
 			void OnActivityCreated(Activity activity, Bundle savedInstanceState);
 			void OnActivityStarted(Activity activity);
 			void OnActivityResumed(Activity activity);
+			void OnActivityPaused(Activity activity);
+			void OnActivityStopped(Activity activity);
+			void OnActivityDestroyed(Activity activity);
 		}
 	}
 
@@ -50,23 +72,39 @@ namespace Android.App
 		public Intent Intent { get; set; }
 		public string Title { get; set; }
 		public Window Window { get; private set; }
+		public bool IsFinishing { get; private set; }
 		public override Context ApplicationContext => Application;
 		public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
 		/// <summary>Runs the activity from creation to the resumed state and shows its window, as the host does for a started activity.</summary>
-		internal void Launch(Application app, Intent intent, Application.IActivityLifecycleCallbacks[] callbacks)
+		internal void Launch(Application app, Intent intent)
 		{
 			Application = app; Intent = intent; Window = new Window(this);
 			AttachBaseContext(app);
-			OnCreate(null); foreach (var c in callbacks) c.OnActivityCreated(this, null);
-			OnStart(); foreach (var c in callbacks) c.OnActivityStarted(this);
-			OnResume(); foreach (var c in callbacks) c.OnActivityResumed(this);
+			OnCreate(null); app.Dispatch(c => c.OnActivityCreated(this, null));
+			OnStart(); app.Dispatch(c => c.OnActivityStarted(this));
+			OnResume(); app.Dispatch(c => c.OnActivityResumed(this));
 			Window.DecorView.DispatchAttached(true);
 		}
 
+		/// <summary>Takes the activity down: paused, stopped, its window gone, destroyed.</summary>
+		public virtual void Finish()
+		{
+			if (IsFinishing) return;
+			IsFinishing = true;
+			OnPause(); Application.Dispatch(c => c.OnActivityPaused(this));
+			OnStop(); Application.Dispatch(c => c.OnActivityStopped(this));
+			Window.DecorView.DispatchAttached(false);
+			OnDestroy(); Application.Dispatch(c => c.OnActivityDestroyed(this));
+		}
+
 		protected virtual void OnCreate(Bundle savedInstanceState) { }
+		public virtual void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) => OnCreate(savedInstanceState);
 		protected virtual void OnStart() { }
 		protected virtual void OnResume() { }
+		protected virtual void OnPause() { }
+		protected virtual void OnStop() { }
+		protected virtual void OnDestroy() { }
 
 		public virtual void SetContentView(int layoutResID) { Window.Content.RemoveAllViews(); LayoutInflater.Inflate(layoutResID, Window.Content, true); }
 		public virtual void SetContentView(View view) { Window.Content.RemoveAllViews(); Window.Content.AddView(view); }

@@ -20,6 +20,7 @@ namespace Android.Content
 
 		public virtual Resources Resources => Resources.Host;
 		public virtual Context ApplicationContext => this;
+		public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
 		public Drawable GetDrawable(int id) => Resources.GetDrawable(id, null);
 		public virtual Java.Lang.Object GetSystemService(string name) => name switch
 		{

@@ -1,10 +1,13 @@
 // Stand-in for Mono.Android's Android.Runtime and Java.Interop (JNI layer). There is no Java VM here:
 // a handle is a key in an in-memory table, and the "Java object" behind a handle is the managed peer itself.
 using System;
+using System.Runtime.CompilerServices;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+
+[assembly: InternalsVisibleTo("Android.Host")]
 
 namespace Android.Runtime
 {

@@ -24,6 +24,7 @@ namespace Android.Views
 
 		public static LayoutInflater From(Context context) => context == null ? null : new LayoutInflater(context);
 
+		public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 		public View Inflate(int resource, ViewGroup root, bool attachToRoot)
 		{
 			var name = Context.Resources.GetResourceEntryName(resource);

@@ -16,6 +16,22 @@ namespace Android.Views
 
 	public interface IViewParent : IJavaObject { }
 
+	/// <summary>Listeners of a view tree's passes: the host calls the pre-draw listeners before each frame.</summary>
+	public sealed class ViewTreeObserver : Java.Lang.Object
+	{
+		readonly System.Collections.Generic.List<IOnPreDrawListener> preDraw = new();
+		public void AddOnPreDrawListener(IOnPreDrawListener listener) => preDraw.Add(listener);
+		public void RemoveOnPreDrawListener(IOnPreDrawListener listener) => preDraw.Remove(listener);
+		/// <summary>False when a listener cancels the frame.</summary>
+		public bool DispatchOnPreDraw()
+		{
+			bool draw = true;
+			foreach (var l in preDraw.ToArray()) draw &= l.OnPreDraw();
+			return draw;
+		}
+		public interface IOnPreDrawListener : IJavaObject { bool OnPreDraw(); }
+	}
+
 	[Register("android/view/View", DoNotGenerateAcw = true)]
 	public partial class View : Java.Lang.Object
 	{
@@ -90,6 +106,9 @@ namespace Android.Views
 		protected virtual void OnAttachedToWindow() { }
 		protected virtual void OnDetachedFromWindow() { }
 		public IBinder WindowToken => IsAttachedToWindow ? new Binder() : null;
+		ViewTreeObserver observer;
+		/// <summary>The observer of the tree the view is in (the root's).</summary>
+		public ViewTreeObserver ViewTreeObserver => Parent is View p ? p.ViewTreeObserver : observer ??= new ViewTreeObserver();
 
 		public T FindViewById<T>(int id) where T : View => FindViewTraversal(id) as T;
 		internal virtual View FindViewTraversal(int id) => id == Id ? this : null;

@@ -46,6 +46,11 @@ namespace Android.Views
 			foreach (var c in children) { var v = c.FindViewTraversal(id); if (v != null) return v; }
 			return null;
 		}
+		/// <summary>Children are not measured or constrained here: each visible child gets the group's bounds.</summary>
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			foreach (var c in children) if (c.Visibility != ViewStates.Gone) c.Layout(0, 0, r - l, b - t);
+		}
 		/// <summary>Offers a touch to the topmost visible child under it, then to this group.</summary>
 		public override bool DispatchTouchEvent(MotionEvent e)
 		{
