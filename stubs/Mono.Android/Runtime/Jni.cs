@@ -1,10 +1,13 @@
 // Stand-in for Mono.Android's Android.Runtime and Java.Interop (JNI layer). There is no Java VM here:
 // a handle is a key in an in-memory table, and the "Java object" behind a handle is the managed peer itself.
 using System;
+using System.Runtime.CompilerServices;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+
+[assembly: InternalsVisibleTo("Android.Host")]
 
 namespace Android.Runtime
 {
@@ -19,14 +22,6 @@ namespace Android.Runtime
 		public string Signature { get; set; }
 		public string Connector { get; set; }
 		public bool DoNotGenerateAcw { get; set; }
-		public int ApiSince { get; set; }
-	}
-
-	[AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Constructor, AllowMultiple = true)]
-	public sealed class PreserveAttribute : Attribute
-	{
-		public bool AllMembers { get; set; }
-		public bool Conditional { get; set; }
 	}
 
 	public interface IJavaObject : IDisposable { IntPtr Handle { get; } }
@@ -37,10 +32,7 @@ namespace Android.Runtime
 	{
 		internal readonly long Primitive; internal readonly IntPtr Ref;
 		public JValue(int value) { Primitive = value; Ref = IntPtr.Zero; }
-		public JValue(long value) { Primitive = value; Ref = IntPtr.Zero; }
-		public JValue(bool value) { Primitive = value ? 1 : 0; Ref = IntPtr.Zero; }
 		public JValue(IntPtr value) { Primitive = 0; Ref = value; }
-		public JValue(Java.Lang.Object value) : this(value?.Handle ?? IntPtr.Zero) { }
 	}
 
 	public static class JNINativeWrapper
@@ -102,25 +94,18 @@ namespace Android.Runtime
 		{
 			var id = (MethodId)Resolve(methodId);
 			var target = Resolve(handle);
-			Invoke(target, id.Name, id.Signature, i => args[i].Ref != IntPtr.Zero ? Resolve(args[i].Ref) : args[i].Primitive);
+			Invoke(target, id.Name, id.Signature, i => args[i]);
 		}
 
 		/// <summary>Calls the managed method that carries [Register(name, signature)] on the target's type or its interfaces.</summary>
-		internal static object Invoke(object target, string name, string signature, Func<int, object> arg)
+		static object Invoke(object target, string name, string signature, Func<int, JValue> arg)
 		{
 			var m = target.GetType().GetInterfaces().SelectMany(i => i.GetMethods()).Concat(target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 				.FirstOrDefault(x => x.GetCustomAttribute<RegisterAttribute>() is { } r && r.Name == name && r.Signature == signature);
 			if (m == null || m.IsAbstract && m.DeclaringType.IsClass) throw new Java.Lang.AbstractMethodError(name + signature);
 			var ps = m.GetParameters();
-			var values = ps.Select((p, i) => Convert(arg(i), p.ParameterType)).ToArray();
+			var values = ps.Select((p, i) => p.ParameterType.IsPrimitive ? System.Convert.ChangeType(arg(i).Primitive, p.ParameterType) : Resolve(arg(i).Ref)).ToArray();
 			return m.Invoke(target, values);
-		}
-		static object Convert(object v, Type t)
-		{
-			if (v == null) return null;
-			if (t.IsInstanceOfType(v)) return v;
-			if (t.IsPrimitive) return System.Convert.ChangeType(v, t);
-			return v;
 		}
 	}
 
