@@ -5,22 +5,21 @@ namespace Core.Binding
 {
     /// <summary>
     /// Fills the binding IoC at startup. Platforms override <see cref="Initialize"/>, call the base
-    /// first, add their dispatcher and context stack, then call <see cref="DoRegistrations"/>.
+    /// first (base services), add their dispatcher and context stack, then call <see cref="DoRegistrations"/>.
     /// </summary>
     public class BindingInitializer
     {
         public virtual void Initialize()
         {
             Mvx.ClearAll();
+            Mvx.RegisterSingleton<IReflectionBasedTargetBindingFactory>(new ReflectionBasedTargetBindingFactory());
         }
 
         /// <summary>
-        /// Registrations shared by every platform; the platform initializer calls it after its own
-        /// and may replace them afterwards.
+        /// Hook for a platform's further registrations, called from its <see cref="Initialize"/>.
         /// </summary>
         protected virtual void DoRegistrations()
         {
-            Mvx.RegisterSingleton<IReflectionBasedTargetBindingFactory>(new ReflectionBasedTargetBindingFactory());
         }
     }
 }

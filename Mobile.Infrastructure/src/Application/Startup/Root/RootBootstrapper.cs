@@ -1,18 +1,21 @@
 using System;
-using System.Diagnostics;
 using System.Threading.Tasks;
 using Core.Binding;
+using Common.Domain.Application;
 using Core.Container;
+using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Application.Instrumentation.Performance;
+using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Threading;
 
 namespace Mobile.Infrastructure.Application.Startup.Root
 {
     /// <summary>
-    /// Starts the process-wide services from the root container: the binding library first, then
+    /// Starts the process-wide services from the root container: <see cref="RootResolver"/> is set to
+    /// the root container, then the binding library is initialized, then
     /// what the platform adds in <see cref="InitializeRootServices"/>; when that is done
-    /// <see cref="Initialization"/> completes and <see cref="OnUIThreadFirstAction"/> is queued on the
-    /// UI thread.
+    /// <see cref="Initialization"/> completes, <see cref="OnUIThreadFirstAction"/> is queued on the
+    /// UI thread and the main phase is started.
     /// </summary>
     public class RootBootstrapper : IRootBootstrapper
     {
@@ -33,6 +36,10 @@ namespace Mobile.Infrastructure.Application.Startup.Root
 
         public void Start()
         {
+            var rootResolver = new Resolver();
+            rootResolver.Initialize(_rootContainer);
+            RootResolver.Initialize(rootResolver);
+
             try
             {
                 MeasuredInvoke(InitializeRootServices, PerformanceEventLevel.Important);
@@ -45,6 +52,7 @@ namespace Mobile.Infrastructure.Application.Startup.Root
 
             _initialization.TrySetResult(null);
             Resolve<IUIThreadExecutor>().Execute(OnUIThreadFirstAction);
+            Resolve<IMainBootstrapper>().Start();
         }
 
         protected virtual void InitializeRootServices()
@@ -65,14 +73,11 @@ namespace Mobile.Infrastructure.Application.Startup.Root
         }
 
         /// <summary>
-        /// Runs a startup step and traces how long it took.
+        /// Runs a startup step inside a measure of the startup performance log.
         /// </summary>
         protected void MeasuredInvoke(Action action, PerformanceEventLevel performanceLevel = PerformanceEventLevel.Info)
         {
-            var stopwatch = Stopwatch.StartNew();
-            action();
-            stopwatch.Stop();
-            Trace.WriteLine($"Startup {action.Method.Name}: {stopwatch.ElapsedMilliseconds} ms ({performanceLevel})");
+            StartupPerformanceService.Instance.Measure(action, action.Method.Name, performanceLevel);
         }
     }
 }
