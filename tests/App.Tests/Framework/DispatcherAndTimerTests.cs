@@ -19,10 +19,12 @@ namespace App.Tests.Framework
             using var dispatcher = new Dispatcher("Test");
             var order = new List<string>();
             var gate = new ManualResetEventSlim();
+            var holding = new ManualResetEventSlim();
             var cancellation = new PrivateCancellationToken();
 
             // Holds the thread so the rest queues up behind it.
-            var first = dispatcher.ExecuteAsync(() => gate.Wait());
+            var first = dispatcher.ExecuteAsync(() => { holding.Set(); gate.Wait(); });
+            holding.Wait();
             var low = dispatcher.ExecuteAsync(() => order.Add("low"), DispatcherPriority.Low);
             var canceled = dispatcher.ExecuteAsync(() => order.Add("canceled"), DispatcherPriority.Highest, cancellation.PublicToken);
             var high = dispatcher.ExecuteAsync(() => dispatcher.CheckAccess() ? "on thread" : "elsewhere", DispatcherPriority.High);
