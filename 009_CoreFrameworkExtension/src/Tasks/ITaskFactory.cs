@@ -1,3 +1,4 @@
+using Core.Container.Attributes;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -22,6 +23,7 @@ namespace Core.Framework.Extension.Tasks
 		TaskScheduler MainThread { get; }
 	}
 
+	[Export(InstanceKind.Singleton, typeof(ITaskFactory))]
 	public class TaskFactory : ITaskFactory
 	{
 		public Task<T> StartNew<T>(Func<T> function, CancellationToken cancellationToken, TaskScheduler scheduler) =>

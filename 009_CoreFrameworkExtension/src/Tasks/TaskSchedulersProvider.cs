@@ -1,3 +1,4 @@
+using Core.Container.Attributes;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -5,6 +6,7 @@ using Core.Framework.Extension.Threading;
 
 namespace Core.Framework.Extension.Tasks
 {
+	[Export(InstanceKind.Singleton, typeof(ITaskSchedulersProvider))]
 	public class TaskSchedulersProvider : ITaskSchedulersProvider
 	{
 		public TaskSchedulersProvider(IMainThreadDispatcher mainThreadDispatcher)

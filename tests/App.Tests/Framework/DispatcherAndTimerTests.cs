@@ -77,3 +77,33 @@ namespace App.Tests.Framework
         }
     }
 }
+
+namespace App.Tests.Framework
+{
+    using System.Linq;
+    using Core.Container;
+    using Core.Container.Attributes;
+    using Core.Container.Build;
+    using Core.Container.Registry;
+
+    public class FrameworkExportsTests
+    {
+        [Fact]
+        public async Task Exported_framework_services_resolve_and_a_burst_of_deferred_requests_raises_once_on_the_main_thread()
+        {
+            var exported = typeof(MainThreadDispatcher).Assembly.GetTypes().Where(t => t.IsDefined(typeof(ExportAttribute), false));
+            var container = new ContainerBuilder { CompileTimeRegistrations = new ExportedTypesRegistrations(exported) }.Build();
+            var mainThread = container.Resolve<IMainThreadDispatcher>();
+            var deferredEvent = container.Resolve<IDeferredEventsFactory>().Create(TimeSpan.FromMilliseconds(30), 10);
+            var raised = 0;
+            var raisedOnMain = new TaskCompletionSource<bool>();
+            deferredEvent.Raised += () => { raised++; raisedOnMain.TrySetResult(mainThread.CheckAccess()); };
+
+            for (var i = 0; i < 5; i++) deferredEvent.RaiseIfNeeded();
+
+            Assert.True(await raisedOnMain.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+            await Task.Delay(150);
+            Assert.Equal(1, raised);
+        }
+    }
+}

@@ -1,3 +1,4 @@
+using Core.Container.Attributes;
 using System;
 using Core.Framework.Extension.Implementation.Threading.Timers;
 using Core.Framework.Extension.Threading;
@@ -55,6 +56,7 @@ public sealed class DeferredEvent : IDeferredEvent
     private void OnTick() => Raised?.Invoke();
 }
 
+[Export(InstanceKind.Singleton, typeof(IDeferredEventsFactory))]
 public class DeferredEventsFactory : IDeferredEventsFactory
 {
     private readonly IMainThreadDispatcher _mainThreadDispatcher;

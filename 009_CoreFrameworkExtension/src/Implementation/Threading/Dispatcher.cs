@@ -1,3 +1,4 @@
+using Core.Container.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -132,6 +133,7 @@ public class Dispatcher : IDispatcher, IDisposable
 /// <summary>
 /// The domain's main thread.
 /// </summary>
+[Export(InstanceKind.Singleton, typeof(IMainThreadDispatcher))]
 public class MainThreadDispatcher : Dispatcher, IMainThreadDispatcher
 {
     public MainThreadDispatcher() : base("Main")

@@ -1,14 +1,17 @@
+using Core.Container.Attributes;
 using System;
 using System.Threading;
 using Core.Framework.Extension.Threading.Timers;
 
 namespace Core.Framework.Extension.Implementation.Threading.Timers;
 
+[Export(InstanceKind.Singleton, typeof(ISystemTimersFactory))]
 public class SystemTimersFactory : ISystemTimersFactory
 {
     public IDisposable StartOnce(TimeSpan dueTime, Action callback) => new Timer(_ => callback(), null, dueTime, Timeout.InfiniteTimeSpan);
 }
 
+[Export(InstanceKind.Singleton, typeof(ITimerSessionFactory))]
 public class TimerSessionFactory : ITimerSessionFactory
 {
     public ITimerSession Create() => new TimerSession();

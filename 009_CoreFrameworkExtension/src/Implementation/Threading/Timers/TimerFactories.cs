@@ -1,3 +1,4 @@
+using Core.Container.Attributes;
 using System;
 using Core.Framework.Extension.Implementation.Threading.Timers.PowerConsuming;
 using Core.Framework.Extension.Threading;
@@ -6,6 +7,7 @@ using Core.Framework.Extension.Threading.Timers.PowerConsuming;
 
 namespace Core.Framework.Extension.Implementation.Threading.Timers;
 
+[Export(InstanceKind.Singleton, typeof(IPowerConsumingMainThreadTimerFactory))]
 public class PowerConsumingMainThreadTimerFactory : IPowerConsumingMainThreadTimerFactory
 {
     private readonly IMainThreadDispatcher _mainThreadDispatcher;
@@ -32,6 +34,7 @@ public class PowerConsumingMainThreadTimerFactory : IPowerConsumingMainThreadTim
     }
 }
 
+[Export(InstanceKind.Singleton, typeof(IUIThreadTimerFactory))]
 public class UIThreadTimerFactory : IUIThreadTimerFactory
 {
     private readonly IUIThreadDispatcher _uiThreadDispatcher;
