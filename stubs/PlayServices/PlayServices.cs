@@ -1,4 +1,5 @@
-// Stand-in for Google Play services (Android.Gms), Firebase Dynamic Links and Lottie (Com.Airbnb.Lottie).
+// Stand-in for Google Play services (Android.Gms), Firebase Dynamic Links, Lottie (Com.Airbnb.Lottie)
+// and Play services sign-in status names.
 // This host has no Play services: availability answers ServiceMissing.
 using System;
 using Android.Content;
@@ -46,5 +47,20 @@ namespace Com.Airbnb.Lottie
 		public float Progress { get; set; }
 		public void PlayAnimation() => IsAnimating = true;
 		public void CancelAnimation() => IsAnimating = false;
+	}
+}
+
+namespace Android.Gms.Auth.Api.SignIn
+{
+	public static class GoogleSignInStatusCodes
+	{
+		/// <summary>The name of a sign-in status code, as the Play services client spells it.</summary>
+		public static string GetStatusCodeString(int statusCode) => statusCode switch
+		{
+			12500 => "SIGN_IN_FAILED",
+			12501 => "SIGN_IN_CANCELLED",
+			12502 => "SIGN_IN_CURRENTLY_IN_PROGRESS",
+			_ => $"unknown status code: {statusCode}"
+		};
 	}
 }

@@ -40,8 +40,22 @@ namespace Android.Content
 		public override Context ApplicationContext => baseContext?.ApplicationContext ?? this;
 	}
 
+	/// <summary>The device's content store; here only the secure settings, with an Android id made once per resolver.</summary>
 	public class ContentResolver : Java.Lang.Object
 	{
+		internal readonly System.Collections.Generic.Dictionary<string, string> SecureSettings = new() { ["android_id"] = Guid.NewGuid().ToString("N").Substring(0, 16) };
+	}
+}
+
+namespace Android.Provider
+{
+	public static class Settings
+	{
+		public static class Secure
+		{
+			public const string AndroidId = "android_id";
+			public static string GetString(Android.Content.ContentResolver resolver, string name) => resolver.SecureSettings.TryGetValue(name, out var v) ? v : null;
+		}
 	}
 }
 
