@@ -31,4 +31,24 @@ namespace Common.Domain.Account
 		Demo,
 		Live
 	}
+
+	/// <summary>How an account's total margin is made from the margins of its symbols' buy and sell sides.</summary>
+	public enum TotalMarginCalculationType
+	{
+		Max = 0,
+		Sum = 1,
+		Net = 2
+	}
+
+	/// <summary>
+	/// The trading account that the app is signed in to: its type, margin rule, risk mode and
+	/// registration date. <see cref="INotifyUpdatedEvent.UpdatedEvent"/> tells of a change.
+	/// </summary>
+	public interface ITradingAccountInfo : Common.Domain.Equality.INotifyUpdatedEvent
+	{
+		AccountType TraderAccountType { get; }
+		TotalMarginCalculationType TotalMarginCalculationType { get; }
+		bool IsLimitedRisk { get; }
+		System.DateTime RegistrationDate { get; }
+	}
 }

@@ -54,4 +54,19 @@ namespace Common.Domain.ValueSources
 
         IValueSourcePerDependency<bool> Create(params IValueSource<bool>[] valueSources);
     }
+
+    /// <summary>The digits of the deposit asset, kept up to date.</summary>
+    public interface IDepositAssetDigitsEagerValueSource : IEagerValueSource<int>, IDisposable
+    {
+    }
+
+    /// <summary>The name of the deposit asset, kept up to date.</summary>
+    public interface IDepositAssetNameEagerValueSource : IEagerValueSource<string>, IDisposable
+    {
+    }
+
+    /// <summary>Whether the trading account is a limited risk account, kept up to date.</summary>
+    public interface IIsLimitedRiskAccountEagerValueSource : IEagerValueSource<bool>, IDisposable
+    {
+    }
 }
