@@ -2,6 +2,9 @@ using System;
 using System.ComponentModel;
 using Core.Binding;
 using Core.Binding.BindingContext;
+using Android.App;
+using Android.Views;
+using Mobile.Droid.miriNex.Bindings;
 using Mobile.Droid.miriNex.Converters;
 using Xunit;
 
@@ -23,6 +26,8 @@ namespace App.Tests.Start
             public event PropertyChangedEventHandler PropertyChanged;
             public Field Field { get => _field; set { _field = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Field))); } }
             public string Text { get => _text; set { _text = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Text))); } }
+            public bool IsVisible { get => _isVisible; set { _isVisible = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsVisible))); } }
+            private bool _isVisible;
         }
 
         // A view with a property and the "<Property>Changed" event the reflection binding listens to.
@@ -88,6 +93,21 @@ namespace App.Tests.Start
             screen.BindingContext.ClearAllBindings();
             page.Text = "later";
             Assert.Equal("typed", view.Text);
+        }
+    
+        [Fact]
+        public void Android_view_visibility_follows_the_view_model_through_the_apps_target_binding()
+        {
+            var view = new View(new Application());
+            var (screen, _) = Bind((set, v) => set.Bind(view).ForTargetBindingFactory(x => new ViewVisibilityBinding(x))
+                .To(p => p.IsVisible).WithConversion(TrueToVisibleFalseToGoneConverter.Instance));
+            var page = new Page { IsVisible = false };
+
+            screen.BindingContext.DataContext = page;
+            Assert.Equal(ViewStates.Gone, view.Visibility);
+
+            page.IsVisible = true;
+            Assert.Equal(ViewStates.Visible, view.Visibility);
         }
     }
 }
