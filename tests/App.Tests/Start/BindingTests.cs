@@ -10,6 +10,7 @@ using Xunit;
 
 namespace App.Tests.Start
 {
+    [Collection("Binding IoC")]
     public class BindingTests
     {
         private sealed class Field : INotifyPropertyChanged

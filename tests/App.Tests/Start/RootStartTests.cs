@@ -18,6 +18,8 @@ using Xunit;
 
 namespace App.Tests.Start
 {
+    // Both classes set up the process-wide binding IoC (Mvx), so they run one after the other.
+    [Collection("Binding IoC")]
     public class RootStartTests
     {
         private sealed class QueueingUIThreadExecutor : IUIThreadExecutor
