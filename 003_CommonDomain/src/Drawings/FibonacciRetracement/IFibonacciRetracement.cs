@@ -7,11 +7,6 @@ using Core.Mapper.Configuration;
 
 namespace Common.Domain.Drawings.FibonacciRetracement
 {
-    public interface IMainThreadFibonacciRetracement : IDrawingWithLevels, IDrawingWithOpacity, IMainThreadDrawing, IShowPrices, IRotatable
-    {
-    }
-
-
     /// <summary>
     /// Main-thread wrapper over a persisted memento; property setters write into the memento and
     /// raise change events.

@@ -1,7 +1,5 @@
 using System;
 using Common.Domain.Drawings.Magnet;
-using Common.Domain.Drawings.Opacity;
-using Common.Domain.Protocol.Messages.DrawingSettingsChanged;
 using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension;
 using Core.Framework.Extension.System;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Common.Domain.Drawings.Magnet;
-using Common.Domain.Drawings.Opacity;
 using Common.Domain.Persistence.Drawings;
 using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension;

@@ -3,7 +3,7 @@ using Common.Domain.Drawings.Levels;
 using Common.Domain.Drawings.Magnet;
 using Common.Domain.Extensions;
 using Core.Framework.Extension.System;
-using IPoint = Common.Domain.IPoint;
+using IPoint = Common.Domain.Drawings.IPoint;
 
 namespace Common.Domain.Drawings.Pitchfork
 {

@@ -1,7 +1,6 @@
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.Beam;
 using Common.Domain.Drawings.Magnet;
-using Common.Domain.Drawings.Styles;
 using Core.Framework.Extension.System;
 
 namespace Common.Domain.Drawings.Beam.Prototypes
