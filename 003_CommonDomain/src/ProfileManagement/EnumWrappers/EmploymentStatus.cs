@@ -20,7 +20,7 @@ namespace Common.Domain.ProfileManagement.EnumWrappers
 		public bool IsBlank { get; }
 
 		/// <summary>
-		/// Full-time and part-time work both score 5. Every other status and null score 0.
+		/// Both working statuses (employed, self-employed) score 5. Every other status and null score 0.
 		/// </summary>
 		private static int GetScore(EmploymentStatusEnumerator? employmentStatus)
 		{
@@ -28,8 +28,8 @@ namespace Common.Domain.ProfileManagement.EnumWrappers
 			{
 				switch (employmentStatus.Value)
 				{
-					case EmploymentStatusEnumerator.WorkingFullTime: 
-					case EmploymentStatusEnumerator.WorkingPartTime: return 5;
+					case EmploymentStatusEnumerator.Employed: 
+					case EmploymentStatusEnumerator.SelfEmployed: return 5;
 					default:
 						return 0;
 				}

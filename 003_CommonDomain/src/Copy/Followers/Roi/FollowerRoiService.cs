@@ -7,7 +7,7 @@ using Common.Domain.Copy.Roi;
 
 namespace Common.Domain.Copy.Followers.Roi
 {
-	public interface IFollowerRoiService : IReadyStatusProvider
+	public interface IFollowerRoiService : IReadyStatusProvider, System.IDisposable
 	{
 		/// <summary>
 		/// Returns null when the loader returns null, as opposed to an empty array for an empty
