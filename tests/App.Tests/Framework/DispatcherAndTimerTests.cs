@@ -41,6 +41,37 @@ namespace App.Tests.Framework
         }
 
         [Fact]
+        public void UI_dispatcher_runs_through_the_looper_context_most_urgent_first()
+        {
+            var looper = new QueueingContext();
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(looper);
+            try
+            {
+                var dispatcher = new UIThreadDispatcher();
+                var order = new List<string>();
+                dispatcher.ExecuteAsync(() => order.Add("low"), DispatcherPriority.Low);
+                var high = dispatcher.ExecuteAsync(() => order.Add(dispatcher.CheckAccess() ? "high on UI" : "high elsewhere"), DispatcherPriority.High);
+
+                while (looper.Posts.Count > 0) looper.Posts.Dequeue()();
+
+                Assert.Equal(new[] { "high on UI", "low" }, order);
+                Assert.True(high.IsCompletedSuccessfully);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        private sealed class QueueingContext : SynchronizationContext
+        {
+            public Queue<Action> Posts { get; } = new();
+
+            public override void Post(SendOrPostCallback d, object state) => Posts.Enqueue(() => d(state));
+        }
+
+        [Fact]
         public async Task Timer_ticks_through_the_dispatcher_and_a_stopped_session_drops_its_tick()
         {
             using var dispatcher = new Dispatcher("Timers");

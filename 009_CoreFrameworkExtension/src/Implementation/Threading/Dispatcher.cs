@@ -11,12 +11,14 @@ namespace Core.Framework.Extension.Implementation.Threading;
 
 /// <summary>
 /// Runs queued work on its own thread: higher priorities first, equal priorities in the order queued.
-/// Work whose token is cancelled before it starts is dropped and its task cancelled.
+/// Work whose token is cancelled before it starts is dropped and its task cancelled. A dispatcher made
+/// over a synchronization context runs on that context's thread instead of its own.
 /// </summary>
 public class Dispatcher : IDispatcher, IDisposable
 {
     private readonly PriorityQueue<Action, (int, long)> _queue = new();
     private readonly Thread _thread;
+    private readonly SynchronizationContext _context;
     private long _sequence;
     private bool _isDisposed;
 
@@ -24,6 +26,15 @@ public class Dispatcher : IDispatcher, IDisposable
     {
         _thread = new Thread(Run) { Name = name, IsBackground = true };
         _thread.Start();
+    }
+
+    /// <summary>
+    /// Made on the context's own thread, which becomes the dispatcher's thread.
+    /// </summary>
+    protected Dispatcher(SynchronizationContext context)
+    {
+        _context = context ?? throw new InvalidOperationException("The current thread has no synchronization context");
+        _thread = Thread.CurrentThread;
     }
 
     protected int ThreadId => _thread.ManagedThreadId;
@@ -85,12 +96,14 @@ public class Dispatcher : IDispatcher, IDisposable
 
         lock (_queue)
         {
-            if (_isDisposed) throw new ObjectDisposedException(_thread.Name);
+            if (_isDisposed) throw new ObjectDisposedException(nameof(Dispatcher));
 
             _queue.Enqueue(Work, (-(int)priority, _sequence++));
             Monitor.Pulse(_queue);
         }
 
+        // Each post runs the most urgent item queued at that moment.
+        _context?.Post(_ => RunNext(), null);
         return completion.Task;
     }
 
@@ -111,6 +124,18 @@ public class Dispatcher : IDispatcher, IDisposable
         }
     }
 
+    private void RunNext()
+    {
+        Action work;
+        lock (_queue)
+        {
+            if (_isDisposed || _queue.Count == 0) return;
+            work = _queue.Dequeue();
+        }
+
+        work();
+    }
+
     /// <summary>
     /// Sends awaits that resume on the dispatcher's thread back through its queue.
     /// </summary>
@@ -127,6 +152,17 @@ public class Dispatcher : IDispatcher, IDisposable
             if (_dispatcher.CheckAccess()) d(state);
             else _dispatcher.ExecuteAsync(() => d(state)).Wait();
         }
+    }
+}
+
+/// <summary>
+/// The UI thread: made on it, over the synchronization context of its looper.
+/// </summary>
+public class UIThreadDispatcher : Dispatcher, IUIThreadDispatcher
+{
+    public UIThreadDispatcher() : base(SynchronizationContext.Current)
+    {
+        ThreadAssert.UIThreadId = ThreadId;
     }
 }
 
