@@ -19,10 +19,12 @@ namespace App.Tests.Framework
             using var dispatcher = new Dispatcher("Test");
             var order = new List<string>();
             var gate = new ManualResetEventSlim();
+            var holding = new ManualResetEventSlim();
             var cancellation = new PrivateCancellationToken();
 
             // Holds the thread so the rest queues up behind it.
-            var first = dispatcher.ExecuteAsync(() => gate.Wait());
+            var first = dispatcher.ExecuteAsync(() => { holding.Set(); gate.Wait(); });
+            holding.Wait();
             var low = dispatcher.ExecuteAsync(() => order.Add("low"), DispatcherPriority.Low);
             var canceled = dispatcher.ExecuteAsync(() => order.Add("canceled"), DispatcherPriority.Highest, cancellation.PublicToken);
             var high = dispatcher.ExecuteAsync(() => dispatcher.CheckAccess() ? "on thread" : "elsewhere", DispatcherPriority.High);
@@ -72,6 +74,36 @@ namespace App.Tests.Framework
             }
 
             public void Fire() => Pending();
+        }
+    }
+}
+
+namespace App.Tests.Framework
+{
+    using System.Linq;
+    using Core.Container;
+    using Core.Container.Attributes;
+    using Core.Container.Build;
+    using Core.Container.Registry;
+
+    public class FrameworkExportsTests
+    {
+        [Fact]
+        public async Task Exported_framework_services_resolve_and_a_burst_of_deferred_requests_raises_once_on_the_main_thread()
+        {
+            var exported = typeof(MainThreadDispatcher).Assembly.GetTypes().Where(t => t.IsDefined(typeof(ExportAttribute), false));
+            var container = new ContainerBuilder { CompileTimeRegistrations = new ExportedTypesRegistrations(exported) }.Build();
+            var mainThread = container.Resolve<IMainThreadDispatcher>();
+            var deferredEvent = container.Resolve<IDeferredEventsFactory>().Create(TimeSpan.FromMilliseconds(30), 10);
+            var raised = 0;
+            var raisedOnMain = new TaskCompletionSource<bool>();
+            deferredEvent.Raised += () => { raised++; raisedOnMain.TrySetResult(mainThread.CheckAccess()); };
+
+            for (var i = 0; i < 5; i++) deferredEvent.RaiseIfNeeded();
+
+            Assert.True(await raisedOnMain.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+            await Task.Delay(150);
+            Assert.Equal(1, raised);
         }
     }
 }
