@@ -15,6 +15,11 @@ namespace Core.Framework.Extension.Extensions
 
         public static void Raise<T1, T2>(this Action<T1, T2> handler, T1 parameter1, T2 parameter2) => handler?.Invoke(parameter1, parameter2);
 
+        /// <summary>
+        /// Without a sender the handlers get null.
+        /// </summary>
+        public static void Raise(this EventHandler handler) => handler?.Invoke(null, EventArgs.Empty);
+
         public static void Raise(this EventHandler handler, object sender) => handler?.Invoke(sender, EventArgs.Empty);
 
         public static void Raise<T>(this EventHandler<T> handler, object sender, T args) => handler?.Invoke(sender, args);
