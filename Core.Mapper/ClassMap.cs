@@ -35,17 +35,51 @@ namespace Core.Mapper.Configuration
             Add(name, Core.Mapper.MemberMapKind.Reference, get, set);
 
         /// <summary>Maps a collection whose items are stored through their own class map.</summary>
-        protected void MapAsCollection<TValue>(string name, Func<T, TValue> get, Action<T, TValue> set) where TValue : class =>
-            Add(name, Core.Mapper.MemberMapKind.Collection, get, set);
+        protected CollectionMapBuilder MapAsCollection<TValue>(string name, Func<T, TValue> get, Action<T, TValue> set) where TValue : class =>
+            new CollectionMapBuilder(Add(name, Core.Mapper.MemberMapKind.Collection, get, set));
 
-        private void Add<TValue>(string name, Core.Mapper.MemberMapKind kind, Func<T, TValue> get, Action<T, TValue> set)
+        /// <summary>Maps a dictionary whose keys are stored as is and values through their own class map.</summary>
+        protected void MapAsDictionary<TValue>(string name, Func<T, TValue> get, Action<T, TValue> set) where TValue : class =>
+            Add(name, Core.Mapper.MemberMapKind.Dictionary, get, set);
+
+        private Core.Mapper.MemberMap Add<TValue>(string name, Core.Mapper.MemberMapKind kind, Func<T, TValue> get, Action<T, TValue> set)
         {
             if (_members.Exists(m => m.Name == name))
             {
                 throw new InvalidOperationException($"{typeof(T).Name}: '{name}' is mapped twice");
             }
 
-            _members.Add(new Core.Mapper.MemberMap(name, kind, typeof(TValue), o => get((T)o), (o, v) => set((T)o, (TValue)v)));
+            var member = new Core.Mapper.MemberMap(name, kind, typeof(TValue), o => get((T)o), (o, v) => set((T)o, (TValue)v));
+            _members.Add(member);
+            return member;
+        }
+    }
+
+    /// <summary>
+    /// Configures a mapped collection whose items are of several classes: the stored field named by
+    /// <see cref="DiscriminateOnField"/> holds the value that picks each item's class on load.
+    /// </summary>
+    public sealed class CollectionMapBuilder
+    {
+        private readonly Core.Mapper.MemberMap _member;
+
+        public CollectionMapBuilder(Core.Mapper.MemberMap member) => _member = member;
+
+        public CollectionMapBuilder DiscriminateOnField(string fieldName)
+        {
+            _member.DiscriminatorField = fieldName;
+            return this;
+        }
+
+        public CollectionMapBuilder DiscriminatorValueFor<TItem>(string value)
+        {
+            if (_member.DiscriminatorField == null)
+            {
+                throw new InvalidOperationException($"'{_member.Name}': DiscriminateOnField must come first");
+            }
+
+            _member.DiscriminatorValues.Add(typeof(TItem), value);
+            return this;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Core.Mapper
 {
@@ -8,7 +9,8 @@ namespace Core.Mapper
         Value,
         IntEnum,
         Reference,
-        Collection
+        Collection,
+        Dictionary
     }
 
     /// <summary>
@@ -31,5 +33,11 @@ namespace Core.Mapper
         public Type ValueType { get; }
         public Func<object, object> Get { get; }
         public Action<object, object> Set { get; }
+
+        /// <summary>For a collection of several classes: the stored field that names each item's class.</summary>
+        public string DiscriminatorField { get; set; }
+
+        /// <summary>The stored discriminator value of each item class.</summary>
+        public IDictionary<Type, string> DiscriminatorValues { get; } = new Dictionary<Type, string>();
     }
 }

@@ -74,10 +74,10 @@ namespace Common.Domain.Drawings
         {
             ThreadAssert.IsMain();
 
-            // Any mode other than Auto produces a draft prototype rather than a persisted drawing.
+            // Any mode other than DefaultPlacement produces a draft prototype rather than a persisted drawing.
             switch (_placementModeDetectionService.GetPlacementMode(addedFromChart))
             {
-                case DrawingPlacementMode.Auto:
+                case DrawingPlacementMode.DefaultPlacement:
                     AddRealDrawing(symbolName, drawingType);
                     break;
                 default:

@@ -11,6 +11,14 @@ namespace Core.Framework.Extension.Extensions
     {
         public static bool IsEmpty<T>(this IEnumerable<T> items) => !items.Any();
 
+        /// <summary>
+        /// Runs the action on each item in order.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items) action(item);
+        }
+
         public static string JoinToString<T>(this IEnumerable<T> items, string separator) => string.Join(separator, items);
 
         /// <summary>
