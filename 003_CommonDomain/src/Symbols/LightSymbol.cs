@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using Common.Domain.CTrader.Symbol;
 
 namespace Common.Domain.Symbols
 {

@@ -11,6 +11,10 @@ public class ExportAttribute : Attribute
     {
     }
 
+    public ExportAttribute(string featureKey, params Type[] services) : this(InstanceKind.Default, featureKey, services)
+    {
+    }
+
     public ExportAttribute(Type service, InstanceKind instanceKind) : this(instanceKind, (string) null, service)
     {
     }

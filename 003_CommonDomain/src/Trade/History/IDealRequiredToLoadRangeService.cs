@@ -6,6 +6,6 @@ namespace Common.Domain.Trade.History
 {
 	public interface IDealRequiredToLoadRangeService : IReadyStatusProvider
 	{
-		(DateTime fromTimeUtc, DateTime toTimeUtc) CalculateRangeForRequestIncludingCache(IEnumerable<IHistoryFilterSymbolSettings> settings);
+		(DateTime From, DateTime To) CalculateRangeForRequestIncludingCache(IEnumerable<IHistoryFilterSymbolSettings> settings);
 	}
 }

@@ -5,7 +5,7 @@ namespace Common.Domain.Trade.History
 {
 	public interface IHistoryFilterDateRangeService : IReadyStatusProvider
 	{
-		(DateTime fromDateUtc, DateTime toTimeUtc) CalculateRangeInUserTime(IHistoryFilterSymbolSettings settings);
+		(DateTime From, DateTime To) CalculateRangeInUserTime(IHistoryFilterSymbolSettings settings);
 		bool IsWithinRange(IHistoryFilterSymbolSettings settings, DateTime dateTimeInUtc);
 	}
 }
