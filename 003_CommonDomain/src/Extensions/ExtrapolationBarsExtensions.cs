@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Domain.Symbols.TradingHours;
 
 namespace Common.Domain.Extensions
 {

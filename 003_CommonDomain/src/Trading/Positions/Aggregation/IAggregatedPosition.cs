@@ -4,7 +4,6 @@ using Common.Domain.Repositories.Collections;
 using Common.Domain.Symbols.Trend;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
-using Common.Domain.Symbols.Groups;
 using Common.Domain.Trade;
 using Common.Domain.Sizes;
 

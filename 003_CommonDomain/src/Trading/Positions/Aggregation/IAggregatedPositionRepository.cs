@@ -1,7 +1,6 @@
 using System;
 using Common.Domain.Application.Ready;
 using Common.Domain.Repositories.Collections;
-using Common.Domain.Symbols.Groups;
 
 namespace Common.Domain.Trading.Positions.Aggregation
 {
