@@ -1,0 +1,34 @@
+namespace Mobile.Droid.Infrastructure.Views
+{
+    /// <summary>
+    /// When a view inflates its layout. The view bases name the same moments in their own words;
+    /// those names are aliases of the moment they mean.
+    /// </summary>
+    public enum InflatePriority
+    {
+        /// <summary>Synchronously on the calling thread when scheduled (skipped once cancelled).</summary>
+        Exclusive,
+        Blocking = Exclusive,
+
+        /// <summary>Queued on the UI dispatcher at its highest priority.</summary>
+        High,
+
+        /// <summary>Queued on the UI dispatcher at medium priority.</summary>
+        Medium,
+        Normal = Medium,
+        DispatchQueue = Medium,
+
+        /// <summary>Queued on the UI dispatcher at low priority.</summary>
+        Low,
+
+        /// <summary>In the view's constructor, never scheduled.</summary>
+        Immediately,
+        Sync = Immediately,
+        Constructor = Immediately,
+
+        /// <summary>Only when the view is asked to inflate (InflateOnDemand), never on attach.</summary>
+        OnDemand,
+        UIInvisible = OnDemand,
+        Manual = OnDemand,
+    }
+}
