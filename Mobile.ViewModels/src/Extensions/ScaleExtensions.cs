@@ -1,0 +1,19 @@
+namespace Mobile.ViewModels.Extensions
+{
+    /// <summary>
+    /// Turns device-independent units into pixels with the screen density given once at start.
+    /// </summary>
+    public static class ScaleExtensions
+    {
+        private static double _density = 1d;
+
+        public static void Initialize(double density)
+        {
+            _density = density;
+        }
+
+        public static double ToPixels(this double deviceIndependentUnits) => deviceIndependentUnits * _density;
+
+        public static double ToPixels(this int deviceIndependentUnits) => deviceIndependentUnits * _density;
+    }
+}
