@@ -6,6 +6,492 @@ namespace Mobile.Droid.miriNex {
 
 		public partial class Drawable {
 			
+			// aapt resource value: 0x7f0703c6
+			public const int BackgroundWhite = 2131166150;
+			
+			// aapt resource value: 0x7f0703c7
+			public const int Controls_Sticky_Button_Rounded_Buy = 2131166151;
+			
+			// aapt resource value: 0x7f0703c8
+			public const int Controls_Sticky_Button_Rounded_Sell = 2131166152;
+			
+			// aapt resource value: 0x7f0703c9
+			public const int IncrementableNumericControlBorderDark = 2131166153;
+			
+			// aapt resource value: 0x7f0703ca
+			public const int IncrementableNumericControlBorderLight = 2131166154;
+			
+			// aapt resource value: 0x7f0703cb
+			public const int MaterialButtonAlertDarkAttachedToolsPanel = 2131166155;
+			
+			// aapt resource value: 0x7f0703cc
+			public const int MaterialButtonAlertLightAttachedToolsPanel = 2131166156;
+			
+			// aapt resource value: 0x7f0703cd
+			public const int ToolsPanelItemBackgroundDark = 2131166157;
+			
+			// aapt resource value: 0x7f0703ce
+			public const int ToolsPanelItemBackgroundLight = 2131166158;
+			
+			// aapt resource value: 0x7f0703cf
+			public const int account_icon_demo = 2131166159;
+			
+			// aapt resource value: 0x7f0703d0
+			public const int account_icon_demo_selected = 2131166160;
+			
+			// aapt resource value: 0x7f0703d1
+			public const int account_icon_live = 2131166161;
+			
+			// aapt resource value: 0x7f0703d2
+			public const int account_icon_live_selected = 2131166162;
+			
+			// aapt resource value: 0x7f0703d3
+			public const int alert_icon = 2131166163;
+			
+			// aapt resource value: 0x7f0703d4
+			public const int bg_loss_fund_and_indicator = 2131166164;
+			
+			// aapt resource value: 0x7f0703d5
+			public const int bg_sharpe_ratio_fund_and_indicator = 2131166165;
+			
+			// aapt resource value: 0x7f0703d6
+			public const int chart_drawings_group_header_triangle_down = 2131166166;
+			
+			// aapt resource value: 0x7f0703d7
+			public const int chart_drawings_group_header_triangle_up = 2131166167;
+			
+			// aapt resource value: 0x7f0703d8
+			public const int check_box_intermediate_state = 2131166168;
+			
+			// aapt resource value: 0x7f0703d9
+			public const int check_box_selected_state = 2131166169;
+			
+			// aapt resource value: 0x7f0703da
+			public const int check_box_unselected_state = 2131166170;
+			
+			// aapt resource value: 0x7f0703db
+			public const int checking_wallet_icon = 2131166171;
+			
+			// aapt resource value: 0x7f0703dc
+			public const int cw_switch_to_demo = 2131166172;
+			
+			// aapt resource value: 0x7f0703dd
+			public const int cw_switch_to_live = 2131166173;
+			
+			// aapt resource value: 0x7f0703de
+			public const int divider_horizontal_dark = 2131166174;
+			
+			// aapt resource value: 0x7f0703df
+			public const int divider_horizontal_light = 2131166175;
+			
+			// aapt resource value: 0x7f0703e0
+			public const int doc_download = 2131166176;
+			
+			// aapt resource value: 0x7f0703e1
+			public const int doc_loading = 2131166177;
+			
+			// aapt resource value: 0x7f0703e2
+			public const int doc_open = 2131166178;
+			
+			// aapt resource value: 0x7f0703e3
+			public const int doc_send = 2131166179;
+			
+			// aapt resource value: 0x7f0703e4
+			public const int drag_bottom = 2131166180;
+			
+			// aapt resource value: 0x7f0703e5
+			public const int favourites_ic_off = 2131166181;
+			
+			// aapt resource value: 0x7f0703e6
+			public const int favourites_icon = 2131166182;
+			
+			// aapt resource value: 0x7f0703e7
+			public const int fc_maximize_48_theme = 2131166183;
+			
+			// aapt resource value: 0x7f0703e8
+			public const int fc_minimize_48_theme = 2131166184;
+			
+			// aapt resource value: 0x7f0703e9
+			public const int ic_account_26px = 2131166185;
+			
+			// aapt resource value: 0x7f0703ea
+			public const int ic_account_64px = 2131166186;
+			
+			// aapt resource value: 0x7f0703eb
+			public const int ic_account_in_24px = 2131166187;
+			
+			// aapt resource value: 0x7f0703ec
+			public const int ic_action_pause_copying_24dp = 2131166188;
+			
+			// aapt resource value: 0x7f0703ed
+			public const int ic_action_play_copying_24dp = 2131166189;
+			
+			// aapt resource value: 0x7f0703ee
+			public const int ic_alerts_64px = 2131166190;
+			
+			// aapt resource value: 0x7f0703ef
+			public const int ic_app_auto_chartist = 2131166191;
+			
+			// aapt resource value: 0x7f0703f0
+			public const int ic_app_auto_trade = 2131166192;
+			
+			// aapt resource value: 0x7f0703f1
+			public const int ic_app_calendar = 2131166193;
+			
+			// aapt resource value: 0x7f0703f2
+			public const int ic_app_copy_trader = 2131166194;
+			
+			// aapt resource value: 0x7f0703f3
+			public const int ic_app_fx_volatility_chart = 2131166195;
+			
+			// aapt resource value: 0x7f0703f4
+			public const int ic_app_heatmap = 2131166196;
+			
+			// aapt resource value: 0x7f0703f5
+			public const int ic_app_wautotrade = 2131166197;
+			
+			// aapt resource value: 0x7f0703f6
+			public const int ic_arrow_right_18dp = 2131166198;
+			
+			// aapt resource value: 0x7f0703f7
+			public const int ic_back_dark = 2131166199;
+			
+			// aapt resource value: 0x7f0703f8
+			public const int ic_back_light = 2131166200;
+			
+			// aapt resource value: 0x7f0703f9
+			public const int ic_bars_26px = 2131166201;
+			
+			// aapt resource value: 0x7f0703fa
+			public const int ic_baseline_new_position_24 = 2131166202;
+			
+			// aapt resource value: 0x7f0703fb
+			public const int ic_book_24px = 2131166203;
+			
+			// aapt resource value: 0x7f0703fc
+			public const int ic_booklet_26px = 2131166204;
+			
+			// aapt resource value: 0x7f0703fd
+			public const int ic_branding_arrow_down_light = 2131166205;
+			
+			// aapt resource value: 0x7f0703fe
+			public const int ic_branding_arrow_up_light = 2131166206;
+			
+			// aapt resource value: 0x7f0703ff
+			public const int ic_broker = 2131166207;
+			
+			// aapt resource value: 0x7f070400
+			public const int ic_chart_action_follow_end_white_24 = 2131166208;
+			
+			// aapt resource value: 0x7f070401
+			public const int ic_chart_action_follow_start_white_24 = 2131166209;
+			
+			// aapt resource value: 0x7f070402
+			public const int ic_chart_arrow_buy = 2131166210;
+			
+			// aapt resource value: 0x7f070403
+			public const int ic_chart_arrow_sell = 2131166211;
+			
+			// aapt resource value: 0x7f070404
+			public const int ic_chart_info_candle = 2131166212;
+			
+			// aapt resource value: 0x7f070405
+			public const int ic_chart_info_clock = 2131166213;
+			
+			// aapt resource value: 0x7f070406
+			public const int ic_chart_menu_alert = 2131166214;
+			
+			// aapt resource value: 0x7f070407
+			public const int ic_chart_menu_app_auto_trade = 2131166215;
+			
+			// aapt resource value: 0x7f070408
+			public const int ic_chart_menu_app_fx_volatility_chart = 2131166216;
+			
+			// aapt resource value: 0x7f070409
+			public const int ic_chart_menu_data_panel = 2131166217;
+			
+			// aapt resource value: 0x7f07040a
+			public const int ic_chart_menu_deals = 2131166218;
+			
+			// aapt resource value: 0x7f07040b
+			public const int ic_chart_menu_depth_of_market = 2131166219;
+			
+			// aapt resource value: 0x7f07040c
+			public const int ic_chart_menu_drawings = 2131166220;
+			
+			// aapt resource value: 0x7f07040d
+			public const int ic_chart_menu_education = 2131166221;
+			
+			// aapt resource value: 0x7f07040e
+			public const int ic_chart_menu_indicator = 2131166222;
+			
+			// aapt resource value: 0x7f07040f
+			public const int ic_chart_menu_quick_trade = 2131166223;
+			
+			// aapt resource value: 0x7f070410
+			public const int ic_chart_menu_target = 2131166224;
+			
+			// aapt resource value: 0x7f070411
+			public const int ic_chartplottype_bar = 2131166225;
+			
+			// aapt resource value: 0x7f070412
+			public const int ic_chartplottype_barclosedprice = 2131166226;
+			
+			// aapt resource value: 0x7f070413
+			public const int ic_chartplottype_candlestick = 2131166227;
+			
+			// aapt resource value: 0x7f070414
+			public const int ic_chartplottype_dot = 2131166228;
+			
+			// aapt resource value: 0x7f070415
+			public const int ic_chartplottype_line = 2131166229;
+			
+			// aapt resource value: 0x7f070416
+			public const int ic_clock = 2131166230;
+			
+			// aapt resource value: 0x7f070417
+			public const int ic_computer = 2131166231;
+			
+			// aapt resource value: 0x7f070418
+			public const int ic_date_picker = 2131166232;
+			
+			// aapt resource value: 0x7f070419
+			public const int ic_dealbuy24_px = 2131166233;
+			
+			// aapt resource value: 0x7f07041a
+			public const int ic_dealsell24_px = 2131166234;
+			
+			// aapt resource value: 0x7f07041b
+			public const int ic_demo_2_small = 2131166235;
+			
+			// aapt resource value: 0x7f07041c
+			public const int ic_drag_grip = 2131166236;
+			
+			// aapt resource value: 0x7f07041d
+			public const int ic_editing_delete_20dp = 2131166237;
+			
+			// aapt resource value: 0x7f07041e
+			public const int ic_eye_24px = 2131166238;
+			
+			// aapt resource value: 0x7f07041f
+			public const int ic_favorites_empty = 2131166239;
+			
+			// aapt resource value: 0x7f070420
+			public const int ic_funds_18dp = 2131166240;
+			
+			// aapt resource value: 0x7f070421
+			public const int ic_gear_24px = 2131166241;
+			
+			// aapt resource value: 0x7f070422
+			public const int ic_information_plus_24px = 2131166242;
+			
+			// aapt resource value: 0x7f070423
+			public const int ic_limit_pendingorder = 2131166243;
+			
+			// aapt resource value: 0x7f070424
+			public const int ic_limitbuy_pendingorder = 2131166244;
+			
+			// aapt resource value: 0x7f070425
+			public const int ic_limitsell_pendingorder = 2131166245;
+			
+			// aapt resource value: 0x7f070426
+			public const int ic_lock = 2131166246;
+			
+			// aapt resource value: 0x7f070427
+			public const int ic_marketwatch_toolbar = 2131166247;
+			
+			// aapt resource value: 0x7f070428
+			public const int ic_media_24px = 2131166248;
+			
+			// aapt resource value: 0x7f070429
+			public const int ic_money_bag = 2131166249;
+			
+			// aapt resource value: 0x7f07042a
+			public const int ic_new_chart_24_px = 2131166250;
+			
+			// aapt resource value: 0x7f07042b
+			public const int ic_order_buytolimit = 2131166251;
+			
+			// aapt resource value: 0x7f07042c
+			public const int ic_order_buytolimit_mirrored = 2131166252;
+			
+			// aapt resource value: 0x7f07042d
+			public const int ic_order_buytomarket = 2131166253;
+			
+			// aapt resource value: 0x7f07042e
+			public const int ic_order_buytostop_mirrored = 2131166254;
+			
+			// aapt resource value: 0x7f07042f
+			public const int ic_order_buytostoplimit = 2131166255;
+			
+			// aapt resource value: 0x7f070430
+			public const int ic_order_plus_24px = 2131166256;
+			
+			// aapt resource value: 0x7f070431
+			public const int ic_order_selltomarket_mirrored = 2131166257;
+			
+			// aapt resource value: 0x7f070432
+			public const int ic_order_selltostop_mirrored = 2131166258;
+			
+			// aapt resource value: 0x7f070433
+			public const int ic_order_selltostoplimit_mirrored = 2131166259;
+			
+			// aapt resource value: 0x7f070434
+			public const int ic_out_24px = 2131166260;
+			
+			// aapt resource value: 0x7f070435
+			public const int ic_pc_collected = 2131166261;
+			
+			// aapt resource value: 0x7f070436
+			public const int ic_person_24px = 2131166262;
+			
+			// aapt resource value: 0x7f070437
+			public const int ic_plus_26px = 2131166263;
+			
+			// aapt resource value: 0x7f070438
+			public const int ic_position_26px = 2131166264;
+			
+			// aapt resource value: 0x7f070439
+			public const int ic_product_black_24 = 2131166265;
+			
+			// aapt resource value: 0x7f07043a
+			public const int ic_product_white_24 = 2131166266;
+			
+			// aapt resource value: 0x7f07043b
+			public const int ic_profile_active_sessions = 2131166267;
+			
+			// aapt resource value: 0x7f07043c
+			public const int ic_profile_avatar_live = 2131166268;
+			
+			// aapt resource value: 0x7f07043d
+			public const int ic_profile_avatar_trial = 2131166269;
+			
+			// aapt resource value: 0x7f07043e
+			public const int ic_profile_credentials = 2131166270;
+			
+			// aapt resource value: 0x7f07043f
+			public const int ic_profile_delete_account = 2131166271;
+			
+			// aapt resource value: 0x7f070440
+			public const int ic_profile_notification = 2131166272;
+			
+			// aapt resource value: 0x7f070441
+			public const int ic_profileslist_profile_active = 2131166273;
+			
+			// aapt resource value: 0x7f070442
+			public const int ic_quotes_24px = 2131166274;
+			
+			// aapt resource value: 0x7f070443
+			public const int ic_settings_24px = 2131166275;
+			
+			// aapt resource value: 0x7f070444
+			public const int ic_shield_24dp = 2131166276;
+			
+			// aapt resource value: 0x7f070445
+			public const int ic_social_lock_closed_sizable = 2131166277;
+			
+			// aapt resource value: 0x7f070446
+			public const int ic_social_lock_opened_sizable = 2131166278;
+			
+			// aapt resource value: 0x7f070447
+			public const int ic_star_rate = 2131166279;
+			
+			// aapt resource value: 0x7f070448
+			public const int ic_status_chart = 2131166280;
+			
+			// aapt resource value: 0x7f070449
+			public const int ic_status_chart_increase_high = 2131166281;
+			
+			// aapt resource value: 0x7f07044a
+			public const int ic_status_chart_increase_low = 2131166282;
+			
+			// aapt resource value: 0x7f07044b
+			public const int ic_status_chart_increase_moderate = 2131166283;
+			
+			// aapt resource value: 0x7f07044c
+			public const int ic_stop_pendingorder = 2131166284;
+			
+			// aapt resource value: 0x7f07044d
+			public const int ic_stopbuy_pendingorder = 2131166285;
+			
+			// aapt resource value: 0x7f07044e
+			public const int ic_stopsell_pendingorder = 2131166286;
+			
+			// aapt resource value: 0x7f07044f
+			public const int ic_three_coins = 2131166287;
+			
+			// aapt resource value: 0x7f070450
+			public const int ic_touch_protection_24px = 2131166288;
+			
+			// aapt resource value: 0x7f070451
+			public const int ic_user = 2131166289;
+			
+			// aapt resource value: 0x7f070452
+			public const int ic_warning_16 = 2131166290;
+			
+			// aapt resource value: 0x7f070453
+			public const int icon_blotter = 2131166291;
+			
+			// aapt resource value: 0x7f070454
+			public const int icon_chat = 2131166292;
+			
+			// aapt resource value: 0x7f070455
+			public const int icon_chat_new = 2131166293;
+			
+			// aapt resource value: 0x7f070456
+			public const int icon_copy = 2131166294;
+			
+			// aapt resource value: 0x7f070457
+			public const int icon_deposit = 2131166295;
+			
+			// aapt resource value: 0x7f070458
+			public const int icon_trade = 2131166296;
+			
+			// aapt resource value: 0x7f070459
+			public const int img_account_header_demo = 2131166297;
+			
+			// aapt resource value: 0x7f07045a
+			public const int img_account_header_live = 2131166298;
+			
+			// aapt resource value: 0x7f07045b
+			public const int keyboard_arrow_right = 2131166299;
+			
+			// aapt resource value: 0x7f07045c
+			public const int material_combobox_popup_background = 2131166300;
+			
+			// aapt resource value: 0x7f07045d
+			public const int okay = 2131166301;
+			
+			// aapt resource value: 0x7f07045e
+			public const int orange_rectange_selection_highlight = 2131166302;
+			
+			// aapt resource value: 0x7f07045f
+			public const int orange_triangle_highlight = 2131166303;
+			
+			// aapt resource value: 0x7f070460
+			public const int orange_triangle_highlight_down = 2131166304;
+			
+			// aapt resource value: 0x7f070461
+			public const int star_simple_off = 2131166305;
+			
+			// aapt resource value: 0x7f070462
+			public const int star_simple_on = 2131166306;
+			
+			// aapt resource value: 0x7f070463
+			public const int x_clock_icon = 2131166307;
+			
+			// aapt resource value: 0x7f070464
+			public const int x_double_icon = 2131166308;
+			
+			// aapt resource value: 0x7f070465
+			public const int x_fees_icon = 2131166309;
+			
+			// aapt resource value: 0x7f070466
+			public const int x_pips_icon = 2131166310;
+			
+			// aapt resource value: 0x7f070467
+			public const int x_volume_icon = 2131166311;
+			
 			public const int abc_ab_share_pack_mtrl_alpha = 2131165221;
 			public const int abc_action_bar_item_background_material = 2131165222;
 			public const int abc_btn_borderless_material = 2131165223;

@@ -11,6 +11,7077 @@ namespace Mobile.Droid.miriNex {
 		
 		public partial class Id {
 			
+			// aapt resource value: 0x7f080d3d
+			public const int AccountDetailsTextView = 2131234109;
+			
+			// aapt resource value: 0x7f080d3e
+			public const int AccountIconImageView = 2131234110;
+			
+			// aapt resource value: 0x7f080d3f
+			public const int AccountLoginTextView = 2131234111;
+			
+			// aapt resource value: 0x7f080d40
+			public const int AccountSelector = 2131234112;
+			
+			// aapt resource value: 0x7f080d41
+			public const int AccountSelectorInfoButton = 2131234113;
+			
+			// aapt resource value: 0x7f080d42
+			public const int AccountSettingsTitleTextView = 2131234114;
+			
+			// aapt resource value: 0x7f080d43
+			public const int AccountTextView = 2131234115;
+			
+			// aapt resource value: 0x7f080d44
+			public const int AccountWarningTextView = 2131234116;
+			
+			// aapt resource value: 0x7f080d45
+			public const int ActionMenuButton = 2131234117;
+			
+			// aapt resource value: 0x7f080d46
+			public const int ActiveBonusHeader = 2131234118;
+			
+			// aapt resource value: 0x7f080d47
+			public const int ActiveBonusValue = 2131234119;
+			
+			// aapt resource value: 0x7f080d48
+			public const int ActiveSessionsItemView = 2131234120;
+			
+			// aapt resource value: 0x7f080d49
+			public const int AdditionalInfoIconImageView = 2131234121;
+			
+			// aapt resource value: 0x7f080d4a
+			public const int AggregatedPositionsRecyclerView = 2131234122;
+			
+			// aapt resource value: 0x7f080d4b
+			public const int AgreementConfirmAcknowledgeAndContinueButton = 2131234123;
+			
+			// aapt resource value: 0x7f080d4c
+			public const int AgreementConfirmDescriptionTextView = 2131234124;
+			
+			// aapt resource value: 0x7f080d4d
+			public const int AgreementConfirmHeaderTextView = 2131234125;
+			
+			// aapt resource value: 0x7f080d4e
+			public const int AgreementConfirmMoreDetailsButton = 2131234126;
+			
+			// aapt resource value: 0x7f080d4f
+			public const int AliasCheckBoxTreeItemView_OpenSymbolAliasesImageButton = 2131234127;
+			
+			// aapt resource value: 0x7f080d50
+			public const int AllocatedCountTextView = 2131234128;
+			
+			// aapt resource value: 0x7f080d51
+			public const int AmountErrorUnderline = 2131234129;
+			
+			// aapt resource value: 0x7f080d52
+			public const int AmountNumericControl = 2131234130;
+			
+			// aapt resource value: 0x7f080d53
+			public const int AmountTitle = 2131234131;
+			
+			// aapt resource value: 0x7f080d54
+			public const int AmountTitleTextView = 2131234132;
+			
+			// aapt resource value: 0x7f080d55
+			public const int AmountToRemoveTextView = 2131234133;
+			
+			// aapt resource value: 0x7f080d56
+			public const int ApplicationTitleTextView = 2131234134;
+			
+			// aapt resource value: 0x7f080d57
+			public const int ApplicationValueTextView = 2131234135;
+			
+			// aapt resource value: 0x7f080d58
+			public const int Apply = 2131234136;
+			
+			// aapt resource value: 0x7f080d59
+			public const int AskTextView = 2131234137;
+			
+			// aapt resource value: 0x7f080d5a
+			public const int AssetTextView = 2131234138;
+			
+			// aapt resource value: 0x7f080d5b
+			public const int AutochartistTradeView = 2131234139;
+			
+			// aapt resource value: 0x7f080d5c
+			public const int AvailableFundsTextView = 2131234140;
+			
+			// aapt resource value: 0x7f080d5d
+			public const int AvailableFundsView = 2131234141;
+			
+			// aapt resource value: 0x7f080d5e
+			public const int AvailableToRemoveTextView = 2131234142;
+			
+			// aapt resource value: 0x7f080d5f
+			public const int AverageTrade = 2131234143;
+			
+			// aapt resource value: 0x7f080d60
+			public const int AverageTradeCurrency = 2131234144;
+			
+			// aapt resource value: 0x7f080d61
+			public const int AverageTradeDuration = 2131234145;
+			
+			// aapt resource value: 0x7f080d62
+			public const int AverageTradeDurationLabel = 2131234146;
+			
+			// aapt resource value: 0x7f080d63
+			public const int AverageTradeLabel = 2131234147;
+			
+			// aapt resource value: 0x7f080d64
+			public const int AverageWonPerTrade = 2131234148;
+			
+			// aapt resource value: 0x7f080d65
+			public const int AverageWonPerTradeLabel = 2131234149;
+			
+			// aapt resource value: 0x7f080d66
+			public const int BackImageView = 2131234150;
+			
+			// aapt resource value: 0x7f080d67
+			public const int BadgeLabel = 2131234151;
+			
+			// aapt resource value: 0x7f080d68
+			public const int BalanceHeader = 2131234152;
+			
+			// aapt resource value: 0x7f080d69
+			public const int BalanceInUsdPageView = 2131234153;
+			
+			// aapt resource value: 0x7f080d6a
+			public const int BalancePageView = 2131234154;
+			
+			// aapt resource value: 0x7f080d6b
+			public const int BalanceValue = 2131234155;
+			
+			// aapt resource value: 0x7f080d6c
+			public const int BbspLongShortTargetSheet = 2131234156;
+			
+			// aapt resource value: 0x7f080d6d
+			public const int BbspNeutralTargetSheet = 2131234157;
+			
+			// aapt resource value: 0x7f080d6e
+			public const int BestPlatformTextView = 2131234158;
+			
+			// aapt resource value: 0x7f080d6f
+			public const int BidAskTextView = 2131234159;
+			
+			// aapt resource value: 0x7f080d70
+			public const int BidTextView = 2131234160;
+			
+			// aapt resource value: 0x7f080d71
+			public const int BlotterRoiChartCanvasView = 2131234161;
+			
+			// aapt resource value: 0x7f080d72
+			public const int BonusesPageView = 2131234162;
+			
+			// aapt resource value: 0x7f080d73
+			public const int BottomLine = 2131234163;
+			
+			// aapt resource value: 0x7f080d74
+			public const int BreakoutCanvasView = 2131234164;
+			
+			// aapt resource value: 0x7f080d75
+			public const int BreakoutTextView = 2131234165;
+			
+			// aapt resource value: 0x7f080d76
+			public const int BreakoutTitleTextView = 2131234166;
+			
+			// aapt resource value: 0x7f080d77
+			public const int BrokerDetailsTextView = 2131234167;
+			
+			// aapt resource value: 0x7f080d78
+			public const int BrokerLogoView = 2131234168;
+			
+			// aapt resource value: 0x7f080d79
+			public const int BrokerNameTextView = 2131234169;
+			
+			// aapt resource value: 0x7f080d7a
+			public const int BrokerNameWithPlantStatusTextView = 2131234170;
+			
+			// aapt resource value: 0x7f080d7b
+			public const int ButtonsSubtitleTextView = 2131234171;
+			
+			// aapt resource value: 0x7f080d7c
+			public const int BuyButton = 2131234172;
+			
+			// aapt resource value: 0x7f080d7d
+			public const int BuyCheckBox = 2131234173;
+			
+			// aapt resource value: 0x7f080d7e
+			public const int BuySellArrow = 2131234174;
+			
+			// aapt resource value: 0x7f080d7f
+			public const int CancelAllButton = 2131234175;
+			
+			// aapt resource value: 0x7f080d80
+			public const int CantEditNotification = 2131234176;
+			
+			// aapt resource value: 0x7f080d81
+			public const int CantEditNotificationText = 2131234177;
+			
+			// aapt resource value: 0x7f080d82
+			public const int CaptionLabel = 2131234178;
+			
+			// aapt resource value: 0x7f080d83
+			public const int CaptionTextView = 2131234179;
+			
+			// aapt resource value: 0x7f080d84
+			public const int CardHeader = 2131234180;
+			
+			// aapt resource value: 0x7f080d85
+			public const int CardTitleTextView = 2131234181;
+			
+			// aapt resource value: 0x7f080d86
+			public const int CardTitleView = 2131234182;
+			
+			// aapt resource value: 0x7f080d87
+			public const int ChangeHighLowTextView = 2131234183;
+			
+			// aapt resource value: 0x7f080d88
+			public const int ChangeOpenedHighLowTextView = 2131234184;
+			
+			// aapt resource value: 0x7f080d89
+			public const int ChartAlertsPanelView = 2131234185;
+			
+			// aapt resource value: 0x7f080d8a
+			public const int ChartCreatePriceAlertSheetView = 2131234186;
+			
+			// aapt resource value: 0x7f080d8b
+			public const int ChartCrosshairToolsPanelView = 2131234187;
+			
+			// aapt resource value: 0x7f080d8c
+			public const int ChartDrawingToolsPanelView = 2131234188;
+			
+			// aapt resource value: 0x7f080d8d
+			public const int ChartDrawingsSheetView = 2131234189;
+			
+			// aapt resource value: 0x7f080d8e
+			public const int ChartEditPriceAlertSheetView = 2131234190;
+			
+			// aapt resource value: 0x7f080d8f
+			public const int ChartFramePeriodSheetView = 2131234191;
+			
+			// aapt resource value: 0x7f080d90
+			public const int ChartIndicatorSheetView = 2131234192;
+			
+			// aapt resource value: 0x7f080d91
+			public const int ChartMainToolsPanelView = 2131234193;
+			
+			// aapt resource value: 0x7f080d92
+			public const int ChartOptionsSheetView = 2131234194;
+			
+			// aapt resource value: 0x7f080d93
+			public const int ChartOrderToolsPanelView = 2131234195;
+			
+			// aapt resource value: 0x7f080d94
+			public const int ChartPlotTypeSheetView = 2131234196;
+			
+			// aapt resource value: 0x7f080d95
+			public const int ChartPositionToolsPanelView = 2131234197;
+			
+			// aapt resource value: 0x7f080d96
+			public const int ChartPriceAlertsToolsPanelView = 2131234198;
+			
+			// aapt resource value: 0x7f080d97
+			public const int ChartSheetView = 2131234199;
+			
+			// aapt resource value: 0x7f080d98
+			public const int ChartSymbolTradeSheetView = 2131234200;
+			
+			// aapt resource value: 0x7f080d99
+			public const int ChartToolsPanelView = 2131234201;
+			
+			// aapt resource value: 0x7f080d9a
+			public const int ChartView = 2131234202;
+			
+			// aapt resource value: 0x7f080d9b
+			public const int CheckBox = 2131234203;
+			
+			// aapt resource value: 0x7f080d9c
+			public const int CheckBoxTreeGroupView_ItemsControl = 2131234204;
+			
+			// aapt resource value: 0x7f080d9d
+			public const int CheckBoxTreeGroupView_ProgressBar = 2131234205;
+			
+			// aapt resource value: 0x7f080d9e
+			public const int CheckBoxTreeGroupView_TitleCheckBox = 2131234206;
+			
+			// aapt resource value: 0x7f080d9f
+			public const int CheckBoxTreeItemView_CheckBox = 2131234207;
+			
+			// aapt resource value: 0x7f080da0
+			public const int CheckWebOrDesktopVersionTextView = 2131234208;
+			
+			// aapt resource value: 0x7f080da1
+			public const int ClarityCanvasView = 2131234209;
+			
+			// aapt resource value: 0x7f080da2
+			public const int ClarityTextView = 2131234210;
+			
+			// aapt resource value: 0x7f080da3
+			public const int ClarityTitleTextView = 2131234211;
+			
+			// aapt resource value: 0x7f080da4
+			public const int ClickableView = 2131234212;
+			
+			// aapt resource value: 0x7f080da5
+			public const int ClientBuysSellsGroup = 2131234213;
+			
+			// aapt resource value: 0x7f080da6
+			public const int ClientBuysTitleTextView = 2131234214;
+			
+			// aapt resource value: 0x7f080da7
+			public const int ClientBuysValueTextView = 2131234215;
+			
+			// aapt resource value: 0x7f080da8
+			public const int ClientSellsTitleTextView = 2131234216;
+			
+			// aapt resource value: 0x7f080da9
+			public const int ClientSellsValueTextView = 2131234217;
+			
+			// aapt resource value: 0x7f080daa
+			public const int CloseButton = 2131234218;
+			
+			// aapt resource value: 0x7f080dab
+			public const int CloseButtonImageView = 2131234219;
+			
+			// aapt resource value: 0x7f080dac
+			public const int CloseFilteredPositionsFormView = 2131234220;
+			
+			// aapt resource value: 0x7f080dad
+			public const int ClosingPriceGroup = 2131234221;
+			
+			// aapt resource value: 0x7f080dae
+			public const int ClosingPriceSourceTextView = 2131234222;
+			
+			// aapt resource value: 0x7f080daf
+			public const int ClosingPriceTitleLabel = 2131234223;
+			
+			// aapt resource value: 0x7f080db0
+			public const int ClosingPriceValueTextView = 2131234224;
+			
+			// aapt resource value: 0x7f080db1
+			public const int ClosingTime = 2131234225;
+			
+			// aapt resource value: 0x7f080db2
+			public const int ClosingTimeTitleTextView = 2131234226;
+			
+			// aapt resource value: 0x7f080db3
+			public const int ClosingTimeValueTextView = 2131234227;
+			
+			// aapt resource value: 0x7f080db4
+			public const int ClosingUsdVolumeTitleTextView = 2131234228;
+			
+			// aapt resource value: 0x7f080db5
+			public const int ClosingUsdVolumeValueTextView = 2131234229;
+			
+			// aapt resource value: 0x7f080db6
+			public const int CloudsOfIchimokusCollectionView = 2131234230;
+			
+			// aapt resource value: 0x7f080db7
+			public const int CollapsibleFloatBoolSettingView_SettingsImageButton = 2131234231;
+			
+			// aapt resource value: 0x7f080db8
+			public const int CollapsibleFloatBoolSettingView_TitleCheckBox = 2131234232;
+			
+			// aapt resource value: 0x7f080db9
+			public const int CollectedCountTextView = 2131234233;
+			
+			// aapt resource value: 0x7f080dba
+			public const int ColorSelectionControl = 2131234234;
+			
+			// aapt resource value: 0x7f080dbb
+			public const int ColumnHeaderDistanceTextView = 2131234235;
+			
+			// aapt resource value: 0x7f080dbc
+			public const int ColumnHeaderEntryTimeTextView = 2131234236;
+			
+			// aapt resource value: 0x7f080dbd
+			public const int ColumnHeaderQuantityTextView = 2131234237;
+			
+			// aapt resource value: 0x7f080dbe
+			public const int ColumnHeaderSideTextView = 2131234238;
+			
+			// aapt resource value: 0x7f080dbf
+			public const int ColumnHeaderSymbolTextView = 2131234239;
+			
+			// aapt resource value: 0x7f080dc0
+			public const int ComboBox_arrowImageView = 2131234240;
+			
+			// aapt resource value: 0x7f080dc1
+			public const int ComboBox_bottomLine = 2131234241;
+			
+			// aapt resource value: 0x7f080dc2
+			public const int ComboBox_selectedItemContainer = 2131234242;
+			
+			// aapt resource value: 0x7f080dc3
+			public const int CommentEditText = 2131234243;
+			
+			// aapt resource value: 0x7f080dc4
+			public const int CommentTextInputLayout = 2131234244;
+			
+			// aapt resource value: 0x7f080dc5
+			public const int Commission = 2131234245;
+			
+			// aapt resource value: 0x7f080dc6
+			public const int CommissionLabel = 2131234246;
+			
+			// aapt resource value: 0x7f080dc7
+			public const int CommissionsAndFeesGroup = 2131234247;
+			
+			// aapt resource value: 0x7f080dc8
+			public const int CompletedSectionStateView = 2131234248;
+			
+			// aapt resource value: 0x7f080dc9
+			public const int ConfirmationRequiredClickArea = 2131234249;
+			
+			// aapt resource value: 0x7f080dca
+			public const int ConfirmationRequiredTextView = 2131234250;
+			
+			// aapt resource value: 0x7f080dcb
+			public const int ConnectingHeaderText = 2131234251;
+			
+			// aapt resource value: 0x7f080dcc
+			public const int ConnectionStateProgressView = 2131234252;
+			
+			// aapt resource value: 0x7f080dcd
+			public const int ConnectionStateTextView = 2131234253;
+			
+			// aapt resource value: 0x7f080dce
+			public const int ConnectionStatusView = 2131234254;
+			
+			// aapt resource value: 0x7f080dcf
+			public const int ConnectivityProgressBar = 2131234255;
+			
+			// aapt resource value: 0x7f080dd0
+			public const int ConstraintLayout = 2131234256;
+			
+			// aapt resource value: 0x7f080dd1
+			public const int ControlComboboxWithMultipleLayoutContent_ArrowImageImageView = 2131234257;
+			
+			// aapt resource value: 0x7f080dd2
+			public const int ControlComboboxWithMultipleLayoutContent_BottomLine = 2131234258;
+			
+			// aapt resource value: 0x7f080dd3
+			public const int ControlComboboxWithMultipleLayoutContent_SelectedItemContainerFrameLayout = 2131234259;
+			
+			// aapt resource value: 0x7f080dd4
+			public const int Controls_ExpectedMarginTextView = 2131234260;
+			
+			// aapt resource value: 0x7f080dd5
+			public const int Controls_SizeControlWithHeader = 2131234261;
+			
+			// aapt resource value: 0x7f080dd6
+			public const int Controls_VolumeValueTextView = 2131234262;
+			
+			// aapt resource value: 0x7f080dd7
+			public const int ConvertedHeader = 2131234263;
+			
+			// aapt resource value: 0x7f080dd8
+			public const int ConvertedValue = 2131234264;
+			
+			// aapt resource value: 0x7f080dd9
+			public const int CopyAccountTextInputLayoutDropdown = 2131234265;
+			
+			// aapt resource value: 0x7f080dda
+			public const int CopyButton = 2131234266;
+			
+			// aapt resource value: 0x7f080ddb
+			public const int CopyFollowingItemChartContainerView = 2131234267;
+			
+			// aapt resource value: 0x7f080ddc
+			public const int CopyFollowingItemContentViewIconImageView = 2131234268;
+			
+			// aapt resource value: 0x7f080ddd
+			public const int CopyFollowingItemContentViewStrategyNameTextView = 2131234269;
+			
+			// aapt resource value: 0x7f080dde
+			public const int CopyFollowingItemContentViewStrategyNameValueTextView = 2131234270;
+			
+			// aapt resource value: 0x7f080ddf
+			public const int CopyFollowingItemContentViewTimeTextView = 2131234271;
+			
+			// aapt resource value: 0x7f080de0
+			public const int CopyFollowingItemContentViewTitleTextView = 2131234272;
+			
+			// aapt resource value: 0x7f080de1
+			public const int CopyFollowingItemCopyTradingAccountIdTextView = 2131234273;
+			
+			// aapt resource value: 0x7f080de2
+			public const int CopyFollowingItemCopyTradingAccountNameTextView = 2131234274;
+			
+			// aapt resource value: 0x7f080de3
+			public const int CopyFollowingItemCurrentInvestmentNameTextView = 2131234275;
+			
+			// aapt resource value: 0x7f080de4
+			public const int CopyFollowingItemCurrentInvestmentValueTextView = 2131234276;
+			
+			// aapt resource value: 0x7f080de5
+			public const int CopyFollowingItemRoiContainerChartCanvasView = 2131234277;
+			
+			// aapt resource value: 0x7f080de6
+			public const int CopyFollowingItemRoiContainerRoiTextView = 2131234278;
+			
+			// aapt resource value: 0x7f080de7
+			public const int CopyFollowingItemRoiContainerValueTextView = 2131234279;
+			
+			// aapt resource value: 0x7f080de8
+			public const int CopyFollowingItemShowDetailsButton = 2131234280;
+			
+			// aapt resource value: 0x7f080de9
+			public const int CopyFollowingItemStartFollowingImageView = 2131234281;
+			
+			// aapt resource value: 0x7f080dea
+			public const int CopyFollowingItemViewStub = 2131234282;
+			
+			// aapt resource value: 0x7f080deb
+			public const int CopyrightTextView = 2131234283;
+			
+			// aapt resource value: 0x7f080dec
+			public const int CreateANewAccountHyperlink = 2131234284;
+			
+			// aapt resource value: 0x7f080ded
+			public const int CreateANewAccountHyperlinkView = 2131234285;
+			
+			// aapt resource value: 0x7f080dee
+			public const int CreatePriceAlertView = 2131234286;
+			
+			// aapt resource value: 0x7f080def
+			public const int CreatedTimeTitle = 2131234287;
+			
+			// aapt resource value: 0x7f080df0
+			public const int CreatedTimeValue = 2131234288;
+			
+			// aapt resource value: 0x7f080df1
+			public const int CredentialsItemView = 2131234289;
+			
+			// aapt resource value: 0x7f080df2
+			public const int CreditGroup = 2131234290;
+			
+			// aapt resource value: 0x7f080df3
+			public const int CreditHeader = 2131234291;
+			
+			// aapt resource value: 0x7f080df4
+			public const int CreditValueTextView = 2131234292;
+			
+			// aapt resource value: 0x7f080df5
+			public const int CrosshairOffImageView = 2131234293;
+			
+			// aapt resource value: 0x7f080df6
+			public const int CurrencyName = 2131234294;
+			
+			// aapt resource value: 0x7f080df7
+			public const int CurrencyNameTextView = 2131234295;
+			
+			// aapt resource value: 0x7f080df8
+			public const int CurrentQuantityTitle = 2131234296;
+			
+			// aapt resource value: 0x7f080df9
+			public const int CurrentQuantityValue = 2131234297;
+			
+			// aapt resource value: 0x7f080dfa
+			public const int CustomValueTextView = 2131234298;
+			
+			// aapt resource value: 0x7f080dfb
+			public const int Dash1 = 2131234299;
+			
+			// aapt resource value: 0x7f080dfc
+			public const int Dash2 = 2131234300;
+			
+			// aapt resource value: 0x7f080dfd
+			public const int DateTextView = 2131234301;
+			
+			// aapt resource value: 0x7f080dfe
+			public const int DateTimeLineView = 2131234302;
+			
+			// aapt resource value: 0x7f080dff
+			public const int DealDetailedQuantityTitle = 2131234303;
+			
+			// aapt resource value: 0x7f080e00
+			public const int DealDetailsDirectionTitle = 2131234304;
+			
+			// aapt resource value: 0x7f080e01
+			public const int DealDetailsTotalQuantity = 2131234305;
+			
+			// aapt resource value: 0x7f080e02
+			public const int DealDetailsVolumeContainer = 2131234306;
+			
+			// aapt resource value: 0x7f080e03
+			public const int DealDetailsVolumeTitle = 2131234307;
+			
+			// aapt resource value: 0x7f080e04
+			public const int DealDetailsVolumeValue = 2131234308;
+			
+			// aapt resource value: 0x7f080e05
+			public const int DecoratedExpandableRecyclerView = 2131234309;
+			
+			// aapt resource value: 0x7f080e06
+			public const int DecoratedNumericEditText = 2131234310;
+			
+			// aapt resource value: 0x7f080e07
+			public const int DecoratedRecyclerView = 2131234311;
+			
+			// aapt resource value: 0x7f080e08
+			public const int DecrementImageButton = 2131234312;
+			
+			// aapt resource value: 0x7f080e09
+			public const int DefaultMarginLevelsComboBox = 2131234313;
+			
+			// aapt resource value: 0x7f080e0a
+			public const int DeleteAccountItemView = 2131234314;
+			
+			// aapt resource value: 0x7f080e0b
+			public const int DeleteImageView = 2131234315;
+			
+			// aapt resource value: 0x7f080e0c
+			public const int DeletedOverlay = 2131234316;
+			
+			// aapt resource value: 0x7f080e0d
+			public const int DemoSignTextView = 2131234317;
+			
+			// aapt resource value: 0x7f080e0e
+			public const int DescriptionTextView = 2131234318;
+			
+			// aapt resource value: 0x7f080e0f
+			public const int DeviceNotificationSettingsTitleTextView = 2131234319;
+			
+			// aapt resource value: 0x7f080e10
+			public const int DeviceSettingsView = 2131234320;
+			
+			// aapt resource value: 0x7f080e11
+			public const int DeviceTitleTextView = 2131234321;
+			
+			// aapt resource value: 0x7f080e12
+			public const int DeviceValueTextView = 2131234322;
+			
+			// aapt resource value: 0x7f080e13
+			public const int DirectionImageView = 2131234323;
+			
+			// aapt resource value: 0x7f080e14
+			public const int DirectionTextView = 2131234324;
+			
+			// aapt resource value: 0x7f080e15
+			public const int DirectionTitle = 2131234325;
+			
+			// aapt resource value: 0x7f080e16
+			public const int DirectionTitleTextView = 2131234326;
+			
+			// aapt resource value: 0x7f080e17
+			public const int DirectionValue = 2131234327;
+			
+			// aapt resource value: 0x7f080e18
+			public const int DisplayAllSupportResistancesSwitch = 2131234328;
+			
+			// aapt resource value: 0x7f080e19
+			public const int DisplayAllSupportResistancesTextView = 2131234329;
+			
+			// aapt resource value: 0x7f080e1a
+			public const int DistanceMeasureOffImageView = 2131234330;
+			
+			// aapt resource value: 0x7f080e1b
+			public const int DistanceMeasureOnImageView = 2131234331;
+			
+			// aapt resource value: 0x7f080e1c
+			public const int DistanceMeasurePriceLabel = 2131234332;
+			
+			// aapt resource value: 0x7f080e1d
+			public const int DistanceMeasureTimeFrameLabel = 2131234333;
+			
+			// aapt resource value: 0x7f080e1e
+			public const int DistanceTextView = 2131234334;
+			
+			// aapt resource value: 0x7f080e1f
+			public const int DotsIndicatorControl = 2131234335;
+			
+			// aapt resource value: 0x7f080e20
+			public const int DraftSectionStateView = 2131234336;
+			
+			// aapt resource value: 0x7f080e21
+			public const int DrawingParametersMagnetTypeSelectorViewHolder_drop_down = 2131234337;
+			
+			// aapt resource value: 0x7f080e22
+			public const int DrawingParametersMagnetTypeThreeButtonsViewHolder_disable_magnet_image_view = 2131234338;
+			
+			// aapt resource value: 0x7f080e23
+			public const int DrawingParametersMagnetTypeThreeButtonsViewHolder_strong_magnet_image_view = 2131234339;
+			
+			// aapt resource value: 0x7f080e24
+			public const int DrawingParametersMagnetTypeThreeButtonsViewHolder_weak_magnet_image_view = 2131234340;
+			
+			// aapt resource value: 0x7f080e25
+			public const int DrawingParametersViewHolder_back_button = 2131234341;
+			
+			// aapt resource value: 0x7f080e26
+			public const int DrawingParametersViewHolder_color_icon_view = 2131234342;
+			
+			// aapt resource value: 0x7f080e27
+			public const int DrawingParametersViewHolder_color_row = 2131234343;
+			
+			// aapt resource value: 0x7f080e28
+			public const int DrawingParametersViewHolder_container = 2131234344;
+			
+			// aapt resource value: 0x7f080e29
+			public const int DrawingParametersViewHolder_custom_button = 2131234345;
+			
+			// aapt resource value: 0x7f080e2a
+			public const int DrawingParametersViewHolder_divider_between_back_and_colors_list = 2131234346;
+			
+			// aapt resource value: 0x7f080e2b
+			public const int DrawingParametersViewHolder_itemsContol = 2131234347;
+			
+			// aapt resource value: 0x7f080e2c
+			public const int DrawingParametersViewHolder_left_icon = 2131234348;
+			
+			// aapt resource value: 0x7f080e2d
+			public const int DrawingParametersViewHolder_right_icon = 2131234349;
+			
+			// aapt resource value: 0x7f080e2e
+			public const int DrawingParametersViewHolder_slider = 2131234350;
+			
+			// aapt resource value: 0x7f080e2f
+			public const int DrawingParametersViewHolder_underlining_view = 2131234351;
+			
+			// aapt resource value: 0x7f080e30
+			public const int DrawingsView = 2131234352;
+			
+			// aapt resource value: 0x7f080e31
+			public const int DuplicateImageView = 2131234353;
+			
+			// aapt resource value: 0x7f080e32
+			public const int EditCoordinatesImageView = 2131234354;
+			
+			// aapt resource value: 0x7f080e33
+			public const int EditImageView = 2131234355;
+			
+			// aapt resource value: 0x7f080e34
+			public const int EditLevelsImageView = 2131234356;
+			
+			// aapt resource value: 0x7f080e35
+			public const int EditText = 2131234357;
+			
+			// aapt resource value: 0x7f080e36
+			public const int EditTextSelected = 2131234358;
+			
+			// aapt resource value: 0x7f080e37
+			public const int EditText_area = 2131234359;
+			
+			// aapt resource value: 0x7f080e38
+			public const int EmailConfirmationView = 2131234360;
+			
+			// aapt resource value: 0x7f080e39
+			public const int EmailEnabledSwitch = 2131234361;
+			
+			// aapt resource value: 0x7f080e3a
+			public const int EmailInputLayout = 2131234362;
+			
+			// aapt resource value: 0x7f080e3b
+			public const int EmailOrMiriNexIdTextInputLayout = 2131234363;
+			
+			// aapt resource value: 0x7f080e3c
+			public const int EmailTextInputLayout = 2131234364;
+			
+			// aapt resource value: 0x7f080e3d
+			public const int EmailTitleTextView = 2131234365;
+			
+			// aapt resource value: 0x7f080e3e
+			public const int EmbeddedChartTopButtonsView = 2131234366;
+			
+			// aapt resource value: 0x7f080e3f
+			public const int EnableSingleTapSwitcher = 2131234367;
+			
+			// aapt resource value: 0x7f080e40
+			public const int EnableSingleTapTextView = 2131234368;
+			
+			// aapt resource value: 0x7f080e41
+			public const int EndDate = 2131234369;
+			
+			// aapt resource value: 0x7f080e42
+			public const int EntryPriceControl = 2131234370;
+			
+			// aapt resource value: 0x7f080e43
+			public const int EntryPriceGroup = 2131234371;
+			
+			// aapt resource value: 0x7f080e44
+			public const int EntryPriceSourceTextView = 2131234372;
+			
+			// aapt resource value: 0x7f080e45
+			public const int EntryPriceTextView = 2131234373;
+			
+			// aapt resource value: 0x7f080e46
+			public const int EntryPriceTitle = 2131234374;
+			
+			// aapt resource value: 0x7f080e47
+			public const int EntryPriceTitleLabel = 2131234375;
+			
+			// aapt resource value: 0x7f080e48
+			public const int EntryPriceValue = 2131234376;
+			
+			// aapt resource value: 0x7f080e49
+			public const int EntryPriceValueTextView = 2131234377;
+			
+			// aapt resource value: 0x7f080e4a
+			public const int EntryTimeTextView = 2131234378;
+			
+			// aapt resource value: 0x7f080e4b
+			public const int EnvironmentTextView = 2131234379;
+			
+			// aapt resource value: 0x7f080e4c
+			public const int EnvironmentValueTextView = 2131234380;
+			
+			// aapt resource value: 0x7f080e4d
+			public const int EquityHeader = 2131234381;
+			
+			// aapt resource value: 0x7f080e4e
+			public const int EquityTextView = 2131234382;
+			
+			// aapt resource value: 0x7f080e4f
+			public const int EquityValue = 2131234383;
+			
+			// aapt resource value: 0x7f080e50
+			public const int ErrorMessageTextView = 2131234384;
+			
+			// aapt resource value: 0x7f080e51
+			public const int ErrorSectionStateView = 2131234385;
+			
+			// aapt resource value: 0x7f080e52
+			public const int Errors = 2131234386;
+			
+			// aapt resource value: 0x7f080e53
+			public const int ErrorsView = 2131234387;
+			
+			// aapt resource value: 0x7f080e54
+			public const int ExampleTextView = 2131234388;
+			
+			// aapt resource value: 0x7f080e55
+			public const int ExecutionTimeGroup = 2131234389;
+			
+			// aapt resource value: 0x7f080e56
+			public const int ExecutionTimeTextView = 2131234390;
+			
+			// aapt resource value: 0x7f080e57
+			public const int ExecutionTimeTitleTextView = 2131234391;
+			
+			// aapt resource value: 0x7f080e58
+			public const int ExecutionTimeValueTextView = 2131234392;
+			
+			// aapt resource value: 0x7f080e59
+			public const int ExpandImageView = 2131234393;
+			
+			// aapt resource value: 0x7f080e5a
+			public const int FacebookSignInButton = 2131234394;
+			
+			// aapt resource value: 0x7f080e5b
+			public const int FavoriteStatusImageView = 2131234395;
+			
+			// aapt resource value: 0x7f080e5c
+			public const int FeedName = 2131234396;
+			
+			// aapt resource value: 0x7f080e5d
+			public const int Fees = 2131234397;
+			
+			// aapt resource value: 0x7f080e5e
+			public const int FeesTitle = 2131234398;
+			
+			// aapt resource value: 0x7f080e5f
+			public const int FeesToBeChargedTitleTextView = 2131234399;
+			
+			// aapt resource value: 0x7f080e60
+			public const int FibonacciGroup = 2131234400;
+			
+			// aapt resource value: 0x7f080e61
+			public const int FilledQuantityTitleTextView = 2131234401;
+			
+			// aapt resource value: 0x7f080e62
+			public const int FilledQuantityValueTextView = 2131234402;
+			
+			// aapt resource value: 0x7f080e63
+			public const int FilledUsdVolumeTitleTextView = 2131234403;
+			
+			// aapt resource value: 0x7f080e64
+			public const int FilledUsdVolumeValueTextView = 2131234404;
+			
+			// aapt resource value: 0x7f080e65
+			public const int FilterTextInputEditText = 2131234405;
+			
+			// aapt resource value: 0x7f080e66
+			public const int FilterTextTextInputLayout = 2131234406;
+			
+			// aapt resource value: 0x7f080e67
+			public const int FluidOnBoardingView_Id = 2131234407;
+			
+			// aapt resource value: 0x7f080e68
+			public const int ForecastPriceTextView = 2131234408;
+			
+			// aapt resource value: 0x7f080e69
+			public const int ForecastPriceTitleTextView = 2131234409;
+			
+			// aapt resource value: 0x7f080e6a
+			public const int ForgotPasswordHyperlink = 2131234410;
+			
+			// aapt resource value: 0x7f080e6b
+			public const int FreeLabelTextView = 2131234411;
+			
+			// aapt resource value: 0x7f080e6c
+			public const int FreeMarginHeaderTextView = 2131234412;
+			
+			// aapt resource value: 0x7f080e6d
+			public const int FreeMarginPageView = 2131234413;
+			
+			// aapt resource value: 0x7f080e6e
+			public const int FreeMarginTextView = 2131234414;
+			
+			// aapt resource value: 0x7f080e6f
+			public const int FromCurrentText = 2131234415;
+			
+			// aapt resource value: 0x7f080e70
+			public const int FullScreenChartDrawingCoordinatesSheetView = 2131234416;
+			
+			// aapt resource value: 0x7f080e71
+			public const int FullScreenChartDrawingDetailsSheetView = 2131234417;
+			
+			// aapt resource value: 0x7f080e72
+			public const int FullScreenChartDrawingLevelsSheetView = 2131234418;
+			
+			// aapt resource value: 0x7f080e73
+			public const int FullScreenChartPriceTimeLevelsSheetView = 2131234419;
+			
+			// aapt resource value: 0x7f080e74
+			public const int GCCollectButton = 2131234420;
+			
+			// aapt resource value: 0x7f080e75
+			public const int GenericAlertsSettingsRecyclerView = 2131234421;
+			
+			// aapt resource value: 0x7f080e76
+			public const int GoogleSignInButton = 2131234422;
+			
+			// aapt resource value: 0x7f080e77
+			public const int GrayedBackgroundView = 2131234423;
+			
+			// aapt resource value: 0x7f080e78
+			public const int GrossProfitGroup = 2131234424;
+			
+			// aapt resource value: 0x7f080e79
+			public const int GrossProfitHeader = 2131234425;
+			
+			// aapt resource value: 0x7f080e7a
+			public const int GrossProfitValueTextView = 2131234426;
+			
+			// aapt resource value: 0x7f080e7b
+			public const int GrossRealizedPLTitleLabel = 2131234427;
+			
+			// aapt resource value: 0x7f080e7c
+			public const int GrossRealizedPLValueTextView = 2131234428;
+			
+			// aapt resource value: 0x7f080e7d
+			public const int GrossUnrealizedPnLTitle = 2131234429;
+			
+			// aapt resource value: 0x7f080e7e
+			public const int GrossUnrealizedPnLValue = 2131234430;
+			
+			// aapt resource value: 0x7f080e7f
+			public const int GroupMonthlyVolumeTextView = 2131234431;
+			
+			// aapt resource value: 0x7f080e80
+			public const int GuaranteedStopLossCheckBox = 2131234432;
+			
+			// aapt resource value: 0x7f080e81
+			public const int HeaderTextView = 2131234433;
+			
+			// aapt resource value: 0x7f080e82
+			public const int HintTextView = 2131234434;
+			
+			// aapt resource value: 0x7f080e83
+			public const int HorizontalGridLines = 2131234435;
+			
+			// aapt resource value: 0x7f080e84
+			public const int HorizontalIconButtonsView = 2131234436;
+			
+			// aapt resource value: 0x7f080e85
+			public const int HtmlTextView = 2131234437;
+			
+			// aapt resource value: 0x7f080e86
+			public const int HtmlTextViewExpandableContainer = 2131234438;
+			
+			// aapt resource value: 0x7f080e87
+			public const int IconButton = 2131234439;
+			
+			// aapt resource value: 0x7f080e88
+			public const int IconImageView = 2131234440;
+			
+			// aapt resource value: 0x7f080e89
+			public const int IconLayout = 2131234441;
+			
+			// aapt resource value: 0x7f080e8a
+			public const int IconView = 2131234442;
+			
+			// aapt resource value: 0x7f080e8b
+			public const int IdentifiedTimeTextView = 2131234443;
+			
+			// aapt resource value: 0x7f080e8c
+			public const int IdentifiedTimeTitleTextView = 2131234444;
+			
+			// aapt resource value: 0x7f080e8d
+			public const int ImageProgressBar = 2131234445;
+			
+			// aapt resource value: 0x7f080e8e
+			public const int ImageView = 2131234446;
+			
+			// aapt resource value: 0x7f080e8f
+			public const int IncrementImageButton = 2131234447;
+			
+			// aapt resource value: 0x7f080e90
+			public const int IncrementableNumericControl = 2131234448;
+			
+			// aapt resource value: 0x7f080e91
+			public const int IndicatorLinesView = 2131234449;
+			
+			// aapt resource value: 0x7f080e92
+			public const int InfoButton = 2131234450;
+			
+			// aapt resource value: 0x7f080e93
+			public const int InfoImageView = 2131234451;
+			
+			// aapt resource value: 0x7f080e94
+			public const int InfoManagementFeeButton = 2131234452;
+			
+			// aapt resource value: 0x7f080e95
+			public const int InfoPerformanceFeeButton = 2131234453;
+			
+			// aapt resource value: 0x7f080e96
+			public const int InfoRemoveFundsButton = 2131234454;
+			
+			// aapt resource value: 0x7f080e97
+			public const int InfoRemoveFundsWarningButton = 2131234455;
+			
+			// aapt resource value: 0x7f080e98
+			public const int InfoTextView = 2131234456;
+			
+			// aapt resource value: 0x7f080e99
+			public const int InformationTextView = 2131234457;
+			
+			// aapt resource value: 0x7f080e9a
+			public const int InitialTrendCanvasView = 2131234458;
+			
+			// aapt resource value: 0x7f080e9b
+			public const int InitialTrendNaTextView = 2131234459;
+			
+			// aapt resource value: 0x7f080e9c
+			public const int InitialTrendTitleTextView = 2131234460;
+			
+			// aapt resource value: 0x7f080e9d
+			public const int IntervalTextView = 2131234461;
+			
+			// aapt resource value: 0x7f080e9e
+			public const int IntervalTitleTextView = 2131234462;
+			
+			// aapt resource value: 0x7f080e9f
+			public const int InvertedAskTitleTextView = 2131234463;
+			
+			// aapt resource value: 0x7f080ea0
+			public const int InvertedBidTitleTextView = 2131234464;
+			
+			// aapt resource value: 0x7f080ea1
+			public const int InvertedRateTitleTextView = 2131234465;
+			
+			// aapt resource value: 0x7f080ea2
+			public const int InvertedRateView = 2131234466;
+			
+			// aapt resource value: 0x7f080ea3
+			public const int InvestorTextView = 2131234467;
+			
+			// aapt resource value: 0x7f080ea4
+			public const int InvestorValueView = 2131234468;
+			
+			// aapt resource value: 0x7f080ea5
+			public const int IpAddressTitleTextView = 2131234469;
+			
+			// aapt resource value: 0x7f080ea6
+			public const int IpAddressValueTextView = 2131234470;
+			
+			// aapt resource value: 0x7f080ea7
+			public const int IsStopLossCheckBox = 2131234471;
+			
+			// aapt resource value: 0x7f080ea8
+			public const int KeepMeLoggedInCheckBox = 2131234472;
+			
+			// aapt resource value: 0x7f080ea9
+			public const int KeyLevelGroup = 2131234473;
+			
+			// aapt resource value: 0x7f080eaa
+			public const int LargestLosingTrade = 2131234474;
+			
+			// aapt resource value: 0x7f080eab
+			public const int LargestLosingTradeCurrency = 2131234475;
+			
+			// aapt resource value: 0x7f080eac
+			public const int LargestLosingTradeLabel = 2131234476;
+			
+			// aapt resource value: 0x7f080ead
+			public const int LargestWinningTrade = 2131234477;
+			
+			// aapt resource value: 0x7f080eae
+			public const int LargestWinningTradeCurrency = 2131234478;
+			
+			// aapt resource value: 0x7f080eaf
+			public const int LargestWinningTradeLabel = 2131234479;
+			
+			// aapt resource value: 0x7f080eb0
+			public const int LastModifiedTitle = 2131234480;
+			
+			// aapt resource value: 0x7f080eb1
+			public const int LastModifiedValue = 2131234481;
+			
+			// aapt resource value: 0x7f080eb2
+			public const int Layout = 2131234482;
+			
+			// aapt resource value: 0x7f080eb3
+			public const int LeftClickableArea = 2131234483;
+			
+			// aapt resource value: 0x7f080eb4
+			public const int LengthTextView = 2131234484;
+			
+			// aapt resource value: 0x7f080eb5
+			public const int LengthTitleTextView = 2131234485;
+			
+			// aapt resource value: 0x7f080eb6
+			public const int LimitRangePipsTextView = 2131234486;
+			
+			// aapt resource value: 0x7f080eb7
+			public const int LimitRangeStepperControl = 2131234487;
+			
+			// aapt resource value: 0x7f080eb8
+			public const int LimitRangeTitleTextView = 2131234488;
+			
+			// aapt resource value: 0x7f080eb9
+			public const int LimitStopPendingOrderTabFragment_ChangeHighLowTextView = 2131234489;
+			
+			// aapt resource value: 0x7f080eba
+			public const int LinkLabel = 2131234490;
+			
+			// aapt resource value: 0x7f080ebb
+			public const int LinkTextView = 2131234491;
+			
+			// aapt resource value: 0x7f080ebc
+			public const int LinkedTraderAccountDetails = 2131234492;
+			
+			// aapt resource value: 0x7f080ebd
+			public const int LinkedTraderAccountLogin = 2131234493;
+			
+			// aapt resource value: 0x7f080ebe
+			public const int LiveSignTextView = 2131234494;
+			
+			// aapt resource value: 0x7f080ebf
+			public const int LocationTitleTextView = 2131234495;
+			
+			// aapt resource value: 0x7f080ec0
+			public const int LocationValueTextView = 2131234496;
+			
+			// aapt resource value: 0x7f080ec1
+			public const int LockImageView = 2131234497;
+			
+			// aapt resource value: 0x7f080ec2
+			public const int LogInHyperlink = 2131234498;
+			
+			// aapt resource value: 0x7f080ec3
+			public const int LoginButton = 2131234499;
+			
+			// aapt resource value: 0x7f080ec4
+			public const int LoginFormLayout = 2131234500;
+			
+			// aapt resource value: 0x7f080ec5
+			public const int LogoImageView = 2131234501;
+			
+			// aapt resource value: 0x7f080ec6
+			public const int LosingCheckBox = 2131234502;
+			
+			// aapt resource value: 0x7f080ec7
+			public const int LosingTrades = 2131234503;
+			
+			// aapt resource value: 0x7f080ec8
+			public const int LosingTradesLabel = 2131234504;
+			
+			// aapt resource value: 0x7f080ec9
+			public const int LotsDirectionValueTextView = 2131234505;
+			
+			// aapt resource value: 0x7f080eca
+			public const int LotsDirectionValueTitleLabel = 2131234506;
+			
+			// aapt resource value: 0x7f080ecb
+			public const int LowestCommissionsTextView = 2131234507;
+			
+			// aapt resource value: 0x7f080ecc
+			public const int MainContainer = 2131234508;
+			
+			// aapt resource value: 0x7f080ecd
+			public const int MainPanel_ActiveDragLayer = 2131234509;
+			
+			// aapt resource value: 0x7f080ece
+			public const int MainPanel_AskLineView = 2131234510;
+			
+			// aapt resource value: 0x7f080ecf
+			public const int MainPanel_BbspTargetLevelCollection = 2131234511;
+			
+			// aapt resource value: 0x7f080ed0
+			public const int MainPanel_BidLineView = 2131234512;
+			
+			// aapt resource value: 0x7f080ed1
+			public const int MainPanel_CrosshairToolView = 2131234513;
+			
+			// aapt resource value: 0x7f080ed2
+			public const int MainPanel_DrawingsAnchorView = 2131234514;
+			
+			// aapt resource value: 0x7f080ed3
+			public const int MainPanel_HangingTrendBarRequestsWarningImageHolderView = 2131234515;
+			
+			// aapt resource value: 0x7f080ed4
+			public const int MainPanel_LimitTradesCountWarningImageHolderView = 2131234516;
+			
+			// aapt resource value: 0x7f080ed5
+			public const int MainPanel_ScrollToTheLastPositionImageView = 2131234517;
+			
+			// aapt resource value: 0x7f080ed6
+			public const int MainPanel_Trades = 2131234518;
+			
+			// aapt resource value: 0x7f080ed7
+			public const int MainPanel_TradingCentralTargetLevelCollection = 2131234519;
+			
+			// aapt resource value: 0x7f080ed8
+			public const int MainPanel_XAxis = 2131234520;
+			
+			// aapt resource value: 0x7f080ed9
+			public const int MainPanel_XAxisSeparator = 2131234521;
+			
+			// aapt resource value: 0x7f080eda
+			public const int MainPanel_YAxis = 2131234522;
+			
+			// aapt resource value: 0x7f080edb
+			public const int MainPanel_YAxisSeparator = 2131234523;
+			
+			// aapt resource value: 0x7f080edc
+			public const int ManageAccountsGroup = 2131234524;
+			
+			// aapt resource value: 0x7f080edd
+			public const int ManageSessionsButton = 2131234525;
+			
+			// aapt resource value: 0x7f080ede
+			public const int ManagedMemoryTextView = 2131234526;
+			
+			// aapt resource value: 0x7f080edf
+			public const int ManagementFeeLabelTextView = 2131234527;
+			
+			// aapt resource value: 0x7f080ee0
+			public const int ManagementFeeTitle = 2131234528;
+			
+			// aapt resource value: 0x7f080ee1
+			public const int ManagementFeeValue = 2131234529;
+			
+			// aapt resource value: 0x7f080ee2
+			public const int ManagementFeeValueString = 2131234530;
+			
+			// aapt resource value: 0x7f080ee3
+			public const int ManagementFeeValueTextView = 2131234531;
+			
+			// aapt resource value: 0x7f080ee4
+			public const int MapContainer = 2131234532;
+			
+			// aapt resource value: 0x7f080ee5
+			public const int MarginCallSettingsRecyclerView = 2131234533;
+			
+			// aapt resource value: 0x7f080ee6
+			public const int MarginCallsTitleTextView = 2131234534;
+			
+			// aapt resource value: 0x7f080ee7
+			public const int MarginHeaderTextView = 2131234535;
+			
+			// aapt resource value: 0x7f080ee8
+			public const int MarginLevelHeaderTextView = 2131234536;
+			
+			// aapt resource value: 0x7f080ee9
+			public const int MarginLevelTextView = 2131234537;
+			
+			// aapt resource value: 0x7f080eea
+			public const int MarginTextView = 2131234538;
+			
+			// aapt resource value: 0x7f080eeb
+			public const int MarketDepthItemList = 2131234539;
+			
+			// aapt resource value: 0x7f080eec
+			public const int MarketDepthNoAvailableData = 2131234540;
+			
+			// aapt resource value: 0x7f080eed
+			public const int MarketHeaderAskDepthPrice = 2131234541;
+			
+			// aapt resource value: 0x7f080eee
+			public const int MarketHeaderAskDepthVolume = 2131234542;
+			
+			// aapt resource value: 0x7f080eef
+			public const int MarketHeaderBidDepthPrice = 2131234543;
+			
+			// aapt resource value: 0x7f080ef0
+			public const int MarketHeaderBidDepthVolume = 2131234544;
+			
+			// aapt resource value: 0x7f080ef1
+			public const int MarketItemAskDepthPrice = 2131234545;
+			
+			// aapt resource value: 0x7f080ef2
+			public const int MarketItemAskDepthVolume = 2131234546;
+			
+			// aapt resource value: 0x7f080ef3
+			public const int MarketItemAskPercentageLine = 2131234547;
+			
+			// aapt resource value: 0x7f080ef4
+			public const int MarketItemAskPercentageLineWrapper = 2131234548;
+			
+			// aapt resource value: 0x7f080ef5
+			public const int MarketItemBidDepthPrice = 2131234549;
+			
+			// aapt resource value: 0x7f080ef6
+			public const int MarketItemBidDepthVolume = 2131234550;
+			
+			// aapt resource value: 0x7f080ef7
+			public const int MarketItemBidPercentageLine = 2131234551;
+			
+			// aapt resource value: 0x7f080ef8
+			public const int MarketItemBidPercentageLineWrapper = 2131234552;
+			
+			// aapt resource value: 0x7f080ef9
+			public const int MarketRangeControl = 2131234553;
+			
+			// aapt resource value: 0x7f080efa
+			public const int MatchingTimeGroup = 2131234554;
+			
+			// aapt resource value: 0x7f080efb
+			public const int MatchingTimeTitleTextView = 2131234555;
+			
+			// aapt resource value: 0x7f080efc
+			public const int MatchingTimeValueTextView = 2131234556;
+			
+			// aapt resource value: 0x7f080efd
+			public const int MaterialCardView = 2131234557;
+			
+			// aapt resource value: 0x7f080efe
+			public const int MaterialSpinner = 2131234558;
+			
+			// aapt resource value: 0x7f080eff
+			public const int MaxDrawdown = 2131234559;
+			
+			// aapt resource value: 0x7f080f00
+			public const int MaxDrawdownLabel = 2131234560;
+			
+			// aapt resource value: 0x7f080f01
+			public const int MemoryMonitorChartCanvasView = 2131234561;
+			
+			// aapt resource value: 0x7f080f02
+			public const int MemoryTrackingObjectsCountTextView = 2131234562;
+			
+			// aapt resource value: 0x7f080f03
+			public const int MidClickableArea = 2131234563;
+			
+			// aapt resource value: 0x7f080f04
+			public const int MinInvCurrencyTextView = 2131234564;
+			
+			// aapt resource value: 0x7f080f05
+			public const int MinInvLabelTextView = 2131234565;
+			
+			// aapt resource value: 0x7f080f06
+			public const int MinInvValueTextView = 2131234566;
+			
+			// aapt resource value: 0x7f080f07
+			public const int MinInvestmentTitle = 2131234567;
+			
+			// aapt resource value: 0x7f080f08
+			public const int MinInvestmentValue = 2131234568;
+			
+			// aapt resource value: 0x7f080f09
+			public const int MinimalInvestmentTitle = 2131234569;
+			
+			// aapt resource value: 0x7f080f0a
+			public const int MinimalInvestmentValue = 2131234570;
+			
+			// aapt resource value: 0x7f080f0b
+			public const int MonthlyVolumeTextView = 2131234571;
+			
+			// aapt resource value: 0x7f080f0c
+			public const int NavigateToStrategyButton = 2131234572;
+			
+			// aapt resource value: 0x7f080f0d
+			public const int NestedScrollView = 2131234573;
+			
+			// aapt resource value: 0x7f080f0e
+			public const int NetPlTextView = 2131234574;
+			
+			// aapt resource value: 0x7f080f0f
+			public const int NetProfit = 2131234575;
+			
+			// aapt resource value: 0x7f080f10
+			public const int NetProfitCurrency = 2131234576;
+			
+			// aapt resource value: 0x7f080f11
+			public const int NetProfitHeader = 2131234577;
+			
+			// aapt resource value: 0x7f080f12
+			public const int NetProfitLabel = 2131234578;
+			
+			// aapt resource value: 0x7f080f13
+			public const int NetProfitValueTextView = 2131234579;
+			
+			// aapt resource value: 0x7f080f14
+			public const int NetRealizedPLTitleLabel = 2131234580;
+			
+			// aapt resource value: 0x7f080f15
+			public const int NetRealizedPLValueTextView = 2131234581;
+			
+			// aapt resource value: 0x7f080f16
+			public const int NetUnealizedPnLTitle = 2131234582;
+			
+			// aapt resource value: 0x7f080f17
+			public const int NetUnrealizedPnLValue = 2131234583;
+			
+			// aapt resource value: 0x7f080f18
+			public const int NewOrderBottomControl = 2131234584;
+			
+			// aapt resource value: 0x7f080f19
+			public const int NewStopLimitPendingOrderTabFragment_BidAskTextView = 2131234585;
+			
+			// aapt resource value: 0x7f080f1a
+			public const int NewStopLimitPendingOrderTabFragment_BuyButton = 2131234586;
+			
+			// aapt resource value: 0x7f080f1b
+			public const int NewStopLimitPendingOrderTabFragment_CommentTextInputLayout = 2131234587;
+			
+			// aapt resource value: 0x7f080f1c
+			public const int NewStopLimitPendingOrderTabFragment_EntryPriceControl = 2131234588;
+			
+			// aapt resource value: 0x7f080f1d
+			public const int NewStopLimitPendingOrderTabFragment_LimitRangeNumericControl = 2131234589;
+			
+			// aapt resource value: 0x7f080f1e
+			public const int NewStopLimitPendingOrderTabFragment_PendingOrderExpiryControl = 2131234590;
+			
+			// aapt resource value: 0x7f080f1f
+			public const int NewStopLimitPendingOrderTabFragment_SellButton = 2131234591;
+			
+			// aapt resource value: 0x7f080f20
+			public const int NewStopLimitPendingOrderTabFragment_ShareOrderButton = 2131234592;
+			
+			// aapt resource value: 0x7f080f21
+			public const int NewStopLimitPendingOrderTabFragment_SizeWithExpectedMarginControl = 2131234593;
+			
+			// aapt resource value: 0x7f080f22
+			public const int NewStopLimitPendingOrderTabFragment_StickyButton = 2131234594;
+			
+			// aapt resource value: 0x7f080f23
+			public const int NewStopLimitPendingOrderTabFragment_StopLossControl = 2131234595;
+			
+			// aapt resource value: 0x7f080f24
+			public const int NewStopLimitPendingOrderTabFragment_SymbolSelector = 2131234596;
+			
+			// aapt resource value: 0x7f080f25
+			public const int NewStopLimitPendingOrderTabFragment_TakeProfitControl = 2131234597;
+			
+			// aapt resource value: 0x7f080f26
+			public const int NewsInfoView = 2131234598;
+			
+			// aapt resource value: 0x7f080f27
+			public const int NewsRecyclerView = 2131234599;
+			
+			// aapt resource value: 0x7f080f28
+			public const int NoEventImageView = 2131234600;
+			
+			// aapt resource value: 0x7f080f29
+			public const int NoEventTextView = 2131234601;
+			
+			// aapt resource value: 0x7f080f2a
+			public const int NoRadioButton = 2131234602;
+			
+			// aapt resource value: 0x7f080f2b
+			public const int NoStrategiesFoundTextView = 2131234603;
+			
+			// aapt resource value: 0x7f080f2c
+			public const int NonAggregatedPositionsRecyclerView = 2131234604;
+			
+			// aapt resource value: 0x7f080f2d
+			public const int NoteTextView = 2131234605;
+			
+			// aapt resource value: 0x7f080f2e
+			public const int NotificationsItemView = 2131234606;
+			
+			// aapt resource value: 0x7f080f2f
+			public const int OpeningDirectionValueTextView = 2131234607;
+			
+			// aapt resource value: 0x7f080f30
+			public const int OpeningDirectionValueTitleLabel = 2131234608;
+			
+			// aapt resource value: 0x7f080f31
+			public const int OpeningPriceGroup = 2131234609;
+			
+			// aapt resource value: 0x7f080f32
+			public const int OpeningPriceTitleLabel = 2131234610;
+			
+			// aapt resource value: 0x7f080f33
+			public const int OpeningPriceValueTextView = 2131234611;
+			
+			// aapt resource value: 0x7f080f34
+			public const int OpeningQuantityTitleTextView = 2131234612;
+			
+			// aapt resource value: 0x7f080f35
+			public const int OpeningQuantityValueTextView = 2131234613;
+			
+			// aapt resource value: 0x7f080f36
+			public const int OpeningTime = 2131234614;
+			
+			// aapt resource value: 0x7f080f37
+			public const int OpeningTimeTitleTextView = 2131234615;
+			
+			// aapt resource value: 0x7f080f38
+			public const int OpeningTimeValueTextView = 2131234616;
+			
+			// aapt resource value: 0x7f080f39
+			public const int OppositeClosingPriceValueTextView = 2131234617;
+			
+			// aapt resource value: 0x7f080f3a
+			public const int OppositeEntryPriceValueTextView = 2131234618;
+			
+			// aapt resource value: 0x7f080f3b
+			public const int OppositeSpotPriceValueTextView = 2131234619;
+			
+			// aapt resource value: 0x7f080f3c
+			public const int OptionsSelector = 2131234620;
+			
+			// aapt resource value: 0x7f080f3d
+			public const int OrContinueWithTextView = 2131234621;
+			
+			// aapt resource value: 0x7f080f3e
+			public const int OrderInfoTextView = 2131234622;
+			
+			// aapt resource value: 0x7f080f3f
+			public const int OrdersPlaceholder = 2131234623;
+			
+			// aapt resource value: 0x7f080f40
+			public const int OrdersView = 2131234624;
+			
+			// aapt resource value: 0x7f080f41
+			public const int OwnVolumeTextView = 2131234625;
+			
+			// aapt resource value: 0x7f080f42
+			public const int PanelTitleListView = 2131234626;
+			
+			// aapt resource value: 0x7f080f43
+			public const int ParametersHorizontalItemsControl = 2131234627;
+			
+			// aapt resource value: 0x7f080f44
+			public const int ParentAccountDetailsTextView = 2131234628;
+			
+			// aapt resource value: 0x7f080f45
+			public const int PartnerAccountTextView = 2131234629;
+			
+			// aapt resource value: 0x7f080f46
+			public const int PartnerHistoryRecyclerView = 2131234630;
+			
+			// aapt resource value: 0x7f080f47
+			public const int PasswordTextInputLayout = 2131234631;
+			
+			// aapt resource value: 0x7f080f48
+			public const int PatternTextView = 2131234632;
+			
+			// aapt resource value: 0x7f080f49
+			public const int PatternTitleTextView = 2131234633;
+			
+			// aapt resource value: 0x7f080f4a
+			public const int PendingOrderAskTextLabel = 2131234634;
+			
+			// aapt resource value: 0x7f080f4b
+			public const int PendingOrderAskValue = 2131234635;
+			
+			// aapt resource value: 0x7f080f4c
+			public const int PendingOrderBidTextLabel = 2131234636;
+			
+			// aapt resource value: 0x7f080f4d
+			public const int PendingOrderBidValue = 2131234637;
+			
+			// aapt resource value: 0x7f080f4e
+			public const int PendingOrderBuyButton = 2131234638;
+			
+			// aapt resource value: 0x7f080f4f
+			public const int PendingOrderExpiryControl = 2131234639;
+			
+			// aapt resource value: 0x7f080f50
+			public const int PendingOrderExpiryControlControl = 2131234640;
+			
+			// aapt resource value: 0x7f080f51
+			public const int PendingOrderHighText = 2131234641;
+			
+			// aapt resource value: 0x7f080f52
+			public const int PendingOrderLowText = 2131234642;
+			
+			// aapt resource value: 0x7f080f53
+			public const int PendingOrderSellButton = 2131234643;
+			
+			// aapt resource value: 0x7f080f54
+			public const int PendingOrderSizeControl = 2131234644;
+			
+			// aapt resource value: 0x7f080f55
+			public const int PendingOrderSpreadText = 2131234645;
+			
+			// aapt resource value: 0x7f080f56
+			public const int PerformanceFeeLabelTextView = 2131234646;
+			
+			// aapt resource value: 0x7f080f57
+			public const int PerformanceFeeTitle = 2131234647;
+			
+			// aapt resource value: 0x7f080f58
+			public const int PerformanceFeeValue = 2131234648;
+			
+			// aapt resource value: 0x7f080f59
+			public const int PerformanceFeeValueString = 2131234649;
+			
+			// aapt resource value: 0x7f080f5a
+			public const int PerformanceFeeValueTextView = 2131234650;
+			
+			// aapt resource value: 0x7f080f5b
+			public const int PeriodSeparators = 2131234651;
+			
+			// aapt resource value: 0x7f080f5c
+			public const int PlaceOrderButton = 2131234652;
+			
+			// aapt resource value: 0x7f080f5d
+			public const int PlainTextTitle = 2131234653;
+			
+			// aapt resource value: 0x7f080f5e
+			public const int PnL = 2131234654;
+			
+			// aapt resource value: 0x7f080f5f
+			public const int PositionIdTitle = 2131234655;
+			
+			// aapt resource value: 0x7f080f60
+			public const int PositionIdValue = 2131234656;
+			
+			// aapt resource value: 0x7f080f61
+			public const int PriceLineView = 2131234657;
+			
+			// aapt resource value: 0x7f080f62
+			public const int PriceSymmetryCanvasView = 2131234658;
+			
+			// aapt resource value: 0x7f080f63
+			public const int PriceSymmetryTextView = 2131234659;
+			
+			// aapt resource value: 0x7f080f64
+			public const int PriceSymmetryTitleTextView = 2131234660;
+			
+			// aapt resource value: 0x7f080f65
+			public const int PriceTitleLabel = 2131234661;
+			
+			// aapt resource value: 0x7f080f66
+			public const int PrivacyPolicyHyperlinkView = 2131234662;
+			
+			// aapt resource value: 0x7f080f67
+			public const int PrivacyPolicyTextView = 2131234663;
+			
+			// aapt resource value: 0x7f080f68
+			public const int ProductNameTextView = 2131234664;
+			
+			// aapt resource value: 0x7f080f69
+			public const int ProfileItemView = 2131234665;
+			
+			// aapt resource value: 0x7f080f6a
+			public const int ProfitFactor = 2131234666;
+			
+			// aapt resource value: 0x7f080f6b
+			public const int ProfitFactorLabel = 2131234667;
+			
+			// aapt resource value: 0x7f080f6c
+			public const int ProfitableCheckBox = 2131234668;
+			
+			// aapt resource value: 0x7f080f6d
+			public const int Progress = 2131234669;
+			
+			// aapt resource value: 0x7f080f6e
+			public const int ProgressBar = 2131234670;
+			
+			// aapt resource value: 0x7f080f6f
+			public const int ProgressBarArea = 2131234671;
+			
+			// aapt resource value: 0x7f080f70
+			public const int PropertiesContainer = 2131234672;
+			
+			// aapt resource value: 0x7f080f71
+			public const int PropertiesListView = 2131234673;
+			
+			// aapt resource value: 0x7f080f72
+			public const int PropertyValueTextInput = 2131234674;
+			
+			// aapt resource value: 0x7f080f73
+			public const int PushEnabledSwitch = 2131234675;
+			
+			// aapt resource value: 0x7f080f74
+			public const int PushTextView = 2131234676;
+			
+			// aapt resource value: 0x7f080f75
+			public const int QualityCanvasView = 2131234677;
+			
+			// aapt resource value: 0x7f080f76
+			public const int QualityNaTextView = 2131234678;
+			
+			// aapt resource value: 0x7f080f77
+			public const int QualityTextView = 2131234679;
+			
+			// aapt resource value: 0x7f080f78
+			public const int QualityTitleTextView = 2131234680;
+			
+			// aapt resource value: 0x7f080f79
+			public const int QuantityTextView = 2131234681;
+			
+			// aapt resource value: 0x7f080f7a
+			public const int QuickTradeModeAgreementTextView = 2131234682;
+			
+			// aapt resource value: 0x7f080f7b
+			public const int QuickTradeModeDescription = 2131234683;
+			
+			// aapt resource value: 0x7f080f7c
+			public const int QuickTradeModeDisclaimerImageView = 2131234684;
+			
+			// aapt resource value: 0x7f080f7d
+			public const int QuickTradeModeDisclaimerTextView = 2131234685;
+			
+			// aapt resource value: 0x7f080f7e
+			public const int QuickTradeModeGroup = 2131234686;
+			
+			// aapt resource value: 0x7f080f7f
+			public const int RankCommissionTextView = 2131234687;
+			
+			// aapt resource value: 0x7f080f80
+			public const int RankNameTextView = 2131234688;
+			
+			// aapt resource value: 0x7f080f81
+			public const int RankSelectedImageView = 2131234689;
+			
+			// aapt resource value: 0x7f080f82
+			public const int RatioHeader = 2131234690;
+			
+			// aapt resource value: 0x7f080f83
+			public const int RatioValue = 2131234691;
+			
+			// aapt resource value: 0x7f080f84
+			public const int RealizedBrokerCommissionTitleLabel = 2131234692;
+			
+			// aapt resource value: 0x7f080f85
+			public const int RealizedBrokerCommissionValueTextView = 2131234693;
+			
+			// aapt resource value: 0x7f080f86
+			public const int RealizedCurrencyConversionFeeTitleLabel = 2131234694;
+			
+			// aapt resource value: 0x7f080f87
+			public const int RealizedCurrencyConversionFeeValueTextView = 2131234695;
+			
+			// aapt resource value: 0x7f080f88
+			public const int RealizedMirroringCommissionTitleLabel = 2131234696;
+			
+			// aapt resource value: 0x7f080f89
+			public const int RealizedMirroringCommissionValueTextView = 2131234697;
+			
+			// aapt resource value: 0x7f080f8a
+			public const int RealizedPartnerCommissionTitleLabel = 2131234698;
+			
+			// aapt resource value: 0x7f080f8b
+			public const int RealizedPartnerCommissionValueTextView = 2131234699;
+			
+			// aapt resource value: 0x7f080f8c
+			public const int RealizedSwapsGroup = 2131234700;
+			
+			// aapt resource value: 0x7f080f8d
+			public const int RealizedSwapsTitleLabel = 2131234701;
+			
+			// aapt resource value: 0x7f080f8e
+			public const int RealizedSwapsValueTextView = 2131234702;
+			
+			// aapt resource value: 0x7f080f8f
+			public const int RecordToggleButton = 2131234703;
+			
+			// aapt resource value: 0x7f080f90
+			public const int RecordingPlaceholderTextView = 2131234704;
+			
+			// aapt resource value: 0x7f080f91
+			public const int RecyclerView = 2131234705;
+			
+			// aapt resource value: 0x7f080f92
+			public const int ReferTabView_RequestButton = 2131234706;
+			
+			// aapt resource value: 0x7f080f93
+			public const int ReferTabView_RequestDescriptionLabel = 2131234707;
+			
+			// aapt resource value: 0x7f080f94
+			public const int ReferralsRecyclerView = 2131234708;
+			
+			// aapt resource value: 0x7f080f95
+			public const int Remove10TicksFromMemoryTrackingObjectsDataButton = 2131234709;
+			
+			// aapt resource value: 0x7f080f96
+			public const int RemoveAmountNumericControl = 2131234710;
+			
+			// aapt resource value: 0x7f080f97
+			public const int RemoveImageView = 2131234711;
+			
+			// aapt resource value: 0x7f080f98
+			public const int ReportButton = 2131234712;
+			
+			// aapt resource value: 0x7f080f99
+			public const int RequestedQuantityTitleTextView = 2131234713;
+			
+			// aapt resource value: 0x7f080f9a
+			public const int RequestedQuantityValueTextView = 2131234714;
+			
+			// aapt resource value: 0x7f080f9b
+			public const int ResetTrafficButton = 2131234715;
+			
+			// aapt resource value: 0x7f080f9c
+			public const int ResistanceLevelTextView = 2131234716;
+			
+			// aapt resource value: 0x7f080f9d
+			public const int ResistanceLevelTitleTextView = 2131234717;
+			
+			// aapt resource value: 0x7f080f9e
+			public const int RestartCopyingButton = 2131234718;
+			
+			// aapt resource value: 0x7f080f9f
+			public const int ResultsAndFeesTitleLabel = 2131234719;
+			
+			// aapt resource value: 0x7f080fa0
+			public const int RewardTextView = 2131234720;
+			
+			// aapt resource value: 0x7f080fa1
+			public const int RightClickableArea = 2131234721;
+			
+			// aapt resource value: 0x7f080fa2
+			public const int RoiTextView = 2131234722;
+			
+			// aapt resource value: 0x7f080fa3
+			public const int RoiValueTextView = 2131234723;
+			
+			// aapt resource value: 0x7f080fa4
+			public const int RotateClockwiseImageView = 2131234724;
+			
+			// aapt resource value: 0x7f080fa5
+			public const int RotateCounterclockwiseImageView = 2131234725;
+			
+			// aapt resource value: 0x7f080fa6
+			public const int SearchPanelView = 2131234726;
+			
+			// aapt resource value: 0x7f080fa7
+			public const int SecondLevelVolumeTextView = 2131234727;
+			
+			// aapt resource value: 0x7f080fa8
+			public const int SectionNumberTextView = 2131234728;
+			
+			// aapt resource value: 0x7f080fa9
+			public const int SeeMoreButton = 2131234729;
+			
+			// aapt resource value: 0x7f080faa
+			public const int SelectLanguageControl = 2131234730;
+			
+			// aapt resource value: 0x7f080fab
+			public const int SelectedAutochartistAndCountTextView = 2131234731;
+			
+			// aapt resource value: 0x7f080fac
+			public const int SelectedColorView = 2131234732;
+			
+			// aapt resource value: 0x7f080fad
+			public const int SelectedParameterDecoratedRecyclerView = 2131234733;
+			
+			// aapt resource value: 0x7f080fae
+			public const int SellButton = 2131234734;
+			
+			// aapt resource value: 0x7f080faf
+			public const int SellCheckBox = 2131234735;
+			
+			// aapt resource value: 0x7f080fb0
+			public const int SendButton = 2131234736;
+			
+			// aapt resource value: 0x7f080fb1
+			public const int SendConfirmationLinkButton = 2131234737;
+			
+			// aapt resource value: 0x7f080fb2
+			public const int Separator = 2131234738;
+			
+			// aapt resource value: 0x7f080fb3
+			public const int SettingsButton = 2131234739;
+			
+			// aapt resource value: 0x7f080fb4
+			public const int ShareButton = 2131234740;
+			
+			// aapt resource value: 0x7f080fb5
+			public const int ShareOrderButton = 2131234741;
+			
+			// aapt resource value: 0x7f080fb6
+			public const int ShareTextView = 2131234742;
+			
+			// aapt resource value: 0x7f080fb7
+			public const int SharpeRatio = 2131234743;
+			
+			// aapt resource value: 0x7f080fb8
+			public const int SharpeRatioLabel = 2131234744;
+			
+			// aapt resource value: 0x7f080fb9
+			public const int ShowCopyrightImageButton = 2131234745;
+			
+			// aapt resource value: 0x7f080fba
+			public const int ShowDetailsImageView = 2131234746;
+			
+			// aapt resource value: 0x7f080fbb
+			public const int Side = 2131234747;
+			
+			// aapt resource value: 0x7f080fbc
+			public const int SignInTimeTitleTextView = 2131234748;
+			
+			// aapt resource value: 0x7f080fbd
+			public const int SignInTimeValueTextView = 2131234749;
+			
+			// aapt resource value: 0x7f080fbe
+			public const int SignUpButton = 2131234750;
+			
+			// aapt resource value: 0x7f080fbf
+			public const int SignUpWithFacebookButton = 2131234751;
+			
+			// aapt resource value: 0x7f080fc0
+			public const int SignUpWithGoogleButton = 2131234752;
+			
+			// aapt resource value: 0x7f080fc1
+			public const int SignupFormLayout = 2131234753;
+			
+			// aapt resource value: 0x7f080fc2
+			public const int Size = 2131234754;
+			
+			// aapt resource value: 0x7f080fc3
+			public const int SizeControlWithHeader = 2131234755;
+			
+			// aapt resource value: 0x7f080fc4
+			public const int SizeWithExpectedMarginControl = 2131234756;
+			
+			// aapt resource value: 0x7f080fc5
+			public const int SmallProgressBar = 2131234757;
+			
+			// aapt resource value: 0x7f080fc6
+			public const int SocialButtonsContainer = 2131234758;
+			
+			// aapt resource value: 0x7f080fc7
+			public const int Solsato_CIdCreateAccountView_EmailOrMiriNexId_TextInputLayout = 2131234759;
+			
+			// aapt resource value: 0x7f080fc8
+			public const int Solsato_CIdCreateAccountView_LogInHyperlink = 2131234760;
+			
+			// aapt resource value: 0x7f080fc9
+			public const int Solsato_CIdCreateAccountView_LoginWithFacebookButton = 2131234761;
+			
+			// aapt resource value: 0x7f080fca
+			public const int Solsato_CIdCreateAccountView_LoginWithGoogleButton = 2131234762;
+			
+			// aapt resource value: 0x7f080fcb
+			public const int Solsato_CIdCreateAccountView_OrContinueWithTextView = 2131234763;
+			
+			// aapt resource value: 0x7f080fcc
+			public const int Solsato_CIdCreateAccountView_Password_TextInputLayout = 2131234764;
+			
+			// aapt resource value: 0x7f080fcd
+			public const int Solsato_CIdCreateAccountView_PhoneDecoratedEditText = 2131234765;
+			
+			// aapt resource value: 0x7f080fce
+			public const int Solsato_CIdCreateAccountView_PrivacyPolicyTextView = 2131234766;
+			
+			// aapt resource value: 0x7f080fcf
+			public const int Solsato_CIdCreateAccountView_SignUpButton = 2131234767;
+			
+			// aapt resource value: 0x7f080fd0
+			public const int SortinoRatio = 2131234768;
+			
+			// aapt resource value: 0x7f080fd1
+			public const int SortinoRatioLabel = 2131234769;
+			
+			// aapt resource value: 0x7f080fd2
+			public const int SoundDeviceSettingSwitch = 2131234770;
+			
+			// aapt resource value: 0x7f080fd3
+			public const int SourceTextView = 2131234771;
+			
+			// aapt resource value: 0x7f080fd4
+			public const int SplashBottomBlockFrameLayout = 2131234772;
+			
+			// aapt resource value: 0x7f080fd5
+			public const int SpotPriceGroup = 2131234773;
+			
+			// aapt resource value: 0x7f080fd6
+			public const int SpotPriceSourceTextView = 2131234774;
+			
+			// aapt resource value: 0x7f080fd7
+			public const int SpotPriceTitleLabel = 2131234775;
+			
+			// aapt resource value: 0x7f080fd8
+			public const int SpotPriceValueTextView = 2131234776;
+			
+			// aapt resource value: 0x7f080fd9
+			public const int StartCopyingButton = 2131234777;
+			
+			// aapt resource value: 0x7f080fda
+			public const int StartCopyingGroup = 2131234778;
+			
+			// aapt resource value: 0x7f080fdb
+			public const int StartDate = 2131234779;
+			
+			// aapt resource value: 0x7f080fdc
+			public const int StartDivider = 2131234780;
+			
+			// aapt resource value: 0x7f080fdd
+			public const int StartOrRestartCopyingButton = 2131234781;
+			
+			// aapt resource value: 0x7f080fde
+			public const int State = 2131234782;
+			
+			// aapt resource value: 0x7f080fdf
+			public const int StatusImageView = 2131234783;
+			
+			// aapt resource value: 0x7f080fe0
+			public const int StatusTitle = 2131234784;
+			
+			// aapt resource value: 0x7f080fe1
+			public const int StatusValue = 2131234785;
+			
+			// aapt resource value: 0x7f080fe2
+			public const int StickyButton = 2131234786;
+			
+			// aapt resource value: 0x7f080fe3
+			public const int StopCopyingIfEquityDropsToTextView = 2131234787;
+			
+			// aapt resource value: 0x7f080fe4
+			public const int StopLossContent = 2131234788;
+			
+			// aapt resource value: 0x7f080fe5
+			public const int StopLossControl = 2131234789;
+			
+			// aapt resource value: 0x7f080fe6
+			public const int StopLossFooterViewStub = 2131234790;
+			
+			// aapt resource value: 0x7f080fe7
+			public const int StopoutMarginLevelHeaderTextView = 2131234791;
+			
+			// aapt resource value: 0x7f080fe8
+			public const int StopoutMarginLevelTextView = 2131234792;
+			
+			// aapt resource value: 0x7f080fe9
+			public const int StrategyProviderItemRoiChartView = 2131234793;
+			
+			// aapt resource value: 0x7f080fea
+			public const int StrategyProviderTitleView = 2131234794;
+			
+			// aapt resource value: 0x7f080feb
+			public const int StrategyProvidersCardsView = 2131234795;
+			
+			// aapt resource value: 0x7f080fec
+			public const int StrategyProvidersListView = 2131234796;
+			
+			// aapt resource value: 0x7f080fed
+			public const int Styles_FirstLineTextView = 2131234797;
+			
+			// aapt resource value: 0x7f080fee
+			public const int Styles_SecondLineTextView = 2131234798;
+			
+			// aapt resource value: 0x7f080fef
+			public const int SubtitleTextView = 2131234799;
+			
+			// aapt resource value: 0x7f080ff0
+			public const int SummaryTextView = 2131234800;
+			
+			// aapt resource value: 0x7f080ff1
+			public const int SwapsGroup = 2131234801;
+			
+			// aapt resource value: 0x7f080ff2
+			public const int Switch = 2131234802;
+			
+			// aapt resource value: 0x7f080ff3
+			public const int SymbolCardTitleLabel = 2131234803;
+			
+			// aapt resource value: 0x7f080ff4
+			public const int SymbolCheckBox = 2131234804;
+			
+			// aapt resource value: 0x7f080ff5
+			public const int SymbolDescriptionTextView = 2131234805;
+			
+			// aapt resource value: 0x7f080ff6
+			public const int SymbolDescriptionTitleLabel = 2131234806;
+			
+			// aapt resource value: 0x7f080ff7
+			public const int SymbolDescriptionValueTextView = 2131234807;
+			
+			// aapt resource value: 0x7f080ff8
+			public const int SymbolInfoAutochartistsCardView = 2131234808;
+			
+			// aapt resource value: 0x7f080ff9
+			public const int SymbolInfoChartCardView = 2131234809;
+			
+			// aapt resource value: 0x7f080ffa
+			public const int SymbolInfoLeverageCardView = 2131234810;
+			
+			// aapt resource value: 0x7f080ffb
+			public const int SymbolInfoMarketDepthCardView = 2131234811;
+			
+			// aapt resource value: 0x7f080ffc
+			public const int SymbolInfoMarketHoursCardExpirationDate = 2131234812;
+			
+			// aapt resource value: 0x7f080ffd
+			public const int SymbolInfoMarketHoursCardHolidaysRecyclerView = 2131234813;
+			
+			// aapt resource value: 0x7f080ffe
+			public const int SymbolInfoMarketHoursCardHolidaysTextView = 2131234814;
+			
+			// aapt resource value: 0x7f080fff
+			public const int SymbolInfoMarketHoursCardHoursRecyclerView = 2131234815;
+			
+			// aapt resource value: 0x7f081000
+			public const int SymbolInfoMarketHoursCardLastTradeDate = 2131234816;
+			
+			// aapt resource value: 0x7f081001
+			public const int SymbolInfoMarketHoursCardTitleTextView = 2131234817;
+			
+			// aapt resource value: 0x7f081002
+			public const int SymbolInfoMarketHoursCardView = 2131234818;
+			
+			// aapt resource value: 0x7f081003
+			public const int SymbolInfoNewsCardView = 2131234819;
+			
+			// aapt resource value: 0x7f081004
+			public const int SymbolInfoOtherDetailsCardView = 2131234820;
+			
+			// aapt resource value: 0x7f081005
+			public const int SymbolInfoPropertyBlocksRecyclerView = 2131234821;
+			
+			// aapt resource value: 0x7f081006
+			public const int SymbolInfoSentimentsCardViewBottom = 2131234822;
+			
+			// aapt resource value: 0x7f081007
+			public const int SymbolInfoSentimentsCardViewTop = 2131234823;
+			
+			// aapt resource value: 0x7f081008
+			public const int SymbolInfoSymbolDescriptionCardView = 2131234824;
+			
+			// aapt resource value: 0x7f081009
+			public const int SymbolInfoTradeStatisticsCardView = 2131234825;
+			
+			// aapt resource value: 0x7f08100a
+			public const int SymbolIsNotApplicableTextView = 2131234826;
+			
+			// aapt resource value: 0x7f08100b
+			public const int SymbolLogoImageView = 2131234827;
+			
+			// aapt resource value: 0x7f08100c
+			public const int SymbolName = 2131234828;
+			
+			// aapt resource value: 0x7f08100d
+			public const int SymbolNameTextView = 2131234829;
+			
+			// aapt resource value: 0x7f08100e
+			public const int SymbolNameWithPositionsCountTextView = 2131234830;
+			
+			// aapt resource value: 0x7f08100f
+			public const int SymbolSelector = 2131234831;
+			
+			// aapt resource value: 0x7f081010
+			public const int SymbolSelectorHeaderTextView = 2131234832;
+			
+			// aapt resource value: 0x7f081011
+			public const int SymbolSelectorList = 2131234833;
+			
+			// aapt resource value: 0x7f081012
+			public const int SymbolStopLossControl = 2131234834;
+			
+			// aapt resource value: 0x7f081013
+			public const int SymbolTakeProfitControl = 2131234835;
+			
+			// aapt resource value: 0x7f081014
+			public const int SymbolTextView = 2131234836;
+			
+			// aapt resource value: 0x7f081015
+			public const int SymbolTitle = 2131234837;
+			
+			// aapt resource value: 0x7f081016
+			public const int SymbolTitleLabel = 2131234838;
+			
+			// aapt resource value: 0x7f081017
+			public const int SymbolTitleLayout = 2131234839;
+			
+			// aapt resource value: 0x7f081018
+			public const int SymbolValue = 2131234840;
+			
+			// aapt resource value: 0x7f081019
+			public const int SymbolValueTextView = 2131234841;
+			
+			// aapt resource value: 0x7f08101a
+			public const int TabInfoMessageGroup = 2131234842;
+			
+			// aapt resource value: 0x7f08101b
+			public const int TabTitleLabel = 2131234843;
+			
+			// aapt resource value: 0x7f08101c
+			public const int TakeProfitControl = 2131234844;
+			
+			// aapt resource value: 0x7f08101d
+			public const int Target10TextView = 2131234845;
+			
+			// aapt resource value: 0x7f08101e
+			public const int Target10TitleTextView = 2131234846;
+			
+			// aapt resource value: 0x7f08101f
+			public const int Target12TextView = 2131234847;
+			
+			// aapt resource value: 0x7f081020
+			public const int Target12TitleTextView = 2131234848;
+			
+			// aapt resource value: 0x7f081021
+			public const int Target16TextView = 2131234849;
+			
+			// aapt resource value: 0x7f081022
+			public const int Target16TitleTextView = 2131234850;
+			
+			// aapt resource value: 0x7f081023
+			public const int Target3TextView = 2131234851;
+			
+			// aapt resource value: 0x7f081024
+			public const int Target3TitleTextView = 2131234852;
+			
+			// aapt resource value: 0x7f081025
+			public const int Target5TextView = 2131234853;
+			
+			// aapt resource value: 0x7f081026
+			public const int Target5TitleTextView = 2131234854;
+			
+			// aapt resource value: 0x7f081027
+			public const int Target6TextView = 2131234855;
+			
+			// aapt resource value: 0x7f081028
+			public const int Target6TitleTextView = 2131234856;
+			
+			// aapt resource value: 0x7f081029
+			public const int Target7TextView = 2131234857;
+			
+			// aapt resource value: 0x7f08102a
+			public const int Target7TitleTextView = 2131234858;
+			
+			// aapt resource value: 0x7f08102b
+			public const int TermsTextView = 2131234859;
+			
+			// aapt resource value: 0x7f08102c
+			public const int Text = 2131234860;
+			
+			// aapt resource value: 0x7f08102d
+			public const int TextInputLayout = 2131234861;
+			
+			// aapt resource value: 0x7f08102e
+			public const int TextInputLayoutDropDown = 2131234862;
+			
+			// aapt resource value: 0x7f08102f
+			public const int TextLayout = 2131234863;
+			
+			// aapt resource value: 0x7f081030
+			public const int TextUnderLogoImageView = 2131234864;
+			
+			// aapt resource value: 0x7f081031
+			public const int TickVolumeView = 2131234865;
+			
+			// aapt resource value: 0x7f081032
+			public const int TightestSpreadsTextView = 2131234866;
+			
+			// aapt resource value: 0x7f081033
+			public const int TimeFramesItemsControl = 2131234867;
+			
+			// aapt resource value: 0x7f081034
+			public const int TimeHeaderTextView = 2131234868;
+			
+			// aapt resource value: 0x7f081035
+			public const int TimeSymmetryCanvasView = 2131234869;
+			
+			// aapt resource value: 0x7f081036
+			public const int TimeSymmetryTextView = 2131234870;
+			
+			// aapt resource value: 0x7f081037
+			public const int TimeSymmetryTitleTextView = 2131234871;
+			
+			// aapt resource value: 0x7f081038
+			public const int TimeTextView = 2131234872;
+			
+			// aapt resource value: 0x7f081039
+			public const int Title = 2131234873;
+			
+			// aapt resource value: 0x7f08103a
+			public const int TitleLayout = 2131234874;
+			
+			// aapt resource value: 0x7f08103b
+			public const int TitleTextView = 2131234875;
+			
+			// aapt resource value: 0x7f08103c
+			public const int TitleView = 2131234876;
+			
+			// aapt resource value: 0x7f08103d
+			public const int TooltipText = 2131234877;
+			
+			// aapt resource value: 0x7f08103e
+			public const int TotalBonusHeader = 2131234878;
+			
+			// aapt resource value: 0x7f08103f
+			public const int TotalBonusValue = 2131234879;
+			
+			// aapt resource value: 0x7f081040
+			public const int TotalLiveInvestedFundsTextView = 2131234880;
+			
+			// aapt resource value: 0x7f081041
+			public const int TotalLiveInvestedFundsValueTextView = 2131234881;
+			
+			// aapt resource value: 0x7f081042
+			public const int TotalPipsWon = 2131234882;
+			
+			// aapt resource value: 0x7f081043
+			public const int TotalPipsWonLabel = 2131234883;
+			
+			// aapt resource value: 0x7f081044
+			public const int TotalTextView = 2131234884;
+			
+			// aapt resource value: 0x7f081045
+			public const int TotalTrades = 2131234885;
+			
+			// aapt resource value: 0x7f081046
+			public const int TotalTradesLabel = 2131234886;
+			
+			// aapt resource value: 0x7f081047
+			public const int TradeAccountsComboBox = 2131234887;
+			
+			// aapt resource value: 0x7f081048
+			public const int TradeSideImageView = 2131234888;
+			
+			// aapt resource value: 0x7f081049
+			public const int TradeView = 2131234889;
+			
+			// aapt resource value: 0x7f08104a
+			public const int TraderAccountsList = 2131234890;
+			
+			// aapt resource value: 0x7f08104b
+			public const int TradingCentralChartTargetSheet = 2131234891;
+			
+			// aapt resource value: 0x7f08104c
+			public const int TradingSessionsPageView = 2131234892;
+			
+			// aapt resource value: 0x7f08104d
+			public const int TradingSessionsPrefixTextView = 2131234893;
+			
+			// aapt resource value: 0x7f08104e
+			public const int TradingSessionsTextView = 2131234894;
+			
+			// aapt resource value: 0x7f08104f
+			public const int TrailingStopLossCheckbox = 2131234895;
+			
+			// aapt resource value: 0x7f081050
+			public const int TransparentGrayArea = 2131234896;
+			
+			// aapt resource value: 0x7f081051
+			public const int TrendBarsView = 2131234897;
+			
+			// aapt resource value: 0x7f081052
+			public const int TrendChangeTextView = 2131234898;
+			
+			// aapt resource value: 0x7f081053
+			public const int TrendChangeTitleTextView = 2131234899;
+			
+			// aapt resource value: 0x7f081054
+			public const int TwoSidePercentageControl = 2131234900;
+			
+			// aapt resource value: 0x7f081055
+			public const int Underline = 2131234901;
+			
+			// aapt resource value: 0x7f081056
+			public const int UniformityCanvasView = 2131234902;
+			
+			// aapt resource value: 0x7f081057
+			public const int UniformityTextView = 2131234903;
+			
+			// aapt resource value: 0x7f081058
+			public const int UniformityTitleTextView = 2131234904;
+			
+			// aapt resource value: 0x7f081059
+			public const int UnitsLabel = 2131234905;
+			
+			// aapt resource value: 0x7f08105a
+			public const int UnlockImageView = 2131234906;
+			
+			// aapt resource value: 0x7f08105b
+			public const int UnrealizedBrokerCommissionTitle = 2131234907;
+			
+			// aapt resource value: 0x7f08105c
+			public const int UnrealizedBrokerCommissionValue = 2131234908;
+			
+			// aapt resource value: 0x7f08105d
+			public const int UnrealizedCurrencyConversionFeeTitle = 2131234909;
+			
+			// aapt resource value: 0x7f08105e
+			public const int UnrealizedCurrencyConversionFeeValue = 2131234910;
+			
+			// aapt resource value: 0x7f08105f
+			public const int UnrealizedMirroringCommissionTitle = 2131234911;
+			
+			// aapt resource value: 0x7f081060
+			public const int UnrealizedMirroringCommissionValue = 2131234912;
+			
+			// aapt resource value: 0x7f081061
+			public const int UnrealizedPartnerCommissionTitle = 2131234913;
+			
+			// aapt resource value: 0x7f081062
+			public const int UnrealizedPartnerCommissionValue = 2131234914;
+			
+			// aapt resource value: 0x7f081063
+			public const int UnrealizedSwapsTitle = 2131234915;
+			
+			// aapt resource value: 0x7f081064
+			public const int UnrealizedSwapsValue = 2131234916;
+			
+			// aapt resource value: 0x7f081065
+			public const int UsdVolumeTraded = 2131234917;
+			
+			// aapt resource value: 0x7f081066
+			public const int UsdVolumeTradedLabel = 2131234918;
+			
+			// aapt resource value: 0x7f081067
+			public const int UsdVolumesGroup = 2131234919;
+			
+			// aapt resource value: 0x7f081068
+			public const int Value1TextView = 2131234920;
+			
+			// aapt resource value: 0x7f081069
+			public const int Value2TextView = 2131234921;
+			
+			// aapt resource value: 0x7f08106a
+			public const int ValueListTextView = 2131234922;
+			
+			// aapt resource value: 0x7f08106b
+			public const int VersionTitleTextView = 2131234923;
+			
+			// aapt resource value: 0x7f08106c
+			public const int VerticalGridLines = 2131234924;
+			
+			// aapt resource value: 0x7f08106d
+			public const int VibrationDeviceSettingSwitch = 2131234925;
+			
+			// aapt resource value: 0x7f08106e
+			public const int ViewAffectedSymbolsButton = 2131234926;
+			
+			// aapt resource value: 0x7f08106f
+			public const int ViewHolder = 2131234927;
+			
+			// aapt resource value: 0x7f081070
+			public const int ViewStub = 2131234928;
+			
+			// aapt resource value: 0x7f081071
+			public const int VolumeCanvasView = 2131234929;
+			
+			// aapt resource value: 0x7f081072
+			public const int VolumeFeeTitle = 2131234930;
+			
+			// aapt resource value: 0x7f081073
+			public const int VolumeFeeValue = 2131234931;
+			
+			// aapt resource value: 0x7f081074
+			public const int VolumeLabelTextView = 2131234932;
+			
+			// aapt resource value: 0x7f081075
+			public const int VolumeTextView = 2131234933;
+			
+			// aapt resource value: 0x7f081076
+			public const int VolumeTitleTextView = 2131234934;
+			
+			// aapt resource value: 0x7f081077
+			public const int VolumeValueTextView = 2131234935;
+			
+			// aapt resource value: 0x7f081078
+			public const int WaitingForNetworkHeaderText = 2131234936;
+			
+			// aapt resource value: 0x7f081079
+			public const int WarningMessage = 2131234937;
+			
+			// aapt resource value: 0x7f08107a
+			public const int WarningMessageAboutDeactivateEquityStopLossFrameLayout = 2131234938;
+			
+			// aapt resource value: 0x7f08107b
+			public const int WarningMessageAboutDeactivateStopLossTextView = 2131234939;
+			
+			// aapt resource value: 0x7f08107c
+			public const int WarningMessageTextView = 2131234940;
+			
+			// aapt resource value: 0x7f08107d
+			public const int WarningSectionStateView = 2131234941;
+			
+			// aapt resource value: 0x7f08107e
+			public const int WarningText = 2131234942;
+			
+			// aapt resource value: 0x7f08107f
+			public const int WarningTextView = 2131234943;
+			
+			// aapt resource value: 0x7f081080
+			public const int Warnings = 2131234944;
+			
+			// aapt resource value: 0x7f081081
+			public const int WarningsView = 2131234945;
+			
+			// aapt resource value: 0x7f081082
+			public const int WebView = 2131234946;
+			
+			// aapt resource value: 0x7f081083
+			public const int WinningTrades = 2131234947;
+			
+			// aapt resource value: 0x7f081084
+			public const int WinningTradesLabel = 2131234948;
+			
+			// aapt resource value: 0x7f081085
+			public const int WithdrawalAmountTextView = 2131234949;
+			
+			// aapt resource value: 0x7f081086
+			public const int WithdrawalAmountValueTextView = 2131234950;
+			
+			// aapt resource value: 0x7f081087
+			public const int YesRadioButton = 2131234951;
+			
+			// aapt resource value: 0x7f081088
+			public const int accountContainer = 2131234952;
+			
+			// aapt resource value: 0x7f081089
+			public const int accountDetailsTextView = 2131234953;
+			
+			// aapt resource value: 0x7f08108a
+			public const int accountIconImageView = 2131234954;
+			
+			// aapt resource value: 0x7f08108b
+			public const int accountImageView = 2131234955;
+			
+			// aapt resource value: 0x7f08108c
+			public const int accountLoginTextView = 2131234956;
+			
+			// aapt resource value: 0x7f08108d
+			public const int accountNameAppCompatEditText = 2131234957;
+			
+			// aapt resource value: 0x7f08108e
+			public const int accountNameTextInputLayout = 2131234958;
+			
+			// aapt resource value: 0x7f08108f
+			public const int accountParametersContainer = 2131234959;
+			
+			// aapt resource value: 0x7f081090
+			public const int accountSelector = 2131234960;
+			
+			// aapt resource value: 0x7f081091
+			public const int accountSelectorView = 2131234961;
+			
+			// aapt resource value: 0x7f081092
+			public const int accountTypeComboBox = 2131234962;
+			
+			// aapt resource value: 0x7f081093
+			public const int accountTypeDropDown = 2131234963;
+			
+			// aapt resource value: 0x7f081094
+			public const int accountTypeTitleTextView = 2131234964;
+			
+			// aapt resource value: 0x7f081095
+			public const int accountWarningTextView = 2131234965;
+			
+			// aapt resource value: 0x7f081096
+			public const int account_details_text_view = 2131234966;
+			
+			// aapt resource value: 0x7f081097
+			public const int account_icon_image_view = 2131234967;
+			
+			// aapt resource value: 0x7f081098
+			public const int account_login_text_view = 2131234968;
+			
+			// aapt resource value: 0x7f081099
+			public const int account_number = 2131234969;
+			
+			// aapt resource value: 0x7f08109a
+			public const int account_number_label = 2131234970;
+			
+			// aapt resource value: 0x7f08109b
+			public const int account_selector = 2131234971;
+			
+			// aapt resource value: 0x7f08109c
+			public const int account_selector_combo_box = 2131234972;
+			
+			// aapt resource value: 0x7f08109d
+			public const int account_selector_info_button = 2131234973;
+			
+			// aapt resource value: 0x7f08109e
+			public const int accountsList = 2131234974;
+			
+			// aapt resource value: 0x7f08109f
+			public const int accounts_list = 2131234975;
+			
+			// aapt resource value: 0x7f0810a0
+			public const int accounts_recycler_view = 2131234976;
+			
+			// aapt resource value: 0x7f0810a1
+			public const int accumulateTradingInfoTest = 2131234977;
+			
+			// aapt resource value: 0x7f0810a2
+			public const int actionBarView = 2131234978;
+			
+			// aapt resource value: 0x7f0810a3
+			public const int actionMenuButton = 2131234979;
+			
+			// aapt resource value: 0x7f0810a4
+			public const int activateAccountView_continueOrActiveButtonPositive = 2131234980;
+			
+			// aapt resource value: 0x7f0810a5
+			public const int activateAccountView_continueOrActiveButtonPrimary = 2131234981;
+			
+			// aapt resource value: 0x7f0810a6
+			public const int activateAccountView_detailsSection = 2131234982;
+			
+			// aapt resource value: 0x7f0810a7
+			public const int activateAccountView_finalSection = 2131234983;
+			
+			// aapt resource value: 0x7f0810a8
+			public const int activateAccountView_questionnaireSection = 2131234984;
+			
+			// aapt resource value: 0x7f0810a9
+			public const int activateAccount_contentRoot = 2131234985;
+			
+			// aapt resource value: 0x7f0810aa
+			public const int activateAccount_contentScrollView = 2131234986;
+			
+			// aapt resource value: 0x7f0810ab
+			public const int activateAccount_titleTextView = 2131234987;
+			
+			// aapt resource value: 0x7f0810ac
+			public const int activeFollowers = 2131234988;
+			
+			// aapt resource value: 0x7f0810ad
+			public const int activeFollowersLabel = 2131234989;
+			
+			// aapt resource value: 0x7f0810ae
+			public const int active_sessions_item_view = 2131234990;
+			
+			// aapt resource value: 0x7f0810af
+			public const int activity_spinner = 2131234991;
+			
+			// aapt resource value: 0x7f0810b0
+			public const int actual_result_text_view = 2131234992;
+			
+			// aapt resource value: 0x7f0810b1
+			public const int actual_result_title_text_view = 2131234993;
+			
+			// aapt resource value: 0x7f0810b2
+			public const int addIndicatorGroupNameTextView = 2131234994;
+			
+			// aapt resource value: 0x7f0810b3
+			public const int add_file_container = 2131234995;
+			
+			// aapt resource value: 0x7f0810b4
+			public const int add_funds_button = 2131234996;
+			
+			// aapt resource value: 0x7f0810b5
+			public const int add_funds_material_button = 2131234997;
+			
+			// aapt resource value: 0x7f0810b6
+			public const int add_image_container = 2131234998;
+			
+			// aapt resource value: 0x7f0810b7
+			public const int add_image_text = 2131234999;
+			
+			// aapt resource value: 0x7f0810b8
+			public const int add_photo_container = 2131235000;
+			
+			// aapt resource value: 0x7f0810b9
+			public const int add_photo_text = 2131235001;
+			
+			// aapt resource value: 0x7f0810ba
+			public const int add_symbols_to_watchlist_button = 2131235002;
+			
+			// aapt resource value: 0x7f0810bb
+			public const int additionalInvestmentTextView = 2131235003;
+			
+			// aapt resource value: 0x7f0810bc
+			public const int additionalInvestmentValueTextView = 2131235004;
+			
+			// aapt resource value: 0x7f0810bd
+			public const int additionalPropertiesContainer = 2131235005;
+			
+			// aapt resource value: 0x7f0810be
+			public const int advancedAccountSettingsView = 2131235006;
+			
+			// aapt resource value: 0x7f0810bf
+			public const int advancedGroup = 2131235007;
+			
+			// aapt resource value: 0x7f0810c0
+			public const int advancedTextClickableArea = 2131235008;
+			
+			// aapt resource value: 0x7f0810c1
+			public const int advanced_clickable_area = 2131235009;
+			
+			// aapt resource value: 0x7f0810c2
+			public const int aggregatedNotificationsView = 2131235010;
+			
+			// aapt resource value: 0x7f0810c3
+			public const int aggregated_position_close_button = 2131235011;
+			
+			// aapt resource value: 0x7f0810c4
+			public const int aggregated_position_entry_time_text_view = 2131235012;
+			
+			// aapt resource value: 0x7f0810c5
+			public const int aggregated_position_expand_button = 2131235013;
+			
+			// aapt resource value: 0x7f0810c6
+			public const int aggregated_position_price_text_view = 2131235014;
+			
+			// aapt resource value: 0x7f0810c7
+			public const int aggregated_position_profit_text_view = 2131235015;
+			
+			// aapt resource value: 0x7f0810c8
+			public const int aggregated_position_side_image_view = 2131235016;
+			
+			// aapt resource value: 0x7f0810c9
+			public const int aggregated_position_size_text_view = 2131235017;
+			
+			// aapt resource value: 0x7f0810ca
+			public const int aggregated_position_symbol_name_text_view = 2131235018;
+			
+			// aapt resource value: 0x7f0810cb
+			public const int alert_container = 2131235019;
+			
+			// aapt resource value: 0x7f0810cc
+			public const int alerts_recyclerview = 2131235020;
+			
+			// aapt resource value: 0x7f0810cd
+			public const int allTimeFollowers = 2131235021;
+			
+			// aapt resource value: 0x7f0810ce
+			public const int allTimeFollowersLabel = 2131235022;
+			
+			// aapt resource value: 0x7f0810cf
+			public const int allTimeTwroiLabelTextView = 2131235023;
+			
+			// aapt resource value: 0x7f0810d0
+			public const int allTimeTwroiValueTextView = 2131235024;
+			
+			// aapt resource value: 0x7f0810d1
+			public const int all_time_roi = 2131235025;
+			
+			// aapt resource value: 0x7f0810d2
+			public const int all_time_roi_label = 2131235026;
+			
+			// aapt resource value: 0x7f0810d3
+			public const int allocated_count_text_view = 2131235027;
+			
+			// aapt resource value: 0x7f0810d4
+			public const int allocated_text_view = 2131235028;
+			
+			// aapt resource value: 0x7f0810d5
+			public const int amount = 2131235029;
+			
+			// aapt resource value: 0x7f0810d6
+			public const int amountNumericControl = 2131235030;
+			
+			// aapt resource value: 0x7f0810d7
+			public const int amount_numeric_control = 2131235031;
+			
+			// aapt resource value: 0x7f0810d8
+			public const int amount_title_text_view = 2131235032;
+			
+			// aapt resource value: 0x7f0810d9
+			public const int amount_tv = 2131235033;
+			
+			// aapt resource value: 0x7f0810da
+			public const int animationView = 2131235034;
+			
+			// aapt resource value: 0x7f0810db
+			public const int appBar = 2131235035;
+			
+			// aapt resource value: 0x7f0810dc
+			public const int appVersionTextView = 2131235036;
+			
+			// aapt resource value: 0x7f0810dd
+			public const int apply_button = 2131235037;
+			
+			// aapt resource value: 0x7f0810de
+			public const int arrowCheckBox = 2131235038;
+			
+			// aapt resource value: 0x7f0810df
+			public const int arrowImageView = 2131235039;
+			
+			// aapt resource value: 0x7f0810e0
+			public const int askView = 2131235040;
+			
+			// aapt resource value: 0x7f0810e1
+			public const int ask_sheet_option = 2131235041;
+			
+			// aapt resource value: 0x7f0810e2
+			public const int assetClassOptionComboBox = 2131235042;
+			
+			// aapt resource value: 0x7f0810e3
+			public const int assetsList = 2131235043;
+			
+			// aapt resource value: 0x7f0810e4
+			public const int attach_file_button = 2131235044;
+			
+			// aapt resource value: 0x7f0810e5
+			public const int attach_file_text = 2131235045;
+			
+			// aapt resource value: 0x7f0810e6
+			public const int attachmentIcon = 2131235046;
+			
+			// aapt resource value: 0x7f0810e7
+			public const int attachment_container = 2131235047;
+			
+			// aapt resource value: 0x7f0810e8
+			public const int attachment_info_text_view = 2131235048;
+			
+			// aapt resource value: 0x7f0810e9
+			public const int attachment_name_text = 2131235049;
+			
+			// aapt resource value: 0x7f0810ea
+			public const int attachment_name_text_view = 2131235050;
+			
+			// aapt resource value: 0x7f0810eb
+			public const int attachment_size_text = 2131235051;
+			
+			// aapt resource value: 0x7f0810ec
+			public const int autoCompleteTextView = 2131235052;
+			
+			// aapt resource value: 0x7f0810ed
+			public const int autochartistTradeView = 2131235053;
+			
+			// aapt resource value: 0x7f0810ee
+			public const int availableFundsTextView = 2131235054;
+			
+			// aapt resource value: 0x7f0810ef
+			public const int availableToRemoveTitleTextView = 2131235055;
+			
+			// aapt resource value: 0x7f0810f0
+			public const int available_funds_text_view = 2131235056;
+			
+			// aapt resource value: 0x7f0810f1
+			public const int avatarTextView = 2131235057;
+			
+			// aapt resource value: 0x7f0810f2
+			public const int backgroundImage = 2131235058;
+			
+			// aapt resource value: 0x7f0810f3
+			public const int background_cloud_view = 2131235059;
+			
+			// aapt resource value: 0x7f0810f4
+			public const int badge_label = 2131235060;
+			
+			// aapt resource value: 0x7f0810f5
+			public const int balanceHeaderTextView = 2131235061;
+			
+			// aapt resource value: 0x7f0810f6
+			public const int balanceLineView = 2131235062;
+			
+			// aapt resource value: 0x7f0810f7
+			public const int balanceTextView = 2131235063;
+			
+			// aapt resource value: 0x7f0810f8
+			public const int balance_header_textview = 2131235064;
+			
+			// aapt resource value: 0x7f0810f9
+			public const int balance_line = 2131235065;
+			
+			// aapt resource value: 0x7f0810fa
+			public const int balance_textview = 2131235066;
+			
+			// aapt resource value: 0x7f0810fb
+			public const int bbspTextView = 2131235067;
+			
+			// aapt resource value: 0x7f0810fc
+			public const int bidAskTextView = 2131235068;
+			
+			// aapt resource value: 0x7f0810fd
+			public const int bidView = 2131235069;
+			
+			// aapt resource value: 0x7f0810fe
+			public const int bid_sheet_option = 2131235070;
+			
+			// aapt resource value: 0x7f0810ff
+			public const int blotterRoiChartCanvasView = 2131235071;
+			
+			// aapt resource value: 0x7f081100
+			public const int bonuses = 2131235072;
+			
+			// aapt resource value: 0x7f081101
+			public const int bottomMenuView = 2131235073;
+			
+			// aapt resource value: 0x7f081102
+			public const int bottomNavigationViewShadow = 2131235074;
+			
+			// aapt resource value: 0x7f081103
+			public const int bottom_tab_and_menu = 2131235075;
+			
+			// aapt resource value: 0x7f081104
+			public const int brokerCrossImageView = 2131235076;
+			
+			// aapt resource value: 0x7f081105
+			public const int brokerCrossImageViewContainer = 2131235077;
+			
+			// aapt resource value: 0x7f081106
+			public const int brokerImageView = 2131235078;
+			
+			// aapt resource value: 0x7f081107
+			public const int brokerItemCircleTextView = 2131235079;
+			
+			// aapt resource value: 0x7f081108
+			public const int brokerLinkTextView = 2131235080;
+			
+			// aapt resource value: 0x7f081109
+			public const int brokerLogoImageView = 2131235081;
+			
+			// aapt resource value: 0x7f08110a
+			public const int brokerLogoView = 2131235082;
+			
+			// aapt resource value: 0x7f08110b
+			public const int brokerNameTextView = 2131235083;
+			
+			// aapt resource value: 0x7f08110c
+			public const int brokerTextView = 2131235084;
+			
+			// aapt resource value: 0x7f08110d
+			public const int brokerTextViewBackgroundImage = 2131235085;
+			
+			// aapt resource value: 0x7f08110e
+			public const int brokerTitleTextView = 2131235086;
+			
+			// aapt resource value: 0x7f08110f
+			public const int broker_details_text_view = 2131235087;
+			
+			// aapt resource value: 0x7f081110
+			public const int broker_name_text_view = 2131235088;
+			
+			// aapt resource value: 0x7f081111
+			public const int broker_name_with_plant_status_text_view = 2131235089;
+			
+			// aapt resource value: 0x7f081112
+			public const int brokersList = 2131235090;
+			
+			// aapt resource value: 0x7f081113
+			public const int btnLimit = 2131235091;
+			
+			// aapt resource value: 0x7f081114
+			public const int btnMarket = 2131235092;
+			
+			// aapt resource value: 0x7f081115
+			public const int btnStop = 2131235093;
+			
+			// aapt resource value: 0x7f081116
+			public const int btnStopLimit = 2131235094;
+			
+			// aapt resource value: 0x7f081117
+			public const int btnSymbols = 2131235095;
+			
+			// aapt resource value: 0x7f081118
+			public const int btn_next = 2131235096;
+			
+			// aapt resource value: 0x7f081119
+			public const int buttonDateLeft = 2131235097;
+			
+			// aapt resource value: 0x7f08111a
+			public const int buttonDateRight = 2131235098;
+			
+			// aapt resource value: 0x7f08111b
+			public const int button_apply_find_symbol_tree = 2131235099;
+			
+			// aapt resource value: 0x7f08111c
+			public const int button_custom = 2131235100;
+			
+			// aapt resource value: 0x7f08111d
+			public const int button_from_toolbar_menu = 2131235101;
+			
+			// aapt resource value: 0x7f08111e
+			public const int buttonsGroup = 2131235102;
+			
+			// aapt resource value: 0x7f08111f
+			public const int buttonsLinearLayout = 2131235103;
+			
+			// aapt resource value: 0x7f081120
+			public const int buyButton = 2131235104;
+			
+			// aapt resource value: 0x7f081121
+			public const int buyContainer = 2131235105;
+			
+			// aapt resource value: 0x7f081122
+			public const int buySelectableButton = 2131235106;
+			
+			// aapt resource value: 0x7f081123
+			public const int buySellInnerButton = 2131235107;
+			
+			// aapt resource value: 0x7f081124
+			public const int buySellOperationCaption = 2131235108;
+			
+			// aapt resource value: 0x7f081125
+			public const int buySellPriceCaption = 2131235109;
+			
+			// aapt resource value: 0x7f081126
+			public const int cTrader__Fragments__Chart__ChartCreatePriceAlertSheetView_askPriceAlertDetails = 2131235110;
+			
+			// aapt resource value: 0x7f081127
+			public const int cTrader__Fragments__Chart__ChartCreatePriceAlertSheetView_bidPriceAlertDetails = 2131235111;
+			
+			// aapt resource value: 0x7f081128
+			public const int cTrader__Fragments__Chart__ChartCreatePriceAlertSheetView_createAskPriceAlertButton = 2131235112;
+			
+			// aapt resource value: 0x7f081129
+			public const int cTrader__Fragments__Chart__ChartCreatePriceAlertSheetView_createAskPriceAlertCheckBox = 2131235113;
+			
+			// aapt resource value: 0x7f08112a
+			public const int cTrader__Fragments__Chart__ChartCreatePriceAlertSheetView_createBidPriceAlertButton = 2131235114;
+			
+			// aapt resource value: 0x7f08112b
+			public const int cTrader__Fragments__Chart__ChartCreatePriceAlertSheetView_priceTextView = 2131235115;
+			
+			// aapt resource value: 0x7f08112c
+			public const int cTrader__Fragments__Chart__ChartCreatePriceAlertSheetView_title = 2131235116;
+			
+			// aapt resource value: 0x7f08112d
+			public const int cTrader__Fragments__Chart__ToolsPanel__PriceAlerts__Details__Actions__Duplicate = 2131235117;
+			
+			// aapt resource value: 0x7f08112e
+			public const int cTrader__Fragments__Chart__ToolsPanel__PriceAlerts__Details__Actions__Edit = 2131235118;
+			
+			// aapt resource value: 0x7f08112f
+			public const int cTrader__Fragments__Chart__ToolsPanel__PriceAlerts__Details__Actions__Remove = 2131235119;
+			
+			// aapt resource value: 0x7f081130
+			public const int cancelButton = 2131235120;
+			
+			// aapt resource value: 0x7f081131
+			public const int cancel_all_button = 2131235121;
+			
+			// aapt resource value: 0x7f081132
+			public const int cancel_button = 2131235122;
+			
+			// aapt resource value: 0x7f081133
+			public const int canvasView = 2131235123;
+			
+			// aapt resource value: 0x7f081134
+			public const int cardHeaderView = 2131235124;
+			
+			// aapt resource value: 0x7f081135
+			public const int cardLabel = 2131235125;
+			
+			// aapt resource value: 0x7f081136
+			public const int cardTitle = 2131235126;
+			
+			// aapt resource value: 0x7f081137
+			public const int cardTitleTextView = 2131235127;
+			
+			// aapt resource value: 0x7f081138
+			public const int cardTitleView = 2131235128;
+			
+			// aapt resource value: 0x7f081139
+			public const int cardView = 2131235129;
+			
+			// aapt resource value: 0x7f08113a
+			public const int card_closing_deal = 2131235130;
+			
+			// aapt resource value: 0x7f08113b
+			public const int card_info = 2131235131;
+			
+			// aapt resource value: 0x7f08113c
+			public const int card_label = 2131235132;
+			
+			// aapt resource value: 0x7f08113d
+			public const int card_price = 2131235133;
+			
+			// aapt resource value: 0x7f08113e
+			public const int card_result_and_fees = 2131235134;
+			
+			// aapt resource value: 0x7f08113f
+			public const int card_symbol = 2131235135;
+			
+			// aapt resource value: 0x7f081140
+			public const int card_symbolDetailsDark_autochartist_etc_directionIcon_imageView = 2131235136;
+			
+			// aapt resource value: 0x7f081141
+			public const int card_symbolDetailsDark_autochartist_etc_directionInfo_textView = 2131235137;
+			
+			// aapt resource value: 0x7f081142
+			public const int card_symbolDetailsDark_autochartist_etc_direction_textView = 2131235138;
+			
+			// aapt resource value: 0x7f081143
+			public const int card_symbolDetailsDark_autochartist_etc_identifiedInfo_textView = 2131235139;
+			
+			// aapt resource value: 0x7f081144
+			public const int card_symbolDetailsDark_autochartist_etc_identifiedText_textView = 2131235140;
+			
+			// aapt resource value: 0x7f081145
+			public const int card_symbolDetailsDark_autochartist_etc_imageProgressBar = 2131235141;
+			
+			// aapt resource value: 0x7f081146
+			public const int card_symbolDetailsDark_autochartist_etc_imageView = 2131235142;
+			
+			// aapt resource value: 0x7f081147
+			public const int card_symbolDetailsDark_autochartist_etc_leftClickableArea_view = 2131235143;
+			
+			// aapt resource value: 0x7f081148
+			public const int card_symbolDetailsDark_autochartist_etc_lengthInfo_textView = 2131235144;
+			
+			// aapt resource value: 0x7f081149
+			public const int card_symbolDetailsDark_autochartist_etc_length_textView = 2131235145;
+			
+			// aapt resource value: 0x7f08114a
+			public const int card_symbolDetailsDark_autochartist_etc_midClickableArea_view = 2131235146;
+			
+			// aapt resource value: 0x7f08114b
+			public const int card_symbolDetailsDark_autochartist_etc_patternName_textView = 2131235147;
+			
+			// aapt resource value: 0x7f08114c
+			public const int card_symbolDetailsDark_autochartist_etc_rightClickableArea_view = 2131235148;
+			
+			// aapt resource value: 0x7f08114d
+			public const int card_symbolDetailsDark_autochartist_etc_selectedAutochartistAndCount_textView = 2131235149;
+			
+			// aapt resource value: 0x7f08114e
+			public const int card_symbolDetailsDark_autochartist_etc_showGraph_imageView = 2131235150;
+			
+			// aapt resource value: 0x7f08114f
+			public const int card_time = 2131235151;
+			
+			// aapt resource value: 0x7f081150
+			public const int card_title_textView = 2131235152;
+			
+			// aapt resource value: 0x7f081151
+			public const int card_total = 2131235153;
+			
+			// aapt resource value: 0x7f081152
+			public const int card_volume = 2131235154;
+			
+			// aapt resource value: 0x7f081153
+			public const int cb_boolean_property = 2131235155;
+			
+			// aapt resource value: 0x7f081154
+			public const int cb_rules_1 = 2131235156;
+			
+			// aapt resource value: 0x7f081155
+			public const int cb_rules_2 = 2131235157;
+			
+			// aapt resource value: 0x7f081156
+			public const int cb_rules_3 = 2131235158;
+			
+			// aapt resource value: 0x7f081157
+			public const int cb_rules_4 = 2131235159;
+			
+			// aapt resource value: 0x7f081158
+			public const int cb_rules_5 = 2131235160;
+			
+			// aapt resource value: 0x7f081159
+			public const int changeCTraderIdButton = 2131235161;
+			
+			// aapt resource value: 0x7f08115a
+			public const int changeHighLowTextView = 2131235162;
+			
+			// aapt resource value: 0x7f08115b
+			public const int change_ctid_button = 2131235163;
+			
+			// aapt resource value: 0x7f08115c
+			public const int channelGroup = 2131235164;
+			
+			// aapt resource value: 0x7f08115d
+			public const int channelTitle = 2131235165;
+			
+			// aapt resource value: 0x7f08115e
+			public const int channelValue = 2131235166;
+			
+			// aapt resource value: 0x7f08115f
+			public const int chart = 2131235167;
+			
+			// aapt resource value: 0x7f081160
+			public const int chartBalloons = 2131235168;
+			
+			// aapt resource value: 0x7f081161
+			public const int chartContainer = 2131235169;
+			
+			// aapt resource value: 0x7f081162
+			public const int chartDrawingsSetUpSwitcherDefaultShapeIcon = 2131235170;
+			
+			// aapt resource value: 0x7f081163
+			public const int chartDrawingsSetUpSwitcherDefaultShapeRing = 2131235171;
+			
+			// aapt resource value: 0x7f081164
+			public const int chartDrawingsSetUpSwitcherDialogCaption = 2131235172;
+			
+			// aapt resource value: 0x7f081165
+			public const int chartDrawingsSetUpSwitcherDialogDescription = 2131235173;
+			
+			// aapt resource value: 0x7f081166
+			public const int chartDrawingsSetUpSwitcherDialogOkButton = 2131235174;
+			
+			// aapt resource value: 0x7f081167
+			public const int chartDrawingsSetUpSwitcherDrawingShapeIcon = 2131235175;
+			
+			// aapt resource value: 0x7f081168
+			public const int chartDrawingsSetUpSwitcherDrawingShapeRing = 2131235176;
+			
+			// aapt resource value: 0x7f081169
+			public const int chartOptionManualDrawingOption = 2131235177;
+			
+			// aapt resource value: 0x7f08116a
+			public const int chartOptionsGridOption = 2131235178;
+			
+			// aapt resource value: 0x7f08116b
+			public const int chartOptionsIndicatorTitlesOption = 2131235179;
+			
+			// aapt resource value: 0x7f08116c
+			public const int chartOptionsMagnetOption = 2131235180;
+			
+			// aapt resource value: 0x7f08116d
+			public const int chartOptionsPager = 2131235181;
+			
+			// aapt resource value: 0x7f08116e
+			public const int chartOptionsSheetPage1_indicator = 2131235182;
+			
+			// aapt resource value: 0x7f08116f
+			public const int chartOptionsSheetPage2_indicator = 2131235183;
+			
+			// aapt resource value: 0x7f081170
+			public const int chartOptionsTooltipOption = 2131235184;
+			
+			// aapt resource value: 0x7f081171
+			public const int chartOptionsVibrationOption = 2131235185;
+			
+			// aapt resource value: 0x7f081172
+			public const int chartSettingsTitle = 2131235186;
+			
+			// aapt resource value: 0x7f081173
+			public const int chartTooltipLabel = 2131235187;
+			
+			// aapt resource value: 0x7f081174
+			public const int chartTypeTextView = 2131235188;
+			
+			// aapt resource value: 0x7f081175
+			public const int chartXAxis = 2131235189;
+			
+			// aapt resource value: 0x7f081176
+			public const int chart_canvas = 2131235190;
+			
+			// aapt resource value: 0x7f081177
+			public const int chart_chart_panel_scrollable_layout = 2131235191;
+			
+			// aapt resource value: 0x7f081178
+			public const int chart_drawings_panel_view_fibonacci_click_area = 2131235192;
+			
+			// aapt resource value: 0x7f081179
+			public const int chart_drawings_panel_view_fibonacci_divider = 2131235193;
+			
+			// aapt resource value: 0x7f08117a
+			public const int chart_drawings_panel_view_fibonacci_icon = 2131235194;
+			
+			// aapt resource value: 0x7f08117b
+			public const int chart_drawings_panel_view_fibonacci_panel = 2131235195;
+			
+			// aapt resource value: 0x7f08117c
+			public const int chart_drawings_panel_view_fibonacci_triangle = 2131235196;
+			
+			// aapt resource value: 0x7f08117d
+			public const int chart_drawings_panel_view_fibonacci_underline = 2131235197;
+			
+			// aapt resource value: 0x7f08117e
+			public const int chart_drawings_panel_view_figures_click_area = 2131235198;
+			
+			// aapt resource value: 0x7f08117f
+			public const int chart_drawings_panel_view_figures_divider = 2131235199;
+			
+			// aapt resource value: 0x7f081180
+			public const int chart_drawings_panel_view_figures_icon = 2131235200;
+			
+			// aapt resource value: 0x7f081181
+			public const int chart_drawings_panel_view_figures_panel = 2131235201;
+			
+			// aapt resource value: 0x7f081182
+			public const int chart_drawings_panel_view_figures_triangle = 2131235202;
+			
+			// aapt resource value: 0x7f081183
+			public const int chart_drawings_panel_view_figures_underline = 2131235203;
+			
+			// aapt resource value: 0x7f081184
+			public const int chart_drawings_panel_view_groups_panel_divider = 2131235204;
+			
+			// aapt resource value: 0x7f081185
+			public const int chart_drawings_panel_view_icons_click_area = 2131235205;
+			
+			// aapt resource value: 0x7f081186
+			public const int chart_drawings_panel_view_icons_divider = 2131235206;
+			
+			// aapt resource value: 0x7f081187
+			public const int chart_drawings_panel_view_icons_icon = 2131235207;
+			
+			// aapt resource value: 0x7f081188
+			public const int chart_drawings_panel_view_icons_panel = 2131235208;
+			
+			// aapt resource value: 0x7f081189
+			public const int chart_drawings_panel_view_icons_panel_arrow_line_image = 2131235209;
+			
+			// aapt resource value: 0x7f08118a
+			public const int chart_drawings_panel_view_icons_panel_ellipse_image = 2131235210;
+			
+			// aapt resource value: 0x7f08118b
+			public const int chart_drawings_panel_view_icons_panel_equidistant_price_channel_image = 2131235211;
+			
+			// aapt resource value: 0x7f08118c
+			public const int chart_drawings_panel_view_icons_panel_fibonacci_arc_3_image = 2131235212;
+			
+			// aapt resource value: 0x7f08118d
+			public const int chart_drawings_panel_view_icons_panel_fibonacci_expansion_image = 2131235213;
+			
+			// aapt resource value: 0x7f08118e
+			public const int chart_drawings_panel_view_icons_panel_fibonacci_fan_3_image = 2131235214;
+			
+			// aapt resource value: 0x7f08118f
+			public const int chart_drawings_panel_view_icons_panel_fibonacci_retracement_image = 2131235215;
+			
+			// aapt resource value: 0x7f081190
+			public const int chart_drawings_panel_view_icons_panel_fibonacci_timezones_image = 2131235216;
+			
+			// aapt resource value: 0x7f081191
+			public const int chart_drawings_panel_view_icons_panel_horizontal_line_image = 2131235217;
+			
+			// aapt resource value: 0x7f081192
+			public const int chart_drawings_panel_view_icons_panel_pitchfork_andrews_image = 2131235218;
+			
+			// aapt resource value: 0x7f081193
+			public const int chart_drawings_panel_view_icons_panel_pitchfork_modified_schiff_image = 2131235219;
+			
+			// aapt resource value: 0x7f081194
+			public const int chart_drawings_panel_view_icons_panel_pitchfork_schiff_image = 2131235220;
+			
+			// aapt resource value: 0x7f081195
+			public const int chart_drawings_panel_view_icons_panel_ray_image = 2131235221;
+			
+			// aapt resource value: 0x7f081196
+			public const int chart_drawings_panel_view_icons_panel_rectangle_image = 2131235222;
+			
+			// aapt resource value: 0x7f081197
+			public const int chart_drawings_panel_view_icons_panel_text_image = 2131235223;
+			
+			// aapt resource value: 0x7f081198
+			public const int chart_drawings_panel_view_icons_panel_trend_line_image = 2131235224;
+			
+			// aapt resource value: 0x7f081199
+			public const int chart_drawings_panel_view_icons_panel_triangle_image = 2131235225;
+			
+			// aapt resource value: 0x7f08119a
+			public const int chart_drawings_panel_view_icons_panel_vertical_line_image = 2131235226;
+			
+			// aapt resource value: 0x7f08119b
+			public const int chart_drawings_panel_view_icons_triangle = 2131235227;
+			
+			// aapt resource value: 0x7f08119c
+			public const int chart_drawings_panel_view_icons_underline = 2131235228;
+			
+			// aapt resource value: 0x7f08119d
+			public const int chart_drawings_panel_view_lines_click_area = 2131235229;
+			
+			// aapt resource value: 0x7f08119e
+			public const int chart_drawings_panel_view_lines_divider = 2131235230;
+			
+			// aapt resource value: 0x7f08119f
+			public const int chart_drawings_panel_view_lines_icon = 2131235231;
+			
+			// aapt resource value: 0x7f0811a0
+			public const int chart_drawings_panel_view_lines_panel = 2131235232;
+			
+			// aapt resource value: 0x7f0811a1
+			public const int chart_drawings_panel_view_lines_triangle = 2131235233;
+			
+			// aapt resource value: 0x7f0811a2
+			public const int chart_drawings_panel_view_lines_underline = 2131235234;
+			
+			// aapt resource value: 0x7f0811a3
+			public const int chart_drawings_panel_view_price_advisors_click_area = 2131235235;
+			
+			// aapt resource value: 0x7f0811a4
+			public const int chart_drawings_panel_view_price_advisors_divider = 2131235236;
+			
+			// aapt resource value: 0x7f0811a5
+			public const int chart_drawings_panel_view_price_advisors_icon = 2131235237;
+			
+			// aapt resource value: 0x7f0811a6
+			public const int chart_drawings_panel_view_price_advisors_panel = 2131235238;
+			
+			// aapt resource value: 0x7f0811a7
+			public const int chart_drawings_panel_view_price_advisors_triangle = 2131235239;
+			
+			// aapt resource value: 0x7f0811a8
+			public const int chart_drawings_panel_view_price_advisors_underline = 2131235240;
+			
+			// aapt resource value: 0x7f0811a9
+			public const int chart_invalid_chart_warning_linear_layout = 2131235241;
+			
+			// aapt resource value: 0x7f0811aa
+			public const int chart_invalid_chart_warning_tv = 2131235242;
+			
+			// aapt resource value: 0x7f0811ab
+			public const int chart_top_buttons = 2131235243;
+			
+			// aapt resource value: 0x7f0811ac
+			public const int chart_tutorial_content_text_view = 2131235244;
+			
+			// aapt resource value: 0x7f0811ad
+			public const int chart_tutorial_image_view = 2131235245;
+			
+			// aapt resource value: 0x7f0811ae
+			public const int chart_tutorial_later_button = 2131235246;
+			
+			// aapt resource value: 0x7f0811af
+			public const int chart_tutorial_no_thanks_button = 2131235247;
+			
+			// aapt resource value: 0x7f0811b0
+			public const int chart_tutorial_start_button = 2131235248;
+			
+			// aapt resource value: 0x7f0811b1
+			public const int chart_tutorial_title_text_view = 2131235249;
+			
+			// aapt resource value: 0x7f0811b2
+			public const int chat_message_attachment_view = 2131235250;
+			
+			// aapt resource value: 0x7f0811b3
+			public const int chat_message_container_view = 2131235251;
+			
+			// aapt resource value: 0x7f0811b4
+			public const int checkBox = 2131235252;
+			
+			// aapt resource value: 0x7f0811b5
+			public const int checkBoxGuaranteedStopLoss = 2131235253;
+			
+			// aapt resource value: 0x7f0811b6
+			public const int checkBoxTrailingStopLoss = 2131235254;
+			
+			// aapt resource value: 0x7f0811b7
+			public const int check_box = 2131235255;
+			
+			// aapt resource value: 0x7f0811b8
+			public const int checkbox = 2131235256;
+			
+			// aapt resource value: 0x7f0811b9
+			public const int checkbox_find_and_add_tree_symbol_online = 2131235257;
+			
+			// aapt resource value: 0x7f0811ba
+			public const int checkbox_findandadd_tree_group_expand = 2131235258;
+			
+			// aapt resource value: 0x7f0811bb
+			public const int clickAreaView = 2131235259;
+			
+			// aapt resource value: 0x7f0811bc
+			public const int click_area_view = 2131235260;
+			
+			// aapt resource value: 0x7f0811bd
+			public const int clickableTextView = 2131235261;
+			
+			// aapt resource value: 0x7f0811be
+			public const int clickableTextView1 = 2131235262;
+			
+			// aapt resource value: 0x7f0811bf
+			public const int clickable_area = 2131235263;
+			
+			// aapt resource value: 0x7f0811c0
+			public const int closePositionButton = 2131235264;
+			
+			// aapt resource value: 0x7f0811c1
+			public const int close_button = 2131235265;
+			
+			// aapt resource value: 0x7f0811c2
+			public const int close_filtered_positions_close = 2131235266;
+			
+			// aapt resource value: 0x7f0811c3
+			public const int close_filtered_positions_form = 2131235267;
+			
+			// aapt resource value: 0x7f0811c4
+			public const int closingDealChart = 2131235268;
+			
+			// aapt resource value: 0x7f0811c5
+			public const int closingDealChartBalloons = 2131235269;
+			
+			// aapt resource value: 0x7f0811c6
+			public const int closing_time_text_view = 2131235270;
+			
+			// aapt resource value: 0x7f0811c7
+			public const int collapsedCheckBoxTreeGroupView = 2131235271;
+			
+			// aapt resource value: 0x7f0811c8
+			public const int collapsibleGroup = 2131235272;
+			
+			// aapt resource value: 0x7f0811c9
+			public const int collected_count_text_view = 2131235273;
+			
+			// aapt resource value: 0x7f0811ca
+			public const int collected_text_view = 2131235274;
+			
+			// aapt resource value: 0x7f0811cb
+			public const int colorIcon = 2131235275;
+			
+			// aapt resource value: 0x7f0811cc
+			public const int colorIcon2 = 2131235276;
+			
+			// aapt resource value: 0x7f0811cd
+			public const int colorRing = 2131235277;
+			
+			// aapt resource value: 0x7f0811ce
+			public const int colorTitle = 2131235278;
+			
+			// aapt resource value: 0x7f0811cf
+			public const int color_11 = 2131235279;
+			
+			// aapt resource value: 0x7f0811d0
+			public const int color_12 = 2131235280;
+			
+			// aapt resource value: 0x7f0811d1
+			public const int color_13 = 2131235281;
+			
+			// aapt resource value: 0x7f0811d2
+			public const int color_14 = 2131235282;
+			
+			// aapt resource value: 0x7f0811d3
+			public const int color_15 = 2131235283;
+			
+			// aapt resource value: 0x7f0811d4
+			public const int color_21 = 2131235284;
+			
+			// aapt resource value: 0x7f0811d5
+			public const int color_22 = 2131235285;
+			
+			// aapt resource value: 0x7f0811d6
+			public const int color_23 = 2131235286;
+			
+			// aapt resource value: 0x7f0811d7
+			public const int color_24 = 2131235287;
+			
+			// aapt resource value: 0x7f0811d8
+			public const int color_25 = 2131235288;
+			
+			// aapt resource value: 0x7f0811d9
+			public const int color_31 = 2131235289;
+			
+			// aapt resource value: 0x7f0811da
+			public const int color_32 = 2131235290;
+			
+			// aapt resource value: 0x7f0811db
+			public const int color_33 = 2131235291;
+			
+			// aapt resource value: 0x7f0811dc
+			public const int color_34 = 2131235292;
+			
+			// aapt resource value: 0x7f0811dd
+			public const int color_35 = 2131235293;
+			
+			// aapt resource value: 0x7f0811de
+			public const int color_41 = 2131235294;
+			
+			// aapt resource value: 0x7f0811df
+			public const int color_42 = 2131235295;
+			
+			// aapt resource value: 0x7f0811e0
+			public const int color_43 = 2131235296;
+			
+			// aapt resource value: 0x7f0811e1
+			public const int color_44 = 2131235297;
+			
+			// aapt resource value: 0x7f0811e2
+			public const int color_45 = 2131235298;
+			
+			// aapt resource value: 0x7f0811e3
+			public const int color_51 = 2131235299;
+			
+			// aapt resource value: 0x7f0811e4
+			public const int color_52 = 2131235300;
+			
+			// aapt resource value: 0x7f0811e5
+			public const int color_53 = 2131235301;
+			
+			// aapt resource value: 0x7f0811e6
+			public const int color_54 = 2131235302;
+			
+			// aapt resource value: 0x7f0811e7
+			public const int color_55 = 2131235303;
+			
+			// aapt resource value: 0x7f0811e8
+			public const int color_area_view = 2131235304;
+			
+			// aapt resource value: 0x7f0811e9
+			public const int color_scale_view = 2131235305;
+			
+			// aapt resource value: 0x7f0811ea
+			public const int color_selector_view = 2131235306;
+			
+			// aapt resource value: 0x7f0811eb
+			public const int column_header_closing_time = 2131235307;
+			
+			// aapt resource value: 0x7f0811ec
+			public const int column_header_net_pl = 2131235308;
+			
+			// aapt resource value: 0x7f0811ed
+			public const int column_header_opening_time = 2131235309;
+			
+			// aapt resource value: 0x7f0811ee
+			public const int column_header_side = 2131235310;
+			
+			// aapt resource value: 0x7f0811ef
+			public const int column_header_size = 2131235311;
+			
+			// aapt resource value: 0x7f0811f0
+			public const int column_header_symbol = 2131235312;
+			
+			// aapt resource value: 0x7f0811f1
+			public const int column_text_view = 2131235313;
+			
+			// aapt resource value: 0x7f0811f2
+			public const int commentTextInputLayout = 2131235314;
+			
+			// aapt resource value: 0x7f0811f3
+			public const int commentTitle = 2131235315;
+			
+			// aapt resource value: 0x7f0811f4
+			public const int commentValue = 2131235316;
+			
+			// aapt resource value: 0x7f0811f5
+			public const int comment_label = 2131235317;
+			
+			// aapt resource value: 0x7f0811f6
+			public const int commissionRateSlider = 2131235318;
+			
+			// aapt resource value: 0x7f0811f7
+			public const int commissionsAndFeesGroup = 2131235319;
+			
+			// aapt resource value: 0x7f0811f8
+			public const int confirmationRequiredButton = 2131235320;
+			
+			// aapt resource value: 0x7f0811f9
+			public const int confirmationRequiredClickArea = 2131235321;
+			
+			// aapt resource value: 0x7f0811fa
+			public const int confirmationRequiredTextView = 2131235322;
+			
+			// aapt resource value: 0x7f0811fb
+			public const int consensus_result_text_view = 2131235323;
+			
+			// aapt resource value: 0x7f0811fc
+			public const int consensus_result_title_text_view = 2131235324;
+			
+			// aapt resource value: 0x7f0811fd
+			public const int constraintLayout = 2131235325;
+			
+			// aapt resource value: 0x7f0811fe
+			public const int constraint_layout = 2131235326;
+			
+			// aapt resource value: 0x7f0811ff
+			public const int container = 2131235327;
+			
+			// aapt resource value: 0x7f081200
+			public const int content = 2131235328;
+			
+			// aapt resource value: 0x7f081201
+			public const int convictionTextView = 2131235329;
+			
+			// aapt resource value: 0x7f081202
+			public const int copyButton = 2131235330;
+			
+			// aapt resource value: 0x7f081203
+			public const int copyLogoImageView = 2131235331;
+			
+			// aapt resource value: 0x7f081204
+			public const int copyReport_NoHistoricalDataTextView = 2131235332;
+			
+			// aapt resource value: 0x7f081205
+			public const int copyTitleTextView = 2131235333;
+			
+			// aapt resource value: 0x7f081206
+			public const int copyTrader_report_balance = 2131235334;
+			
+			// aapt resource value: 0x7f081207
+			public const int copyTrader_report_icon2 = 2131235335;
+			
+			// aapt resource value: 0x7f081208
+			public const int copyTrader_report_icon3 = 2131235336;
+			
+			// aapt resource value: 0x7f081209
+			public const int copyTrader_report_title2 = 2131235337;
+			
+			// aapt resource value: 0x7f08120a
+			public const int copyTrader_report_title3 = 2131235338;
+			
+			// aapt resource value: 0x7f08120b
+			public const int copy_app_is_not_supported_shared_account_background = 2131235339;
+			
+			// aapt resource value: 0x7f08120c
+			public const int copy_app_is_not_supported_shared_account_message = 2131235340;
+			
+			// aapt resource value: 0x7f08120d
+			public const int copy_follower_trade_statistics_card_label = 2131235341;
+			
+			// aapt resource value: 0x7f08120e
+			public const int copy_helpbutton_view = 2131235342;
+			
+			// aapt resource value: 0x7f08120f
+			public const int copy_to_clipboard_button = 2131235343;
+			
+			// aapt resource value: 0x7f081210
+			public const int country_image_view = 2131235344;
+			
+			// aapt resource value: 0x7f081211
+			public const int createAccountButton = 2131235345;
+			
+			// aapt resource value: 0x7f081212
+			public const int createDemoAccountButton = 2131235346;
+			
+			// aapt resource value: 0x7f081213
+			public const int createDemoAccountByLinkButton = 2131235347;
+			
+			// aapt resource value: 0x7f081214
+			public const int createDemoAccountByLinkWebViewButton = 2131235348;
+			
+			// aapt resource value: 0x7f081215
+			public const int createLiveAccountButton = 2131235349;
+			
+			// aapt resource value: 0x7f081216
+			public const int createLiveAccountByLinkButton = 2131235350;
+			
+			// aapt resource value: 0x7f081217
+			public const int createLiveAccountByLinkWebViewButton = 2131235351;
+			
+			// aapt resource value: 0x7f081218
+			public const int createNewAlert_contentView = 2131235352;
+			
+			// aapt resource value: 0x7f081219
+			public const int createNewAlert_progressBar = 2131235353;
+			
+			// aapt resource value: 0x7f08121a
+			public const int create_account_button = 2131235354;
+			
+			// aapt resource value: 0x7f08121b
+			public const int create_demo_account_form = 2131235355;
+			
+			// aapt resource value: 0x7f08121c
+			public const int create_live_account_form = 2131235356;
+			
+			// aapt resource value: 0x7f08121d
+			public const int createdTimeTitleTextView = 2131235357;
+			
+			// aapt resource value: 0x7f08121e
+			public const int createdTimeValueTextView = 2131235358;
+			
+			// aapt resource value: 0x7f08121f
+			public const int credentials_item_view = 2131235359;
+			
+			// aapt resource value: 0x7f081220
+			public const int ctrader_id_text_view = 2131235360;
+			
+			// aapt resource value: 0x7f081221
+			public const int ctrader_symbol_info_card_leverage_content_recycler = 2131235361;
+			
+			// aapt resource value: 0x7f081222
+			public const int ctrader_symbol_info_card_market_depth_content_button_see_more = 2131235362;
+			
+			// aapt resource value: 0x7f081223
+			public const int ctrader_symbol_info_card_market_depth_content_recycler = 2131235363;
+			
+			// aapt resource value: 0x7f081224
+			public const int ctrader_symbol_info_card_market_depth_content_title = 2131235364;
+			
+			// aapt resource value: 0x7f081225
+			public const int ctrader_symbol_info_card_market_depth_market_is_closed = 2131235365;
+			
+			// aapt resource value: 0x7f081226
+			public const int ctrader_symbol_info_card_market_depth_market_is_closed_group = 2131235366;
+			
+			// aapt resource value: 0x7f081227
+			public const int ctrader_symbol_info_card_market_depth_next_session_date = 2131235367;
+			
+			// aapt resource value: 0x7f081228
+			public const int ctrader_symbol_info_card_market_depth_next_session_time = 2131235368;
+			
+			// aapt resource value: 0x7f081229
+			public const int ctrader_symbol_info_card_market_depth_no_available_data = 2131235369;
+			
+			// aapt resource value: 0x7f08122a
+			public const int ctrader_symbol_info_card_news_card_title = 2131235370;
+			
+			// aapt resource value: 0x7f08122b
+			public const int ctrader_symbol_info_card_news_content_button_see_more = 2131235371;
+			
+			// aapt resource value: 0x7f08122c
+			public const int ctrader_symbol_info_card_news_content_container = 2131235372;
+			
+			// aapt resource value: 0x7f08122d
+			public const int ctrader_symbol_info_card_news_content_loading_label = 2131235373;
+			
+			// aapt resource value: 0x7f08122e
+			public const int ctrader_symbol_info_card_news_news_view = 2131235374;
+			
+			// aapt resource value: 0x7f08122f
+			public const int ctrader_symbol_info_card_sentiments_content_two_side_percentage = 2131235375;
+			
+			// aapt resource value: 0x7f081230
+			public const int ctrader_symbol_info_card_trade_statistics_content_recycler = 2131235376;
+			
+			// aapt resource value: 0x7f081231
+			public const int ctrader_view_card_base_card_title_text_view = 2131235377;
+			
+			// aapt resource value: 0x7f081232
+			public const int currencyImageView = 2131235378;
+			
+			// aapt resource value: 0x7f081233
+			public const int currencyNameTextView = 2131235379;
+			
+			// aapt resource value: 0x7f081234
+			public const int currencySelector = 2131235380;
+			
+			// aapt resource value: 0x7f081235
+			public const int currencyText = 2131235381;
+			
+			// aapt resource value: 0x7f081236
+			public const int currency_image_image_view = 2131235382;
+			
+			// aapt resource value: 0x7f081237
+			public const int currency_name_text_view = 2131235383;
+			
+			// aapt resource value: 0x7f081238
+			public const int currency_text_view = 2131235384;
+			
+			// aapt resource value: 0x7f081239
+			public const int currentSpotPriceTextView = 2131235385;
+			
+			// aapt resource value: 0x7f08123a
+			public const int current_equity_text = 2131235386;
+			
+			// aapt resource value: 0x7f08123b
+			public const int customProgress = 2131235387;
+			
+			// aapt resource value: 0x7f08123c
+			public const int customerFeatureNameTextView = 2131235388;
+			
+			// aapt resource value: 0x7f08123d
+			public const int customerFeatureTitleTextView = 2131235389;
+			
+			// aapt resource value: 0x7f08123e
+			public const int customerTypeNameTextView = 2131235390;
+			
+			// aapt resource value: 0x7f08123f
+			public const int customerTypeTitleTextView = 2131235391;
+			
+			// aapt resource value: 0x7f081240
+			public const int dash_label = 2131235392;
+			
+			// aapt resource value: 0x7f081241
+			public const int date = 2131235393;
+			
+			// aapt resource value: 0x7f081242
+			public const int dateMaterialDateButton = 2131235394;
+			
+			// aapt resource value: 0x7f081243
+			public const int date_tv = 2131235395;
+			
+			// aapt resource value: 0x7f081244
+			public const int day_of_week_from_label = 2131235396;
+			
+			// aapt resource value: 0x7f081245
+			public const int day_of_week_to_label = 2131235397;
+			
+			// aapt resource value: 0x7f081246
+			public const int dealDetailsDuration = 2131235398;
+			
+			// aapt resource value: 0x7f081247
+			public const int dealDetailsFees = 2131235399;
+			
+			// aapt resource value: 0x7f081248
+			public const int dealDetailsNetPnl = 2131235400;
+			
+			// aapt resource value: 0x7f081249
+			public const int dealDetailsPips = 2131235401;
+			
+			// aapt resource value: 0x7f08124a
+			public const int dealDetailsSymbolDescriptionLabel = 2131235402;
+			
+			// aapt resource value: 0x7f08124b
+			public const int dealDetailsSymbolNameLabel = 2131235403;
+			
+			// aapt resource value: 0x7f08124c
+			public const int dealDetailsTradingDirection = 2131235404;
+			
+			// aapt resource value: 0x7f08124d
+			public const int dealDetailsVolume = 2131235405;
+			
+			// aapt resource value: 0x7f08124e
+			public const int dealsHistoryList = 2131235406;
+			
+			// aapt resource value: 0x7f08124f
+			public const int deals_recycler_view = 2131235407;
+			
+			// aapt resource value: 0x7f081250
+			public const int declineAccessButton = 2131235408;
+			
+			// aapt resource value: 0x7f081251
+			public const int decoratedRecyclerView = 2131235409;
+			
+			// aapt resource value: 0x7f081252
+			public const int decorated_recycler_view = 2131235410;
+			
+			// aapt resource value: 0x7f081253
+			public const int deletedOverlay = 2131235411;
+			
+			// aapt resource value: 0x7f081254
+			public const int deletedOverlayText = 2131235412;
+			
+			// aapt resource value: 0x7f081255
+			public const int demoAccountParametersContainer = 2131235413;
+			
+			// aapt resource value: 0x7f081256
+			public const int demoAccountTypeTextView = 2131235414;
+			
+			// aapt resource value: 0x7f081257
+			public const int demoFormView = 2131235415;
+			
+			// aapt resource value: 0x7f081258
+			public const int demoRadioButton = 2131235416;
+			
+			// aapt resource value: 0x7f081259
+			public const int demoTextView = 2131235417;
+			
+			// aapt resource value: 0x7f08125a
+			public const int deposit = 2131235418;
+			
+			// aapt resource value: 0x7f08125b
+			public const int depositCurrency = 2131235419;
+			
+			// aapt resource value: 0x7f08125c
+			public const int depositCurrencyLabel = 2131235420;
+			
+			// aapt resource value: 0x7f08125d
+			public const int descriptionTextView = 2131235421;
+			
+			// aapt resource value: 0x7f08125e
+			public const int description_text = 2131235422;
+			
+			// aapt resource value: 0x7f08125f
+			public const int description_text_view = 2131235423;
+			
+			// aapt resource value: 0x7f081260
+			public const int description_textview = 2131235424;
+			
+			// aapt resource value: 0x7f081261
+			public const int descriptorStopLossControl = 2131235425;
+			
+			// aapt resource value: 0x7f081262
+			public const int descriptorTakeProfitControl = 2131235426;
+			
+			// aapt resource value: 0x7f081263
+			public const int details = 2131235427;
+			
+			// aapt resource value: 0x7f081264
+			public const int detailsCard = 2131235428;
+			
+			// aapt resource value: 0x7f081265
+			public const int detailsWebView = 2131235429;
+			
+			// aapt resource value: 0x7f081266
+			public const int digitsControl = 2131235430;
+			
+			// aapt resource value: 0x7f081267
+			public const int digitsTextTextView = 2131235431;
+			
+			// aapt resource value: 0x7f081268
+			public const int directionTextView = 2131235432;
+			
+			// aapt resource value: 0x7f081269
+			public const int directionTitleTextView = 2131235433;
+			
+			// aapt resource value: 0x7f08126a
+			public const int directionValueTextView = 2131235434;
+			
+			// aapt resource value: 0x7f08126b
+			public const int discard_attachment_button = 2131235435;
+			
+			// aapt resource value: 0x7f08126c
+			public const int distanceMeasureLineView = 2131235436;
+			
+			// aapt resource value: 0x7f08126d
+			public const int dontHaveAccountTextView = 2131235437;
+			
+			// aapt resource value: 0x7f08126e
+			public const int doublePositionButton = 2131235438;
+			
+			// aapt resource value: 0x7f08126f
+			public const int draftMessageLabel = 2131235439;
+			
+			// aapt resource value: 0x7f081270
+			public const int drawerLayout = 2131235440;
+			
+			// aapt resource value: 0x7f081271
+			public const int drawingLevelGroup_header_textView = 2131235441;
+			
+			// aapt resource value: 0x7f081272
+			public const int drawingLevelsParameter_clickArea = 2131235442;
+			
+			// aapt resource value: 0x7f081273
+			public const int drawingLevelsParameter_title_textView = 2131235443;
+			
+			// aapt resource value: 0x7f081274
+			public const int drawing_levels_recyclerView = 2131235444;
+			
+			// aapt resource value: 0x7f081275
+			public const int duration = 2131235445;
+			
+			// aapt resource value: 0x7f081276
+			public const int durationTextView = 2131235446;
+			
+			// aapt resource value: 0x7f081277
+			public const int dynamic_list = 2131235447;
+			
+			// aapt resource value: 0x7f081278
+			public const int earn_buy_more_notif_layout = 2131235448;
+			
+			// aapt resource value: 0x7f081279
+			public const int edit_text_find_symbol = 2131235449;
+			
+			// aapt resource value: 0x7f08127a
+			public const int edit_text_find_symbol_layout = 2131235450;
+			
+			// aapt resource value: 0x7f08127b
+			public const int edit_watchlist_view_watchlist_content_recycler = 2131235451;
+			
+			// aapt resource value: 0x7f08127c
+			public const int editableSpinner = 2131235452;
+			
+			// aapt resource value: 0x7f08127d
+			public const int elronexQuickTrade_agreementCommandCheckboxTextView = 2131235453;
+			
+			// aapt resource value: 0x7f08127e
+			public const int elronexQuickTrade_description = 2131235454;
+			
+			// aapt resource value: 0x7f08127f
+			public const int elronexQuickTrade_descriptionTextView = 2131235455;
+			
+			// aapt resource value: 0x7f081280
+			public const int elronexQuickTrade_disclaimerImageButton = 2131235456;
+			
+			// aapt resource value: 0x7f081281
+			public const int elronexQuickTrade_disclaimerTextView = 2131235457;
+			
+			// aapt resource value: 0x7f081282
+			public const int elronexQuickTrade_textInputLayoutDropDown = 2131235458;
+			
+			// aapt resource value: 0x7f081283
+			public const int elronexQuickTrade_textView = 2131235459;
+			
+			// aapt resource value: 0x7f081284
+			public const int elronexTextView = 2131235460;
+			
+			// aapt resource value: 0x7f081285
+			public const int elronex_progress_circle = 2131235461;
+			
+			// aapt resource value: 0x7f081286
+			public const int emailTextView = 2131235462;
+			
+			// aapt resource value: 0x7f081287
+			public const int email_or_id_share_dialog_text_input_layout = 2131235463;
+			
+			// aapt resource value: 0x7f081288
+			public const int embedded_chart_top_buttons_chart_frame_period_layout = 2131235464;
+			
+			// aapt resource value: 0x7f081289
+			public const int embedded_chart_top_buttons_chart_frame_period_tv = 2131235465;
+			
+			// aapt resource value: 0x7f08128a
+			public const int embedded_chart_top_buttons_full_screen_button = 2131235466;
+			
+			// aapt resource value: 0x7f08128b
+			public const int entryPriceControl = 2131235467;
+			
+			// aapt resource value: 0x7f08128c
+			public const int entryPriceTitleTextView = 2131235468;
+			
+			// aapt resource value: 0x7f08128d
+			public const int entryPriceValueTextView = 2131235469;
+			
+			// aapt resource value: 0x7f08128e
+			public const int entryPriceView = 2131235470;
+			
+			// aapt resource value: 0x7f08128f
+			public const int environmentTextView = 2131235471;
+			
+			// aapt resource value: 0x7f081290
+			public const int environmentValueTextView = 2131235472;
+			
+			// aapt resource value: 0x7f081291
+			public const int equity = 2131235473;
+			
+			// aapt resource value: 0x7f081292
+			public const int equityChartView = 2131235474;
+			
+			// aapt resource value: 0x7f081293
+			public const int equityNumericControl = 2131235475;
+			
+			// aapt resource value: 0x7f081294
+			public const int equityTextView = 2131235476;
+			
+			// aapt resource value: 0x7f081295
+			public const int equity_copy_trading_account_title_textView = 2131235477;
+			
+			// aapt resource value: 0x7f081296
+			public const int equity_currency = 2131235478;
+			
+			// aapt resource value: 0x7f081297
+			public const int equity_info_button = 2131235479;
+			
+			// aapt resource value: 0x7f081298
+			public const int equity_label = 2131235480;
+			
+			// aapt resource value: 0x7f081299
+			public const int equity_stop_loss = 2131235481;
+			
+			// aapt resource value: 0x7f08129a
+			public const int equity_stop_loss_currency = 2131235482;
+			
+			// aapt resource value: 0x7f08129b
+			public const int equity_stop_loss_label = 2131235483;
+			
+			// aapt resource value: 0x7f08129c
+			public const int equity_text_view = 2131235484;
+			
+			// aapt resource value: 0x7f08129d
+			public const int equity_title_textView = 2131235485;
+			
+			// aapt resource value: 0x7f08129e
+			public const int equity_value_textView = 2131235486;
+			
+			// aapt resource value: 0x7f08129f
+			public const int errorsTextView = 2131235487;
+			
+			// aapt resource value: 0x7f0812a0
+			public const int errorsView = 2131235488;
+			
+			// aapt resource value: 0x7f0812a1
+			public const int estimatedPriceTextInputEditText = 2131235489;
+			
+			// aapt resource value: 0x7f0812a2
+			public const int estimatedPriceTextInputLayout = 2131235490;
+			
+			// aapt resource value: 0x7f0812a3
+			public const int estimated_dis_textview = 2131235491;
+			
+			// aapt resource value: 0x7f0812a4
+			public const int estimated_edittext = 2131235492;
+			
+			// aapt resource value: 0x7f0812a5
+			public const int estimated_head_textinputlayout = 2131235493;
+			
+			// aapt resource value: 0x7f0812a6
+			public const int estimated_updown_container = 2131235494;
+			
+			// aapt resource value: 0x7f0812a7
+			public const int etComment = 2131235495;
+			
+			// aapt resource value: 0x7f0812a8
+			public const int expandableContainer_expandButton = 2131235496;
+			
+			// aapt resource value: 0x7f0812a9
+			public const int expandableContainer_innerViewOverlay = 2131235497;
+			
+			// aapt resource value: 0x7f0812aa
+			public const int expandableContainer_innerViewWrapper = 2131235498;
+			
+			// aapt resource value: 0x7f0812ab
+			public const int expansionCheckBox = 2131235499;
+			
+			// aapt resource value: 0x7f0812ac
+			public const int expertDescriptionTabView_descriptionWebView = 2131235500;
+			
+			// aapt resource value: 0x7f0812ad
+			public const int expiration_date = 2131235501;
+			
+			// aapt resource value: 0x7f0812ae
+			public const int extendedDrawingLevel_color_control = 2131235502;
+			
+			// aapt resource value: 0x7f0812af
+			public const int extendedDrawingLevel_isDisplayed_checkBox = 2131235503;
+			
+			// aapt resource value: 0x7f0812b0
+			public const int extendedDrawingLevel_lineDash_control = 2131235504;
+			
+			// aapt resource value: 0x7f0812b1
+			public const int extendedDrawingLevel_lineWidth_control = 2131235505;
+			
+			// aapt resource value: 0x7f0812b2
+			public const int extendedDrawingLevel_percentage_control = 2131235506;
+			
+			// aapt resource value: 0x7f0812b3
+			public const int extendedRoiChartCanvasView = 2131235507;
+			
+			// aapt resource value: 0x7f0812b4
+			public const int extendedRoiChartExtremumFrameLayout = 2131235508;
+			
+			// aapt resource value: 0x7f0812b5
+			public const int extendedRoiChartMaximumExtremumTextView = 2131235509;
+			
+			// aapt resource value: 0x7f0812b6
+			public const int extendedRoiChartMinimumExtremumTextView = 2131235510;
+			
+			// aapt resource value: 0x7f0812b7
+			public const int external_note = 2131235511;
+			
+			// aapt resource value: 0x7f0812b8
+			public const int external_note_tv = 2131235512;
+			
+			// aapt resource value: 0x7f0812b9
+			public const int extremumView = 2131235513;
+			
+			// aapt resource value: 0x7f0812ba
+			public const int favoriteImageView = 2131235514;
+			
+			// aapt resource value: 0x7f0812bb
+			public const int faxTextView = 2131235515;
+			
+			// aapt resource value: 0x7f0812bc
+			public const int featureNameTextView = 2131235516;
+			
+			// aapt resource value: 0x7f0812bd
+			public const int fees = 2131235517;
+			
+			// aapt resource value: 0x7f0812be
+			public const int feesTitle = 2131235518;
+			
+			// aapt resource value: 0x7f0812bf
+			public const int feesToBeChargedTitleTextView = 2131235519;
+			
+			// aapt resource value: 0x7f0812c0
+			public const int feesView = 2131235520;
+			
+			// aapt resource value: 0x7f0812c1
+			public const int fees_to_be_charged_title_textView = 2131235521;
+			
+			// aapt resource value: 0x7f0812c2
+			public const int filterDescriptionTextView = 2131235522;
+			
+			// aapt resource value: 0x7f0812c3
+			public const int filter_text_EditText = 2131235523;
+			
+			// aapt resource value: 0x7f0812c4
+			public const int filter_text_text_input_layout = 2131235524;
+			
+			// aapt resource value: 0x7f0812c5
+			public const int filteredIndicatorsRecyclerView = 2131235525;
+			
+			// aapt resource value: 0x7f0812c6
+			public const int firstRequestedTypeNameTextView = 2131235526;
+			
+			// aapt resource value: 0x7f0812c7
+			public const int firstRequestedTypeTitleTextView = 2131235527;
+			
+			// aapt resource value: 0x7f0812c8
+			public const int flag_image_view = 2131235528;
+			
+			// aapt resource value: 0x7f0812c9
+			public const int floatingActionButton = 2131235529;
+			
+			// aapt resource value: 0x7f0812ca
+			public const int follower_equity_text = 2131235530;
+			
+			// aapt resource value: 0x7f0812cb
+			public const int follower_status_image = 2131235531;
+			
+			// aapt resource value: 0x7f0812cc
+			public const int follower_three_vertical_dots_button = 2131235532;
+			
+			// aapt resource value: 0x7f0812cd
+			public const int follower_trade_statistic_view = 2131235533;
+			
+			// aapt resource value: 0x7f0812ce
+			public const int followersAmountDropDown = 2131235534;
+			
+			// aapt resource value: 0x7f0812cf
+			public const int followersCard = 2131235535;
+			
+			// aapt resource value: 0x7f0812d0
+			public const int footer_text = 2131235536;
+			
+			// aapt resource value: 0x7f0812d1
+			public const int forgot_password_dialog_cancel_button = 2131235537;
+			
+			// aapt resource value: 0x7f0812d2
+			public const int forgot_password_dialog_description_text_view = 2131235538;
+			
+			// aapt resource value: 0x7f0812d3
+			public const int forgot_password_dialog_reset_password_button = 2131235539;
+			
+			// aapt resource value: 0x7f0812d4
+			public const int forgot_password_dialog_title_text_view = 2131235540;
+			
+			// aapt resource value: 0x7f0812d5
+			public const int forgot_password_login_name_text_input_edit_text = 2131235541;
+			
+			// aapt resource value: 0x7f0812d6
+			public const int forgot_password_name_text_input_layout = 2131235542;
+			
+			// aapt resource value: 0x7f0812d7
+			public const int fragment_holder = 2131235543;
+			
+			// aapt resource value: 0x7f0812d8
+			public const int freeLabelTextView = 2131235544;
+			
+			// aapt resource value: 0x7f0812d9
+			public const int fundsInManagementDropDown = 2131235545;
+			
+			// aapt resource value: 0x7f0812da
+			public const int fundsManagementLive_loadingIndicator = 2131235546;
+			
+			// aapt resource value: 0x7f0812db
+			public const int fundsManagementLive_webView = 2131235547;
+			
+			// aapt resource value: 0x7f0812dc
+			public const int fundsmanagement_deposit_account_value = 2131235548;
+			
+			// aapt resource value: 0x7f0812dd
+			public const int fundsmanagement_deposit_account_value_title = 2131235549;
+			
+			// aapt resource value: 0x7f0812de
+			public const int fundsmanagement_deposit_amount_numeric_edit_text = 2131235550;
+			
+			// aapt resource value: 0x7f0812df
+			public const int fundsmanagement_deposit_available_amount_title = 2131235551;
+			
+			// aapt resource value: 0x7f0812e0
+			public const int fundsmanagement_deposit_available_amount_value = 2131235552;
+			
+			// aapt resource value: 0x7f0812e1
+			public const int fundsmanagement_deposit_comment_textlayout = 2131235553;
+			
+			// aapt resource value: 0x7f0812e2
+			public const int fundsmanagement_deposit_demo_layout = 2131235554;
+			
+			// aapt resource value: 0x7f0812e3
+			public const int fundsmanagement_deposit_live_view = 2131235555;
+			
+			// aapt resource value: 0x7f0812e4
+			public const int fundsmanagement_deposit_submit_button = 2131235556;
+			
+			// aapt resource value: 0x7f0812e5
+			public const int fundsmanagement_quick_deposit_button = 2131235557;
+			
+			// aapt resource value: 0x7f0812e6
+			public const int fundsmanagement_withdrawal_account_value = 2131235558;
+			
+			// aapt resource value: 0x7f0812e7
+			public const int fundsmanagement_withdrawal_account_value_title = 2131235559;
+			
+			// aapt resource value: 0x7f0812e8
+			public const int fundsmanagement_withdrawal_amount_numeric_edit_text = 2131235560;
+			
+			// aapt resource value: 0x7f0812e9
+			public const int fundsmanagement_withdrawal_available_amount_title = 2131235561;
+			
+			// aapt resource value: 0x7f0812ea
+			public const int fundsmanagement_withdrawal_available_amount_value = 2131235562;
+			
+			// aapt resource value: 0x7f0812eb
+			public const int fundsmanagement_withdrawal_comment_layout = 2131235563;
+			
+			// aapt resource value: 0x7f0812ec
+			public const int fundsmanagement_withdrawal_demo_layout = 2131235564;
+			
+			// aapt resource value: 0x7f0812ed
+			public const int fundsmanagement_withdrawal_live_view = 2131235565;
+			
+			// aapt resource value: 0x7f0812ee
+			public const int fundsmanagement_withdrawal_submit_button = 2131235566;
+			
+			// aapt resource value: 0x7f0812ef
+			public const int general = 2131235567;
+			
+			// aapt resource value: 0x7f0812f0
+			public const int grayedBackgroundView = 2131235568;
+			
+			// aapt resource value: 0x7f0812f1
+			public const int grossRealizedPnLTitle = 2131235569;
+			
+			// aapt resource value: 0x7f0812f2
+			public const int grossRealizedPnLTitleTextView = 2131235570;
+			
+			// aapt resource value: 0x7f0812f3
+			public const int grossRealizedPnLValue = 2131235571;
+			
+			// aapt resource value: 0x7f0812f4
+			public const int grossRealizedPnLValueTextView = 2131235572;
+			
+			// aapt resource value: 0x7f0812f5
+			public const int groupTitleTextView = 2131235573;
+			
+			// aapt resource value: 0x7f0812f6
+			public const int group_channel = 2131235574;
+			
+			// aapt resource value: 0x7f0812f7
+			public const int group_closed_by = 2131235575;
+			
+			// aapt resource value: 0x7f0812f8
+			public const int group_expanded_checkBox = 2131235576;
+			
+			// aapt resource value: 0x7f0812f9
+			public const int group_label_and_comment = 2131235577;
+			
+			// aapt resource value: 0x7f0812fa
+			public const int group_position_impact = 2131235578;
+			
+			// aapt resource value: 0x7f0812fb
+			public const int group_requesting_order = 2131235579;
+			
+			// aapt resource value: 0x7f0812fc
+			public const int groups_items_control = 2131235580;
+			
+			// aapt resource value: 0x7f0812fd
+			public const int guaranteedStopLossCheckBox = 2131235581;
+			
+			// aapt resource value: 0x7f0812fe
+			public const int guaranteedStopLossGroup = 2131235582;
+			
+			// aapt resource value: 0x7f0812ff
+			public const int guaranteedStopLossSubtitleTextView = 2131235583;
+			
+			// aapt resource value: 0x7f081300
+			public const int guaranteedStopLossSwitch = 2131235584;
+			
+			// aapt resource value: 0x7f081301
+			public const int guaranteedStopLossTitleTextView = 2131235585;
+			
+			// aapt resource value: 0x7f081302
+			public const int guideline = 2131235586;
+			
+			// aapt resource value: 0x7f081303
+			public const int guidelineIllusratedImagePlaceholder = 2131235587;
+			
+			// aapt resource value: 0x7f081304
+			public const int header_text_view = 2131235588;
+			
+			// aapt resource value: 0x7f081305
+			public const int header_textview = 2131235589;
+			
+			// aapt resource value: 0x7f081306
+			public const int help_button = 2131235590;
+			
+			// aapt resource value: 0x7f081307
+			public const int help_web_view = 2131235591;
+			
+			// aapt resource value: 0x7f081308
+			public const int hiddenDescriptionTextView = 2131235592;
+			
+			// aapt resource value: 0x7f081309
+			public const int hiddenEmailNotAllowedText = 2131235593;
+			
+			// aapt resource value: 0x7f08130a
+			public const int hideMyEmailIssuesText = 2131235594;
+			
+			// aapt resource value: 0x7f08130b
+			public const int hideMyEmailformiriNexIDDetectedText = 2131235595;
+			
+			// aapt resource value: 0x7f08130c
+			public const int highTextView = 2131235596;
+			
+			// aapt resource value: 0x7f08130d
+			public const int hintTextView = 2131235597;
+			
+			// aapt resource value: 0x7f08130e
+			public const int history_deals_list = 2131235598;
+			
+			// aapt resource value: 0x7f08130f
+			public const int holidays_label = 2131235599;
+			
+			// aapt resource value: 0x7f081310
+			public const int holidays_recycler_list = 2131235600;
+			
+			// aapt resource value: 0x7f081311
+			public const int horizontal_items_control = 2131235601;
+			
+			// aapt resource value: 0x7f081312
+			public const int hours_recycler_view = 2131235602;
+			
+			// aapt resource value: 0x7f081313
+			public const int ibtn_show_trades_info_details = 2131235603;
+			
+			// aapt resource value: 0x7f081314
+			public const int icon = 2131235604;
+			
+			// aapt resource value: 0x7f081315
+			public const int iconContainer = 2131235605;
+			
+			// aapt resource value: 0x7f081316
+			public const int iconView = 2131235606;
+			
+			// aapt resource value: 0x7f081317
+			public const int icon_iv = 2131235607;
+			
+			// aapt resource value: 0x7f081318
+			public const int id_cancel = 2131235608;
+			
+			// aapt resource value: 0x7f081319
+			public const int id_chart_frame_period = 2131235609;
+			
+			// aapt resource value: 0x7f08131a
+			public const int id_close = 2131235610;
+			
+			// aapt resource value: 0x7f08131b
+			public const int id_crosshair = 2131235611;
+			
+			// aapt resource value: 0x7f08131c
+			public const int id_double = 2131235612;
+			
+			// aapt resource value: 0x7f08131d
+			public const int id_drawing = 2131235613;
+			
+			// aapt resource value: 0x7f08131e
+			public const int id_edit = 2131235614;
+			
+			// aapt resource value: 0x7f08131f
+			public const int id_indicators = 2131235615;
+			
+			// aapt resource value: 0x7f081320
+			public const int id_order = 2131235616;
+			
+			// aapt resource value: 0x7f081321
+			public const int id_plot_type = 2131235617;
+			
+			// aapt resource value: 0x7f081322
+			public const int id_reverse = 2131235618;
+			
+			// aapt resource value: 0x7f081323
+			public const int id_settings = 2131235619;
+			
+			// aapt resource value: 0x7f081324
+			public const int id_share = 2131235620;
+			
+			// aapt resource value: 0x7f081325
+			public const int image = 2131235621;
+			
+			// aapt resource value: 0x7f081326
+			public const int imageView = 2131235622;
+			
+			// aapt resource value: 0x7f081327
+			public const int imageView_close_button = 2131235623;
+			
+			// aapt resource value: 0x7f081328
+			public const int imageView_navigate_to_symbol = 2131235624;
+			
+			// aapt resource value: 0x7f081329
+			public const int imageView_symbol_status = 2131235625;
+			
+			// aapt resource value: 0x7f08132a
+			public const int image_preview = 2131235626;
+			
+			// aapt resource value: 0x7f08132b
+			public const int image_star_left = 2131235627;
+			
+			// aapt resource value: 0x7f08132c
+			public const int imbView = 2131235628;
+			
+			// aapt resource value: 0x7f08132d
+			public const int imv_icon = 2131235629;
+			
+			// aapt resource value: 0x7f08132e
+			public const int incrementableNumericControl = 2131235630;
+			
+			// aapt resource value: 0x7f08132f
+			public const int incrementable_keyboard_view = 2131235631;
+			
+			// aapt resource value: 0x7f081330
+			public const int indicatorFilterTextInputEditText = 2131235632;
+			
+			// aapt resource value: 0x7f081331
+			public const int indicatorFilterTextInputLayout = 2131235633;
+			
+			// aapt resource value: 0x7f081332
+			public const int indicatorNameTextView = 2131235634;
+			
+			// aapt resource value: 0x7f081333
+			public const int indicator_panel_crosshair_tool = 2131235635;
+			
+			// aapt resource value: 0x7f081334
+			public const int indicator_panel_grid = 2131235636;
+			
+			// aapt resource value: 0x7f081335
+			public const int indicator_panel_separator = 2131235637;
+			
+			// aapt resource value: 0x7f081336
+			public const int indicator_panel_y_axis = 2131235638;
+			
+			// aapt resource value: 0x7f081337
+			public const int indicator_panel_y_separator = 2131235639;
+			
+			// aapt resource value: 0x7f081338
+			public const int infoButton = 2131235640;
+			
+			// aapt resource value: 0x7f081339
+			public const int infoCard = 2131235641;
+			
+			// aapt resource value: 0x7f08133a
+			public const int infoImageView = 2131235642;
+			
+			// aapt resource value: 0x7f08133b
+			public const int info_card_view = 2131235643;
+			
+			// aapt resource value: 0x7f08133c
+			public const int info_image_view = 2131235644;
+			
+			// aapt resource value: 0x7f08133d
+			public const int instrumentContainer = 2131235645;
+			
+			// aapt resource value: 0x7f08133e
+			public const int instrumentDetailsContainer = 2131235646;
+			
+			// aapt resource value: 0x7f08133f
+			public const int internalServerErrorDescription = 2131235647;
+			
+			// aapt resource value: 0x7f081340
+			public const int internalServerErrorTitle = 2131235648;
+			
+			// aapt resource value: 0x7f081341
+			public const int invertedQuote_ask_label = 2131235649;
+			
+			// aapt resource value: 0x7f081342
+			public const int invertedQuote_bid_label = 2131235650;
+			
+			// aapt resource value: 0x7f081343
+			public const int invertedQuote_label = 2131235651;
+			
+			// aapt resource value: 0x7f081344
+			public const int invertedQuote_view = 2131235652;
+			
+			// aapt resource value: 0x7f081345
+			public const int investment_stats = 2131235653;
+			
+			// aapt resource value: 0x7f081346
+			public const int investorDetailsLinkTextView = 2131235654;
+			
+			// aapt resource value: 0x7f081347
+			public const int investorTextView = 2131235655;
+			
+			// aapt resource value: 0x7f081348
+			public const int investorValueView = 2131235656;
+			
+			// aapt resource value: 0x7f081349
+			public const int inviteLinkTab_linkTextView = 2131235657;
+			
+			// aapt resource value: 0x7f08134a
+			public const int inviteLinkTab_productTitleTextView = 2131235658;
+			
+			// aapt resource value: 0x7f08134b
+			public const int inviteLinkTab_productTypeTextView = 2131235659;
+			
+			// aapt resource value: 0x7f08134c
+			public const int inviteLinkTab_progressBar = 2131235660;
+			
+			// aapt resource value: 0x7f08134d
+			public const int inviteLinkTab_qrCodeImageView = 2131235661;
+			
+			// aapt resource value: 0x7f08134e
+			public const int inviteLinkTab_selectProductArrowImageView = 2131235662;
+			
+			// aapt resource value: 0x7f08134f
+			public const int inviteLinkTab_shareButton = 2131235663;
+			
+			// aapt resource value: 0x7f081350
+			public const int invite_app_ribbon = 2131235664;
+			
+			// aapt resource value: 0x7f081351
+			public const int invite_app_tab_layout = 2131235665;
+			
+			// aapt resource value: 0x7f081352
+			public const int invite_app_view_pager = 2131235666;
+			
+			// aapt resource value: 0x7f081353
+			public const int invite_description_share_dialog_description_text_view = 2131235667;
+			
+			// aapt resource value: 0x7f081354
+			public const int invite_title_share_dialog_title_text_view = 2131235668;
+			
+			// aapt resource value: 0x7f081355
+			public const int isEnabledCheckBox = 2131235669;
+			
+			// aapt resource value: 0x7f081356
+			public const int is_enabled = 2131235670;
+			
+			// aapt resource value: 0x7f081357
+			public const int item_blotter = 2131235671;
+			
+			// aapt resource value: 0x7f081358
+			public const int item_chat = 2131235672;
+			
+			// aapt resource value: 0x7f081359
+			public const int item_copy = 2131235673;
+			
+			// aapt resource value: 0x7f08135a
+			public const int item_deposit = 2131235674;
+			
+			// aapt resource value: 0x7f08135b
+			public const int item_trade = 2131235675;
+			
+			// aapt resource value: 0x7f08135c
+			public const int itemsControl = 2131235676;
+			
+			// aapt resource value: 0x7f08135d
+			public const int itemsNestedScrollView = 2131235677;
+			
+			// aapt resource value: 0x7f08135e
+			public const int itemsScrollView = 2131235678;
+			
+			// aapt resource value: 0x7f08135f
+			public const int items_control = 2131235679;
+			
+			// aapt resource value: 0x7f081360
+			public const int items_scroll_view = 2131235680;
+			
+			// aapt resource value: 0x7f081361
+			public const int ivAccountCreated = 2131235681;
+			
+			// aapt resource value: 0x7f081362
+			public const int ivCountryFlag = 2131235682;
+			
+			// aapt resource value: 0x7f081363
+			public const int ivIcon = 2131235683;
+			
+			// aapt resource value: 0x7f081364
+			public const int ivWallet = 2131235684;
+			
+			// aapt resource value: 0x7f081365
+			public const int label = 2131235685;
+			
+			// aapt resource value: 0x7f081366
+			public const int labelTitle = 2131235686;
+			
+			// aapt resource value: 0x7f081367
+			public const int labelValue = 2131235687;
+			
+			// aapt resource value: 0x7f081368
+			public const int languageComboBox = 2131235688;
+			
+			// aapt resource value: 0x7f081369
+			public const int languageSpinnerTitleTextView = 2131235689;
+			
+			// aapt resource value: 0x7f08136a
+			public const int lastModifiedTitleTextView = 2131235690;
+			
+			// aapt resource value: 0x7f08136b
+			public const int lastModifiedValueTextView = 2131235691;
+			
+			// aapt resource value: 0x7f08136c
+			public const int last_trade_date = 2131235692;
+			
+			// aapt resource value: 0x7f08136d
+			public const int lavChartTutorial = 2131235693;
+			
+			// aapt resource value: 0x7f08136e
+			public const int leftOptionView = 2131235694;
+			
+			// aapt resource value: 0x7f08136f
+			public const int levelCheckBox = 2131235695;
+			
+			// aapt resource value: 0x7f081370
+			public const int leverage = 2131235696;
+			
+			// aapt resource value: 0x7f081371
+			public const int leverageComboBox = 2131235697;
+			
+			// aapt resource value: 0x7f081372
+			public const int leverageLabel = 2131235698;
+			
+			// aapt resource value: 0x7f081373
+			public const int leverageTitleTextView = 2131235699;
+			
+			// aapt resource value: 0x7f081374
+			public const int leverage_label = 2131235700;
+			
+			// aapt resource value: 0x7f081375
+			public const int lineView = 2131235701;
+			
+			// aapt resource value: 0x7f081376
+			public const int linkDescriptionTextView = 2131235702;
+			
+			// aapt resource value: 0x7f081377
+			public const int linkTextInputEditText = 2131235703;
+			
+			// aapt resource value: 0x7f081378
+			public const int link_deal_id = 2131235704;
+			
+			// aapt resource value: 0x7f081379
+			public const int linkedAccountStatusTextView = 2131235705;
+			
+			// aapt resource value: 0x7f08137a
+			public const int linkedTraderAccountLoginView = 2131235706;
+			
+			// aapt resource value: 0x7f08137b
+			public const int linkedTraderAccountSwapIconImageView = 2131235707;
+			
+			// aapt resource value: 0x7f08137c
+			public const int linkedTradersContainer = 2131235708;
+			
+			// aapt resource value: 0x7f08137d
+			public const int linked_traders_list = 2131235709;
+			
+			// aapt resource value: 0x7f08137e
+			public const int listPropertyViewHolder = 2131235710;
+			
+			// aapt resource value: 0x7f08137f
+			public const int listView = 2131235711;
+			
+			// aapt resource value: 0x7f081380
+			public const int liveAccountParametersContainer = 2131235712;
+			
+			// aapt resource value: 0x7f081381
+			public const int liveAccountTypeTextView = 2131235713;
+			
+			// aapt resource value: 0x7f081382
+			public const int liveChatMessagesRecyclerView = 2131235714;
+			
+			// aapt resource value: 0x7f081383
+			public const int liveFollowingFunds = 2131235715;
+			
+			// aapt resource value: 0x7f081384
+			public const int liveFollowingFundsLabel = 2131235716;
+			
+			// aapt resource value: 0x7f081385
+			public const int liveFormView = 2131235717;
+			
+			// aapt resource value: 0x7f081386
+			public const int liveRadioButton = 2131235718;
+			
+			// aapt resource value: 0x7f081387
+			public const int liveTextView = 2131235719;
+			
+			// aapt resource value: 0x7f081388
+			public const int loadingSpinner = 2131235720;
+			
+			// aapt resource value: 0x7f081389
+			public const int logoImage = 2131235721;
+			
+			// aapt resource value: 0x7f08138a
+			public const int logo_image_view = 2131235722;
+			
+			// aapt resource value: 0x7f08138b
+			public const int lowTextView = 2131235723;
+			
+			// aapt resource value: 0x7f08138c
+			public const int mainContainer = 2131235724;
+			
+			// aapt resource value: 0x7f08138d
+			public const int mainContent = 2131235725;
+			
+			// aapt resource value: 0x7f08138e
+			public const int main_container = 2131235726;
+			
+			// aapt resource value: 0x7f08138f
+			public const int manageAccountsGroup = 2131235727;
+			
+			// aapt resource value: 0x7f081390
+			public const int manage_accounts_group = 2131235728;
+			
+			// aapt resource value: 0x7f081391
+			public const int managementFee = 2131235729;
+			
+			// aapt resource value: 0x7f081392
+			public const int managementFeeInfoButton = 2131235730;
+			
+			// aapt resource value: 0x7f081393
+			public const int managementFeeLabel = 2131235731;
+			
+			// aapt resource value: 0x7f081394
+			public const int managementFeeLabelTextView = 2131235732;
+			
+			// aapt resource value: 0x7f081395
+			public const int managementFeeSlider = 2131235733;
+			
+			// aapt resource value: 0x7f081396
+			public const int managementFeeTitle = 2131235734;
+			
+			// aapt resource value: 0x7f081397
+			public const int managementFeeTitleTextView = 2131235735;
+			
+			// aapt resource value: 0x7f081398
+			public const int managementFeeUnitLabel = 2131235736;
+			
+			// aapt resource value: 0x7f081399
+			public const int managementFeeValue = 2131235737;
+			
+			// aapt resource value: 0x7f08139a
+			public const int managementFeeValueString = 2131235738;
+			
+			// aapt resource value: 0x7f08139b
+			public const int managementFeeValueTextView = 2131235739;
+			
+			// aapt resource value: 0x7f08139c
+			public const int management_fee_info_button = 2131235740;
+			
+			// aapt resource value: 0x7f08139d
+			public const int management_fee_title_textView = 2131235741;
+			
+			// aapt resource value: 0x7f08139e
+			public const int management_fee_value_textView = 2131235742;
+			
+			// aapt resource value: 0x7f08139f
+			public const int marginView = 2131235743;
+			
+			// aapt resource value: 0x7f0813a0
+			public const int marketOrderCheckBox = 2131235744;
+			
+			// aapt resource value: 0x7f0813a1
+			public const int marketOrderCheckBoxDescription = 2131235745;
+			
+			// aapt resource value: 0x7f0813a2
+			public const int market_is_closed_group = 2131235746;
+			
+			// aapt resource value: 0x7f0813a3
+			public const int market_is_closed_text_view = 2131235747;
+			
+			// aapt resource value: 0x7f0813a4
+			public const int materialButton = 2131235748;
+			
+			// aapt resource value: 0x7f0813a5
+			public const int materialCardView = 2131235749;
+			
+			// aapt resource value: 0x7f0813a6
+			public const int material_incrementable_numeric_control = 2131235750;
+			
+			// aapt resource value: 0x7f0813a7
+			public const int material_incrementable_numeric_control_decrement_button = 2131235751;
+			
+			// aapt resource value: 0x7f0813a8
+			public const int material_incrementable_numeric_control_error_text_view = 2131235752;
+			
+			// aapt resource value: 0x7f0813a9
+			public const int material_incrementable_numeric_control_increment_button = 2131235753;
+			
+			// aapt resource value: 0x7f0813aa
+			public const int material_incrementable_numeric_control_text_input_edit_text = 2131235754;
+			
+			// aapt resource value: 0x7f0813ab
+			public const int material_incrementable_numeric_control_text_input_layout = 2131235755;
+			
+			// aapt resource value: 0x7f0813ac
+			public const int maxTextTextView = 2131235756;
+			
+			// aapt resource value: 0x7f0813ad
+			public const int maxValueMaterialNumericControl = 2131235757;
+			
+			// aapt resource value: 0x7f0813ae
+			public const int measureCrosshairView = 2131235758;
+			
+			// aapt resource value: 0x7f0813af
+			public const int menu_header = 2131235759;
+			
+			// aapt resource value: 0x7f0813b0
+			public const int menu_item_icon = 2131235760;
+			
+			// aapt resource value: 0x7f0813b1
+			public const int menu_item_image = 2131235761;
+			
+			// aapt resource value: 0x7f0813b2
+			public const int menu_list_recycler = 2131235762;
+			
+			// aapt resource value: 0x7f0813b3
+			public const int messageContainer = 2131235763;
+			
+			// aapt resource value: 0x7f0813b4
+			public const int message_date_text_view = 2131235764;
+			
+			// aapt resource value: 0x7f0813b5
+			public const int message_text_view = 2131235765;
+			
+			// aapt resource value: 0x7f0813b6
+			public const int messagesEmptyIntroduction = 2131235766;
+			
+			// aapt resource value: 0x7f0813b7
+			public const int minInvCurrencyTextView = 2131235767;
+			
+			// aapt resource value: 0x7f0813b8
+			public const int minInvLabelTextView = 2131235768;
+			
+			// aapt resource value: 0x7f0813b9
+			public const int minInvValueTextView = 2131235769;
+			
+			// aapt resource value: 0x7f0813ba
+			public const int minInvestment = 2131235770;
+			
+			// aapt resource value: 0x7f0813bb
+			public const int minInvestmentCurrency = 2131235771;
+			
+			// aapt resource value: 0x7f0813bc
+			public const int minInvestmentLabel = 2131235772;
+			
+			// aapt resource value: 0x7f0813bd
+			public const int minInvestmentTitle = 2131235773;
+			
+			// aapt resource value: 0x7f0813be
+			public const int minInvestmentValue = 2131235774;
+			
+			// aapt resource value: 0x7f0813bf
+			public const int minTextTextView = 2131235775;
+			
+			// aapt resource value: 0x7f0813c0
+			public const int miriNexWebView = 2131235776;
+			
+			// aapt resource value: 0x7f0813c1
+			public const int modify_position_additional_info_card = 2131235777;
+			
+			// aapt resource value: 0x7f0813c2
+			public const int modify_position_chart = 2131235778;
+			
+			// aapt resource value: 0x7f0813c3
+			public const int modify_position_info_card = 2131235779;
+			
+			// aapt resource value: 0x7f0813c4
+			public const int modify_position_protections_card = 2131235780;
+			
+			// aapt resource value: 0x7f0813c5
+			public const int modify_position_realized_pnl_card = 2131235781;
+			
+			// aapt resource value: 0x7f0813c6
+			public const int modify_position_unrealized_pnl_card = 2131235782;
+			
+			// aapt resource value: 0x7f0813c7
+			public const int month1Bar = 2131235783;
+			
+			// aapt resource value: 0x7f0813c8
+			public const int month1BarLabel = 2131235784;
+			
+			// aapt resource value: 0x7f0813c9
+			public const int month2Bar = 2131235785;
+			
+			// aapt resource value: 0x7f0813ca
+			public const int month2BarLabel = 2131235786;
+			
+			// aapt resource value: 0x7f0813cb
+			public const int month3Bar = 2131235787;
+			
+			// aapt resource value: 0x7f0813cc
+			public const int month3BarLabel = 2131235788;
+			
+			// aapt resource value: 0x7f0813cd
+			public const int my_message_text_view = 2131235789;
+			
+			// aapt resource value: 0x7f0813ce
+			public const int nameTextView = 2131235790;
+			
+			// aapt resource value: 0x7f0813cf
+			public const int name_edit_text = 2131235791;
+			
+			// aapt resource value: 0x7f0813d0
+			public const int name_text_view = 2131235792;
+			
+			// aapt resource value: 0x7f0813d1
+			public const int nav_app_copy = 2131235793;
+			
+			// aapt resource value: 0x7f0813d2
+			public const int nav_app_copyWBorder = 2131235794;
+			
+			// aapt resource value: 0x7f0813d3
+			public const int nav_app_unknown = 2131235795;
+			
+			// aapt resource value: 0x7f0813d4
+			public const int nav_bond = 2131235796;
+			
+			// aapt resource value: 0x7f0813d5
+			public const int nav_broker_manager_area = 2131235797;
+			
+			// aapt resource value: 0x7f0813d6
+			public const int navigateToStrategyButton = 2131235798;
+			
+			// aapt resource value: 0x7f0813d7
+			public const int navigationProgressProgressCircle = 2131235799;
+			
+			// aapt resource value: 0x7f0813d8
+			public const int navigationView = 2131235800;
+			
+			// aapt resource value: 0x7f0813d9
+			public const int navigation_arrow_image_view = 2131235801;
+			
+			// aapt resource value: 0x7f0813da
+			public const int netPnl = 2131235802;
+			
+			// aapt resource value: 0x7f0813db
+			public const int netRealizedPnLTitle = 2131235803;
+			
+			// aapt resource value: 0x7f0813dc
+			public const int netRealizedPnLTitleTextView = 2131235804;
+			
+			// aapt resource value: 0x7f0813dd
+			public const int netRealizedPnLValue = 2131235805;
+			
+			// aapt resource value: 0x7f0813de
+			public const int netRealizedPnLValueTextView = 2131235806;
+			
+			// aapt resource value: 0x7f0813df
+			public const int net_pl_text_view = 2131235807;
+			
+			// aapt resource value: 0x7f0813e0
+			public const int newEventsButton = 2131235808;
+			
+			// aapt resource value: 0x7f0813e1
+			public const int newsInfo = 2131235809;
+			
+			// aapt resource value: 0x7f0813e2
+			public const int news_info_view = 2131235810;
+			
+			// aapt resource value: 0x7f0813e3
+			public const int nextButton = 2131235811;
+			
+			// aapt resource value: 0x7f0813e4
+			public const int next_or_done_button = 2131235812;
+			
+			// aapt resource value: 0x7f0813e5
+			public const int next_session_date_text_view = 2131235813;
+			
+			// aapt resource value: 0x7f0813e6
+			public const int next_share_dialog_button = 2131235814;
+			
+			// aapt resource value: 0x7f0813e7
+			public const int noEventsFoundTextView = 2131235815;
+			
+			// aapt resource value: 0x7f0813e8
+			public const int noStrategiesFoundTextView = 2131235816;
+			
+			// aapt resource value: 0x7f0813e9
+			public const int no_available_data_text_view = 2131235817;
+			
+			// aapt resource value: 0x7f0813ea
+			public const int notNowButton = 2131235818;
+			
+			// aapt resource value: 0x7f0813eb
+			public const int notificationDescriptionTextView = 2131235819;
+			
+			// aapt resource value: 0x7f0813ec
+			public const int notificationImageView = 2131235820;
+			
+			// aapt resource value: 0x7f0813ed
+			public const int notificationImageViewExpanded = 2131235821;
+			
+			// aapt resource value: 0x7f0813ee
+			public const int notificationPanel = 2131235822;
+			
+			// aapt resource value: 0x7f0813ef
+			public const int notificationPanelImageView = 2131235823;
+			
+			// aapt resource value: 0x7f0813f0
+			public const int notificationPanelRecyclerView = 2131235824;
+			
+			// aapt resource value: 0x7f0813f1
+			public const int notificationTitleTextView = 2131235825;
+			
+			// aapt resource value: 0x7f0813f2
+			public const int notification_badge = 2131235826;
+			
+			// aapt resource value: 0x7f0813f3
+			public const int nullableDateEditText = 2131235827;
+			
+			// aapt resource value: 0x7f0813f4
+			public const int numeric_control = 2131235828;
+			
+			// aapt resource value: 0x7f0813f5
+			public const int ok_button = 2131235829;
+			
+			// aapt resource value: 0x7f0813f6
+			public const int openDemoAccountButton = 2131235830;
+			
+			// aapt resource value: 0x7f0813f7
+			public const int openLiveAccountButton = 2131235831;
+			
+			// aapt resource value: 0x7f0813f8
+			public const int open_demo_account_button = 2131235832;
+			
+			// aapt resource value: 0x7f0813f9
+			public const int open_live_account_button = 2131235833;
+			
+			// aapt resource value: 0x7f0813fa
+			public const int opening_time_text_view = 2131235834;
+			
+			// aapt resource value: 0x7f0813fb
+			public const int orderButton = 2131235835;
+			
+			// aapt resource value: 0x7f0813fc
+			public const int orderTypeForMarketOrderLayout = 2131235836;
+			
+			// aapt resource value: 0x7f0813fd
+			public const int ordersTextView = 2131235837;
+			
+			// aapt resource value: 0x7f0813fe
+			public const int ordersView = 2131235838;
+			
+			// aapt resource value: 0x7f0813ff
+			public const int orders_sheet_option = 2131235839;
+			
+			// aapt resource value: 0x7f081400
+			public const int parameter_value = 2131235840;
+			
+			// aapt resource value: 0x7f081401
+			public const int parentAccountDetailsTextView = 2131235841;
+			
+			// aapt resource value: 0x7f081402
+			public const int parent_account_details_text_view = 2131235842;
+			
+			// aapt resource value: 0x7f081403
+			public const int pattern_text_input_layout = 2131235843;
+			
+			// aapt resource value: 0x7f081404
+			public const int pendingOrderExpiryControl = 2131235844;
+			
+			// aapt resource value: 0x7f081405
+			public const int pendingOrderExpiryControlLazyContent = 2131235845;
+			
+			// aapt resource value: 0x7f081406
+			public const int percentageNumericControl = 2131235846;
+			
+			// aapt resource value: 0x7f081407
+			public const int performanceFee = 2131235847;
+			
+			// aapt resource value: 0x7f081408
+			public const int performanceFeeInfoButton = 2131235848;
+			
+			// aapt resource value: 0x7f081409
+			public const int performanceFeeLabel = 2131235849;
+			
+			// aapt resource value: 0x7f08140a
+			public const int performanceFeeLabelTextView = 2131235850;
+			
+			// aapt resource value: 0x7f08140b
+			public const int performanceFeeLayout = 2131235851;
+			
+			// aapt resource value: 0x7f08140c
+			public const int performanceFeeSlider = 2131235852;
+			
+			// aapt resource value: 0x7f08140d
+			public const int performanceFeeTitle = 2131235853;
+			
+			// aapt resource value: 0x7f08140e
+			public const int performanceFeeTitleTextView = 2131235854;
+			
+			// aapt resource value: 0x7f08140f
+			public const int performanceFeeValue = 2131235855;
+			
+			// aapt resource value: 0x7f081410
+			public const int performanceFeeValueString = 2131235856;
+			
+			// aapt resource value: 0x7f081411
+			public const int performanceFeeValueTextView = 2131235857;
+			
+			// aapt resource value: 0x7f081412
+			public const int performance_fee_info_button = 2131235858;
+			
+			// aapt resource value: 0x7f081413
+			public const int performance_fee_title_textView = 2131235859;
+			
+			// aapt resource value: 0x7f081414
+			public const int performance_fee_value_textView = 2131235860;
+			
+			// aapt resource value: 0x7f081415
+			public const int periodOfCharts = 2131235861;
+			
+			// aapt resource value: 0x7f081416
+			public const int periodTextView = 2131235862;
+			
+			// aapt resource value: 0x7f081417
+			public const int period_tabbed_pager_view = 2131235863;
+			
+			// aapt resource value: 0x7f081418
+			public const int period_tabbed_tabbar = 2131235864;
+			
+			// aapt resource value: 0x7f081419
+			public const int period_tabbed_view = 2131235865;
+			
+			// aapt resource value: 0x7f08141a
+			public const int pips = 2131235866;
+			
+			// aapt resource value: 0x7f08141b
+			public const int plantStatusTitleTextView = 2131235867;
+			
+			// aapt resource value: 0x7f08141c
+			public const int plant_status_title_text_view = 2131235868;
+			
+			// aapt resource value: 0x7f08141d
+			public const int pleaseContactTextView = 2131235869;
+			
+			// aapt resource value: 0x7f08141e
+			public const int pleaseOpenAccountTextView = 2131235870;
+			
+			// aapt resource value: 0x7f08141f
+			public const int pnlHeaderView = 2131235871;
+			
+			// aapt resource value: 0x7f081420
+			public const int pnlView = 2131235872;
+			
+			// aapt resource value: 0x7f081421
+			public const int positionIdTitleTextView = 2131235873;
+			
+			// aapt resource value: 0x7f081422
+			public const int positionIdValueTextView = 2131235874;
+			
+			// aapt resource value: 0x7f081423
+			public const int positions_footer_close_button = 2131235875;
+			
+			// aapt resource value: 0x7f081424
+			public const int positions_header_entry_time_text_view = 2131235876;
+			
+			// aapt resource value: 0x7f081425
+			public const int positions_header_price_text_view = 2131235877;
+			
+			// aapt resource value: 0x7f081426
+			public const int positions_header_profit_text_view = 2131235878;
+			
+			// aapt resource value: 0x7f081427
+			public const int positions_header_side_text_view = 2131235879;
+			
+			// aapt resource value: 0x7f081428
+			public const int positions_header_size_text_view = 2131235880;
+			
+			// aapt resource value: 0x7f081429
+			public const int positions_header_symbol_text_view = 2131235881;
+			
+			// aapt resource value: 0x7f08142a
+			public const int positions_sheet_option = 2131235882;
+			
+			// aapt resource value: 0x7f08142b
+			public const int previous_button = 2131235883;
+			
+			// aapt resource value: 0x7f08142c
+			public const int previous_result_text_view = 2131235884;
+			
+			// aapt resource value: 0x7f08142d
+			public const int previous_result_title_text_view = 2131235885;
+			
+			// aapt resource value: 0x7f08142e
+			public const int priceAlerts_createNewAlert_cantEditNotification = 2131235886;
+			
+			// aapt resource value: 0x7f08142f
+			public const int priceAlerts_createNewAlert_cantEditNotificationTextView = 2131235887;
+			
+			// aapt resource value: 0x7f081430
+			public const int priceAlerts_createNewAlert_commentInputLayout = 2131235888;
+			
+			// aapt resource value: 0x7f081431
+			public const int priceAlerts_createNewAlert_conditionTypeSwitch = 2131235889;
+			
+			// aapt resource value: 0x7f081432
+			public const int priceAlerts_createNewAlert_conditionTypeTextView = 2131235890;
+			
+			// aapt resource value: 0x7f081433
+			public const int priceAlerts_createNewAlert_priceAlertButton = 2131235891;
+			
+			// aapt resource value: 0x7f081434
+			public const int priceAlerts_createNewAlert_showPopupCheckbox = 2131235892;
+			
+			// aapt resource value: 0x7f081435
+			public const int priceAlerts_createNewAlert_spotPriceTypeSwitch = 2131235893;
+			
+			// aapt resource value: 0x7f081436
+			public const int priceAlerts_createNewAlert_spotPriceTypeTextView = 2131235894;
+			
+			// aapt resource value: 0x7f081437
+			public const int priceAlerts_createNewAlert_symbolQuotesTextView = 2131235895;
+			
+			// aapt resource value: 0x7f081438
+			public const int priceAlerts_createNew_incrementableNumberControl = 2131235896;
+			
+			// aapt resource value: 0x7f081439
+			public const int priceAlerts_createNew_symbolSelector = 2131235897;
+			
+			// aapt resource value: 0x7f08143a
+			public const int priceDeviationInPercentageTextView = 2131235898;
+			
+			// aapt resource value: 0x7f08143b
+			public const int priceDeviationInPipsTextView = 2131235899;
+			
+			// aapt resource value: 0x7f08143c
+			public const int priceTextView = 2131235900;
+			
+			// aapt resource value: 0x7f08143d
+			public const int price_alerts_progress_bar = 2131235901;
+			
+			// aapt resource value: 0x7f08143e
+			public const int price_alerts_sheet_option = 2131235902;
+			
+			// aapt resource value: 0x7f08143f
+			public const int price_card_view = 2131235903;
+			
+			// aapt resource value: 0x7f081440
+			public const int primaryCrosshairView = 2131235904;
+			
+			// aapt resource value: 0x7f081441
+			public const int profileEditableSectionView_continueButton = 2131235905;
+			
+			// aapt resource value: 0x7f081442
+			public const int profileEditableSectionView_propertiesListView = 2131235906;
+			
+			// aapt resource value: 0x7f081443
+			public const int profitHeaderTextView = 2131235907;
+			
+			// aapt resource value: 0x7f081444
+			public const int profitTextView = 2131235908;
+			
+			// aapt resource value: 0x7f081445
+			public const int profit_header_textview = 2131235909;
+			
+			// aapt resource value: 0x7f081446
+			public const int profit_textview = 2131235910;
+			
+			// aapt resource value: 0x7f081447
+			public const int progress = 2131235911;
+			
+			// aapt resource value: 0x7f081448
+			public const int progressBar = 2131235912;
+			
+			// aapt resource value: 0x7f081449
+			public const int progress_bar = 2131235913;
+			
+			// aapt resource value: 0x7f08144a
+			public const int progress_logo = 2131235914;
+			
+			// aapt resource value: 0x7f08144b
+			public const int progress_spinner = 2131235915;
+			
+			// aapt resource value: 0x7f08144c
+			public const int qrCodeImage = 2131235916;
+			
+			// aapt resource value: 0x7f08144d
+			public const int quantityTitleTextView = 2131235917;
+			
+			// aapt resource value: 0x7f08144e
+			public const int quantityValueTextView = 2131235918;
+			
+			// aapt resource value: 0x7f08144f
+			public const int quickOrderButton = 2131235919;
+			
+			// aapt resource value: 0x7f081450
+			public const int quickOrderGrid = 2131235920;
+			
+			// aapt resource value: 0x7f081451
+			public const int quickTradeButtons = 2131235921;
+			
+			// aapt resource value: 0x7f081452
+			public const int quickTradeBuyButton = 2131235922;
+			
+			// aapt resource value: 0x7f081453
+			public const int quickTradeSellButton = 2131235923;
+			
+			// aapt resource value: 0x7f081454
+			public const int quicktrade_buttons = 2131235924;
+			
+			// aapt resource value: 0x7f081455
+			public const int realizedCommissionsTitle = 2131235925;
+			
+			// aapt resource value: 0x7f081456
+			public const int realizedCommissionsValue = 2131235926;
+			
+			// aapt resource value: 0x7f081457
+			public const int realizedMirroringCommissionTitle = 2131235927;
+			
+			// aapt resource value: 0x7f081458
+			public const int realizedMirroringCommissionValue = 2131235928;
+			
+			// aapt resource value: 0x7f081459
+			public const int realizedPLCaptionTextView = 2131235929;
+			
+			// aapt resource value: 0x7f08145a
+			public const int realizedPLValueTextView = 2131235930;
+			
+			// aapt resource value: 0x7f08145b
+			public const int realizedPartnerCommissionsTitle = 2131235931;
+			
+			// aapt resource value: 0x7f08145c
+			public const int realizedPartnerCommissionsValue = 2131235932;
+			
+			// aapt resource value: 0x7f08145d
+			public const int realizedPlCaptionTextView = 2131235933;
+			
+			// aapt resource value: 0x7f08145e
+			public const int realizedPlTextView = 2131235934;
+			
+			// aapt resource value: 0x7f08145f
+			public const int realizedSwapsTitle = 2131235935;
+			
+			// aapt resource value: 0x7f081460
+			public const int realizedSwapsValue = 2131235936;
+			
+			// aapt resource value: 0x7f081461
+			public const int realizedTotalPlCaptionTextView = 2131235937;
+			
+			// aapt resource value: 0x7f081462
+			public const int realizedTotalPlTextView = 2131235938;
+			
+			// aapt resource value: 0x7f081463
+			public const int recent_color_1_view = 2131235939;
+			
+			// aapt resource value: 0x7f081464
+			public const int recent_color_2_view = 2131235940;
+			
+			// aapt resource value: 0x7f081465
+			public const int recent_color_3_view = 2131235941;
+			
+			// aapt resource value: 0x7f081466
+			public const int recent_color_4_view = 2131235942;
+			
+			// aapt resource value: 0x7f081467
+			public const int recent_color_5_view = 2131235943;
+			
+			// aapt resource value: 0x7f081468
+			public const int recently_used_text_view = 2131235944;
+			
+			// aapt resource value: 0x7f081469
+			public const int recyclerView = 2131235945;
+			
+			// aapt resource value: 0x7f08146a
+			public const int recyclerViewHeader_entryTimeTextView = 2131235946;
+			
+			// aapt resource value: 0x7f08146b
+			public const int recyclerViewHeader_priceTextView = 2131235947;
+			
+			// aapt resource value: 0x7f08146c
+			public const int recyclerViewHeader_profitTextView = 2131235948;
+			
+			// aapt resource value: 0x7f08146d
+			public const int recyclerViewHeader_sizeTextView = 2131235949;
+			
+			// aapt resource value: 0x7f08146e
+			public const int recyclerViewHeader_symbolNameTextView = 2131235950;
+			
+			// aapt resource value: 0x7f08146f
+			public const int recyclerViewHeader_tradeSizeTextView = 2131235951;
+			
+			// aapt resource value: 0x7f081470
+			public const int recycler_view = 2131235952;
+			
+			// aapt resource value: 0x7f081471
+			public const int recycler_view_item_image_view = 2131235953;
+			
+			// aapt resource value: 0x7f081472
+			public const int recycler_view_item_language_image_view = 2131235954;
+			
+			// aapt resource value: 0x7f081473
+			public const int recycler_view_item_name = 2131235955;
+			
+			// aapt resource value: 0x7f081474
+			public const int recyclerview_find_symbol_tree = 2131235956;
+			
+			// aapt resource value: 0x7f081475
+			public const int recyclerview_found_symbols = 2131235957;
+			
+			// aapt resource value: 0x7f081476
+			public const int regularButtons = 2131235958;
+			
+			// aapt resource value: 0x7f081477
+			public const int regulartrade_buttons = 2131235959;
+			
+			// aapt resource value: 0x7f081478
+			public const int remaining_count_text_view = 2131235960;
+			
+			// aapt resource value: 0x7f081479
+			public const int remaining_text_view = 2131235961;
+			
+			// aapt resource value: 0x7f08147a
+			public const int removeFromFavoritesButton = 2131235962;
+			
+			// aapt resource value: 0x7f08147b
+			public const int removeFundsButton = 2131235963;
+			
+			// aapt resource value: 0x7f08147c
+			public const int removeFundsInfoButton = 2131235964;
+			
+			// aapt resource value: 0x7f08147d
+			public const int resetFiltersButton = 2131235965;
+			
+			// aapt resource value: 0x7f08147e
+			public const int resist2TitleTextView = 2131235966;
+			
+			// aapt resource value: 0x7f08147f
+			public const int resist2ValueTextView = 2131235967;
+			
+			// aapt resource value: 0x7f081480
+			public const int resist3TitleTextView = 2131235968;
+			
+			// aapt resource value: 0x7f081481
+			public const int resist3ValueTextView = 2131235969;
+			
+			// aapt resource value: 0x7f081482
+			public const int resistTitleTextView = 2131235970;
+			
+			// aapt resource value: 0x7f081483
+			public const int resistValueTextView = 2131235971;
+			
+			// aapt resource value: 0x7f081484
+			public const int results_and_fees_card_view = 2131235972;
+			
+			// aapt resource value: 0x7f081485
+			public const int retryButton = 2131235973;
+			
+			// aapt resource value: 0x7f081486
+			public const int reversePositionButton = 2131235974;
+			
+			// aapt resource value: 0x7f081487
+			public const int revokeAccessButton = 2131235975;
+			
+			// aapt resource value: 0x7f081488
+			public const int ribbonView = 2131235976;
+			
+			// aapt resource value: 0x7f081489
+			public const int rightOptionView = 2131235977;
+			
+			// aapt resource value: 0x7f08148a
+			public const int ring_iv = 2131235978;
+			
+			// aapt resource value: 0x7f08148b
+			public const int roiChart = 2131235979;
+			
+			// aapt resource value: 0x7f08148c
+			public const int roiChartCanvasView = 2131235980;
+			
+			// aapt resource value: 0x7f08148d
+			public const int roiChartView = 2131235981;
+			
+			// aapt resource value: 0x7f08148e
+			public const int roiChartXAxis = 2131235982;
+			
+			// aapt resource value: 0x7f08148f
+			public const int roiChartYAxis = 2131235983;
+			
+			// aapt resource value: 0x7f081490
+			public const int roiDropDown = 2131235984;
+			
+			// aapt resource value: 0x7f081491
+			public const int roiExtremumView = 2131235985;
+			
+			// aapt resource value: 0x7f081492
+			public const int roiLabelTextView = 2131235986;
+			
+			// aapt resource value: 0x7f081493
+			public const int roiPeriodDropDown = 2131235987;
+			
+			// aapt resource value: 0x7f081494
+			public const int roiTabTitleView = 2131235988;
+			
+			// aapt resource value: 0x7f081495
+			public const int roiTextView = 2131235989;
+			
+			// aapt resource value: 0x7f081496
+			public const int roiTitleStrategyStatsTextView = 2131235990;
+			
+			// aapt resource value: 0x7f081497
+			public const int roiValueTextView = 2131235991;
+			
+			// aapt resource value: 0x7f081498
+			public const int roi_chart = 2131235992;
+			
+			// aapt resource value: 0x7f081499
+			public const int roi_chart_view = 2131235993;
+			
+			// aapt resource value: 0x7f08149a
+			public const int rootConstraintLayout = 2131235994;
+			
+			// aapt resource value: 0x7f08149b
+			public const int rootView = 2131235995;
+			
+			// aapt resource value: 0x7f08149c
+			public const int rv_closed_by_offsets_list = 2131235996;
+			
+			// aapt resource value: 0x7f08149d
+			public const int rv_closing_offsets_list = 2131235997;
+			
+			// aapt resource value: 0x7f08149e
+			public const int scrollView = 2131235998;
+			
+			// aapt resource value: 0x7f08149f
+			public const int scroll_view = 2131235999;
+			
+			// aapt resource value: 0x7f0814a0
+			public const int search_panel = 2131236000;
+			
+			// aapt resource value: 0x7f0814a1
+			public const int seekBar = 2131236001;
+			
+			// aapt resource value: 0x7f0814a2
+			public const int select_symbols_f_c_p = 2131236002;
+			
+			// aapt resource value: 0x7f0814a3
+			public const int selectedItemView = 2131236003;
+			
+			// aapt resource value: 0x7f0814a4
+			public const int selected_item_view = 2131236004;
+			
+			// aapt resource value: 0x7f0814a5
+			public const int selected_parameter_decorated_recycler_view = 2131236005;
+			
+			// aapt resource value: 0x7f0814a6
+			public const int sellButton = 2131236006;
+			
+			// aapt resource value: 0x7f0814a7
+			public const int sellContainer = 2131236007;
+			
+			// aapt resource value: 0x7f0814a8
+			public const int sellSelectableButton = 2131236008;
+			
+			// aapt resource value: 0x7f0814a9
+			public const int sendMessageButton = 2131236009;
+			
+			// aapt resource value: 0x7f0814aa
+			public const int send_us_message_button_container = 2131236010;
+			
+			// aapt resource value: 0x7f0814ab
+			public const int send_us_message_text_view = 2131236011;
+			
+			// aapt resource value: 0x7f0814ac
+			public const int separator = 2131236012;
+			
+			// aapt resource value: 0x7f0814ad
+			public const int separators_sheet_option = 2131236013;
+			
+			// aapt resource value: 0x7f0814ae
+			public const int settings_contactFormButton = 2131236014;
+			
+			// aapt resource value: 0x7f0814af
+			public const int settings_contactFormButtonPanel = 2131236015;
+			
+			// aapt resource value: 0x7f0814b0
+			public const int shareAccountButton = 2131236016;
+			
+			// aapt resource value: 0x7f0814b1
+			public const int shareButton = 2131236017;
+			
+			// aapt resource value: 0x7f0814b2
+			public const int shareImageView = 2131236018;
+			
+			// aapt resource value: 0x7f0814b3
+			public const int shareOrderButton = 2131236019;
+			
+			// aapt resource value: 0x7f0814b4
+			public const int share_dialog_cancel_button = 2131236020;
+			
+			// aapt resource value: 0x7f0814b5
+			public const int share_dialog_share_button = 2131236021;
+			
+			// aapt resource value: 0x7f0814b6
+			public const int sharingPartnerNicknameOrEmailDescription = 2131236022;
+			
+			// aapt resource value: 0x7f0814b7
+			public const int sharingPartnerNicknameOrEmailTextView = 2131236023;
+			
+			// aapt resource value: 0x7f0814b8
+			public const int sharingPartnerNicknameOrEmailViewGroup = 2131236024;
+			
+			// aapt resource value: 0x7f0814b9
+			public const int showStatusPanelSwitch = 2131236025;
+			
+			// aapt resource value: 0x7f0814ba
+			public const int showStatusPanelTitleTextView = 2131236026;
+			
+			// aapt resource value: 0x7f0814bb
+			public const int show_details_button = 2131236027;
+			
+			// aapt resource value: 0x7f0814bc
+			public const int show_favorite_chart_frame_item_period_tv = 2131236028;
+			
+			// aapt resource value: 0x7f0814bd
+			public const int show_favorite_chart_frame_period_rv = 2131236029;
+			
+			// aapt resource value: 0x7f0814be
+			public const int show_favorite_chart_frame_show_favorite_button = 2131236030;
+			
+			// aapt resource value: 0x7f0814bf
+			public const int show_favorite_chart_frame_title = 2131236031;
+			
+			// aapt resource value: 0x7f0814c0
+			public const int show_target_details_ib = 2131236032;
+			
+			// aapt resource value: 0x7f0814c1
+			public const int show_target_settings_ib = 2131236033;
+			
+			// aapt resource value: 0x7f0814c2
+			public const int singleNotificationLayout = 2131236034;
+			
+			// aapt resource value: 0x7f0814c3
+			public const int singleTapSwitcher = 2131236035;
+			
+			// aapt resource value: 0x7f0814c4
+			public const int sizeControl = 2131236036;
+			
+			// aapt resource value: 0x7f0814c5
+			public const int sizeControlWithHeader = 2131236037;
+			
+			// aapt resource value: 0x7f0814c6
+			public const int sizeWithExpectedMarginControl = 2131236038;
+			
+			// aapt resource value: 0x7f0814c7
+			public const int size_text_view = 2131236039;
+			
+			// aapt resource value: 0x7f0814c8
+			public const int skip_or_done_button = 2131236040;
+			
+			// aapt resource value: 0x7f0814c9
+			public const int slider = 2131236041;
+			
+			// aapt resource value: 0x7f0814ca
+			public const int smallProgressBar = 2131236042;
+			
+			// aapt resource value: 0x7f0814cb
+			public const int small_image = 2131236043;
+			
+			// aapt resource value: 0x7f0814cc
+			public const int sourceTextView = 2131236044;
+			
+			// aapt resource value: 0x7f0814cd
+			public const int spaceForBalanceLine = 2131236045;
+			
+			// aapt resource value: 0x7f0814ce
+			public const int sparkChartPeriodComboBox = 2131236046;
+			
+			// aapt resource value: 0x7f0814cf
+			public const int sparkChartPeriodTextView = 2131236047;
+			
+			// aapt resource value: 0x7f0814d0
+			public const int spinner_arrow = 2131236048;
+			
+			// aapt resource value: 0x7f0814d1
+			public const int spinner_arrow_click = 2131236049;
+			
+			// aapt resource value: 0x7f0814d2
+			public const int sponsorProductView_clickView = 2131236050;
+			
+			// aapt resource value: 0x7f0814d3
+			public const int sponsorProductView_linkTextView = 2131236051;
+			
+			// aapt resource value: 0x7f0814d4
+			public const int sponsorProductView_nameTextView = 2131236052;
+			
+			// aapt resource value: 0x7f0814d5
+			public const int sponsorProductView_selectedRadioButton = 2131236053;
+			
+			// aapt resource value: 0x7f0814d6
+			public const int sponsorProductView_typeTextView = 2131236054;
+			
+			// aapt resource value: 0x7f0814d7
+			public const int sponsorProductsView_recyclerView = 2131236055;
+			
+			// aapt resource value: 0x7f0814d8
+			public const int spreadTextView = 2131236056;
+			
+			// aapt resource value: 0x7f0814d9
+			public const int startArrowButton = 2131236057;
+			
+			// aapt resource value: 0x7f0814da
+			public const int startCopyingButton = 2131236058;
+			
+			// aapt resource value: 0x7f0814db
+			public const int startCopyingGroup = 2131236059;
+			
+			// aapt resource value: 0x7f0814dc
+			public const int startDividerView = 2131236060;
+			
+			// aapt resource value: 0x7f0814dd
+			public const int startOrRestartCopyingButton = 2131236061;
+			
+			// aapt resource value: 0x7f0814de
+			public const int startTutorialButton = 2131236062;
+			
+			// aapt resource value: 0x7f0814df
+			public const int statisticPeriodArrowImageButton = 2131236063;
+			
+			// aapt resource value: 0x7f0814e0
+			public const int statisticPeriodImageButton = 2131236064;
+			
+			// aapt resource value: 0x7f0814e1
+			public const int statisticPeriodTitle = 2131236065;
+			
+			// aapt resource value: 0x7f0814e2
+			public const int statisticPeriodsRecyclerView = 2131236066;
+			
+			// aapt resource value: 0x7f0814e3
+			public const int statistic_period_arrow_image_button = 2131236067;
+			
+			// aapt resource value: 0x7f0814e4
+			public const int statistic_period_image_button = 2131236068;
+			
+			// aapt resource value: 0x7f0814e5
+			public const int statistic_period_label = 2131236069;
+			
+			// aapt resource value: 0x7f0814e6
+			public const int status = 2131236070;
+			
+			// aapt resource value: 0x7f0814e7
+			public const int statusImageView = 2131236071;
+			
+			// aapt resource value: 0x7f0814e8
+			public const int statusPanelSwitch = 2131236072;
+			
+			// aapt resource value: 0x7f0814e9
+			public const int statusPanelTitleTextView = 2131236073;
+			
+			// aapt resource value: 0x7f0814ea
+			public const int status_label = 2131236074;
+			
+			// aapt resource value: 0x7f0814eb
+			public const int stickyButton = 2131236075;
+			
+			// aapt resource value: 0x7f0814ec
+			public const int stopCopyingMainContainer = 2131236076;
+			
+			// aapt resource value: 0x7f0814ed
+			public const int stopLossControl = 2131236077;
+			
+			// aapt resource value: 0x7f0814ee
+			public const int stopLossDistanceTitle = 2131236078;
+			
+			// aapt resource value: 0x7f0814ef
+			public const int stopLossDistanceValue = 2131236079;
+			
+			// aapt resource value: 0x7f0814f0
+			public const int stopLossSubtitleTextView = 2131236080;
+			
+			// aapt resource value: 0x7f0814f1
+			public const int stopLossSwitch = 2131236081;
+			
+			// aapt resource value: 0x7f0814f2
+			public const int stopLossTitle = 2131236082;
+			
+			// aapt resource value: 0x7f0814f3
+			public const int stopLossTitleTextView = 2131236083;
+			
+			// aapt resource value: 0x7f0814f4
+			public const int stopLossValue = 2131236084;
+			
+			// aapt resource value: 0x7f0814f5
+			public const int stopLossWarningTriangleImageView = 2131236085;
+			
+			// aapt resource value: 0x7f0814f6
+			public const int stop_copying_button = 2131236086;
+			
+			// aapt resource value: 0x7f0814f7
+			public const int strategyAgeDropDown = 2131236087;
+			
+			// aapt resource value: 0x7f0814f8
+			public const int strategyNameTextView = 2131236088;
+			
+			// aapt resource value: 0x7f0814f9
+			public const int strategyProviderFollowersChartView = 2131236089;
+			
+			// aapt resource value: 0x7f0814fa
+			public const int strategyProviderTradeStatisticCard = 2131236090;
+			
+			// aapt resource value: 0x7f0814fb
+			public const int strategyProviderTradeStatisticView = 2131236091;
+			
+			// aapt resource value: 0x7f0814fc
+			public const int strategyProvidersCardsView = 2131236092;
+			
+			// aapt resource value: 0x7f0814fd
+			public const int strategyProvidersFilterView_accountTypeSpinner = 2131236093;
+			
+			// aapt resource value: 0x7f0814fe
+			public const int strategyProvidersFilterView_commissionRateSlider = 2131236094;
+			
+			// aapt resource value: 0x7f0814ff
+			public const int strategyProvidersFilterView_followersAmountSpinner = 2131236095;
+			
+			// aapt resource value: 0x7f081500
+			public const int strategyProvidersFilterView_fundsInManagementSpinner = 2131236096;
+			
+			// aapt resource value: 0x7f081501
+			public const int strategyProvidersFilterView_managementFeeSlider = 2131236097;
+			
+			// aapt resource value: 0x7f081502
+			public const int strategyProvidersFilterView_performanceFeeSlider = 2131236098;
+			
+			// aapt resource value: 0x7f081503
+			public const int strategyProvidersFilterView_resetFiltersButton = 2131236099;
+			
+			// aapt resource value: 0x7f081504
+			public const int strategyProvidersFilterView_resetFiltersButtonText = 2131236100;
+			
+			// aapt resource value: 0x7f081505
+			public const int strategyProvidersFilterView_roiPeriodSpinner = 2131236101;
+			
+			// aapt resource value: 0x7f081506
+			public const int strategyProvidersFilterView_roiSpinner = 2131236102;
+			
+			// aapt resource value: 0x7f081507
+			public const int strategyProvidersFilterView_strategyAgeSpinner = 2131236103;
+			
+			// aapt resource value: 0x7f081508
+			public const int strategyProvidersListView = 2131236104;
+			
+			// aapt resource value: 0x7f081509
+			public const int strategyStatsCardTabUnderlineView = 2131236105;
+			
+			// aapt resource value: 0x7f08150a
+			public const int strategyStatsCardTabsLinearLayout = 2131236106;
+			
+			// aapt resource value: 0x7f08150b
+			public const int strategyStatsTabTitleView = 2131236107;
+			
+			// aapt resource value: 0x7f08150c
+			public const int strategyStatsTextView = 2131236108;
+			
+			// aapt resource value: 0x7f08150d
+			public const int strategyStatsTitleTextView = 2131236109;
+			
+			// aapt resource value: 0x7f08150e
+			public const int strategy_details_link = 2131236110;
+			
+			// aapt resource value: 0x7f08150f
+			public const int strategy_name_text = 2131236111;
+			
+			// aapt resource value: 0x7f081510
+			public const int strategy_roi_text = 2131236112;
+			
+			// aapt resource value: 0x7f081511
+			public const int subtitleTextView = 2131236113;
+			
+			// aapt resource value: 0x7f081512
+			public const int subtitle_text_view = 2131236114;
+			
+			// aapt resource value: 0x7f081513
+			public const int summary = 2131236115;
+			
+			// aapt resource value: 0x7f081514
+			public const int summaryTextView = 2131236116;
+			
+			// aapt resource value: 0x7f081515
+			public const int support2TitleTextView = 2131236117;
+			
+			// aapt resource value: 0x7f081516
+			public const int support2ValueTextView = 2131236118;
+			
+			// aapt resource value: 0x7f081517
+			public const int support3TitleTextView = 2131236119;
+			
+			// aapt resource value: 0x7f081518
+			public const int support3ValueTextView = 2131236120;
+			
+			// aapt resource value: 0x7f081519
+			public const int supportTitleTextView = 2131236121;
+			
+			// aapt resource value: 0x7f08151a
+			public const int supportValueTextView = 2131236122;
+			
+			// aapt resource value: 0x7f08151b
+			public const int swapFreeCheckbox = 2131236123;
+			
+			// aapt resource value: 0x7f08151c
+			public const int swapFreeImageView = 2131236124;
+			
+			// aapt resource value: 0x7f08151d
+			public const int swapIcon = 2131236125;
+			
+			// aapt resource value: 0x7f08151e
+			public const int swapsGroup = 2131236126;
+			
+			// aapt resource value: 0x7f08151f
+			public const int swipeContainer = 2131236127;
+			
+			// aapt resource value: 0x7f081520
+			public const int swipeRefreshLayout = 2131236128;
+			
+			// aapt resource value: 0x7f081521
+			public const int switch_ = 2131236129;
+			
+			// aapt resource value: 0x7f081522
+			public const int switch_button = 2131236130;
+			
+			// aapt resource value: 0x7f081523
+			public const int switch_display_all = 2131236131;
+			
+			// aapt resource value: 0x7f081524
+			public const int switch_sorting_order_button = 2131236132;
+			
+			// aapt resource value: 0x7f081525
+			public const int switchersContainer = 2131236133;
+			
+			// aapt resource value: 0x7f081526
+			public const int symbolDescription = 2131236134;
+			
+			// aapt resource value: 0x7f081527
+			public const int symbolDescriptionTextView = 2131236135;
+			
+			// aapt resource value: 0x7f081528
+			public const int symbolName = 2131236136;
+			
+			// aapt resource value: 0x7f081529
+			public const int symbolNameTextView = 2131236137;
+			
+			// aapt resource value: 0x7f08152a
+			public const int symbolOverviewContainer = 2131236138;
+			
+			// aapt resource value: 0x7f08152b
+			public const int symbolSelector = 2131236139;
+			
+			// aapt resource value: 0x7f08152c
+			public const int symbolSelectorComboboxContent = 2131236140;
+			
+			// aapt resource value: 0x7f08152d
+			public const int symbolStatusMessageView = 2131236141;
+			
+			// aapt resource value: 0x7f08152e
+			public const int symbolStopLossControl = 2131236142;
+			
+			// aapt resource value: 0x7f08152f
+			public const int symbolStopLossControlLazyContent = 2131236143;
+			
+			// aapt resource value: 0x7f081530
+			public const int symbolTakeProfitControl = 2131236144;
+			
+			// aapt resource value: 0x7f081531
+			public const int symbolTakeProfitControlLazyContent = 2131236145;
+			
+			// aapt resource value: 0x7f081532
+			public const int symbolTargetTitleTextView = 2131236146;
+			
+			// aapt resource value: 0x7f081533
+			public const int symbolTitleTextView = 2131236147;
+			
+			// aapt resource value: 0x7f081534
+			public const int symbolTradeMarketOrderView = 2131236148;
+			
+			// aapt resource value: 0x7f081535
+			public const int symbolTradePendingOrderView = 2131236149;
+			
+			// aapt resource value: 0x7f081536
+			public const int symbolValueTextView = 2131236150;
+			
+			// aapt resource value: 0x7f081537
+			public const int symbol_card_view = 2131236151;
+			
+			// aapt resource value: 0x7f081538
+			public const int symbol_checkbox = 2131236152;
+			
+			// aapt resource value: 0x7f081539
+			public const int symbol_info_leverages_recycler_view = 2131236153;
+			
+			// aapt resource value: 0x7f08153a
+			public const int symbol_info_market_depth_recycler_view = 2131236154;
+			
+			// aapt resource value: 0x7f08153b
+			public const int symbol_info_property_blocks_recycler_view = 2131236155;
+			
+			// aapt resource value: 0x7f08153c
+			public const int symbol_name_and_target_price_tv = 2131236156;
+			
+			// aapt resource value: 0x7f08153d
+			public const int symbol_name_text = 2131236157;
+			
+			// aapt resource value: 0x7f08153e
+			public const int symbol_name_text_view = 2131236158;
+			
+			// aapt resource value: 0x7f08153f
+			public const int symbol_name_with_positions_count_view = 2131236159;
+			
+			// aapt resource value: 0x7f081540
+			public const int symbol_overview_chart_view = 2131236160;
+			
+			// aapt resource value: 0x7f081541
+			public const int symbol_overview_embedded_chart_top_buttons_view = 2131236161;
+			
+			// aapt resource value: 0x7f081542
+			public const int symbol_search_textView = 2131236162;
+			
+			// aapt resource value: 0x7f081543
+			public const int symbol_trade_header = 2131236163;
+			
+			// aapt resource value: 0x7f081544
+			public const int symbol_watchlist_item_change_in_pips_text = 2131236164;
+			
+			// aapt resource value: 0x7f081545
+			public const int symbol_watchlist_item_change_percentage_text = 2131236165;
+			
+			// aapt resource value: 0x7f081546
+			public const int symbol_watchlist_item_high_value_text = 2131236166;
+			
+			// aapt resource value: 0x7f081547
+			public const int symbol_watchlist_item_low_value_text = 2131236167;
+			
+			// aapt resource value: 0x7f081548
+			public const int symbol_watchlist_item_status_bar = 2131236168;
+			
+			// aapt resource value: 0x7f081549
+			public const int symbolsTreeDecoratedRecyclerView = 2131236169;
+			
+			// aapt resource value: 0x7f08154a
+			public const int symbols_listview = 2131236170;
+			
+			// aapt resource value: 0x7f08154b
+			public const int symbols_textView = 2131236171;
+			
+			// aapt resource value: 0x7f08154c
+			public const int tabLayout = 2131236172;
+			
+			// aapt resource value: 0x7f08154d
+			public const int tabdots = 2131236173;
+			
+			// aapt resource value: 0x7f08154e
+			public const int tabs = 2131236174;
+			
+			// aapt resource value: 0x7f08154f
+			public const int takeProfitControl = 2131236175;
+			
+			// aapt resource value: 0x7f081550
+			public const int takeProfitDistanceTitle = 2131236176;
+			
+			// aapt resource value: 0x7f081551
+			public const int takeProfitDistanceValue = 2131236177;
+			
+			// aapt resource value: 0x7f081552
+			public const int takeProfitSubtitleTextView = 2131236178;
+			
+			// aapt resource value: 0x7f081553
+			public const int takeProfitSwitch = 2131236179;
+			
+			// aapt resource value: 0x7f081554
+			public const int takeProfitTitle = 2131236180;
+			
+			// aapt resource value: 0x7f081555
+			public const int takeProfitTitleTextView = 2131236181;
+			
+			// aapt resource value: 0x7f081556
+			public const int takeProfitValue = 2131236182;
+			
+			// aapt resource value: 0x7f081557
+			public const int takeProfitWarningTriangleImageView = 2131236183;
+			
+			// aapt resource value: 0x7f081558
+			public const int take_profit_stop_loss_control_pips_text_input_layout = 2131236184;
+			
+			// aapt resource value: 0x7f081559
+			public const int take_profit_stop_loss_control_price_text_input_layout = 2131236185;
+			
+			// aapt resource value: 0x7f08155a
+			public const int targetLineDetailsView = 2131236186;
+			
+			// aapt resource value: 0x7f08155b
+			public const int targetLineLevelView = 2131236187;
+			
+			// aapt resource value: 0x7f08155c
+			public const int target_distance = 2131236188;
+			
+			// aapt resource value: 0x7f08155d
+			public const int target_distance_title = 2131236189;
+			
+			// aapt resource value: 0x7f08155e
+			public const int target_price = 2131236190;
+			
+			// aapt resource value: 0x7f08155f
+			public const int target_term_tv = 2131236191;
+			
+			// aapt resource value: 0x7f081560
+			public const int target_trade_view = 2131236192;
+			
+			// aapt resource value: 0x7f081561
+			public const int target_trigger_type = 2131236193;
+			
+			// aapt resource value: 0x7f081562
+			public const int targets_sheet_option = 2131236194;
+			
+			// aapt resource value: 0x7f081563
+			public const int telTextView = 2131236195;
+			
+			// aapt resource value: 0x7f081564
+			public const int text = 2131236196;
+			
+			// aapt resource value: 0x7f081565
+			public const int textAdvanced = 2131236197;
+			
+			// aapt resource value: 0x7f081566
+			public const int textInputEditText = 2131236198;
+			
+			// aapt resource value: 0x7f081567
+			public const int textInputLayout = 2131236199;
+			
+			// aapt resource value: 0x7f081568
+			public const int textInputLayoutDropDown = 2131236200;
+			
+			// aapt resource value: 0x7f081569
+			public const int textView = 2131236201;
+			
+			// aapt resource value: 0x7f08156a
+			public const int textViewBody = 2131236202;
+			
+			// aapt resource value: 0x7f08156b
+			public const int textViewBodyExpanded = 2131236203;
+			
+			// aapt resource value: 0x7f08156c
+			public const int textViewSubtitle = 2131236204;
+			
+			// aapt resource value: 0x7f08156d
+			public const int textViewSubtitleExpanded = 2131236205;
+			
+			// aapt resource value: 0x7f08156e
+			public const int textViewTitle = 2131236206;
+			
+			// aapt resource value: 0x7f08156f
+			public const int textViewTitleExpanded = 2131236207;
+			
+			// aapt resource value: 0x7f081570
+			public const int textViewWithUrl = 2131236208;
+			
+			// aapt resource value: 0x7f081571
+			public const int textView_find_and_add_tree_symbol_description = 2131236209;
+			
+			// aapt resource value: 0x7f081572
+			public const int textView_find_and_add_tree_symbol_name = 2131236210;
+			
+			// aapt resource value: 0x7f081573
+			public const int text_condition = 2131236211;
+			
+			// aapt resource value: 0x7f081574
+			public const int text_condition_static = 2131236212;
+			
+			// aapt resource value: 0x7f081575
+			public const int text_input_edit_text = 2131236213;
+			
+			// aapt resource value: 0x7f081576
+			public const int text_input_layout = 2131236214;
+			
+			// aapt resource value: 0x7f081577
+			public const int text_price = 2131236215;
+			
+			// aapt resource value: 0x7f081578
+			public const int text_price_static = 2131236216;
+			
+			// aapt resource value: 0x7f081579
+			public const int text_symbol_name = 2131236217;
+			
+			// aapt resource value: 0x7f08157a
+			public const int text_symbol_static = 2131236218;
+			
+			// aapt resource value: 0x7f08157b
+			public const int text_view = 2131236219;
+			
+			// aapt resource value: 0x7f08157c
+			public const int text_view_ask = 2131236220;
+			
+			// aapt resource value: 0x7f08157d
+			public const int text_view_bid = 2131236221;
+			
+			// aapt resource value: 0x7f08157e
+			public const int text_view_symbol_name = 2131236222;
+			
+			// aapt resource value: 0x7f08157f
+			public const int textinput_error = 2131236223;
+			
+			// aapt resource value: 0x7f081580
+			public const int textview_findandadd_tree_group_title = 2131236224;
+			
+			// aapt resource value: 0x7f081581
+			public const int tiet__control_symbol_selector_symbol = 2131236225;
+			
+			// aapt resource value: 0x7f081582
+			public const int til__control_symbol_selector_symbol = 2131236226;
+			
+			// aapt resource value: 0x7f081583
+			public const int timeFrame = 2131236227;
+			
+			// aapt resource value: 0x7f081584
+			public const int timeMaterialDateButton = 2131236228;
+			
+			// aapt resource value: 0x7f081585
+			public const int timeTextView = 2131236229;
+			
+			// aapt resource value: 0x7f081586
+			public const int time_card_view = 2131236230;
+			
+			// aapt resource value: 0x7f081587
+			public const int time_image_view = 2131236231;
+			
+			// aapt resource value: 0x7f081588
+			public const int time_span_from_label = 2131236232;
+			
+			// aapt resource value: 0x7f081589
+			public const int time_span_to_label = 2131236233;
+			
+			// aapt resource value: 0x7f08158a
+			public const int time_text_view = 2131236234;
+			
+			// aapt resource value: 0x7f08158b
+			public const int time_till_next_session_text_view = 2131236235;
+			
+			// aapt resource value: 0x7f08158c
+			public const int timeframes_itemsControl = 2131236236;
+			
+			// aapt resource value: 0x7f08158d
+			public const int timezoneComboBox = 2131236237;
+			
+			// aapt resource value: 0x7f08158e
+			public const int timezoneOffsetTitle = 2131236238;
+			
+			// aapt resource value: 0x7f08158f
+			public const int timezoneSpinnerTitleTextView = 2131236239;
+			
+			// aapt resource value: 0x7f081590
+			public const int title = 2131236240;
+			
+			// aapt resource value: 0x7f081591
+			public const int titleBackground = 2131236241;
+			
+			// aapt resource value: 0x7f081592
+			public const int titleBackgroundView = 2131236242;
+			
+			// aapt resource value: 0x7f081593
+			public const int titleGroup = 2131236243;
+			
+			// aapt resource value: 0x7f081594
+			public const int titleText = 2131236244;
+			
+			// aapt resource value: 0x7f081595
+			public const int titleView = 2131236245;
+			
+			// aapt resource value: 0x7f081596
+			public const int title_column_header_text_view = 2131236246;
+			
+			// aapt resource value: 0x7f081597
+			public const int title_label = 2131236247;
+			
+			// aapt resource value: 0x7f081598
+			public const int title_text = 2131236248;
+			
+			// aapt resource value: 0x7f081599
+			public const int title_textView = 2131236249;
+			
+			// aapt resource value: 0x7f08159a
+			public const int title_text_view = 2131236250;
+			
+			// aapt resource value: 0x7f08159b
+			public const int title_tv = 2131236251;
+			
+			// aapt resource value: 0x7f08159c
+			public const int title_view = 2131236252;
+			
+			// aapt resource value: 0x7f08159d
+			public const int to_market_depth_page_button = 2131236253;
+			
+			// aapt resource value: 0x7f08159e
+			public const int toggleIsFavoriteStatusImageButton = 2131236254;
+			
+			// aapt resource value: 0x7f08159f
+			public const int toggleIsHiddenButton = 2131236255;
+			
+			// aapt resource value: 0x7f0815a0
+			public const int toggle_fully_collected_entries_button = 2131236256;
+			
+			// aapt resource value: 0x7f0815a1
+			public const int toolBar = 2131236257;
+			
+			// aapt resource value: 0x7f0815a2
+			public const int toolbarView = 2131236258;
+			
+			// aapt resource value: 0x7f0815a3
+			public const int topTextView = 2131236259;
+			
+			// aapt resource value: 0x7f0815a4
+			public const int totalLiveInvestedFundsTextView = 2131236260;
+			
+			// aapt resource value: 0x7f0815a5
+			public const int totalLiveInvestedFundsValueTextView = 2131236261;
+			
+			// aapt resource value: 0x7f0815a6
+			public const int touchOverlay = 2131236262;
+			
+			// aapt resource value: 0x7f0815a7
+			public const int trade = 2131236263;
+			
+			// aapt resource value: 0x7f0815a8
+			public const int tradeSideTextView = 2131236264;
+			
+			// aapt resource value: 0x7f0815a9
+			public const int trade_side_image_view = 2131236265;
+			
+			// aapt resource value: 0x7f0815aa
+			public const int trade_statistic_card_view = 2131236266;
+			
+			// aapt resource value: 0x7f0815ab
+			public const int trade_statistic_period_arrow_image_button = 2131236267;
+			
+			// aapt resource value: 0x7f0815ac
+			public const int trade_statistic_period_image_button = 2131236268;
+			
+			// aapt resource value: 0x7f0815ad
+			public const int trade_statistic_period_label = 2131236269;
+			
+			// aapt resource value: 0x7f0815ae
+			public const int trade_statistics = 2131236270;
+			
+			// aapt resource value: 0x7f0815af
+			public const int trade_watch_recyclerView = 2131236271;
+			
+			// aapt resource value: 0x7f0815b0
+			public const int tradingDirection = 2131236272;
+			
+			// aapt resource value: 0x7f0815b1
+			public const int trailingStopLossCheckBox = 2131236273;
+			
+			// aapt resource value: 0x7f0815b2
+			public const int transactions_footer_deposit = 2131236274;
+			
+			// aapt resource value: 0x7f0815b3
+			public const int transactions_footer_deposit_title = 2131236275;
+			
+			// aapt resource value: 0x7f0815b4
+			public const int transactions_footer_withdrawal = 2131236276;
+			
+			// aapt resource value: 0x7f0815b5
+			public const int transactions_footer_withdrawal_title = 2131236277;
+			
+			// aapt resource value: 0x7f0815b6
+			public const int transactions_header_amount = 2131236278;
+			
+			// aapt resource value: 0x7f0815b7
+			public const int transactions_header_date = 2131236279;
+			
+			// aapt resource value: 0x7f0815b8
+			public const int transactions_header_type = 2131236280;
+			
+			// aapt resource value: 0x7f0815b9
+			public const int transactions_list = 2131236281;
+			
+			// aapt resource value: 0x7f0815ba
+			public const int treeIndicatorsRecyclerView = 2131236282;
+			
+			// aapt resource value: 0x7f0815bb
+			public const int triggerSideTextInputLayoutDropDown = 2131236283;
+			
+			// aapt resource value: 0x7f0815bc
+			public const int tutorial = 2131236284;
+			
+			// aapt resource value: 0x7f0815bd
+			public const int tutorialStartStepView = 2131236285;
+			
+			// aapt resource value: 0x7f0815be
+			public const int tutorialStepView = 2131236286;
+			
+			// aapt resource value: 0x7f0815bf
+			public const int tvAccount = 2131236287;
+			
+			// aapt resource value: 0x7f0815c0
+			public const int tvAccountTypeTitle = 2131236288;
+			
+			// aapt resource value: 0x7f0815c1
+			public const int tvAccountTypeValue = 2131236289;
+			
+			// aapt resource value: 0x7f0815c2
+			public const int tvBalanceTitle = 2131236290;
+			
+			// aapt resource value: 0x7f0815c3
+			public const int tvBalanceValue = 2131236291;
+			
+			// aapt resource value: 0x7f0815c4
+			public const int tvCurrency = 2131236292;
+			
+			// aapt resource value: 0x7f0815c5
+			public const int tvDate = 2131236293;
+			
+			// aapt resource value: 0x7f0815c6
+			public const int tvDepositCurrencyTitle = 2131236294;
+			
+			// aapt resource value: 0x7f0815c7
+			public const int tvDepositCurrencyValue = 2131236295;
+			
+			// aapt resource value: 0x7f0815c8
+			public const int tvDescription = 2131236296;
+			
+			// aapt resource value: 0x7f0815c9
+			public const int tvLeverageTitle = 2131236297;
+			
+			// aapt resource value: 0x7f0815ca
+			public const int tvLeverageValue = 2131236298;
+			
+			// aapt resource value: 0x7f0815cb
+			public const int tvNote = 2131236299;
+			
+			// aapt resource value: 0x7f0815cc
+			public const int tvNoteValue = 2131236300;
+			
+			// aapt resource value: 0x7f0815cd
+			public const int tvTime = 2131236301;
+			
+			// aapt resource value: 0x7f0815ce
+			public const int tvTitle = 2131236302;
+			
+			// aapt resource value: 0x7f0815cf
+			public const int tvTransactionId = 2131236303;
+			
+			// aapt resource value: 0x7f0815d0
+			public const int tvTransactionIdValue = 2131236304;
+			
+			// aapt resource value: 0x7f0815d1
+			public const int tvTutorialSubtitle = 2131236305;
+			
+			// aapt resource value: 0x7f0815d2
+			public const int tvTutorialTitle = 2131236306;
+			
+			// aapt resource value: 0x7f0815d3
+			public const int tv_channel_title = 2131236307;
+			
+			// aapt resource value: 0x7f0815d4
+			public const int tv_channel_value = 2131236308;
+			
+			// aapt resource value: 0x7f0815d5
+			public const int tv_closed_by = 2131236309;
+			
+			// aapt resource value: 0x7f0815d6
+			public const int tv_closed_by_dash = 2131236310;
+			
+			// aapt resource value: 0x7f0815d7
+			public const int tv_closing = 2131236311;
+			
+			// aapt resource value: 0x7f0815d8
+			public const int tv_closing_dash = 2131236312;
+			
+			// aapt resource value: 0x7f0815d9
+			public const int tv_comment_title = 2131236313;
+			
+			// aapt resource value: 0x7f0815da
+			public const int tv_comment_value = 2131236314;
+			
+			// aapt resource value: 0x7f0815db
+			public const int tv_deal_details_info_card_title = 2131236315;
+			
+			// aapt resource value: 0x7f0815dc
+			public const int tv_deal_id_title = 2131236316;
+			
+			// aapt resource value: 0x7f0815dd
+			public const int tv_deal_id_value = 2131236317;
+			
+			// aapt resource value: 0x7f0815de
+			public const int tv_disclaimer_header = 2131236318;
+			
+			// aapt resource value: 0x7f0815df
+			public const int tv_display_all = 2131236319;
+			
+			// aapt resource value: 0x7f0815e0
+			public const int tv_label_title = 2131236320;
+			
+			// aapt resource value: 0x7f0815e1
+			public const int tv_label_value = 2131236321;
+			
+			// aapt resource value: 0x7f0815e2
+			public const int tv_position_impact_title = 2131236322;
+			
+			// aapt resource value: 0x7f0815e3
+			public const int tv_position_impact_value = 2131236323;
+			
+			// aapt resource value: 0x7f0815e4
+			public const int tv_requesting_order_title = 2131236324;
+			
+			// aapt resource value: 0x7f0815e5
+			public const int tv_requesting_order_value = 2131236325;
+			
+			// aapt resource value: 0x7f0815e6
+			public const int tv_resist_title = 2131236326;
+			
+			// aapt resource value: 0x7f0815e7
+			public const int tv_resulting_position_title = 2131236327;
+			
+			// aapt resource value: 0x7f0815e8
+			public const int tv_resulting_position_value = 2131236328;
+			
+			// aapt resource value: 0x7f0815e9
+			public const int tv_rules_1 = 2131236329;
+			
+			// aapt resource value: 0x7f0815ea
+			public const int tv_rules_2 = 2131236330;
+			
+			// aapt resource value: 0x7f0815eb
+			public const int tv_rules_3 = 2131236331;
+			
+			// aapt resource value: 0x7f0815ec
+			public const int tv_rules_4 = 2131236332;
+			
+			// aapt resource value: 0x7f0815ed
+			public const int tv_rules_5 = 2131236333;
+			
+			// aapt resource value: 0x7f0815ee
+			public const int tv_status_title = 2131236334;
+			
+			// aapt resource value: 0x7f0815ef
+			public const int tv_status_value = 2131236335;
+			
+			// aapt resource value: 0x7f0815f0
+			public const int tv_support_title = 2131236336;
+			
+			// aapt resource value: 0x7f0815f1
+			public const int tv_symbol_name = 2131236337;
+			
+			// aapt resource value: 0x7f0815f2
+			public const int tv_target_data_time = 2131236338;
+			
+			// aapt resource value: 0x7f0815f3
+			public const int tv_target_resist = 2131236339;
+			
+			// aapt resource value: 0x7f0815f4
+			public const int tv_target_support = 2131236340;
+			
+			// aapt resource value: 0x7f0815f5
+			public const int tv_target_term = 2131236341;
+			
+			// aapt resource value: 0x7f0815f6
+			public const int tv_title = 2131236342;
+			
+			// aapt resource value: 0x7f0815f7
+			public const int type = 2131236343;
+			
+			// aapt resource value: 0x7f0815f8
+			public const int type_tv = 2131236344;
+			
+			// aapt resource value: 0x7f0815f9
+			public const int unavailable_alerts_notification = 2131236345;
+			
+			// aapt resource value: 0x7f0815fa
+			public const int unavailable_alerts_notification_textview = 2131236346;
+			
+			// aapt resource value: 0x7f0815fb
+			public const int underline = 2131236347;
+			
+			// aapt resource value: 0x7f0815fc
+			public const int unrealizedBrokerCommissionTitleTextCiew = 2131236348;
+			
+			// aapt resource value: 0x7f0815fd
+			public const int unrealizedBrokerCommissionValueTextCiew = 2131236349;
+			
+			// aapt resource value: 0x7f0815fe
+			public const int unrealizedMirroringCommissionTitleTextCiew = 2131236350;
+			
+			// aapt resource value: 0x7f0815ff
+			public const int unrealizedMirroringCommissionValueTextCiew = 2131236351;
+			
+			// aapt resource value: 0x7f081600
+			public const int unrealizedPartnerCommissionTitleTextCiew = 2131236352;
+			
+			// aapt resource value: 0x7f081601
+			public const int unrealizedPartnerCommissionValueTextCiew = 2131236353;
+			
+			// aapt resource value: 0x7f081602
+			public const int unrealizedPnlCard = 2131236354;
+			
+			// aapt resource value: 0x7f081603
+			public const int unrealizedSwapsTitleTextView = 2131236355;
+			
+			// aapt resource value: 0x7f081604
+			public const int unrealizedSwapsValueTextView = 2131236356;
+			
+			// aapt resource value: 0x7f081605
+			public const int updatedDescriptionTextView = 2131236357;
+			
+			// aapt resource value: 0x7f081606
+			public const int updatedTextView = 2131236358;
+			
+			// aapt resource value: 0x7f081607
+			public const int updatedTitleTextView = 2131236359;
+			
+			// aapt resource value: 0x7f081608
+			public const int updatedViewsContainer = 2131236360;
+			
+			// aapt resource value: 0x7f081609
+			public const int userDateTimeTextView = 2131236361;
+			
+			// aapt resource value: 0x7f08160a
+			public const int userNicknameTextView = 2131236362;
+			
+			// aapt resource value: 0x7f08160b
+			public const int userTime = 2131236363;
+			
+			// aapt resource value: 0x7f08160c
+			public const int userTimeTextView = 2131236364;
+			
+			// aapt resource value: 0x7f08160d
+			public const int user_date_time_tv = 2131236365;
+			
+			// aapt resource value: 0x7f08160e
+			public const int user_name_item_view = 2131236366;
+			
+			// aapt resource value: 0x7f08160f
+			public const int user_name_text_view = 2131236367;
+			
+			// aapt resource value: 0x7f081610
+			public const int value = 2131236368;
+			
+			// aapt resource value: 0x7f081611
+			public const int valueMaterialNumericControl = 2131236369;
+			
+			// aapt resource value: 0x7f081612
+			public const int valueTextView = 2131236370;
+			
+			// aapt resource value: 0x7f081613
+			public const int value_caption_wrapper = 2131236371;
+			
+			// aapt resource value: 0x7f081614
+			public const int value_column_header_text_view = 2131236372;
+			
+			// aapt resource value: 0x7f081615
+			public const int value_details_text_view = 2131236373;
+			
+			// aapt resource value: 0x7f081616
+			public const int value_label = 2131236374;
+			
+			// aapt resource value: 0x7f081617
+			public const int versionTextView = 2131236375;
+			
+			// aapt resource value: 0x7f081618
+			public const int versionTitleTextView = 2131236376;
+			
+			// aapt resource value: 0x7f081619
+			public const int viewModelsOnlyButton = 2131236377;
+			
+			// aapt resource value: 0x7f08161a
+			public const int viewPager2 = 2131236378;
+			
+			// aapt resource value: 0x7f08161b
+			public const int view_bbsp_line_details = 2131236379;
+			
+			// aapt resource value: 0x7f08161c
+			public const int view_bbsp_line_level = 2131236380;
+			
+			// aapt resource value: 0x7f08161d
+			public const int view_bbsp_target_sheet_target_trade = 2131236381;
+			
+			// aapt resource value: 0x7f08161e
+			public const int view_copy_copying_details_tabs_performance_roi_card_equity_chart_view = 2131236382;
+			
+			// aapt resource value: 0x7f08161f
+			public const int view_copy_copying_details_tabs_performance_roi_card_equity_tab_title = 2131236383;
+			
+			// aapt resource value: 0x7f081620
+			public const int view_copy_copying_details_tabs_performance_roi_card_equity_tab_title_text_view = 2131236384;
+			
+			// aapt resource value: 0x7f081621
+			public const int view_copy_copying_details_tabs_performance_roi_card_extremum_view = 2131236385;
+			
+			// aapt resource value: 0x7f081622
+			public const int view_copy_copying_details_tabs_performance_roi_card_roi_chart_view = 2131236386;
+			
+			// aapt resource value: 0x7f081623
+			public const int view_copy_copying_details_tabs_performance_roi_card_roi_tab_title = 2131236387;
+			
+			// aapt resource value: 0x7f081624
+			public const int view_copy_copying_details_tabs_performance_roi_card_roi_tab_title_text_view = 2131236388;
+			
+			// aapt resource value: 0x7f081625
+			public const int view_copy_copying_details_tabs_performance_roi_card_selected_tab_underline_view = 2131236389;
+			
+			// aapt resource value: 0x7f081626
+			public const int view_copy_copying_details_tabs_performance_roi_card_statistic_period_items_view = 2131236390;
+			
+			// aapt resource value: 0x7f081627
+			public const int view_copy_copying_details_tabs_performance_roi_card_tabs_linear_layout = 2131236391;
+			
+			// aapt resource value: 0x7f081628
+			public const int view_custom_underline = 2131236392;
+			
+			// aapt resource value: 0x7f081629
+			public const int view_document_upload_form_pickFromGallery = 2131236393;
+			
+			// aapt resource value: 0x7f08162a
+			public const int view_document_upload_form_takePhoto = 2131236394;
+			
+			// aapt resource value: 0x7f08162b
+			public const int view_image_star_area = 2131236395;
+			
+			// aapt resource value: 0x7f08162c
+			public const int view_market_idea_details_image = 2131236396;
+			
+			// aapt resource value: 0x7f08162d
+			public const int view_market_idea_details_symbol_name_and_target_price = 2131236397;
+			
+			// aapt resource value: 0x7f08162e
+			public const int view_market_idea_details_target_title = 2131236398;
+			
+			// aapt resource value: 0x7f08162f
+			public const int view_market_idea_details_text = 2131236399;
+			
+			// aapt resource value: 0x7f081630
+			public const int view_market_idea_details_user_datetime = 2131236400;
+			
+			// aapt resource value: 0x7f081631
+			public const int view_market_idea_disclaimer_text = 2131236401;
+			
+			// aapt resource value: 0x7f081632
+			public const int view_market_idea_summary_text = 2131236402;
+			
+			// aapt resource value: 0x7f081633
+			public const int view_market_idea_target_trade = 2131236403;
+			
+			// aapt resource value: 0x7f081634
+			public const int view_pager = 2131236404;
+			
+			// aapt resource value: 0x7f081635
+			public const int view_symbol_selected_item = 2131236405;
+			
+			// aapt resource value: 0x7f081636
+			public const int viewstub_fragment_blotter_items_copy_follower_added_funds = 2131236406;
+			
+			// aapt resource value: 0x7f081637
+			public const int volatility_image_view = 2131236407;
+			
+			// aapt resource value: 0x7f081638
+			public const int volatility_text_view = 2131236408;
+			
+			// aapt resource value: 0x7f081639
+			public const int volume = 2131236409;
+			
+			// aapt resource value: 0x7f08163a
+			public const int volumeFee = 2131236410;
+			
+			// aapt resource value: 0x7f08163b
+			public const int volumeFeeCurrency = 2131236411;
+			
+			// aapt resource value: 0x7f08163c
+			public const int volumeFeeLabel = 2131236412;
+			
+			// aapt resource value: 0x7f08163d
+			public const int volumeFeeTitle = 2131236413;
+			
+			// aapt resource value: 0x7f08163e
+			public const int volumeFeeUnitLabel = 2131236414;
+			
+			// aapt resource value: 0x7f08163f
+			public const int volumeFeeValue = 2131236415;
+			
+			// aapt resource value: 0x7f081640
+			public const int volumeLabelTextView = 2131236416;
+			
+			// aapt resource value: 0x7f081641
+			public const int volumeLayout = 2131236417;
+			
+			// aapt resource value: 0x7f081642
+			public const int volumeValueTextView = 2131236418;
+			
+			// aapt resource value: 0x7f081643
+			public const int volume_card_view = 2131236419;
+			
+			// aapt resource value: 0x7f081644
+			public const int volume_sheet_option = 2131236420;
+			
+			// aapt resource value: 0x7f081645
+			public const int vp_trade = 2131236421;
+			
+			// aapt resource value: 0x7f081646
+			public const int vsDepositContent = 2131236422;
+			
+			// aapt resource value: 0x7f081647
+			public const int warningImage = 2131236423;
+			
+			// aapt resource value: 0x7f081648
+			public const int warningImageView = 2131236424;
+			
+			// aapt resource value: 0x7f081649
+			public const int warningMessageAboutDeactivateStopLossInfoButton = 2131236425;
+			
+			// aapt resource value: 0x7f08164a
+			public const int warningMessageAboutDeactivateStopLossLayout = 2131236426;
+			
+			// aapt resource value: 0x7f08164b
+			public const int warningMessageAboutDeactivateStopLossTextView = 2131236427;
+			
+			// aapt resource value: 0x7f08164c
+			public const int warningMessageAboutMarginLevelTextView = 2131236428;
+			
+			// aapt resource value: 0x7f08164d
+			public const int warningText = 2131236429;
+			
+			// aapt resource value: 0x7f08164e
+			public const int warning_message_about_deactivate_stoploss_info_button = 2131236430;
+			
+			// aapt resource value: 0x7f08164f
+			public const int warning_message_about_deactivate_stoploss_layout = 2131236431;
+			
+			// aapt resource value: 0x7f081650
+			public const int warning_message_about_deactivate_stoploss_textView = 2131236432;
+			
+			// aapt resource value: 0x7f081651
+			public const int warning_message_textView = 2131236433;
+			
+			// aapt resource value: 0x7f081652
+			public const int warning_message_text_view = 2131236434;
+			
+			// aapt resource value: 0x7f081653
+			public const int warning_title_textView = 2131236435;
+			
+			// aapt resource value: 0x7f081654
+			public const int warningsView = 2131236436;
+			
+			// aapt resource value: 0x7f081655
+			public const int watchlistRecyclerView = 2131236437;
+			
+			// aapt resource value: 0x7f081656
+			public const int watchlist_header_add_symbol = 2131236438;
+			
+			// aapt resource value: 0x7f081657
+			public const int watchlist_header_edit_button = 2131236439;
+			
+			// aapt resource value: 0x7f081658
+			public const int watchlist_header_watchlists_spinner = 2131236440;
+			
+			// aapt resource value: 0x7f081659
+			public const int watchlist_item_with_spark_chart_buy_button = 2131236441;
+			
+			// aapt resource value: 0x7f08165a
+			public const int watchlist_item_with_spark_chart_buy_button_first_line_text_view = 2131236442;
+			
+			// aapt resource value: 0x7f08165b
+			public const int watchlist_item_with_spark_chart_buy_button_second_line_text_view = 2131236443;
+			
+			// aapt resource value: 0x7f08165c
+			public const int watchlist_item_with_spark_chart_chart = 2131236444;
+			
+			// aapt resource value: 0x7f08165d
+			public const int watchlist_item_with_spark_chart_deviation_text_view = 2131236445;
+			
+			// aapt resource value: 0x7f08165e
+			public const int watchlist_item_with_spark_chart_high_value_text_view = 2131236446;
+			
+			// aapt resource value: 0x7f08165f
+			public const int watchlist_item_with_spark_chart_low_value_text_view = 2131236447;
+			
+			// aapt resource value: 0x7f081660
+			public const int watchlist_item_with_spark_chart_no_data_text_view = 2131236448;
+			
+			// aapt resource value: 0x7f081661
+			public const int watchlist_item_with_spark_chart_positions_count_text_view = 2131236449;
+			
+			// aapt resource value: 0x7f081662
+			public const int watchlist_item_with_spark_chart_sell_button = 2131236450;
+			
+			// aapt resource value: 0x7f081663
+			public const int watchlist_item_with_spark_chart_sell_button_first_line_text_view = 2131236451;
+			
+			// aapt resource value: 0x7f081664
+			public const int watchlist_item_with_spark_chart_sell_button_second_line_text_view = 2131236452;
+			
+			// aapt resource value: 0x7f081665
+			public const int watchlist_item_with_spark_chart_spread_value_text_view = 2131236453;
+			
+			// aapt resource value: 0x7f081666
+			public const int watchlist_item_with_spark_chart_status_image_view = 2131236454;
+			
+			// aapt resource value: 0x7f081667
+			public const int watchlist_item_with_spark_chart_symbol_name_text_view = 2131236455;
+			
+			// aapt resource value: 0x7f081668
+			public const int watchlist_selector_drop_down_item_remove_button = 2131236456;
+			
+			// aapt resource value: 0x7f081669
+			public const int watchlist_selector_drop_down_item_text = 2131236457;
+			
+			// aapt resource value: 0x7f08166a
+			public const int watchlist_selector_footer_text_view = 2131236458;
+			
+			// aapt resource value: 0x7f08166b
+			public const int watchlist_symbols_edit_drag_and_drop_image_view = 2131236459;
+			
+			// aapt resource value: 0x7f08166c
+			public const int watchlist_symbols_edit_is_included_checkbox_image_view = 2131236460;
+			
+			// aapt resource value: 0x7f08166d
+			public const int webTextView = 2131236461;
+			
+			// aapt resource value: 0x7f08166e
+			public const int webView = 2131236462;
+			
+			// aapt resource value: 0x7f08166f
+			public const int web_view = 2131236463;
+			
+			// aapt resource value: 0x7f081670
+			public const int x_axis = 2131236464;
+			
+			// aapt resource value: 0x7f081671
+			public const int y_axis = 2131236465;
+			
 			// aapt resource value: 0x7f080301
 			public const int clickable_area_image = 2131231745;
 			
@@ -95,6 +7166,9 @@ namespace Mobile.Droid.miriNex {
 		}
 		
 		public partial class Integer {
+			
+			// aapt resource value: 0x7f090053
+			public const int blotter_span_count = 2131296339;
 			
 			// aapt resource value: 0x7f090002
 			public const int abc_config_activityDefaultDur = 2131296258;

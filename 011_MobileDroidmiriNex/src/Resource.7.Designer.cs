@@ -7,6 +7,864 @@ namespace Mobile.Droid.miriNex {
 		
 		public partial class Layout {
 			
+			public const int ActionBarView = 2131428035;
+			
+			public const int ActivateAccountEditableSectionView = 2131428036;
+			
+			public const int AffectedSymbolListView = 2131428037;
+			
+			public const int AlertSettingItemView = 2131428038;
+			
+			public const int AlertsSettingsLinkedAccountListItemView = 2131428039;
+			
+			public const int AlertsSettingsTabView = 2131428040;
+			
+			public const int Apps_TradeApp_Orders_CreateOrder_NewStopLimitPendingOrderTab = 2131428041;
+			
+			public const int AssetsSettingsTabView = 2131428042;
+			
+			public const int AutochartistDetailsView = 2131428043;
+			
+			public const int AutochartistItemContent = 2131428044;
+			
+			public const int AutochartistTrade = 2131428045;
+			
+			public const int BlotterCopyFollowerWithdrewFundsItemView = 2131428046;
+			
+			public const int BrokerChatMessageView = 2131428047;
+			
+			public const int BrokerLogoView = 2131428048;
+			
+			public const int BrokerMessageHtmlControl = 2131428049;
+			
+			public const int BrokerMessageWithAffectedSymbolsHtmlControl = 2131428050;
+			
+			public const int BrowserView = 2131428051;
+			
+			public const int CIdCreateAccountView = 2131428052;
+			
+			public const int CIdLoginView = 2131428053;
+			
+			public const int CellBroker = 2131428054;
+			
+			public const int CellExpandableParentAccount = 2131428055;
+			
+			public const int CellFollower = 2131428056;
+			
+			public const int ChartCrosshairToolsPanelView = 2131428057;
+			
+			public const int ChartDrawingToolsPanelView = 2131428058;
+			
+			public const int ChartSheetView = 2131428059;
+			
+			public const int ChartToolsPanel = 2131428060;
+			
+			public const int ChartView = 2131428061;
+			
+			public const int ChatAppView = 2131428062;
+			
+			public const int CloseFilteredPositionsFormView = 2131428063;
+			
+			public const int CloseFilteredPositionsView = 2131428064;
+			
+			public const int ComboBox = 2131428065;
+			
+			public const int ComboBoxWithSpacer = 2131428066;
+			
+			public const int ContactFormView = 2131428067;
+			
+			public const int CopyAppBrokerItemLayout = 2131428068;
+			
+			public const int CopyAppCopyingTabLayout = 2131428069;
+			
+			public const int CopyAppEmailStatementsLayout = 2131428070;
+			
+			public const int CopyAppFollowerItemLayout = 2131428071;
+			
+			public const int CopyAppParentAccounExpandableItemLayout = 2131428072;
+			
+			public const int CopyAppStrategyProviderHistoryTabLayout = 2131428073;
+			
+			public const int CopyHorizontalStatisticPeriodItemsView = 2131428074;
+			
+			public const int CopyTradeStatisticView = 2131428075;
+			
+			public const int CreateCrossBrokerAccountView = 2131428076;
+			
+			public const int CreateFirstAccountInBrowserDialog = 2131428077;
+			
+			public const int CrosshairToolPanelView = 2131428078;
+			
+			public const int CrosshairView = 2131428079;
+			
+			public const int CtidLoginItemContent = 2131428080;
+			
+			public const int DealDetailsClosingDealMapCardView = 2131428081;
+			
+			public const int DealDetailsPriceCardView = 2131428082;
+			
+			public const int DealDetailsResultsAndFeesCardView = 2131428083;
+			
+			public const int DealDetailsSymbolCardView = 2131428084;
+			
+			public const int DoubleParameterItemView = 2131428085;
+			
+			public const int DrawingColorParameterItemView = 2131428086;
+			
+			public const int DrawingColorRowParameterItemView = 2131428087;
+			
+			public const int DrawingDateTimeParameterItemView = 2131428088;
+			
+			public const int DrawingLevelsParameterView = 2131428089;
+			
+			public const int DrawingParameterHeaderItemView = 2131428090;
+			
+			public const int DrawingParameterLevelItemView = 2131428091;
+			
+			public const int DrawingParameterSwitchItemView = 2131428092;
+			
+			public const int DrawingPriceParameterItemView = 2131428093;
+			
+			public const int DrawingSettingColorAndOpacityRowItemView = 2131428094;
+			
+			public const int DrawingSettingIntegerItemView = 2131428095;
+			
+			public const int DrawingSettingMagnetTypeSelectorItemView = 2131428096;
+			
+			public const int DrawingSettingMagnetTypeThreeButtonsItemView = 2131428097;
+			
+			public const int DrawingSettingPipsItemView = 2131428098;
+			
+			public const int DrawingSettingSliderOpacityItemView = 2131428099;
+			
+			public const int DrawingSettingTextItemView = 2131428100;
+			
+			public const int DrawingView = 2131428101;
+			
+			public const int ElronexLoginView = 2131428102;
+			
+			public const int ElronexResetPasswordView = 2131428103;
+			
+			public const int EmailConfirmationView = 2131428104;
+			
+			public const int Expandable_Container = 2131428105;
+			
+			public const int FollowerDetailsLayout = 2131428106;
+			
+			public const int FragmentChartDrawingsSetUpSwitcherDialog = 2131428107;
+			
+			public const int FragmentDrawingCollection = 2131428108;
+			
+			public const int FragmentFollowersList = 2131428109;
+			
+			public const int FreeMarginPageView = 2131428110;
+			
+			public const int FullScreenChart = 2131428111;
+			
+			public const int Hub_CId_Solsato_SolsatoCIdAuthenticationFormsView = 2131428112;
+			
+			public const int Hub_CId_Solsato_SolsatoCIdLoginView = 2131428113;
+			
+			public const int Hub_CId_WebView_OAuthWebViewSignInView = 2131428114;
+			
+			public const int IncrementNumericControl = 2131428115;
+			
+			public const int IndicatorItemView = 2131428116;
+			
+			public const int IndicatorPanelGridArea = 2131428117;
+			
+			public const int IntegerParameterItemView = 2131428118;
+			
+			public const int LineStyleParameterItemView = 2131428119;
+			
+			public const int MainPanelGridArea = 2131428120;
+			
+			public const int MarketDepthView = 2131428121;
+			
+			public const int MemoryTrafficReportTestToolUnboundViewModelsTabView = 2131428122;
+			
+			public const int MovingAverageParameterItemView = 2131428123;
+			
+			public const int NewLimitPendingOrderView = 2131428124;
+			
+			public const int NewMarketOrderTabFragment = 2131428125;
+			
+			public const int NewStopLimitPendingOrderView = 2131428126;
+			
+			public const int NewStopPendingOrderView = 2131428127;
+			
+			public const int New_EulaDialog = 2131428128;
+			
+			public const int NewsInfoHeaderView = 2131428129;
+			
+			public const int NewsInfoView = 2131428130;
+			
+			public const int NewsTimelineView = 2131428131;
+			
+			public const int NumericControl = 2131428132;
+			
+			public const int OrdersTabView = 2131428133;
+			
+			public const int PartnerTransactionCollectionTabView = 2131428134;
+			
+			public const int PeriodItemView = 2131428135;
+			
+			public const int PositionDetailsInfoCardView = 2131428136;
+			
+			public const int PositionDetailsUnrealizedPnlCardView = 2131428137;
+			
+			public const int PositionsTabView = 2131428138;
+			
+			public const int PromptReviewDialogFragment = 2131428139;
+			
+			public const int ProtectionControl = 2131428140;
+			
+			public const int QuickTradeSettingsView = 2131428141;
+			
+			public const int ReferTabView = 2131428142;
+			
+			public const int ReproduceIssuesView = 2131428143;
+			
+			public const int RestartCopyingLayout = 2131428144;
+			
+			public const int RestartCopyingWarningsView = 2131428145;
+			
+			public const int SetEquityStopLossView = 2131428146;
+			
+			public const int SizeWithExpectedMarginControl = 2131428147;
+			
+			public const int SolsatoCIdCreateAccountView = 2131428148;
+			
+			public const int StartCopyingFeesLayout = 2131428149;
+			
+			public const int StartCopyingLayout = 2131428150;
+			
+			public const int StartCopyingWarningsLayout = 2131428151;
+			
+			public const int StickyButton = 2131428152;
+			
+			public const int StrategyProviderDetailsTabbedView = 2131428153;
+			
+			public const int StrategyProvidersFilterView = 2131428154;
+			
+			public const int SymbolInfoAutochartistsCardView = 2131428155;
+			
+			public const int SymbolInfoChartCardView = 2131428156;
+			
+			public const int SymbolInfoDetailsCardView = 2131428157;
+			
+			public const int SymbolInfoMarketHoursCardView = 2131428158;
+			
+			public const int SymbolOverview_News_CardView = 2131428159;
+			
+			public const int SymbolOverview_Sentiment_CardView = 2131428160;
+			
+			public const int SymbolOverview_SymbolDescription_CardView = 2131428161;
+			
+			public const int SymbolOverview_TradeStatistics_CardView = 2131428162;
+			
+			public const int SymbolTradeHeaderView = 2131428163;
+			
+			public const int SymbolTradeMarketOrderView = 2131428164;
+			
+			public const int SymbolTradeViewRegularTradeButtonsContentView = 2131428165;
+			
+			public const int TabBonusesView = 2131428166;
+			
+			public const int TargetTradeView = 2131428167;
+			
+			public const int TestToolsMemoryReportView = 2131428168;
+			
+			public const int TestTools_MemoryMonitorView = 2131428169;
+			
+			public const int TraderChatMessageView = 2131428170;
+			
+			public const int TradingSessionsPageView = 2131428171;
+			
+			public const int TutorialSlidePanel = 2131428172;
+			
+			public const int ViewControl_TabItemView = 2131428173;
+			
+			public const int account_item_now = 2131428174;
+			
+			public const int account_selector_layout = 2131428175;
+			
+			public const int account_view_demo_account_form = 2131428176;
+			
+			public const int account_view_elronex_create_account = 2131428177;
+			
+			public const int account_view_live_account_form = 2131428178;
+			
+			public const int activity_all_flags = 2131428179;
+			
+			public const int addIndicatorGroupLayout = 2131428180;
+			
+			public const int addIndicatorItemLayout = 2131428181;
+			
+			public const int apple_hidden_email_page_view = 2131428182;
+			
+			public const int apps_FundsManagementApp_FundsManagementLiveView = 2131428183;
+			
+			public const int apps_invite_InviteLink_InviteLinkTabView = 2131428184;
+			
+			public const int apps_invite_InviteLink_SponsorProductsView = 2131428185;
+			
+			public const int bbsp_line_level = 2131428186;
+			
+			public const int bbsp_long_short_target_sheet = 2131428187;
+			
+			public const int bbsp_neutral_target_sheet = 2131428188;
+			
+			public const int bbsp_target_neutral_details_view = 2131428189;
+			
+			public const int bindable_spinner_item = 2131428190;
+			
+			public const int blotter_app_view = 2131428191;
+			
+			public const int bottom_menu_item_view = 2131428192;
+			
+			public const int broker_item_group_view = 2131428193;
+			
+			public const int broker_item_separator_view = 2131428194;
+			
+			public const int broker_item_view = 2131428195;
+			
+			public const int cTrader__Fragments__Chart__ChartCreatePriceAlertSheetView = 2131428196;
+			
+			public const int cTrader__Fragments__Charts__ChartPriceAlertsToolsPanelView = 2131428197;
+			
+			public const int cardview_deal_details_time = 2131428198;
+			
+			public const int cardview_deal_details_volume = 2131428199;
+			
+			public const int cardview_totalview = 2131428200;
+			
+			public const int chart = 2131428201;
+			
+			public const int chart_drawings_panel_view = 2131428202;
+			
+			public const int chart_light_option_sheet_item_layout = 2131428203;
+			
+			public const int chart_light_option_sheet_page_layout_1 = 2131428204;
+			
+			public const int chart_options_sheet_page2_view = 2131428205;
+			
+			public const int chart_options_sheet_view = 2131428206;
+			
+			public const int chart_settings_tutorial_confirmation_layout = 2131428207;
+			
+			public const int chart_tutorial_layout = 2131428208;
+			
+			public const int chat_message_attachment_view = 2131428209;
+			
+			public const int cid_position_details_info_card = 2131428210;
+			
+			public const int cid_position_details_page = 2131428211;
+			
+			public const int cid_position_details_unrealized_pnl_card = 2131428212;
+			
+			public const int collapsible_float_bool_setting = 2131428213;
+			
+			public const int combo_box_item_view = 2131428214;
+			
+			public const int combobox_drop_down = 2131428215;
+			
+			public const int control_alias_check_box_tree_item = 2131428216;
+			
+			public const int control_button_with_icon = 2131428217;
+			
+			public const int control_combobox_with_multiple_layout_content = 2131428218;
+			
+			public const int control_combobox_with_multiple_layout_content_with_spacer = 2131428219;
+			
+			public const int control_copy_account_selector = 2131428220;
+			
+			public const int control_indicator_panel = 2131428221;
+			
+			public const int control_symbol_selector_selected_item = 2131428222;
+			
+			public const int copy_account_text_input_dropdown_condensed_broker_item = 2131428223;
+			
+			public const int copy_account_text_input_dropdown_parent_account_item = 2131428224;
+			
+			public const int copy_account_text_input_dropdown_selected_item_view = 2131428225;
+			
+			public const int copy_account_text_input_dropdown_view = 2131428226;
+			
+			public const int copy_add_funds = 2131428227;
+			
+			public const int copy_deal_details_fragment_layout = 2131428228;
+			
+			public const int copy_deals_history_tab = 2131428229;
+			
+			public const int copy_follower_trade_statistic_card = 2131428230;
+			
+			public const int copy_help = 2131428231;
+			
+			public const int copy_pro_main_overview_tab_layout = 2131428232;
+			
+			public const int copy_pro_trade_statistic_card_layout = 2131428233;
+			
+			public const int copy_strategy_statistic_card_layout = 2131428234;
+			
+			public const int create_demo_account = 2131428235;
+			
+			public const int create_first_account_in_external_browser_dialog_fragment_view = 2131428236;
+			
+			public const int create_live_account = 2131428237;
+			
+			public const int create_order = 2131428238;
+			
+			public const int ctrader_view_card_symbol_leverage = 2131428239;
+			
+			public const int ctrader_view_card_symbol_market_depth = 2131428240;
+			
+			public const int ctrader_view_card_symbol_news = 2131428241;
+			
+			public const int ctrader_view_card_symbol_sentiments = 2131428242;
+			
+			public const int ctrader_view_card_symbol_trade_statistics = 2131428243;
+			
+			public const int custom_color_picker_dialog = 2131428244;
+			
+			public const int determinate_navigation_header_view = 2131428245;
+			
+			public const int dialogSelectInvestment = 2131428246;
+			
+			public const int dialog_broker_is_suspended = 2131428247;
+			
+			public const int dialog_confirmation = 2131428248;
+			
+			public const int drawing_parameters_sheet_parameter_view = 2131428249;
+			
+			public const int drawing_sheet_selectable_color_item = 2131428250;
+			
+			public const int edit_watchlist_view = 2131428251;
+			
+			public const int email_statements_view = 2131428252;
+			
+			public const int embedded_chart_top_buttons = 2131428253;
+			
+			public const int extended_close_filtered_positions = 2131428254;
+			
+			public const int fgment_chart_trading_central_target_settings = 2131428255;
+			
+			public const int filtered_strategy_providers_tab_view = 2131428256;
+			
+			public const int find_and_add_symbol_tree_asset_class = 2131428257;
+			
+			public const int find_and_add_symbol_tree_category = 2131428258;
+			
+			public const int find_and_add_symbol_tree_light_symbol = 2131428259;
+			
+			public const int fluid_on_boarding = 2131428260;
+			
+			public const int forgot_password_dialog = 2131428261;
+			
+			public const int fr_add_funds = 2131428262;
+			
+			public const int fr_follower_trade_statistic_card = 2131428263;
+			
+			public const int fragment_add_indicator = 2131428264;
+			
+			public const int fragment_blotter_item_broker_message_create_order_layout = 2131428265;
+			
+			public const int fragment_blotter_item_broker_message_create_order_with_image_layout = 2131428266;
+			
+			public const int fragment_blotter_item_broker_message_news_layout = 2131428267;
+			
+			public const int fragment_blotter_item_broker_message_news_with_image_layout = 2131428268;
+			
+			public const int fragment_blotter_item_broker_message_open_affected_symbols_layout = 2131428269;
+			
+			public const int fragment_blotter_item_broker_message_open_affected_symbols_with_image_layout = 2131428270;
+			
+			public const int fragment_drawing_levels_list = 2131428271;
+			
+			public const int fragment_find_and_add_symbol_tree = 2131428272;
+			
+			public const int fragment_history = 2131428273;
+			
+			public const int fragment_partner_history = 2131428274;
+			
+			public const int fragment_referral_collection = 2131428275;
+			
+			public const int fragment_roi_chart = 2131428276;
+			
+			public const int fragment_strategy_provider_description_tab = 2131428277;
+			
+			public const int fragment_trading_accounts = 2131428278;
+			
+			public const int full_screen_chart_drawing_details_sheet_view = 2131428279;
+			
+			public const int full_screen_chart_drawing_levels_sheet_view = 2131428280;
+			
+			public const int full_screen_chart_price_time_levels_sheet_view = 2131428281;
+			
+			public const int fullscreen_progress = 2131428282;
+			
+			public const int fullscreenchart_drawing_coordinates_sheet = 2131428283;
+			
+			public const int fullscreenchart_drawing_parameters_sheet_text_parameter = 2131428284;
+			
+			public const int fullscreenchart_drawing_parameters_sheet_text_size_parameter = 2131428285;
+			
+			public const int fundsmanagement_account_quick_deposit_view = 2131428286;
+			
+			public const int fundsmanagement_deposit_demo_module = 2131428287;
+			
+			public const int fundsmanagement_deposit_tab_view = 2131428288;
+			
+			public const int fundsmanagement_withdrawal_demo_module = 2131428289;
+			
+			public const int fundsmanagement_withdrawal_tab_view = 2131428290;
+			
+			public const int input_dialog_layout = 2131428291;
+			
+			public const int invite_app_view = 2131428292;
+			
+			public const int invite_web_view_tab = 2131428293;
+			
+			public const int item_check_box_a1 = 2131428294;
+			
+			public const int item_check_box_a2 = 2131428295;
+			
+			public const int item_copy_account_selector_selected_account = 2131428296;
+			
+			public const int item_drawing_level_group = 2131428297;
+			
+			public const int item_extended_drawing_level = 2131428298;
+			
+			public const int item_notification = 2131428299;
+			
+			public const int item_platform_roi_chart_title = 2131428300;
+			
+			public const int item_roi_chart = 2131428301;
+			
+			public const int item_roi_extremum = 2131428302;
+			
+			public const int layout_BalanceInUsdPageView = 2131428303;
+			
+			public const int layout_BalanceLineView = 2131428304;
+			
+			public const int layout_BalancePageView = 2131428305;
+			
+			public const int layout_BonusesPageView = 2131428306;
+			
+			public const int layout_account_row = 2131428307;
+			
+			public const int layout_account_status_head_row = 2131428308;
+			
+			public const int layout_action_menu_button = 2131428309;
+			
+			public const int layout_alerts_filter_control = 2131428310;
+			
+			public const int layout_bindable_spinner = 2131428311;
+			
+			public const int layout_chart_alert = 2131428312;
+			
+			public const int layout_copy_restart_start_view_errors = 2131428313;
+			
+			public const int layout_custom_notification = 2131428314;
+			
+			public const int layout_custom_notification_expanded = 2131428315;
+			
+			public const int layout_elronex_small_progressbar = 2131428316;
+			
+			public const int layout_menu_divider = 2131428317;
+			
+			public const int layout_menu_item = 2131428318;
+			
+			public const int layout_menu_item_settings = 2131428319;
+			
+			public const int layout_navigation_menu = 2131428320;
+			
+			public const int layout_onboarding_ribbon = 2131428321;
+			
+			public const int layout_small_progressbar = 2131428322;
+			
+			public const int layout_spinner_item = 2131428323;
+			
+			public const int list_item_action_menu_header = 2131428324;
+			
+			public const int list_item_action_menu_item = 2131428325;
+			
+			public const int loaded_feature_recycler_view_layout = 2131428326;
+			
+			public const int main_view_profile_section_final = 2131428327;
+			
+			public const int manage_accounts_view = 2131428328;
+			
+			public const int material_dropdown_item_1line = 2131428329;
+			
+			public const int material_spinner = 2131428330;
+			
+			public const int mobilefragment_manageaccounts_profile = 2131428331;
+			
+			public const int modify_position_chart_tab = 2131428332;
+			
+			public const int modify_position_details_tab = 2131428333;
+			
+			public const int modify_position_main_tab = 2131428334;
+			
+			public const int modify_position_protect_tab = 2131428335;
+			
+			public const int new_limit_pending_order_tab = 2131428336;
+			
+			public const int new_size_control = 2131428337;
+			
+			public const int notification_panel_layout = 2131428338;
+			
+			public const int order_entry_price = 2131428339;
+			
+			public const int order_market_range_details = 2131428340;
+			
+			public const int partial_spinner_item = 2131428341;
+			
+			public const int payload_blotter_item_account_created_layout = 2131428342;
+			
+			public const int payload_blotter_item_autochartist_layout = 2131428343;
+			
+			public const int payload_blotter_item_copy_follower_added_funds_layout = 2131428344;
+			
+			public const int payload_blotter_item_copy_follower_started_created_copying_layout = 2131428345;
+			
+			public const int payload_blotter_item_copy_follower_stopped_copying_layout = 2131428346;
+			
+			public const int payload_blotter_item_copy_follower_withdrew_funds_layout = 2131428347;
+			
+			public const int payload_blotter_item_copy_following_strategy_provider_layout = 2131428348;
+			
+			public const int payload_blotter_item_copy_generic_layout = 2131428349;
+			
+			public const int payload_blotter_item_copy_paid_commissions_layout = 2131428350;
+			
+			public const int payload_blotter_item_copy_received_commissions_layout = 2131428351;
+			
+			public const int payload_blotter_item_ctid_employee_login_layout = 2131428352;
+			
+			public const int payload_blotter_item_deposit_layout = 2131428353;
+			
+			public const int payload_blotter_item_economic_calendar_layout = 2131428354;
+			
+			public const int payload_blotter_item_executed_market_layout = 2131428355;
+			
+			public const int payload_blotter_item_executed_pending_layout = 2131428356;
+			
+			public const int payload_blotter_item_fx_street_news_layout = 2131428357;
+			
+			public const int payload_blotter_item_fx_street_news_with_image_layout = 2131428358;
+			
+			public const int payload_blotter_item_order_rejected_layout = 2131428359;
+			
+			public const int payload_blotter_item_position_closed_layout = 2131428360;
+			
+			public const int payload_blotter_item_position_modified_layout = 2131428361;
+			
+			public const int payload_blotter_item_target_layout = 2131428362;
+			
+			public const int payload_blotter_item_unknown_layout = 2131428363;
+			
+			public const int payload_blotter_item_withdrawal_layout = 2131428364;
+			
+			public const int pending_order_expiry_view = 2131428365;
+			
+			public const int period_selector_tab_index = 2131428366;
+			
+			public const int period_selector_tabbed = 2131428367;
+			
+			public const int price_alerts_tab_view = 2131428368;
+			
+			public const int profile_date_property_item = 2131428369;
+			
+			public const int profile_linked_account_header_view = 2131428370;
+			
+			public const int profile_linked_accounts_status_group_item = 2131428371;
+			
+			public const int profile_radio_group_property_item = 2131428372;
+			
+			public const int profile_spinner_property_item = 2131428373;
+			
+			public const int profile_string_property_item = 2131428374;
+			
+			public const int progress_circle_elronex = 2131428375;
+			
+			public const int remove_funds_view = 2131428376;
+			
+			public const int screen_platform_deactivated = 2131428377;
+			
+			public const int select_instrument_dialog = 2131428378;
+			
+			public const int select_language_control_view = 2131428379;
+			
+			public const int selected_parent_account_item_view = 2131428380;
+			
+			public const int share_account_dialog = 2131428381;
+			
+			public const int show_favorite_chart_frame_period_options_dialog_root = 2131428382;
+			
+			public const int size_control_layout = 2131428383;
+			
+			public const int startCopying = 2131428384;
+			
+			public const int start_copying_errors = 2131428385;
+			
+			public const int start_copying_fees = 2131428386;
+			
+			public const int start_copying_warnings = 2131428387;
+			
+			public const int start_copying_warnings_view = 2131428388;
+			
+			public const int stop_copying_view = 2131428389;
+			
+			public const int strategy_provider_description_tab_view = 2131428390;
+			
+			public const int strategy_provider_details_main_card_detail_control = 2131428391;
+			
+			public const int strategy_provider_details_main_card_followers_chart_control = 2131428392;
+			
+			public const int strategy_provider_details_main_card_followers_control = 2131428393;
+			
+			public const int strategy_provider_list_item_deleted_overlay = 2131428394;
+			
+			public const int strategy_providers_filter_view = 2131428395;
+			
+			public const int symbol_info_autochartists_card = 2131428396;
+			
+			public const int symbol_info_autochartists_card_time_frame_item_view = 2131428397;
+			
+			public const int symbol_protection_view = 2131428398;
+			
+			public const int symbol_search_view = 2131428399;
+			
+			public const int symbol_selector_dropdown_item = 2131428400;
+			
+			public const int symbol_stop_loss = 2131428401;
+			
+			public const int symbol_take_profit = 2131428402;
+			
+			public const int symbol_trade_pending_order_view = 2131428403;
+			
+			public const int tab_view_elronex_quick_trade_settings = 2131428404;
+			
+			public const int tab_view_general_settings = 2131428405;
+			
+			public const int take_profit_stop_loss_control = 2131428406;
+			
+			public const int template_boolean_property_block = 2131428407;
+			
+			public const int template_document_upload_form = 2131428408;
+			
+			public const int template_kyc_profile_section_upload_document = 2131428409;
+			
+			public const int toolbar_item_view = 2131428410;
+			
+			public const int toolbar_menu_item_view = 2131428411;
+			
+			public const int trade_app_fragment = 2131428412;
+			
+			public const int trading_central_chart_target_sheet_layout = 2131428413;
+			
+			public const int trading_notification_aggregate_layout = 2131428414;
+			
+			public const int transactions_tab_fragment = 2131428415;
+			
+			public const int two_side_switch_layout = 2131428416;
+			
+			public const int ui_elem_icon_button_view = 2131428417;
+			
+			public const int v10_favorite_strategy_providers_tab_page = 2131428418;
+			
+			public const int v5_become_strategy_provider_page = 2131428419;
+			
+			public const int v_broker_combo_box_item = 2131428420;
+			
+			public const int v_chart_main_tools_panel = 2131428421;
+			
+			public const int v_chart_ordert_tools_panel = 2131428422;
+			
+			public const int v_chart_position_tools_panel = 2131428423;
+			
+			public const int v_deal_details_info_card = 2131428424;
+			
+			public const int v_parent_account_combo_box_item = 2131428425;
+			
+			public const int viewTutorial = 2131428426;
+			
+			public const int viewTutorialStartStep = 2131428427;
+			
+			public const int view_bbsp_line = 2131428428;
+			
+			public const int view_blotter_filter_events = 2131428429;
+			
+			public const int view_blotter_filter_settings = 2131428430;
+			
+			public const int view_boolean_property = 2131428431;
+			
+			public const int view_chat_attachment_source_picker = 2131428432;
+			
+			public const int view_copy_copying_details_tabs_performance_roi_card = 2131428433;
+			
+			public const int view_create_new_alert = 2131428434;
+			
+			public const int view_create_new_alert_popup = 2131428435;
+			
+			public const int view_deal_details = 2131428436;
+			
+			public const int view_editable_bindable_spinner = 2131428437;
+			
+			public const int view_extended_roi_chart = 2131428438;
+			
+			public const int view_follower_general_card = 2131428439;
+			
+			public const int view_follower_performance_tab = 2131428440;
+			
+			public const int view_market_idea_details = 2131428441;
+			
+			public const int view_material_combo_box_with_multiple_layouts = 2131428442;
+			
+			public const int view_material_incrementable_numeric_control = 2131428443;
+			
+			public const int view_material_numeric_control = 2131428444;
+			
+			public const int view_material_slider = 2131428445;
+			
+			public const int view_memory_traffic_allocation_details = 2131428446;
+			
+			public const int view_memory_traffic_allocations_tab = 2131428447;
+			
+			public const int view_order_pending_stop_tab_page = 2131428448;
+			
+			public const int view_position_details_additional_info = 2131428449;
+			
+			public const int view_position_details_protections = 2131428450;
+			
+			public const int view_position_details_realized_pnl = 2131428451;
+			
+			public const int view_recyclerview_positions_featured_group = 2131428452;
+			
+			public const int view_recyclerview_positions_featured_item = 2131428453;
+			
+			public const int view_settings_general = 2131428454;
+			
+			public const int view_startup_performance_tab = 2131428455;
+			
+			public const int view_symbol_info_futures_row = 2131428456;
+			
+			public const int view_symbol_overview_market_hours_card = 2131428457;
+			
+			public const int view_symbol_overview_quicktrade_main_card = 2131428458;
+			
+			public const int view_symbol_overview_regulartrade_main_card = 2131428459;
+			
+			public const int view_trading_central_target_level = 2131428460;
+			
+			public const int view_trading_central_target_line_level = 2131428461;
+			
+			public const int view_tutorial_step = 2131428462;
+			
+			public const int x_sharedDealView = 2131428463;
+			
 			public const int abc_action_bar_title_item = 2131427328;
 			
 			public const int abc_action_bar_up_container = 2131427329;
