@@ -21,6 +21,42 @@ namespace AndroidX.ConstraintLayout.Widget
 
 namespace AndroidX.AppCompat.Widget
 {
+	[Register("androidx/appcompat/widget/AppCompatButton", DoNotGenerateAcw = true)]
+	public class AppCompatButton : Button
+	{
+		public AppCompatButton(Context context) : base(context) { }
+		public AppCompatButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
+	[Register("androidx/appcompat/widget/AppCompatTextView", DoNotGenerateAcw = true)]
+	public class AppCompatTextView : TextView
+	{
+		public AppCompatTextView(Context context) : base(context) { }
+		public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
+	[Register("androidx/appcompat/widget/AppCompatEditText", DoNotGenerateAcw = true)]
+	public class AppCompatEditText : EditText
+	{
+		public AppCompatEditText(Context context) : base(context) { }
+		public AppCompatEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatEditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatEditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
+	[Register("androidx/appcompat/widget/AppCompatImageButton", DoNotGenerateAcw = true)]
+	public class AppCompatImageButton : ImageButton
+	{
+		public AppCompatImageButton(Context context) : base(context, null) { }
+		public AppCompatImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatImageButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
 	[Register("androidx/appcompat/widget/AppCompatImageView", DoNotGenerateAcw = true)]
 	public class AppCompatImageView : ImageView
 	{
@@ -73,6 +109,8 @@ namespace AndroidX.Core.Content
 	public static class ContextCompat
 	{
 		public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => context.GetDrawable(id);
+		/// <summary>The host grants no runtime permission.</summary>
+		public static int CheckSelfPermission(Context context, string permission) => (int)Android.Content.PM.Permission.Denied;
 	}
 }
 
@@ -82,12 +120,4 @@ namespace AndroidX.Lifecycle
 	public abstract class Lifecycle : Java.Lang.Object { }
 }
 
-namespace AndroidX.Fragment.App
-{
-	public class Fragment : Java.Lang.Object { }
 
-	public class DialogFragment : Fragment
-	{
-		public Android.App.Dialog Dialog { get; protected set; }
-	}
-}

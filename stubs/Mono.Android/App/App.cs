@@ -24,6 +24,9 @@ namespace Android.App
 		public bool MainLauncher { get; set; }
 	}
 
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ServiceAttribute : Attribute { public bool Exported { get; set; } }
+
 	[Register("android/app/Application", DoNotGenerateAcw = true)]
 	public class Application : ContextWrapper
 	{
@@ -51,6 +54,32 @@ namespace Android.App
 		}
 		internal void Dispatch(Action<IActivityLifecycleCallbacks> call) { foreach (var c in callbacks.ToArray()) call(c); }
 
+		// Started services, one instance per class, as Android keeps them.
+		readonly Dictionary<Type, Service> services = new();
+		internal void StartService(Intent intent)
+		{
+			if (intent.Component == null) return;
+			if (!services.TryGetValue(intent.Component, out var service))
+			{
+				services[intent.Component] = service = (Service)Activator.CreateInstance(intent.Component, true);
+				service.Attach(this);
+				service.OnCreate();
+			}
+			service.OnStartCommand(intent, 0, ++service.StartId);
+		}
+		internal bool StopService(Intent intent)
+		{
+			if (intent.Component == null || !services.Remove(intent.Component, out var service)) return false;
+			service.OnDestroy();
+			return true;
+		}
+		/// <summary>Delivers an intent to the receiver class it names, as a broadcast does.</summary>
+		internal void SendBroadcast(Intent intent)
+		{
+			if (intent.Component == null) return;
+			((BroadcastReceiver)Activator.CreateInstance(intent.Component, true)).OnReceive(this, intent);
+		}
+
 		public interface IActivityLifecycleCallbacks : IJavaObject
 		{
 			void OnActivityCreated(Activity activity, Bundle savedInstanceState);
@@ -73,8 +102,18 @@ namespace Android.App
 		public string Title { get; set; }
 		public Window Window { get; private set; }
 		public bool IsFinishing { get; private set; }
+		public bool IsDestroyed { get; private set; }
 		public override Context ApplicationContext => Application;
 		public LayoutInflater LayoutInflater => LayoutInflater.From(this);
+		public int ThemeResId { get; private set; }
+		public virtual void SetTheme(int resid) => ThemeResId = resid;
+		/// <summary>The orientation the activity asks for; the host's screen does not rotate.</summary>
+		public virtual Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; } = Android.Content.PM.ScreenOrientation.Unspecified;
+		/// <summary>The focused view of the window, if any.</summary>
+		public View CurrentFocus => Window?.DecorView.FindFocus();
+		/// <summary>Permissions asked for; the host grants none, and answers at once with "denied".</summary>
+		public void RequestPermissions(string[] permissions, int requestCode) =>
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => OnRequestPermissionsResult(requestCode, permissions, Array.ConvertAll(permissions, _ => Android.Content.PM.Permission.Denied)));
 
 		/// <summary>Runs the activity from creation to the resumed state and shows its window, as the host does for a started activity.</summary>
 		internal void Launch(Application app, Intent intent)
@@ -84,7 +123,17 @@ namespace Android.App
 			OnCreate(null); app.Dispatch(c => c.OnActivityCreated(this, null));
 			OnStart(); app.Dispatch(c => c.OnActivityStarted(this));
 			OnResume(); app.Dispatch(c => c.OnActivityResumed(this));
+			OnPostResume();
 			Window.DecorView.DispatchAttached(true);
+		}
+
+		/// <summary>Hands the activity a new intent, as a launch of a running singleTop activity does: paused, new intent, resumed.</summary>
+		internal void DeliverNewIntent(Intent intent)
+		{
+			OnPause(); Application.Dispatch(c => c.OnActivityPaused(this));
+			OnNewIntent(intent);
+			OnResume(); Application.Dispatch(c => c.OnActivityResumed(this));
+			OnPostResume();
 		}
 
 		/// <summary>Takes the activity down: paused, stopped, its window gone, destroyed.</summary>
@@ -96,25 +145,134 @@ namespace Android.App
 			OnStop(); Application.Dispatch(c => c.OnActivityStopped(this));
 			Window.DecorView.DispatchAttached(false);
 			OnDestroy(); Application.Dispatch(c => c.OnActivityDestroyed(this));
+			IsDestroyed = true;
 		}
 
 		protected virtual void OnCreate(Bundle savedInstanceState) { }
 		public virtual void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) => OnCreate(savedInstanceState);
 		protected virtual void OnStart() { }
+		protected virtual void OnRestart() { }
 		protected virtual void OnResume() { }
+		protected virtual void OnPostResume() { }
 		protected virtual void OnPause() { }
 		protected virtual void OnStop() { }
 		protected virtual void OnDestroy() { }
+		protected virtual void OnNewIntent(Intent intent) { }
+		protected virtual void OnSaveInstanceState(Bundle outState) { }
+		protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+		public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Android.Content.PM.Permission[] grantResults) { }
+		/// <summary>Back with nothing to go back to finishes the activity.</summary>
+		public virtual void OnBackPressed() => Finish();
+		public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+		/// <summary>Touches go to the window's view tree.</summary>
+		public virtual bool DispatchTouchEvent(MotionEvent ev) => Window.DecorView.DispatchTouchEvent(ev);
 
 		public virtual void SetContentView(int layoutResID) { Window.Content.RemoveAllViews(); LayoutInflater.Inflate(layoutResID, Window.Content, true); }
 		public virtual void SetContentView(View view) { Window.Content.RemoveAllViews(); Window.Content.AddView(view); }
 		public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
+		public View FindViewById(int id) => Window.DecorView.FindViewById<View>(id);
 	}
 
-	public class Dialog : Java.Lang.Object
+	/// <summary>A background component the host creates on StartService and destroys on StopService.</summary>
+	public abstract class Service : ContextWrapper
 	{
-		public Dialog(Context context) { Window = new Window(context); }
+		protected Service() : base(null) { }
+		internal int StartId;
+		public Application Application { get; private set; }
+		internal void Attach(Application app) { Application = app; AttachBaseContext(app); }
+		public virtual void OnCreate() { }
+		public virtual StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
+		public abstract IBinder OnBind(Intent intent);
+		public virtual void OnDestroy() { }
+	}
+	public enum StartCommandResult { StickyCompatibility = 0, Sticky = 1, NotSticky = 2, RedeliverIntent = 3 }
+	[Flags] public enum StartCommandFlags { Redelivery = 1, Retry = 2 }
+
+	/// <summary>An intent to be sent later on the app's behalf: here a broadcast to a receiver class, or an activity start.</summary>
+	public sealed class PendingIntent : Java.Lang.Object
+	{
+		readonly Intent intent; readonly bool broadcast;
+		PendingIntent(Intent intent, bool broadcast) { this.intent = intent; this.broadcast = broadcast; }
+		public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) => new PendingIntent(intent, true);
+		public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) => new PendingIntent(intent, false);
+		public Android.Content.IntentSender IntentSender => new Android.Content.IntentSender();
+		public void Send()
+		{
+			if (broadcast) Application.Host.SendBroadcast(intent); else Application.Host.StartActivity(intent);
+		}
+	}
+
+	public enum AlarmType { RtcWakeup = 0, Rtc = 1, ElapsedRealtimeWakeup = 2, ElapsedRealtime = 3 }
+
+	/// <summary>Fires pending intents at a time on the elapsed-realtime clock, through the main looper.</summary>
+	public class AlarmManager : Java.Lang.Object
+	{
+		readonly Dictionary<PendingIntent, object> scheduled = new();
+		public void Set(AlarmType type, long triggerAtMillis, PendingIntent operation)
+		{
+			var token = new object(); scheduled[operation] = token;
+			long delay = type is AlarmType.ElapsedRealtime or AlarmType.ElapsedRealtimeWakeup
+				? triggerAtMillis - SystemClock.ElapsedRealtime() : triggerAtMillis - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			new Handler(Looper.MainLooper).PostDelayed(() => { if (scheduled.TryGetValue(operation, out var t) && t == token) { scheduled.Remove(operation); operation.Send(); } }, Math.Max(0, delay));
+		}
+		public void Cancel(PendingIntent operation) => scheduled.Remove(operation);
+	}
+
+	/// <summary>The processes of the device: here only this one.</summary>
+	public class ActivityManager : Java.Lang.Object
+	{
+		public IList<RunningAppProcessInfo> RunningAppProcesses => new List<RunningAppProcessInfo> { new RunningAppProcessInfo { ProcessName = Application.Host?.PackageName, Pid = Android.OS.Process.MyPid(), Uid = Android.OS.Process.MyUid() } };
+		public class RunningAppProcessInfo : Java.Lang.Object
+		{
+			public string ProcessName { get; set; }
+			public int Pid { get; set; }
+			public int Uid { get; set; }
+			public Importance Importance { get; set; } = Importance.Foreground;
+			public int Lru { get; set; }
+		}
+		public enum Importance { Foreground = 100, Visible = 200, Service = 300, Cached = 400, Gone = 1000 }
+	}
+
+	/// <summary>A window over the activity: shown, it joins the host's list of open dialog windows.</summary>
+	public class Dialog : Java.Lang.Object, IDialogInterface
+	{
+		internal static readonly List<Dialog> Showing = new();
+		public Dialog(Context context) { Context = context; Window = new Window(context); }
+		public Dialog(Context context, int themeResId) : this(context) { }
+		public Context Context { get; }
 		public Window Window { get; }
+		public bool IsShowing { get; private set; }
+		public bool CanceledOnTouchOutside { get; private set; }
+		public bool Cancelable { get; private set; } = true;
+		public void SetCanceledOnTouchOutside(bool cancel) => CanceledOnTouchOutside = cancel;
+		public void SetCancelable(bool flag) => Cancelable = flag;
+		internal ViewGroup Content => Window.Content;
+		internal object Listener;
+		public virtual void SetContentView(View view) { Window.Content.RemoveAllViews(); Window.Content.AddView(view); }
+		public virtual void Show()
+		{
+			if (IsShowing) return;
+			IsShowing = true; Showing.Add(this);
+			Window.DecorView.DispatchAttached(true);
+		}
+		public virtual void Dismiss()
+		{
+			if (!IsShowing) return;
+			IsShowing = false; Showing.Remove(this);
+			Window.DecorView.DispatchAttached(false);
+			(Listener as IDialogInterfaceOnDismissListener)?.OnDismiss(this);
+			DismissEvent?.Invoke(this, EventArgs.Empty);
+		}
+		/// <summary>Back or a touch outside: the cancel listener runs, then the dialog goes.</summary>
+		public virtual void Cancel()
+		{
+			if (!Cancelable) return;
+			(Listener as IDialogInterfaceOnCancelListener)?.OnCancel(this);
+			CancelEvent?.Invoke(this, EventArgs.Empty);
+			Dismiss();
+		}
+		public event EventHandler DismissEvent;
+		public event EventHandler CancelEvent;
 	}
 
 	/// <summary>The dialogs that ask for a date or time; the host answers through the listener.</summary>
@@ -152,6 +310,8 @@ namespace Android.Views
 		}
 		public View DecorView { get; }
 		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
+		public Android.Transitions.Transition ExitTransition { get; set; }
+		public Android.Transitions.Transition EnterTransition { get; set; }
 		internal ViewGroup Content { get; }
 	}
 

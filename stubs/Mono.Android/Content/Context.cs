@@ -14,6 +14,10 @@ namespace Android.Content
 	{
 		public const string LayoutInflaterService = "layout_inflater";
 		public const string InputMethodService = "input_method";
+		public const string AlarmService = "alarm";
+		public const string ActivityService = "activity";
+		public const string NotificationService = "notification";
+		static Android.App.AlarmManager alarmManager;
 
 		protected Context() { }
 		protected Context(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
@@ -26,9 +30,23 @@ namespace Android.Content
 		{
 			LayoutInflaterService => Android.Views.LayoutInflater.From(this),
 			InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
+			AlarmService => alarmManager ??= new Android.App.AlarmManager(),
+			ActivityService => new Android.App.ActivityManager(),
 			_ => null
 		};
 		public virtual void StartActivity(Intent intent) => Android.App.Application.Host.StartActivity(intent);
+		public virtual ComponentName StartService(Intent service) { Android.App.Application.Host.StartService(service); return service.Component == null ? null : new ComponentName(PackageName, service.Component.FullName); }
+		public virtual bool StopService(Intent name) => Android.App.Application.Host.StopService(name);
+		public virtual void SendBroadcast(Intent intent) => Android.App.Application.Host.SendBroadcast(intent);
+		public virtual Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
+		public virtual string PackageName => Android.App.Application.Host?.GetType().Assembly.GetName().Name?.ToLowerInvariant();
+		/// <summary>The app's private folders, under the host's temporary folder.</summary>
+		public virtual Java.IO.File FilesDir => Java.IO.File.Dir(Path("files"));
+		public virtual Java.IO.File CacheDir => Java.IO.File.Dir(Path("cache"));
+		static string Path(string name) => System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-host", Android.App.Application.Host?.PackageName ?? "app", name);
+
+		/// <summary>The preferences file of that name (null: the default one); every call with one name shares one store.</summary>
+		public virtual ISharedPreferences GetSharedPreferences(string name, [Android.Runtime.GeneratedEnum] FileCreationMode mode) => new SharedPreferences(name ?? PackageName + "_preferences");
 	}
 
 	public class ContextWrapper : Context

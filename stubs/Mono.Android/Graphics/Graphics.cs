@@ -57,4 +57,10 @@ namespace Android.Graphics.Drawables
 		public void SetBounds(int left, int top, int right, int bottom) => Bounds.Set(left, top, right, bottom);
 		public virtual void Draw(Canvas canvas) { }
 	}
+
+	public class ColorDrawable : Drawable
+	{
+		public ColorDrawable(Color color) { Color = color; }
+		public Color Color { get; set; }
+	}
 }

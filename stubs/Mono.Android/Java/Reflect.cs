@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Java.Lang.Class and Java.Lang.Reflect.Field, answered from the managed peer types.
 using System;
+using System.Linq;
 using System.Reflection;
 
 namespace Java.Lang
@@ -9,6 +10,10 @@ namespace Java.Lang
 		readonly Type type;
 		Class(Type type) { this.type = type; }
 		public static Class FromType(Type type) => new Class(type);
+		/// <summary>The Java name: the [Register] name in dotted form, else the managed full name.</summary>
+		public string Name => NameOf(type);
+		public static string NameOf(Type t) => t.GetCustomAttribute<Android.Runtime.RegisterAttribute>(false)?.Name.Replace('/', '.') ?? t.FullName;
+		public static Class ForName(string className) => new Class(AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).Select(a => a.GetTypes().FirstOrDefault(t => NameOf(t) == className)).FirstOrDefault(t => t != null) ?? throw new ClassNotFoundException(className));
 		public bool IsInstance(Object o) => o != null && type.IsInstanceOfType(o);
 		public Java.Lang.Reflect.Field GetDeclaredField(string name) =>
 			new Java.Lang.Reflect.Field(type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
@@ -16,6 +21,7 @@ namespace Java.Lang
 	}
 
 	public class NoSuchFieldException : Exception { public NoSuchFieldException(string message) : base(message) { } }
+	public class ClassNotFoundException : Exception { public ClassNotFoundException(string message) : base(message) { } }
 }
 
 namespace Java.Lang.Reflect

@@ -15,6 +15,75 @@ namespace Android.Views.InputMethods
 namespace Android.Content.PM
 {
 	public enum Permission { Denied = -1, Granted = 0 }
+	public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, User = 2, Behind = 3, Sensor = 4, Nosensor = 5,
+		SensorLandscape = 6, SensorPortrait = 7, ReverseLandscape = 8, ReversePortrait = 9, FullSensor = 10, UserLandscape = 11, UserPortrait = 12, FullUser = 13, Locked = 14 }
+	[System.Flags] public enum PackageInfoFlags { Activities = 1, MetaData = 128 }
+
+	/// <summary>The installed packages: on this host only the app itself, whose version is its assembly's.</summary>
+	public class PackageManager : Java.Lang.Object
+	{
+		public PackageInfo GetPackageInfo(string packageName, [Android.Runtime.GeneratedEnum] PackageInfoFlags flags)
+		{
+			if (packageName != Android.App.Application.Context?.PackageName) throw new NameNotFoundException(packageName);
+			var v = Android.App.Application.Context.GetType().Assembly.GetName().Version;
+			return new PackageInfo { PackageName = packageName, VersionName = v?.ToString(3), LongVersionCode = v?.Major ?? 0 };
+		}
+		public ApplicationInfo GetApplicationInfo(string packageName, [Android.Runtime.GeneratedEnum] PackageInfoFlags flags) =>
+			packageName == Android.App.Application.Context?.PackageName ? new ApplicationInfo { PackageName = packageName } : throw new NameNotFoundException(packageName);
+		/// <summary>The activities that take the intent: the app's own, named explicitly; no other app is installed.</summary>
+		public System.Collections.Generic.IList<ResolveInfo> QueryIntentActivities(Intent intent, [Android.Runtime.GeneratedEnum] PackageInfoFlags flags) =>
+			intent.Component == null ? new System.Collections.Generic.List<ResolveInfo>() : new System.Collections.Generic.List<ResolveInfo> { new ResolveInfo() };
+		public Intent GetLaunchIntentForPackage(string packageName) => null;
+
+		public class NameNotFoundException : Android.Util.AndroidException { public NameNotFoundException(string name) : base(name) { } }
+	}
+	public class PackageInfo : Java.Lang.Object
+	{
+		public string PackageName { get; set; }
+		public string VersionName { get; set; }
+		public long LongVersionCode { get; set; }
+	}
+	public class ApplicationInfo : Java.Lang.Object { public string PackageName { get; set; } }
+	public class ResolveInfo : Java.Lang.Object { }
+}
+
+namespace Android.Util
+{
+	public class AndroidException : Java.Lang.Exception { public AndroidException(string message) : base(message) { } }
+}
+
+namespace Java.IO
+{
+	/// <summary>A path on the host's file system.</summary>
+	public class File : Java.Lang.Object
+	{
+		public File(string pathname) { Path = pathname; }
+		internal static File Dir(string path) { System.IO.Directory.CreateDirectory(path); return new File(path); }
+		public string Path { get; }
+		public string AbsolutePath => System.IO.Path.GetFullPath(Path);
+		public string Name => System.IO.Path.GetFileName(Path);
+		public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
+		public bool Mkdirs() { if (Exists()) return false; System.IO.Directory.CreateDirectory(Path); return true; }
+		public long Length() => System.IO.File.Exists(Path) ? new System.IO.FileInfo(Path).Length : 0;
+		public bool Delete() { if (System.IO.File.Exists(Path)) { System.IO.File.Delete(Path); return true; } return false; }
+	}
+	public class IOException : Java.Lang.Exception { public IOException(string message) : base(message) { } }
+}
+
+namespace Android
+{
+	/// <summary>The framework's own resource ids (android.R), with their platform values.</summary>
+	public static class Resource
+	{
+		public static class Id { public const int Content = 16908290; public const int Home = 16908332; }
+		public static class Color { public const int White = 17170443; public const int Black = 17170444; public const int Transparent = 17170445; }
+		public static class Attribute
+		{
+			public const int TextAppearance = 16842804; public const int StateEnabled = 16842910; public const int StateChecked = 16842912;
+			public const int StatePressed = 16842919; public const int Src = 16843033; public const int Text = 16843087;
+			public const int InputType = 16843296; public const int SelectableItemBackground = 16843534;
+		}
+	}
 }
 
 namespace Android
@@ -24,6 +93,7 @@ namespace Android
 		public static class Permission
 		{
 			public const string GetAccounts = "android.permission.GET_ACCOUNTS";
+			public const string PostNotifications = "android.permission.POST_NOTIFICATIONS";
 		}
 	}
 }

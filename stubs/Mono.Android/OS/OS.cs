@@ -11,11 +11,45 @@ namespace Android.OS
 	public class Bundle : Java.Lang.Object
 	{
 		readonly Dictionary<string, object> values = new();
+		public Bundle() { }
 		public bool IsEmpty => values.Count == 0;
+		public int Size() => values.Count;
 		public void PutString(string key, string value) => values[key] = value;
+		public void PutInt(string key, int value) => values[key] = value;
+		public void PutBoolean(string key, bool value) => values[key] = value;
+		public void PutLong(string key, long value) => values[key] = value;
+		public void PutParcelable(string key, IParcelable value) => values[key] = value;
+		public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
+		public int GetInt(string key) => GetInt(key, 0);
+		public int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+		public bool GetBoolean(string key) => values.TryGetValue(key, out var v) && v is true;
+		public long GetLong(string key) => values.TryGetValue(key, out var v) && v is long l ? l : 0;
+		public Java.Lang.Object Get(string key) => values.TryGetValue(key, out var v) ? v switch { Java.Lang.Object o => o, string str => new Java.Lang.String(str), int i => new Java.Lang.Integer(i), _ => null } : null;
+		public bool ContainsKey(string key) => values.ContainsKey(key);
+		public void Remove(string key) => values.Remove(key);
+		public void Clear() => values.Clear();
+		public ICollection<string> KeySet() => values.Keys;
+		public override string ToString() => "Bundle[{" + string.Join(", ", values.Select(kv => kv.Key + "=" + kv.Value)) + "}]";
 	}
 
+	public interface IParcelable : IJavaObject { }
+
 	public class PersistableBundle : Java.Lang.Object { }
+
+	public static class Process
+	{
+		public static int MyPid() => Environment.ProcessId;
+		public static int MyUid() => 10000;
+		/// <summary>Killing this process ends the host program, as it ends the app on a device.</summary>
+		public static void KillProcess(int pid) { if (pid == MyPid()) Environment.Exit(0); }
+	}
+
+	public static class SystemClock
+	{
+		/// <summary>Milliseconds since boot: here since the host's clock started.</summary>
+		public static long ElapsedRealtime() => Environment.TickCount64;
+		public static long UptimeMillis() => Environment.TickCount64;
+	}
 
 	/// <summary>A thread's message queue. Loop() runs it on the thread that prepared it until Quit().</summary>
 	public sealed class Looper : Java.Lang.Object
@@ -28,6 +62,7 @@ namespace Android.OS
 		public static Looper MyLooper() => MainLooper.thread == Thread.CurrentThread ? MainLooper : null;
 		public Thread Thread => thread;
 
+		internal void Remove(Action action) { lock (queue) queue.RemoveAll(q => q.action == action); }
 		internal void Enqueue(Action action, long delayMillis)
 		{
 			lock (queue) { queue.Add((Environment.TickCount64 + Math.Max(0, delayMillis), seq++, action)); Monitor.PulseAll(queue); }
@@ -60,6 +95,8 @@ namespace Android.OS
 		public Looper Looper { get; }
 		public bool Post(Action action) { Looper.Enqueue(action, 0); return true; }
 		public bool PostDelayed(Action action, long delayMillis) { Looper.Enqueue(action, delayMillis); return true; }
+		/// <summary>Drops the queued runs of that action.</summary>
+		public void RemoveCallbacks(Action action) => Looper.Remove(action);
 	}
 
 	/// <summary>The synchronization context of a looper's thread: Post queues the callback, Send runs it there and waits.</summary>
@@ -85,5 +122,5 @@ namespace Android.OS
 	{
 		public static class VERSION { public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu; }
 	}
-	public enum BuildVersionCodes { M = 23, O = 26, S = 31, Tiramisu = 33 }
+	public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33 }
 }

@@ -8,6 +8,8 @@ using System.Linq;
 using System.Reflection;
 
 [assembly: InternalsVisibleTo("Android.Host")]
+[assembly: InternalsVisibleTo("AndroidX")]
+[assembly: InternalsVisibleTo("Material")]
 
 namespace Android.Runtime
 {

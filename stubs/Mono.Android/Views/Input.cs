@@ -6,12 +6,18 @@ using Android.Runtime;
 
 namespace Android.Views
 {
-	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Mask = 255 }
+	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Mask = 255,
+		Pointer2Down = 261, Pointer2Up = 262, Pointer3Down = 517, Pointer3Up = 518 }
 
 	public sealed class MotionEvent : Java.Lang.Object
 	{
 		float x, y;
+		float rawDx, rawDy;
 		MotionEvent(MotionEventActions action, float x, float y, long time) { Action = action; this.x = x; this.y = y; EventTime = DownTime = time; }
+		/// <summary>The position on the screen, whatever view the event was handed to.</summary>
+		public float RawX => x - rawDx;
+		public float RawY => y - rawDy;
+		public int PointerCount => 1;
 		public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent(action, x, y, eventTime) { DownTime = downTime };
 		public MotionEventActions Action { get; }
 		public MotionEventActions ActionMasked => Action & MotionEventActions.Mask;
@@ -19,7 +25,7 @@ namespace Android.Views
 		public long DownTime { get; private set; }
 		public float GetX() => x;
 		public float GetY() => y;
-		internal MotionEvent OffsetCopy(float dx, float dy) => new MotionEvent(Action, x + dx, y + dy, EventTime) { DownTime = DownTime };
+		internal MotionEvent OffsetCopy(float dx, float dy) => new MotionEvent(Action, x + dx, y + dy, EventTime) { DownTime = DownTime, rawDx = rawDx + dx, rawDy = rawDy + dy };
 	}
 
 	[Flags]
@@ -66,23 +72,73 @@ namespace Android.Views
 		}
 	}
 
-	/// <summary>Keeps the actions to run when the animation starts and ends; the host does not animate.</summary>
+	/// <summary>Animates view properties: the host does not animate, so on the next message of the main looper
+	/// (after the start delay) the start action runs, the end values are set and the end action runs.</summary>
 	public sealed class ViewPropertyAnimator : Java.Lang.Object
 	{
+		readonly View view;
+		readonly System.Collections.Generic.List<Action<View>> changes = new();
 		Java.Lang.IRunnable start, end;
-		internal ViewPropertyAnimator() { }
-		public ViewPropertyAnimator WithStartAction(Java.Lang.IRunnable runnable) { start = runnable; return this; }
-		public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable runnable) { end = runnable; return this; }
+		long delay; bool cancelled, scheduled;
+		internal ViewPropertyAnimator(View view) { this.view = view; }
+		ViewPropertyAnimator Change(Action<View> change) { changes.Add(change); Schedule(); return this; }
+		void Schedule()
+		{
+			if (scheduled) return;
+			scheduled = true;
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => new Android.OS.Handler(Android.OS.Looper.MainLooper).PostDelayed(Run, delay));
+		}
+		void Run()
+		{
+			if (cancelled) return;
+			start?.Run();
+			foreach (var c in changes) c(view);
+			end?.Run();
+		}
+		public ViewPropertyAnimator Alpha(float value) => Change(v => v.Alpha = value);
+		public ViewPropertyAnimator TranslationX(float value) => Change(v => v.TranslationX = value);
+		public ViewPropertyAnimator TranslationY(float value) => Change(v => v.TranslationY = value);
+		public ViewPropertyAnimator Y(float value) => Change(v => v.SetY(value));
+		public ViewPropertyAnimator X(float value) => Change(v => v.SetX(value));
+		public ViewPropertyAnimator ScaleX(float value) => Change(v => v.ScaleX = value);
+		public ViewPropertyAnimator ScaleY(float value) => Change(v => v.ScaleY = value);
+		public ViewPropertyAnimator Rotation(float value) => Change(v => v.Rotation = value);
+		public ViewPropertyAnimator SetDuration(long duration) => this;
+		public ViewPropertyAnimator SetStartDelay(long startDelay) { delay = startDelay; return this; }
+		public ViewPropertyAnimator SetInterpolator(Animations.IInterpolator interpolator) => this;
+		public ViewPropertyAnimator WithStartAction(Java.Lang.IRunnable runnable) { start = runnable; Schedule(); return this; }
+		public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable runnable) { end = runnable; Schedule(); return this; }
+		public ViewPropertyAnimator WithStartAction(Action action) => WithStartAction(new Java.Lang.Runnable(action));
+		public ViewPropertyAnimator WithEndAction(Action action) => WithEndAction(new Java.Lang.Runnable(action));
+		public void Start() => Schedule();
+		public void Cancel() => cancelled = true;
 	}
 }
 
 namespace Android.Views.Animations
 {
 	public class Transformation : Java.Lang.Object { }
+	public interface IInterpolator : IJavaObject { float GetInterpolation(float input); }
+	public class AccelerateDecelerateInterpolator : Java.Lang.Object, IInterpolator
+	{
+		public AccelerateDecelerateInterpolator() { }
+		public AccelerateDecelerateInterpolator(Context context, Android.Util.IAttributeSet attrs) { }
+		public float GetInterpolation(float input) => (float)(Math.Cos((input + 1) * Math.PI) / 2.0) + 0.5f;
+	}
+	public class LinearInterpolator : Java.Lang.Object, IInterpolator { public float GetInterpolation(float input) => input; }
+
+	/// <summary>An animation read from the app's anim resources: it keeps its resource id; started on a view, it ends at once.</summary>
+	public class ResourceAnimation : Animation { internal ResourceAnimation(int id) { ResourceId = id; } public int ResourceId { get; } }
+	public static class AnimationUtils
+	{
+		public static Animation LoadAnimation(Context context, int id) { context.Resources.GetResourceEntryName(id); return new ResourceAnimation(id); }
+	}
 
 	/// <summary>A view animation: started on a view, it applies its final frame at once.</summary>
 	public abstract class Animation : Java.Lang.Object
 	{
+		public int RepeatCount { get; set; }
+		public IInterpolator Interpolator { get; set; }
 		public long Duration { get; set; }
 		protected virtual void ApplyTransformation(float interpolatedTime, Transformation t) { }
 		public virtual bool WillChangeBounds() => true;
@@ -113,4 +169,10 @@ namespace Android.Animation
 namespace Android.Webkit
 {
 	public class WebViewClient : Java.Lang.Object { }
+}
+
+namespace Android.Transitions
+{
+	/// <summary>A window or scene transition; the host plays none.</summary>
+	public abstract class Transition : Java.Lang.Object { }
 }

@@ -13,6 +13,30 @@ namespace Android.Views
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 	public enum TextAlignment { Inherit = 0, Gravity = 1, TextStart = 2, TextEnd = 3, Center = 4, ViewStart = 5, ViewEnd = 6 }
 	public enum TextDirection { Inherit = 0, FirstStrong = 1, AnyRtl = 2, Ltr = 3, Rtl = 4, Locale = 5 }
+	public enum LayoutDirection { Ltr = 0, Rtl = 1, Inherit = 2, Locale = 3 }
+	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
+	[Flags] public enum StatusBarVisibility { Visible = 0, Hidden = 1 }
+
+	/// <summary>Hands touches in a bounds area to a delegate view.</summary>
+	public class TouchDelegate : Java.Lang.Object
+	{
+		public TouchDelegate(Rect bounds, View delegateView) { Bounds = bounds; DelegateView = delegateView; }
+		public Rect Bounds { get; }
+		public View DelegateView { get; }
+	}
+
+	public interface IMenuItem : IJavaObject { int ItemId { get; } }
+	public interface IMenu : IJavaObject { int Size(); IMenuItem GetItem(int index); void Clear(); IMenuItem Add(int groupId, int itemId, int order, string title); }
+	/// <summary>A menu kept as a list of items.</summary>
+	public class Menu : Java.Lang.Object, IMenu
+	{
+		readonly System.Collections.Generic.List<MenuItem> items = new();
+		public int Size() => items.Count;
+		public IMenuItem GetItem(int index) => items[index];
+		public void Clear() => items.Clear();
+		public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new MenuItem(itemId, title); items.Add(i); return i; }
+		sealed class MenuItem : Java.Lang.Object, IMenuItem { public MenuItem(int id, string title) { ItemId = id; Title = title; } public int ItemId { get; } public string Title { get; } }
+	}
 
 	public interface IViewParent : IJavaObject { }
 
@@ -30,6 +54,20 @@ namespace Android.Views
 			return draw;
 		}
 		public interface IOnPreDrawListener : IJavaObject { bool OnPreDraw(); }
+
+		readonly System.Collections.Generic.List<IOnGlobalLayoutListener> globalLayout = new();
+		readonly System.Collections.Generic.List<IOnScrollChangedListener> scrollChanged = new();
+		public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => globalLayout.Add(listener);
+		public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => globalLayout.Remove(listener);
+		public void AddOnScrollChangedListener(IOnScrollChangedListener listener) => scrollChanged.Add(listener);
+		public void RemoveOnScrollChangedListener(IOnScrollChangedListener listener) => scrollChanged.Remove(listener);
+		public event EventHandler GlobalLayout;
+		/// <summary>The host calls this after each layout pass of the tree.</summary>
+		public void DispatchOnGlobalLayout() { foreach (var l in globalLayout.ToArray()) l.OnGlobalLayout(); GlobalLayout?.Invoke(this, EventArgs.Empty); }
+		public void DispatchOnScrollChanged() { foreach (var l in scrollChanged.ToArray()) l.OnScrollChanged(); }
+		public bool IsAlive => true;
+		public interface IOnGlobalLayoutListener : IJavaObject { void OnGlobalLayout(); }
+		public interface IOnScrollChangedListener : IJavaObject { void OnScrollChanged(); }
 	}
 
 	[Register("android/view/View", DoNotGenerateAcw = true)]
@@ -68,12 +106,108 @@ namespace Android.Views
 
 		// Focus: a view that takes focus on touch (a text field) gets it when tapped.
 		public bool IsFocused { get; private set; }
-		public void ClearFocus() => IsFocused = false;
+		public void ClearFocus() => SetFocused(false);
+		/// <summary>Moves the window's focus here: the view that had it loses it.</summary>
+		public bool RequestFocus()
+		{
+			if (Visibility != ViewStates.Visible || !Focusable && !FocusableInTouchMode) return false;
+			RootView.FindFocus()?.SetFocused(false);
+			SetFocused(true);
+			return true;
+		}
+		void SetFocused(bool focused)
+		{
+			if (IsFocused == focused) return;
+			IsFocused = focused;
+			FocusChange?.Invoke(this, new FocusChangeEventArgs(focused));
+		}
+		public bool HasFocus => FindFocus() != null;
+		public virtual View FindFocus() => IsFocused ? this : null;
+		public bool Focusable { get; set; }
+		public event EventHandler<FocusChangeEventArgs> FocusChange;
+		public class FocusChangeEventArgs : EventArgs { public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; } public bool HasFocus { get; } }
+		/// <summary>The top of the tree the view is in.</summary>
+		public View RootView { get { View v = this; while (v.Parent is View p) v = p; return v; } }
 		internal virtual bool FocusableInTouchMode => false;
 		public int PaddingLeft { get; private set; }
 		public int PaddingTop { get; private set; }
+		public int PaddingRight { get; private set; }
+		public int PaddingBottom { get; private set; }
+		public int PaddingStart => PaddingLeft;
+		public int PaddingEnd => PaddingRight;
+		public virtual void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
+		public virtual void SetPaddingRelative(int start, int top, int end, int bottom) => SetPadding(start, top, end, bottom);
 		public Graphics.Drawables.Drawable Background { get; set; }
 		public virtual void SetBackgroundResource(int resid) => Background = Context?.GetDrawable(resid);
+		public virtual void SetBackgroundColor(Color color) => Background = new Graphics.Drawables.ColorDrawable(color);
+		public float Alpha { get; set; } = 1f;
+		public virtual bool Selected { get; set; }
+		public virtual bool Activated { get; set; }
+		public virtual bool Pressed { get; set; }
+		public bool SaveEnabled { get; set; } = true;
+		public float ScaleX { get; set; } = 1f;
+		public float ScaleY { get; set; } = 1f;
+		public float Rotation { get; set; }
+		public float RotationX { get; set; }
+		public float Elevation { get; set; }
+		public Java.Lang.Object Tag { get; set; }
+		public LayoutDirection LayoutDirection { get; set; }
+		public TouchDelegate TouchDelegate { get; set; }
+		/// <summary>Shown when it and every parent up to the window are visible.</summary>
+		public bool IsShown { get { for (View v = this; v != null; v = v.Parent as View) if (v.Visibility != ViewStates.Visible) return false; return IsAttachedToWindow; } }
+		public float GetY() => Top + TranslationY;
+		public void GetHitRect(Rect outRect) => outRect.Set(Left + (int)TranslationX, Top + (int)TranslationY, Right + (int)TranslationX, Bottom + (int)TranslationY);
+		/// <summary>The window's visible area: the whole host screen.</summary>
+		public void GetWindowVisibleDisplayFrame(Rect outRect) { var r = RootView; outRect.Set(0, 0, r.Width, r.Height); }
+
+		// Drawing: nothing is drawn, but a view asked to redraw is drawn on the next frame (OnDraw on a canvas that keeps nothing).
+		public bool WillNotDraw { get; private set; }
+		public void SetWillNotDraw(bool willNotDraw) => WillNotDraw = willNotDraw;
+		public bool IsDirty { get; private set; }
+		public void Invalidate() => IsDirty = true;
+		public void PostInvalidate() => Invalidate();
+		protected virtual void OnDraw(Canvas canvas) { }
+		internal void DrawIfDirty(Canvas canvas) { if (IsDirty && !WillNotDraw) { IsDirty = false; OnDraw(canvas); } }
+		public bool IsLayoutRequested { get; private set; }
+		public virtual void RequestLayout() { IsLayoutRequested = true; (Parent as View)?.RequestLayout(); }
+
+		// Measuring: the size a view asks for from its layout params within the parent's spec.
+		public int MeasuredWidth { get; private set; }
+		public int MeasuredHeight { get; private set; }
+		public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
+		protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) =>
+			SetMeasuredDimension(GetDefaultSize(0, widthMeasureSpec), GetDefaultSize(0, heightMeasureSpec));
+		protected void SetMeasuredDimension(int measuredWidth, int measuredHeight) { MeasuredWidth = measuredWidth; MeasuredHeight = measuredHeight; }
+		public static int GetDefaultSize(int size, int measureSpec) => MeasureSpec.GetMode(measureSpec) == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
+		protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
+		public static class MeasureSpec
+		{
+			public static int MakeMeasureSpec(int size, [GeneratedEnum] MeasureSpecMode mode) => (size & 0x3FFFFFFF) | (int)mode;
+			public static MeasureSpecMode GetMode(int measureSpec) => (MeasureSpecMode)(measureSpec & unchecked((int)0xC0000000));
+			public static int GetSize(int measureSpec) => measureSpec & 0x3FFFFFFF;
+		}
+
+		// Animations: the animator applies the end values at once.
+		public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
+		public Animations.Animation Animation { get; private set; }
+		public void ClearAnimation() => Animation = null;
+
+		/// <summary>Runs the action on the UI thread's looper.</summary>
+		public bool Post(Action action) => new Handler(Looper.MainLooper).Post(action);
+		public bool PostDelayed(Action action, long delayMillis) => new Handler(Looper.MainLooper).PostDelayed(action, delayMillis);
+		public Handler Handler => IsAttachedToWindow ? new Handler(Looper.MainLooper) : null;
+
+		// Attach-state listeners and events.
+		readonly System.Collections.Generic.List<IOnAttachStateChangeListener> attachListeners = new();
+		public void AddOnAttachStateChangeListener(IOnAttachStateChangeListener listener) => attachListeners.Add(listener);
+		public void RemoveOnAttachStateChangeListener(IOnAttachStateChangeListener listener) => attachListeners.Remove(listener);
+		public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
+		public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
+		public event EventHandler<SystemUiVisibilityChangeEventArgs> SystemUiVisibilityChange;
+		public interface IOnAttachStateChangeListener : IJavaObject { void OnViewAttachedToWindow(View attachedView); void OnViewDetachedFromWindow(View detachedView); }
+		public class ViewAttachedToWindowEventArgs : EventArgs { public ViewAttachedToWindowEventArgs(View v) { AttachedView = v; } public View AttachedView { get; } }
+		public class ViewDetachedFromWindowEventArgs : EventArgs { public ViewDetachedFromWindowEventArgs(View v) { DetachedView = v; } public View DetachedView { get; } }
+		public class SystemUiVisibilityChangeEventArgs : EventArgs { public SystemUiVisibilityChangeEventArgs(StatusBarVisibility v) { Visibility = v; } public StatusBarVisibility Visibility { get; } }
 
 		// Layout: the bounds its parent hands the view.
 		public int Left { get; private set; }
@@ -87,13 +221,15 @@ namespace Android.Views
 			int ol = Left, ot = Top, or = Right, ob = Bottom;
 			bool changed = l != ol || t != ot || r != or || b != ob;
 			Left = l; Top = t; Right = r; Bottom = b;
+			if (r - l != or - ol || b - t != ob - ot) OnSizeChanged(r - l, b - t, or - ol, ob - ot);
+			IsLayoutRequested = false;
 			OnLayout(changed, l, t, r, b);
 			LayoutChange?.Invoke(this, new LayoutChangeEventArgs(l, t, r, b, ol, ot, or, ob));
 		}
 		protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
 		public virtual void Draw(Canvas canvas) { }
 		/// <summary>Animations are not played: the final frame applies at once.</summary>
-		public void StartAnimation(Animations.Animation animation) => animation.ApplyFinalFrame();
+		public void StartAnimation(Animations.Animation animation) { Animation = animation; animation.ApplyFinalFrame(); }
 
 		// Window attachment, which the host signals when an activity shows its content.
 		public bool IsAttachedToWindow { get; private set; }
@@ -102,6 +238,8 @@ namespace Android.Views
 			if (IsAttachedToWindow == attached) return;
 			IsAttachedToWindow = attached;
 			if (attached) OnAttachedToWindow(); else OnDetachedFromWindow();
+			foreach (var l in attachListeners.ToArray()) if (attached) l.OnViewAttachedToWindow(this); else l.OnViewDetachedFromWindow(this);
+			if (attached) ViewAttachedToWindow?.Invoke(this, new ViewAttachedToWindowEventArgs(this)); else ViewDetachedFromWindow?.Invoke(this, new ViewDetachedFromWindowEventArgs(this));
 		}
 		protected virtual void OnAttachedToWindow() { }
 		protected virtual void OnDetachedFromWindow() { }
@@ -111,6 +249,7 @@ namespace Android.Views
 		public ViewTreeObserver ViewTreeObserver => Parent is View p ? p.ViewTreeObserver : observer ??= new ViewTreeObserver();
 
 		public T FindViewById<T>(int id) where T : View => FindViewTraversal(id) as T;
+		public View FindViewById(int id) => FindViewTraversal(id);
 		internal virtual View FindViewTraversal(int id) => id == Id ? this : null;
 
 		// Clicks and touches
@@ -138,7 +277,7 @@ namespace Android.Views
 		public virtual bool OnTouchEvent(MotionEvent e)
 		{
 			if (!Enabled || e.Action != MotionEventActions.Up) return Clickable || FocusableInTouchMode;
-			if (FocusableInTouchMode) IsFocused = true;
+			if (FocusableInTouchMode) RequestFocus();
 			if (Clickable) PerformClick();
 			return Clickable || FocusableInTouchMode;
 		}

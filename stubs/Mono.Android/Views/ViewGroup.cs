@@ -29,6 +29,23 @@ namespace Android.Views
 			child.Parent = this;
 			if (IsAttachedToWindow) child.DispatchAttached(true);
 		}
+		public override View FindFocus()
+		{
+			if (IsFocused) return this;
+			foreach (var c in children) { var f = c.FindFocus(); if (f != null) return f; }
+			return null;
+		}
+		public int IndexOfChild(View child) => children.IndexOf(child);
+		public virtual void RemoveView(View view)
+		{
+			if (!children.Remove(view)) return;
+			view.Parent = null; view.DispatchAttached(false);
+		}
+		public void RemoveViewAt(int index) => RemoveView(GetChildAt(index));
+		/// <summary>Moves the child to the top of the drawing order (the end of the list).</summary>
+		public virtual void BringChildToFront(View child) { if (children.Remove(child)) children.Add(child); }
+		public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters);
+		public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
 		public virtual void RemoveAllViews()
 		{
 			foreach (var child in children) { child.Parent = null; child.DispatchAttached(false); }
@@ -84,7 +101,24 @@ namespace Android.Views
 
 		public class MarginLayoutParams : LayoutParams
 		{
-			public MarginLayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { }
+			public MarginLayoutParams(int width, int height) : base(width, height) { }
+			public MarginLayoutParams(LayoutParams source) : base(source) { }
+			public MarginLayoutParams(Context c, IAttributeSet attrs) : base(c, attrs)
+			{
+				int m = Margin(attrs, "layout_margin");
+				LeftMargin = Margin(attrs, "layout_marginStart", Margin(attrs, "layout_marginLeft", m));
+				RightMargin = Margin(attrs, "layout_marginEnd", Margin(attrs, "layout_marginRight", m));
+				TopMargin = Margin(attrs, "layout_marginTop", m);
+				BottomMargin = Margin(attrs, "layout_marginBottom", m);
+			}
+			static int Margin(IAttributeSet attrs, string name, int def = 0) => attrs?.GetAttributeValue(Xml.AndroidNs, name) is { } v && !v.StartsWith("@") && !v.StartsWith("?") ? (int)Xml.Number(v) : def;
+			public int LeftMargin { get; set; }
+			public int TopMargin { get; set; }
+			public int RightMargin { get; set; }
+			public int BottomMargin { get; set; }
+			public int MarginStart { get => LeftMargin; set => LeftMargin = value; }
+			public int MarginEnd { get => RightMargin; set => RightMargin = value; }
+			public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
 		}
 	}
 }

@@ -12,6 +12,8 @@ using Java.Lang;
 
 namespace Android.Widget
 {
+	public enum Orientation { Horizontal = 0, Vertical = 1 }
+
 	[Register("android/widget/TextView", DoNotGenerateAcw = true)]
 	public class TextView : View
 	{
@@ -61,6 +63,7 @@ namespace Android.Widget
 	{
 		public EditText(Context context) : base(context) { }
 		public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 		protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public override void SetText(ICharSequence value, BufferType type) => base.SetText(value, BufferType.Editable);
 		internal override bool FocusableInTouchMode => true;
@@ -71,6 +74,7 @@ namespace Android.Widget
 	{
 		public Button(Context context) : base(context) { Clickable = true; }
 		public Button(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
+		public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { Clickable = true; }
 		protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
@@ -124,6 +128,7 @@ namespace Android.Widget
 	public class ImageButton : ImageView
 	{
 		public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
+		protected ImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
 	[Register("android/widget/FrameLayout", DoNotGenerateAcw = true)]
@@ -133,6 +138,30 @@ namespace Android.Widget
 		public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 		protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+		public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
+
+		public new class LayoutParams : MarginLayoutParams
+		{
+			public LayoutParams(int width, int height) : base(width, height) { }
+			public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) { Gravity = gravity; }
+			public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { Gravity = (GravityFlags)ParseGravity(attrs?.GetAttributeValue(Xml.AndroidNs, "layout_gravity")); }
+			public GravityFlags Gravity { get; set; }
+			/// <summary>The flags of a gravity attribute such as "start|center_vertical".</summary>
+			public static int ParseGravity(string value)
+			{
+				int g = 0;
+				if (value != null)
+					foreach (var part in value.Split('|'))
+						g |= part.Trim() switch
+						{
+							"start" => (int)GravityFlags.Start, "end" => (int)GravityFlags.End, "left" => (int)GravityFlags.Left, "right" => (int)GravityFlags.Right,
+							"top" => (int)GravityFlags.Top, "bottom" => (int)GravityFlags.Bottom, "center" => (int)GravityFlags.Center,
+							"center_vertical" => (int)GravityFlags.CenterVertical, "center_horizontal" => (int)GravityFlags.CenterHorizontal,
+							"fill" => (int)GravityFlags.Fill, _ => 0
+						};
+				return g;
+			}
+		}
 	}
 
 	[Register("android/widget/LinearLayout", DoNotGenerateAcw = true)]
@@ -144,11 +173,15 @@ namespace Android.Widget
 		protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
+		public Orientation Orientation { get; set; }
 
 		public new class LayoutParams : MarginLayoutParams
 		{
-			public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { Weight = attrs?.GetAttributeValue(Xml.AndroidNs, "layout_weight") is { } w ? Xml.Number(w) : 0; }
+			public LayoutParams(int width, int height) : base(width, height) { }
+			public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
+			public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { Weight = attrs?.GetAttributeValue(Xml.AndroidNs, "layout_weight") is { } w ? Xml.Number(w) : 0; Gravity = (GravityFlags)FrameLayout.LayoutParams.ParseGravity(attrs?.GetAttributeValue(Xml.AndroidNs, "layout_gravity")); }
 			public float Weight { get; set; }
+			public GravityFlags Gravity { get; set; }
 		}
 	}
 
