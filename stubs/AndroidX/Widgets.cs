@@ -1,4 +1,4 @@
-// Stand-in for AndroidX (ConstraintLayout, AppCompat, RecyclerView, ViewPager2): layouts of the in-memory
+// Stand-in for AndroidX (ConstraintLayout, AppCompat widgets, ViewPager2): layouts of the in-memory
 // view tree. Constraints are not solved: children get the parent's bounds.
 using System;
 using Android.Content;
@@ -10,7 +10,7 @@ using Android.Widget;
 namespace AndroidX.ConstraintLayout.Widget
 {
 	[Register("androidx/constraintlayout/widget/ConstraintLayout", DoNotGenerateAcw = true)]
-	public class ConstraintLayout : ViewGroup
+	public partial class ConstraintLayout : ViewGroup
 	{
 		public ConstraintLayout(Context context) : base(context) { }
 		public ConstraintLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -68,31 +68,10 @@ namespace AndroidX.AppCompat.Widget
 
 }
 
-namespace AndroidX.RecyclerView.Widget
-{
-	[Register("androidx/recyclerview/widget/RecyclerView", DoNotGenerateAcw = true)]
-	public class RecyclerView : ViewGroup
-	{
-		public const int ScrollStateIdle = 0;
-		int mTouchSlop = 8;
-
-		public RecyclerView(Context context) : base(context) { }
-		public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-		public RecyclerView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-		protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-		/// <summary>Scrolls settle at once here, so the list is idle between calls.</summary>
-		public int ScrollState { get; private set; }
-		public void StopScroll() => ScrollState = ScrollStateIdle;
-		int position;
-		public virtual void ScrollToPosition(int position) { this.position = position; ScrollState = ScrollStateIdle; }
-	}
-}
-
 namespace AndroidX.ViewPager2.Widget
 {
 	[Register("androidx/viewpager2/widget/ViewPager2", DoNotGenerateAcw = true)]
-	public sealed class ViewPager2 : ViewGroup
+	public sealed partial class ViewPager2 : ViewGroup
 	{
 		readonly RecyclerView.Widget.RecyclerView mRecyclerView;
 		public ViewPager2(Context context) : this(context, null) { }

@@ -17,6 +17,28 @@ namespace Google.Android.Material.TextField
 		public TextInputLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 		protected TextInputLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public EditText EditText { get; private set; }
+		public string Hint { get; set; }
+		public Java.Lang.ICharSequence HintFormatted { get => Hint == null ? null : new Java.Lang.String(Hint); set => Hint = value?.ToString(); }
+		public bool HintEnabled { get; set; } = true;
+		public string HelperText { get; set; }
+		/// <summary>Setting an error turns the error display on; null clears it.</summary>
+		public string Error { get => error; set { error = value; if (value != null) ErrorEnabled = true; } }
+		string error;
+		public bool ErrorEnabled { get => errorEnabled; set { errorEnabled = value; if (!value) error = null; } }
+		bool errorEnabled;
+		public global::Android.Graphics.Drawables.Drawable EndIconDrawable { get; set; }
+		public global::Android.Graphics.Drawables.Drawable StartIconDrawable { get; private set; }
+		public void SetStartIconDrawable(global::Android.Graphics.Drawables.Drawable icon) => StartIconDrawable = icon;
+		public void SetStartIconDrawable(int resId) => StartIconDrawable = resId == 0 ? null : Context.GetDrawable(resId);
+		public global::Android.Content.Res.ColorStateList StartIconTintList { get; private set; }
+		public void SetStartIconTintList(global::Android.Content.Res.ColorStateList tint) => StartIconTintList = tint;
+		public global::Android.Content.Res.ColorStateList BoxBackgroundColorStateList { get; private set; }
+		public void SetBoxBackgroundColorStateList(global::Android.Content.Res.ColorStateList list) => BoxBackgroundColorStateList = list;
+		View.IOnClickListener endIconClick, errorIconClick;
+		public void SetEndIconOnClickListener(View.IOnClickListener listener) => endIconClick = listener;
+		public void SetErrorIconOnClickListener(View.IOnClickListener listener) => errorIconClick = listener;
+		/// <summary>A tap on the end icon (the error icon while an error shows).</summary>
+		public bool PerformEndIconClick() { var l = Error != null && errorIconClick != null ? errorIconClick : endIconClick; l?.OnClick(this); return l != null; }
 		public override void AddView(View child, int index, ViewGroup.LayoutParams @params)
 		{
 			base.AddView(child, index, @params);

@@ -311,6 +311,8 @@ namespace Android.Views
 		public View DecorView { get; }
 		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
 		public Android.Transitions.Transition ExitTransition { get; set; }
+		public SoftInput SoftInputMode { get; private set; }
+		public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
 		public Android.Transitions.Transition EnterTransition { get; set; }
 		internal ViewGroup Content { get; }
 	}

@@ -26,6 +26,16 @@ namespace Android.Content
 		public virtual Context ApplicationContext => this;
 		public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
 		public Drawable GetDrawable(int id) => Resources.GetDrawable(id, null);
+		public virtual Resources.Theme Theme { get; } = new Resources.Theme();
+		public TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new TypedArray(set, attrs, Resources);
+		/// <summary>A context whose resources have the given configuration.</summary>
+		public virtual Context CreateConfigurationContext(Configuration overrideConfiguration) => new ConfiguredContext(this, overrideConfiguration);
+		sealed class ConfiguredContext : ContextWrapper
+		{
+			readonly Resources resources;
+			public ConfiguredContext(Context @base, Configuration configuration) : base(@base) { resources = new Resources(@base.Resources, configuration); }
+			public override Resources Resources => resources;
+		}
 		public virtual Java.Lang.Object GetSystemService(string name) => name switch
 		{
 			LayoutInflaterService => Android.Views.LayoutInflater.From(this),

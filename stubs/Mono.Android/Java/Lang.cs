@@ -88,6 +88,11 @@ namespace Java.Lang
 		public IllegalStateException(string message) : base(message) { }
 	}
 
+	public class IndexOutOfBoundsException : RuntimeException
+	{
+		public IndexOutOfBoundsException(string message) : base(message) { }
+	}
+
 	public class IllegalArgumentException : RuntimeException
 	{
 		public IllegalArgumentException(string message) : base(message) { }

@@ -4,11 +4,25 @@ using Android.OS;
 namespace Android.Views.InputMethods
 {
 	public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+	public enum ShowFlags { None = 0, Implicit = 1, Forced = 2 }
 
 	/// <summary>There is no soft keyboard here: hiding it only says whether the window was there.</summary>
 	public class InputMethodManager : Java.Lang.Object
 	{
 		public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags) => windowToken != null;
+		public bool ShowSoftInput(Android.Views.View view, ShowFlags flags) => view?.IsFocused == true && view.IsAttachedToWindow;
+	}
+}
+
+namespace Android.OS
+{
+	public sealed class LocaleList : Java.Lang.Object
+	{
+		readonly Java.Util.Locale[] locales;
+		public LocaleList(params Java.Util.Locale[] list) { locales = list ?? new Java.Util.Locale[0]; }
+		public static LocaleList Default { get; set; } = new LocaleList(Java.Util.Locale.Default);
+		public int Size() => locales.Length;
+		public Java.Util.Locale Get(int index) => locales[index];
 	}
 }
 
@@ -100,6 +114,19 @@ namespace Android
 
 namespace Java.Util
 {
+	/// <summary>A language (and country), as a .NET culture name.</summary>
+	public sealed class Locale : Java.Lang.Object
+	{
+		public Locale(string language) : this(language, "") { }
+		public Locale(string language, string country) { Language = (language ?? "").ToLowerInvariant(); Country = (country ?? "").ToUpperInvariant(); }
+		public string Language { get; }
+		public string Country { get; }
+		public static Locale Default { get; set; } = new Locale(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, "");
+		internal bool IsRightToLeft { get { try { return new System.Globalization.CultureInfo(Language).TextInfo.IsRightToLeft; } catch (System.Globalization.CultureNotFoundException) { return false; } } }
+		public override string ToString() => Country.Length == 0 ? Language : Language + "_" + Country;
+		public string ToLanguageTag() => Country.Length == 0 ? Language : Language + "-" + Country;
+	}
+
 	public class ArrayList : Java.Lang.Object
 	{
 		readonly System.Collections.Generic.List<Java.Lang.Object> items = new();

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Views;
+using Android.Runtime;
 using Java.Lang;
 
 namespace Android.Text
@@ -18,7 +19,22 @@ namespace Android.Text
 	public interface ISpannable : ISpanned { void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags); }
 	public interface IEditable : ISpannable { }
 	public enum SpanTypes { InclusiveExclusive = 17, InclusiveInclusive = 18, ExclusiveExclusive = 33, ExclusiveInclusive = 34 }
-	public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, DatetimeVariationTime = 32, TextVariationPhonetic = 192 }
+	[Flags] public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, DatetimeVariationTime = 32, TextVariationPhonetic = 192,
+		TextVariationPersonName = 96, TextFlagCapWords = 8192, TextFlagCapSentences = 16384, NumberFlagSigned = 4096, NumberFlagDecimal = 8192 }
+
+	public interface IInputFilter : IJavaObject { ICharSequence Filter(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend); }
+	/// <summary>Keeps at most Max characters.</summary>
+	public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
+	{
+		public InputFilterLengthFilter(int max) { Max = max; }
+		public int Max { get; }
+		public ICharSequence Filter(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
+		{
+			int keep = Max - ((dest?.Length() ?? 0) - (dend - dstart));
+			if (keep >= end - start) return null;
+			return new Java.Lang.String(keep <= 0 ? "" : source.ToString().Substring(start, keep));
+		}
+	}
 
 	public class TextChangedEventArgs : EventArgs
 	{
@@ -73,6 +89,14 @@ namespace Android.Text
 			return start + System.Math.Clamp((int)System.Math.Round(horiz / glyphWidth), 0, lines[line].Length);
 		}
 	}
+}
+
+namespace Android.Text.Method
+{
+	public interface IMovementMethod : IJavaObject { }
+	public class BaseMovementMethod : Java.Lang.Object, IMovementMethod { }
+	/// <summary>Makes links in the text clickable.</summary>
+	public class LinkMovementMethod : BaseMovementMethod { public static IMovementMethod Instance { get; } = new LinkMovementMethod(); }
 }
 
 namespace Android.Text.Style

@@ -12,6 +12,7 @@ namespace Android.Util
 	{
 		string GetAttributeValue(string @namespace, string name);
 		int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue);
+		int GetAttributeIntValue(string @namespace, string attribute, int defaultValue);
 	}
 
 	internal static class Xml
@@ -27,12 +28,41 @@ namespace Android.Util
 		public XmlAttributeSet(XElement element, Resources resources) { this.element = element; this.resources = resources; }
 		public string GetAttributeValue(string @namespace, string name) =>
 			(string)element.Attributes().FirstOrDefault(a => a.Name.LocalName == name && (@namespace == null || a.Name.NamespaceName == @namespace || a.Name.NamespaceName == ""));
+		public int GetAttributeIntValue(string @namespace, string attribute, int defaultValue) =>
+			GetAttributeValue(@namespace, attribute) is { } v && int.TryParse(v, out var i) ? i : defaultValue;
 		public int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue) =>
 			GetAttributeValue(@namespace, attribute) is { } v && v.StartsWith("@") ? resources.Identifier(v) : defaultValue;
 	}
 
+	/// <summary>The host's screen: 1080 x 1920 pixels at density 1.</summary>
 	public class DisplayMetrics : Java.Lang.Object
 	{
 		public float Density { get; } = 1f;
+		public float ScaledDensity { get; } = 1f;
+		public int WidthPixels { get; } = 1080;
+		public int HeightPixels { get; } = 1920;
+		public float Xdpi { get; } = 160f;
+		public float Ydpi { get; } = 160f;
+		public int DensityDpi => (int)(Density * 160);
+	}
+
+	public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+
+	public class TypedValue : Java.Lang.Object
+	{
+		public const int ComplexUnitDip = 1;
+		public int Data { get; set; }
+		public int ResourceId { get; set; }
+		/// <summary>A dimension in the unit given, in pixels of the display.</summary>
+		public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) => unit switch
+		{
+			ComplexUnitType.Px => value,
+			ComplexUnitType.Dip => value * metrics.Density,
+			ComplexUnitType.Sp => value * metrics.ScaledDensity,
+			ComplexUnitType.Pt => value * metrics.Xdpi / 72f,
+			ComplexUnitType.In => value * metrics.Xdpi,
+			ComplexUnitType.Mm => value * metrics.Xdpi / 25.4f,
+			_ => 0
+		};
 	}
 }

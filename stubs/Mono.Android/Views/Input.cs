@@ -28,6 +28,10 @@ namespace Android.Views
 		internal MotionEvent OffsetCopy(float dx, float dy) => new MotionEvent(Action, x + dx, y + dy, EventTime) { DownTime = DownTime, rawDx = rawDx + dx, rawDy = rawDy + dy };
 	}
 
+	public class KeyEvent : Java.Lang.Object { }
+
+	[Flags] public enum SoftInput { StateUnspecified = 0, AdjustUnspecified = 0, AdjustResize = 16, AdjustPan = 32, AdjustNothing = 48 }
+
 	[Flags]
 	public enum GravityFlags
 	{

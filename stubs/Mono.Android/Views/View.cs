@@ -25,7 +25,7 @@ namespace Android.Views
 		public View DelegateView { get; }
 	}
 
-	public interface IMenuItem : IJavaObject { int ItemId { get; } }
+	public interface IMenuItem : IJavaObject { int ItemId { get; } IMenuItem SetTitle(string title); IMenuItem SetVisible(bool visible); }
 	public interface IMenu : IJavaObject { int Size(); IMenuItem GetItem(int index); void Clear(); IMenuItem Add(int groupId, int itemId, int order, string title); }
 	/// <summary>A menu kept as a list of items.</summary>
 	public class Menu : Java.Lang.Object, IMenu
@@ -35,7 +35,15 @@ namespace Android.Views
 		public IMenuItem GetItem(int index) => items[index];
 		public void Clear() => items.Clear();
 		public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new MenuItem(itemId, title); items.Add(i); return i; }
-		sealed class MenuItem : Java.Lang.Object, IMenuItem { public MenuItem(int id, string title) { ItemId = id; Title = title; } public int ItemId { get; } public string Title { get; } }
+		sealed class MenuItem : Java.Lang.Object, IMenuItem
+		{
+			public MenuItem(int id, string title) { ItemId = id; Title = title; }
+			public int ItemId { get; }
+			public string Title { get; private set; }
+			public bool IsVisible { get; private set; } = true;
+			public IMenuItem SetTitle(string title) { Title = title; return this; }
+			public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
+		}
 	}
 
 	public interface IViewParent : IJavaObject { }
@@ -85,7 +93,16 @@ namespace Android.Views
 		public virtual int Id { get; set; } = NoId;
 		public IViewParent Parent { get; internal set; }
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
-		public virtual ViewStates Visibility { get; set; }
+		ViewStates visibility;
+		public virtual ViewStates Visibility
+		{
+			get => visibility;
+			set { if (visibility == value) return; visibility = value; OnVisibilityChanged(this, value); }
+		}
+		protected virtual void OnVisibilityChanged(View changedView, [GeneratedEnum] ViewStates visibility) { }
+		public interface IOnClickListener : IJavaObject { void OnClick(View v); }
+		IOnClickListener clickListener;
+		public void SetOnClickListener(IOnClickListener l) { clickListener = l; if (l != null) Clickable = true; }
 		public virtual bool Enabled { get; set; } = true;
 		public bool Clickable { get; set; }
 		public string ContentDescription { get; set; }
@@ -264,8 +281,9 @@ namespace Android.Views
 		/// <summary>Runs the click handlers, as a tap that ends on an enabled view does.</summary>
 		public virtual bool PerformClick()
 		{
-			if (clickHandlers == null) return false;
-			clickHandlers(this, EventArgs.Empty);
+			if (clickHandlers == null && clickListener == null) return false;
+			clickListener?.OnClick(this);
+			clickHandlers?.Invoke(this, EventArgs.Empty);
 			return true;
 		}
 		public virtual bool DispatchTouchEvent(MotionEvent e)

@@ -12,6 +12,9 @@ using Java.Lang;
 
 namespace Android.Widget
 {
+	public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7, ImeNull = 0 }
+	public enum FocusSearchDirection { Backward = 1, Forward = 2, Left = 17, Up = 33, Right = 66, Down = 130 }
+
 	public enum Orientation { Horizontal = 0, Vertical = 1 }
 
 	[Register("android/widget/TextView", DoNotGenerateAcw = true)]
@@ -33,6 +36,7 @@ namespace Android.Widget
 			var old = text;
 			value ??= new Java.Lang.String("");
 			BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length(), value.Length()));
+			foreach (var f in filters) value = f.Filter(value, 0, value.Length(), null, 0, 0) ?? value;
 			text = type == BufferType.Editable && value is not IEditable ? new SpannableStringBuilder(value.ToString()) : value;
 			TextChanged?.Invoke(this, new TextChangedEventArgs(text, 0, old.Length(), text.Length()));
 			if (text is IEditable editable) AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
@@ -43,6 +47,41 @@ namespace Android.Widget
 
 		public string Hint { get; set; }
 		public string Error { get; set; }
+		public float TextSize { get; private set; } = 14;
+		public void SetTextSize(Android.Util.ComplexUnitType unit, float size) => TextSize = Android.Util.TypedValue.ApplyDimension(unit, size, Resources?.DisplayMetrics ?? new Android.Util.DisplayMetrics());
+		public Typeface Typeface { get; set; }
+		public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = Typeface.Create(tf, style);
+		public int MaxLines { get; private set; } = int.MaxValue;
+		public void SetMaxLines(int maxLines) => MaxLines = maxLines;
+		public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+		public Android.Content.Res.ColorStateList TextColors => Android.Content.Res.ColorStateList.ValueOf(CurrentTextColor);
+		public Color LinkTextColor { get; private set; }
+		public void SetLinkTextColor(Color color) => LinkTextColor = color;
+		public Color CurrentHintTextColor { get; private set; }
+		public void SetHintTextColor(Color color) => CurrentHintTextColor = color;
+		public ImeAction ImeOptions { get; set; }
+		/// <summary>The keyboard's action key: the listeners run; unhandled, "next" moves the focus on.</summary>
+		public void OnEditorAction(ImeAction actionCode)
+		{
+			var args = new EditorActionEventArgs(false, actionCode, null);
+			EditorAction?.Invoke(this, args);
+		}
+		public event EventHandler<EditorActionEventArgs> EditorAction;
+		public class EditorActionEventArgs : EventArgs
+		{
+			public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e) { Handled = handled; ActionId = actionId; Event = e; }
+			public bool Handled { get; set; }
+			public ImeAction ActionId { get; }
+			public KeyEvent Event { get; }
+		}
+		// Text filters applied to each new text, in order (the length filter cuts it).
+		IInputFilter[] filters = new IInputFilter[0];
+		public IInputFilter[] GetFilters() => filters;
+		public void SetFilters(IInputFilter[] value) => filters = value ?? new IInputFilter[0];
+		readonly Drawable[] compound = new Drawable[4];
+		public Drawable[] GetCompoundDrawables() => (Drawable[])compound.Clone();
+		public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom) { compound[0] = left; compound[1] = top; compound[2] = right; compound[3] = bottom; }
+		public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
 		public GravityFlags Gravity { get; set; }
 		public TextDirection TextDirection { get; set; }
 		public InputTypes InputType { get; set; }
@@ -65,8 +104,30 @@ namespace Android.Widget
 		public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 		protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-		public override void SetText(ICharSequence value, BufferType type) => base.SetText(value, BufferType.Editable);
+		public override void SetText(ICharSequence value, BufferType type) { base.SetText(value, BufferType.Editable); SelectionStart = SelectionEnd = Text.Length; }
 		internal override bool FocusableInTouchMode => true;
+		public int SelectionStart { get; private set; }
+		public int SelectionEnd { get; private set; }
+		public void SetSelection(int index) => SetSelection(index, index);
+		public void SetSelection(int start, int stop)
+		{
+			if (start < 0 || stop > Text.Length || start > stop) throw new Java.Lang.IndexOutOfBoundsException($"setSpan ({start} ... {stop}) ends beyond length {Text.Length}");
+			SelectionStart = start; SelectionEnd = stop;
+		}
+		public void SelectAll() => SetSelection(0, Text.Length);
+		public bool CursorVisible { get; private set; } = true;
+		public void SetCursorVisible(bool visible) => CursorVisible = visible;
+		public bool SaveFromParentEnabled { get; set; } = true;
+		/// <summary>The next focusable view in that direction: the next focusable text field of the window, in tree order.</summary>
+		public View FocusSearch(FocusSearchDirection direction)
+		{
+			var all = new System.Collections.Generic.List<View>();
+			void Walk(View v) { if (v is EditText { Visibility: ViewStates.Visible, Enabled: true }) all.Add(v); if (v is ViewGroup g) for (int i = 0; i < g.ChildCount; i++) Walk(g.GetChildAt(i)); }
+			Walk(RootView);
+			int at = all.IndexOf(this);
+			int next = direction is FocusSearchDirection.Down or FocusSearchDirection.Forward or FocusSearchDirection.Right ? at + 1 : at - 1;
+			return next >= 0 && next < all.Count ? all[next] : null;
+		}
 	}
 
 	[Register("android/widget/Button", DoNotGenerateAcw = true)]
@@ -95,16 +156,45 @@ namespace Android.Widget
 		public class CheckedChangeEventArgs : EventArgs { public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; } public bool IsChecked { get; } }
 	}
 
+	[Register("android/widget/RadioButton", DoNotGenerateAcw = true)]
+	public class RadioButton : CompoundButton
+	{
+		public RadioButton(Context context) : base(context) { }
+		public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		protected RadioButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+		/// <summary>A click checks it; only the group unchecks it.</summary>
+		public override bool PerformClick() { if (!Checked) Checked = true; return base.PerformClick() || true; }
+	}
+
+	[Register("android/widget/AutoCompleteTextView", DoNotGenerateAcw = true)]
+	public class AutoCompleteTextView : EditText
+	{
+		public AutoCompleteTextView(Context context) : base(context) { }
+		public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AutoCompleteTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AutoCompleteTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+		public int Threshold { get; set; } = 2;
+	}
+
+	[Register("android/widget/Space", DoNotGenerateAcw = true)]
+	public sealed class Space : View
+	{
+		public Space(Context context) : base(context) { }
+		public Space(Context context, IAttributeSet attrs) : base(context, attrs) { }
+	}
+
 	[Register("android/widget/CheckBox", DoNotGenerateAcw = true)]
 	public class CheckBox : CompoundButton
 	{
 		public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		protected CheckBox(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
 	[Register("android/widget/Switch", DoNotGenerateAcw = true)]
 	public class Switch : CompoundButton
 	{
 		public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		protected Switch(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
 	[Register("android/widget/CheckedTextView", DoNotGenerateAcw = true)]
@@ -122,6 +212,12 @@ namespace Android.Widget
 		protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public Drawable Drawable { get; private set; }
 		public virtual void SetImageDrawable(Drawable drawable) => Drawable = drawable;
+		public virtual void SetImageResource(int resId) => SetImageDrawable(resId == 0 ? null : Context.GetDrawable(resId));
+		public virtual void SetImageBitmap(Bitmap bm) => SetImageDrawable(bm == null ? null : new BitmapDrawable(Resources, bm));
+		public ColorFilter ColorFilter { get; private set; }
+		public void SetColorFilter(Color color, PorterDuff.Mode mode) => ColorFilter = new PorterDuffColorFilter(color, mode);
+		public void SetColorFilter(ColorFilter cf) => ColorFilter = cf;
+		public Android.Content.Res.ColorStateList ImageTintList { get; set; }
 	}
 
 	[Register("android/widget/ImageButton", DoNotGenerateAcw = true)]
@@ -200,6 +296,7 @@ namespace Android.Widget
 	{
 		int progress;
 		public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		protected ProgressBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public int Max { get; set; } = 100;
 		public int Progress
 		{
@@ -215,6 +312,7 @@ namespace Android.Widget
 	public class SeekBar : ProgressBar
 	{
 		public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		protected SeekBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		internal override void OnProgressChanged() => ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, Progress, false));
 		public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
 		public class ProgressChangedEventArgs : EventArgs

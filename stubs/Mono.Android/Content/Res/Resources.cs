@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
+using Path = System.IO.Path;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Runtime;
@@ -18,13 +19,19 @@ namespace Android.Content.Res
 	public class Resources : Java.Lang.Object
 	{
 		internal static readonly Resources Host = new();
+		Resources() { }
+		internal Resources(Resources source, Configuration configuration) { source.Load(); byId = source.byId; byName = source.byName; values = source.values; android = source.android; Configuration = configuration; }
 		Dictionary<int, (string type, string name)> byId;
 		Dictionary<(string, string), int> byName;
+		readonly Dictionary<(string, string), int> android = new();
 		Dictionary<(string, string), string> values;
 		int nextDynamicId = 0x7f0f0000;
 
 		public static Resources System => Host;
 		public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
+		public Configuration Configuration { get; internal set; } = new Configuration();
+		/// <summary>A string of the app's Resources/values; the font resources have no values, so their entry name stands.</summary>
+		public string GetString(int id) { try { return Value("string", id); } catch (NotFoundException) { return GetResourceEntryName(id); } }
 
 		void Load()
 		{
@@ -38,6 +45,15 @@ namespace Android.Content.Res
 						var id = (int)f.GetValue(null);
 						byId.TryAdd(id, (type, f.Name)); byName.TryAdd((type, f.Name), id);
 					}
+			// The framework's own ids (android.R), by their names in lower case as aapt writes them.
+			foreach (var kind in typeof(Android.Resource).GetNestedTypes())
+				foreach (var f in kind.GetFields(BindingFlags.Public | BindingFlags.Static))
+				{
+					var name = string.Concat(f.Name.Select((c, i) => char.IsUpper(c) ? (i > 0 ? "_" : "") + char.ToLowerInvariant(c) : c.ToString()));
+					var type = kind.Name.ToLowerInvariant() == "attribute" ? "attr" : kind.Name.ToLowerInvariant();
+					var id = (int)f.GetValue(null);
+					byId.TryAdd(id, (type, name)); android[(type, name)] = id;
+				}
 		}
 		static IEnumerable<Type> SafeTypes(Assembly a) { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } }
 
@@ -57,6 +73,7 @@ namespace Android.Content.Res
 			var s = reference.TrimStart('@').Replace("+", "");
 			var i = s.IndexOf('/'); if (i < 0) return 0;
 			var key = (s.Substring(0, i), s.Substring(i + 1).Replace('.', '_'));
+			if (key.Item1.StartsWith("android:")) return android.TryGetValue((key.Item1.Substring(8), key.Item2), out var a) ? a : 0;
 			if (key.Item1.Contains(':')) key.Item1 = key.Item1.Substring(key.Item1.IndexOf(':') + 1);
 			lock (byName)
 			{
@@ -93,7 +110,11 @@ namespace Android.Content.Res
 		public float GetDimension(int id) => Xml.Number(Value("dimen", id)) * DisplayMetrics.Density;
 		public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
 
-		public class Theme : Java.Lang.Object { }
+		/// <summary>The app theme's attributes: this host reads no styles, so no attribute resolves.</summary>
+		public class Theme : Java.Lang.Object
+		{
+			public bool ResolveAttribute(int resid, TypedValue outValue, bool resolveRefs) => false;
+		}
 
 		public class NotFoundException : Java.Lang.RuntimeException
 		{
@@ -101,7 +122,21 @@ namespace Android.Content.Res
 		}
 	}
 
-	public class ColorStateList : Java.Lang.Object { }
+	/// <summary>Colours by view state: a list made from one colour answers it for every state.</summary>
+	public class ColorStateList : Java.Lang.Object
+	{
+		readonly int[][] states; readonly int[] colors;
+		public ColorStateList(int[][] states, int[] colors) { this.states = states; this.colors = colors; }
+		public static ColorStateList ValueOf(Color color) => new ColorStateList(new[] { new int[0] }, new int[] { color });
+		public int DefaultColor => colors.Length > 0 ? colors[^1] : 0;
+		/// <summary>The colour of the first state set that the given states satisfy (negative ids: must be absent).</summary>
+		public int GetColorForState(int[] stateSet, int defaultColor)
+		{
+			for (int i = 0; i < states.Length; i++)
+				if (System.Array.TrueForAll(states[i], s => s > 0 ? System.Array.IndexOf(stateSet ?? new int[0], s) >= 0 : System.Array.IndexOf(stateSet ?? new int[0], -s) < 0)) return colors[i];
+			return defaultColor;
+		}
+	}
 
 	public sealed class ResourceDrawable : Drawable
 	{
@@ -112,12 +147,27 @@ namespace Android.Content.Res
 
 namespace Android.Content.Res
 {
+	[System.Flags] public enum UiMode { TypeNormal = 1, NightUndefined = 0, NightNo = 16, NightYes = 32, NightMask = 48 }
+
+	/// <summary>The device configuration the resources are chosen for: light mode, the default locale, left to right.</summary>
+	public class Configuration : Java.Lang.Object
+	{
+		public Configuration() { }
+		public UiMode UiMode { get; set; } = UiMode.TypeNormal | UiMode.NightNo;
+		public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
+		public Android.OS.LocaleList Locales { get; set; } = Android.OS.LocaleList.Default;
+		public void SetLocale(Java.Util.Locale locale) { Locale = locale; Locales = new Android.OS.LocaleList(locale); }
+		public Android.Views.LayoutDirection LayoutDirection { get; private set; }
+		public void SetLayoutDirection(Java.Util.Locale locale) => LayoutDirection = locale.IsRightToLeft ? Android.Views.LayoutDirection.Rtl : Android.Views.LayoutDirection.Ltr;
+	}
+
 	/// <summary>The values that a layout element gives for the attributes of a styleable, by index.</summary>
 	public class TypedArray : Java.Lang.Object
 	{
-		readonly string[] values;
+		readonly string[] values; readonly Resources res;
 		internal TypedArray(IAttributeSet set, int[] attrs, Resources res)
 		{
+			this.res = res;
 			values = new string[attrs?.Length ?? 0];
 			for (int i = 0; i < values.Length; i++)
 			{
@@ -130,5 +180,15 @@ namespace Android.Content.Res
 		public int GetInt(int index, int defValue) => Raw(index) is { } v && int.TryParse(v, out var i) ? i : defValue;
 		public float GetDimension(int index, float defValue) => Raw(index) is { } v ? Xml.Number(v) : defValue;
 		public int GetDimensionPixelSize(int index, int defValue) => Raw(index) is { } v ? (int)Math.Round(Xml.Number(v)) : defValue;
+		public int GetDimensionPixelOffset(int index, int defValue) => Raw(index) is { } v ? (int)Xml.Number(v) : defValue;
+		public bool GetBoolean(int index, bool defValue) => Raw(index) is { } v && bool.TryParse(v, out var b) ? b : defValue;
+		public int GetInteger(int index, int defValue) => GetInt(index, defValue);
+		public string GetString(int index) => Raw(index);
+		public Java.Lang.ICharSequence GetText(int index) => Raw(index) is { } v ? new Java.Lang.String(v) : null;
+		/// <summary>The id of a "@type/name" value; 0 when the attribute is absent or not a reference.</summary>
+		public int GetResourceId(int index, int defValue) => Raw(index) is { } v && v.StartsWith("@") ? res.Identifier(v) : defValue;
+		/// <summary>A "#rrggbb" or "#aarrggbb" value.</summary>
+		public int GetColor(int index, int defValue) => Raw(index) is { } v && v.StartsWith("#") ? Color.ParseColor(v) : defValue;
+		public void Recycle() { }
 	}
 }
