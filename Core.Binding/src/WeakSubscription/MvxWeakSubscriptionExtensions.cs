@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using Core.Binding.Core;
 
 namespace Core.Binding.WeakSubscription
 {
@@ -18,6 +19,14 @@ namespace Core.Binding.WeakSubscription
             EventHandler<NotifyCollectionChangedEventArgs> eventHandler)
         {
             return new MvxWeakEventSubscription<INotifyCollectionChanged, NotifyCollectionChangedEventArgs>(source, nameof(INotifyCollectionChanged.CollectionChanged), eventHandler);
+        }
+
+        /// <summary>
+        /// Weak subscription to <see cref="IMobileCommand.CanExecuteChanged"/>: the command does not keep the subscriber alive.
+        /// </summary>
+        public static MvxWeakEventSubscription<IMobileCommand, EventArgs> WeakSubscribe(this IMobileCommand command, EventHandler<EventArgs> eventHandler)
+        {
+            return new MvxWeakEventSubscription<IMobileCommand, EventArgs>(command, nameof(IMobileCommand.CanExecuteChanged), eventHandler);
         }
     }
 }

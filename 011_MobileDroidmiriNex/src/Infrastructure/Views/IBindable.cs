@@ -1,0 +1,15 @@
+using Mobile.Droid.Infrastructure.Views;
+
+namespace Mobile.Droid.miriNex.Infrastructure.Views
+{
+    /// <summary>
+    /// A view, fragment or list item that declares bindings against its view model; its binding
+    /// behavior calls <see cref="Prebind"/> with each view model and then has it fill a binding set.
+    /// </summary>
+    public interface IBindable<TViewModel>
+    {
+        void CreateBindings(IBindingSet bindingSet);
+
+        BindMode Prebind(TViewModel viewModel);
+    }
+}
