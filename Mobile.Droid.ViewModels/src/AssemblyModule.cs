@@ -1,0 +1,22 @@
+using Core.Container;
+using Core.Container.Build;
+using Core.Container.Modules;
+using Mobile.Droid.ViewModels.Main;
+using Mobile.Droid.ViewModels.Main.Progress;
+using Mobile.Droid.ViewModels.Navigation.BackStack;
+
+namespace Mobile.Droid.ViewModels
+{
+    /// <summary>
+    /// Main container registrations of the Android view models (no [Export] in platform projects).
+    /// </summary>
+    public class AssemblyModule : IAssemblyModule
+    {
+        public void RegisterServices(IContainerBuilder builder)
+        {
+            builder.RegisterSingleInstance<NavigationProgressViewModel, INavigationProgressViewModel>();
+            builder.RegisterSingleInstance<DrawerViewModel, IDrawerViewModel>();
+            builder.RegisterSingleInstance<BackStackSynchronizationServiceFactory, IBackStackSynchronizationServiceFactory>();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Core.Container;
+using Core.Container.Build;
+using Core.Container.Modules;
+using Mobile.Droid.ViewModels.Main.Progress;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.Navigation.BackStack;
+
+namespace Mobile.Droid.ViewModels
+{
+    /// <summary>
+    /// Root container registrations: navigation state that outlives the main container and activities.
+    /// </summary>
+    public class AssemblyModuleForRootContainer : IAssemblyModule
+    {
+        public void RegisterServices(IContainerBuilder builder)
+        {
+            builder.RegisterSingleInstance<UIThreadBackStack, IUIThreadBackStack>();
+            builder.RegisterSingleInstance<UIThreadNavigationEvents, IUIThreadNavigationEvents>();
+            builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
+        }
+    }
+}
