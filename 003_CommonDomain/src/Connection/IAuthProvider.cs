@@ -1,5 +1,4 @@
 using Common.Domain.CId.Account;
-using Common.Domain.CId.Connection;
 using Common.Domain.CId.TraderAccount;
 using Common.Domain.Promises;
 using Config.Api;

@@ -1,0 +1,73 @@
+namespace Common.Domain.Tutorial
+{
+    /// <summary>
+    /// The steps of the tutorials. Order matters: the step extensions compare ranges, so the
+    /// symbol overview steps come before the position steps, and FinancialMarketIsNowClosed after
+    /// CongratulationsOnFirstTrade.
+    /// </summary>
+    public enum TutorialStep
+    {
+        My_Forex_Live_Account,
+        Top_Bars,
+        Chart,
+        Watchlist_BuyAndSell,
+        Sell,
+        Buy,
+        Volume,
+        PendingOrders,
+        StopOrders,
+        ExpireList,
+        ExpireDate,
+        Explanation_Intosed,
+        Stop_Order_Button_Hightlight,
+        Limit_Order_Button_Hightlight,
+        Market_Order_Button_Highlight,
+        Order_Button_Highlight,
+        Take_Profit_and_Stop_Loss_Highlight,
+        Swap_Switcher_Position,
+        Open_Switch_Bar,
+        Switcher_Order_Type,
+        Switcher_and_Order_Chart,
+        SL_TP_Toggle_Highlight,
+        Highlight_and_Toggle_SL_and_TP,
+
+        MenuNavigation,
+        ChartCloseButton,
+        ChartDescriptionClose,
+        ChartTimeframes,
+        ChartCandlesticks,
+        MenuTutorialIndicator,
+        IndicatorParameters,
+        IndicatorOutput,
+        IndicatorSettings,
+        IndicatorColors,
+        BottomChartIndicatorButton,
+        IndicatorClose,
+        MenuTutorialRobot,
+        RobotName,
+        RobotParameters,
+        RobotSettings,
+        RobotStart,
+        RobotStop,
+        RobotClose,
+        BottomChartRobotButton,
+
+        PriceChangeChart,
+        TradeButtons,
+        BuyTradeButton,
+        SellTradeButton,
+        PlacingOrder,
+        PositionIsNowOpen,
+        NetProfitLossColumn,
+        RealizeProfitOrLoss,
+        PositionBecomesProfitable,
+        WaitForProfit,
+        LetsRealizeProfit,
+        RealizeOurLoss,
+        TapXToClosePosition,
+        ClosingPosition,
+        ProfitLossAddedToBalance,
+        CongratulationsOnFirstTrade,
+        FinancialMarketIsNowClosed,
+    }
+}
