@@ -1,4 +1,3 @@
-using Common.Domain.Protection.TakeProfit;
 using Common.Domain.Trading.Protection;
 
 namespace Common.Domain.Protection

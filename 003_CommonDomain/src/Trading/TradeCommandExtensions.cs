@@ -11,7 +11,7 @@ namespace Common.Domain.Trading
         /// </summary>
         public static IPromise<PromiseResult> ToPromise(this ITradeCommand command)
         {
-            if (command.State == TradeCommandState.Pending)
+            if (command.State == TradeCommandState.InProgress)
             {
                 var subscription = new TradeCommandSubscription(command);
                 return subscription.Promise;

@@ -12,10 +12,4 @@ namespace Common.Domain.Repositories.Collections
     public interface IDistinctRepositoryItemsCollection<T> : IDisposableRepositoryItems<T>
     {
     }
-
-    /// <summary>Items that are replaced all at once; <see cref="Reset"/> tells of it.</summary>
-    public interface IResettableRepositoryItems<out T> : IEnumerable<T>
-    {
-        event Action Reset;
-    }
 }

@@ -45,6 +45,16 @@ namespace Common.Domain.Symbols.MarketDepth
 		public int Count => _marketDepthItemModels.Count;
 
 		/// <summary>
+		/// Add an item of the same price to the aggregation with recalculation of volume
+		/// </summary>
+		/// <param name="item">Market depth item model to add</param>
+		public void Add(MarketDepthItemModel item)
+		{
+			_marketDepthItemModels.Add(item);
+			UpdateVolume();
+		}
+
+		/// <summary>
 		/// Remove item from collection of aggregation with recalculation of volume
 		/// </summary>
 		/// <param name="item">Market depth item model to remove</param>

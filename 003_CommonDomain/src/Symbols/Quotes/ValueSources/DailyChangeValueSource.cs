@@ -33,6 +33,21 @@ namespace Common.Domain.Symbols.Quotes.ValueSources
       Invalidate();
     }
 
+    /// <summary>
+    /// The bid against the daily open; null until both are known.
+    /// </summary>
+    protected override PriceDeviation? CalculateValue()
+    {
+      var bid = _symbolModel.Bid;
+      var dailyOpen = _symbolModel.Open;
+      if (bid == null || dailyOpen == null)
+        return null;
+
+      return new PriceDeviation(
+        _priceDeviationCalculationService.CalculatePriceDeviationInPips(bid.Value.Value, dailyOpen.Value, _symbolModel.DigitsInfo.PipSize),
+        _priceDeviationCalculationService.CalculatePriceDeviationInPercentage(bid.Value.Value, dailyOpen.Value));
+    }
+
     public override void Dispose()
     {
       _symbolModel.QuotesChangedEvent.RemoveListener(this);

@@ -32,6 +32,20 @@ namespace Common.Domain.Symbols.Quotes.ValueSources
     }
 
     /// <summary>
+    /// Whether the bid is below, at or above the daily open; Zero until both are known.
+    /// </summary>
+    protected override DeviationSign CalculateValue()
+    {
+      var bid = _symbolModel.Bid;
+      var dailyOpen = _symbolModel.Open;
+      if (bid == null || dailyOpen == null)
+        return DeviationSign.Zero;
+
+      var deviation = _priceDeviationCalculationService.CalculateAbsoluteDeviation(bid.Value.Value, dailyOpen.Value);
+      return deviation < 0 ? DeviationSign.Negative : deviation > 0 ? DeviationSign.Positive : DeviationSign.Zero;
+    }
+
+    /// <summary>
     /// Removes the quote listener; unlike the daily change source it does not call base Dispose.
     /// </summary>
     public override void Dispose()
