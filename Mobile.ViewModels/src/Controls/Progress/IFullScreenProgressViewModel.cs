@@ -1,0 +1,12 @@
+namespace Mobile.ViewModels.Controls.Progress
+{
+    /// <summary>
+    /// The full-screen busy indicator: a shade over the screen and the loader on it.
+    /// </summary>
+    public interface IFullScreenProgressViewModel
+    {
+        bool IsShadeVisible { get; }
+
+        bool IsLoaderVisible { get; }
+    }
+}

@@ -1,0 +1,15 @@
+using Common.Domain.PopupNotifications;
+
+namespace Mobile.ViewModels.Notifications
+{
+    /// <summary>
+    /// The panel of pop-up notifications above the main screen.
+    /// </summary>
+    public interface INotificationPanelViewModel
+    {
+        bool IsVisible { get; }
+
+        /// <summary>The most urgent state among the shown notifications (icon and tint).</summary>
+        PopupNotificationState State { get; }
+    }
+}
