@@ -2,7 +2,7 @@ using System;
 using Android.Views;
 using Mobile.Droid.miriNex.Extensions;
 
-namespace Mobile.Droid.miriNex.Views.Behaviours
+namespace Mobile.Droid.miriNex.Views
 {
   /// <summary>
   /// Hides the soft keyboard when the view is touched while it does not have focus.

@@ -16,7 +16,6 @@ using Common.Domain.MemoryProfiling;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure.Views;
-using Mobile.Droid.miriNex.MvxConfiguration.Settings;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.TestTools.Performance;
