@@ -3,6 +3,7 @@ using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.Droid.ViewModels.Main;
 using Mobile.Droid.ViewModels.Main.Progress;
+using Mobile.Droid.ViewModels.Menu;
 using Mobile.Droid.ViewModels.Navigation.BackStack;
 
 namespace Mobile.Droid.ViewModels
@@ -16,6 +17,8 @@ namespace Mobile.Droid.ViewModels
         {
             builder.RegisterSingleInstance<NavigationProgressViewModel, INavigationProgressViewModel>();
             builder.RegisterSingleInstance<DrawerViewModel, IDrawerViewModel>();
+            builder.RegisterSingleInstance<ScreenOrientationViewModel, IScreenOrientationViewModel>();
+            builder.RegisterSingleInstance<DroidMenuViewModel, IDroidMenuViewModel, IMainMenuVisibilityService>();
             builder.RegisterSingleInstance<BackStackSynchronizationServiceFactory, IBackStackSynchronizationServiceFactory>();
         }
     }
