@@ -15,6 +15,7 @@ namespace Mobile.Droid.ViewModels
     {
         public void RegisterServices(IContainerBuilder builder)
         {
+            builder.RegisterSingleInstance<DroidMainPageViewModel, IDroidMainPageViewModel>();
             builder.RegisterSingleInstance<NavigationProgressViewModel, INavigationProgressViewModel>();
             builder.RegisterSingleInstance<DrawerViewModel, IDrawerViewModel>();
             builder.RegisterSingleInstance<ScreenOrientationViewModel, IScreenOrientationViewModel>();
