@@ -9,5 +9,7 @@ namespace Mobile.ViewModels.Services.Navigation.Registry
     public interface IActiveTabViewModelRegistry
     {
         bool TryGetKey(ITabViewModel viewModel, out string key);
+
+        bool TryGetViewModel(string key, out ITabViewModel viewModel);
     }
 }
