@@ -7,6 +7,9 @@ namespace Core.Framework.Extension.Application.Instrumentation.Performance
 	{
 		Trace      = 0,
 		Info       = 1,
+		// Other names the callers give the default level.
+		Standard   = Info,
+		Information = Info,
 		Important  = 2,
 		Critical   = 3,
 	}

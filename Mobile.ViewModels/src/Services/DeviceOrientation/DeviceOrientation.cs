@@ -1,0 +1,8 @@
+namespace Mobile.ViewModels.Services.DeviceOrientation
+{
+    public enum DeviceOrientation
+    {
+        Portrait,
+        Landscape
+    }
+}
