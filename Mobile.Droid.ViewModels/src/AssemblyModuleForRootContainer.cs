@@ -2,13 +2,14 @@ using Core.Container;
 using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.Droid.ViewModels.Main.Progress;
+using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 
 namespace Mobile.Droid.ViewModels
 {
     /// <summary>
-    /// Root container registrations: navigation state that outlives the main container and activities.
+    /// Root container registrations: navigation state and UI-thread notifications that outlive the main container and activities.
     /// </summary>
     public class AssemblyModuleForRootContainer : IAssemblyModule
     {
@@ -17,6 +18,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterSingleInstance<UIThreadBackStack, IUIThreadBackStack>();
             builder.RegisterSingleInstance<UIThreadNavigationEvents, IUIThreadNavigationEvents>();
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
+            builder.RegisterSingleInstance<CurrentCultureUIThreadNotificationService, ICurrentCultureUIThreadNotificationService>();
         }
     }
 }
