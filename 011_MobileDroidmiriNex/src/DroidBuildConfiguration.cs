@@ -123,6 +123,10 @@ namespace Mobile.Droid.miriNex
         bool IBuildConfiguration.SendFacebookAnalytics { get; } = false;
         bool IBuildConfiguration.IsAbTestingEnabled { get; } = false;
         bool IBuildConfiguration.SendFirebaseAnalytics { get; } = false;
+        // Segment analytics is off in this build, like the other analytics backends.
+        string IBuildConfiguration.SegmentToken { get; } = "";
+        bool IBuildConfiguration.SendPersonalDataToAnalytics { get; } = false;
+        bool IBuildConfiguration.SendAnonymousSegmentEvents { get; } = false;
         /// <summary>
         /// This is never assigned, so it is always null.
         /// </summary>

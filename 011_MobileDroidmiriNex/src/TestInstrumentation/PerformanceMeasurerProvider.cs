@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Core.Framework.Extension.Application.Configuration;
 using Core.Framework.Extension.Application.Instrumentation.Performance;
-using Mobile.Droid.miriNex.Application.Configuration;
+using Common.Domain.Application.Configuration;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.TestInstrumentation

@@ -224,9 +224,9 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
             }
         }
 
-        private static Domain.Services.Files.File CreateFile(string fileName, byte[] fileData)
+        private static Common.Domain.Services.Files.File CreateFile(string fileName, byte[] fileData)
         {
-            return new Domain.Services.Files.File(fileName, fileData);
+            return new Common.Domain.Services.Files.File(fileName, fileData);
         }
 
         private void AddToCache(string uri, IFile file)

@@ -54,7 +54,7 @@ namespace Mobile.Droid.miriNex.Services.Culture
             return androidConfiguration != androidSystemConfiguration;
         }
         
-        private static Locale GetLocale(Configuration configuration)
+        private static Locale GetLocale(Android.Content.Res.Configuration configuration)
         {
             // Before API 24 a configuration has a single Locale; later the first entry of the
             // locale list is the primary one.

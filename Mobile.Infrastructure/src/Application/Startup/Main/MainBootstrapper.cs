@@ -1,12 +1,10 @@
 using Core.Container;
-using Core.Framework.Extension.Threading;
-using Mobile.Infrastructure.Bootstrapper;
 
 namespace Mobile.Infrastructure.Application.Startup.Main
 {
     /// <summary>
     /// Runs the main phase through the platform's strategy: static services, the main container,
-    /// its initializer; then marks the services initialized.
+    /// its initializer (which marks the services initialized).
     /// </summary>
     public class MainBootstrapper : IMainBootstrapper
     {
@@ -34,7 +32,6 @@ namespace Mobile.Infrastructure.Application.Startup.Main
             InitializeStaticServices();
             var mainContainer = Resolve<IMainContainerFactory>().Create();
             mainContainer.Resolve<IMainApplicationInitializer>().Initialize();
-            ServicesInitializedStatus.Instance.SetInitialized(mainContainer.Resolve<IMainThreadDispatcher>());
         }
 
         private T Resolve<T>() => _rootContainer.Resolve<T>();

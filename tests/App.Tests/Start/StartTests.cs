@@ -1,0 +1,127 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Common.Domain.Application;
+using Core.Binding;
+using Core.Binding.Bindings.Target.Construction;
+using Core.Binding.IoC;
+using Core.Connection.Protobuf.Common;
+using Core.Container;
+using Core.Container.Build;
+using Core.Container.Modules;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Guid;
+using Core.Framework.Extension.Threading;
+using Mobile.Droid.Infrastructure.Bootstrapper;
+using Mobile.Droid.miriNex.Configuration;
+using Mobile.Droid.miriNex.Infrastructure.App.Startup.Main;
+using Mobile.Droid.miriNex.Infrastructure.Threading;
+using Mobile.Infrastructure.Application.Startup.Main;
+using Mobile.Infrastructure.Application.Startup.Root;
+using Mobile.Infrastructure.Bootstrapper;
+using Mobile.Infrastructure.Threading;
+using Xunit;
+
+namespace App.Tests.Start
+{
+    // The start sets process-wide state (RootResolver, Resolver.Instance, the services-initialized status,
+    // the binding IoC), so the process is started once, here; the binding tests share the binding IoC.
+    [Collection("Binding IoC")]
+    public class StartTests
+    {
+        private sealed class StartupHandler : IApplicationStartupHandler
+        {
+            public readonly TaskCompletionSource<string> StartedOnThread = new TaskCompletionSource<string>();
+            public bool IsStarted => StartedOnThread.Task.IsCompleted;
+            public void Start() => StartedOnThread.TrySetResult(Thread.CurrentThread.Name);
+            public void Start(string launchUri) => Start();
+        }
+
+        private sealed class MainApplicationInitializerForTest : MainApplicationInitializer
+        {
+            public MainApplicationInitializerForTest(IComponentContext mainContainer) : base(null, mainContainer)
+            {
+            }
+
+            protected override void InvokeStartupHandler() => Resolve<IApplicationStartupHandler>().Start();
+        }
+
+        // The app's main container, plus what the 011 AssemblyModule (not in the build yet) registers for the
+        // start: the main application initializer; and a recording first navigation.
+        private sealed class MainContainerFactory : IMainContainerFactory
+        {
+            private readonly ILifetimeScope _rootContainer;
+
+            public MainContainerFactory(ILifetimeScope rootContainer) => _rootContainer = rootContainer;
+
+            public IContainer Create()
+            {
+                var mainContainer = new DroidMainContainerFactory(_rootContainer).Create();
+                mainContainer.Update(builder =>
+                {
+                    builder.RegisterSingleInstance<MainApplicationInitializerForTest, IMainApplicationInitializer>();
+                    builder.RegisterSingleInstance<StartupHandler, IApplicationStartupHandler>();
+                });
+                return mainContainer;
+            }
+        }
+
+        // The root module's start services that are in the build (011 AssemblyModuleForRootContainer is not yet).
+        private sealed class RootModule : IAssemblyModule
+        {
+            public void RegisterServices(IContainerBuilder builder)
+            {
+                builder.RegisterSingleInstance<RootBootstrapper, IRootBootstrapper>();
+                builder.RegisterSingleInstance<DroidBindingInitializer, BindingInitializer>();
+                builder.RegisterSingleInstance<DroidUIThreadExecutor, IUIThreadExecutor, IThreadExecutor>();
+                builder.RegisterSingleInstance<DroidMainThreadExecutor, IMainThreadExecutor, IThreadExecutor>();
+                builder.RegisterSingleInstance<DroidMainBootstrapper, IMainBootstrapper>();
+                builder.RegisterSingleInstance<DroidMainBootstrapperInitializationStrategy, IMainBootstrapperInitializationStrategy>();
+                builder.RegisterSingleInstance<MainContainerFactory, IMainContainerFactory>();
+            }
+        }
+
+        private sealed class PlatformRootContainerFactory : RootContainerFactory
+        {
+            protected override void FillRegistrations(ContainerBuilder builder)
+            {
+                base.FillRegistrations(builder);
+                builder.RegisterModule(new RootModule());
+                builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModuleForRootContainer());
+            }
+        }
+
+        [Fact]
+        public async Task Start_runs_the_root_bootstrapper_then_builds_the_main_container_and_navigates_on_the_main_thread()
+        {
+            _ = new Android.App.Application();
+            RootResolver.CleanUp();
+            try
+            {
+                var rootContainer = new PlatformRootContainerFactory().Create();
+                var bootstrapper = rootContainer.Resolve<IRootBootstrapper>();
+
+                bootstrapper.Start();
+
+                Assert.Same(bootstrapper, RootResolver.Instance.Resolve<IRootBootstrapper>());
+                Assert.True(Mvx.TryResolve<IReflectionBasedTargetBindingFactory>(out _));
+                await bootstrapper.Initialization;
+
+                // The main phase runs on the main thread, then the first navigation.
+                await Resolver.Instance.InitializedTask.WaitAsync(TimeSpan.FromSeconds(10));
+                var startupHandler = (StartupHandler)Resolver.Instance.Resolve<IApplicationStartupHandler>();
+                Assert.Equal("Main", await startupHandler.StartedOnThread.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+                Assert.True(ServicesInitializedStatus.Instance.IsInitialized);
+
+                // The main container: over the root one (one main thread), with the [Export]s and the protocol modules.
+                Assert.Same(rootContainer.Resolve<IMainThreadDispatcher>(), Resolver.Instance.Resolve<IMainThreadDispatcher>());
+                Assert.NotNull(Resolver.Instance.Resolve<IGuidService>());
+                Assert.NotEmpty(Resolver.Instance.Resolve<System.Collections.Generic.IEnumerable<IProtobufTypesMapModule>>());
+            }
+            finally
+            {
+                RootResolver.CleanUp();
+            }
+        }
+    }
+}
