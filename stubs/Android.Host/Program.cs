@@ -3,7 +3,8 @@
 // else the one class marked [Activity]), runs the main looper with a frame every 16 ms (layout, global layout, pre-draw)
 // until the screen has settled (its view tree unchanged for 20 frames) or the time is up, and prints the screen's view
 // tree as text: type, id (resource name), text, visibility; open dialogs follow.
-// Options: --application <type> --activity <type> --run-for <max seconds>
+// The launcher gets the MAIN/LAUNCHER intent, or with --uri a VIEW intent with that data (as a link that opens the app).
+// Options: --application <type> --activity <type> --uri <uri> --run-for <max seconds>
 using System;
 using System.Globalization;
 using System.Linq;
@@ -25,7 +26,7 @@ namespace Android.Host
 			string Option(string name) => args.SkipWhile(a => a != name).Skip(1).FirstOrDefault();
 			var app = typeof(Mobile.Droid.miriNex.Resource).Assembly;
 			AndroidProcess process;
-			try { process = AndroidProcess.Start(app, Option("--application"), Option("--activity")); }
+			try { process = AndroidProcess.Start(app, Option("--application"), Option("--activity"), Option("--uri")); }
 			catch (ArgumentException e) { Console.Error.WriteLine(e.Message); return 1; }
 			var settled = process.RunUntilSettled(TimeSpan.FromSeconds(double.Parse(Option("--run-for") ?? "20", CultureInfo.InvariantCulture)));
 			Console.WriteLine($"{process.Application.GetType().FullName} / {process.Activity?.GetType().FullName}{(settled ? "" : " (not settled)")}");
@@ -43,7 +44,7 @@ namespace Android.Host
 
 		/// <summary>Creates the Application, calls OnCreate and queues the launch of the launcher activity on the main looper
 		/// of the calling thread (types by name, else as Android finds them in the manifest attributes).</summary>
-		public static AndroidProcess Start(Assembly app, string applicationName = null, string activityName = null)
+		public static AndroidProcess Start(Assembly app, string applicationName = null, string activityName = null, string uri = null)
 		{
 			var types = app.GetTypes().Where(t => !t.IsAbstract && !t.ContainsGenericParameters).ToList();
 			Type Find(string name) => name == null ? null : types.FirstOrDefault(t => t.FullName == name || t.Name == name) ?? throw new ArgumentException($"no type {name} in {app.GetName().Name}");
@@ -55,7 +56,10 @@ namespace Android.Host
 			Looper.PrepareMainLooper();
 			var process = new AndroidProcess((Application)Create(applicationType));
 			process.Application.OnCreate();
-			new Handler(Looper.MainLooper).Post(() => process.Activity = process.Application.StartActivity(new Intent(process.Application, launcher)));
+			var intent = new Intent(process.Application, launcher);
+			if (uri == null) { intent.Action = Intent.ActionMain; intent.AddCategory(Intent.CategoryLauncher); }
+			else { intent.Action = Intent.ActionView; intent.SetData(Android.Net.Uri.Parse(uri)); }
+			new Handler(Looper.MainLooper).Post(() => process.Activity = process.Application.StartActivity(intent));
 			return process;
 		}
 
@@ -70,7 +74,7 @@ namespace Android.Host
 		{
 			var main = new Handler(Looper.MainLooper);
 			string last = null; int same = 0; bool settled = false;
-			var deadline = Environment.TickCount64 + (long)max.TotalMilliseconds;
+			var deadline = System.Environment.TickCount64 + (long)max.TotalMilliseconds;
 			Action frame = null;
 			frame = () =>
 			{
@@ -83,7 +87,7 @@ namespace Android.Host
 					same = now == last ? same + 1 : 0; last = now;
 				}
 				if (same >= 20) { settled = true; Looper.MainLooper.Quit(); return; }
-				if (Environment.TickCount64 >= deadline) { Looper.MainLooper.Quit(); return; }
+				if (System.Environment.TickCount64 >= deadline) { Looper.MainLooper.Quit(); return; }
 				main.PostDelayed(frame, 16);
 			};
 			main.Post(frame);

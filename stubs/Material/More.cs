@@ -1,5 +1,5 @@
-// Stand-in for Google's Material Components for Android: text fields, switches, check boxes, cards, bottom sheets and
-// bottom navigation, holding their state in memory.
+// Stand-in for Google's Material Components for Android: text fields, switches, check boxes, cards, bottom sheets,
+// bottom navigation and the alert dialog builder, holding their state in memory.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -90,5 +90,15 @@ namespace Google.Android.Material.BottomNavigation
 		protected BottomNavigationView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public IMenu Menu { get; } = new global::Android.Views.Menu();
 		public int SelectedItemId { get; set; }
+	}
+}
+
+namespace Google.Android.Material.Dialog
+{
+	[Register("com/google/android/material/dialog/MaterialAlertDialogBuilder", DoNotGenerateAcw = true)]
+	public class MaterialAlertDialogBuilder : AndroidX.AppCompat.App.AlertDialog.Builder
+	{
+		public MaterialAlertDialogBuilder(Context context) : base(context) { }
+		public override AndroidX.AppCompat.App.AlertDialog.Builder SetTitle(string value) { base.SetTitle(value); return this; }
 	}
 }

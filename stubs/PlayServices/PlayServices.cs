@@ -44,6 +44,10 @@ namespace Com.Airbnb.Lottie
 		public LottieAnimationView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		protected LottieAnimationView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public bool IsAnimating { get; private set; }
+		public int RepeatCount { get; set; }
+		public string AnimationName { get; private set; }
+		public void SetAnimation(string assetName) => AnimationName = assetName;
+		public void SetAnimation(int rawRes) => AnimationName = Context.Resources.GetResourceEntryName(rawRes);
 		public float Progress { get; set; }
 		public void PlayAnimation() => IsAnimating = true;
 		public void CancelAnimation() => IsAnimating = false;

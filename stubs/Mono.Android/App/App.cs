@@ -88,6 +88,7 @@ namespace Android.App
 			void OnActivityPaused(Activity activity);
 			void OnActivityStopped(Activity activity);
 			void OnActivityDestroyed(Activity activity);
+			void OnActivitySaveInstanceState(Activity activity, Bundle outState);
 		}
 	}
 
@@ -164,6 +165,14 @@ namespace Android.App
 		/// <summary>Back with nothing to go back to finishes the activity.</summary>
 		public virtual void OnBackPressed() => Finish();
 		public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+		public void FinishAndRemoveTask() => Finish();
+		/// <summary>The activity going to the background: its state saved, then stopped (as when another app comes to the front).</summary>
+		internal void SaveAndStop(Bundle outState)
+		{
+			OnPause(); Application.Dispatch(c => c.OnActivityPaused(this));
+			OnSaveInstanceState(outState); Application.Dispatch(c => c.OnActivitySaveInstanceState(this, outState));
+			OnStop(); Application.Dispatch(c => c.OnActivityStopped(this));
+		}
 		/// <summary>Touches go to the window's view tree.</summary>
 		public virtual bool DispatchTouchEvent(MotionEvent ev) => Window.DecorView.DispatchTouchEvent(ev);
 

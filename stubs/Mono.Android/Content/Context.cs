@@ -71,6 +71,8 @@ namespace Android.Content
 	/// <summary>The device's content store; here only the secure settings, with an Android id made once per resolver.</summary>
 	public class ContentResolver : Java.Lang.Object
 	{
+		/// <summary>The MIME type of content this resolver holds: it holds no content, so none.</summary>
+		public string GetType(Android.Net.Uri url) => null;
 		internal readonly System.Collections.Generic.Dictionary<string, string> SecureSettings = new() { ["android_id"] = Guid.NewGuid().ToString("N").Substring(0, 16) };
 	}
 }

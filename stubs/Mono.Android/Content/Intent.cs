@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.Content: Intent, and the preference and dialog interfaces the app names.
 using System;
+using System.Linq;
 using Android.Runtime;
 
 namespace Android.Content
@@ -41,6 +42,7 @@ namespace Android.Content
 		public Intent PutExtra(string name, bool value) { (Extras ??= new Android.OS.Bundle()).PutBoolean(name, value); return this; }
 		public Intent PutExtra(string name, Android.OS.IParcelable value) { (Extras ??= new Android.OS.Bundle()).PutParcelable(name, value); return this; }
 		public string GetStringExtra(string name) => Extras?.GetString(name);
+		public Java.Lang.Object GetParcelableExtra(string name) => Extras?.Get(name);
 		public static Intent CreateChooser(Intent target, string title) => new Intent("android.intent.action.CHOOSER").PutExtra("android.intent.extra.INTENT", target).PutExtra(ExtraTitle, title);
 		/// <summary>The activity that would handle the intent: none here but the app's own explicit ones.</summary>
 		public ComponentName ResolveActivity(Android.Content.PM.PackageManager pm) => Component == null ? null : new ComponentName(Android.App.Application.Context?.PackageName, Component.FullName);
@@ -87,15 +89,27 @@ namespace Android.Content
 	public interface IDialogInterface : IJavaObject { void Cancel(); void Dismiss(); }
 	public interface IDialogInterfaceOnDismissListener : IJavaObject { void OnDismiss(IDialogInterface dialog); }
 	public interface IDialogInterfaceOnCancelListener : IJavaObject { void OnCancel(IDialogInterface dialog); }
+	public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
+	public class DialogClickEventArgs : EventArgs { public DialogClickEventArgs(int which) { Which = which; } public int Which { get; } }
+	public class DialogMultiChoiceClickEventArgs : EventArgs { public DialogMultiChoiceClickEventArgs(int which, bool isChecked) { Which = which; IsChecked = isChecked; } public int Which { get; } public bool IsChecked { get; } }
 }
 
 namespace Android.Net
 {
-	public class Uri : Java.Lang.Object
+	/// <summary>A URI as text, with its parts as Android parses them.</summary>
+	public class Uri : Java.Lang.Object, Android.OS.IParcelable
 	{
 		readonly string text;
 		Uri(string text) { this.text = text; }
 		public static Uri Parse(string uriString) => new Uri(uriString);
 		public override string ToString() => text;
+		System.Uri Parsed => System.Uri.TryCreate(text, UriKind.Absolute, out var u) ? u : null;
+		public string Scheme => Parsed?.Scheme;
+		public string Host => Parsed?.Host;
+		/// <summary>The decoded path (for a relative URI, the text before any query or fragment).</summary>
+		public string Path => Parsed is { } u ? System.Uri.UnescapeDataString(u.AbsolutePath) : text?.Split('?', '#')[0];
+		public string LastPathSegment => Path?.TrimEnd('/').Split('/') is { Length: > 0 } s && s[^1].Length > 0 ? s[^1] : null;
+		public string Query => Parsed?.Query.TrimStart('?') is { Length: > 0 } q ? System.Uri.UnescapeDataString(q) : null;
+		public string GetQueryParameter(string key) => Parsed?.Query.TrimStart('?').Split('&').Select(p => p.Split('=', 2)).FirstOrDefault(p => System.Uri.UnescapeDataString(p[0]) == key) is { } kv ? (kv.Length > 1 ? System.Uri.UnescapeDataString(kv[1]) : "") : null;
 	}
 }

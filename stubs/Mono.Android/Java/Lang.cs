@@ -69,6 +69,9 @@ namespace Java.Lang
 	public class Throwable : System.Exception, IJavaObject, IJavaPeerable
 	{
 		public Throwable(string message) : base(message) { }
+		public Throwable(string message, System.Exception inner) : base(message, inner) { }
+		/// <summary>A managed exception as a Java throwable: itself if it is one, else a wrapper that keeps it.</summary>
+		public static Throwable FromException(System.Exception e) => e as Throwable ?? new Throwable(e?.Message, e);
 		public IntPtr Handle => IntPtr.Zero;
 		public void Dispose() { }
 	}

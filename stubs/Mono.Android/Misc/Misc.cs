@@ -142,3 +142,44 @@ namespace Org.Apache.Http
 		public ProtocolVersion(string protocol, int major, int minor) { }
 	}
 }
+
+namespace Android.Net
+{
+	/// <summary>Network byte counts per app: this host counts none.</summary>
+	public static class TrafficStats
+	{
+		public const long Unsupported = -1;
+		public static long GetUidRxBytes(int uid) => Unsupported;
+		public static long GetUidTxBytes(int uid) => Unsupported;
+	}
+}
+
+namespace Android.Webkit
+{
+	/// <summary>File extensions and MIME types, from the usual table.</summary>
+	public class MimeTypeMap : Java.Lang.Object
+	{
+		static readonly (string ext, string mime)[] table =
+		{
+			("txt", "text/plain"), ("html", "text/html"), ("htm", "text/html"), ("csv", "text/comma-separated-values"), ("xml", "text/xml"),
+			("json", "application/json"), ("pdf", "application/pdf"), ("zip", "application/zip"), ("doc", "application/msword"),
+			("docx", "application/vnd.openxmlformats-officedocument.wordprocessingml.document"), ("xls", "application/vnd.ms-excel"),
+			("xlsx", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet"), ("jpg", "image/jpeg"), ("jpeg", "image/jpeg"),
+			("png", "image/png"), ("gif", "image/gif"), ("webp", "image/webp"), ("bmp", "image/bmp"), ("heic", "image/heic"), ("svg", "image/svg+xml"),
+			("mp3", "audio/mpeg"), ("wav", "audio/x-wav"), ("mp4", "video/mp4"), ("3gp", "video/3gpp"), ("apk", "application/vnd.android.package-archive")
+		};
+		public static MimeTypeMap Singleton { get; } = new MimeTypeMap();
+		public string GetMimeTypeFromExtension(string extension) => System.Array.Find(table, e => e.ext == extension?.ToLowerInvariant()).mime;
+		public string GetExtensionFromMimeType(string mimeType) => System.Array.Find(table, e => e.mime == mimeType?.ToLowerInvariant()).ext;
+		public bool HasExtension(string extension) => GetMimeTypeFromExtension(extension) != null;
+		/// <summary>The extension of the URL's last path segment (query and fragment cut off), lower case as written; "" when none.</summary>
+		public static string GetFileExtensionFromUrl(string url)
+		{
+			if (string.IsNullOrEmpty(url)) return "";
+			var path = url.Split('#')[0].Split('?')[0];
+			var name = path.Substring(path.LastIndexOf('/') + 1);
+			int dot = name.LastIndexOf('.');
+			return dot >= 0 && System.Text.RegularExpressions.Regex.IsMatch(name, @"^[a-zA-Z_0-9\.\-\(\)%]+$") ? name.Substring(dot + 1) : "";
+		}
+	}
+}

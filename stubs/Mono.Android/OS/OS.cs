@@ -38,17 +38,45 @@ namespace Android.OS
 
 	public static class Process
 	{
-		public static int MyPid() => Environment.ProcessId;
+		public static int MyPid() => System.Environment.ProcessId;
 		public static int MyUid() => 10000;
 		/// <summary>Killing this process ends the host program, as it ends the app on a device.</summary>
-		public static void KillProcess(int pid) { if (pid == MyPid()) Environment.Exit(0); }
+		public static void KillProcess(int pid) { if (pid == MyPid()) System.Environment.Exit(0); }
+	}
+
+	/// <summary>Trace sections of the calling thread, kept as a stack.</summary>
+	public static class Trace
+	{
+		[ThreadStatic] static Stack<string> sections;
+		public static void BeginSection(string sectionName) => (sections ??= new Stack<string>()).Push(sectionName);
+		public static void EndSection() { if (sections?.Count > 0) sections.Pop(); }
+		public static bool IsEnabled => false;
+	}
+
+	/// <summary>The file system holding a path: the host's drive.</summary>
+	public class StatFs : Java.Lang.Object
+	{
+		readonly System.IO.DriveInfo drive;
+		public StatFs(string path) { drive = new System.IO.DriveInfo(System.IO.Path.GetPathRoot(System.IO.Path.GetFullPath(path))); }
+		public long AvailableBytes => drive.AvailableFreeSpace;
+		public long TotalBytes => drive.TotalSize;
+		public long FreeBytes => drive.TotalFreeSpace;
+	}
+
+	/// <summary>The device's storage: this host has no external storage.</summary>
+	public static class Environment
+	{
+		public const string MediaRemoved = "removed";
+		public static string ExternalStorageState => MediaRemoved;
+		public static bool IsExternalStorageEmulated => false;
+		public static bool IsExternalStorageRemovable => false;
 	}
 
 	public static class SystemClock
 	{
 		/// <summary>Milliseconds since boot: here since the host's clock started.</summary>
-		public static long ElapsedRealtime() => Environment.TickCount64;
-		public static long UptimeMillis() => Environment.TickCount64;
+		public static long ElapsedRealtime() => System.Environment.TickCount64;
+		public static long UptimeMillis() => System.Environment.TickCount64;
 	}
 
 	/// <summary>A thread's message queue. Loop() runs it on the thread that prepared it until Quit().</summary>
@@ -58,14 +86,19 @@ namespace Android.OS
 		long seq; bool quit;
 		Thread thread;
 		public static Looper MainLooper { get; } = new Looper();
-		public static void PrepareMainLooper() => MainLooper.thread = Thread.CurrentThread;
+		/// <summary>Makes the calling thread the main (UI) thread: its synchronization context posts to this looper, as on Android's UI thread.</summary>
+		public static void PrepareMainLooper()
+		{
+			MainLooper.thread = Thread.CurrentThread;
+			SynchronizationContext.SetSynchronizationContext(Android.App.Application.SynchronizationContext);
+		}
 		public static Looper MyLooper() => MainLooper.thread == Thread.CurrentThread ? MainLooper : null;
 		public Thread Thread => thread;
 
 		internal void Remove(Action action) { lock (queue) queue.RemoveAll(q => q.action == action); }
 		internal void Enqueue(Action action, long delayMillis)
 		{
-			lock (queue) { queue.Add((Environment.TickCount64 + Math.Max(0, delayMillis), seq++, action)); Monitor.PulseAll(queue); }
+			lock (queue) { queue.Add((System.Environment.TickCount64 + Math.Max(0, delayMillis), seq++, action)); Monitor.PulseAll(queue); }
 		}
 
 		/// <summary>Runs messages in due order, waiting for the next one, until Quit() is called.</summary>
@@ -78,12 +111,13 @@ namespace Android.OS
 				lock (l.queue)
 				{
 					if (l.quit) { l.quit = false; return; }
-					var now = Environment.TickCount64;
+					var now = System.Environment.TickCount64;
 					var first = l.queue.OrderBy(q => q.due).ThenBy(q => q.seq).FirstOrDefault();
 					if (first.action != null && first.due <= now) { l.queue.Remove(first); next = first.action; }
 					else Monitor.Wait(l.queue, first.action == null ? Timeout.Infinite : (int)(first.due - now));
 				}
-				next?.Invoke();
+				try { next?.Invoke(); }
+				catch (Exception e) when (Android.Runtime.AndroidEnvironment.RaiseUnhandled(e)) { }
 			}
 		}
 		public void Quit() { lock (queue) { quit = true; Monitor.PulseAll(queue); } }

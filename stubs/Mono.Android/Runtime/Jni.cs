@@ -30,6 +30,29 @@ namespace Android.Runtime
 
 	public static class ResourceIdManager { public static void UpdateIdValues() { } }
 
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class PreserveAttribute : Attribute { public bool AllMembers { get; set; } public bool Conditional { get; set; } }
+
+	public class RaiseThrowableEventArgs : EventArgs
+	{
+		public RaiseThrowableEventArgs(Exception e) { Exception = e; }
+		public Exception Exception { get; }
+		public bool Handled { get; set; }
+	}
+
+	/// <summary>The runtime's hook for exceptions that escape a message of the main looper.</summary>
+	public static class AndroidEnvironment
+	{
+		public static event EventHandler<RaiseThrowableEventArgs> UnhandledExceptionRaiser;
+		/// <summary>True when a handler marked the exception handled, so the looper goes on; else the app dies with it.</summary>
+		internal static bool RaiseUnhandled(Exception e)
+		{
+			var args = new RaiseThrowableEventArgs(e);
+			UnhandledExceptionRaiser?.Invoke(null, args);
+			return args.Handled;
+		}
+	}
+
 	public struct JValue
 	{
 		internal readonly long Primitive; internal readonly IntPtr Ref;

@@ -91,6 +91,11 @@ namespace Android.Text
 	}
 }
 
+namespace Android.Text
+{
+	public class TextPaint : Android.Graphics.Paint { }
+}
+
 namespace Android.Text.Method
 {
 	public interface IMovementMethod : IJavaObject { }
@@ -102,6 +107,14 @@ namespace Android.Text.Method
 namespace Android.Text.Style
 {
 	public abstract class CharacterStyle : Java.Lang.Object { }
+	public abstract class MetricAffectingSpan : CharacterStyle
+	{
+		public abstract void UpdateMeasureState(TextPaint textPaint);
+		public virtual void UpdateDrawState(TextPaint tp) { }
+	}
+	public class RelativeSizeSpan : MetricAffectingSpan { public RelativeSizeSpan(float proportion) { SizeChange = proportion; } public float SizeChange { get; } public override void UpdateMeasureState(TextPaint p) => p.TextSize *= SizeChange; }
+	public class AbsoluteSizeSpan : MetricAffectingSpan { public AbsoluteSizeSpan(int size) { Size = size; } public int Size { get; } public override void UpdateMeasureState(TextPaint p) => p.TextSize = Size; }
+	public class ForegroundColorSpan : CharacterStyle { public ForegroundColorSpan(int color) { ForegroundColor = color; } public int ForegroundColor { get; } }
 	public class UnderlineSpan : CharacterStyle { }
 	public class StyleSpan : CharacterStyle
 	{

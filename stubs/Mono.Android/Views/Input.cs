@@ -172,7 +172,13 @@ namespace Android.Animation
 
 namespace Android.Webkit
 {
-	public class WebViewClient : Java.Lang.Object { }
+	public class WebViewClient : Java.Lang.Object
+	{
+		public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+		public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => false;
+		public virtual void OnPageStarted(WebView view, string url, Android.Graphics.Bitmap favicon) { }
+		public virtual void OnPageFinished(WebView view, string url) { }
+	}
 }
 
 namespace Android.Transitions

@@ -207,7 +207,7 @@ namespace Android.Views
 		// Animations: the animator applies the end values at once.
 		public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
 		public Animations.Animation Animation { get; private set; }
-		public void ClearAnimation() => Animation = null;
+		public virtual void ClearAnimation() => Animation = null;
 
 		/// <summary>Runs the action on the UI thread's looper.</summary>
 		public bool Post(Action action) => new Handler(Looper.MainLooper).Post(action);
@@ -246,7 +246,7 @@ namespace Android.Views
 		protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
 		public virtual void Draw(Canvas canvas) { }
 		/// <summary>Animations are not played: the final frame applies at once.</summary>
-		public void StartAnimation(Animations.Animation animation) { Animation = animation; animation.ApplyFinalFrame(); }
+		public virtual void StartAnimation(Animations.Animation animation) { Animation = animation; animation.ApplyFinalFrame(); }
 
 		// Window attachment, which the host signals when an activity shows its content.
 		public bool IsAttachedToWindow { get; private set; }

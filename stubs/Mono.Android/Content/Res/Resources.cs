@@ -147,6 +147,7 @@ namespace Android.Content.Res
 
 namespace Android.Content.Res
 {
+	public enum Orientation { Undefined = 0, Portrait = 1, Landscape = 2 }
 	[System.Flags] public enum UiMode { TypeNormal = 1, NightUndefined = 0, NightNo = 16, NightYes = 32, NightMask = 48 }
 
 	/// <summary>The device configuration the resources are chosen for: light mode, the default locale, left to right.</summary>
@@ -154,6 +155,8 @@ namespace Android.Content.Res
 	{
 		public Configuration() { }
 		public UiMode UiMode { get; set; } = UiMode.TypeNormal | UiMode.NightNo;
+		/// <summary>The host's screen is 1080 x 1920: portrait.</summary>
+		public Orientation Orientation { get; set; } = Orientation.Portrait;
 		public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
 		public Android.OS.LocaleList Locales { get; set; } = Android.OS.LocaleList.Default;
 		public void SetLocale(Java.Util.Locale locale) { Locale = locale; Locales = new Android.OS.LocaleList(locale); }
