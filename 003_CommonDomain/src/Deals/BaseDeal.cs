@@ -52,7 +52,7 @@ namespace Common.Domain.Deals
             {
                 // Opening deals get zero commissions; their NetProfit, GrossProfit and Swap stay
                 // 0, and ClosedSize and EntryPrice stay null.
-                Commissions = new Commissions(decimal.Zero, decimal.Zero, decimal.Zero);
+                Commissions = new Commissions(decimal.Zero, decimal.Zero, decimal.Zero, null);
             }
 
             // Runs last because it reads DealStatus, which is assigned above.

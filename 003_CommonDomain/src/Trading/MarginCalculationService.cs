@@ -119,7 +119,7 @@ namespace Common.Domain.Trading
 
             foreach (var position in margins)
             {
-                var source = position.TradeSide == TradeSide.Short
+                var source = position.TradeSide == TradeSide.Sell
                     ? shorts
                     : longs;
                 var sName = position.SymbolName;

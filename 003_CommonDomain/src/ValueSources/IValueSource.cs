@@ -22,8 +22,8 @@ namespace Common.Domain.ValueSources
         void OnInvalidated();
     }
 
-    /// <summary>A value source that keeps its value up to date as soon as its input changes.</summary>
-    public interface IEagerValueSource<out TValue> : IValueSource<TValue>
+    /// <summary>A value source that keeps its value up to date as soon as its input changes; its owner disposes it.</summary>
+    public interface IEagerValueSource<out TValue> : IValueSource<TValue>, IDisposable
     {
     }
 

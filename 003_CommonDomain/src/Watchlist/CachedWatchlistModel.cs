@@ -3,7 +3,7 @@ using System.Linq;
 using Common.Domain.Application.Events;
 using Common.Domain.CId.Watchlist;
 using Core.Container.Attributes;
-using Core.Framework.Extension;
+using Core.Framework.Extension.Extensions;
 
 namespace Common.Domain.Watchlist
 {

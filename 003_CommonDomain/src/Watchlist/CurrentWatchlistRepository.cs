@@ -4,7 +4,7 @@ using Common.Domain.Application.Ready;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Persistence;
 using Core.Container.Attributes;
-using Core.Framework.Extension;
+using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Threading.Asserts;

@@ -27,6 +27,14 @@ namespace Common.Domain.Symbols.Quotes
 
 		public static bool operator !=(Quote left, Quote right) => !left.Equals(right);
 
+		/// <summary>Sum and difference of two prices (a price and a distance), written with the left one's digits.</summary>
+		public static Quote operator +(Quote left, Quote right) => new Quote(left.DigitsInfo, left.Value + right.Value);
+
+		public static Quote operator -(Quote left, Quote right) => new Quote(left.DigitsInfo, left.Value - right.Value);
+
+		/// <summary>The price moved by the given number of pips, e.g. 1.1000 plus 20 pips of 0.0001 gives 1.1020.</summary>
+		public Quote AddPips(decimal pips) => new Quote(DigitsInfo, Value + pips * DigitsInfo.PipSize);
+
 		public override string ToString() => GetFormattedPrice();
 	}
 }

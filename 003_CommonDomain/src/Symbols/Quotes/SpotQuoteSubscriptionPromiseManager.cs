@@ -6,6 +6,7 @@ using Common.Domain.Promises;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Exceptions;
+using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Threading.Asserts;
 

@@ -3,7 +3,7 @@ using Core.Container.Attributes;
 using Common.Domain.Account;
 using Common.Domain.Listeners;
 using Common.Domain.Trade.Calculations;
-using Core.Framework.Extension;
+using Core.Framework.Extension.Extensions;
 
 namespace Common.Domain.Trading.Positions
 {
