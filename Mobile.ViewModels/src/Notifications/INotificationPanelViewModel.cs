@@ -1,3 +1,4 @@
+using System.Collections;
 using Common.Domain.PopupNotifications;
 
 namespace Mobile.ViewModels.Notifications
@@ -11,5 +12,8 @@ namespace Mobile.ViewModels.Notifications
 
         /// <summary>The most urgent state among the shown notifications (icon and tint).</summary>
         PopupNotificationState State { get; }
+
+        /// <summary>The notification item view models the panel lists.</summary>
+        IEnumerable Notifications { get; }
     }
 }

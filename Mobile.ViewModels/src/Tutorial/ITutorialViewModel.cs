@@ -6,5 +6,11 @@ namespace Mobile.ViewModels.Tutorial
     public interface ITutorialViewModel
     {
         bool ShowTutorial { get; }
+
+        /// <summary>Whether the tutorial layer takes the screen's touches (else they reach the screen).</summary>
+        bool HandleEvents { get; }
+
+        /// <summary>Whether the tutorial leaves room for the balance strip.</summary>
+        bool ShowBalanceLine { get; }
     }
 }

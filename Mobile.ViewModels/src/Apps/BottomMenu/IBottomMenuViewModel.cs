@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace Mobile.ViewModels.Apps.BottomMenu
 {
     /// <summary>
@@ -6,5 +8,8 @@ namespace Mobile.ViewModels.Apps.BottomMenu
     public interface IBottomMenuViewModel
     {
         bool IsVisible { get; }
+
+        /// <summary>The <see cref="IBottomMenuAppItemViewModel"/>s shown, in order.</summary>
+        IEnumerable VisibleBottomItems { get; }
     }
 }

@@ -1,0 +1,20 @@
+using Common.Domain.Services.App;
+using Core.Binding.Core;
+
+namespace Mobile.ViewModels.Apps.BottomMenu
+{
+    /// <summary>One app shortcut of the bottom bar.</summary>
+    public interface IBottomMenuAppItemViewModel
+    {
+        AppKind AppKind { get; }
+
+        string Caption { get; }
+
+        bool IsSelected { get; }
+
+        /// <summary>The badge text, or null for no badge.</summary>
+        string BadgeValue { get; }
+
+        IMobileCommand Command { get; }
+    }
+}
