@@ -1,4 +1,5 @@
 using Core.Binding.BindingContext;
+using Mobile.Droid.Infrastructure.Views;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Views
 {

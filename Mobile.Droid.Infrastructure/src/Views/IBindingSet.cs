@@ -1,4 +1,4 @@
-namespace Mobile.Droid.miriNex.Infrastructure.Views
+namespace Mobile.Droid.Infrastructure.Views
 {
     /// <summary>
     /// The bindings one <see cref="IBindable{TViewModel}"/> declared; <see cref="Apply"/> makes them.

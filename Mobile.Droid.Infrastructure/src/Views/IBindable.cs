@@ -1,6 +1,4 @@
-using Mobile.Droid.Infrastructure.Views;
-
-namespace Mobile.Droid.miriNex.Infrastructure.Views
+namespace Mobile.Droid.Infrastructure.Views
 {
     /// <summary>
     /// A view, fragment or list item that declares bindings against its view model; its binding
