@@ -3,6 +3,7 @@ using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.Droid.ViewModels.Main;
 using Mobile.Droid.ViewModels.Main.Progress;
+using Mobile.Droid.ViewModels.Menu;
 using Mobile.Droid.ViewModels.Navigation.BackStack;
 
 namespace Mobile.Droid.ViewModels
@@ -14,8 +15,11 @@ namespace Mobile.Droid.ViewModels
     {
         public void RegisterServices(IContainerBuilder builder)
         {
+            builder.RegisterSingleInstance<DroidMainPageViewModel, IDroidMainPageViewModel>();
             builder.RegisterSingleInstance<NavigationProgressViewModel, INavigationProgressViewModel>();
             builder.RegisterSingleInstance<DrawerViewModel, IDrawerViewModel>();
+            builder.RegisterSingleInstance<ScreenOrientationViewModel, IScreenOrientationViewModel>();
+            builder.RegisterSingleInstance<DroidMenuViewModel, IDroidMenuViewModel, IMainMenuVisibilityService>();
             builder.RegisterSingleInstance<BackStackSynchronizationServiceFactory, IBackStackSynchronizationServiceFactory>();
         }
     }
