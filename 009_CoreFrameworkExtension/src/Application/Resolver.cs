@@ -84,6 +84,9 @@ namespace Core.Framework.Extension.Application
 
 	public static class ResolverExtensions
 	{
+		public static void ExecuteInMainThreadWhenInitialized(this IResolver resolver, Action action) =>
+			resolver.ExecuteInMainThreadWhenInitialized(action, PublicCancellationToken.None);
+
 		/// <summary>
 		/// Runs the action on the main thread once the resolver is initialized, unless the token is
 		/// cancelled by then.

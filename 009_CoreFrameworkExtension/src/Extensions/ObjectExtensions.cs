@@ -18,6 +18,8 @@ namespace Core.Framework.Extension.Extensions
         /// </summary>
         public static T NotNull<T>(this T value) where T : class => value ?? throw new NullReferenceException(typeof(T).Name + " is null");
 
+        public static T NotNull<T>(this T value, string name) where T : class => value ?? throw new NullReferenceException(name + " is null");
+
         public static T NotNull<T>(this T? value) where T : struct => value ?? throw new NullReferenceException(typeof(T).Name + "? is null");
 
         public static bool In<T>(this T value, params T[] values) => values.Contains(value);

@@ -1,4 +1,3 @@
-using Android.Content;
 using Mobile.Infrastructure.Application;
 using System;
 using static Android.App.Application;

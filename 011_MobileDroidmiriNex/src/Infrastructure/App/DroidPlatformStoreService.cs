@@ -55,7 +55,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App
 
         private static bool CanStartActivity(Intent intent)
         {
-            var packageManager = Context.PackageManager;
+            var packageManager = Android.App.Application.Context.PackageManager;
 
             if (packageManager == null)
             {
@@ -70,7 +70,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App
 
         private static void StartActivity(Intent intent)
         {
-            Context.StartActivity(intent);
+            Android.App.Application.Context.StartActivity(intent);
         }
     }
 }

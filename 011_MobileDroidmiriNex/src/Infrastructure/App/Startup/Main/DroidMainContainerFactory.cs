@@ -47,6 +47,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
                 builder.RegisterModule((IAssemblyModule)Activator.CreateInstance(moduleType));
             }
 
+            builder.RegisterModule(new Mobile.Infrastructure.AssemblyModule());
             builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModule());
             builder.RegisterModule(new Mobile.Droid.ViewModels.AssemblyModule());
             builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
