@@ -16,6 +16,7 @@ namespace AndroidX.ConstraintLayout.Widget
 	{
 		readonly string[] referenced;
 		public Group(Context context) : base(context) { referenced = new string[0]; }
+		public int[] GetReferencedIds() => System.Array.ConvertAll(referenced, n => Context.Resources.GetIdentifier(n, "id", null));
 		public Group(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
 			referenced = (attrs?.GetAttributeValue(null, "constraint_referenced_ids") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
@@ -100,6 +101,7 @@ namespace AndroidX.Core.Widget
 		/// <summary>Scrolls arrive at once: nothing is animated here.</summary>
 		public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
 		public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; ViewTreeObserver.DispatchOnScrollChanged(); }
+		public int ComputeVerticalScrollOffset() => ScrollY;
 		public bool FullScroll(FocusSearchDirection direction) { ScrollTo(ScrollX, direction == FocusSearchDirection.Up ? 0 : Math.Max(0, (GetChildAt(0)?.Height ?? 0) - Height)); return true; }
 	}
 

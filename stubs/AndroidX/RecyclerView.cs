@@ -210,6 +210,14 @@ namespace AndroidX.RecyclerView.Widget
 		public int SpanCount { get; }
 		public int Orientation { get; }
 		/// <summary>The last item of each span, the items placed round-robin in the spans.</summary>
+		public int[] FindFirstCompletelyVisibleItemPositions(int[] into)
+		{
+			var r = into ?? new int[SpanCount];
+			for (int s = 0; s < SpanCount; s++) r[s] = s < ChildCount ? s : RecyclerView.NoPosition;
+			return r;
+		}
+		public int[] FindLastVisibleItemPositions(int[] into) => FindLastCompletelyVisibleItemPositions(into);
+		public void ScrollToPositionWithOffset(int position, int offset) => ScrollToPosition(position);
 		public int[] FindLastCompletelyVisibleItemPositions(int[] into)
 		{
 			var r = into ?? new int[SpanCount];

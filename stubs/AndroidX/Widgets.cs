@@ -88,6 +88,9 @@ namespace AndroidX.Core.Content
 	public static class ContextCompat
 	{
 		public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => context.GetDrawable(id);
+		/// <summary>A colour of the app's Resources/values (or android.R's black, white, transparent).</summary>
+		public static int GetColor(Context context, int id) => context.Resources.GetColor(id, null);
+		public static Android.Content.Res.ColorStateList GetColorStateList(Context context, int id) => Android.Content.Res.ColorStateList.ValueOf(new Android.Graphics.Color(GetColor(context, id)));
 		/// <summary>The host grants no runtime permission.</summary>
 		public static int CheckSelfPermission(Context context, string permission) => (int)Android.Content.PM.Permission.Denied;
 	}

@@ -54,6 +54,8 @@ namespace Google.Android.Material.Card
 		public float Radius { get; set; }
 		public int StrokeWidth { get; set; }
 		public int StrokeColor { get; set; }
+		public global::Android.Content.Res.ColorStateList StrokeColorStateList { get; private set; }
+		public void SetStrokeColor(global::Android.Content.Res.ColorStateList strokeColor) { StrokeColorStateList = strokeColor; StrokeColor = strokeColor?.DefaultColor ?? 0; }
 		public void SetCardBackgroundColor(int color) => SetBackgroundColor(new global::Android.Graphics.Color(color));
 	}
 }
@@ -89,6 +91,9 @@ namespace Google.Android.Material.BottomNavigation
 		public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		protected BottomNavigationView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public IMenu Menu { get; } = new global::Android.Views.Menu();
+		public global::Android.Content.Res.ColorStateList ItemIconTintList { get; set; }
+		public global::Android.Content.Res.ColorStateList ItemTextColor { get; set; }
+		public int LabelVisibilityMode { get; set; } = -1;
 		public int SelectedItemId { get; set; }
 	}
 }

@@ -211,6 +211,26 @@ namespace Android.App
 		}
 	}
 
+	/// <summary>A notification as built: its texts, icon, intent and custom views.</summary>
+	public class Notification : Java.Lang.Object
+	{
+		public string ChannelId { get; internal set; }
+		public string Title { get; set; }
+		public string Text { get; set; }
+		public int Icon { get; set; }
+		public int Color { get; set; }
+		public int Priority { get; set; }
+		public int Visibility { get; set; }
+		public long When { get; set; }
+		public bool AutoCancel { get; set; }
+		public long[] Vibrate { get; set; }
+		public Android.Net.Uri Sound { get; set; }
+		public PendingIntent ContentIntent { get; set; }
+		public Java.Lang.Object Style { get; set; }
+		public Android.Widget.RemoteViews ContentView { get; set; }
+		public Android.Widget.RemoteViews BigContentView { get; set; }
+	}
+
 	public enum AlarmType { RtcWakeup = 0, Rtc = 1, ElapsedRealtimeWakeup = 2, ElapsedRealtime = 3 }
 
 	/// <summary>Fires pending intents at a time on the elapsed-realtime clock, through the main looper.</summary>

@@ -81,6 +81,10 @@ namespace Android.Provider
 {
 	public static class Settings
 	{
+		public static class System
+		{
+			public static Android.Net.Uri DefaultNotificationUri { get; } = Android.Net.Uri.Parse("content://settings/system/notification_sound");
+		}
 		public static class Secure
 		{
 			public const string AndroidId = "android_id";

@@ -32,6 +32,7 @@ namespace Android.Content
 		/// <summary>The extras, in a bundle made on the first put.</summary>
 		public Android.OS.Bundle Extras { get; private set; }
 		public Intent SetFlags([Android.Runtime.GeneratedEnum] ActivityFlags flags) { Flags = flags; return this; }
+		public Intent SetAction(string action) { Action = action; return this; }
 		public Intent AddFlags([Android.Runtime.GeneratedEnum] ActivityFlags flags) { Flags |= flags; return this; }
 		public Intent AddCategory(string category) { Categories.Add(category); return this; }
 		public Intent SetData(Android.Net.Uri data) { Data = data; Type = null; return this; }
@@ -45,6 +46,7 @@ namespace Android.Content
 		public Java.Lang.Object GetParcelableExtra(string name) => Extras?.Get(name);
 		public static Intent CreateChooser(Intent target, string title) => new Intent("android.intent.action.CHOOSER").PutExtra("android.intent.extra.INTENT", target).PutExtra(ExtraTitle, title);
 		/// <summary>The activity that would handle the intent: none here but the app's own explicit ones.</summary>
+		public Android.Content.PM.ActivityInfo ResolveActivityInfo(Android.Content.PM.PackageManager pm, [Android.Runtime.GeneratedEnum] Android.Content.PM.PackageInfoFlags flags) => Component == null ? null : new Android.Content.PM.ActivityInfo { Name = Component.FullName };
 		public ComponentName ResolveActivity(Android.Content.PM.PackageManager pm) => Component == null ? null : new ComponentName(Android.App.Application.Context?.PackageName, Component.FullName);
 	}
 

@@ -87,13 +87,21 @@ namespace Android.Graphics
 		public void ArcTo(RectF oval, float startAngle, float sweepAngle) => Add("A", oval.Left, oval.Top, oval.Right, oval.Bottom, startAngle, sweepAngle);
 		public void AddArc(RectF oval, float startAngle, float sweepAngle) => ArcTo(oval, startAngle, sweepAngle);
 		public void AddCircle(float x, float y, float radius, Direction dir) => Add("O", x, y, radius);
+		public void AddOval(RectF oval, Direction dir) => Add("E", oval.Left, oval.Top, oval.Right, oval.Bottom);
 		public void AddRect(float left, float top, float right, float bottom, Direction dir) => Add("R", left, top, right, bottom);
 		public void Close() => Add("Z");
 		public void Reset() => ops.Clear();
 		public void Transform(Matrix matrix) { }
 	}
 
-	public class Matrix : Java.Lang.Object { }
+	/// <summary>A 2D affine transform (scale about a point here).</summary>
+	public class Matrix : Java.Lang.Object
+	{
+		public float ScaleX { get; private set; } = 1; public float ScaleY { get; private set; } = 1;
+		public float TranslateX { get; private set; } public float TranslateY { get; private set; }
+		public void SetScale(float sx, float sy, float px, float py) { ScaleX = sx; ScaleY = sy; TranslateX = px - sx * px; TranslateY = py - sy * py; }
+		public void SetScale(float sx, float sy) => SetScale(sx, sy, 0, 0);
+	}
 
 	[Flags] public enum PaintFlags { AntiAlias = 1, FilterBitmap = 2, Dither = 4 }
 
@@ -221,6 +229,27 @@ namespace Android.Graphics
 		public int GetPixel(int x, int y) => Pixels[y * Width + x];
 		public void SetPixel(int x, int y, int color) => Pixels[y * Width + x] = color;
 		public int ByteCount => Pixels.Length * 4;
+		public bool IsRecycled { get; private set; }
+		public void Recycle() => IsRecycled = true;
+		/// <summary>Fills the pixels from ARGB bytes in the buffer.</summary>
+		public void CopyPixelsFromBuffer(Java.Nio.Buffer src)
+		{
+			var b = src.Bytes;
+			if (b.Length < Pixels.Length * 4) throw new Java.Lang.RuntimeException("Buffer not large enough for pixels");
+			for (int i = 0; i < Pixels.Length; i++) Pixels[i] = b[i * 4] << 24 | b[i * 4 + 1] << 16 | b[i * 4 + 2] << 8 | b[i * 4 + 3];
+		}
+		/// <summary>Writes the pixels to the stream as a 32-bit BMP, whatever format is asked (the host has no image codecs).</summary>
+		public bool Compress(CompressFormat format, int quality, System.IO.Stream stream)
+		{
+			using var w = new System.IO.BinaryWriter(stream, System.Text.Encoding.ASCII, true);
+			int size = 54 + Pixels.Length * 4;
+			w.Write((byte)'B'); w.Write((byte)'M'); w.Write(size); w.Write(0); w.Write(54);
+			w.Write(40); w.Write(Width); w.Write(-Height); w.Write((short)1); w.Write((short)32); w.Write(0); w.Write(Pixels.Length * 4); w.Write(2835); w.Write(2835); w.Write(0); w.Write(0);
+			foreach (var p in Pixels) w.Write(p);
+			return true;
+		}
+		public System.Threading.Tasks.Task<bool> CompressAsync(CompressFormat format, int quality, System.IO.Stream stream) => System.Threading.Tasks.Task.FromResult(Compress(format, quality, stream));
+		public sealed class CompressFormat : Java.Lang.Object { CompressFormat() { } public static CompressFormat Jpeg { get; } = new(); public static CompressFormat Png { get; } = new(); public static CompressFormat Webp { get; } = new(); }
 		public sealed class Config : Java.Lang.Object { public static Config Argb8888 { get; } = new Config(); }
 	}
 }
@@ -267,12 +296,20 @@ namespace Android.Graphics.Drawables
 		public LayerDrawable(Drawable[] layers) { this.layers = layers ?? new Drawable[0]; }
 		public int NumberOfLayers => layers.Length;
 		public Drawable GetDrawable(int index) => layers[index];
+		readonly System.Collections.Generic.Dictionary<int, int> ids = new();
+		public void SetId(int index, int id) => ids[id] = index;
+		/// <summary>Replaces the layer with that id; false when no layer has it.</summary>
+		public bool SetDrawableByLayerId(int id, Drawable drawable) { if (!ids.TryGetValue(id, out var i)) return false; layers[i] = drawable; return true; }
 	}
 
 	/// <summary>A shape with a fill colour, stroke and corner radius.</summary>
+	public enum ShapeType { Rectangle = 0, Oval = 1, Line = 2, Ring = 3 }
+
 	public class GradientDrawable : Drawable
 	{
 		public GradientDrawable() { }
+		public ShapeType Shape { get; private set; }
+		public void SetShape(ShapeType shape) => Shape = shape;
 		public int Color { get; private set; }
 		public int StrokeWidth { get; private set; }
 		public int StrokeColor { get; private set; }
@@ -294,5 +331,15 @@ namespace Android.Graphics.Drawables
 	{
 		public ColorDrawable(Color color) { Color = color; }
 		public Color Color { get; set; }
+	}
+}
+
+namespace Java.Nio
+{
+	public abstract class Buffer : Java.Lang.Object { internal byte[] Bytes; }
+	public sealed class ByteBuffer : Buffer
+	{
+		ByteBuffer(byte[] bytes) { Bytes = bytes; }
+		public static ByteBuffer Wrap(byte[] array) => new ByteBuffer(array);
 	}
 }

@@ -47,7 +47,20 @@ namespace Android.Content.PM
 		/// <summary>The activities that take the intent: the app's own, named explicitly; no other app is installed.</summary>
 		public System.Collections.Generic.IList<ResolveInfo> QueryIntentActivities(Intent intent, [Android.Runtime.GeneratedEnum] PackageInfoFlags flags) =>
 			intent.Component == null ? new System.Collections.Generic.List<ResolveInfo>() : new System.Collections.Generic.List<ResolveInfo> { new ResolveInfo() };
-		public Intent GetLaunchIntentForPackage(string packageName) => null;
+		/// <summary>The app's launcher: its activity marked MainLauncher, else its one declared activity; none for other packages.</summary>
+		public Intent GetLaunchIntentForPackage(string packageName)
+		{
+			var app = Android.App.Application.Context;
+			if (app == null || packageName != app.PackageName) return null;
+			System.Type[] types;
+			try { types = app.GetType().Assembly.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = System.Array.FindAll(e.Types, t => t != null); }
+			var declared = System.Array.FindAll(types, t => !t.IsAbstract && typeof(Android.App.Activity).IsAssignableFrom(t) && System.Reflection.CustomAttributeExtensions.GetCustomAttribute<Android.App.ActivityAttribute>(t) != null);
+			var launcher = System.Array.Find(declared, t => System.Reflection.CustomAttributeExtensions.GetCustomAttribute<Android.App.ActivityAttribute>(t).MainLauncher) ?? (declared.Length == 1 ? declared[0] : null);
+			if (launcher == null) return null;
+			var intent = new Intent(app, launcher) { Action = Intent.ActionMain };
+			intent.AddCategory(Intent.CategoryLauncher);
+			return intent;
+		}
 
 		public class NameNotFoundException : Android.Util.AndroidException { public NameNotFoundException(string name) : base(name) { } }
 	}
@@ -57,7 +70,8 @@ namespace Android.Content.PM
 		public string VersionName { get; set; }
 		public long LongVersionCode { get; set; }
 	}
-	public class ApplicationInfo : Java.Lang.Object { public string PackageName { get; set; } }
+	public class ApplicationInfo : Java.Lang.Object { public string PackageName { get; set; } public bool Enabled { get; set; } = true; }
+	public class ActivityInfo : Java.Lang.Object { public string Name { get; set; } }
 	public class ResolveInfo : Java.Lang.Object { }
 }
 

@@ -70,6 +70,9 @@ namespace Android.OS
 		public static string ExternalStorageState => MediaRemoved;
 		public static bool IsExternalStorageEmulated => false;
 		public static bool IsExternalStorageRemovable => false;
+		public static string DirectoryDownloads => "Download";
+		/// <summary>A public folder of the shared storage: under the host's temporary folder.</summary>
+		public static Java.IO.File GetExternalStoragePublicDirectory(string type) => new Java.IO.File(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-host", "storage", type));
 	}
 
 	public static class SystemClock

@@ -28,6 +28,13 @@ namespace Android.Runtime
 
 	public interface IJavaObject : IDisposable { IntPtr Handle { get; } }
 
+	public static class Extensions
+	{
+		/// <summary>The same Java object seen as another of its Java types; here the peer itself, if it is one.</summary>
+		public static TResult JavaCast<TResult>(this IJavaObject instance) where TResult : class, IJavaObject =>
+			instance == null ? null : instance as TResult ?? throw new InvalidCastException($"Unable to convert instance of type '{instance.GetType().FullName}' to type '{typeof(TResult).FullName}'.");
+	}
+
 	public static class ResourceIdManager { public static void UpdateIdValues() { } }
 
 	[AttributeUsage(AttributeTargets.All)]

@@ -11,6 +11,8 @@ namespace Android.Text
 {
 	public interface ISpanned : ICharSequence
 	{
+		char CharAt(int index);
+		ICharSequence SubSequenceFormatted(int start, int end);
 		Java.Lang.Object[] GetSpans(int start, int end, Java.Lang.Class type);
 		int GetSpanStart(Java.Lang.Object tag);
 		int GetSpanEnd(Java.Lang.Object tag);
@@ -53,13 +55,24 @@ namespace Android.Text
 	/// <summary>Text with spans: each span is a marker object over a character range.</summary>
 	public class SpannableStringBuilder : Java.Lang.Object, IEditable
 	{
-		readonly string text;
+		string text;
 		readonly List<(Java.Lang.Object what, int start, int end, SpanTypes flags)> spans = new();
 		public SpannableStringBuilder(string text) { this.text = text ?? ""; }
 		public int Length() => text.Length;
 		public override string ToString() => text;
+		public char CharAt(int index) => text[index];
+		public ICharSequence SubSequenceFormatted(int start, int end) => new SpannableStringBuilder(text.Substring(start, end - start));
+		/// <summary>Adds the text at the end, with its spans moved along.</summary>
+		public SpannableStringBuilder Append(ICharSequence value)
+		{
+			int at = text.Length;
+			text += value?.ToString();
+			if (value is ISpanned s) foreach (var sp in s.GetSpans(0, s.Length(), null)) spans.Add((sp, s.GetSpanStart(sp) + at, s.GetSpanEnd(sp) + at, s.GetSpanFlags(sp)));
+			return this;
+		}
+		public SpannableStringBuilder Append(string value) => Append(new Java.Lang.String(value));
 		public Java.Lang.Object[] GetSpans(int start, int end, Java.Lang.Class type) =>
-			spans.Where(s => s.start <= end && s.end >= start && type.IsInstance(s.what)).Select(s => s.what).ToArray();
+			spans.Where(s => s.start <= end && s.end >= start && (type == null || type.IsInstance(s.what))).Select(s => s.what).ToArray();
 		(Java.Lang.Object what, int start, int end, SpanTypes flags) Find(Java.Lang.Object tag) => spans.FirstOrDefault(s => ReferenceEquals(s.what, tag));
 		public int GetSpanStart(Java.Lang.Object tag) => Find(tag).what != null ? Find(tag).start : -1;
 		public int GetSpanEnd(Java.Lang.Object tag) => Find(tag).what != null ? Find(tag).end : -1;

@@ -53,6 +53,8 @@ namespace Android.Util
 		public const int ComplexUnitDip = 1;
 		public int Data { get; set; }
 		public int ResourceId { get; set; }
+		/// <summary>The value's data as a float.</summary>
+		public float Float => BitConverter.Int32BitsToSingle(Data);
 		/// <summary>A dimension in the unit given, in pixels of the display.</summary>
 		public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) => unit switch
 		{

@@ -45,6 +45,7 @@ namespace Android.Views
 		readonly IOnGestureListener listener;
 		MotionEvent down;
 		public GestureDetector(Context context, IOnGestureListener listener) { this.listener = listener; }
+		public bool IsLongpressEnabled { get; set; } = true;
 		public virtual bool OnTouchEvent(MotionEvent e)
 		{
 			switch (e.ActionMasked)
@@ -73,6 +74,7 @@ namespace Android.Views
 			public virtual bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY) => false;
 			public virtual bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY) => false;
 			public virtual bool OnSingleTapUp(MotionEvent e) => false;
+			public virtual bool OnDoubleTap(MotionEvent e) => false;
 		}
 	}
 
@@ -152,8 +154,33 @@ namespace Android.Views.Animations
 
 namespace Android.Animation
 {
+	public class LayoutTransition : Java.Lang.Object { }
+
+	/// <summary>An animation over time: started, it runs to its end at once (the host does not animate), telling its listeners.</summary>
 	public abstract class Animator : Java.Lang.Object
 	{
+		readonly System.Collections.Generic.List<IAnimatorListener> listeners = new();
+		public void AddListener(IAnimatorListener listener) => listeners.Add(listener);
+		public void RemoveAllListeners() => listeners.Clear();
+		public bool IsRunning { get; private set; }
+		public virtual void Start()
+		{
+			IsRunning = true;
+			foreach (var l in listeners.ToArray()) l.OnAnimationStart(this);
+			End();
+		}
+		public virtual void End()
+		{
+			if (!IsRunning) return;
+			IsRunning = false;
+			foreach (var l in listeners.ToArray()) l.OnAnimationEnd(this);
+		}
+		public virtual void Cancel()
+		{
+			if (!IsRunning) return;
+			foreach (var l in listeners.ToArray()) l.OnAnimationCancel(this);
+			End();
+		}
 		public interface IAnimatorListener : IJavaObject
 		{
 			void OnAnimationStart(Animator animation);

@@ -25,7 +25,7 @@ namespace Android.Views
 		public View DelegateView { get; }
 	}
 
-	public interface IMenuItem : IJavaObject { int ItemId { get; } IMenuItem SetTitle(string title); IMenuItem SetVisible(bool visible); }
+	public interface IMenuItem : IJavaObject { int ItemId { get; } IMenuItem SetTitle(string title); IMenuItem SetVisible(bool visible); IMenuItem SetIcon(int iconRes); }
 	public interface IMenu : IJavaObject { int Size(); IMenuItem GetItem(int index); void Clear(); IMenuItem Add(int groupId, int itemId, int order, string title); }
 	/// <summary>A menu kept as a list of items.</summary>
 	public class Menu : Java.Lang.Object, IMenu
@@ -43,6 +43,8 @@ namespace Android.Views
 			public bool IsVisible { get; private set; } = true;
 			public IMenuItem SetTitle(string title) { Title = title; return this; }
 			public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
+			public int Icon { get; private set; }
+			public IMenuItem SetIcon(int iconRes) { Icon = iconRes; return this; }
 		}
 	}
 
@@ -136,8 +138,10 @@ namespace Android.Views
 		{
 			if (IsFocused == focused) return;
 			IsFocused = focused;
+			OnFocusChanged(focused, Android.Widget.FocusSearchDirection.Forward, null);
 			FocusChange?.Invoke(this, new FocusChangeEventArgs(focused));
 		}
+		protected virtual void OnFocusChanged(bool gainFocus, [GeneratedEnum] Android.Widget.FocusSearchDirection direction, Rect previouslyFocusedRect) { }
 		public bool HasFocus => FindFocus() != null;
 		public virtual View FindFocus() => IsFocused ? this : null;
 		public bool Focusable { get; set; }

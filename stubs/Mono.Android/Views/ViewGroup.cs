@@ -42,6 +42,9 @@ namespace Android.Views
 			view.Parent = null; view.DispatchAttached(false);
 		}
 		public void RemoveViewAt(int index) => RemoveView(GetChildAt(index));
+		public void RemoveViews(int start, int count) { for (int i = start + count - 1; i >= start; i--) RemoveViewAt(i); }
+		/// <summary>Child changes are not animated here; the transition is only kept.</summary>
+		public Android.Animation.LayoutTransition LayoutTransition { get; set; }
 		/// <summary>Moves the child to the top of the drawing order (the end of the list).</summary>
 		public virtual void BringChildToFront(View child) { if (children.Remove(child)) children.Add(child); }
 		public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters);

@@ -12,14 +12,21 @@ namespace Android.Webkit
 	[AttributeUsage(AttributeTargets.Method)]
 	public sealed class JavascriptInterfaceAttribute : Attribute { }
 
-	public interface IWebResourceRequest : IJavaObject { Android.Net.Uri Url { get; } bool IsForMainFrame { get; } string Method { get; } }
+	public interface IWebResourceRequest : IJavaObject { Android.Net.Uri Url { get; } bool IsForMainFrame { get; } bool IsRedirect { get; } string Method { get; } IDictionary<string, string> RequestHeaders { get; } }
 
-	public class WebChromeClient : Java.Lang.Object { }
+	public class WebChromeClient : Java.Lang.Object
+	{
+		/// <summary>Asks the app for files for a page's file input; unhandled (false) the page gets none.</summary>
+		public virtual bool OnShowFileChooser(WebView webView, IValueCallback filePathCallback, FileChooserParams fileChooserParams) => false;
+		public abstract class FileChooserParams : Java.Lang.Object { public abstract string[] GetAcceptTypes(); }
+	}
 
 	public class WebSettings : Java.Lang.Object
 	{
 		public bool JavaScriptEnabled { get; set; }
 		public bool DomStorageEnabled { get; set; }
+		public bool AppCacheEnabled { get; private set; }
+		public void SetAppCacheEnabled(bool flag) => AppCacheEnabled = flag;
 		public string UserAgentString { get; set; } = "Mozilla/5.0 (Linux; Android 13) AppleWebKit/537.36 (KHTML, like Gecko) Version/4.0 Mobile";
 	}
 
@@ -49,6 +56,16 @@ namespace Android.Webkit
 			WebViewClient.OnPageStarted(this, url, null);
 			WebViewClient.OnPageFinished(this, url);
 		}
+		/// <summary>Shows the given content as a page of its own (it joins the history as a data: URL).</summary>
+		public void LoadData(string data, string mimeType, string encoding) => LoadDataWithBaseURL(null, data, mimeType, encoding, null);
+		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
+		{
+			var url = historyUrl ?? "data:" + mimeType + "," + Uri.EscapeDataString(data ?? "");
+			if (index < history.Count - 1) history.RemoveRange(index + 1, history.Count - index - 1);
+			history.Add(url); index++; Data = data;
+			WebViewClient.OnPageFinished(this, url);
+		}
+		public string Data { get; private set; }
 		public bool CanGoBack() => index > 0;
 		public void GoBack() { if (CanGoBack()) { index--; WebViewClient.OnPageFinished(this, Url); } }
 		public void Reload() { if (Url != null) { WebViewClient.OnPageStarted(this, Url, null); WebViewClient.OnPageFinished(this, Url); } }

@@ -60,6 +60,13 @@ namespace Android.Widget
 			set { adapter?.UnregisterDataSetObserver(observer); adapter = value; adapter?.RegisterDataSetObserver(observer); Populate(); }
 		}
 		public int Count => adapter?.Count ?? 0;
+		/// <summary>The position of the item whose view holds that view, else InvalidPosition.</summary>
+		public int GetPositionForView(View view)
+		{
+			for (var v = view; v != null; v = v.Parent as View)
+				if (v.Parent == this) return IndexOfChild(v);
+			return InvalidPosition;
+		}
 		public int SelectedItemPosition { get; private set; } = InvalidPosition;
 		public virtual void SetSelection(int position) => SelectedItemPosition = position;
 		public event EventHandler<ItemClickEventArgs> ItemClick;
@@ -113,6 +120,7 @@ namespace Android.Widget
 	public class ListPopupWindow : Java.Lang.Object
 	{
 		public const int PositionPromptAbove = 0, PositionPromptBelow = 1;
+		public const int PromptPositionAbove = PositionPromptAbove, PromptPositionBelow = PositionPromptBelow;
 		readonly Android.App.Dialog window;
 		IListAdapter adapter;
 		public ListPopupWindow(Context context) : this(context, null) { }

@@ -322,3 +322,31 @@ namespace Android.Widget
 		}
 	}
 }
+
+namespace Android.Widget
+{
+	/// <summary>A layout for another process (a notification) with the changes to make to its views, kept in order.</summary>
+	public class RemoteViews : Java.Lang.Object
+	{
+		public RemoteViews(string packageName, int layoutId) { PackageName = packageName; LayoutId = layoutId; }
+		public string PackageName { get; }
+		public int LayoutId { get; }
+		public System.Collections.Generic.IList<(int viewId, string change, object value)> Changes { get; } = new System.Collections.Generic.List<(int, string, object)>();
+		public void SetTextViewText(int viewId, string text) => Changes.Add((viewId, "text", text));
+		public void SetViewVisibility(int viewId, [GeneratedEnum] ViewStates visibility) => Changes.Add((viewId, "visibility", visibility));
+		public void SetImageViewBitmap(int viewId, Bitmap bitmap) => Changes.Add((viewId, "bitmap", bitmap));
+		/// <summary>The layout inflated with the changes applied, as the other process shows it.</summary>
+		public View Apply(Context context, ViewGroup parent)
+		{
+			var root = LayoutInflater.From(context).Inflate(LayoutId, parent, false);
+			foreach (var (id, change, value) in Changes)
+			{
+				var v = root.FindViewById<View>(id);
+				if (change == "text" && v is TextView t) t.Text = (string)value;
+				else if (change == "visibility" && v != null) v.Visibility = (ViewStates)value;
+				else if (change == "bitmap" && v is ImageView i) i.SetImageBitmap((Bitmap)value);
+			}
+			return root;
+		}
+	}
+}

@@ -107,6 +107,13 @@ namespace Android.Content.Res
 
 		/// <summary>Drawing does nothing here, so every drawable is a blank placeholder that keeps its id.</summary>
 		public Drawable GetDrawable(int id, Theme theme) { GetResourceEntryName(id); return new ResourceDrawable(id); }
+		/// <summary>A colour: android.R's black, white and transparent, else the app's Resources/values colour ("#rgb" forms, or "@color/other").</summary>
+		public int GetColor(int id, Theme theme)
+		{
+			switch (id) { case Android.Resource.Color.Black: return Color.Black; case Android.Resource.Color.White: return Color.White; case Android.Resource.Color.Transparent: return Color.Transparent; }
+			var v = Value("color", id);
+			return v.StartsWith("@") ? GetColor(Identifier(v), theme) : Color.ParseColor(v);
+		}
 		public float GetDimension(int id) => Xml.Number(Value("dimen", id)) * DisplayMetrics.Density;
 		public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
 
