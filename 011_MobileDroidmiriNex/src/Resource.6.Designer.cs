@@ -11,6 +11,9 @@ namespace Mobile.Droid.miriNex {
 		
 		public partial class Id {
 			
+			// aapt resource value: 0x7f0807c8
+			public const int progress_circle_logo = 2131232712;
+			
 			// aapt resource value: 0x7f080d3d
 			public const int AccountDetailsTextView = 2131234109;
 			

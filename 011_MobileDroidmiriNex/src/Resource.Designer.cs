@@ -310,6 +310,9 @@ namespace Mobile.Droid.miriNex {
 		
 		public partial class Animation {
 			
+			// aapt resource value: 0x7f01002a
+			public const int logo_rotation_navigation = 2130772010;
+			
 			// aapt resource value: 0x7f010000
 			public const int logo_rotation = 2130771968;
 			

@@ -46,6 +46,23 @@ namespace Android.Util
 		public int DensityDpi => (int)(Density * 160);
 	}
 
+	public enum LogPriority { Verbose = 2, Debug = 3, Info = 4, Warn = 5, Error = 6, Assert = 7 }
+
+	/// <summary>The device log (logcat): lines go to the host's standard error, so the screen printout stays apart.</summary>
+	public static class Log
+	{
+		public static int WriteLine(LogPriority priority, string tag, string msg)
+		{
+			var line = $"{"VDIWEA"[(int)priority - 2]}/{tag}: {msg}";
+			Console.Error.WriteLine(line);
+			return line.Length;
+		}
+		public static int Debug(string tag, string msg) => WriteLine(LogPriority.Debug, tag, msg);
+		public static int Info(string tag, string msg) => WriteLine(LogPriority.Info, tag, msg);
+		public static int Warn(string tag, string msg) => WriteLine(LogPriority.Warn, tag, msg);
+		public static int Error(string tag, string msg) => WriteLine(LogPriority.Error, tag, msg);
+	}
+
 	public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
 
 	public class TypedValue : Java.Lang.Object
