@@ -9,7 +9,7 @@ using Core.Container.Attributes;
 namespace Common.Domain.Context
 {
 	[Export(InstanceKind.SinglePerLifetimeScope, typeof (ISymbolContext), typeof (IContext<ISymbol>))]
-	public sealed class SymbolContext : Context<ISymbol>, ISymbolContext
+	public sealed class SymbolContext : Context<ISymbol>, ISymbolContext, IUpdatedEventListener
 	{
 		public SymbolContext(ISymbol value)
 			: base(value)

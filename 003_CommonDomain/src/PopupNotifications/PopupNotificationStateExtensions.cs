@@ -6,11 +6,11 @@ namespace Common.Domain.PopupNotifications
     public static class PopupNotificationStateExtensions
     {
         /// <summary>
-        /// Every state except Showing counts as final.
+        /// Every state except InProgress (still showing) counts as final.
         /// </summary>
         public static bool IsFinalState(this PopupNotificationState state)
         {
-            return state != PopupNotificationState.Showing;
+            return state != PopupNotificationState.InProgress;
         }
     }
 }

@@ -73,7 +73,7 @@ namespace Common.Domain.Promises
             var backgroundPromise = new Promise<BackgroundPromiseResult>();
 
             // Same pattern as the generic overload, with no result value.
-            var workingTask = _taskFactory.StartNew(action, taskScheduler);
+            var workingTask = _taskFactory.StartNew(action, System.Threading.CancellationToken.None, taskScheduler);
             workingTask.ContinueWith(task => backgroundPromise.RaiseCompleted(
                     new BackgroundPromiseResult(true, null)),
                 System.Threading.CancellationToken.None,

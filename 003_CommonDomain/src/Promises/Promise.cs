@@ -20,6 +20,13 @@ namespace Common.Domain.Promises
         private CancellationTokenRegistration _cancellationTokenRegistration;
         protected CancellationToken CancellationToken;
 
+        /// <summary>
+        /// A promise that cannot be cancelled.
+        /// </summary>
+        public Promise() : this(CancellationToken.None)
+        {
+        }
+
         public Promise(IPublicCancellationToken cancellationToken) : this(cancellationToken.SystemThreadingToken)
         {
         }

@@ -82,6 +82,9 @@ namespace Common.Domain.Time
 		public static DateTimeWithTimeZone operator +(DateTimeWithTimeZone dateTime, TimeSpan timeSpan) =>
 			new DateTimeWithTimeZone(dateTime.DateTime + timeSpan, dateTime.TimeZone);
 
+		/// <summary>The time between two moments, whatever their zones.</summary>
+		public static TimeSpan operator -(DateTimeWithTimeZone left, DateTimeWithTimeZone right) => left.DateTimeInUtc - right.DateTimeInUtc;
+
 		public static bool operator <(DateTimeWithTimeZone left, DateTimeWithTimeZone right) => left.CompareTo(right) < 0;
 		public static bool operator >(DateTimeWithTimeZone left, DateTimeWithTimeZone right) => left.CompareTo(right) > 0;
 		public static bool operator <=(DateTimeWithTimeZone left, DateTimeWithTimeZone right) => left.CompareTo(right) <= 0;

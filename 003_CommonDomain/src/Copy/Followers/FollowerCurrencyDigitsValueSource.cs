@@ -5,7 +5,7 @@ using Common.Domain.ValueSources;
 
 namespace Common.Domain.Copy.Followers
 {
-	public interface IFollowerCurrencyDigitsValueSource : IValueSource<int>
+	public interface IFollowerCurrencyDigitsValueSource : IValueSource<int>, IDisposable
 	{
 	}
 

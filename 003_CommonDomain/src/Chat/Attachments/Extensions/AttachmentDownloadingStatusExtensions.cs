@@ -5,7 +5,7 @@ namespace Common.Domain.Chat.Attachments.Extensions
     public static class AttachmentDownloadingStatusExtensions
     {
         /// <summary>
-        /// Completed and any unlisted value return null, so no status is reported; in-progress
+        /// None (nothing running) and any unlisted value return null, so no status is reported; in-progress
         /// downloads report as Uploading.
         /// </summary>
         public static AttachmentStatus? ToAttachmentStatus(this AttachmentDownloadingStatus uploadingStatus)
@@ -16,7 +16,7 @@ namespace Common.Domain.Chat.Attachments.Extensions
                     return AttachmentStatus.Uploading;
                 case AttachmentDownloadingStatus.Failed:
                     return AttachmentStatus.Failed;
-                case AttachmentDownloadingStatus.Completed:
+                case AttachmentDownloadingStatus.None:
                 default:
                     return null;
             }

@@ -5,7 +5,7 @@ namespace Common.Domain.Chat.Attachments.Extensions
     public static class AttachmentUploadingStatusExtensions
     {
         /// <summary>
-        /// Completed and any unlisted value return null; only in-progress and failed uploads yield
+        /// None (nothing running) and any unlisted value return null; only in-progress and failed uploads yield
         /// a status.
         /// </summary>
         public static AttachmentStatus? ToAttachmentStatus(this AttachmentUploadingStatus uploadingStatus)
@@ -16,7 +16,7 @@ namespace Common.Domain.Chat.Attachments.Extensions
                     return AttachmentStatus.Uploading;
                 case AttachmentUploadingStatus.Failed:
                     return AttachmentStatus.Failed;
-                case AttachmentUploadingStatus.Completed:
+                case AttachmentUploadingStatus.None:
                 default:
                     return null;
             }

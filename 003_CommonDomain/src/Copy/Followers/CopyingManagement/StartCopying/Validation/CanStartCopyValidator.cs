@@ -56,9 +56,9 @@ namespace Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation
             ThreadAssert.IsMain();
             // Every non-valid result is kept, warnings included, so callers can show them.
             ViolatedRules = _rules.Where(rule => rule.Result != RuleResult.Valid).ToList();
-            // Only Error or NotReady blocks starting. Other non-valid results still allow it, and
+            // Only Error or Unknown (not evaluated yet) blocks starting. Other non-valid results still allow it, and
             // with no rules it is true.
-            CanStartCopy = ViolatedRules.All(rule => rule.Result != RuleResult.Error && rule.Result != RuleResult.NotReady);
+            CanStartCopy = ViolatedRules.All(rule => rule.Result != RuleResult.Error && rule.Result != RuleResult.Unknown);
 
             Updated.Raise();
         }

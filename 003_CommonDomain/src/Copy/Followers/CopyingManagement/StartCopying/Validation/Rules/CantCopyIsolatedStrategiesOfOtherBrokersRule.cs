@@ -48,7 +48,7 @@ namespace Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation
 
                 // Guest, Unknown and Isolated accounts pass this rule; other rules handle those
                 // statuses.
-                if (parentAccountPlantStatus.In(Demo, Full) && strategyPLantStatus == Isolated)
+                if (parentAccountPlantStatus.In(Demo, PlantStatuses.PlantStatus.Full) && strategyPLantStatus == Isolated)
                     return RuleResult.Error;
 
                 return RuleResult.Valid;
