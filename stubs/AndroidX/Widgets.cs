@@ -1,4 +1,4 @@
-// Stand-in for AndroidX (ConstraintLayout, AppCompat, RecyclerView, ViewPager2): layouts of the in-memory
+// Stand-in for AndroidX (ConstraintLayout, AppCompat widgets, ViewPager2): layouts of the in-memory
 // view tree. Constraints are not solved: children get the parent's bounds.
 using System;
 using Android.Content;
@@ -10,7 +10,7 @@ using Android.Widget;
 namespace AndroidX.ConstraintLayout.Widget
 {
 	[Register("androidx/constraintlayout/widget/ConstraintLayout", DoNotGenerateAcw = true)]
-	public class ConstraintLayout : ViewGroup
+	public partial class ConstraintLayout : ViewGroup
 	{
 		public ConstraintLayout(Context context) : base(context) { }
 		public ConstraintLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -21,6 +21,42 @@ namespace AndroidX.ConstraintLayout.Widget
 
 namespace AndroidX.AppCompat.Widget
 {
+	[Register("androidx/appcompat/widget/AppCompatButton", DoNotGenerateAcw = true)]
+	public class AppCompatButton : Button
+	{
+		public AppCompatButton(Context context) : base(context) { }
+		public AppCompatButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
+	[Register("androidx/appcompat/widget/AppCompatTextView", DoNotGenerateAcw = true)]
+	public class AppCompatTextView : TextView
+	{
+		public AppCompatTextView(Context context) : base(context) { }
+		public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
+	[Register("androidx/appcompat/widget/AppCompatEditText", DoNotGenerateAcw = true)]
+	public class AppCompatEditText : EditText
+	{
+		public AppCompatEditText(Context context) : base(context) { }
+		public AppCompatEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatEditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatEditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
+	[Register("androidx/appcompat/widget/AppCompatImageButton", DoNotGenerateAcw = true)]
+	public class AppCompatImageButton : ImageButton
+	{
+		public AppCompatImageButton(Context context) : base(context, null) { }
+		public AppCompatImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public AppCompatImageButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		protected AppCompatImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+
 	[Register("androidx/appcompat/widget/AppCompatImageView", DoNotGenerateAcw = true)]
 	public class AppCompatImageView : ImageView
 	{
@@ -32,31 +68,10 @@ namespace AndroidX.AppCompat.Widget
 
 }
 
-namespace AndroidX.RecyclerView.Widget
-{
-	[Register("androidx/recyclerview/widget/RecyclerView", DoNotGenerateAcw = true)]
-	public class RecyclerView : ViewGroup
-	{
-		public const int ScrollStateIdle = 0;
-		int mTouchSlop = 8;
-
-		public RecyclerView(Context context) : base(context) { }
-		public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-		public RecyclerView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-		protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-		/// <summary>Scrolls settle at once here, so the list is idle between calls.</summary>
-		public int ScrollState { get; private set; }
-		public void StopScroll() => ScrollState = ScrollStateIdle;
-		int position;
-		public virtual void ScrollToPosition(int position) { this.position = position; ScrollState = ScrollStateIdle; }
-	}
-}
-
 namespace AndroidX.ViewPager2.Widget
 {
 	[Register("androidx/viewpager2/widget/ViewPager2", DoNotGenerateAcw = true)]
-	public sealed class ViewPager2 : ViewGroup
+	public sealed partial class ViewPager2 : ViewGroup
 	{
 		readonly RecyclerView.Widget.RecyclerView mRecyclerView;
 		public ViewPager2(Context context) : this(context, null) { }
@@ -73,6 +88,8 @@ namespace AndroidX.Core.Content
 	public static class ContextCompat
 	{
 		public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => context.GetDrawable(id);
+		/// <summary>The host grants no runtime permission.</summary>
+		public static int CheckSelfPermission(Context context, string permission) => (int)Android.Content.PM.Permission.Denied;
 	}
 }
 
@@ -82,12 +99,4 @@ namespace AndroidX.Lifecycle
 	public abstract class Lifecycle : Java.Lang.Object { }
 }
 
-namespace AndroidX.Fragment.App
-{
-	public class Fragment : Java.Lang.Object { }
 
-	public class DialogFragment : Fragment
-	{
-		public Android.App.Dialog Dialog { get; protected set; }
-	}
-}
