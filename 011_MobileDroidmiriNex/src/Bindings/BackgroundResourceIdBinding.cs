@@ -1,6 +1,5 @@
 using Android.Runtime;
 using Android.Views;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

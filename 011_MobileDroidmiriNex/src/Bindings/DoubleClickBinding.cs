@@ -6,7 +6,6 @@ using Core.Binding.Core;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.AutoScale;
 using Mobile.Droid.miriNex.Views.Controls;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

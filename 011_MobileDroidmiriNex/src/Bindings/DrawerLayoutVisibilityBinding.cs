@@ -2,7 +2,6 @@ using Android.Runtime;
 using Android.Views;
 using AndroidX.Core.View;
 using AndroidX.DrawerLayout.Widget;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

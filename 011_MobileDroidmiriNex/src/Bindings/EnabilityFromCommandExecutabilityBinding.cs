@@ -4,7 +4,6 @@ using Core.Binding.Core;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.TestTools.Performance;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

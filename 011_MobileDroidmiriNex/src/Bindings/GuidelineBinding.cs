@@ -1,7 +1,6 @@
 using Android.Runtime;
 using AndroidX.ConstraintLayout.Widget;
 using Core.Framework.Extension.Extensions;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

@@ -6,7 +6,6 @@ using Android.Widget;
 using Mobile.ViewModels.Controls.Hyperlink;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.Droid.miriNex.Views.ProfileManagement;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

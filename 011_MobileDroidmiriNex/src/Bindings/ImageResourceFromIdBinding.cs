@@ -1,5 +1,4 @@
 using Android.Widget;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

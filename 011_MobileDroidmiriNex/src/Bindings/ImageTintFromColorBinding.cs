@@ -2,7 +2,6 @@ using Android.Content.Res;
 using Android.Graphics;
 using Android.Widget;
 using AndroidX.Core.Widget;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

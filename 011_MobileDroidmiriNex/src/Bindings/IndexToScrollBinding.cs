@@ -8,7 +8,6 @@ using Core.Framework.Extension.Instrumentation;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Common.Domain.Application;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

@@ -6,8 +6,6 @@ using Com.Airbnb.Lottie;
 using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Extensions;
 using Common.Domain.Application.Themes;
-using MvvmCross.Platforms.Android.Binding.Target;
-using MvvmCross.Platforms.Android.Core;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

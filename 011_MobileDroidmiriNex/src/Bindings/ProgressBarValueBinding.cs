@@ -1,6 +1,5 @@
 using Android.Runtime;
 using Android.Widget;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

@@ -2,7 +2,6 @@ using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Views.Chart.Trades.Protection;
 using Common.Domain.Application;
 using Mobile.ViewModels.Chart.Trades;
-using MvvmCross.Platforms.Android.Binding.Target;
 using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Cancellation;
 

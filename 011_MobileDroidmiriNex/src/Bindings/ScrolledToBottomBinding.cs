@@ -1,7 +1,6 @@
 using Core.Binding.Core;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

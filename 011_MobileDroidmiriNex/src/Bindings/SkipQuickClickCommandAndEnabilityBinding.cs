@@ -6,7 +6,6 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
 using Mobile.ViewModels.Commands.SkipQuickClickCommand;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

@@ -4,7 +4,6 @@ using Android.Runtime;
 using Android.Widget;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

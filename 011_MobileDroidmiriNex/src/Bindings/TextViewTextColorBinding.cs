@@ -1,7 +1,6 @@
 using Android.Graphics;
 using Android.Runtime;
 using Android.Widget;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

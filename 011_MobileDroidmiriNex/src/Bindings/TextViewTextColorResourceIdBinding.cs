@@ -1,6 +1,5 @@
 using Android.Runtime;
 using Android.Widget;
-using MvvmCross.Platforms.Android.Binding.Target;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Bindings

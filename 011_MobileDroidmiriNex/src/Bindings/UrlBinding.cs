@@ -1,7 +1,6 @@
 using Android.Runtime;
 using Android.Webkit;
 using Core.Framework.Extension.Application.Instrumentation.Log;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {

@@ -1,7 +1,6 @@
 using Core.Binding.Bindings;
 using Mobile.ViewModels.Base.MvcAbstractions;
 using Mobile.ViewModels.Chart;
-using MvvmCross.Platforms.Android.Binding.Target;
 
 namespace Mobile.Droid.miriNex.Bindings
 {
