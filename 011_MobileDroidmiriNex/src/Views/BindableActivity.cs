@@ -10,7 +10,6 @@ using Common.Domain.MemoryProfiling;
 using Mobile.Droid.CoreExtensions;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.CoreBinding.Views;
-using Mobile.Droid.Infrastructure.Extensions;
 using Mobile.Infrastructure;
 using Mobile.Infrastructure.Bootstrapper;
 

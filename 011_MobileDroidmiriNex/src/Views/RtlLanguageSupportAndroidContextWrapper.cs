@@ -9,6 +9,8 @@ using ContextWrapper = Android.Content.ContextWrapper;
 
 namespace Mobile.Droid.miriNex.Views
 {
+    using Configuration = Android.Content.Res.Configuration;
+
     public class RtlLanguageSupportAndroidContextWrapper : ContextWrapper
     {
         private RtlLanguageSupportAndroidContextWrapper(Context context) : base(context) { }
