@@ -8,6 +8,7 @@ using AndroidX.Fragment.App;
 using Mobile.Droid.Infrastructure.Navigation;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Navigation;
+using Mobile.Droid.ViewModels.Main;
 using Mobile.Droid.ViewModels.Main.Progress;
 using Mobile.Droid.ViewModels.Navigation.BackStack;
 using Mobile.ViewModels.Services.Navigation;
@@ -53,7 +54,7 @@ namespace App.Tests.Start
         }
 
         [Fact]
-        public void Fragments_follow_the_back_stack_once_transactions_are_allowed_and_progress_runs_until_a_page_is_shown()
+        public void Fragments_follow_the_back_stack_once_transactions_are_allowed_progress_runs_until_a_page_is_shown_and_the_menu_button_shows_on_the_first_page()
         {
             var context = new Application();
             context.StartActivity(new Intent(context, typeof(HostActivity)));
@@ -64,6 +65,9 @@ namespace App.Tests.Start
             var backStack = new UIThreadBackStack();
             var activator = new Activator();
             var availability = new FragmentTransactionAvailabilityService();
+            var drawer = new DrawerViewModel(backStack);
+            var drawerChanges = 0;
+            drawer.PropertyChanged += (_, e) => drawerChanges += e.PropertyName == nameof(drawer.ShowMainMenu) ? 1 : 0;
             using var sync = new BackStackSynchronizationService(backStack, activator, new FragmentManagerAdapter(fragments, navigationEvents), availability);
 
             var first = new Item("1");
@@ -82,6 +86,7 @@ namespace App.Tests.Start
             fragments.ExecutePendingTransactions();
             Assert.Same(activator.Created["2"], fragments.FindFragmentById(Resource.Id.fragment_holder));
             Assert.True(firstPage.IsHidden);
+            Assert.False(drawer.ShowMainMenu);
 
             firstPage.BackStackItem = first;
             backStack.Update(new[] { first });
@@ -89,6 +94,8 @@ namespace App.Tests.Start
             Assert.Equal(new Fragment[] { firstPage }, fragments.Fragments);
             Assert.False(firstPage.IsHidden);
             Assert.Equal(2, firstPage.Initialized);
+            Assert.True(drawer.ShowMainMenu);
+            Assert.Equal(3, drawerChanges);
         }
     }
 }
