@@ -5,6 +5,7 @@ using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.miriNex.Infrastructure.App.Startup.Root;
 using Mobile.Droid.miriNex.Infrastructure.Persistence;
 using Mobile.Infrastructure.Application.Startup.Root;
+using Mobile.Infrastructure.Instrumentation;
 using Mobile.ViewModels.Services.DeviceOrientation;
 
 namespace Mobile.Droid.miriNex.Infrastructure
@@ -24,6 +25,8 @@ namespace Mobile.Droid.miriNex.Infrastructure
 
 			StartupPerformanceService.Instance.Start();
 			var rootContainer = new DroidRootContainerFactory(this).Create();
+			// Crashes from here on are reported by the app's exception handler.
+			rootContainer.Resolve<IMobileExceptionHandler>().Initialize();
 			rootContainer.Resolve<IRootBootstrapper>().Start();
 		}
 
