@@ -111,11 +111,20 @@ namespace AndroidX.Core.Widget
 		public static Android.Content.Res.ColorStateList GetImageTintList(ImageView view) => view.ImageTintList;
 	}
 
-	/// <summary>The glow at a scrolled list's edge: it keeps its colour; nothing is drawn.</summary>
-	public static class EdgeEffectCompat
+	/// <summary>The glow at a scrolled view's edge: it keeps its pull distance and size; nothing is drawn (Draw asks for no more frames).</summary>
+	public class EdgeEffectCompat : Java.Lang.Object
 	{
-		public static float OnPullDistance(Android.Widget.EdgeEffect edgeEffect, float deltaDistance, float displacement) => deltaDistance;
-		public static float GetDistance(Android.Widget.EdgeEffect edgeEffect) => 0;
+		public EdgeEffectCompat(Context context) { }
+		public float Distance { get; private set; }
+		public int Width { get; private set; }
+		public int Height { get; private set; }
+		public bool IsFinished => Distance == 0;
+		public void SetSize(int width, int height) { Width = width; Height = height; }
+		public bool OnPull(float deltaDistance) { Distance = Math.Clamp(Distance + deltaDistance, 0, 1); return true; }
+		public bool OnPull(float deltaDistance, float displacement) => OnPull(deltaDistance);
+		public bool OnRelease() { Distance = 0; return true; }
+		public bool OnAbsorb(int velocity) { Distance = 0; return true; }
+		public bool Draw(Android.Graphics.Canvas canvas) => false;
 	}
 }
 

@@ -33,6 +33,7 @@ namespace AndroidX.Core.App
 			public Builder SetStyle(Style style) { n.Style = style; return this; }
 			public Builder SetCustomContentView(RemoteViews contentView) { n.ContentView = contentView; return this; }
 			public Builder SetCustomBigContentView(RemoteViews contentView) { n.BigContentView = contentView; return this; }
+			public Builder AddAction(int icon, string title, PendingIntent intent) { n.Actions.Add((icon, title, intent)); return this; }
 			public Notification Build() => n;
 		}
 	}

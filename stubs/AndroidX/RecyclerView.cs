@@ -171,6 +171,7 @@ namespace AndroidX.RecyclerView.Widget
 			public int ChildCount => RecyclerView?.ChildCount ?? 0;
 			public virtual void OnLayoutChildren(Recycler recycler, State state) => RecyclerView?.Fill();
 			public virtual void ScrollToPosition(int position) => RecyclerView?.ScrollToPosition(position);
+			public void RemoveAllViews() => RecyclerView?.RemoveAllViews();
 		}
 		public sealed class Recycler : Java.Lang.Object { internal Recycler(RecyclerView owner) { } }
 		public class State : Java.Lang.Object { internal State(int itemCount) { ItemCount = itemCount; } public int ItemCount { get; } }

@@ -57,9 +57,19 @@ namespace Google.Android.Material.Tabs
 		public TabLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		protected TabLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
+		readonly System.Collections.Generic.List<Tab> tabs = new();
+		public int TabCount => tabs.Count;
+		public Tab GetTabAt(int index) => index >= 0 && index < tabs.Count ? tabs[index] : null;
+		public Tab NewTab() => new Tab { View = new TabView(Context) };
+		public void AddTab(Tab tab) { tabs.Add(tab); tab.Position = tabs.Count - 1; }
+		public void RemoveAllTabs() => tabs.Clear();
+
 		public class Tab : Java.Lang.Object
 		{
 			public TabView View { get; internal set; }
+			public int Position { get; internal set; } = -1;
+			public string Text { get; set; }
+			public Tab SetText(string text) { Text = text; return this; }
 		}
 
 		public sealed class TabView : LinearLayout
@@ -68,8 +78,21 @@ namespace Google.Android.Material.Tabs
 		}
 	}
 
+	/// <summary>Keeps a tab layout's tabs in step with a pager: one tab per page, each configured by the strategy.</summary>
 	public sealed class TabLayoutMediator : Java.Lang.Object
 	{
+		readonly TabLayout tabLayout; readonly AndroidX.ViewPager2.Widget.ViewPager2 viewPager; readonly ITabConfigurationStrategy strategy;
+		public TabLayoutMediator(TabLayout tabLayout, AndroidX.ViewPager2.Widget.ViewPager2 viewPager, ITabConfigurationStrategy tabConfigurationStrategy)
+		{ this.tabLayout = tabLayout; this.viewPager = viewPager; strategy = tabConfigurationStrategy; }
+		public bool IsAttached { get; private set; }
+		public void Attach()
+		{
+			if (IsAttached) throw new Java.Lang.IllegalStateException("TabLayoutMediator is already attached");
+			if (viewPager.Adapter == null) throw new Java.Lang.IllegalStateException("TabLayoutMediator attached before ViewPager2 has an adapter");
+			IsAttached = true;
+			tabLayout.RemoveAllTabs();
+			for (int i = 0; i < viewPager.Adapter.ItemCount; i++) { var tab = tabLayout.NewTab(); strategy.OnConfigureTab(tab, i); tabLayout.AddTab(tab); }
+		}
 		public interface ITabConfigurationStrategy : IJavaObject { void OnConfigureTab(TabLayout.Tab tab, int position); }
 	}
 }

@@ -25,6 +25,7 @@ namespace Android.Gms.Extensions
 	{
 		public static TaskAwaiter<Java.Lang.Object> GetAwaiter(this Android.Gms.Tasks.Task task) => task.Source.Task.GetAwaiter();
 		public static async System.Threading.Tasks.Task<TResult> AsAsync<TResult>(this Android.Gms.Tasks.Task task) where TResult : class => await task.Source.Task as TResult;
+		public static System.Threading.Tasks.Task AsAsync(this Android.Gms.Tasks.Task task) => task.Source.Task;
 	}
 }
 

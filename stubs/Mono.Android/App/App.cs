@@ -229,6 +229,7 @@ namespace Android.App
 		public Java.Lang.Object Style { get; set; }
 		public Android.Widget.RemoteViews ContentView { get; set; }
 		public Android.Widget.RemoteViews BigContentView { get; set; }
+		public System.Collections.Generic.IList<(int icon, string title, PendingIntent intent)> Actions { get; } = new System.Collections.Generic.List<(int, string, PendingIntent)>();
 	}
 
 	public enum AlarmType { RtcWakeup = 0, Rtc = 1, ElapsedRealtimeWakeup = 2, ElapsedRealtime = 3 }

@@ -27,6 +27,8 @@ namespace Android.Content
 		public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
 		public Drawable GetDrawable(int id) => Resources.GetDrawable(id, null);
 		public virtual Resources.Theme Theme { get; } = new Resources.Theme();
+		/// <summary>The host grants no runtime permission.</summary>
+		public Android.Content.PM.Permission CheckSelfPermission(string permission) => Android.Content.PM.Permission.Denied;
 		public TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new TypedArray(set, attrs, Resources);
 		/// <summary>A context whose resources have the given configuration.</summary>
 		public virtual Context CreateConfigurationContext(Configuration overrideConfiguration) => new ConfiguredContext(this, overrideConfiguration);
@@ -73,6 +75,13 @@ namespace Android.Content
 	{
 		/// <summary>The MIME type of content this resolver holds: it holds no content, so none.</summary>
 		public string GetType(Android.Net.Uri url) => null;
+		/// <summary>Rows of a content provider: no provider is installed here, so null, as Android answers for an unknown authority.</summary>
+		public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => null;
+		/// <summary>A file: URI opens the file; content: URIs have no provider here.</summary>
+		public System.IO.Stream OpenInputStream(Android.Net.Uri uri) =>
+			uri?.Scheme == "file" ? System.IO.File.OpenRead(uri.Path) : throw new Java.IO.FileNotFoundException($"No content provider: {uri}");
+		public System.IO.Stream OpenOutputStream(Android.Net.Uri uri) =>
+			uri?.Scheme == "file" ? System.IO.File.Create(uri.Path) : throw new Java.IO.FileNotFoundException($"No content provider: {uri}");
 		internal readonly System.Collections.Generic.Dictionary<string, string> SecureSettings = new() { ["android_id"] = Guid.NewGuid().ToString("N").Substring(0, 16) };
 	}
 }

@@ -55,7 +55,7 @@ namespace Android.Content
 	{
 		NoHistory = 1073741824, SingleTop = 536870912, NewTask = 268435456, MultipleTask = 134217728, ClearTop = 67108864,
 		ForwardResult = 33554432, PreviousIsTop = 16777216, ExcludeFromRecents = 8388608, BroughtToFront = 4194304,
-		ResetTaskIfNeeded = 2097152, LaunchedFromHistory = 1048576, ClearWhenTaskReset = 524288, NewDocument = 524288,
+		ResetTaskIfNeeded = 2097152, LaunchAdjacent = 4096, LaunchedFromHistory = 1048576, ClearWhenTaskReset = 524288, NewDocument = 524288,
 		NoUserAction = 262144, ReorderToFront = 131072, NoAnimation = 65536, ClearTask = 32768, TaskOnHome = 16384,
 		GrantReadUriPermission = 1, GrantWriteUriPermission = 2
 	}

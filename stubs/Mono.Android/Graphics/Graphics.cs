@@ -156,7 +156,7 @@ namespace Android.Graphics
 		{
 			Mode() { }
 			public static Mode Clear { get; } = new(); public static Mode Src { get; } = new(); public static Mode Dst { get; } = new();
-			public static Mode SrcOver { get; } = new(); public static Mode DstOver { get; } = new(); public static Mode SrcIn { get; } = new();
+			public static Mode SrcOver { get; } = new(); public static Mode SrcAtop { get; } = new(); public static Mode DstOver { get; } = new(); public static Mode SrcIn { get; } = new();
 			public static Mode DstIn { get; } = new(); public static Mode Multiply { get; } = new();
 		}
 	}

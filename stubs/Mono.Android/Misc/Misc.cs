@@ -96,6 +96,7 @@ namespace Java.IO
 		public bool Delete() { if (System.IO.File.Exists(Path)) { System.IO.File.Delete(Path); return true; } return false; }
 	}
 	public class IOException : Java.Lang.Exception { public IOException(string message) : base(message) { } }
+	public class FileNotFoundException : IOException { public FileNotFoundException(string message) : base(message) { } }
 }
 
 namespace Android
@@ -194,6 +195,21 @@ namespace Android.Webkit
 			var name = path.Substring(path.LastIndexOf('/') + 1);
 			int dot = name.LastIndexOf('.');
 			return dot >= 0 && System.Text.RegularExpressions.Regex.IsMatch(name, @"^[a-zA-Z_0-9\.\-\(\)%]+$") ? name.Substring(dot + 1) : "";
+		}
+	}
+}
+
+namespace Android.Provider
+{
+	public static class MediaStore
+	{
+		public interface IMediaColumns { }
+		public static class Downloads { public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse("content://media/external/downloads"); }
+		public static class MediaColumns
+		{
+			public const string DisplayName = "_display_name";
+			public const string Size = "_size";
+			public const string MimeType = "mime_type";
 		}
 	}
 }

@@ -57,6 +57,7 @@ namespace Android.Text
 	{
 		string text;
 		readonly List<(Java.Lang.Object what, int start, int end, SpanTypes flags)> spans = new();
+		public SpannableStringBuilder() : this("") { }
 		public SpannableStringBuilder(string text) { this.text = text ?? ""; }
 		public int Length() => text.Length;
 		public override string ToString() => text;
@@ -88,11 +89,13 @@ namespace Android.Text
 	public class SpannableString : SpannableStringBuilder
 	{
 		public SpannableString(ICharSequence text) : base(text?.ToString()) { }
+		public SpannableString(string text) : base(text) { }
 	}
 
 	/// <summary>Lays text out in lines split at line breaks, each glyph half the text size wide (nothing is drawn).</summary>
 	public class Layout : Java.Lang.Object
 	{
+		public sealed class Alignment : Java.Lang.Object { Alignment() { } public static Alignment AlignNormal { get; } = new(); public static Alignment AlignCenter { get; } = new(); public static Alignment AlignOpposite { get; } = new(); }
 		readonly string[] lines; readonly float lineHeight, glyphWidth;
 		internal Layout(string text, float textSize) { lines = (text ?? "").Split('\n'); lineHeight = textSize * 1.2f; glyphWidth = textSize / 2; }
 		public int GetLineForVertical(int vertical) => System.Math.Clamp((int)(vertical / lineHeight), 0, lines.Length - 1);

@@ -88,6 +88,7 @@ namespace Android.Views
 		public View(Context context) { Context = context; }
 		public View(Context context, IAttributeSet attrs) : this(context) { }
 		public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) { }
+		public View(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : this(context) { }
 		protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		public Context Context { get; }

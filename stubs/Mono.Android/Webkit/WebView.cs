@@ -18,7 +18,12 @@ namespace Android.Webkit
 	{
 		/// <summary>Asks the app for files for a page's file input; unhandled (false) the page gets none.</summary>
 		public virtual bool OnShowFileChooser(WebView webView, IValueCallback filePathCallback, FileChooserParams fileChooserParams) => false;
-		public abstract class FileChooserParams : Java.Lang.Object { public abstract string[] GetAcceptTypes(); }
+		public abstract class FileChooserParams : Java.Lang.Object
+		{
+			public abstract string[] GetAcceptTypes();
+			/// <summary>The files a chooser activity returned: its data URI when it answered OK.</summary>
+			public static Android.Net.Uri[] ParseResult(int resultCode, Android.Content.Intent data) => resultCode == (int)Android.App.Result.Ok && data?.Data != null ? new[] { data.Data } : null;
+		}
 	}
 
 	public class WebSettings : Java.Lang.Object

@@ -11,6 +11,17 @@ using Android.Views;
 
 namespace Android.Database
 {
+	/// <summary>Rows returned by a content query.</summary>
+	public interface ICursor : IJavaObject
+	{
+		int Count { get; }
+		int GetColumnIndex(string columnName);
+		bool MoveToFirst();
+		bool MoveToNext();
+		string GetString(int columnIndex);
+		void Close();
+	}
+
 	public abstract class DataSetObserver : Java.Lang.Object
 	{
 		public virtual void OnChanged() { }

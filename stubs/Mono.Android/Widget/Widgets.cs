@@ -87,6 +87,8 @@ namespace Android.Widget
 		public InputTypes InputType { get; set; }
 		public Color CurrentTextColor { get; private set; }
 		public void SetTextColor(Color color) => CurrentTextColor = color;
+		public void SetTextColor(Android.Content.Res.ColorStateList colors) => CurrentTextColor = new Color(colors?.DefaultColor ?? 0);
+		public void SetText(string text, BufferType type) => SetText(new Java.Lang.String(text ?? ""), type);
 		public int TextAppearance { get; private set; }
 		public void SetTextAppearance(int resId) => TextAppearance = resId;
 		public void SetTextAppearance(Context context, int resId) => TextAppearance = resId;
@@ -174,6 +176,7 @@ namespace Android.Widget
 		public AutoCompleteTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 		protected AutoCompleteTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public int Threshold { get; set; } = 2;
+		public IListAdapter Adapter { get; set; }
 	}
 
 	[Register("android/widget/Space", DoNotGenerateAcw = true)]
@@ -217,6 +220,7 @@ namespace Android.Widget
 		public ColorFilter ColorFilter { get; private set; }
 		public void SetColorFilter(Color color, PorterDuff.Mode mode) => ColorFilter = new PorterDuffColorFilter(color, mode);
 		public void SetColorFilter(ColorFilter cf) => ColorFilter = cf;
+		public void SetColorFilter(Color color) => ColorFilter = new PorterDuffColorFilter(color, PorterDuff.Mode.SrcAtop);
 		public Android.Content.Res.ColorStateList ImageTintList { get; set; }
 	}
 
@@ -295,7 +299,10 @@ namespace Android.Widget
 	public class ProgressBar : View
 	{
 		int progress;
+		public ProgressBar(Context context) : base(context) { }
 		public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public ProgressBar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		public ProgressBar(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs) { }
 		protected ProgressBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public int Max { get; set; } = 100;
 		public int Progress

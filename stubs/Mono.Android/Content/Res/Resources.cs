@@ -194,11 +194,12 @@ namespace Android.Content.Res
 		public bool GetBoolean(int index, bool defValue) => Raw(index) is { } v && bool.TryParse(v, out var b) ? b : defValue;
 		public int GetInteger(int index, int defValue) => GetInt(index, defValue);
 		public string GetString(int index) => Raw(index);
-		public Java.Lang.ICharSequence GetText(int index) => Raw(index) is { } v ? new Java.Lang.String(v) : null;
+		public string GetText(int index) => Raw(index);
+		public Java.Lang.ICharSequence GetTextFormatted(int index) => Raw(index) is { } v ? new Java.Lang.String(v) : null;
 		/// <summary>The id of a "@type/name" value; 0 when the attribute is absent or not a reference.</summary>
 		public int GetResourceId(int index, int defValue) => Raw(index) is { } v && v.StartsWith("@") ? res.Identifier(v) : defValue;
 		/// <summary>A "#rrggbb" or "#aarrggbb" value.</summary>
-		public int GetColor(int index, int defValue) => Raw(index) is { } v && v.StartsWith("#") ? Color.ParseColor(v) : defValue;
+		public Color GetColor(int index, int defValue) => Raw(index) is { } v && v.StartsWith("#") ? Color.ParseColor(v) : new Color(defValue);
 		public void Recycle() { }
 	}
 }
