@@ -24,6 +24,7 @@ namespace Android.Content.Res
 		Dictionary<int, (string type, string name)> byId;
 		Dictionary<(string, string), int> byName;
 		readonly Dictionary<(string, string), int> android = new();
+		static readonly HashSet<Assembly> scanned = new();
 		Dictionary<(string, string), string> values;
 		int nextDynamicId = 0x7f0f0000;
 
@@ -33,11 +34,16 @@ namespace Android.Content.Res
 		/// <summary>A string of the app's Resources/values; the font resources have no values, so their entry name stands.</summary>
 		public string GetString(int id) { try { return Value("string", id); } catch (NotFoundException) { return GetResourceEntryName(id); } }
 
-		void Load()
+		/// <summary>Reads the R classes of the assemblies loaded so far; assemblies loaded later are read on a later call.</summary>
+		void Load() { lock (scanned) LoadNew(); }
+		void LoadNew()
 		{
-			if (byId != null) return;
-			byId = new(); byName = new();
-			foreach (var r in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(SafeTypes).Where(t => t.Name == "Resource" && t.IsClass && !t.IsNested && t.GetNestedType("Layout") != null))
+			var assemblies = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).ToList();
+			if (byId != null && assemblies.Count == scanned.Count) return;
+			bool first = byId == null;
+			byId ??= new(); byName ??= new();
+			var fresh = assemblies.Where(a => scanned.Add(a)).ToList();
+			foreach (var r in fresh.SelectMany(SafeTypes).Where(t => t.Name == "Resource" && t.IsClass && !t.IsNested && t.GetNestedType("Layout") != null))
 				foreach (var kind in r.GetNestedTypes())
 					foreach (var f in kind.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
 					{
@@ -45,6 +51,7 @@ namespace Android.Content.Res
 						var id = (int)f.GetValue(null);
 						byId.TryAdd(id, (type, f.Name)); byName.TryAdd((type, f.Name), id);
 					}
+			if (!first) return;
 			// The framework's own ids (android.R), by their names in lower case as aapt writes them.
 			foreach (var kind in typeof(Android.Resource).GetNestedTypes())
 				foreach (var f in kind.GetFields(BindingFlags.Public | BindingFlags.Static))
