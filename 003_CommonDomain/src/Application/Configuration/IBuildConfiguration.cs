@@ -183,5 +183,27 @@ namespace Common.Domain.Application.Configuration
 		AccountCreationBrowserBehavior LiveAccountCreationBrowserBehavior { get; }
 
 		AccountCreationBrowserBehavior DemoAccountCreationBrowserBehavior { get; }
+
+		bool IsAutomateEnabled { get; }
+
+		string AutomateBaseUrl { get; }
+
+		string AutomateSearchUrl { get; }
+
+		bool IsCryptoInWatchlistDisabled { get; }
+
+		bool ChatEnabled { get; }
+
+		bool ShowLeverageRequest { get; }
+
+		bool IsAmplitudeAnalyticsEnabled { get; }
+
+		string AmplitudeApiKey { get; }
+
+		int InviteRequestsTimeout { get; }
+
+		string PrivacyPolicyLink { get; }
+
+		bool IsContactDeveloperFeatureEnabled { get; }
 	}
 }

@@ -1,15 +1,6 @@
 namespace Core.Framework.Extension.Application.Configuration
 {
 	/// <summary>
-	/// The install attribution service a build reports to.
-	/// </summary>
-	public enum AttributionSystem
-	{
-		AppsFlyer,
-		Branch,
-	}
-
-	/// <summary>
 	/// The cross-broker family a build belongs to.
 	/// </summary>
 	public enum CrossBrokerType
