@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq.Expressions;
+using Core.Mapper.Converters;
 
 namespace Core.Mapper.Configuration
 {
@@ -25,6 +27,17 @@ namespace Core.Mapper.Configuration
         /// <summary>Maps a plain value stored as is.</summary>
         protected void Map<TValue>(string name, Func<T, TValue> get, Action<T, TValue> set) =>
             Add(name, Core.Mapper.MemberMapKind.Value, get, set);
+
+        /// <summary>Maps a plain value stored under <paramref name="name"/>, or under the member's own name.</summary>
+        protected MemberMapBuilder Map<TValue>(Expression<Func<T, TValue>> get, Action<T, TValue> set, string name = null) =>
+            new MemberMapBuilder(Add(name ?? MemberName(get), Core.Mapper.MemberMapKind.Value, get.Compile(), set));
+
+        /// <summary>Maps a collection stored under the member's own name.</summary>
+        protected CollectionMapBuilder MapAsCollection<TValue>(Expression<Func<T, TValue>> get, Action<T, TValue> set) where TValue : class =>
+            MapAsCollection(MemberName(get), get.Compile(), set);
+
+        private static string MemberName<TValue>(Expression<Func<T, TValue>> get) =>
+            get.Body is MemberExpression member ? member.Member.Name : throw new ArgumentException($"{get} does not name a member");
 
         /// <summary>Maps an enum stored as its integer value.</summary>
         protected void MapIntEnum<TEnum>(string name, Func<T, TEnum> get, Action<T, TEnum> set) where TEnum : struct, Enum =>
@@ -52,6 +65,24 @@ namespace Core.Mapper.Configuration
             var member = new Core.Mapper.MemberMap(name, kind, typeof(TValue), o => get((T)o), (o, v) => set((T)o, (TValue)v));
             _members.Add(member);
             return member;
+        }
+    }
+
+    /// <summary>Configures a mapped value, for example the converter to the form it is stored in.</summary>
+    public sealed class MemberMapBuilder
+    {
+        private readonly Core.Mapper.MemberMap _member;
+
+        public MemberMapBuilder(Core.Mapper.MemberMap member) => _member = member;
+
+        public MemberMapBuilder UseTypeConverter<TConverter>() where TConverter : ITypeConverter, new()
+        {
+            var converter = new TConverter();
+            var (get, set) = (_member.Get, _member.Set);
+            _member.Get = o => converter.ToTarget(get(o));
+            _member.Set = (o, v) => set(o, converter.ToSource(v));
+            _member.ValueType = converter.TargetType;
+            return this;
         }
     }
 

@@ -30,9 +30,9 @@ namespace Core.Mapper
 
         public string Name { get; }
         public MemberMapKind Kind { get; }
-        public Type ValueType { get; }
-        public Func<object, object> Get { get; }
-        public Action<object, object> Set { get; }
+        public Type ValueType { get; internal set; }
+        public Func<object, object> Get { get; internal set; }
+        public Action<object, object> Set { get; internal set; }
 
         /// <summary>For a collection of several classes: the stored field that names each item's class.</summary>
         public string DiscriminatorField { get; set; }
