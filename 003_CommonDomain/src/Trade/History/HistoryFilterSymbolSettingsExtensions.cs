@@ -6,12 +6,12 @@ namespace Common.Domain.Trade.History
     public static class HistoryFilterSymbolSettingsExtensions
     {
         /// <summary>
-        /// CurrentWeek with default sorting, descending, counts as the default filter.
+        /// CurrentWeek sorted by closing time (the default sorting), descending, counts as the default filter.
         /// </summary>
         public static bool IsDefault(this IHistoryFilterSymbolSettings settings)
         {
             return settings.Period        == HistoryFilterPeriod.CurrentWeek
-                   && settings.SortBy        == HistoryFilterSortingBy.Default
+                   && settings.SortBy        == HistoryFilterSortByOptions.ClosingTime
                    && settings.SortingType  == HistoryFilterSortingType.Descending;
         }
 
