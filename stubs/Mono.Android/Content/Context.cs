@@ -26,6 +26,16 @@ namespace Android.Content
 		public virtual Context ApplicationContext => this;
 		public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
 		public Drawable GetDrawable(int id) => Resources.GetDrawable(id, null);
+		public virtual Resources.Theme Theme { get; } = new Resources.Theme();
+		public TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new TypedArray(set, attrs, Resources);
+		/// <summary>A context whose resources have the given configuration.</summary>
+		public virtual Context CreateConfigurationContext(Configuration overrideConfiguration) => new ConfiguredContext(this, overrideConfiguration);
+		sealed class ConfiguredContext : ContextWrapper
+		{
+			readonly Resources resources;
+			public ConfiguredContext(Context @base, Configuration configuration) : base(@base) { resources = new Resources(@base.Resources, configuration); }
+			public override Resources Resources => resources;
+		}
 		public virtual Java.Lang.Object GetSystemService(string name) => name switch
 		{
 			LayoutInflaterService => Android.Views.LayoutInflater.From(this),
@@ -61,6 +71,8 @@ namespace Android.Content
 	/// <summary>The device's content store; here only the secure settings, with an Android id made once per resolver.</summary>
 	public class ContentResolver : Java.Lang.Object
 	{
+		/// <summary>The MIME type of content this resolver holds: it holds no content, so none.</summary>
+		public string GetType(Android.Net.Uri url) => null;
 		internal readonly System.Collections.Generic.Dictionary<string, string> SecureSettings = new() { ["android_id"] = Guid.NewGuid().ToString("N").Substring(0, 16) };
 	}
 }

@@ -4,11 +4,25 @@ using Android.OS;
 namespace Android.Views.InputMethods
 {
 	public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+	public enum ShowFlags { None = 0, Implicit = 1, Forced = 2 }
 
 	/// <summary>There is no soft keyboard here: hiding it only says whether the window was there.</summary>
 	public class InputMethodManager : Java.Lang.Object
 	{
 		public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags) => windowToken != null;
+		public bool ShowSoftInput(Android.Views.View view, ShowFlags flags) => view?.IsFocused == true && view.IsAttachedToWindow;
+	}
+}
+
+namespace Android.OS
+{
+	public sealed class LocaleList : Java.Lang.Object
+	{
+		readonly Java.Util.Locale[] locales;
+		public LocaleList(params Java.Util.Locale[] list) { locales = list ?? new Java.Util.Locale[0]; }
+		public static LocaleList Default { get; set; } = new LocaleList(Java.Util.Locale.Default);
+		public int Size() => locales.Length;
+		public Java.Util.Locale Get(int index) => locales[index];
 	}
 }
 
@@ -100,6 +114,19 @@ namespace Android
 
 namespace Java.Util
 {
+	/// <summary>A language (and country), as a .NET culture name.</summary>
+	public sealed class Locale : Java.Lang.Object
+	{
+		public Locale(string language) : this(language, "") { }
+		public Locale(string language, string country) { Language = (language ?? "").ToLowerInvariant(); Country = (country ?? "").ToUpperInvariant(); }
+		public string Language { get; }
+		public string Country { get; }
+		public static Locale Default { get; set; } = new Locale(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, "");
+		internal bool IsRightToLeft { get { try { return new System.Globalization.CultureInfo(Language).TextInfo.IsRightToLeft; } catch (System.Globalization.CultureNotFoundException) { return false; } } }
+		public override string ToString() => Country.Length == 0 ? Language : Language + "_" + Country;
+		public string ToLanguageTag() => Country.Length == 0 ? Language : Language + "-" + Country;
+	}
+
 	public class ArrayList : Java.Lang.Object
 	{
 		readonly System.Collections.Generic.List<Java.Lang.Object> items = new();
@@ -113,5 +140,46 @@ namespace Org.Apache.Http
 	public class ProtocolVersion : Java.Lang.Object
 	{
 		public ProtocolVersion(string protocol, int major, int minor) { }
+	}
+}
+
+namespace Android.Net
+{
+	/// <summary>Network byte counts per app: this host counts none.</summary>
+	public static class TrafficStats
+	{
+		public const long Unsupported = -1;
+		public static long GetUidRxBytes(int uid) => Unsupported;
+		public static long GetUidTxBytes(int uid) => Unsupported;
+	}
+}
+
+namespace Android.Webkit
+{
+	/// <summary>File extensions and MIME types, from the usual table.</summary>
+	public class MimeTypeMap : Java.Lang.Object
+	{
+		static readonly (string ext, string mime)[] table =
+		{
+			("txt", "text/plain"), ("html", "text/html"), ("htm", "text/html"), ("csv", "text/comma-separated-values"), ("xml", "text/xml"),
+			("json", "application/json"), ("pdf", "application/pdf"), ("zip", "application/zip"), ("doc", "application/msword"),
+			("docx", "application/vnd.openxmlformats-officedocument.wordprocessingml.document"), ("xls", "application/vnd.ms-excel"),
+			("xlsx", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet"), ("jpg", "image/jpeg"), ("jpeg", "image/jpeg"),
+			("png", "image/png"), ("gif", "image/gif"), ("webp", "image/webp"), ("bmp", "image/bmp"), ("heic", "image/heic"), ("svg", "image/svg+xml"),
+			("mp3", "audio/mpeg"), ("wav", "audio/x-wav"), ("mp4", "video/mp4"), ("3gp", "video/3gpp"), ("apk", "application/vnd.android.package-archive")
+		};
+		public static MimeTypeMap Singleton { get; } = new MimeTypeMap();
+		public string GetMimeTypeFromExtension(string extension) => System.Array.Find(table, e => e.ext == extension?.ToLowerInvariant()).mime;
+		public string GetExtensionFromMimeType(string mimeType) => System.Array.Find(table, e => e.mime == mimeType?.ToLowerInvariant()).ext;
+		public bool HasExtension(string extension) => GetMimeTypeFromExtension(extension) != null;
+		/// <summary>The extension of the URL's last path segment (query and fragment cut off), lower case as written; "" when none.</summary>
+		public static string GetFileExtensionFromUrl(string url)
+		{
+			if (string.IsNullOrEmpty(url)) return "";
+			var path = url.Split('#')[0].Split('?')[0];
+			var name = path.Substring(path.LastIndexOf('/') + 1);
+			int dot = name.LastIndexOf('.');
+			return dot >= 0 && System.Text.RegularExpressions.Regex.IsMatch(name, @"^[a-zA-Z_0-9\.\-\(\)%]+$") ? name.Substring(dot + 1) : "";
+		}
 	}
 }

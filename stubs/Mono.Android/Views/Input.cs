@@ -28,6 +28,10 @@ namespace Android.Views
 		internal MotionEvent OffsetCopy(float dx, float dy) => new MotionEvent(Action, x + dx, y + dy, EventTime) { DownTime = DownTime, rawDx = rawDx + dx, rawDy = rawDy + dy };
 	}
 
+	public class KeyEvent : Java.Lang.Object { }
+
+	[Flags] public enum SoftInput { StateUnspecified = 0, AdjustUnspecified = 0, AdjustResize = 16, AdjustPan = 32, AdjustNothing = 48 }
+
 	[Flags]
 	public enum GravityFlags
 	{
@@ -168,7 +172,13 @@ namespace Android.Animation
 
 namespace Android.Webkit
 {
-	public class WebViewClient : Java.Lang.Object { }
+	public class WebViewClient : Java.Lang.Object
+	{
+		public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+		public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => false;
+		public virtual void OnPageStarted(WebView view, string url, Android.Graphics.Bitmap favicon) { }
+		public virtual void OnPageFinished(WebView view, string url) { }
+	}
 }
 
 namespace Android.Transitions
