@@ -81,7 +81,7 @@ namespace Mobile.Droid.miriNex.Bindings
             }
 
             _mobileCommand.CanExecuteChanged -= OnCanExecuteChanged;
-            _mobileCommand.Dispose();
+            ((IDisposable)_mobileCommand).Dispose();
             // Cleared so a later call or Dispose does not dispose the same wrapper twice.
             _mobileCommand = null;
         }

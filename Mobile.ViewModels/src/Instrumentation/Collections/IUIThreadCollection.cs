@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+
+namespace Mobile.ViewModels.Instrumentation.Collections
+{
+    /// <summary>
+    /// A list of view models that is changed on the UI thread only, so the views bound to it
+    /// follow each change as it happens.
+    /// </summary>
+    public interface IUIThreadCollection<T> : IReadOnlyList<T>, INotifyCollectionChanged
+    {
+        void CopyTo(T[] array, int arrayIndex);
+    }
+}
