@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Common.Domain.Application;
+using Common.Domain.Application.Configuration;
 using Core.Binding;
 using Core.Binding.Bindings.Target.Construction;
 using Core.Binding.IoC;
@@ -13,12 +14,15 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Guid;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.Infrastructure.Bootstrapper;
+using Mobile.Droid.Infrastructure.Services.SharedPreferences;
+using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.App.Startup.Main;
 using Mobile.Droid.miriNex.Infrastructure.Threading;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Application.Startup.Root;
 using Mobile.Infrastructure.Bootstrapper;
+using Mobile.Infrastructure.Pushes;
 using Mobile.Infrastructure.Threading;
 using Xunit;
 
@@ -37,17 +41,19 @@ namespace App.Tests.Start
             public void Start(string launchUri) => Start();
         }
 
-        private sealed class MainApplicationInitializerForTest : MainApplicationInitializer
+        private sealed class CultureMonitor : ISaveCurrentCultureToDroidSharedPreferencesMonitor
         {
-            public MainApplicationInitializerForTest(IComponentContext mainContainer) : base(null, mainContainer)
-            {
-            }
+        }
 
-            protected override void InvokeStartupHandler() => Resolve<IApplicationStartupHandler>().Start();
+        private sealed class PushSystemBootstrapper : IPushSystemBootstrapper
+        {
+            public bool IsStarted;
+            public void Start() => IsStarted = true;
         }
 
         // The app's main container, plus what the 011 AssemblyModule (not in the build yet) registers for the
-        // start: the main application initializer; and a recording first navigation.
+        // start (the main application initializer), and recording stand-ins for the services it starts that
+        // have no implementation yet (culture monitor, push system, first navigation).
         private sealed class MainContainerFactory : IMainContainerFactory
         {
             private readonly ILifetimeScope _rootContainer;
@@ -59,7 +65,9 @@ namespace App.Tests.Start
                 var mainContainer = new DroidMainContainerFactory(_rootContainer).Create();
                 mainContainer.Update(builder =>
                 {
-                    builder.RegisterSingleInstance<MainApplicationInitializerForTest, IMainApplicationInitializer>();
+                    builder.RegisterSingleInstance<DroidMainApplicationInitializer, IMainApplicationInitializer>();
+                    builder.RegisterSingleInstance<CultureMonitor, ISaveCurrentCultureToDroidSharedPreferencesMonitor>();
+                    builder.RegisterSingleInstance<PushSystemBootstrapper, IPushSystemBootstrapper>();
                     builder.RegisterSingleInstance<StartupHandler, IApplicationStartupHandler>();
                 });
                 return mainContainer;
@@ -71,6 +79,7 @@ namespace App.Tests.Start
         {
             public void RegisterServices(IContainerBuilder builder)
             {
+                builder.RegisterInstance<IDroidBuildConfiguration>(DroidBuildConfiguration.Instance).As<IDroidBuildConfiguration>().As<IBuildConfiguration>();
                 builder.RegisterSingleInstance<RootBootstrapper, IRootBootstrapper>();
                 builder.RegisterSingleInstance<DroidBindingInitializer, BindingInitializer>();
                 builder.RegisterSingleInstance<DroidUIThreadExecutor, IUIThreadExecutor, IThreadExecutor>();
@@ -92,7 +101,7 @@ namespace App.Tests.Start
         }
 
         [Fact]
-        public async Task Start_runs_the_root_bootstrapper_then_builds_the_main_container_and_navigates_on_the_main_thread()
+        public async Task Start_runs_the_root_bootstrapper_then_the_main_phase_on_the_main_thread_through_the_apps_initializer()
         {
             _ = new Android.App.Application();
             RootResolver.CleanUp();
@@ -112,6 +121,7 @@ namespace App.Tests.Start
                 var startupHandler = (StartupHandler)Resolver.Instance.Resolve<IApplicationStartupHandler>();
                 Assert.Equal("Main", await startupHandler.StartedOnThread.Task.WaitAsync(TimeSpan.FromSeconds(10)));
                 Assert.True(ServicesInitializedStatus.Instance.IsInitialized);
+                Assert.True(((PushSystemBootstrapper)Resolver.Instance.Resolve<IPushSystemBootstrapper>()).IsStarted);
 
                 // The main container: over the root one (one main thread), with the [Export]s and the protocol modules.
                 Assert.Same(rootContainer.Resolve<IMainThreadDispatcher>(), Resolver.Instance.Resolve<IMainThreadDispatcher>());
