@@ -5,18 +5,18 @@ using Common.Domain.Symbols;
 namespace App.Tests.Domain.Sessions
 {
     /// <summary>
-    /// An ISymbol for tests: property getters answer from the given values, everything else with
-    /// the type's default.
+    /// A fake of any interface for tests: property getters and methods answer from the given
+    /// values by member name, everything else with the type's default.
     /// </summary>
-    public class FakeSymbol : DispatchProxy
+    public class Fake : DispatchProxy
     {
         private Dictionary<string, object> _values;
 
-        public static ISymbol Create(Dictionary<string, object> values)
+        public static T Of<T>(Dictionary<string, object> values)
         {
-            var symbol = Create<ISymbol, FakeSymbol>();
-            ((FakeSymbol)(object)symbol)._values = values;
-            return symbol;
+            var fake = Create<T, Fake>();
+            ((Fake)(object)fake)._values = values;
+            return fake;
         }
 
         protected override object Invoke(MethodInfo targetMethod, object[] args)
@@ -27,5 +27,10 @@ namespace App.Tests.Domain.Sessions
             var type = targetMethod.ReturnType;
             return type.IsValueType && type != typeof(void) ? System.Activator.CreateInstance(type) : null;
         }
+    }
+
+    public static class FakeSymbol
+    {
+        public static ISymbol Create(Dictionary<string, object> values) => Fake.Of<ISymbol>(values);
     }
 }
