@@ -46,6 +46,21 @@ namespace App.Tests.Domain.Trading
         }
 
         [Fact]
+        public async Task A_target_trade_without_protections_finishes_when_its_order_is_done()
+        {
+            var command = Fake.Of<IMarketOrderCommand>(("State", TradeCommandState.InProgress));
+            var trade = new TargetTradingService(Fake.Of<ITradeCommandFactory>(("CreateMarketOrderCommand", command)), Fake.Of<ITradingCommandService>(),
+                    Fake.Of<IPositionRepository>(), new PipsCalculationServiceImplementation())
+                .TradeAsync(TradeSide.Sell, Fake.Of<ISymbol>(("DigitsInfo", new DigitsInfo(5, 4))), Size.FromVolume(1m, 1m), null, null, false, "Target");
+
+            Assert.False(trade.IsCompleted);
+            Fake.Get(command).Raise("Done", command);
+            await trade;
+            // The order's events are let go once it is done.
+            Assert.Equal(new[] { "remove_Done", "remove_Error" }, Fake.Get(command).Calls.Select(c => c.Name).Where(n => n.StartsWith("remove_")));
+        }
+
+        [Fact]
         public void Minimum_commission_is_charged_in_the_quote_asset_or_in_the_asset_the_repository_finds_by_name()
         {
             var quoteAsset = Fake.Of<IAsset>();
