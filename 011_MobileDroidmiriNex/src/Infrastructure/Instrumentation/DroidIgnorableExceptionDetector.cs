@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Runtime;
 using Android.Webkit;
 using Java.Lang;
-using Mobile.Infrastructure.Network.Exceptions;
 using Exception = System.Exception;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Instrumentation;
