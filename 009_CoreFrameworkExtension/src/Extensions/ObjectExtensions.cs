@@ -22,6 +22,13 @@ namespace Core.Framework.Extension.Extensions
 
         public static T NotNull<T>(this T? value) where T : struct => value ?? throw new NullReferenceException(typeof(T).Name + "? is null");
 
+        public static bool IsNull(this object value) => value == null;
+
+        /// <summary>
+        /// Disposes the object when it is IDisposable; null and other objects are left alone.
+        /// </summary>
+        public static void DisposeIfDisposable(this object value) => (value as IDisposable)?.Dispose();
+
         public static bool In<T>(this T value, params T[] values) => values.Contains(value);
 
         public static bool NotIn<T>(this T value, params T[] values) => !values.Contains(value);
