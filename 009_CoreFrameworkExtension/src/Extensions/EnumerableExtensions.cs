@@ -19,6 +19,21 @@ namespace Core.Framework.Extension.Extensions
             foreach (var item in items) action(item);
         }
 
+        /// <summary>
+        /// The index of the first item that matches, or -1 when none does.
+        /// </summary>
+        public static int IndexOf<T>(this IEnumerable<T> items, Func<T, bool> predicate)
+        {
+            var index = 0;
+            foreach (var item in items)
+            {
+                if (predicate(item)) return index;
+                index++;
+            }
+
+            return -1;
+        }
+
         public static string JoinToString<T>(this IEnumerable<T> items, string separator) => string.Join(separator, items);
 
         /// <summary>
