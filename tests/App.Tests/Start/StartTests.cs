@@ -18,7 +18,11 @@ using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.App.Startup.Main;
+using Mobile.Droid.miriNex.Infrastructure.Persistence;
 using Mobile.Droid.miriNex.Infrastructure.Threading;
+using Mobile.Droid.miriNex.Services.Culture;
+using Mobile.Droid.miriNex.Views;
+using Mobile.Droid.ViewModels.Main.Progress;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Application.Startup.Root;
 using Mobile.Infrastructure.Bootstrapper;
@@ -49,6 +53,24 @@ namespace App.Tests.Start
         {
             public bool IsStarted;
             public void Start() => IsStarted = true;
+        }
+
+        // The app's Android application (out of the build) is the shared preferences' provider.
+        private sealed class Preferences : IDroidSharedPreferencesProvider
+        {
+            public Android.Content.ISharedPreferences GetSharedPreferences(string name, Android.Content.FileCreationMode mode) => Android.App.Application.Context.GetSharedPreferences(name, mode);
+        }
+
+        private sealed class ProgressActivity : BindableActivity<INavigationProgressViewModel>
+        {
+            public static ProgressActivity Started;
+            public bool SetOnUIThread;
+            public ProgressActivity()
+            {
+                Started = this;
+                BindingContext.DataContextChanged += (_, _) => SetOnUIThread = Android.OS.Looper.MyLooper() != null;
+            }
+            public object DataContext => BindingContext.DataContext;
         }
 
         // The app's main container, plus what the 011 AssemblyModule (not in the build yet) registers for the
@@ -87,6 +109,8 @@ namespace App.Tests.Start
                 builder.RegisterSingleInstance<DroidMainBootstrapper, IMainBootstrapper>();
                 builder.RegisterSingleInstance<DroidMainBootstrapperInitializationStrategy, IMainBootstrapperInitializationStrategy>();
                 builder.RegisterSingleInstance<MainContainerFactory, IMainContainerFactory>();
+                builder.RegisterSingleInstance<Preferences, IDroidSharedPreferencesProvider>();
+                builder.RegisterSingleInstance<DroidCachedCultureUIThreadService, IDroidCachedCultureUIThreadService>();
             }
         }
 
@@ -97,13 +121,14 @@ namespace App.Tests.Start
                 base.FillRegistrations(builder);
                 builder.RegisterModule(new RootModule());
                 builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModuleForRootContainer());
+                builder.RegisterModule(new Mobile.Droid.ViewModels.AssemblyModuleForRootContainer());
             }
         }
 
         [Fact]
         public async Task Start_runs_the_root_bootstrapper_then_the_main_phase_on_the_main_thread_through_the_apps_initializer()
         {
-            _ = new Android.App.Application();
+            var app = new Android.App.Application();
             RootResolver.CleanUp();
             try
             {
@@ -127,6 +152,29 @@ namespace App.Tests.Start
                 Assert.Same(rootContainer.Resolve<IMainThreadDispatcher>(), Resolver.Instance.Resolve<IMainThreadDispatcher>());
                 Assert.NotNull(Resolver.Instance.Resolve<IGuidService>());
                 Assert.NotEmpty(Resolver.Instance.Resolve<System.Collections.Generic.IEnumerable<IProtobufTypesMapModule>>());
+
+                // An activity started through the host: its view model, from the main container, is set on the UI thread.
+                object dataContext = null;
+                var uiThread = new Thread(() =>
+                {
+                    Android.OS.Looper.PrepareMainLooper();
+                    RootResolver.Instance.Resolve<IUIThreadDispatcher>(); // first resolved on the UI thread, as the root module asks
+                    var handler = new Android.OS.Handler(Android.OS.Looper.MainLooper);
+                    var deadline = Environment.TickCount64 + 10000;
+                    Action poll = null;
+                    poll = () =>
+                    {
+                        if ((dataContext = ProgressActivity.Started?.DataContext) != null || Environment.TickCount64 > deadline) Android.OS.Looper.MainLooper.Quit();
+                        else handler.PostDelayed(poll, 16);
+                    };
+                    handler.Post(() => app.StartActivity(new Android.Content.Intent(app, typeof(ProgressActivity))));
+                    handler.Post(poll);
+                    Android.OS.Looper.Loop();
+                });
+                uiThread.Start();
+                uiThread.Join();
+                Assert.Same(Resolver.Instance.Resolve<INavigationProgressViewModel>(), dataContext);
+                Assert.True(ProgressActivity.Started.SetOnUIThread);
             }
             finally
             {
