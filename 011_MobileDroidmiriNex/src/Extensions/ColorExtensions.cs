@@ -3,6 +3,7 @@ using Android.Graphics;
 using AndroidX.Core.Content;
 using Core.Framework.Extension.System;
 using Google.Android.Material.Color;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Extensions
 {
@@ -20,7 +21,7 @@ namespace Mobile.Droid.miriNex.Extensions
             return Argb.From(color.A, color.R, color.G, color.B);
         }
 
-        public static Color ColorFromResourceId(int resourceId)
+        public static Color ColorFromResourceId(this int resourceId)
         {
             return new Color(ContextCompat.GetColor(Application.Context, resourceId));
         }

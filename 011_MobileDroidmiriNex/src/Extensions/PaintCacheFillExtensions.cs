@@ -4,6 +4,7 @@ using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
 using Mobile.Views.Canvas;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Extensions;
 

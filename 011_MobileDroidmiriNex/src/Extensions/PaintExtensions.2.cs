@@ -1,7 +1,6 @@
 using System;
 using Android.Graphics;
 using Mobile.Views.Canvas;
-using Mobile.Views.Canvas.Geometry;
 
 namespace Mobile.Droid.miriNex.Extensions
 {

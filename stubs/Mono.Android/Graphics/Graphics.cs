@@ -7,7 +7,7 @@ namespace Android.Graphics
 {
 	public struct Color
 	{
-		readonly int argb;
+		int argb;
 		public Color(int argb) { this.argb = argb; }
 		public Color(int r, int g, int b) : this(255, r, g, b) { }
 		public Color(int a, int r, int g, int b) { argb = unchecked((a & 255) << 24 | (r & 255) << 16 | (g & 255) << 8 | (b & 255)); }
@@ -18,7 +18,7 @@ namespace Android.Graphics
 		public static Color Green => new Color(unchecked((int)0xFF00FF00));
 		public static Color Blue => new Color(unchecked((int)0xFF0000FF));
 		public static Color Gray => new Color(unchecked((int)0xFF888888));
-		public byte A => (byte)(argb >> 24);
+		public byte A { get => (byte)(argb >> 24); set => argb = (argb & 0x00FFFFFF) | value << 24; }
 		public byte R => (byte)(argb >> 16);
 		public byte G => (byte)(argb >> 8);
 		public byte B => (byte)argb;
@@ -136,6 +136,9 @@ namespace Android.Graphics
 		public sealed class Cap : Java.Lang.Object { Cap() { } public static Cap Butt { get; } = new(); public static Cap Round { get; } = new(); public static Cap Square { get; } = new(); }
 		public sealed class Join : Java.Lang.Object { Join() { } public static Join Miter { get; } = new(); public static Join Round { get; } = new(); public static Join Bevel { get; } = new(); }
 		public sealed class Align : Java.Lang.Object { Align() { } public static Align Left { get; } = new(); public static Align Center { get; } = new(); public static Align Right { get; } = new(); }
+		public float StrokeMiter { get; set; } = 4f;
+		public ColorFilter ColorFilter { get; private set; }
+		public ColorFilter SetColorFilter(ColorFilter filter) => ColorFilter = filter;
 	}
 
 	public class PathEffect : Java.Lang.Object { }
@@ -158,6 +161,7 @@ namespace Android.Graphics
 			public static Mode Clear { get; } = new(); public static Mode Src { get; } = new(); public static Mode Dst { get; } = new();
 			public static Mode SrcOver { get; } = new(); public static Mode SrcAtop { get; } = new(); public static Mode DstOver { get; } = new(); public static Mode SrcIn { get; } = new();
 			public static Mode DstIn { get; } = new(); public static Mode Multiply { get; } = new();
+			public static Mode Darken { get; } = new();
 		}
 	}
 

@@ -4,6 +4,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.ViewModels.Extensions;
 using Mobile.Views.Canvas;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Axes
 {
@@ -26,9 +27,9 @@ namespace Mobile.Droid.miriNex.Views.Chart.Axes
             var lineWidth = DefaultLineWidthProvider.GetDefaultLineWidthInPixels();
             return new PaintKey(
                 color: color.AsArgb(),
-                lineWidth: lineWidth,
-                fillType: FillType.STROKE,
-                isAntiAlias: false);
+                strokeWidth: lineWidth,
+                fillType: FillType.Stroke,
+                antiAlias: false);
         }
 
         public static PaintKey CreateForText(int colorId)
@@ -52,18 +53,18 @@ namespace Mobile.Droid.miriNex.Views.Chart.Axes
         {
             return new PaintKey(
                 color: color.AsArgb(),
-                lineWidth: 0,
-                fillType: FillType.FILL,
-                isAntiAlias: true,
+                strokeWidth: 0,
+                fillType: FillType.Fill,
+                antiAlias: true,
                 textSize: textSize);
         }
 
-        public static PaintKey CreateForDrawingAuraStroke(bool isDoubleWidth, Color color, Cap cap = Cap.ROUND)
+        public static PaintKey CreateForDrawingAuraStroke(bool isDoubleWidth, Color color, Cap cap = Cap.Round)
         {
             // Width is given in dp and converted to pixels: 10, or 20 when isDoubleWidth is true.
             var lineWidth = (isDoubleWidth ? 20.0 : 10.0).ToPixels().ToFloat();
 
-            return new PaintKey(color: color.AsArgb(), lineWidth: lineWidth, fillType: FillType.STROKE, isAntiAlias: true, cap: cap);
+            return new PaintKey(color: color.AsArgb(), strokeWidth: lineWidth, fillType: FillType.Stroke, antiAlias: true, cap: cap);
         }
 
         /// <summary>
@@ -73,9 +74,9 @@ namespace Mobile.Droid.miriNex.Views.Chart.Axes
         {
             return new PaintKey(
                 color: Argb.From(255, 150, 150, 150),
-                lineWidth: 0,
-                fillType: FillType.FILL,
-                isAntiAlias: true,
+                strokeWidth: 0,
+                fillType: FillType.Fill,
+                antiAlias: true,
                 textSize: 0);
         }
     }

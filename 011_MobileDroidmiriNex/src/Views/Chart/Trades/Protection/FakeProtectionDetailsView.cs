@@ -20,6 +20,7 @@ using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.System;
 using Core.Framework.Extension.Performance;
 using Mobile.ViewModels.Extensions;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Trades.Protection
 {
@@ -194,7 +195,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Trades.Protection
                 _gripVerticalPadding = Resources.GetDimension(Resource.Dimension.decoration_grip_vertical_padding);
             }
 
-            _protectionColor = ChartConstants.ReadyToCreateProtectionArgb.ToAndroidColor();
+            _protectionColor = new Color(ChartConstants.ReadyToCreateProtectionColor.ToArgb());
             // The text paint key depends on _protectionColor, so it must be built after that color
             // is set.
             _textPaintKey = PaintFactory.CreateForText(_protectionColor);
@@ -203,12 +204,11 @@ namespace Mobile.Droid.miriNex.Views.Chart.Trades.Protection
         private Paint CreateGripPaint()
         {
             PaintKey paintKey = new(
-                strokeArgb: _blackArgb,
+                color: _blackArgb,
                 strokeWidth: 0,
                 fillType: FillType.Fill,
-                antialias: true,
-                elevation: 0,
-                colorFilter: new ColorFilterSettings(_protectionColor.AsArgb(), PorterDuffMode.SrcAtop)
+                antiAlias: true,
+                colorFilterSettings: new ColorFilterSettings(_protectionColor.AsArgb(), PorterDuffMode.SrcAtop)
             );
 
             // Paints come from a shared cache as immutable instances; they must not be modified

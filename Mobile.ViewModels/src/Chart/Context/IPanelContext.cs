@@ -1,0 +1,14 @@
+using Common.Domain.Application.Events;
+
+namespace Mobile.ViewModels.Chart.Context
+{
+    /// <summary>
+    /// What the views of one chart panel share: its current price-to-pixel mapping and the event that tells of its changes.
+    /// </summary>
+    public interface IPanelContext
+    {
+        IYTransformation YTransformation { get; }
+
+        IEvent<IPriceTransformationChangedListener> PriceTransformationChangedEvent { get; }
+    }
+}
