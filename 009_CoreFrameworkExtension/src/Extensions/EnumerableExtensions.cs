@@ -34,6 +34,43 @@ namespace Core.Framework.Extension.Extensions
             return -1;
         }
 
+        /// <summary>
+        /// The index of the first item equal to the given one, or -1 when none is.
+        /// </summary>
+        public static int IndexOf<T>(this IEnumerable<T> items, T item)
+        {
+            var comparer = EqualityComparer<T>.Default;
+            return items.IndexOf(element => comparer.Equals(element, item));
+        }
+
+        public static int IndexOf(this global::System.Collections.IEnumerable items, object item)
+        {
+            var index = 0;
+            foreach (var element in items)
+            {
+                if (Equals(element, item)) return index;
+                index++;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// True when the sequence ends with the given item.
+        /// </summary>
+        public static bool IsLast<T>(this IEnumerable<T> items, T item)
+        {
+            var any = false;
+            var last = default(T);
+            foreach (var element in items)
+            {
+                any = true;
+                last = element;
+            }
+
+            return any && EqualityComparer<T>.Default.Equals(last, item);
+        }
+
         public static string JoinToString<T>(this IEnumerable<T> items, string separator) => string.Join(separator, items);
 
         /// <summary>

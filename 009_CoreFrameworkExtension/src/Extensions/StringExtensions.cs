@@ -8,5 +8,13 @@ namespace Core.Framework.Extension.Extensions
         public static bool HasChars(this string value) => !string.IsNullOrEmpty(value);
 
         public static bool IsNullOrEmpty(this string value) => string.IsNullOrEmpty(value);
+
+        /// <summary>
+        /// The number the text holds (optional leading sign, '.' as decimal point), or defaultValue
+        /// when it holds none.
+        /// </summary>
+        public static decimal ParseDecimalOrDefault(this string value, decimal defaultValue) =>
+            decimal.TryParse(value, global::System.Globalization.NumberStyles.AllowLeadingSign | global::System.Globalization.NumberStyles.AllowDecimalPoint,
+                global::System.Globalization.CultureInfo.InvariantCulture, out var result) ? result : defaultValue;
     }
 }

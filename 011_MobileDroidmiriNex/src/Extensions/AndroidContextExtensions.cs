@@ -68,7 +68,7 @@ namespace Mobile.Droid.miriNex.Extensions
                     : defaultValue;
             }
 
-            public int GetResourceId(int index, int defaultValue)
+            public int GetResourceId(int index, int defaultValue = 0)
             {
                 return Array.GetResourceId(index, defaultValue);
             }

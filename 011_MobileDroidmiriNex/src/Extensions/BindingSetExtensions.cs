@@ -36,6 +36,7 @@ using Mobile.ViewModels.Controls.Hyperlink;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Validation;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Extensions
 {
@@ -801,8 +802,8 @@ namespace Mobile.Droid.miriNex.Extensions
             this BindingDescriptionSet<TOwningTarget, TSource> set,
             TChildTarget target,
             ValueCombiner<TSourceProperty1, TSourceProperty2, bool> combiner,
-            System.Linq.Expressions.Expression<Func<TSource, bool>> source1,
-            System.Linq.Expressions.Expression<Func<TSource, bool>> source2,
+            System.Linq.Expressions.Expression<Func<TSource, TSourceProperty1>> source1,
+            System.Linq.Expressions.Expression<Func<TSource, TSourceProperty2>> source2,
             object fallback = null)
             where TOwningTarget : class, IMvxBindingContextOwner
             where TChildTarget : View

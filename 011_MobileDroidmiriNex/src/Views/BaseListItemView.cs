@@ -18,7 +18,7 @@ namespace Mobile.Droid.miriNex.Views
 	/// List item that binds only while its content is attached to a window; while detached the data
 	/// context is held aside and the binding context stays empty.
 	/// </summary>
-	public abstract class BaseListItemView : Java.Lang.Object, IMvxListItemView, View.IOnAttachStateChangeListener
+	public abstract class BaseListItemView : Java.Lang.Object, IMvxListItemView, IMvxBindingContextOwner, View.IOnAttachStateChangeListener
 	{
 		#region Fields
 

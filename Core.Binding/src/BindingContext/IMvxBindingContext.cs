@@ -6,10 +6,8 @@ namespace Core.Binding.BindingContext
     /// Holds a view's data context and the bindings made against it; setting the data context
     /// passes it on to every binding.
     /// </summary>
-    public interface IMvxBindingContext : IDisposable
+    public interface IMvxBindingContext : Core.IDataContextConsumer, IDisposable
     {
-        object DataContext { get; set; }
-
         event EventHandler DataContextChanged;
 
         /// <summary>

@@ -15,6 +15,15 @@ namespace Core.Binding.WeakSubscription
             return new MvxWeakEventSubscription<TSource, EventArgs>(source, MvxWeakEventSubscription<TSource, EventArgs>.FindEvent(source, eventName), eventHandler);
         }
 
+        /// <summary>
+        /// Weak subscription to an <see cref="EventHandler{TEventArgs}"/> event named <paramref name="eventName"/>.
+        /// </summary>
+        public static MvxWeakEventSubscription<TSource, TEventArgs> WeakSubscribe<TSource, TEventArgs>(this TSource source, string eventName, EventHandler<TEventArgs> eventHandler)
+            where TSource : class
+        {
+            return new MvxWeakEventSubscription<TSource, TEventArgs>(source, eventName, eventHandler);
+        }
+
         public static MvxWeakEventSubscription<INotifyCollectionChanged, NotifyCollectionChangedEventArgs> WeakSubscribe(this INotifyCollectionChanged source,
             EventHandler<NotifyCollectionChangedEventArgs> eventHandler)
         {

@@ -10,6 +10,7 @@ namespace Mobile.Droid.Infrastructure.Views
         /// <summary>Prebind runs again each time the view gets another data context.</summary>
         DataContextChanged,
         Normal = DataContextChanged,
+        None = DataContextChanged,
 
         /// <summary>Prebind runs once, for the first data context.</summary>
         OneTime

@@ -6,6 +6,8 @@ namespace Mobile.Droid.Infrastructure.Views
     /// </summary>
     public interface IBindable<TViewModel>
     {
+        TViewModel DataContext { get; set; }
+
         void CreateBindings(IBindingSet bindingSet);
 
         BindMode Prebind(TViewModel viewModel);

@@ -56,7 +56,13 @@ namespace Java.Lang
 		public override int GetHashCode() => value.GetHashCode();
 	}
 
-	public interface ICharSequence : IJavaObject { int Length(); }
+	/// <summary>A Java char sequence; as in Mono.Android it enumerates its chars.</summary>
+	public interface ICharSequence : IJavaObject, IEnumerable<char>
+	{
+		int Length();
+		IEnumerator<char> IEnumerable<char>.GetEnumerator() => (ToString() ?? "").GetEnumerator();
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => (ToString() ?? "").GetEnumerator();
+	}
 
 	public sealed class Integer : Object
 	{

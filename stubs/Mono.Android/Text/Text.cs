@@ -24,13 +24,13 @@ namespace Android.Text
 	[Flags] public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, DatetimeVariationTime = 32, TextVariationPhonetic = 192,
 		TextVariationPersonName = 96, TextFlagCapWords = 8192, TextFlagCapSentences = 16384, NumberFlagSigned = 4096, NumberFlagDecimal = 8192 }
 
-	public interface IInputFilter : IJavaObject { ICharSequence Filter(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend); }
+	public interface IInputFilter : IJavaObject { ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend); }
 	/// <summary>Keeps at most Max characters.</summary>
 	public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
 	{
 		public InputFilterLengthFilter(int max) { Max = max; }
 		public int Max { get; }
-		public ICharSequence Filter(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
+		public ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
 		{
 			int keep = Max - ((dest?.Length() ?? 0) - (dend - dstart));
 			if (keep >= end - start) return null;
@@ -122,14 +122,14 @@ namespace Android.Text.Method
 
 namespace Android.Text.Style
 {
-	public abstract class CharacterStyle : Java.Lang.Object { }
+	public abstract class CharacterStyle : Java.Lang.Object { protected CharacterStyle() { } protected CharacterStyle(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { } }
 	public abstract class MetricAffectingSpan : CharacterStyle
 	{
 		public abstract void UpdateMeasureState(TextPaint textPaint);
 		public virtual void UpdateDrawState(TextPaint tp) { }
 	}
 	public class RelativeSizeSpan : MetricAffectingSpan { public RelativeSizeSpan(float proportion) { SizeChange = proportion; } public float SizeChange { get; } public override void UpdateMeasureState(TextPaint p) => p.TextSize *= SizeChange; }
-	public class AbsoluteSizeSpan : MetricAffectingSpan { public AbsoluteSizeSpan(int size) { Size = size; } public int Size { get; } public override void UpdateMeasureState(TextPaint p) => p.TextSize = Size; }
+	public class AbsoluteSizeSpan : MetricAffectingSpan { public AbsoluteSizeSpan(int size) { Size = size; } public int Size { get; } public override void UpdateMeasureState(TextPaint p) => p.TextSize = Dip ? Size * Android.App.Application.Context.Resources.DisplayMetrics.Density : Size; public AbsoluteSizeSpan(int size, bool dip) : this(size) { Dip = dip; } public bool Dip { get; } }
 	public class ForegroundColorSpan : CharacterStyle { public ForegroundColorSpan(int color) { ForegroundColor = color; } public int ForegroundColor { get; } }
 	public class UnderlineSpan : CharacterStyle { }
 	public class StyleSpan : CharacterStyle
@@ -137,7 +137,7 @@ namespace Android.Text.Style
 		public StyleSpan(Android.Graphics.TypefaceStyle style) { Style = style; }
 		public Android.Graphics.TypefaceStyle Style { get; }
 	}
-	public abstract class ClickableSpan : CharacterStyle { public abstract void OnClick(View widget); }
+	public abstract class ClickableSpan : CharacterStyle { public abstract void OnClick(View widget); protected ClickableSpan() { } protected ClickableSpan(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { } }
 	public class URLSpan : ClickableSpan
 	{
 		public URLSpan(string url) { URL = url; }

@@ -284,6 +284,35 @@ namespace Mobile.Droid.miriNex.Views.Controls
         }
 
         /// <summary>
+        /// A hold starts at StepSize and speeds up: every TriggersPerStepIncrease triggers the step
+        /// grows tenfold, until growing it would overflow.
+        /// </summary>
+        void UpdateCurrentStepIfNeeded()
+        {
+            if (_triggerCount == 1)
+            {
+                CurrentStep = StepSize;
+                return;
+            }
+
+            if (_isCurrentStepOverflow || _triggerCount % TriggersPerStepIncrease != 0)
+            {
+                return;
+            }
+
+            try
+            {
+                CurrentStep *= 10;
+            }
+            catch (OverflowException)
+            {
+                _isCurrentStepOverflow = true;
+            }
+        }
+
+        const int TriggersPerStepIncrease = 10;
+
+        /// <summary>
         /// A short tap moves by StepSize, not the hold step; an overflow just leaves the value as
         /// it was.
         /// </summary>

@@ -9,7 +9,6 @@ using Core.Binding.Core;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;
 using Google.Android.Material.Color;
-using Google.Android.Material.Elevation;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.ViewModels.Extensions;

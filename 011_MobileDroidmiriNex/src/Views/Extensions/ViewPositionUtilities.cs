@@ -9,7 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Extensions
         /// The array must hold at least two elements. It is overwritten on each call, so callers
         /// can share it to avoid allocations.
         /// </summary>
-        public static Rectangle GetViewRectangleOnScreen(View view, int[] sharedUninitializedLocationStorage)
+        public static Rectangle GetViewRectangleOnScreen(this View view, int[] sharedUninitializedLocationStorage)
         {
             view.GetLocationOnScreen(sharedUninitializedLocationStorage);
             var xOnScreen = sharedUninitializedLocationStorage[0];

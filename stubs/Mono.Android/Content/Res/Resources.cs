@@ -134,6 +134,15 @@ namespace Android.Content.Res
 		{
 			public NotFoundException(string message) : base(message) { }
 		}
+
+		/// <summary>"package:type/entry" of an id: android's own ids in the android package, the app's in its package.</summary>
+		public string GetResourceName(int resid)
+		{
+			Load();
+			if (!byId.TryGetValue(resid, out var e)) throw new NotFoundException($"Resource ID #0x{resid:x}");
+			var package = android.TryGetValue((e.type, e.name), out var androidId) && androidId == resid ? "android" : Android.App.Application.Context?.PackageName;
+			return $"{package}:{e.type}/{e.name}";
+		}
 	}
 
 	/// <summary>Colours by view state: a list made from one colour answers it for every state.</summary>

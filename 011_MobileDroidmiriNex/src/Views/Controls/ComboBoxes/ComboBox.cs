@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 using Android.Content;
+using Android.Content.Res;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
@@ -14,7 +15,6 @@ using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;
-using Mobile.Droid.miriNex.Views.LayoutSettings;
 using Mobile.Droid.Infrastructure.Application;
 using Common.Domain.Application;
 using JetBrains.Annotations;
@@ -158,7 +158,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
       {
         AnchorView = this,
         Modal = true,
-        PromptPosition = ListPopupWindowPromptPosition.Above
+        PromptPosition = ListPopupWindow.PromptPositionAbove
       };
 
       // Explicit width and offset are applied first, so the full-screen setup below overrides them

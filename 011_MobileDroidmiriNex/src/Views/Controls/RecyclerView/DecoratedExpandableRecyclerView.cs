@@ -6,7 +6,6 @@ using AndroidX.RecyclerView.Widget;
 using Core.Binding.Attributes;
 using Core.Framework.Extension.Threading.Asserts;
 using Core.Framework.Extension.Extensions;
-using Mobile.Droid.miriNex.Views.Messaging;
 using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView

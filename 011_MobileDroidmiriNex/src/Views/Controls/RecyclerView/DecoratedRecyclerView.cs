@@ -5,16 +5,9 @@ using Android.Util;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using Core.Binding.Attributes;
-using Core.Binding.BindingParsers;
-using Core.GuiSettings.Pages.Items.Declarations;
 using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading.Asserts;
-using Mobile.Droid.miriNex.Controllers.GuiSettings.PageContentMediators;
-using Mobile.Droid.miriNex.CoreBinding.Collections;
 using Mobile.Droid.miriNex.CoreBinding.Views;
-using Mobile.Droid.miriNex.CoreBinding.Views.SetupSteps;
-using Mobile.Droid.miriNex.Views.Messaging;
-using Mobile.ViewModels.GuiSettings.Groups.Items;
 using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView

@@ -7,6 +7,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
 	{
 		Header = -1,
 		Footer = -2,
-		Item = -4
+		Item = -4,
+		Simple = Item
 	}
 }
