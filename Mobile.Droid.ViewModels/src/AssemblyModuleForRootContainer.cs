@@ -15,7 +15,8 @@ namespace Mobile.Droid.ViewModels
     {
         public void RegisterServices(IContainerBuilder builder)
         {
-            builder.RegisterSingleInstance<UIThreadBackStack, IUIThreadBackStack>();
+            // AsSelf: the navigation service updates the same back stack the UI thread reads.
+            builder.RegisterSingleInstance<UIThreadBackStack, IUIThreadBackStack>().AsSelf();
             builder.RegisterSingleInstance<UIThreadNavigationEvents, IUIThreadNavigationEvents>();
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
             builder.RegisterSingleInstance<CurrentCultureUIThreadNotificationService, ICurrentCultureUIThreadNotificationService>();
