@@ -1,0 +1,41 @@
+using Core.Container.Attributes;
+using Mobile.Infrastructure.Tutorial;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.BalanceLine;
+
+namespace Mobile.ViewModels.Tutorial
+{
+    /// <summary>
+    /// The tutorial layer is shown, and takes the touches, while the tutorial is available; it
+    /// leaves room for the balance strip while the strip is shown.
+    /// </summary>
+    [Export(typeof(ITutorialViewModel))]
+    public class TutorialViewModel : NotifyPropertyChangedBase, ITutorialViewModel
+    {
+        private readonly IUIThreadTutorialAvailabilityValueSource _availability;
+        private readonly IBalanceLineViewModel _balanceLineViewModel;
+
+        public TutorialViewModel(IUIThreadTutorialAvailabilityValueSource availability, IBalanceLineViewModel balanceLineViewModel)
+        {
+            _availability = availability;
+            _balanceLineViewModel = balanceLineViewModel;
+            _availability.Invalidated += () =>
+            {
+                RaisePropertyChanged(nameof(ShowTutorial));
+                RaisePropertyChanged(nameof(HandleEvents));
+            };
+            if (_balanceLineViewModel is System.ComponentModel.INotifyPropertyChanged balanceLine)
+                balanceLine.PropertyChanged += (_, e) =>
+                {
+                    if (e.PropertyName == nameof(IBalanceLineViewModel.IsVisible))
+                        RaisePropertyChanged(nameof(ShowBalanceLine));
+                };
+        }
+
+        public bool ShowTutorial => _availability.Value;
+
+        public bool HandleEvents => ShowTutorial;
+
+        public bool ShowBalanceLine => _balanceLineViewModel.IsVisible;
+    }
+}
