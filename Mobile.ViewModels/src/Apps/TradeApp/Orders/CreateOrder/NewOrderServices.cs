@@ -1,0 +1,42 @@
+using Common.Domain.Protection.StopLoss;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.SymbolStatus;
+using Common.Domain.Trade;
+using Common.Domain.Trading;
+using Common.Domain.ValueSources;
+using Common.Domain.Watchlist;
+using Core.Container;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
+{
+    /// <summary>The domain services every order tab uses, handed over in one piece.</summary>
+    [Export(typeof(NewOrderServices))]
+    public sealed class NewOrderServices
+    {
+        public NewOrderServices(ITradeCommandFactory tradeCommandFactory, ITradingCommandService tradingCommandService,
+                                IExpectedMarginRepository expectedMarginRepository, ICurrentWatchlistSymbolRepository watchlistSymbols,
+                                ISymbolStatusOptimizedValueSourceFactory symbolStatusFactory, IIsLimitedRiskAccountEagerValueSource isLimitedRiskAccount,
+                                IFactory<ISymbol, IStopLossStateValueSource> stopLossStateFactory, INavigationService navigationService)
+        {
+            TradeCommandFactory = tradeCommandFactory;
+            TradingCommandService = tradingCommandService;
+            ExpectedMarginRepository = expectedMarginRepository;
+            WatchlistSymbols = watchlistSymbols;
+            SymbolStatusFactory = symbolStatusFactory;
+            IsLimitedRiskAccount = isLimitedRiskAccount;
+            StopLossStateFactory = stopLossStateFactory;
+            NavigationService = navigationService;
+        }
+
+        public ITradeCommandFactory TradeCommandFactory { get; }
+        public ITradingCommandService TradingCommandService { get; }
+        public IExpectedMarginRepository ExpectedMarginRepository { get; }
+        public ICurrentWatchlistSymbolRepository WatchlistSymbols { get; }
+        public ISymbolStatusOptimizedValueSourceFactory SymbolStatusFactory { get; }
+        public IIsLimitedRiskAccountEagerValueSource IsLimitedRiskAccount { get; }
+        public IFactory<ISymbol, IStopLossStateValueSource> StopLossStateFactory { get; }
+        public INavigationService NavigationService { get; }
+    }
+}

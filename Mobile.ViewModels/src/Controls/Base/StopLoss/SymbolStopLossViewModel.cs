@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using Common.Domain.Protection;
+using Common.Domain.Protection.StopLoss;
+using Common.Domain.Sizes;
+using Common.Domain.Symbols;
+using Common.Domain.Traders;
+using Common.Domain.Trading.Protection;
+using Mobile.ViewModels.ValueSources;
+
+namespace Mobile.ViewModels.Controls.Base.StopLoss
+{
+    /// <summary>
+    /// A stop loss: below the base price of a buy, above that of a sell. A guaranteed stop loss
+    /// is offered only where the symbol allows it, and it cannot trail.
+    /// </summary>
+    public class SymbolStopLossViewModel : SymbolProtectionViewModelBase, ISymbolStopLossViewModel
+    {
+        private static readonly OrderTriggerMethod[] AllTriggerMethods =
+            { OrderTriggerMethod.Trade, OrderTriggerMethod.Opposite, OrderTriggerMethod.DoubleTrade, OrderTriggerMethod.DoubleOpposite };
+
+        private OrderTriggerMethod _selectedTriggerMethod = OrderTriggerMethod.Trade;
+        private bool _isTrailingStopLoss;
+        private bool _isGuaranteedStopLoss;
+
+        public SymbolStopLossViewModel(ISymbol symbol, Func<TradeSide> tradeSide, Func<decimal?> basePrice, Func<Size> size,
+                                       IValueViewModel<StopLossState> stopLossState)
+            : base(symbol, tradeSide, basePrice, size)
+        {
+            StopLossStateViewModel = stopLossState;
+        }
+
+        protected override int DirectionForBuy => -1;
+
+        protected override decimal MinDistance(ISymbol symbol) =>
+            _isGuaranteedStopLoss ? symbol.MinGuaranteedStopLossDistance : symbol.MinStopLossDistance;
+
+        public IReadOnlyList<OrderTriggerMethod> TriggerMethods => AllTriggerMethods;
+
+        public OrderTriggerMethod SelectedTriggerMethod
+        {
+            get => _selectedTriggerMethod;
+            set => SetProperty(ref _selectedTriggerMethod, value);
+        }
+
+        /// <summary>A trailing or guaranteed stop loss keeps the default trigger.</summary>
+        public bool IsOrderTriggerMethodEnabled => !_isTrailingStopLoss && !_isGuaranteedStopLoss;
+
+        public bool IsTrailingStopLoss
+        {
+            get => _isTrailingStopLoss;
+            set
+            {
+                if (value && _isGuaranteedStopLoss)
+                    return;
+                if (SetProperty(ref _isTrailingStopLoss, value))
+                    RaisePropertyChanged(nameof(IsOrderTriggerMethodEnabled));
+            }
+        }
+
+        public bool IsGuaranteedStopLoss
+        {
+            get => _isGuaranteedStopLoss;
+            set
+            {
+                if (value && (Symbol == null || !Symbol.IsGuaranteedStopLossAllowed))
+                    return;
+                if (!SetProperty(ref _isGuaranteedStopLoss, value))
+                    return;
+                if (value)
+                {
+                    IsTrailingStopLoss = false;
+                    if (PipsValue < PipsDefaultValue)
+                        PipsValue = PipsDefaultValue;
+                }
+                RaisePropertyChanged(nameof(PipsDefaultValue));
+                RaisePropertyChanged(nameof(IsOrderTriggerMethodEnabled));
+            }
+        }
+
+        public IValueViewModel<StopLossState> StopLossStateViewModel { get; }
+
+        /// <summary>The stop loss as a trade command takes it: the distance in pips, or null when it is off.</summary>
+        public RelativeStopLoss ToRelativeStopLoss() => IsEnabled
+            ? new RelativeStopLoss(PipsValue, IsOrderTriggerMethodEnabled ? _selectedTriggerMethod : OrderTriggerMethod.Trade,
+                                   _isTrailingStopLoss, _isGuaranteedStopLoss)
+            : null;
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using Common.Domain.ValueSources;
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.ValueSources
+{
+    /// <summary>
+    /// Shows a domain value source to the views: Value reads the source, and its Invalidated
+    /// event is passed on as a change of Value. Dispose stops listening.
+    /// </summary>
+    public class ValueSourceViewModel<T> : NotifyPropertyChangedBase, IValueViewModel<T>, IDisposable
+    {
+        private readonly IValueSource<T> _source;
+
+        public ValueSourceViewModel(IValueSource<T> source)
+        {
+            _source = source;
+            _source.Invalidated += OnInvalidated;
+        }
+
+        public T Value => _source.Value;
+
+        private void OnInvalidated() => RaisePropertyChanged(nameof(Value));
+
+        public void Dispose() => _source.Invalidated -= OnInvalidated;
+    }
+}
