@@ -40,7 +40,7 @@ namespace App.Tests.Start
         }
 
         [Fact]
-        public async Task Navigate_pushes_the_view_model_to_the_UI_back_stack_and_back_returns_to_the_page_below_but_never_leaves_the_first()
+        public async Task Navigate_pushes_the_view_model_to_the_UI_back_stack_and_back_returns_to_the_page_below_but_never_leaves_the_first_and_a_root_page_replaces_them_all()
         {
             using var ui = new UIThread();
             var backStack = new UIThreadBackStack();
@@ -50,7 +50,7 @@ namespace App.Tests.Start
             backStack.Changed += () => changedOnUI.Add(ui.CheckAccess());
             await ui.ExecuteAsync(() => new BackStackSynchronizationService(backStack, views, views, availability));
             var navigation = new NavigationService(backStack, ui);
-            object first = new object(), second = "second page";
+            object first = new object(), second = "second page", third = new object();
 
             navigation.Navigate(first);
             navigation.Navigate(second);
@@ -70,6 +70,12 @@ namespace App.Tests.Start
             await ui.ExecuteAsync(() => { });
             Assert.Same(first, backStack.BackStack.Single().ViewModel);
             Assert.Equal(new[] { true, true, true }, changedOnUI);
+
+            navigation.Navigate(second);
+            navigation.NavigateAsRoot(third);
+            await ui.ExecuteAsync(() => { });
+            Assert.Same(third, backStack.BackStack.Single().ViewModel);
+            Assert.Same(third, views.Stack.Single().BackStackItem.ViewModel);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Mobile.ViewModels.Services.Navigation
     /// Keeps the navigation back stack (any thread) and hands each new state to the UI thread's
     /// back stack, in order; the activity's back stack synchronization shows its top page.
     /// </summary>
-    [Export(typeof(INavigationService))]
+    [Export(typeof(INavigationService), typeof(NavigationService))]
     public class NavigationService : INavigationService
     {
         private readonly UIThreadBackStack _uiThreadBackStack;
@@ -28,6 +28,20 @@ namespace Mobile.ViewModels.Services.Navigation
         {
             lock (_backStack)
             {
+                _backStack.Add(new BackStackItem(Interlocked.Increment(ref _lastId).ToString(), viewModel));
+                Publish();
+            }
+        }
+
+        /// <summary>
+        /// Makes the view model's screen the only page: the start's screens (sign-in, the trade
+        /// app) are not returned to from each other.
+        /// </summary>
+        public void NavigateAsRoot(object viewModel)
+        {
+            lock (_backStack)
+            {
+                _backStack.Clear();
                 _backStack.Add(new BackStackItem(Interlocked.Increment(ref _lastId).ToString(), viewModel));
                 Publish();
             }
