@@ -7,43 +7,46 @@ using Core.Container.Attributes;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue;
 
 namespace Mobile.ViewModels.Notifications
 {
     /// <summary>
-    /// Shows the pop-up notifications (main thread): the newest on top unless it asked for the
-    /// lowest priority; the panel's icon follows the top one. A delayed close waits for the
-    /// notification's dismiss interval, or the default one. The list the panel binds is changed on
-    /// the UI thread.
+    /// Shows the pop-up notifications (main thread) as one queue card: the newest first unless it
+    /// asked for the lowest priority; the card and the panel's icon show the first one. A delayed
+    /// close waits for the notification's dismiss interval, or the default one. The list the panel
+    /// binds is changed on the UI thread.
     /// </summary>
     [Export(typeof(INotificationPanelViewModel), typeof(IPopupNotificationService))]
     public class NotificationPanelViewModel : NotifyPropertyChangedBase, INotificationPanelViewModel, IPopupNotificationService
     {
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly IUIThreadDispatcher _uiThreadDispatcher;
-        private readonly List<IPopupNotification> _shown = new List<IPopupNotification>();
-        private readonly UIThreadCollection<IPopupNotification> _notifications = new UIThreadCollection<IPopupNotification>();
+        private readonly List<IPopupNotification> _queue = new List<IPopupNotification>();
+        private readonly UIThreadCollection<object> _notifications = new UIThreadCollection<object>();
+        private readonly NotificationsQueueViewModel _queueViewModel;
 
         public NotificationPanelViewModel(IMainThreadDispatcher mainThreadDispatcher, IUIThreadDispatcher uiThreadDispatcher)
         {
             _mainThreadDispatcher = mainThreadDispatcher;
             _uiThreadDispatcher = uiThreadDispatcher;
+            _queueViewModel = new NotificationsQueueViewModel(CloseNotificationImmediately);
         }
 
-        public bool IsVisible => _shown.Count > 0;
+        public bool IsVisible => _queue.Count > 0;
 
-        public PopupNotificationState State => _shown.FirstOrDefault()?.State ?? default;
+        public PopupNotificationState State => _queue.FirstOrDefault()?.State ?? default;
 
         public IEnumerable Notifications => _notifications;
 
         public void ShowNotification(IPopupNotification notification)
         {
-            if (_shown.Contains(notification))
+            if (_queue.Contains(notification))
                 return;
             if (notification.LowestPriority)
-                _shown.Add(notification);
+                _queue.Add(notification);
             else
-                _shown.Insert(0, notification);
+                _queue.Insert(0, notification);
             Changed();
             notification.OnShown();
         }
@@ -56,26 +59,28 @@ namespace Mobile.ViewModels.Notifications
 
         public void CloseNotificationImmediately(IPopupNotification notification)
         {
-            if (_shown.Remove(notification))
+            if (_queue.Remove(notification))
                 Changed();
         }
 
         public void BringNotificationIntoViewNotification(IPopupNotification notification)
         {
-            if (!_shown.Remove(notification))
+            if (!_queue.Remove(notification))
                 return;
-            _shown.Insert(0, notification);
+            _queue.Insert(0, notification);
             Changed();
         }
 
         private void Changed()
         {
-            var snapshot = _shown.ToArray();
+            _queueViewModel.CurrentNotification = _queue.FirstOrDefault();
+            var hasCard = _queue.Count > 0;
             _uiThreadDispatcher.ExecuteAsync(() =>
             {
-                _notifications.Clear();
-                foreach (var notification in snapshot)
-                    _notifications.Add(notification);
+                if (hasCard && _notifications.Count == 0)
+                    _notifications.Add(_queueViewModel);
+                else if (!hasCard && _notifications.Count > 0)
+                    _notifications.Clear();
             });
             RaisePropertyChanged(nameof(IsVisible));
             RaisePropertyChanged(nameof(State));

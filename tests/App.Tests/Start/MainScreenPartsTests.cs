@@ -11,6 +11,7 @@ using Mobile.ViewModels.Controls.ActionBar;
 using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.Controls.Progress;
 using Mobile.ViewModels.Notifications;
+using Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 using Xunit;
 
@@ -60,7 +61,7 @@ namespace App.Tests.Start
         }
 
         [Fact]
-        public async Task Notifications_newest_on_top_unless_lowest_priority_brought_into_view_and_closed_by_themselves_after_their_interval()
+        public async Task Notifications_queue_newest_first_unless_lowest_priority_can_be_brought_into_view_closed_from_the_card_or_by_themselves_after_their_interval()
         {
             using var ui = new UIThread();
             using var main = new MainThread();
@@ -68,30 +69,29 @@ namespace App.Tests.Start
             var inProgress = new Notification(panel, PopupNotificationState.InProgress);
             var low = new Notification(panel, PopupNotificationState.Information);
             var success = new Notification(panel, PopupNotificationState.Success, TimeSpan.FromMilliseconds(50));
+            INotificationsQueueViewModel Card() => panel.Notifications.Cast<INotificationsQueueViewModel>().SingleOrDefault();
             Assert.False(panel.IsVisible);
 
             panel.ShowNotification(inProgress);
             low.ShowWithLowestPriority();
-            var lowHasGone = new TaskCompletionSource();
-            panel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(panel.IsVisible) && !panel.Notifications.Cast<object>().Contains(low)) lowHasGone.TrySetResult(); };
             await ui.ExecuteAsync(() => { });
-            Assert.Equal(new object[] { inProgress, low }, panel.Notifications.Cast<object>());
+            Assert.Same(inProgress, Card().CurrentNotification);
             Assert.Equal(PopupNotificationState.InProgress, panel.State);
 
             success.Show();
             panel.ShowNotification(success);
             await ui.ExecuteAsync(() => { });
-            Assert.Equal(new object[] { success, inProgress, low }, panel.Notifications.Cast<object>());
+            Assert.Same(success, Card().CurrentNotification);
             Assert.Equal(PopupNotificationState.Success, panel.State);
 
             panel.BringNotificationIntoViewNotification(inProgress);
-            Assert.Equal(PopupNotificationState.InProgress, panel.State);
+            Assert.Same(inProgress, Card().CurrentNotification);
             await Task.Delay(500);
             await main.ExecuteAsync(() => { });
-            await ui.ExecuteAsync(() => { });
-            Assert.Equal(new object[] { inProgress, low }, panel.Notifications.Cast<object>());
+            Card().CloseCommand.Execute();
+            Assert.Same(low, Card().CurrentNotification);
+            Assert.Equal(PopupNotificationState.Information, panel.State);
 
-            inProgress.Close();
             low.Close();
             await ui.ExecuteAsync(() => { });
             Assert.Empty(panel.Notifications.Cast<object>());
