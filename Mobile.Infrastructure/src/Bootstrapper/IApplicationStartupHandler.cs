@@ -1,7 +1,7 @@
 namespace Mobile.Infrastructure.Bootstrapper
 {
     /// <summary>
-    /// Makes the first navigation of the app: to the screen a launch link names, else to the start screen.
+    /// Makes the first navigation of the app, once; a launch link starts the app the same way.
     /// </summary>
     public interface IApplicationStartupHandler
     {

@@ -1,0 +1,62 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using App.Tests.ViewModels.Account;
+using Common.Domain.Application.Configuration;
+using Common.Domain.CId;
+using Common.Domain.CId.ThirdPartyAuthentication;
+using Common.Domain.Connection;
+using Common.Domain.ValueSources;
+using Core.Framework.Extension.Implementation.Threading;
+using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.CId;
+using Mobile.ViewModels.Controls.SelectLanguageControl;
+using Mobile.ViewModels.Services.Application;
+using Mobile.ViewModels.Services.Browser;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.Navigation.BackStack;
+using Xunit;
+
+namespace App.Tests.Start
+{
+    /// <summary>The first navigation: which screen the app starts with.</summary>
+    public class ApplicationStartupHandlerTests
+    {
+        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public async Task Start_shows_sign_in_as_the_only_page_unless_signed_in_once_and_again_after_signing_out(bool signedIn)
+        {
+            using var ui = new UIThread();
+            var backStack = new UIThreadBackStack();
+            var navigation = new NavigationService(backStack, ui);
+            var status = new VariableValueSource<ICIdConnectionStatus>(signedIn ? CIdMainConnectionStatus.Authenticated : CIdMainConnectionStatus.DisconnectedWithNoReason);
+            Action signedOut = null;
+            var cId = Fake<ICIdMainConnectionStatusProvider>.Create(("get_Status", _ => status), ("add_SignedOut", a => signedOut = (Action)a[0]));
+            var connection = Fake<IConnectionManager>.Create(("get_CId", _ => cId));
+            var build = Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"));
+            CIdLoginViewModel NewLogin() => new CIdLoginViewModel(connection, build, Fake<ISelectLanguageControlViewModel>.Create(), Fake<IGoogleTokenProvider>.Create(),
+                Fake<IFacebookTokenProvider>.Create(), Fake<IBrowserService>.Create(), navigation, () => null, _ => null);
+            var handler = new ApplicationStartupHandler(connection, navigation, NewLogin);
+            navigation.Navigate(new object());
+
+            handler.Start();
+            handler.Start("app://launch");
+            await ui.ExecuteAsync(() => { });
+
+            Assert.True(handler.IsStarted);
+            if (signedIn)
+                Assert.IsNotType<CIdLoginViewModel>(backStack.BackStack.Single().ViewModel);
+            else
+                Assert.IsType<CIdLoginViewModel>(backStack.BackStack.Single().ViewModel);
+            var first = backStack.BackStack.Single().ViewModel;
+
+            signedOut();
+            await ui.ExecuteAsync(() => { });
+            var signIn = Assert.IsType<CIdLoginViewModel>(backStack.BackStack.Single().ViewModel);
+            Assert.NotSame(first, signIn);
+        }
+    }
+}
