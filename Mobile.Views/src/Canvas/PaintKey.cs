@@ -8,7 +8,7 @@ namespace Mobile.Views.Canvas
     /// </summary>
     public readonly struct PaintKey : IEquatable<PaintKey>
     {
-        public PaintKey(Argb color, float strokeWidth, FillType fillType, bool antiAlias = false, float textSize = 0f,
+        public PaintKey(Argb color, float strokeWidth, FillType fillType = FillType.Stroke, bool antiAlias = false, float textSize = 0f,
             LineType lineType = default, Cap? cap = null, bool dither = false, ColorFilterSettings colorFilterSettings = default,
             float lineMiter = 0f, LineJoin lineJoin = LineJoin.Miter, bool font = false, bool italic = false)
         {
