@@ -4,7 +4,7 @@ namespace Mobile.LocalizedStrings
     /// The app's user-facing strings (English), one property per string id.
     /// Ids ending in _0 (and the templates the app formats) hold a {0} placeholder.
     /// </summary>
-    public static class MobileStrings
+    public static partial class MobileStrings
     {
         public static string Account => "Account";
         public static string AccountType => "Account type";

@@ -1,0 +1,155 @@
+using System;
+using System.Linq;
+using Common.Domain.CId.EmailAlerts;
+using Common.Domain.CId.EmailAlerts.PriceAlerts;
+using Common.Domain.Repositories;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.SymbolStatus;
+using Common.Domain.ValueSources;
+using Core.Binding.Core;
+using Core.Container.Attributes;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Instrumentation.Collections;
+
+namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
+{
+    public interface IPriceAlertViewModel
+    {
+        string SymbolName { get; }
+        string ConditionString { get; }
+        string PriceString { get; }
+        IValueSource<ISymbolStatus> SymbolStatus { get; }
+        IMobileCommand CancelPriceAlertCommand { get; }
+    }
+
+    /// <summary>A price alert row; cancelling is refused on an account shared with the user.</summary>
+    public sealed class PriceAlertViewModel : IPriceAlertViewModel, IDisposable
+    {
+        public PriceAlertViewModel(IPriceAlert alert, IValueSource<ISymbolStatus> symbolStatus, Action<IPriceAlert> cancel, Func<bool> canEdit)
+        {
+            Alert = alert;
+            SymbolStatus = symbolStatus;
+            CancelPriceAlertCommand = new MobileCommand(() => cancel(alert), canEdit);
+        }
+
+        public IPriceAlert Alert { get; }
+        public string SymbolName => Alert.SymbolName;
+        public string ConditionString => $"{Alert.QuoteType} {Alert.ConditionType.ToChar()}";
+        public string PriceString => Alert.Price.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        public IValueSource<ISymbolStatus> SymbolStatus { get; }
+        public IMobileCommand CancelPriceAlertCommand { get; }
+
+        public void Dispose() => (SymbolStatus as IDisposable)?.Dispose();
+    }
+
+    public interface IPriceAlertsListViewModel
+    {
+        IUIThreadCollection<IPriceAlertViewModel> Items { get; }
+        LoadingStatusViewModel LoadingStatusViewModel { get; }
+        IMobileCommand CancelAllCommand { get; }
+        bool IsCancelAllVisible { get; }
+    }
+
+    public interface IPriceAlertsTabViewModel : ITabViewModel, System.ComponentModel.INotifyPropertyChanged
+    {
+        IPriceAlertsListViewModel ListViewModel { get; }
+        string TabInfoMessage { get; }
+    }
+
+    /// <summary>No loading: the alerts are at hand.</summary>
+    internal sealed class LoadedStatus : ILoadingStatusProvider
+    {
+        public bool IsLoading => false;
+        public event Action IsLoadingChanged { add { } remove { } }
+    }
+
+    /// <summary>The domain services a price alerts tab reads and acts through.</summary>
+    [Export(typeof(PriceAlertsTabServices))]
+    public sealed class PriceAlertsTabServices
+    {
+        public PriceAlertsTabServices(IPriceAlertRepository repository, ICurrentLinkedAccountProvider linkedAccountProvider)
+        {
+            Repository = repository;
+            LinkedAccountProvider = linkedAccountProvider;
+        }
+
+        public IPriceAlertRepository Repository { get; }
+        public ICurrentLinkedAccountProvider LinkedAccountProvider { get; }
+
+        /// <summary>Alerts of an account shared with the user can be seen, not changed.</summary>
+        public bool IsAccountSharedWithMe => !string.IsNullOrEmpty(LinkedAccountProvider.CurrentLinkedAccount?.Value?.SharedWith);
+    }
+
+    /// <summary>
+    /// A price alerts tab (all alerts, or one symbol's): rows follow the repository; each can be cancelled, or all
+    /// at once, unless the account is shared with the user, which the message above the list then says.
+    /// </summary>
+    public abstract class PriceAlertsTabViewModelBase : NotifyPropertyChangedBase, IPriceAlertsTabViewModel, IPriceAlertsListViewModel, IDisposable
+    {
+        private readonly PriceAlertsTabServices _services;
+        private readonly string _symbolName;
+        private readonly UIThreadCollection<IPriceAlertViewModel> _items = new UIThreadCollection<IPriceAlertViewModel>();
+        private readonly MobileCommand _cancelAllCommand;
+
+        protected PriceAlertsTabViewModelBase(PriceAlertsTabServices services, string symbolName)
+        {
+            _services = services;
+            _symbolName = symbolName;
+            LoadingStatusViewModel = new LoadingStatusViewModel(new LoadedStatus());
+            _cancelAllCommand = new MobileCommand(() => services.Repository.CancelAll(_symbolName), () => CanEdit && _items.Count > 0);
+            services.Repository.Items.Changed += Refresh;
+            Refresh();
+        }
+
+        public string Title => MobileStrings.PriceAlerts;
+        public IPriceAlertsListViewModel ListViewModel => this;
+        public IUIThreadCollection<IPriceAlertViewModel> Items => _items;
+        public LoadingStatusViewModel LoadingStatusViewModel { get; }
+        public IMobileCommand CancelAllCommand => _cancelAllCommand;
+        public bool IsCancelAllVisible => _items.Count > 0;
+        public string TabInfoMessage => CanEdit ? null : MobileStrings.YouCantEditPriceAlertsForSharedAccount;
+
+        private bool CanEdit => !_services.IsAccountSharedWithMe;
+
+        /// <summary>An alert names its symbol only, so its row shows no trading state.</summary>
+        private static readonly IValueSource<ISymbolStatus> UnknownSymbolStatus = new ConstantValueSource<ISymbolStatus>(new EmptySymbolStatus(SymbolState.Unknown));
+
+        private void Refresh()
+        {
+            foreach (var item in _items.OfType<IDisposable>())
+                item.Dispose();
+            _items.Clear();
+            foreach (var alert in _services.Repository.Items.Where(a => _symbolName == null || a.SymbolName == _symbolName).OrderBy(a => a.SymbolName).ThenBy(a => a.Id))
+                _items.Add(new PriceAlertViewModel(alert, UnknownSymbolStatus,
+                                                   a => _services.Repository.Cancel(a.Id), () => CanEdit));
+            RaisePropertyChanged(nameof(IsCancelAllVisible));
+            _cancelAllCommand.RaiseCanExecuteChanged();
+        }
+
+        public void Dispose()
+        {
+            _services.Repository.Items.Changed -= Refresh;
+            foreach (var item in _items.OfType<IDisposable>())
+                item.Dispose();
+        }
+    }
+
+    [Export(typeof(MainPriceAlertsTabViewModel), InstanceKind.PerDependency)]
+    public class MainPriceAlertsTabViewModel : PriceAlertsTabViewModelBase
+    {
+        public MainPriceAlertsTabViewModel(PriceAlertsTabServices services) : base(services, null)
+        {
+        }
+    }
+
+    [Export(typeof(SymbolPriceAlertsTabViewModel), InstanceKind.PerDependency)]
+    public class SymbolPriceAlertsTabViewModel : PriceAlertsTabViewModelBase
+    {
+        public SymbolPriceAlertsTabViewModel(ISymbol symbol, PriceAlertsTabServices services) : base(services, symbol?.Name)
+        {
+        }
+    }
+}

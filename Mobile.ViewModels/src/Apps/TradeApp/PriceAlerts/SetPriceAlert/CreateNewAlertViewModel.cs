@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.CId.EmailAlerts;
+using Common.Domain.CId.EmailAlerts.PriceAlerts;
+using Common.Domain.Repositories;
+using Common.Domain.Symbols;
+using Core.Binding.Core;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
+{
+    /// <summary>
+    /// The symbols an alert can be set on, and the chosen one with its current quotes; the chosen symbol's model
+    /// is fetched from the symbol repository.
+    /// </summary>
+    public sealed class AlertSymbolSelectorViewModel : NotifyPropertyChangedBase, IDisposable
+    {
+        private readonly ISymbolRepository _symbolRepository;
+        private ILightSymbol _selectedSymbol;
+        private ISymbol _symbolModel;
+
+        public AlertSymbolSelectorViewModel(ILazyLightSymbolRepository lightSymbolRepository, ISymbolRepository symbolRepository)
+        {
+            _symbolRepository = symbolRepository;
+            lightSymbolRepository.LoadItemsIfNeeded();
+            Symbols = lightSymbolRepository.EnabledSymbols.OrderBy(s => s.SortingNumber).ToList();
+        }
+
+        public IReadOnlyList<ILightSymbol> Symbols { get; }
+
+        public event Action SymbolModelChanged;
+
+        public ILightSymbol SelectedSymbol
+        {
+            get => _selectedSymbol;
+            set
+            {
+                if (!SetProperty(ref _selectedSymbol, value))
+                    return;
+                SetSymbolModel(null);
+                if (value != null)
+                    _symbolRepository.GetSymbolModelByName(value.Name, PublicCancellationToken.None).Completed += result =>
+                    {
+                        if (result.Succeed && _selectedSymbol == value)
+                            SetSymbolModel(result.SymbolModel);
+                    };
+            }
+        }
+
+        public ISymbol SymbolModel => _symbolModel;
+
+        public string SelectedSymbolQuotes => _symbolModel == null ? null : $"{_symbolModel.Bid?.GetFormattedPrice() ?? "-"} / {_symbolModel.Ask?.GetFormattedPrice() ?? "-"}";
+
+        private void SetSymbolModel(ISymbol symbol)
+        {
+            if (_symbolModel != null)
+                _symbolModel.QuotesChanged -= OnQuotesChanged;
+            _symbolModel = symbol;
+            if (_symbolModel != null)
+                _symbolModel.QuotesChanged += OnQuotesChanged;
+            RaisePropertyChanged(nameof(SelectedSymbolQuotes));
+            SymbolModelChanged?.Invoke();
+        }
+
+        private void OnQuotesChanged(QuoteType type) => RaisePropertyChanged(nameof(SelectedSymbolQuotes));
+
+        public void Dispose() => SetSymbolModel(null);
+    }
+
+    public interface ICreateNewAlertContentViewModel : System.ComponentModel.INotifyPropertyChanged
+    {
+        AlertSymbolSelectorViewModel SymbolSelectorViewModel { get; }
+        bool ShowPopup { get; set; }
+        decimal? SpotPrice { get; set; }
+        int Digits { get; }
+        decimal PipSize { get; }
+        string Comment { get; set; }
+        SpotPriceType SpotPriceType { get; set; }
+        ConditionType ConditionType { get; set; }
+        bool AccountIsSharedWithMe { get; }
+        IMobileCommand CreateAlertCommand { get; }
+    }
+
+    /// <summary>
+    /// A new price alert: the symbol, which of its prices (bid or ask) to watch, whether it must rise to or fall to
+    /// the given price, a comment, and whether to pop up; the price starts at the symbol's current one.
+    /// </summary>
+    public sealed class CreateNewAlertContentViewModel : NotifyPropertyChangedBase, ICreateNewAlertContentViewModel, IDisposable
+    {
+        private readonly IPriceAlertRepository _repository;
+        private readonly ICurrentLinkedAccountProvider _linkedAccountProvider;
+        private readonly MobileCommand _createAlertCommand;
+        private readonly Action _created;
+        private bool _showPopup = true;
+        private decimal? _spotPrice;
+        private string _comment;
+        private SpotPriceType _spotPriceType;
+        private ConditionType _conditionType;
+
+        public CreateNewAlertContentViewModel(AlertSymbolSelectorViewModel symbolSelector, IPriceAlertRepository repository, ICurrentLinkedAccountProvider linkedAccountProvider, Action created)
+        {
+            SymbolSelectorViewModel = symbolSelector;
+            _repository = repository;
+            _linkedAccountProvider = linkedAccountProvider;
+            _created = created;
+            _createAlertCommand = new MobileCommand(Create, () => CanCreate);
+            symbolSelector.SymbolModelChanged += OnSymbolModelChanged;
+        }
+
+        public AlertSymbolSelectorViewModel SymbolSelectorViewModel { get; }
+        public bool ShowPopup { get => _showPopup; set => SetProperty(ref _showPopup, value); }
+        public string Comment { get => _comment; set => SetProperty(ref _comment, value); }
+        public int Digits => SymbolSelectorViewModel.SymbolModel?.DigitsInfo?.Digits ?? 0;
+        public decimal PipSize => SymbolSelectorViewModel.SymbolModel?.DigitsInfo?.PipSize ?? 0m;
+        public bool AccountIsSharedWithMe => !string.IsNullOrEmpty(_linkedAccountProvider.CurrentLinkedAccount?.Value?.SharedWith);
+
+        public decimal? SpotPrice
+        {
+            get => _spotPrice;
+            set
+            {
+                if (SetProperty(ref _spotPrice, value))
+                    _createAlertCommand.RaiseCanExecuteChanged();
+            }
+        }
+
+        public SpotPriceType SpotPriceType
+        {
+            get => _spotPriceType;
+            set
+            {
+                if (SetProperty(ref _spotPriceType, value))
+                    SpotPrice = CurrentPrice ?? SpotPrice;
+            }
+        }
+
+        public ConditionType ConditionType { get => _conditionType; set => SetProperty(ref _conditionType, value); }
+
+        public IMobileCommand CreateAlertCommand => _createAlertCommand;
+
+        public bool CanCreate => SymbolSelectorViewModel.SelectedSymbol != null && _spotPrice is > 0m && !AccountIsSharedWithMe;
+
+        private decimal? CurrentPrice => (_spotPriceType == SpotPriceType.Bid ? SymbolSelectorViewModel.SymbolModel?.Bid : SymbolSelectorViewModel.SymbolModel?.Ask)?.Value;
+
+        private void OnSymbolModelChanged()
+        {
+            SpotPrice = CurrentPrice;
+            RaisePropertyChanged(nameof(Digits));
+            RaisePropertyChanged(nameof(PipSize));
+            _createAlertCommand.RaiseCanExecuteChanged();
+        }
+
+        private void Create()
+        {
+            _repository.Create(SymbolSelectorViewModel.SelectedSymbol.Name, _conditionType, _spotPrice.Value,
+                               _spotPriceType == SpotPriceType.Bid ? QuoteType.Bid : QuoteType.Ask, _comment, _showPopup);
+            _created();
+        }
+
+        public void Dispose()
+        {
+            SymbolSelectorViewModel.SymbolModelChanged -= OnSymbolModelChanged;
+            SymbolSelectorViewModel.Dispose();
+        }
+    }
+
+    /// <summary>The create-alert screen; it closes once the alert is set.</summary>
+    [Export(typeof(CreateNewAlertViewModel), InstanceKind.PerDependency)]
+    public class CreateNewAlertViewModel : NotifyPropertyChangedBase, INavigatableViewModel, IDisposable
+    {
+        public CreateNewAlertViewModel(ILazyLightSymbolRepository lightSymbolRepository, ISymbolRepository symbolRepository, IPriceAlertRepository repository,
+                                       ICurrentLinkedAccountProvider linkedAccountProvider, INavigationService navigationService)
+        {
+            LightSymbolRepository = lightSymbolRepository;
+            ContentViewModel = new CreateNewAlertContentViewModel(new AlertSymbolSelectorViewModel(lightSymbolRepository, symbolRepository), repository,
+                                                                  linkedAccountProvider, navigationService.GoBack);
+        }
+
+        private ILazyLightSymbolRepository LightSymbolRepository { get; }
+        public string AnalyticScreenId => "CreateNewAlert";
+        public ICreateNewAlertContentViewModel ContentViewModel { get; }
+        public bool IsLoading => !LightSymbolRepository.IsReady;
+
+        public void Dispose() => ((IDisposable)ContentViewModel).Dispose();
+    }
+}

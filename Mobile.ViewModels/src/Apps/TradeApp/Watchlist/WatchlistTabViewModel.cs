@@ -1,0 +1,226 @@
+using System;
+using System.Linq;
+using Common.Domain.CId.Watchlist;
+using Common.Domain.Watchlist;
+using Core.Binding.Core;
+using Core.Container.Attributes;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
+{
+    /// <summary>A watchlist in the selector: its name and, for the user's own lists, edit and remove.</summary>
+    public interface IWatchlistViewModel
+    {
+        string Name { get; }
+        bool IsRemovable { get; }
+        IMobileCommand EditWatchlistCommand { get; }
+        IMobileCommand RemoveWatchlistCommand { get; }
+    }
+
+    /// <summary>The watchlist tab's header and footer: the watchlist selector and the add/edit buttons.</summary>
+    public interface IWatchlistHeaderViewModel : System.ComponentModel.INotifyPropertyChanged
+    {
+        IUIThreadCollection<IWatchlistViewModel> Watchlists { get; }
+        IWatchlistViewModel SelectedWatchlist { get; set; }
+        bool WatchlistsAreReady { get; }
+        IMobileCommand AddSymbolsCommand { get; }
+        IMobileCommand EditSymbolsCommand { get; }
+        IMobileCommand CreateWatchlistCommand { get; }
+    }
+
+    public sealed class WatchlistViewModel : IWatchlistViewModel
+    {
+        public WatchlistViewModel(IWatchlistModel model, Action<WatchlistViewModel> edit, Action<WatchlistViewModel> remove)
+        {
+            Model = model;
+            EditWatchlistCommand = new MobileCommand(() => edit(this), () => IsRemovable);
+            RemoveWatchlistCommand = new MobileCommand(() => remove(this), () => IsRemovable);
+        }
+
+        public IWatchlistModel Model { get; }
+        public string Name => Model.Name;
+
+        /// <summary>Only the user's own (cloud) watchlists can be edited or removed.</summary>
+        public bool IsRemovable => Model is IDynamicWatchlistModel && Model.IsEditable;
+
+        public IMobileCommand EditWatchlistCommand { get; }
+        public IMobileCommand RemoveWatchlistCommand { get; }
+    }
+
+    /// <summary>The current watchlist's symbols and whether they are still loading.</summary>
+    public sealed class WatchlistSymbolListViewModel : NotifyPropertyChangedBase, IDisposable
+    {
+        private readonly ICurrentWatchlistSymbolRepository _repository;
+
+        public WatchlistSymbolListViewModel(ICurrentWatchlistSymbolRepository repository)
+        {
+            _repository = repository;
+            _repository.Items.Changed += Refresh;
+            _repository.SymbolsOrderChanged += Refresh;
+            _repository.IsLoadingChanged += OnIsLoadingChanged;
+            Refresh();
+        }
+
+        public UIThreadCollection<WatchlistSymbolViewModel> Items { get; } = new UIThreadCollection<WatchlistSymbolViewModel>();
+
+        public bool IsLoading => _repository.IsLoading;
+
+        private void OnIsLoadingChanged() => RaisePropertyChanged(nameof(IsLoading));
+
+        private void Refresh()
+        {
+            foreach (var item in Items)
+                item.Dispose();
+            Items.Clear();
+            foreach (var wrapper in _repository.Items)
+                Items.Add(new WatchlistSymbolViewModel(wrapper));
+        }
+
+        public void Dispose()
+        {
+            _repository.Items.Changed -= Refresh;
+            _repository.SymbolsOrderChanged -= Refresh;
+            _repository.IsLoadingChanged -= OnIsLoadingChanged;
+            foreach (var item in Items)
+                item.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The watchlist tab of the trade app: the selected watchlist's symbols under a header that switches, creates,
+    /// edits and removes watchlists.
+    /// </summary>
+    [Export(typeof(WatchlistTabViewModel), InstanceKind.PerDependency)]
+    public class WatchlistTabViewModel : NotifyPropertyChangedBase, ITabViewModel, IWatchlistHeaderViewModel, IDisposable
+    {
+        private readonly ICurrentWatchlistRepository _currentWatchlistRepository;
+        private readonly IAllWatchlistRepository _allWatchlistRepository;
+        private readonly IWatchlistManagerService _watchlistManagerService;
+        private readonly INavigationService _navigationService;
+        private readonly Func<IWatchlistModel, EditWatchlistViewModel> _editWatchlistViewModelFactory;
+        private readonly Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> _duplicateViewModelFactory;
+        private readonly UIThreadCollection<IWatchlistViewModel> _watchlists = new UIThreadCollection<IWatchlistViewModel>();
+
+        public WatchlistTabViewModel(ICurrentWatchlistRepository currentWatchlistRepository, IAllWatchlistRepository allWatchlistRepository,
+                                     ICurrentWatchlistSymbolRepository currentWatchlistSymbolRepository, IWatchlistManagerService watchlistManagerService,
+                                     INavigationService navigationService, Func<IWatchlistModel, EditWatchlistViewModel> editWatchlistViewModelFactory,
+                                     Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> duplicateViewModelFactory)
+        {
+            _currentWatchlistRepository = currentWatchlistRepository;
+            _allWatchlistRepository = allWatchlistRepository;
+            _watchlistManagerService = watchlistManagerService;
+            _navigationService = navigationService;
+            _editWatchlistViewModelFactory = editWatchlistViewModelFactory;
+            _duplicateViewModelFactory = duplicateViewModelFactory;
+            WatchlistSymbolList = new WatchlistSymbolListViewModel(currentWatchlistSymbolRepository);
+            AddSymbolsCommand = new MobileCommand(EditCurrent, () => _currentWatchlistRepository.Current != null);
+            EditSymbolsCommand = new MobileCommand(EditCurrent, () => _currentWatchlistRepository.Current != null);
+            CreateWatchlistCommand = new MobileCommand(CreateWatchlist, () => WatchlistsAreReady);
+
+            _allWatchlistRepository.Items.Reset += RefreshWatchlists;
+            _currentWatchlistRepository.CurrentChanged += OnCurrentChanged;
+            _currentWatchlistRepository.IsReadyChanged += OnReadyChanged;
+            _watchlistManagerService.IsReadyChanged += OnReadyChanged;
+            RefreshWatchlists();
+        }
+
+        public string Title => MobileStrings.Watchlist;
+
+        public IWatchlistHeaderViewModel HeaderViewModel => this;
+
+        public WatchlistSymbolListViewModel WatchlistSymbolList { get; }
+
+        /// <summary>The header and footer show once the watchlists are known.</summary>
+        public bool ShowHeaderAndFooter => WatchlistsAreReady;
+
+        public IUIThreadCollection<IWatchlistViewModel> Watchlists => _watchlists;
+
+        public bool WatchlistsAreReady => _currentWatchlistRepository.IsReady && _watchlistManagerService.IsReady;
+
+        public IWatchlistViewModel SelectedWatchlist
+        {
+            get => _watchlists.OfType<WatchlistViewModel>().FirstOrDefault(w => w.Model == _currentWatchlistRepository.Current);
+            set
+            {
+                if (value is WatchlistViewModel watchlist && watchlist.Model != _currentWatchlistRepository.Current)
+                    _currentWatchlistRepository.Current = watchlist.Model;
+            }
+        }
+
+        public IMobileCommand AddSymbolsCommand { get; }
+        public IMobileCommand EditSymbolsCommand { get; }
+        public IMobileCommand CreateWatchlistCommand { get; }
+
+        /// <summary>
+        /// The user's own watchlists open for editing; a read-only (popular markets) one asks first to be copied
+        /// under a new name.
+        /// </summary>
+        private void Edit(IWatchlistModel model)
+        {
+            if (model.IsEditable)
+                _navigationService.Navigate(_editWatchlistViewModelFactory(model));
+            else
+                _navigationService.Navigate(_duplicateViewModelFactory(model));
+        }
+
+        private void EditCurrent() => Edit(_currentWatchlistRepository.Current);
+
+        private void CreateWatchlist()
+        {
+            var name = NewWatchlistName(MobileStrings.Watchlist);
+            _watchlistManagerService.CreateWatchlist(name, (_currentWatchlistRepository.Current as IDynamicWatchlistModel)?.BrokerName, Array.Empty<string>());
+        }
+
+        /// <summary>"{prefix} N" with the first N that no watchlist uses.</summary>
+        public string NewWatchlistName(string prefix)
+        {
+            var names = _allWatchlistRepository.Items.Select(w => w.Name).ToHashSet();
+            var number = 1;
+            while (names.Contains($"{prefix} {number}"))
+                number++;
+            return $"{prefix} {number}";
+        }
+
+        private void Remove(WatchlistViewModel watchlist)
+        {
+            if (watchlist.Model is IDynamicWatchlistModel dynamicModel)
+                _watchlistManagerService.RemoveWatchlist(dynamicModel);
+        }
+
+        private void RefreshWatchlists()
+        {
+            _watchlists.Clear();
+            foreach (var model in _allWatchlistRepository.Items)
+                _watchlists.Add(new WatchlistViewModel(model, w => Edit(w.Model), Remove));
+            RaisePropertyChanged(nameof(SelectedWatchlist));
+        }
+
+        private void OnCurrentChanged()
+        {
+            RaisePropertyChanged(nameof(SelectedWatchlist));
+            ((MobileCommand)AddSymbolsCommand).RaiseCanExecuteChanged();
+            ((MobileCommand)EditSymbolsCommand).RaiseCanExecuteChanged();
+        }
+
+        private void OnReadyChanged()
+        {
+            RaisePropertyChanged(nameof(WatchlistsAreReady));
+            RaisePropertyChanged(nameof(ShowHeaderAndFooter));
+            ((MobileCommand)CreateWatchlistCommand).RaiseCanExecuteChanged();
+        }
+
+        public void Dispose()
+        {
+            _allWatchlistRepository.Items.Reset -= RefreshWatchlists;
+            _currentWatchlistRepository.CurrentChanged -= OnCurrentChanged;
+            _currentWatchlistRepository.IsReadyChanged -= OnReadyChanged;
+            _watchlistManagerService.IsReadyChanged -= OnReadyChanged;
+            WatchlistSymbolList.Dispose();
+        }
+    }
+}
