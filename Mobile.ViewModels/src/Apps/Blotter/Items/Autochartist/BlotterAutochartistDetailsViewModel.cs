@@ -1,0 +1,16 @@
+using Mobile.ViewModels.Apps.TradeApp.Autochartists;
+using Mobile.ViewModels.Apps.TradeApp.Autochartists.Details;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
+{
+    /// <summary>The details of a chart pattern opened from a blotter item.</summary>
+    public sealed class BlotterAutochartistDetailsViewModel : AutochartistDetailsViewModel
+    {
+        public BlotterAutochartistDetailsViewModel(string symbolName, AutochartistViewModel autochartistViewModel)
+            : base(symbolName, autochartistViewModel)
+        {
+        }
+
+        public override string AnalyticScreenId => "BlotterAutochartistDetails";
+    }
+}

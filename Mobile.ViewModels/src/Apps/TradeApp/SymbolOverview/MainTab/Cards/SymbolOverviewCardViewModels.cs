@@ -1,0 +1,299 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Common.Domain.CId.Sentiments;
+using Common.Domain.EconomicCalendar;
+using Common.Domain.Symbols;
+using Common.Domain.SymbolDescription;
+using Common.Domain.Symbols.TradingSessions;
+using Common.Domain.User;
+using Core.Binding.Core;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
+using Mobile.ViewModels.Apps.TradeApp.News;
+using Mobile.ViewModels.Apps.TradeApp.News.Details;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.Info;
+
+namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
+{
+    /// <summary>The buyers' and sellers' shares among the traders of the symbol.</summary>
+    public interface ISymbolOverviewSentimentsCardViewModel : INotifyPropertyChanged
+    {
+        decimal BuyPercentage { get; }
+
+        decimal SellPercentage { get; }
+
+        /// <summary>Whether there are sentiments to show.</summary>
+        bool Visibility { get; }
+    }
+
+    public sealed class SymbolOverviewSentimentsCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewSentimentsCardViewModel, IDisposable
+    {
+        private readonly ILiveSentimentRepository _repository;
+        private readonly string _symbolName;
+        private readonly ISymbolSentiment _sentiment;
+
+        public SymbolOverviewSentimentsCardViewModel(ISymbol symbol, ILiveSentimentRepository repository)
+        {
+            _repository = repository;
+            _symbolName = symbol.Name;
+            _repository?.Subscribe(_symbolName);
+            _sentiment = _repository?.GetSentiment(_symbolName);
+            if (_sentiment != null)
+                _sentiment.Updated += OnUpdated;
+        }
+
+        public decimal BuyPercentage => _sentiment?.BuyPercentage ?? 0;
+
+        public decimal SellPercentage => _sentiment?.SellPercentage ?? 0;
+
+        public bool Visibility => _sentiment != null && _sentiment.HasData && !_sentiment.IsObsolete;
+
+        private void OnUpdated()
+        {
+            RaisePropertyChanged(nameof(BuyPercentage));
+            RaisePropertyChanged(nameof(SellPercentage));
+            RaisePropertyChanged(nameof(Visibility));
+        }
+
+        public void Dispose()
+        {
+            if (_sentiment != null)
+                _sentiment.Updated -= OnUpdated;
+            _repository?.Unsubscribe(_symbolName);
+        }
+    }
+
+    /// <summary>The top levels of the symbol's depth of market, with a way to the full screen.</summary>
+    public interface ISymbolOverviewMarketDepthCardViewModel : INotifyPropertyChanged
+    {
+        MarketDepthCollectionViewModel CollectionViewModel { get; }
+
+        bool IsEnabledForSymbol { get; }
+
+        IMobileCommand NavigateToMarketDepthPageCommand { get; }
+    }
+
+    public sealed class SymbolOverviewMarketDepthCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewMarketDepthCardViewModel, IDisposable
+    {
+        private readonly MarketDepthPageViewModel _depth;
+
+        public SymbolOverviewMarketDepthCardViewModel(Func<MarketDepthPageViewModel> createDepth, bool isEnabledForSymbol, INavigationService navigationService)
+        {
+            IsEnabledForSymbol = isEnabledForSymbol;
+            _depth = isEnabledForSymbol ? createDepth() : null;
+            CollectionViewModel = _depth?.CollectionViewModel ?? new MarketDepthCollectionViewModel();
+            NavigateToMarketDepthPageCommand = new MobileCommand(() => navigationService.Navigate(createDepth()), () => isEnabledForSymbol);
+        }
+
+        public MarketDepthCollectionViewModel CollectionViewModel { get; }
+
+        public bool IsEnabledForSymbol { get; }
+
+        public IMobileCommand NavigateToMarketDepthPageCommand { get; }
+
+        public void Dispose() => _depth?.Dispose();
+    }
+
+    /// <summary>The next important economic event for the symbol's currencies.</summary>
+    public interface ISymbolOverviewNewsCardViewModel : INotifyPropertyChanged
+    {
+        INewsInfoViewModel MainNewsInfoViewModel { get; }
+
+        bool IsVisible { get; }
+
+        IMobileCommand MoreEventsCommand { get; }
+
+        IMobileCommand ShowDetailsCommand { get; }
+    }
+
+    public sealed class SymbolOverviewNewsCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewNewsCardViewModel
+    {
+        private readonly MobileCommand _showDetailsCommand;
+        private INewsInfoViewModel _mainNewsInfoViewModel;
+
+        public SymbolOverviewNewsCardViewModel(ISymbol symbol, IMainNewsInfoProvider provider, IUserTimeOffsetService userTime,
+                                               INavigationService navigationService, Func<object> createTimeline)
+        {
+            MoreEventsCommand = new MobileCommand(() => navigationService.Navigate(createTimeline()));
+            _showDetailsCommand = new MobileCommand(() => navigationService.Navigate(new NewsDetailsViewModel(_mainNewsInfoViewModel)),
+                                                    () => _mainNewsInfoViewModel != null);
+            if (provider != null)
+                provider.GetAsync(symbol, PublicCancellationToken.None).ContinueWith(task =>
+                {
+                    if (task.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && task.Result != null)
+                        MainNewsInfoViewModel = new NewsInfoViewModel(task.Result, userTime);
+                });
+        }
+
+        public INewsInfoViewModel MainNewsInfoViewModel
+        {
+            get => _mainNewsInfoViewModel;
+            private set
+            {
+                _mainNewsInfoViewModel = value;
+                RaisePropertyChanged();
+                RaisePropertyChanged(nameof(IsVisible));
+                _showDetailsCommand.RaiseCanExecuteChanged();
+            }
+        }
+
+        public bool IsVisible => _mainNewsInfoViewModel != null;
+
+        public IMobileCommand MoreEventsCommand { get; }
+
+        public IMobileCommand ShowDetailsCommand => _showDetailsCommand;
+    }
+
+    /// <summary>The broker's description of the symbol, with its picture.</summary>
+    public interface ISymbolOverviewSymbolDescriptionCardViewModel : INotifyPropertyChanged
+    {
+        string DescriptionHtml { get; }
+
+        byte[] ImageByteArray { get; }
+
+        bool IsImageVisible { get; }
+
+        bool IsVisible { get; }
+    }
+
+    public sealed class SymbolOverviewSymbolDescriptionCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewSymbolDescriptionCardViewModel
+    {
+        private ISymbolDescription _description;
+
+        public SymbolOverviewSymbolDescriptionCardViewModel(ISymbol symbol, ISymbolDescriptionRepository repository)
+        {
+            if (repository != null)
+                repository.GetAsync(symbol.Id, System.Threading.CancellationToken.None).Completed += result =>
+                {
+                    if (!result.Succeed)
+                        return;
+                    _description = result.SymbolDescription;
+                    RaisePropertyChanged(string.Empty);
+                };
+        }
+
+        public string DescriptionHtml => _description?.DescriptionHtml;
+
+        public byte[] ImageByteArray => _description?.ImageByteArray;
+
+        public bool IsImageVisible => ImageByteArray != null && ImageByteArray.Length > 0;
+
+        public bool IsVisible => !string.IsNullOrEmpty(DescriptionHtml);
+    }
+
+    /// <summary>The symbol's trading conditions as name and value rows.</summary>
+    public interface ISymbolOverviewDetailsCardViewModel : INotifyPropertyChanged
+    {
+        string SymbolDescription { get; }
+
+        IReadOnlyList<ISymbolPropertyViewModel> PropertiesBlock { get; }
+
+        bool IsInvertedRateVisible { get; }
+    }
+
+    public sealed class SymbolOverviewDetailsCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewDetailsCardViewModel
+    {
+        public SymbolOverviewDetailsCardViewModel(ISymbol symbol)
+        {
+            SymbolDescription = symbol.Description;
+            var rows = new List<ISymbolPropertyViewModel>
+            {
+                new SymbolPropertyViewModel("Digits", symbol.DigitsInfo?.Digits.ToString()),
+                new SymbolPropertyViewModel("Pip position", symbol.DigitsInfo?.PipPosition.ToString()),
+                new SymbolPropertyViewModel("Lot size", symbol.LotSize.ToString("#,0.##")),
+                new SymbolPropertyViewModel("Min volume", symbol.LotsConstraints?.Min.ToString("0.##")),
+                new SymbolPropertyViewModel("Max volume", symbol.LotsConstraints?.Max.ToString("#,0.##")),
+                new SymbolPropertyViewModel("Volume step", symbol.LotsConstraints?.Step.ToString("0.##")),
+                new SymbolPropertyViewModel("Swap long", symbol.SwapLong.ToString("0.##")),
+                new SymbolPropertyViewModel("Swap short", symbol.SwapShort.ToString("0.##")),
+                new SymbolPropertyViewModel("Commission", symbol.BaseCommission.ToString("0.##")),
+            };
+            if (symbol.Swap3DaysRollover != null)
+                rows.Add(new SymbolPropertyViewModel("3-day swaps", symbol.Swap3DaysRollover.ToString()));
+            PropertiesBlock = rows;
+        }
+
+        public string SymbolDescription { get; }
+
+        public IReadOnlyList<ISymbolPropertyViewModel> PropertiesBlock { get; }
+
+        /// <summary>No inverted rate is worked out on this card.</summary>
+        public bool IsInvertedRateVisible => false;
+    }
+
+    /// <summary>The symbol's weekly sessions and coming holidays.</summary>
+    public interface ISymbolOverviewMarketHoursCardViewModel : INotifyPropertyChanged
+    {
+        IReadOnlyList<ISymbolTradingIntervalViewModel> TradeSessions { get; }
+
+        IReadOnlyList<ISymbolHolidayViewModel> Holidays { get; }
+
+        bool HasHolidays { get; }
+
+        DateTime? ExpirationDate { get; }
+
+        DateTime? LastTradeDate { get; }
+    }
+
+    public sealed class SymbolOverviewMarketHoursCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewMarketHoursCardViewModel
+    {
+        public SymbolOverviewMarketHoursCardViewModel(ISymbol symbol, IUserTimeOffsetService userTime, DateTime utcNow)
+        {
+            var zone = symbol.ScheduleTimeZone ?? TimeZoneInfo.Utc;
+            var local = TimeZoneInfo.ConvertTimeFromUtc(utcNow, zone);
+            var nowInWeek = (int)(local - local.Date.AddDays(-(int)local.DayOfWeek)).TotalSeconds;
+            TradeSessions = (symbol.TradingIntervals ?? Enumerable.Empty<ISymbolTradingInterval>())
+                .Select(i => (ISymbolTradingIntervalViewModel)new SymbolTradingIntervalViewModel(i, nowInWeek)).ToList();
+            Func<DateTime, DateTime> toUser = utc => userTime?.UtcToUserTime(utc) ?? utc;
+            Holidays = (symbol.Holidays ?? Array.Empty<ISymbolHoliday>()).Where(h => h.EndTime.DateTimeInUtc >= utcNow)
+                .OrderBy(h => h.StartTime.DateTimeInUtc).Select(h => (ISymbolHolidayViewModel)new SymbolHolidayViewModel(h, toUser)).ToList();
+            if (symbol.FuturesSettings is Common.Domain.Symbols.SymbolFuturesSettings futures)
+                ExpirationDate = toUser(DateTime.UnixEpoch.AddMinutes(futures.ExpirationDateTimeMinutesUtc));
+        }
+
+        public IReadOnlyList<ISymbolTradingIntervalViewModel> TradeSessions { get; }
+
+        public IReadOnlyList<ISymbolHolidayViewModel> Holidays { get; }
+
+        public bool HasHolidays => Holidays.Count > 0;
+
+        public DateTime? ExpirationDate { get; }
+
+        public DateTime? LastTradeDate => ExpirationDate;
+    }
+
+    /// <summary>The symbol's leverage, or its dynamic leverage tiers.</summary>
+    public interface ISymbolOverviewLeverageCardViewModel : INotifyPropertyChanged
+    {
+        string Leverage { get; }
+
+        IReadOnlyList<ISymbolDynamicLeverageTierViewModel> Tiers { get; }
+    }
+
+    public sealed class SymbolOverviewLeverageCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewLeverageCardViewModel
+    {
+        public SymbolOverviewLeverageCardViewModel(ISymbol symbol, IDynamicLeverageRepository repository)
+        {
+            if (repository != null)
+                repository.GetLeverageBySymbolModelAsync(symbol).Completed += result =>
+                {
+                    if (!result.Succeed)
+                        return;
+                    Tiers = result.DynamicLeverage?.Tiers?.Select(t => (ISymbolDynamicLeverageTierViewModel)new SymbolDynamicLeverageTierViewModel(t)).ToList()
+                            ?? new List<ISymbolDynamicLeverageTierViewModel>();
+                    Leverage = result.IsDynamicLeverageSupported ? null : "1:" + result.Leverage.ToString("0.##");
+                    RaisePropertyChanged(nameof(Tiers));
+                    RaisePropertyChanged(nameof(Leverage));
+                };
+        }
+
+        public string Leverage { get; private set; }
+
+        public IReadOnlyList<ISymbolDynamicLeverageTierViewModel> Tiers { get; private set; } = new List<ISymbolDynamicLeverageTierViewModel>();
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.TradingSessions;
+
+namespace Mobile.ViewModels.Symbols.Info
+{
+    /// <summary>A named value of a symbol's details ("Digits: 5").</summary>
+    public interface ISymbolPropertyViewModel
+    {
+        string Name { get; }
+
+        string Value { get; }
+    }
+
+    public sealed class SymbolPropertyViewModel : ISymbolPropertyViewModel
+    {
+        public SymbolPropertyViewModel(string name, string value)
+        {
+            Name = name;
+            Value = value;
+        }
+
+        public string Name { get; }
+
+        public string Value { get; }
+    }
+
+    /// <summary>A tier of dynamic leverage: the leverage that applies up to the volume.</summary>
+    public interface ISymbolDynamicLeverageTierViewModel
+    {
+        string Volume { get; }
+
+        string Leverage { get; }
+    }
+
+    public sealed class SymbolDynamicLeverageTierViewModel : ISymbolDynamicLeverageTierViewModel
+    {
+        public SymbolDynamicLeverageTierViewModel(DynamicLeverageTier tier)
+        {
+            Volume = tier.Volume.ToString("#,0.##");
+            Leverage = "1:" + tier.Leverage.ToString("0.##");
+        }
+
+        public string Volume { get; }
+
+        public string Leverage { get; }
+    }
+
+    /// <summary>A weekly trading session: from a weekday and time to a weekday and time.</summary>
+    public interface ISymbolTradingIntervalViewModel
+    {
+        DayOfWeek DayOfWeekFrom { get; }
+
+        TimeSpan TimeSpanFrom { get; }
+
+        DayOfWeek DayOfWeekTo { get; }
+
+        TimeSpan TimeSpanTo { get; }
+
+        bool IsHappeningNow { get; }
+    }
+
+    /// <summary>A session given in seconds from the start of the week (Sunday 00:00) of the symbol's schedule.</summary>
+    public sealed class SymbolTradingIntervalViewModel : ISymbolTradingIntervalViewModel
+    {
+        private const int SecondsPerDay = 24 * 60 * 60;
+
+        public SymbolTradingIntervalViewModel(ISymbolTradingInterval interval, int? nowInWeekSeconds)
+        {
+            DayOfWeekFrom = (DayOfWeek)(interval.StartSecond / SecondsPerDay % 7);
+            TimeSpanFrom = TimeSpan.FromSeconds(interval.StartSecond % SecondsPerDay);
+            DayOfWeekTo = (DayOfWeek)(interval.EndSecond / SecondsPerDay % 7);
+            TimeSpanTo = TimeSpan.FromSeconds(interval.EndSecond % SecondsPerDay);
+            IsHappeningNow = nowInWeekSeconds != null && interval.IsInside(nowInWeekSeconds.Value);
+        }
+
+        public DayOfWeek DayOfWeekFrom { get; }
+
+        public TimeSpan TimeSpanFrom { get; }
+
+        public DayOfWeek DayOfWeekTo { get; }
+
+        public TimeSpan TimeSpanTo { get; }
+
+        public bool IsHappeningNow { get; }
+    }
+
+    /// <summary>A market holiday of the symbol, in the user's time.</summary>
+    public interface ISymbolHolidayViewModel
+    {
+        string Name { get; }
+
+        DateTime StartDateInUserTimeZone { get; }
+
+        DateTime EndDateInUserTimeZone { get; }
+    }
+
+    public sealed class SymbolHolidayViewModel : ISymbolHolidayViewModel
+    {
+        public SymbolHolidayViewModel(ISymbolHoliday holiday, Func<DateTime, DateTime> utcToUserTime)
+        {
+            Name = holiday.Name;
+            StartDateInUserTimeZone = utcToUserTime(holiday.StartTime.DateTimeInUtc);
+            EndDateInUserTimeZone = utcToUserTime(holiday.EndTime.DateTimeInUtc);
+        }
+
+        public string Name { get; }
+
+        public DateTime StartDateInUserTimeZone { get; }
+
+        public DateTime EndDateInUserTimeZone { get; }
+    }
+}
