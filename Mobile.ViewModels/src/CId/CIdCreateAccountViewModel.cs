@@ -16,7 +16,7 @@ namespace Mobile.ViewModels.CId
     /// Sign-up to the identity hub with e-mail and password (or Google/Facebook); the hub's message
     /// for a refused sign-up is shown under the e-mail.
     /// </summary>
-    [Export(InstanceKind.PerDependency)]
+    [Export(typeof(CIdCreateAccountViewModel), InstanceKind.PerDependency)]
     public class CIdCreateAccountViewModel : CIdAuthenticationViewModelBase, ISolsatoCIdCreateAccountViewModel
     {
         private readonly MobileCommand _signUpCommand;

@@ -18,7 +18,7 @@ namespace Mobile.ViewModels.CId
     /// failed sign-in shows the hub's message under the password; a successful one changes the hub
     /// connection state, which the app's start follows.
     /// </summary>
-    [Export(InstanceKind.PerDependency)]
+    [Export(typeof(CIdLoginViewModel), InstanceKind.PerDependency)]
     public class CIdLoginViewModel : CIdAuthenticationViewModelBase, ISolsatoCIdLoginViewModel
     {
         private readonly INavigationService _navigationService;

@@ -36,7 +36,7 @@ namespace Mobile.ViewModels.CId.Solsato
     /// <summary>
     /// One screen holding sign-in and sign-up; the links between them switch the shown form in place.
     /// </summary>
-    [Export(InstanceKind.PerDependency)]
+    [Export(typeof(SolsatoAuthenticationViewModel), InstanceKind.PerDependency)]
     public sealed class SolsatoAuthenticationViewModel : NotifyPropertyChangedBase, INavigatableViewModel
     {
         private bool _isLoginView = true;
