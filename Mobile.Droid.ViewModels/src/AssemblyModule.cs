@@ -1,10 +1,12 @@
 using Core.Container;
 using Core.Container.Build;
 using Core.Container.Modules;
+using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.Droid.ViewModels.Main;
 using Mobile.Droid.ViewModels.Main.Progress;
 using Mobile.Droid.ViewModels.Menu;
 using Mobile.Droid.ViewModels.Navigation.BackStack;
+using Mobile.Droid.ViewModels.TestTools.Flags;
 
 namespace Mobile.Droid.ViewModels
 {
@@ -21,6 +23,9 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterSingleInstance<ScreenOrientationViewModel, IScreenOrientationViewModel>();
             builder.RegisterSingleInstance<DroidMenuViewModel, IDroidMenuViewModel, IMainMenuVisibilityService>();
             builder.RegisterSingleInstance<BackStackSynchronizationServiceFactory, IBackStackSynchronizationServiceFactory>();
+            builder.RegisterInstancePerDependencyAsSelf<ReproduceIssuesViewModel>();
+            builder.RegisterInstancePerDependencyAsSelf<AllFlagsViewModel>();
+            builder.RegisterInstancePerDependency<DroidChatAttachmentSourcePickerViewModel, IDroidChatAttachmentSourcePickerViewModel, Mobile.ViewModels.Apps.ChatApp.Attachments.IChatAttachmentSourcePickerViewModel>();
         }
     }
 }

@@ -1,0 +1,142 @@
+using System.Linq;
+using Common.Domain.Blotter;
+using Common.Domain.ValueSources;
+using Core.Binding.Core;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.Blotter.Filter;
+using Mobile.ViewModels.Apps.Blotter.Items;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.Loading;
+using Mobile.ViewModels.Instrumentation.Collections;
+
+namespace Mobile.ViewModels.Apps.Blotter
+{
+    /// <summary>A value of the domain that a view shows; it follows the value's changes.</summary>
+    public sealed class ValueSourceViewModel<T> : NotifyPropertyChangedBase
+    {
+        private readonly IValueSource<T> _source;
+
+        public ValueSourceViewModel(IValueSource<T> source)
+        {
+            _source = source;
+            _source.Invalidated += () => RaisePropertyChanged(nameof(Value));
+        }
+
+        public T Value => _source.Value;
+    }
+
+    /// <summary>Whether the spinner under the events shows: more history is loading below them.</summary>
+    public sealed class LoadingMoreViewModel : NotifyPropertyChangedBase
+    {
+        private bool _isVisible;
+
+        public bool IsVisible
+        {
+            get => _isVisible;
+            set => SetProperty(ref _isVisible, value);
+        }
+    }
+
+    /// <summary>
+    /// The blotter: the events of the accounts, newest first, without the types the filter leaves out.
+    /// Newer events wait behind the "new events" button (or a pull to refresh); scrolling to the last
+    /// event asks for older history while there is more.
+    /// </summary>
+    [Export(typeof(BlotterAppViewModel))]
+    [InstancePerDependency]
+    public sealed class BlotterAppViewModel : NotifyPropertyChangedBase, INavigatableViewModel
+    {
+        private readonly IBlotterItemRepository _repository;
+        private readonly IBlotterFilterSettings _filterSettings;
+        private readonly UIThreadCollection<IBlotterItemViewModel> _items = new UIThreadCollection<IBlotterItemViewModel>();
+        private int _lastShownItemIndex = -1;
+        private bool _isRefreshing;
+
+        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings)
+        {
+            _repository = repository;
+            _filterSettings = filterSettings;
+            LoadingStatusViewModel = new LoadingStatusViewModel(repository);
+            HasNewEventsViewModel = new ValueSourceViewModel<bool>(repository.HasUpdates);
+            ShowNewEventsCommand = new MobileCommand(() =>
+            {
+                IsRefreshing = true;
+                _repository.RequestUpdates();
+                UpdateState();
+            });
+            RetryCommand = new MobileCommand(() =>
+            {
+                ErrorViewModel.ErrorMessage = null;
+                _repository.Refresh();
+            });
+            _repository.Items.Changed += UpdateItems;
+            _repository.Items.Cleared += UpdateItems;
+            _repository.IsLoadingChanged += UpdateState;
+            _repository.HasMoreHistory.Invalidated += UpdateState;
+            _filterSettings.Changed += UpdateItems;
+            ErrorViewModel.PropertyChanged += (sender, args) => UpdateState();
+            UpdateItems();
+        }
+
+        public string AnalyticScreenId => nameof(BlotterAppViewModel);
+
+        public IUIThreadCollection<IBlotterItemViewModel> Items => _items;
+
+        public ErrorViewModel ErrorViewModel { get; } = new ErrorViewModel();
+
+        public ILoadingStatusViewModel LoadingStatusViewModel { get; }
+
+        public ValueSourceViewModel<bool> HasNewEventsViewModel { get; }
+
+        public LoadingMoreViewModel LoadingMoreViewModel { get; } = new LoadingMoreViewModel();
+
+        public IMobileCommand ShowNewEventsCommand { get; }
+
+        public IMobileCommand RetryCommand { get; }
+
+        public bool AreItemsVisible => ErrorViewModel.ErrorMessage == null;
+
+        public bool IsNoEventsFoundTextVisible => ErrorViewModel.ErrorMessage == null && !_repository.IsLoading && _items.Count == 0;
+
+        public bool IsRefreshing
+        {
+            get => _isRefreshing;
+            set => SetProperty(ref _isRefreshing, value);
+        }
+
+        /// <summary>Set by the list as it shows items; reaching the last one loads older history.</summary>
+        public int LastShownItemIndex
+        {
+            get => _lastShownItemIndex;
+            set
+            {
+                if (!SetProperty(ref _lastShownItemIndex, value))
+                    return;
+                if (value >= _items.Count - 1 && _items.Count > 0 && _repository.HasMoreHistory.Value && !_repository.IsLoading)
+                    _repository.RequestMoreHistory();
+            }
+        }
+
+        private void UpdateItems()
+        {
+            var shown = _repository.Items.Where(item => !_filterSettings.IsExcluded(item.ItemType)).ToList();
+            var existing = new System.Collections.Generic.Dictionary<Common.Domain.Blotter.Events.IBlotterItem, IBlotterItemViewModel>();
+            foreach (var viewModel in _items)
+                existing[viewModel.Item] = viewModel;
+            _items.Clear();
+            foreach (var item in shown)
+                _items.Add(existing.TryGetValue(item, out var viewModel) ? viewModel : new BlotterItemViewModel(item));
+            UpdateState();
+        }
+
+        private void UpdateState()
+        {
+            if (!_repository.IsLoading)
+                IsRefreshing = false;
+            LoadingMoreViewModel.IsVisible = _repository.IsLoading && _repository.HasMoreHistory.Value && _items.Count > 0;
+            RaisePropertyChanged(nameof(AreItemsVisible));
+            RaisePropertyChanged(nameof(IsNoEventsFoundTextVisible));
+        }
+    }
+}
