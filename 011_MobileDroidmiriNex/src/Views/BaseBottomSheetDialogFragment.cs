@@ -12,7 +12,6 @@ using Core.Framework.Extension.Threading.Asserts;
 using Google.Android.Material.BottomSheet;
 using Google.Android.Material.Dialog;
 using Common.Domain.Application;
-using Common.Domain.Application.OperationalStatesCalculation;
 using Common.Domain.MemoryProfiling;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;

@@ -325,7 +325,7 @@ namespace Mobile.Droid.miriNex.Views
                 Localize(View);
 
                 RootResolver.Instance.Resolve<ICurrentCultureUIThreadNotificationService>().CurrentCultureChangedEvent
-                    .AddListener(this, listenStrongly: true);
+                    .AddListener(this, true);
             }
         }
 

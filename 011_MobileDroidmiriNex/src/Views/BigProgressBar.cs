@@ -4,7 +4,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Core.Binding.Views;
 using JetBrains.Annotations;
 using Mobile.ViewModels.TestTools.Performance;
 using Core.Framework.Extension.Application.Instrumentation.Log;

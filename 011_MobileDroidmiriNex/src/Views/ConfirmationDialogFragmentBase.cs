@@ -51,7 +51,7 @@ namespace Mobile.Droid.miriNex.Views
         private Button OkButton => FindViewById<Button>(Resource.Id.ok_button);
         private Button CancelButton => FindViewById<Button>(Resource.Id.cancel_button);
 
-        protected override void CreateBindings(View view, BindingContext.BindingDescriptionSet<BaseDialogFragment<T>, T> bindingSet)
+        protected override void CreateBindings(View view, Core.Binding.BindingContext.BindingDescriptionSet<BaseDialogFragment<T>, T> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

@@ -11,6 +11,7 @@ namespace Mobile.Droid.Infrastructure.Views
         DataContextChanged,
         Normal = DataContextChanged,
         None = DataContextChanged,
+        DataContextOnly = DataContextChanged,
 
         /// <summary>Prebind runs once, for the first data context.</summary>
         OneTime

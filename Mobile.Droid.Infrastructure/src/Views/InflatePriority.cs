@@ -12,6 +12,8 @@ namespace Mobile.Droid.Infrastructure.Views
 
         /// <summary>Queued on the UI dispatcher at its highest priority.</summary>
         High,
+        Higher = High,
+        Highest = High,
 
         /// <summary>Queued on the UI dispatcher at medium priority.</summary>
         Medium,
@@ -20,6 +22,9 @@ namespace Mobile.Droid.Infrastructure.Views
 
         /// <summary>Queued on the UI dispatcher at low priority.</summary>
         Low,
+        Late = Low,
+        Lazy = Low,
+        Idle = Low,
 
         /// <summary>In the view's constructor, never scheduled.</summary>
         Immediately,

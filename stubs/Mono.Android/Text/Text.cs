@@ -115,9 +115,25 @@ namespace Android.Text
 namespace Android.Text.Method
 {
 	public interface IMovementMethod : IJavaObject { }
-	public class BaseMovementMethod : Java.Lang.Object, IMovementMethod { }
-	/// <summary>Makes links in the text clickable.</summary>
-	public class LinkMovementMethod : BaseMovementMethod { public static IMovementMethod Instance { get; } = new LinkMovementMethod(); }
+	public class BaseMovementMethod : Java.Lang.Object, IMovementMethod { public virtual bool OnTouchEvent(Android.Widget.TextView widget, ISpannable text, MotionEvent e) => false; }
+	/// <summary>Makes links in the text clickable: a tap (down then up) on a clickable span runs its OnClick.</summary>
+	public class LinkMovementMethod : BaseMovementMethod
+	{
+		public static IMovementMethod Instance { get; } = new LinkMovementMethod();
+		public override bool OnTouchEvent(Android.Widget.TextView widget, ISpannable text, MotionEvent e)
+		{
+			if (e.Action != MotionEventActions.Up && e.Action != MotionEventActions.Down) return Touch.OnTouchEvent(widget, text, e);
+			var layout = widget.Layout;
+			int line = layout.GetLineForVertical((int)e.GetY() - widget.TotalPaddingTop + widget.ScrollY);
+			int offset = layout.GetOffsetForHorizontal(line, e.GetX() - widget.TotalPaddingLeft + widget.ScrollX);
+			var span = text.GetSpans(offset, offset, Java.Lang.Class.FromType(typeof(Android.Text.Style.ClickableSpan))).FirstOrDefault() as Android.Text.Style.ClickableSpan;
+			if (span == null) return Touch.OnTouchEvent(widget, text, e);
+			if (e.Action == MotionEventActions.Up) span.OnClick(widget);
+			return true;
+		}
+	}
+	/// <summary>Scrolling of text by touch: this host's text views never scroll their text, so nothing is handled.</summary>
+	public static class Touch { public static bool OnTouchEvent(Android.Widget.TextView widget, ISpannable buffer, MotionEvent e) => false; }
 }
 
 namespace Android.Text.Style

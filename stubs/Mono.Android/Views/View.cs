@@ -186,7 +186,7 @@ namespace Android.Views
 		public bool WillNotDraw { get; private set; }
 		public void SetWillNotDraw(bool willNotDraw) => WillNotDraw = willNotDraw;
 		public bool IsDirty { get; private set; }
-		public void Invalidate() => IsDirty = true;
+		public virtual void Invalidate() => IsDirty = true;
 		public void PostInvalidate() => Invalidate();
 		protected virtual void OnDraw(Canvas canvas) { }
 		internal void DrawIfDirty(Canvas canvas) { if (IsDirty && !WillNotDraw) { IsDirty = false; OnDraw(canvas); } }

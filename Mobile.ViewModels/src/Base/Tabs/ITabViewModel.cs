@@ -1,9 +1,12 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Base.Tabs
 {
     /// <summary>
-    /// A view model shown as a tab (a fragment in the main activity's back stack).
+    /// The view model of one tab of a tabbed page; the tab strip shows its title.
     /// </summary>
-    public interface ITabViewModel
+    public interface ITabViewModel : INotifyPropertyChanged
     {
+        string Title { get; }
     }
 }

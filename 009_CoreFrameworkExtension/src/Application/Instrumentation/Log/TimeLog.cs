@@ -21,9 +21,10 @@ namespace Core.Framework.Extension.Application.Instrumentation.Log
 			return new EnabledTimeLog("[" + type?.Name + "] " + name);
 		}
 
-		public static IDisposable Start(object owner, string name)
+		public static IDisposable Start(object owner, [global::System.Runtime.CompilerServices.CallerMemberName] string name = "")
         {
-            // Throws on a null owner, unlike Measure, which accepts one.
+            // Throws on a null owner, unlike Measure, which accepts one. Without a name, the calling
+            // member's name is used.
             return Create(name, owner.GetType());
         }
 

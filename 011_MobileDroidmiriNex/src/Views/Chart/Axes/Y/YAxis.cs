@@ -3,6 +3,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
+using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.Droid.miriNex.Services.Cache;
 

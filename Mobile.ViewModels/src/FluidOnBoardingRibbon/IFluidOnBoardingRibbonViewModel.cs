@@ -1,0 +1,12 @@
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.FluidOnBoardingRibbon
+{
+    /// <summary>
+    /// The on-boarding ribbon shown above a page's content while there are on-boarding steps to show.
+    /// </summary>
+    public interface IFluidOnBoardingRibbonViewModel : INotifyPropertyChanged
+    {
+        bool IsRibbonVisible { get; }
+    }
+}
