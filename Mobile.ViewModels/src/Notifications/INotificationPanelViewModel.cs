@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Collections;
 using Common.Domain.PopupNotifications;
 
@@ -6,7 +7,7 @@ namespace Mobile.ViewModels.Notifications
     /// <summary>
     /// The panel of pop-up notifications above the main screen.
     /// </summary>
-    public interface INotificationPanelViewModel
+    public interface INotificationPanelViewModel : INotifyPropertyChanged
     {
         bool IsVisible { get; }
 

@@ -1,9 +1,10 @@
+using System.ComponentModel;
 namespace Mobile.ViewModels.Tutorial
 {
     /// <summary>
     /// The tutorial shown over the main screen.
     /// </summary>
-    public interface ITutorialViewModel
+    public interface ITutorialViewModel : INotifyPropertyChanged
     {
         bool ShowTutorial { get; }
 

@@ -24,12 +24,11 @@ namespace Mobile.ViewModels.Tutorial
                 RaisePropertyChanged(nameof(ShowTutorial));
                 RaisePropertyChanged(nameof(HandleEvents));
             };
-            if (_balanceLineViewModel is System.ComponentModel.INotifyPropertyChanged balanceLine)
-                balanceLine.PropertyChanged += (_, e) =>
-                {
-                    if (e.PropertyName == nameof(IBalanceLineViewModel.IsVisible))
-                        RaisePropertyChanged(nameof(ShowBalanceLine));
-                };
+            _balanceLineViewModel.PropertyChanged += (_, e) =>
+            {
+                if (e.PropertyName == nameof(IBalanceLineViewModel.IsVisible))
+                    RaisePropertyChanged(nameof(ShowBalanceLine));
+            };
         }
 
         public bool ShowTutorial => _availability.Value;

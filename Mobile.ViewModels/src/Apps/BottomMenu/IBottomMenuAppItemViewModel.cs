@@ -1,10 +1,11 @@
+using System.ComponentModel;
 using Common.Domain.Services.App;
 using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Apps.BottomMenu
 {
     /// <summary>One app shortcut of the bottom bar.</summary>
-    public interface IBottomMenuAppItemViewModel
+    public interface IBottomMenuAppItemViewModel : INotifyPropertyChanged
     {
         AppKind AppKind { get; }
 

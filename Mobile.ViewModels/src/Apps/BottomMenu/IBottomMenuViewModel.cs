@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Collections;
 
 namespace Mobile.ViewModels.Apps.BottomMenu
@@ -5,7 +6,7 @@ namespace Mobile.ViewModels.Apps.BottomMenu
     /// <summary>
     /// The bottom bar of app shortcuts.
     /// </summary>
-    public interface IBottomMenuViewModel
+    public interface IBottomMenuViewModel : INotifyPropertyChanged
     {
         bool IsVisible { get; }
 

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Controls.ActionButton
@@ -5,7 +6,7 @@ namespace Mobile.ViewModels.Controls.ActionButton
     /// <summary>
     /// The main screen's floating action button.
     /// </summary>
-    public interface IActionButtonViewModel
+    public interface IActionButtonViewModel : INotifyPropertyChanged
     {
         bool IsVisible { get; }
 

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Core.Binding.Core;
 using Mobile.ViewModels.Apps.TradeApp.Bonuses;
 
@@ -7,7 +8,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
     /// The account balance strip: one page shown at a time (balance, balance in USD, free margin,
     /// trading sessions, bonuses); a tap switches to the next page.
     /// </summary>
-    public interface IBalanceLineViewModel
+    public interface IBalanceLineViewModel : INotifyPropertyChanged
     {
         bool IsVisible { get; }
 

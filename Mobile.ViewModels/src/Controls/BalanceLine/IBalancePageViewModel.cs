@@ -1,9 +1,10 @@
+using System.ComponentModel;
 using Common.Domain.Trading.Positions;
 
 namespace Mobile.ViewModels.Controls.BalanceLine
 {
     /// <summary>The balance page: account values formatted in the deposit currency.</summary>
-    public interface IBalancePageViewModel
+    public interface IBalancePageViewModel : INotifyPropertyChanged
     {
         string Balance { get; }
 
@@ -21,7 +22,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
     }
 
     /// <summary>The credit line of the balance page, shown only when the account has credit.</summary>
-    public interface ICreditPageElementViewModel
+    public interface ICreditPageElementViewModel : INotifyPropertyChanged
     {
         string Credit { get; }
 
@@ -29,7 +30,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
     }
 
     /// <summary>The balance page with the values converted to USD.</summary>
-    public interface IBalanceInUsdPageViewModel
+    public interface IBalanceInUsdPageViewModel : INotifyPropertyChanged
     {
         string Balance { get; }
 
@@ -45,7 +46,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
     }
 
     /// <summary>The free margin page.</summary>
-    public interface IFreeMarginPageViewModel
+    public interface IFreeMarginPageViewModel : INotifyPropertyChanged
     {
         string FreeMargin { get; }
 
@@ -57,7 +58,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
     }
 
     /// <summary>The page with the current symbol's trading sessions and the time.</summary>
-    public interface ITradingSessionsPageViewModel
+    public interface ITradingSessionsPageViewModel : INotifyPropertyChanged
     {
         string TradingSessionsPrefix { get; }
 

@@ -1,9 +1,10 @@
+using System.ComponentModel;
 namespace Mobile.ViewModels.Controls.Progress
 {
     /// <summary>
     /// The full-screen busy indicator: a shade over the screen and the loader on it.
     /// </summary>
-    public interface IFullScreenProgressViewModel
+    public interface IFullScreenProgressViewModel : INotifyPropertyChanged
     {
         bool IsShadeVisible { get; }
 

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Common.Domain.PopupNotifications;
 using Core.Binding.Core;
 
@@ -6,7 +7,7 @@ namespace Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue
     /// <summary>
     /// The panel's card of queued notifications: it shows one at a time.
     /// </summary>
-    public interface INotificationsQueueViewModel
+    public interface INotificationsQueueViewModel : INotifyPropertyChanged
     {
         /// <summary>The notification shown now: the first of the queue.</summary>
         IPopupNotification CurrentNotification { get; }
