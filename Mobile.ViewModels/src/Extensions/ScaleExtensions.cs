@@ -15,5 +15,8 @@ namespace Mobile.ViewModels.Extensions
         public static double ToPixels(this double deviceIndependentUnits) => deviceIndependentUnits * _density;
 
         public static double ToPixels(this int deviceIndependentUnits) => deviceIndependentUnits * _density;
+
+        /// <summary>Whole pixels: rounds to the nearest (halves to even).</summary>
+        public static double Round(this double pixels) => System.Math.Round(pixels);
     }
 }
