@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using App.Tests.ViewModels.Account;
 using Common.Domain.Application.Configuration;
@@ -9,6 +10,7 @@ using Common.Domain.Connection;
 using Common.Domain.ValueSources;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.CId;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Services.Application;
@@ -27,19 +29,23 @@ namespace App.Tests.Start
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public async Task Start_shows_sign_in_as_the_only_page_unless_signed_in_once_and_again_after_signing_out(bool signedIn)
+        public async Task Start_shows_the_trade_app_when_signed_in_else_sign_in_once_then_each_after_signing_in_or_out_as_the_only_page(bool signedIn)
         {
             using var ui = new UIThread();
             var backStack = new UIThreadBackStack();
             var navigation = new NavigationService(backStack, ui);
             var status = new VariableValueSource<ICIdConnectionStatus>(signedIn ? CIdMainConnectionStatus.Authenticated : CIdMainConnectionStatus.DisconnectedWithNoReason);
             Action signedOut = null;
-            var cId = Fake<ICIdMainConnectionStatusProvider>.Create(("get_Status", _ => status), ("add_SignedOut", a => signedOut = (Action)a[0]));
+            Action<CIdLoggedInEventArgs> loggedIn = null;
+            var cId = Fake<ICIdMainConnectionStatusProvider>.Create(("get_Status", _ => status), ("add_SignedOut", a => signedOut = (Action)a[0]),
+                ("add_LoggedIn", a => loggedIn = (Action<CIdLoggedInEventArgs>)a[0]));
             var connection = Fake<IConnectionManager>.Create(("get_CId", _ => cId));
             var build = Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"));
             CIdLoginViewModel NewLogin() => new CIdLoginViewModel(connection, build, Fake<ISelectLanguageControlViewModel>.Create(), Fake<IGoogleTokenProvider>.Create(),
                 Fake<IFacebookTokenProvider>.Create(), Fake<IBrowserService>.Create(), navigation, () => null, _ => null);
-            var handler = new ApplicationStartupHandler(connection, navigation, NewLogin);
+            // The trade app's tabs are not what this test is about: an empty one stands for it.
+            TradeAppViewModel NewTradeApp() => (TradeAppViewModel)RuntimeHelpers.GetUninitializedObject(typeof(TradeAppViewModel));
+            var handler = new ApplicationStartupHandler(connection, navigation, NewLogin, NewTradeApp);
             navigation.Navigate(new object());
 
             handler.Start();
@@ -47,16 +53,15 @@ namespace App.Tests.Start
             await ui.ExecuteAsync(() => { });
 
             Assert.True(handler.IsStarted);
-            if (signedIn)
-                Assert.IsNotType<CIdLoginViewModel>(backStack.BackStack.Single().ViewModel);
-            else
-                Assert.IsType<CIdLoginViewModel>(backStack.BackStack.Single().ViewModel);
-            var first = backStack.BackStack.Single().ViewModel;
+            Assert.IsType(signedIn ? typeof(TradeAppViewModel) : typeof(CIdLoginViewModel), backStack.BackStack.Single().ViewModel);
 
             signedOut();
             await ui.ExecuteAsync(() => { });
-            var signIn = Assert.IsType<CIdLoginViewModel>(backStack.BackStack.Single().ViewModel);
-            Assert.NotSame(first, signIn);
+            Assert.IsType<CIdLoginViewModel>(backStack.BackStack.Single().ViewModel);
+
+            loggedIn(null);
+            await ui.ExecuteAsync(() => { });
+            Assert.IsType<TradeAppViewModel>(backStack.BackStack.Single().ViewModel);
         }
     }
 }
