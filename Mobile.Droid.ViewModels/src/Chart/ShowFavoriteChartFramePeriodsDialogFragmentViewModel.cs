@@ -8,11 +8,12 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Dialogs.Base;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.Droid.ViewModels.Chart
 {
-    public interface IShowFavoriteChartFramePeriodsDialogFragmentViewModel : INavigatableViewModel, INotifyPropertyChanged
+    public interface IShowFavoriteChartFramePeriodsDialogFragmentViewModel : IDialogViewModel
     {
         IReadOnlyList<IShowFavoriteChartFramePeriodsDialogFragmentItemViewModel> Items { get; }
         IMobileCommand NavigateToTabbedPeriodSelector { get; }

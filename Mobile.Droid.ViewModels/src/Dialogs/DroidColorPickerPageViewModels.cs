@@ -5,12 +5,13 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.ColorPicker.Custom;
 using Mobile.ViewModels.Controls.ColorPicker.Standard;
+using Mobile.ViewModels.Dialogs.Base;
 using Mobile.ViewModels.Dialogs.ColorPicker;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.Droid.ViewModels.Dialogs
 {
-    public interface IDroidColorPickerPageViewModel : INavigatableViewModel, INotifyPropertyChanged
+    public interface IDroidColorPickerPageViewModel : IDialogViewModel
     {
         /// <summary>Switches to the other picker (standard to custom and back) keeping the current colour.</summary>
         IMobileCommand SwitchToStandardColorPickerCommand { get; }
