@@ -34,28 +34,28 @@ namespace App.Tests.ViewModels.TradeApp
 {
     public class AlertsTransactionsAndModifyTests
     {
-        private readonly INavigationService _navigation = Fake.Of<INavigationService>();
+        private readonly INavigationService _navigation = ProxyFake.Of<INavigationService>();
 
         private static ICurrentLinkedAccountProvider Account(string sharedWith)
-            => Fake.Of<ICurrentLinkedAccountProvider>(new { CurrentLinkedAccount = (IValueSource<ICIdTraderAccount>)new ConstantValueSource<ICIdTraderAccount>(Fake.Of<ICIdTraderAccount>(new { SharedWith = sharedWith })) });
+            => ProxyFake.Of<ICurrentLinkedAccountProvider>(new { CurrentLinkedAccount = (IValueSource<ICIdTraderAccount>)new ConstantValueSource<ICIdTraderAccount>(ProxyFake.Of<ICIdTraderAccount>(new { SharedWith = sharedWith })) });
 
         [Fact]
         public void A_new_alert_starts_at_the_symbols_price_is_set_and_a_symbols_tab_cancels_only_its_alerts()
         {
             var repository = new PriceAlertRepository();
             repository.Create("GBPUSD", ConditionType.GreaterOrEqual, 1.3m, QuoteType.Bid, null, true);
-            var promise = Fake.Of<IPromise<GetSymbolModelPromiseResult>>();
-            var symbols = Fake.Of<ISymbolRepository>();
-            Fake.Of(symbols).Methods["GetSymbolModelByName"] = args => promise;
+            var promise = ProxyFake.Of<IPromise<GetSymbolModelPromiseResult>>();
+            var symbols = ProxyFake.Of<ISymbolRepository>();
+            ProxyFake.Of(symbols).Methods["GetSymbolModelByName"] = args => promise;
             var eurusd = new LightSymbol(1, "EURUSD", "Euro", true, false, 1, null, null, null);
-            var create = new CreateNewAlertViewModel(Fake.Of<ILazyLightSymbolRepository>(new { IsReady = true, EnabledSymbols = (IRepositoryItems<ILightSymbol>)new RepositoryItemsCollection<ILightSymbol>(new ILightSymbol[] { eurusd }) }),
+            var create = new CreateNewAlertViewModel(ProxyFake.Of<ILazyLightSymbolRepository>(new { IsReady = true, EnabledSymbols = (IRepositoryItems<ILightSymbol>)new RepositoryItemsCollection<ILightSymbol>(new ILightSymbol[] { eurusd }) }),
                                                      symbols, repository, Account(null), _navigation);
             var content = create.ContentViewModel;
 
             content.SymbolSelectorViewModel.SelectedSymbol = content.SymbolSelectorViewModel.Symbols.Single();
             Assert.False(content.CreateAlertCommand.CanExecute());
             var digits = new DigitsInfo(5, 4);
-            Fake.Of(promise).Raise("Completed", GetSymbolModelPromiseResult.CreateSuccess(Fake.Of<ISymbol>(new { Name = "EURUSD", DigitsInfo = digits, Bid = (Quote?)new Quote(digits, 1.1m), Ask = (Quote?)new Quote(digits, 1.2m) })));
+            ProxyFake.Of(promise).Raise("Completed", GetSymbolModelPromiseResult.CreateSuccess(ProxyFake.Of<ISymbol>(new { Name = "EURUSD", DigitsInfo = digits, Bid = (Quote?)new Quote(digits, 1.1m), Ask = (Quote?)new Quote(digits, 1.2m) })));
             Assert.Equal(1.1m, content.SpotPrice);
             content.SpotPriceType = SpotPriceType.Ask;
             Assert.Equal(1.2m, content.SpotPrice);
@@ -64,10 +64,10 @@ namespace App.Tests.ViewModels.TradeApp
 
             var created = repository.Items.Single(a => a.SymbolName == "EURUSD");
             Assert.Equal((ConditionType.LessOrEqual, 1.2m, QuoteType.Ask), (created.ConditionType, created.Price, created.QuoteType));
-            Assert.Single(Fake.Of(_navigation).CallsOf("GoBack"));
+            Assert.Single(ProxyFake.Of(_navigation).CallsOf("GoBack"));
 
             var main = new MainPriceAlertsTabViewModel(new PriceAlertsTabServices(repository, Account(null)));
-            var symbolTab = new SymbolPriceAlertsTabViewModel(Fake.Of<ISymbol>(new { Name = "EURUSD" }), new PriceAlertsTabServices(repository, Account(null)));
+            var symbolTab = new SymbolPriceAlertsTabViewModel(ProxyFake.Of<ISymbol>(new { Name = "EURUSD" }), new PriceAlertsTabServices(repository, Account(null)));
             Assert.Equal(2, main.ListViewModel.Items.Count);
             symbolTab.ListViewModel.CancelAllCommand.Execute();
             Assert.Equal("GBPUSD", Assert.Single(main.ListViewModel.Items).SymbolName);
@@ -88,7 +88,7 @@ namespace App.Tests.ViewModels.TradeApp
         }
 
         private static ITransaction Transaction(long id, TransactionType type, ChangeBalanceType change, decimal amount)
-            => Fake.Of<ITransaction>(new { Id = id, TransactionType = type, ChangeBalanceType = change, Amount = amount, TransactionTime = new DateTime(2026, 12, (int)id) });
+            => ProxyFake.Of<ITransaction>(new { Id = id, TransactionType = type, ChangeBalanceType = change, Amount = amount, TransactionTime = new DateTime(2026, 12, (int)id) });
 
         [Fact]
         public void Bonuses_are_listed_on_their_own_tab_and_the_transactions_tab_sums_deposits_and_withdrawals()
@@ -100,11 +100,11 @@ namespace App.Tests.ViewModels.TradeApp
                 Transaction(3, TransactionType.Deposit, ChangeBalanceType.BalanceDepositNonWithdrawableBonus, 50m),
                 Transaction(4, TransactionType.ClosePosition, ChangeBalanceType.Deposit, 5m),
             });
-            var repository = Fake.Of<ILazyTransactionRepository>(new { Transactions = (IRepositoryItems<ITransaction>)transactions });
+            var repository = ProxyFake.Of<ILazyTransactionRepository>(new { Transactions = (IRepositoryItems<ITransaction>)transactions });
             var tab = new TransactionsTabViewModel(repository);
             var bonuses = new BonusesTabViewModel(repository, null);
 
-            Assert.Single(Fake.Of(repository).CallsOf("LoadTransactionsIfNeeded").Take(1));
+            Assert.Single(ProxyFake.Of(repository).CallsOf("LoadTransactionsIfNeeded").Take(1));
             Assert.Equal(new[] { -30m, 100m }, tab.Items.Select(t => t.Transaction.Amount));
             Assert.Equal(("100.00", "30.00"), (tab.DepositText, tab.WithdrawalText));
             Assert.Equal(50m, Assert.Single(bonuses.Items).Transaction.Amount);
@@ -115,19 +115,19 @@ namespace App.Tests.ViewModels.TradeApp
 
         private static (IPosition Position, ModifyPositionServices Services, ITradeCommandFactory Factory, ITradingCommandService Trading) Modify()
         {
-            var position = Fake.Of<IPosition>(new { Id = 9L, TradeSide = TradeSide.Buy, StopLoss = (decimal?)1.05m, TakeProfit = (decimal?)1.3m, IsStopLossTrailing = true, Symbol = Fake.Of<ISymbol>(new { Name = "EURUSD" }) });
-            var factory = Fake.Of<ITradeCommandFactory>();
-            var trading = Fake.Of<ITradingCommandService>();
-            return (position, new ModifyPositionServices(factory, trading, Fake.Of<IModifyPositionActionService>(), Fake.Of<INavigationService>(),
-                                                         Fake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<Common.Domain.Deals.IClosingLightDeal>)new RepositoryItemsCollection<Common.Domain.Deals.IClosingLightDeal>() })), factory, trading);
+            var position = ProxyFake.Of<IPosition>(new { Id = 9L, TradeSide = TradeSide.Buy, StopLoss = (decimal?)1.05m, TakeProfit = (decimal?)1.3m, IsStopLossTrailing = true, Symbol = ProxyFake.Of<ISymbol>(new { Name = "EURUSD" }) });
+            var factory = ProxyFake.Of<ITradeCommandFactory>();
+            var trading = ProxyFake.Of<ITradingCommandService>();
+            return (position, new ModifyPositionServices(factory, trading, ProxyFake.Of<IModifyPositionActionService>(), ProxyFake.Of<INavigationService>(),
+                                                         ProxyFake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<Common.Domain.Deals.IClosingLightDeal>)new RepositoryItemsCollection<Common.Domain.Deals.IClosingLightDeal>() })), factory, trading);
         }
 
         [Fact]
         public void Modifying_a_positions_protection_sends_the_new_stop_loss_with_the_positions_stop_settings()
         {
             var (position, services, factory, trading) = Modify();
-            var command = Fake.Of<IModifyPositionCommand>();
-            Fake.Of(factory).Methods["ModifyPositionCommand"] = args => command;
+            var command = ProxyFake.Of<IModifyPositionCommand>();
+            ProxyFake.Of(factory).Methods["ModifyPositionCommand"] = args => command;
             var tab = new ModifyPositionProtectTabViewModel(position, services);
             Assert.False(tab.ModifyCommand.CanExecute());
             Assert.Equal(StickyButtonState.Disabled, tab.StickyButtonState);
@@ -136,11 +136,11 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.Equal(StickyButtonState.Buy, tab.StickyButtonState);
             tab.ModifyCommand.Execute();
 
-            var args = Assert.Single(Fake.Of(factory).CallsOf("ModifyPositionCommand"));
+            var args = Assert.Single(ProxyFake.Of(factory).CallsOf("ModifyPositionCommand"));
             var stopLoss = Assert.IsType<AbsoluteStopLoss>(args[1]);
             Assert.Equal((1.1m, true), (stopLoss.Price, stopLoss.IsTrailing));
             Assert.Equal(1.3m, args[2]);
-            Assert.Same(command, Assert.Single(Fake.Of(trading).CallsOf("ExecuteCommandWithNotification"))[0]);
+            Assert.Same(command, Assert.Single(ProxyFake.Of(trading).CallsOf("ExecuteCommandWithNotification"))[0]);
         }
 
         [Fact]
@@ -156,8 +156,8 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.Equal(StickyButtonState.Sell, main.StickyButtonState);
             main.ModifyCommand.Execute();
 
-            Assert.Equal(MethodNames.ModifyPositionWindowReverse, ((Common.Domain.Trading.Parameters.ReverseMarketOrderParameter)Assert.Single(Fake.Of(factory).CallsOf("ReverseMarketOrderCommand"))[0]).MethodName);
-            Assert.Single(Fake.Of(trading).CallsOf("ExecuteCommandWithNotification"));
+            Assert.Equal(MethodNames.ModifyPositionWindowReverse, ((Common.Domain.Trading.Parameters.ReverseMarketOrderParameter)Assert.Single(ProxyFake.Of(factory).CallsOf("ReverseMarketOrderCommand"))[0]).MethodName);
+            Assert.Single(ProxyFake.Of(trading).CallsOf("ExecuteCommandWithNotification"));
         }
     }
 }

@@ -39,20 +39,20 @@ namespace App.Tests.ViewModels.TradeApp
         private static readonly DateTime PeriodStart = new DateTime(2026, 12, 7);
         private readonly RepositoryItemsCollection<IClosingLightDeal> _deals = new RepositoryItemsCollection<IClosingLightDeal>();
         private readonly SettingsStorage _storage = new SettingsStorage();
-        private readonly INavigationService _navigation = Fake.Of<INavigationService>();
+        private readonly INavigationService _navigation = ProxyFake.Of<INavigationService>();
 
         private static IClosingLightDeal Deal(long id, string symbol, decimal netProfit, DateTime closed)
-            => Fake.Of<IClosingLightDeal>(new { Id = id, NetProfit = netProfit, ExecutionTime = closed, PositionOpenTime = closed.AddHours(-1), TradeSide = TradeSide.Sell,
-                                                ClosedSize = Size.FromVolume(100m, 1m), Symbol = Fake.Of<ISymbol>(new { Name = symbol }) });
+            => ProxyFake.Of<IClosingLightDeal>(new { Id = id, NetProfit = netProfit, ExecutionTime = closed, PositionOpenTime = closed.AddHours(-1), TradeSide = TradeSide.Sell,
+                                                ClosedSize = Size.FromVolume(100m, 1m), Symbol = ProxyFake.Of<ISymbol>(new { Name = symbol }) });
 
         private HistoryTabServices Services()
         {
-            var range = Fake.Of<IHistoryFilterDateRangeService>();
+            var range = ProxyFake.Of<IHistoryFilterDateRangeService>();
             // The period starts on the 7th: deals closed before it are outside.
-            Fake.Of(range).Methods["IsWithinRange"] = args => (DateTime)args[1] >= PeriodStart;
-            Fake.Of(range).Methods["CalculateRangeInUserTime"] = args => (PeriodStart, PeriodStart.AddDays(7));
-            return new HistoryTabServices(Fake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<IClosingLightDeal>)_deals }), _storage, range,
-                                          Fake.Of<ISymbolStatusOptimizedValueSourceFactory>(), _navigation, d => new DealDetailsViewModel(d));
+            ProxyFake.Of(range).Methods["IsWithinRange"] = args => (DateTime)args[1] >= PeriodStart;
+            ProxyFake.Of(range).Methods["CalculateRangeInUserTime"] = args => (PeriodStart, PeriodStart.AddDays(7));
+            return new HistoryTabServices(ProxyFake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<IClosingLightDeal>)_deals }), _storage, range,
+                                          ProxyFake.Of<ISymbolStatusOptimizedValueSourceFactory>(), _navigation, d => new DealDetailsViewModel(d));
         }
 
         [Fact]
@@ -73,7 +73,7 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.Equal(new[] { -4m, 10m }, tab.Items.Select(d => d.NetPL));
 
             tab.Items[1].ShowDealDetailsCommand.Execute();
-            var details = Assert.IsType<DealDetailsViewModel>(Assert.Single(Fake.Of(_navigation).CallsOf("Navigate"))[0]);
+            var details = Assert.IsType<DealDetailsViewModel>(Assert.Single(ProxyFake.Of(_navigation).CallsOf("Navigate"))[0]);
             Assert.Equal("10.00", details.ResultsAndFeeCardViewModel.NetRealizedPnL);
         }
 
@@ -82,7 +82,7 @@ namespace App.Tests.ViewModels.TradeApp
         {
             _deals.AddRange(new[] { Deal(1, "EURUSD", 10m, PeriodStart.AddDays(1)), Deal(2, "GBPUSD", -4m, PeriodStart.AddDays(2)), Deal(3, "EURUSD", 7m, PeriodStart.AddDays(3)) });
             var main = new MainHistoryTabViewModel(Services());
-            var symbolTab = new SymbolHistoryTabViewModel(Fake.Of<ISymbol>(new { Name = "EURUSD" }), Services());
+            var symbolTab = new SymbolHistoryTabViewModel(ProxyFake.Of<ISymbol>(new { Name = "EURUSD" }), Services());
 
             symbolTab.HistoryTabHeaderViewModel.SortByClosingTimeCommand.Execute();
 

@@ -20,17 +20,17 @@ namespace App.Tests.ViewModels.TradeApp
     {
         private readonly RepositoryItemsCollection<IPosition> _positions = new RepositoryItemsCollection<IPosition>();
         private readonly IPositionRepository _positionRepository;
-        private readonly IClosePositionsService _closeService = Fake.Of<IClosePositionsService>();
-        private readonly INavigationService _navigation = Fake.Of<INavigationService>();
+        private readonly IClosePositionsService _closeService = ProxyFake.Of<IClosePositionsService>();
+        private readonly INavigationService _navigation = ProxyFake.Of<INavigationService>();
 
-        public PositionsTests() => _positionRepository = Fake.Of<IPositionRepository>(new { Positions = (IRepositoryItems<IPosition>)_positions });
+        public PositionsTests() => _positionRepository = ProxyFake.Of<IPositionRepository>(new { Positions = (IRepositoryItems<IPosition>)_positions });
 
         internal static IPosition Position(long id, string symbol, TradeSide side, ProfitSign profit)
-            => Fake.Of<IPosition>(new { Id = id, TradeSide = side, NetProfitSign = profit, Quantity = 1m, OpenTime = new DateTime(2026, 1, (int)id), Symbol = Fake.Of<ISymbol>(new { Name = symbol }) });
+            => ProxyFake.Of<IPosition>(new { Id = id, TradeSide = side, NetProfitSign = profit, Quantity = 1m, OpenTime = new DateTime(2026, 1, (int)id), Symbol = ProxyFake.Of<ISymbol>(new { Name = symbol }) });
 
         private MainPositionsTabViewModel Tab() => new MainPositionsTabViewModel(
-            new PositionsTabServices(_positionRepository, Fake.Of<IAggregatedPositionRepository>(new { Positions = (IRepositoryItems<IAggregatedPosition>)new RepositoryItemsCollection<IAggregatedPosition>() }),
-                                     Fake.Of<IAggregatedPositionStateProvider>(), _closeService, Fake.Of<ISymbolStatusOptimizedValueSourceFactory>(), _navigation, p => null),
+            new PositionsTabServices(_positionRepository, ProxyFake.Of<IAggregatedPositionRepository>(new { Positions = (IRepositoryItems<IAggregatedPosition>)new RepositoryItemsCollection<IAggregatedPosition>() }),
+                                     ProxyFake.Of<IAggregatedPositionStateProvider>(), _closeService, ProxyFake.Of<ISymbolStatusOptimizedValueSourceFactory>(), _navigation, p => null),
             () => new ExtendedCloseFilteredPositionsViewModel(_positionRepository, _closeService, _navigation, null));
 
         [Fact]
@@ -44,7 +44,7 @@ namespace App.Tests.ViewModels.TradeApp
             row.CloseSingleTapCommand.Execute();
             row.CloseDoubleTapCommand.Execute();
 
-            var parameters = (ClosePositionParameter[])Assert.Single(Fake.Of(_closeService).CallsOf("ClosePositions"))[0];
+            var parameters = (ClosePositionParameter[])Assert.Single(ProxyFake.Of(_closeService).CallsOf("ClosePositions"))[0];
             Assert.Same(position, Assert.Single(parameters).Position);
             Assert.Equal(MethodNames.TradeWatchClose, parameters[0].MethodName);
             Assert.False(row.CloseSingleTapCommand.CanExecute());
@@ -62,7 +62,7 @@ namespace App.Tests.ViewModels.TradeApp
 
             Assert.Equal(new[] { "GBPUSD", "EURUSD" }, tab.Positions.Select(p => p.SymbolName));
             tab.ClosePositionsCommand.Execute();
-            Assert.IsType<ExtendedCloseFilteredPositionsViewModel>(Assert.Single(Fake.Of(_navigation).CallsOf("Navigate"))[0]);
+            Assert.IsType<ExtendedCloseFilteredPositionsViewModel>(Assert.Single(ProxyFake.Of(_navigation).CallsOf("Navigate"))[0]);
         }
 
         [Fact]
@@ -73,7 +73,7 @@ namespace App.Tests.ViewModels.TradeApp
             var buyLoss = Position(3, "GBPUSD", TradeSide.Buy, ProfitSign.Negative);
             var buyFlat = Position(4, "EURUSD", TradeSide.Buy, ProfitSign.Zero);
             _positions.AddRange(new[] { buyProfit, sellLoss, buyLoss, buyFlat });
-            var vm = new CloseFilteredPositionsViewModel(Fake.Of<ISymbol>(new { Name = "EURUSD" }), _positionRepository, _closeService, _navigation);
+            var vm = new CloseFilteredPositionsViewModel(ProxyFake.Of<ISymbol>(new { Name = "EURUSD" }), _positionRepository, _closeService, _navigation);
             Assert.Equal("Close 3", vm.ClosePositionsCommandText);
 
             vm.IsSellTradeSideSelected = false;
@@ -81,9 +81,9 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.Equal("Close 2", vm.ClosePositionsCommandText);
             vm.ClosePositionsCommand.Execute();
 
-            var parameters = (ClosePositionParameter[])Assert.Single(Fake.Of(_closeService).CallsOf("ClosePositions"))[0];
+            var parameters = (ClosePositionParameter[])Assert.Single(ProxyFake.Of(_closeService).CallsOf("ClosePositions"))[0];
             Assert.Equal(new[] { buyProfit, buyFlat }, parameters.Select(p => p.Position));
-            Assert.Single(Fake.Of(_navigation).CallsOf("GoBack"));
+            Assert.Single(ProxyFake.Of(_navigation).CallsOf("GoBack"));
 
             vm.IsBuyTradeSideSelected = false;
             Assert.False(vm.ClosePositionsCommand.CanExecute());

@@ -16,43 +16,43 @@ namespace App.Tests.ViewModels.TradeApp
 {
     public class WatchlistTests
     {
-        private readonly INavigationService _navigation = Fake.Of<INavigationService>();
-        private readonly IWatchlistManagerService _manager = Fake.Of<IWatchlistManagerService>(new { IsReady = true });
+        private readonly INavigationService _navigation = ProxyFake.Of<INavigationService>();
+        private readonly IWatchlistManagerService _manager = ProxyFake.Of<IWatchlistManagerService>(new { IsReady = true });
         private readonly ResettableRepositoryItems<IWatchlistModel> _all = new ResettableRepositoryItems<IWatchlistModel>();
 
-        private static IDynamicWatchlistModel Own(string name, params string[] symbols) => Fake.Of<IDynamicWatchlistModel>(new { Name = name, IsEditable = true, Symbols = symbols, BrokerName = "broker" });
+        private static IDynamicWatchlistModel Own(string name, params string[] symbols) => ProxyFake.Of<IDynamicWatchlistModel>(new { Name = name, IsEditable = true, Symbols = symbols, BrokerName = "broker" });
 
         private WatchlistTabViewModel Tab(IWatchlistModel current)
-            => new WatchlistTabViewModel(Fake.Of<ICurrentWatchlistRepository>(new { Current = current, IsReady = true }), Fake.Of<IAllWatchlistRepository>(new { Items = (IResettableRepositoryItems<IWatchlistModel>)_all }),
-                                         Fake.Of<ICurrentWatchlistSymbolRepository>(new { Items = (IRepositoryItemsCollection<IWatchlistSymbolWrapper>)new RepositoryItemsCollection<IWatchlistSymbolWrapper>() }),
-                                         _manager, _navigation, m => null, m => Fake.Of<IDuplicatePopularMarketWatchlistViewModel>(new { Name = m.Name }));
+            => new WatchlistTabViewModel(ProxyFake.Of<ICurrentWatchlistRepository>(new { Current = current, IsReady = true }), ProxyFake.Of<IAllWatchlistRepository>(new { Items = (IResettableRepositoryItems<IWatchlistModel>)_all }),
+                                         ProxyFake.Of<ICurrentWatchlistSymbolRepository>(new { Items = (IRepositoryItemsCollection<IWatchlistSymbolWrapper>)new RepositoryItemsCollection<IWatchlistSymbolWrapper>() }),
+                                         _manager, _navigation, m => null, m => ProxyFake.Of<IDuplicatePopularMarketWatchlistViewModel>(new { Name = m.Name }));
 
         [Fact]
         public void Editing_a_read_only_watchlist_asks_to_copy_it_and_a_new_watchlist_gets_the_first_free_name()
         {
-            var popular = Fake.Of<IWatchlistModel>(new { Name = "Popular", IsEditable = false, Symbols = new[] { "EURUSD" } });
+            var popular = ProxyFake.Of<IWatchlistModel>(new { Name = "Popular", IsEditable = false, Symbols = new[] { "EURUSD" } });
             _all.ResetItems(new IWatchlistModel[] { popular, Own("Watchlist 1") });
             var tab = Tab(popular);
 
             Assert.Same(popular, ((WatchlistViewModel)tab.SelectedWatchlist).Model);
             Assert.False(tab.SelectedWatchlist.IsRemovable);
             tab.EditSymbolsCommand.Execute();
-            Assert.Equal("Popular", ((IDuplicatePopularMarketWatchlistViewModel)Assert.Single(Fake.Of(_navigation).CallsOf("Navigate"))[0]).Name);
+            Assert.Equal("Popular", ((IDuplicatePopularMarketWatchlistViewModel)Assert.Single(ProxyFake.Of(_navigation).CallsOf("Navigate"))[0]).Name);
 
             tab.CreateWatchlistCommand.Execute();
-            Assert.Equal("Watchlist 2", Assert.Single(Fake.Of(_manager).CallsOf("CreateWatchlist"))[0]);
+            Assert.Equal("Watchlist 2", Assert.Single(ProxyFake.Of(_manager).CallsOf("CreateWatchlist"))[0]);
         }
 
         [Fact]
         public void Copying_a_read_only_watchlist_needs_a_name_no_watchlist_has()
         {
-            var popular = Fake.Of<IWatchlistModel>(new { Name = "Popular", IsEditable = false, Symbols = new[] { "EURUSD", "GBPUSD" } });
+            var popular = ProxyFake.Of<IWatchlistModel>(new { Name = "Popular", IsEditable = false, Symbols = new[] { "EURUSD", "GBPUSD" } });
             _all.ResetItems(new IWatchlistModel[] { popular, Own("Mine") });
-            var promise = Fake.Of<IPromise<ValuePromiseResult<IDynamicWatchlistModel>>>();
-            Fake.Of(_manager).Methods["CreateWatchlist"] = args => promise;
-            var current = Fake.Of<ICurrentWatchlistRepository>();
-            var vm = new DuplicatePopularMarketWatchlistViewModel(popular, Fake.Of<IAllWatchlistRepository>(new { Items = (IResettableRepositoryItems<IWatchlistModel>)_all }),
-                                                                  current, _manager, Fake.Of<IWatchlistDuplicatedNotificationService>(), _navigation);
+            var promise = ProxyFake.Of<IPromise<ValuePromiseResult<IDynamicWatchlistModel>>>();
+            ProxyFake.Of(_manager).Methods["CreateWatchlist"] = args => promise;
+            var current = ProxyFake.Of<ICurrentWatchlistRepository>();
+            var vm = new DuplicatePopularMarketWatchlistViewModel(popular, ProxyFake.Of<IAllWatchlistRepository>(new { Items = (IResettableRepositoryItems<IWatchlistModel>)_all }),
+                                                                  current, _manager, ProxyFake.Of<IWatchlistDuplicatedNotificationService>(), _navigation);
 
             Assert.False(vm.SubmitCommand.CanExecute());
             vm.Name = " mine ";
@@ -60,12 +60,12 @@ namespace App.Tests.ViewModels.TradeApp
             vm.Name = "Majors";
             vm.SubmitCommand.Execute();
 
-            var call = Assert.Single(Fake.Of(_manager).CallsOf("CreateWatchlist"));
+            var call = Assert.Single(ProxyFake.Of(_manager).CallsOf("CreateWatchlist"));
             Assert.Equal(new object[] { "Majors", "broker" }, call.Take(2));
             Assert.Equal(new[] { "EURUSD", "GBPUSD" }, call[2]);
             var copy = Own("Majors");
-            Fake.Of(promise).Raise("Completed", ValuePromiseResult.Success(copy));
-            Assert.Same(copy, Fake.Of(current).Values["Current"]);
+            ProxyFake.Of(promise).Raise("Completed", ValuePromiseResult.Success(copy));
+            Assert.Same(copy, ProxyFake.Of(current).Values["Current"]);
         }
 
         private static ILightSymbol Symbol(long id, string name, string description, ISymbolCategory category)
@@ -74,12 +74,12 @@ namespace App.Tests.ViewModels.TradeApp
         [Fact]
         public void Symbols_ticked_and_unticked_in_the_tree_are_written_to_the_watchlist_on_apply()
         {
-            var assetClass = Fake.Of<IAssetClass>(new { Id = 1L, Name = "Forex" });
-            var category = Fake.Of<ISymbolCategory>(new { Id = 5L, Name = "Majors", AssetClass = assetClass });
+            var assetClass = ProxyFake.Of<IAssetClass>(new { Id = 1L, Name = "Forex" });
+            var category = ProxyFake.Of<ISymbolCategory>(new { Id = 5L, Name = "Majors", AssetClass = assetClass });
             var symbols = new RepositoryItemsCollection<ILightSymbol>(new[] { Symbol(1, "EURUSD", "Euro vs US Dollar", category), Symbol(2, "GBPUSD", "Pound vs US Dollar", category) });
             var watchlist = Own("Mine", "EURUSD");
-            var vm = new FindAndAddSymbolTreeViewModel(watchlist, Fake.Of<ILazyLightSymbolRepository>(new { IsReady = true, EnabledSymbols = (IRepositoryItems<ILightSymbol>)symbols }),
-                                                       _manager, _navigation, Fake.Of<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>(new { Symbol = "symbol" }));
+            var vm = new FindAndAddSymbolTreeViewModel(watchlist, ProxyFake.Of<ILazyLightSymbolRepository>(new { IsReady = true, EnabledSymbols = (IRepositoryItems<ILightSymbol>)symbols }),
+                                                       _manager, _navigation, ProxyFake.Of<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>(new { Symbol = "symbol" }));
 
             var forex = Assert.IsType<AssetClassViewModel>(Assert.Single(vm.GroupedSymbols));
             forex.ToggleIsExpandedCommand.Execute();
@@ -94,16 +94,16 @@ namespace App.Tests.ViewModels.TradeApp
             rows[0].IncludableSymbolViewModel.ToggleIsIncludedCommand.Execute();
             vm.ApplyCommand.Execute();
 
-            Assert.Equal("GBPUSD", Assert.Single(Fake.Of(_manager).CallsOf("AddSymbolToWatchlist"))[1]);
-            Assert.Equal("EURUSD", Assert.Single(Fake.Of(_manager).CallsOf("RemoveSymbolFromWatchlist"))[1]);
-            Assert.Single(Fake.Of(_navigation).CallsOf("GoBack"));
+            Assert.Equal("GBPUSD", Assert.Single(ProxyFake.Of(_manager).CallsOf("AddSymbolToWatchlist"))[1]);
+            Assert.Equal("EURUSD", Assert.Single(ProxyFake.Of(_manager).CallsOf("RemoveSymbolFromWatchlist"))[1]);
+            Assert.Single(ProxyFake.Of(_navigation).CallsOf("GoBack"));
         }
 
         [Fact]
         public void Collapsing_a_group_takes_away_the_rows_of_its_expanded_subgroups_too()
         {
-            var assetClass = Fake.Of<IAssetClass>(new { Id = 1L, Name = "Forex" });
-            var category = Fake.Of<ISymbolCategory>(new { Id = 5L, Name = "Majors", AssetClass = assetClass });
+            var assetClass = ProxyFake.Of<IAssetClass>(new { Id = 1L, Name = "Forex" });
+            var category = ProxyFake.Of<ISymbolCategory>(new { Id = 5L, Name = "Majors", AssetClass = assetClass });
             var root = new AssetClassViewModel(assetClass);
             var inner = new SymbolCategoryViewModel(category);
             inner.Children.Add("EURUSD");

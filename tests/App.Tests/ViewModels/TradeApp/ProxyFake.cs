@@ -9,7 +9,7 @@ namespace App.Tests.ViewModels.TradeApp
     /// Interface fakes for the trade app tests: properties read the given values (else default), calls are
     /// recorded, events keep their handlers so a test can raise them.
     /// </summary>
-    public class Fake : DispatchProxy
+    public class ProxyFake : DispatchProxy
     {
         public Dictionary<string, object> Values { get; } = new Dictionary<string, object>();
         public Dictionary<string, Func<object[], object>> Methods { get; } = new Dictionary<string, Func<object[], object>>();
@@ -18,15 +18,15 @@ namespace App.Tests.ViewModels.TradeApp
 
         public static T Of<T>(object values = null) where T : class
         {
-            var proxy = Create<T, Fake>();
-            var fake = (Fake)(object)proxy;
+            var proxy = Create<T, ProxyFake>();
+            var fake = (ProxyFake)(object)proxy;
             if (values != null)
                 foreach (var p in values.GetType().GetProperties())
                     fake.Values[p.Name] = p.GetValue(values);
             return proxy;
         }
 
-        public static Fake Of(object proxy) => (Fake)proxy;
+        public static ProxyFake Of(object proxy) => (ProxyFake)proxy;
 
         public void Raise(string eventName, params object[] args)
         {
