@@ -1,6 +1,8 @@
 using Core.Container;
 using Core.Container.Build;
 using Core.Container.Modules;
+using Mobile.Droid.ViewModels.AgreementConfirm;
+using Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.Droid.ViewModels.Dialogs;
 using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.Droid.ViewModels.Main;
@@ -29,6 +31,8 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterInstancePerDependencyAsSelf<ReproduceIssuesViewModel>();
             builder.RegisterInstancePerDependencyAsSelf<AllFlagsViewModel>();
             builder.RegisterInstancePerDependency<DroidChatAttachmentSourcePickerViewModel, IDroidChatAttachmentSourcePickerViewModel, Mobile.ViewModels.Apps.ChatApp.Attachments.IChatAttachmentSourcePickerViewModel>();
+            builder.RegisterInstancePerDependency<DuplicatePopularMarketWatchlistDialogFragmentViewModel, IDuplicatePopularMarketWatchlistDialogFragmentViewModel, Mobile.ViewModels.Apps.TradeApp.Watchlist.IDuplicatePopularMarketWatchlistViewModel>();
+            builder.RegisterInstancePerDependency<EulaViewModel, IEulaViewModel>();
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         System.Collections.Generic.IList<object> Children { get; }
     }
 
-    public class ExpandableTreeItems : UIThreadCollection<object>
+    public class ExpandableTreeItems : UIThreadCollection<object>, IExpandableCollectionAdapter
     {
         public void SetRoots(System.Collections.Generic.IEnumerable<object> roots)
         {

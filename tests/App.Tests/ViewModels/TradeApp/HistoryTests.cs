@@ -52,7 +52,7 @@ namespace App.Tests.ViewModels.TradeApp
             ProxyFake.Of(range).Methods["IsWithinRange"] = args => (DateTime)args[1] >= PeriodStart;
             ProxyFake.Of(range).Methods["CalculateRangeInUserTime"] = args => (PeriodStart, PeriodStart.AddDays(7));
             return new HistoryTabServices(ProxyFake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<IClosingLightDeal>)_deals }), _storage, range,
-                                          ProxyFake.Of<ISymbolStatusOptimizedValueSourceFactory>(), _navigation, d => new DealDetailsViewModel(d));
+                                          ProxyFake.SymbolStatuses(), _navigation, d => new DealDetailsViewModel(d));
         }
 
         [Fact]

@@ -28,6 +28,15 @@ namespace App.Tests.ViewModels.TradeApp
 
         public static ProxyFake Of(object proxy) => (ProxyFake)proxy;
 
+        /// <summary>A symbol status factory whose statuses say trading is on and the market open.</summary>
+        public static Common.Domain.Symbols.SymbolStatus.ISymbolStatusOptimizedValueSourceFactory SymbolStatuses()
+        {
+            var factory = Of<Common.Domain.Symbols.SymbolStatus.ISymbolStatusOptimizedValueSourceFactory>();
+            Of(factory).Methods["Create"] = args => new Common.Domain.ValueSources.ConstantValueSource<Common.Domain.Symbols.SymbolStatus.ISymbolStatus>(
+                new Common.Domain.Symbols.SymbolStatus.EmptySymbolStatus(Common.Domain.Symbols.SymbolState.TradingEnabledAndMarketOpen));
+            return factory;
+        }
+
         public void Raise(string eventName, params object[] args)
         {
             if (_handlers.TryGetValue(eventName, out var handlers))

@@ -6,6 +6,7 @@ using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Apps.TradeApp.Transactions;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Bonuses
 {
@@ -15,12 +16,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Bonuses
         public BonusViewModel(ITransaction transaction)
         {
             Transaction = transaction;
-            Date = new ConstantValueSource<DateTime>(transaction.TransactionTime);
+            Date = new ValueViewModel<DateTime>(transaction.TransactionTime);
         }
 
         public ITransaction Transaction { get; }
         public string AmountText => PositionViewModel.FormatMoney(Transaction.Amount);
-        public IValueSource<DateTime> Date { get; }
+        public IValueViewModel<DateTime> Date { get; }
         public string ExternalNote => Transaction.ExternalNote;
         public ChangeBalanceType Type => Transaction.ChangeBalanceType;
     }

@@ -6,18 +6,19 @@ using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History
 {
     public interface IDealViewModel
     {
         string SymbolName { get; }
-        IValueSource<string> FormattedSize { get; }
+        IValueViewModel<string> FormattedSize { get; }
         TradeSide Side { get; }
         decimal NetPL { get; }
-        IValueSource<DateTime?> OpeningTime { get; }
-        IValueSource<DateTime?> ClosingTime { get; }
-        IValueSource<ISymbolStatus> SymbolStatus { get; }
+        IValueViewModel<DateTime?> OpeningTime { get; }
+        IValueViewModel<DateTime?> ClosingTime { get; }
+        IValueViewModel<ISymbolStatus> SymbolStatus { get; }
         IMobileCommand ShowDealDetailsCommand { get; }
     }
 
@@ -27,26 +28,33 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         public DealViewModel(IClosingLightDeal deal, IValueSource<ISymbolStatus> symbolStatus, Action<IClosingLightDeal> showDetails)
         {
             Deal = deal;
-            SymbolStatus = symbolStatus;
-            FormattedSize = new ConstantValueSource<string>(PositionViewModel.FormatSize(deal.ClosedSize?.Kind == Common.Domain.Sizes.DomainSizeKind.Stake ? deal.ClosedSize.Stake : deal.ClosedSize?.Volume ?? 0m));
-            OpeningTime = new ConstantValueSource<DateTime?>(deal.PositionOpenTime);
-            ClosingTime = new ConstantValueSource<DateTime?>(deal.ExecutionTime);
+            _symbolStatusSource = symbolStatus;
+            SymbolStatus = new ValueSourceViewModel<ISymbolStatus>(symbolStatus);
+            FormattedSize = new ValueViewModel<string>(PositionViewModel.FormatSize(deal.ClosedSize?.Kind == Common.Domain.Sizes.DomainSizeKind.Stake ? deal.ClosedSize.Stake : deal.ClosedSize?.Volume ?? 0m));
+            OpeningTime = new ValueViewModel<DateTime?>(deal.PositionOpenTime);
+            ClosingTime = new ValueViewModel<DateTime?>(deal.ExecutionTime);
             ShowDealDetailsCommand = new MobileCommand(() => showDetails(deal));
         }
 
         public IClosingLightDeal Deal { get; }
         public string SymbolName => Deal.Symbol?.Name;
-        public IValueSource<string> FormattedSize { get; }
+        public IValueViewModel<string> FormattedSize { get; }
 
         /// <summary>The side of the position the deal closed (the deal itself trades the other way).</summary>
         public TradeSide Side => Deal.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
 
         public decimal NetPL => Deal.NetProfit;
-        public IValueSource<DateTime?> OpeningTime { get; }
-        public IValueSource<DateTime?> ClosingTime { get; }
-        public IValueSource<ISymbolStatus> SymbolStatus { get; }
+        public IValueViewModel<DateTime?> OpeningTime { get; }
+        public IValueViewModel<DateTime?> ClosingTime { get; }
+        public ValueSourceViewModel<ISymbolStatus> SymbolStatus { get; }
+        IValueViewModel<ISymbolStatus> IDealViewModel.SymbolStatus => SymbolStatus;
+        private readonly IValueSource<ISymbolStatus> _symbolStatusSource;
         public IMobileCommand ShowDealDetailsCommand { get; }
 
-        public void Dispose() => (SymbolStatus as IDisposable)?.Dispose();
+        public void Dispose()
+        {
+            SymbolStatus.Dispose();
+            (_symbolStatusSource as IDisposable)?.Dispose();
+        }
     }
 }

@@ -16,6 +16,7 @@ using Mobile.ViewModels.Apps.TradeApp.History.Header;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.ValueSources;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -116,8 +117,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
     {
         private readonly HistoryTabServices _services;
         private readonly UIThreadCollection<IDealViewModel> _items = new UIThreadCollection<IDealViewModel>();
-        private readonly VariableValueSource<decimal> _realizedPL = new VariableValueSource<decimal>();
-        private readonly VariableValueSource<decimal> _realizedTotalPL = new VariableValueSource<decimal>();
+        private readonly ValueViewModel<decimal> _realizedPL = new ValueViewModel<decimal>();
+        private readonly ValueViewModel<decimal> _realizedTotalPL = new ValueViewModel<decimal>();
         private readonly HistoryTabHeaderViewModel _header;
 
         protected HistoryTabViewModelBase(HistoryTabServices services, string symbolName)
@@ -148,8 +149,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         public IHistoryTabHeaderViewModelBase HistoryTabHeaderViewModel => _header;
         public IUIThreadCollection<IDealViewModel> Items => _items;
         public LoadingStatusViewModel LoadingStatusViewModel { get; }
-        public IValueSource<decimal> RealizedPL => _realizedPL;
-        public IValueSource<decimal> RealizedTotalPL => _realizedTotalPL;
+        public IValueViewModel<decimal> RealizedPL => _realizedPL;
+        public IValueViewModel<decimal> RealizedTotalPL => _realizedTotalPL;
 
         /// <summary>The period the list covers, as "from - to" in the user's time.</summary>
         public string FilterDescriptionString
@@ -186,8 +187,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             foreach (var deal in shown)
                 _items.Add(new DealViewModel(deal, _services.SymbolStatusFactory.Create(deal.Symbol),
                                              d => _services.NavigationService.Navigate(_services.DealDetailsViewModelFactory(d))));
-            _realizedPL.SetValue(shown.Sum(d => d.NetProfit));
-            _realizedTotalPL.SetValue(deals.Sum(d => d.NetProfit));
+            _realizedPL.Value = shown.Sum(d => d.NetProfit);
+            _realizedTotalPL.Value = deals.Sum(d => d.NetProfit);
             _header.Refresh();
             RaisePropertyChanged(nameof(FilterDescriptionString));
         }

@@ -8,6 +8,7 @@ using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
 {
@@ -24,7 +25,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
     /// </summary>
     public class AggregatedPositionViewModel : NotifyPropertyChangedBase, IAggregatedPositionViewModel, IExpandableGroupViewModel, IDisposable
     {
-        private readonly VariableValueSource<string> _formattedSize = new VariableValueSource<string>();
+        private readonly ValueViewModel<string> _formattedSize = new ValueViewModel<string>();
         private readonly MobileCommand _closeCommand;
         private bool _isExpanded;
 
@@ -36,7 +37,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
             ToggleIsExpandedCommand = new MobileCommand(() => IsExpanded = !IsExpanded);
             _closeCommand = new MobileCommand(() => close(Position), () => Position.SourcePositions.Count > 0);
             Position.Updated += OnUpdated;
-            _formattedSize.SetValue(PositionViewModel.FormatSize(position.Quantity));
+            _formattedSize.Value = PositionViewModel.FormatSize(position.Quantity);
         }
 
         public IAggregatedPosition Position { get; }
@@ -50,7 +51,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         public IMobileCommand ToggleIsExpandedCommand { get; }
         public string SymbolName => Position.Symbol?.Name;
-        public IValueSource<string> FormattedSize => _formattedSize;
+        public IValueViewModel<string> FormattedSize => _formattedSize;
         public TradeSide Side => Position.TradeSide;
         public string NetProfit => PositionViewModel.FormatMoney(Position.NetProfit);
         public ProfitSign NetProfitSign => Position.NetProfitSign;
@@ -61,7 +62,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         private void OnUpdated()
         {
-            _formattedSize.SetValue(PositionViewModel.FormatSize(Position.Quantity));
+            _formattedSize.Value = PositionViewModel.FormatSize(Position.Quantity);
             RaisePropertyChanged(null);
         }
 

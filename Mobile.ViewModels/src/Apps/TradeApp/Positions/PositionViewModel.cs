@@ -11,6 +11,7 @@ using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
 {
@@ -18,7 +19,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
     public interface IPositionRowViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string SymbolName { get; }
-        IValueSource<string> FormattedSize { get; }
+        IValueViewModel<string> FormattedSize { get; }
         TradeSide Side { get; }
         string NetProfit { get; }
         ProfitSign NetProfitSign { get; }
@@ -29,8 +30,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
     public interface IPositionViewModel : IPositionRowViewModel
     {
-        IValueSource<ISymbolStatus> SymbolStatus { get; }
-        IValueSource<DateTime> EntryTime { get; }
+        IValueViewModel<ISymbolStatus> SymbolStatus { get; }
+        IValueViewModel<DateTime> EntryTime { get; }
         IMobileCommand ShowPositionDetailsCommand { get; }
     }
 
@@ -41,32 +42,35 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
     public class PositionViewModel : NotifyPropertyChangedBase, IPositionViewModel, IDisposable
     {
         private readonly IClosePositionsService _closePositionsService;
-        private readonly VariableValueSource<string> _formattedSize = new VariableValueSource<string>();
+        private readonly ValueViewModel<string> _formattedSize = new ValueViewModel<string>();
         private readonly MobileCommand _closeCommand;
+        private readonly ValueSourceViewModel<ISymbolStatus> _symbolStatus;
+        private readonly IValueSource<ISymbolStatus> _symbolStatusSource;
         private bool _closeRequested;
 
         public PositionViewModel(IPosition position, IClosePositionsService closePositionsService, IValueSource<ISymbolStatus> symbolStatus, Action<IPosition> showDetails)
         {
             Position = position;
             _closePositionsService = closePositionsService;
-            SymbolStatus = symbolStatus;
-            EntryTime = new ConstantValueSource<DateTime>(position.OpenTime);
+            _symbolStatus = new ValueSourceViewModel<ISymbolStatus>(symbolStatus);
+            _symbolStatusSource = symbolStatus;
+            EntryTime = new ValueViewModel<DateTime>(position.OpenTime);
             _closeCommand = new MobileCommand(Close, () => !_closeRequested);
             ShowPositionDetailsCommand = new MobileCommand(() => showDetails(Position));
             Position.Updated += OnUpdated;
             Position.ProfitChanged += OnProfitChanged;
-            _formattedSize.SetValue(FormatSize(position.Quantity));
+            _formattedSize.Value = FormatSize(position.Quantity);
         }
 
         public IPosition Position { get; }
         public string SymbolName => Position.Symbol?.Name;
-        public IValueSource<string> FormattedSize => _formattedSize;
+        public IValueViewModel<string> FormattedSize => _formattedSize;
         public TradeSide Side => Position.TradeSide;
         public string NetProfit => FormatMoney(Position.Profits?.NetProfit);
         public ProfitSign NetProfitSign => Position.NetProfitSign;
         public decimal? Price => Position.EstimatedClosePrice;
-        public IValueSource<ISymbolStatus> SymbolStatus { get; }
-        public IValueSource<DateTime> EntryTime { get; }
+        public IValueViewModel<ISymbolStatus> SymbolStatus => _symbolStatus;
+        public IValueViewModel<DateTime> EntryTime { get; }
 
         /// <summary>Both taps share one command, so a double tap closes the position once.</summary>
         public IMobileCommand CloseSingleTapCommand => _closeCommand;
@@ -86,7 +90,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         private void OnUpdated(IPosition position)
         {
-            _formattedSize.SetValue(FormatSize(Position.Quantity));
+            _formattedSize.Value = FormatSize(Position.Quantity);
             RaisePropertyChanged(null);
         }
 
@@ -101,7 +105,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
         {
             Position.Updated -= OnUpdated;
             Position.ProfitChanged -= OnProfitChanged;
-            (SymbolStatus as IDisposable)?.Dispose();
+            _symbolStatus.Dispose();
+            (_symbolStatusSource as IDisposable)?.Dispose();
         }
     }
 }

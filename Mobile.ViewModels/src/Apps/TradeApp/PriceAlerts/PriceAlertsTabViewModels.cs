@@ -12,6 +12,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.ValueSources;
 using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
@@ -21,14 +22,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         string SymbolName { get; }
         string ConditionString { get; }
         string PriceString { get; }
-        IValueSource<ISymbolStatus> SymbolStatus { get; }
+        IValueViewModel<ISymbolStatus> SymbolStatus { get; }
         IMobileCommand CancelPriceAlertCommand { get; }
     }
 
     /// <summary>A price alert row; cancelling is refused on an account shared with the user.</summary>
-    public sealed class PriceAlertViewModel : IPriceAlertViewModel, IDisposable
+    public sealed class PriceAlertViewModel : IPriceAlertViewModel
     {
-        public PriceAlertViewModel(IPriceAlert alert, IValueSource<ISymbolStatus> symbolStatus, Action<IPriceAlert> cancel, Func<bool> canEdit)
+        public PriceAlertViewModel(IPriceAlert alert, IValueViewModel<ISymbolStatus> symbolStatus, Action<IPriceAlert> cancel, Func<bool> canEdit)
         {
             Alert = alert;
             SymbolStatus = symbolStatus;
@@ -39,10 +40,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         public string SymbolName => Alert.SymbolName;
         public string ConditionString => $"{Alert.QuoteType} {Alert.ConditionType.ToChar()}";
         public string PriceString => Alert.Price.ToString(System.Globalization.CultureInfo.InvariantCulture);
-        public IValueSource<ISymbolStatus> SymbolStatus { get; }
+        public IValueViewModel<ISymbolStatus> SymbolStatus { get; }
         public IMobileCommand CancelPriceAlertCommand { get; }
-
-        public void Dispose() => (SymbolStatus as IDisposable)?.Dispose();
     }
 
     public interface IPriceAlertsListViewModel
@@ -115,12 +114,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         private bool CanEdit => !_services.IsAccountSharedWithMe;
 
         /// <summary>An alert names its symbol only, so its row shows no trading state.</summary>
-        private static readonly IValueSource<ISymbolStatus> UnknownSymbolStatus = new ConstantValueSource<ISymbolStatus>(new EmptySymbolStatus(SymbolState.Unknown));
+        private static readonly IValueViewModel<ISymbolStatus> UnknownSymbolStatus = new ValueViewModel<ISymbolStatus>(new EmptySymbolStatus(SymbolState.Unknown));
 
         private void Refresh()
         {
-            foreach (var item in _items.OfType<IDisposable>())
-                item.Dispose();
             _items.Clear();
             foreach (var alert in _services.Repository.Items.Where(a => _symbolName == null || a.SymbolName == _symbolName).OrderBy(a => a.SymbolName).ThenBy(a => a.Id))
                 _items.Add(new PriceAlertViewModel(alert, UnknownSymbolStatus,
@@ -132,8 +129,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         public void Dispose()
         {
             _services.Repository.Items.Changed -= Refresh;
-            foreach (var item in _items.OfType<IDisposable>())
-                item.Dispose();
         }
     }
 

@@ -9,6 +9,7 @@ using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.ValueSources;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
 
@@ -20,12 +21,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Transactions
         public TransactionViewModel(ITransaction transaction)
         {
             Transaction = transaction;
-            Date = new ConstantValueSource<DateTime>(transaction.TransactionTime);
+            Date = new ValueViewModel<DateTime>(transaction.TransactionTime);
         }
 
         public ITransaction Transaction { get; }
         public string AmountText => PositionViewModel.FormatMoney(Transaction.Amount);
-        public IValueSource<DateTime> Date { get; }
+        public IValueViewModel<DateTime> Date { get; }
         public string ExternalNote => Transaction.ExternalNote;
         public TransactionType Type => Transaction.TransactionType;
     }
