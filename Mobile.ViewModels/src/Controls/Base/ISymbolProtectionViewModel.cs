@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Common.Domain.Symbols;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Controls.Base
@@ -8,7 +9,7 @@ namespace Mobile.ViewModels.Controls.Base
     /// A protection (stop loss or take profit) of a new or changed order, entered as a distance in
     /// pips from the order's base price.
     /// </summary>
-    public interface ISymbolProtectionViewModel : INotifyPropertyChanged
+    public interface ISymbolProtectionViewModel : INotifyPropertyChanged, IViewModelWithValidation
     {
         bool IsEnabled { get; set; }
 
@@ -26,6 +27,9 @@ namespace Mobile.ViewModels.Controls.Base
 
         /// <summary>The protection's price, or null when it is off or there is no base price.</summary>
         decimal? EstimatedPrice { get; }
+
+        /// <summary>False while the protection is on and closer than the symbol allows.</summary>
+        bool IsValid { get; }
 
         /// <summary>Call when the base price, side or size changed.</summary>
         void Recalculate();

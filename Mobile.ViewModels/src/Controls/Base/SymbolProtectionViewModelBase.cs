@@ -3,6 +3,7 @@ using Common.Domain.Sizes;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Controls.Base
@@ -73,6 +74,10 @@ namespace Mobile.ViewModels.Controls.Base
 
         public decimal? EstimatedPrice => _isEnabled ? _estimatedPrice.Value : null;
 
+        public ValidationErrors Errors { get; } = new ValidationErrors();
+
+        public bool IsValid => !_isEnabled || _pipsValue >= PipsDefaultValue && _pipsValue > 0;
+
         /// <summary>Points the protection at another symbol (the order screen's symbol selector).</summary>
         public void SetSymbol(ISymbol symbol)
         {
@@ -93,8 +98,10 @@ namespace Mobile.ViewModels.Controls.Base
             var size = _size();
             GrossProfit = size == null || basePrice == null ? null
                 : (DirectionForBuy * distance * (size.Kind == DomainSizeKind.Stake ? size.Stake : size.Volume)).ToString("n2");
+            Errors[nameof(PipsValue)] = IsValid ? null : $"Minimum distance is {PipsDefaultValue} pips";
             RaisePropertyChanged(nameof(GrossProfit));
             RaisePropertyChanged(nameof(EstimatedPrice));
+            RaisePropertyChanged(nameof(IsValid));
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Symbols;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Controls.SizeControl
@@ -11,7 +12,7 @@ namespace Mobile.ViewModels.Controls.SizeControl
     /// The size typed or picked, in lots, checked against the symbol's lot constraints (minimum,
     /// maximum and step); Error holds why a value cannot be sent.
     /// </summary>
-    public sealed class SizeValuesViewModel : NotifyPropertyChangedBase
+    public sealed class SizeValuesViewModel : NotifyPropertyChangedBase, IViewModelWithValidation
     {
         private static readonly decimal[] PredefinedMultiples = { 1, 2, 5, 10 };
 
@@ -42,6 +43,8 @@ namespace Mobile.ViewModels.Controls.SizeControl
 
         public bool IsValid => _error == null;
 
+        public ValidationErrors Errors { get; } = new ValidationErrors();
+
         public event Action Changed;
 
         /// <summary>Takes the constraints of the order's symbol; the value starts at the minimum.</summary>
@@ -69,6 +72,7 @@ namespace Mobile.ViewModels.Controls.SizeControl
                 Error = $"Size step is {c.Step}";
             else
                 Error = null;
+            Errors[nameof(Value)] = Error;
             RaisePropertyChanged(nameof(IsValid));
             Changed?.Invoke();
         }

@@ -116,6 +116,20 @@ namespace App.Tests.ViewModels.TradeApp
         }
 
         [Fact]
+        public void A_protection_closer_than_the_symbols_minimum_distance_cannot_be_sent()
+        {
+            var tab = new NewMarketOrderTabViewModel(Symbol(), Services(_factory, _service, _navigation));
+            tab.TakeProfitViewModel.IsEnabled = true;
+            tab.TakeProfitViewModel.PipsValue = 3; // the minimum is 5
+
+            Assert.NotNull(tab.TakeProfitViewModel.Errors["PipsValue"]);
+            Assert.False(tab.PlaceOrderCommand.CanExecute());
+
+            tab.TakeProfitViewModel.IsEnabled = false;
+            Assert.True(tab.PlaceOrderCommand.CanExecute());
+        }
+
+        [Fact]
         public void A_trailing_stop_loss_uses_the_default_trigger()
         {
             var tab = new NewMarketOrderTabViewModel(Symbol(), Services(_factory, _service, _navigation));
@@ -165,6 +179,7 @@ namespace App.Tests.ViewModels.TradeApp
             tab.EntryPriceViewModel.Price = price;
 
             Assert.Equal(canPlace, tab.PlaceOrderCommand.CanExecute());
+            Assert.Equal(canPlace, tab.EntryPriceViewModel.Errors["Price"] == null);
         }
 
         [Theory]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Common.Domain.Symbols;
 using Common.Domain.Trading.Protection;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
@@ -65,6 +66,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             get => _hasTriggerSide;
             set => SetProperty(ref _hasTriggerSide, value);
         }
+
+        public ValidationErrors Errors { get; } = new ValidationErrors();
 
         public event Action Changed;
 

@@ -2,12 +2,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Common.Domain.Symbols;
 using Common.Domain.Trading.Protection;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 {
     /// <summary>The price a pending order waits for, with its distance in pips from the market.</summary>
-    public interface IEntryPriceViewModel : INotifyPropertyChanged
+    public interface IEntryPriceViewModel : INotifyPropertyChanged, IViewModelWithValidation
     {
         decimal Price { get; set; }
 

@@ -122,7 +122,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         /// <summary>Builds the tab's trade command from the entered values.</summary>
         protected abstract ITradeCommand CreateCommand();
 
-        protected virtual bool CanPlaceOrder() => Size != null && Symbol.IsTradingEnabled;
+        protected virtual bool CanPlaceOrder() => Size != null && Symbol.IsTradingEnabled && _takeProfit.IsValid && _stopLoss.IsValid;
+
+        /// <summary>Sets the tab's own validation errors from the entered values.</summary>
+        protected virtual void UpdateErrors()
+        {
+        }
 
         protected virtual void OnTradeSideChanged()
         {
@@ -135,6 +140,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         /// <summary>Call when an entered value changed: the command and description follow.</summary>
         protected void OnInputChanged()
         {
+            UpdateErrors();
             _takeProfit.Recalculate();
             _stopLoss.Recalculate();
             _placeOrderDescription.Value = Size == null ? null

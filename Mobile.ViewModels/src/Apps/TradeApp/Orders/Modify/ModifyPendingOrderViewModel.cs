@@ -19,6 +19,7 @@ using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
@@ -28,7 +29,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
     /// stop limit order, the limit range start from the order's values. While the command runs a
     /// progress bar shows; the screen closes when it is done.
     /// </summary>
-    public sealed class ModifyPendingOrderViewModel : NotifyPropertyChangedBase, INavigatableViewModel, IDisposable
+    public sealed class ModifyPendingOrderViewModel : NotifyPropertyChangedBase, INavigatableViewModel, IViewModelWithValidation, IDisposable
     {
         private readonly IOrder _order;
         private readonly ITradeCommandFactory _tradeCommandFactory;
@@ -79,7 +80,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
             if (order.StopLossTriggerMethod != null)
                 _stopLoss.SelectedTriggerMethod = order.StopLossTriggerMethod.Value;
             _limitRange = order.SlippageInPips ?? 0;
-            _modifyCommand = new MobileCommand(Modify, () => _runningCommand == null && _size.Size != null && _expiry.Error == null && _entryPrice.Price > 0);
+            _modifyCommand = new MobileCommand(Modify, () => _runningCommand == null && _size.Size != null && _expiry.Error == null && _entryPrice.Price > 0
+                                                                  && _takeProfit.IsValid && _stopLoss.IsValid);
             _cancelCommand = new MobileCommand(Cancel, () => _runningCommand == null);
             _size.SizeChanged += OnInputChanged;
             _entryPrice.Changed += OnInputChanged;
@@ -126,6 +128,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
         public IValueViewModel<Common.Domain.Symbols.DigitsInfo> DigitsInfoViewModel => _entryPrice.DigitsInfoViewModel;
 
         public bool IsNeedToShowProgressBar => _runningCommand != null;
+
+        public ValidationErrors Errors { get; } = new ValidationErrors();
 
         private decimal? MarketPrice => _order.Symbol.GetMarketOrderEntryPrice(_order.TradeSide);
 

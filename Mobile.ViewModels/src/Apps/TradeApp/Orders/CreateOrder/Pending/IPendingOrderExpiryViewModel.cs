@@ -1,11 +1,12 @@
 using System;
 using System.ComponentModel;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
 {
     /// <summary>When a pending order expires: off (good till cancelled) or a date and time.</summary>
-    public interface IPendingOrderExpiryViewModel : INotifyPropertyChanged
+    public interface IPendingOrderExpiryViewModel : INotifyPropertyChanged, IViewModelWithValidation
     {
         bool IsEnabled { get; set; }
 

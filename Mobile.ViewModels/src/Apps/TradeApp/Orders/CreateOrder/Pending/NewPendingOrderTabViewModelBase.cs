@@ -52,6 +52,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
             }
         }
 
+        protected override void UpdateErrors()
+        {
+            if (_entryPrice != null)
+                _entryPrice.Errors[nameof(IEntryPriceViewModel.Price)] = IsEntryPriceOnValidSide || _entryPrice.Price == 0 ? null
+                    : (PendingOrderType == PendingOrderType.Limit) == (TradeSide == TradeSide.Buy) ? "Entry price must be below the market price" : "Entry price must be above the market price";
+        }
+
         protected override bool CanPlaceOrder() => base.CanPlaceOrder() && _entryPrice != null && IsEntryPriceOnValidSide && _expiry.Error == null;
 
         protected override void OnSymbolChanged()

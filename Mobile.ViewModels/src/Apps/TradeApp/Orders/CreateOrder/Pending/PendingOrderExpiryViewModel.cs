@@ -1,6 +1,7 @@
 using System;
 using Common.Domain.Time;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
@@ -9,7 +10,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
     /// The expiry of a pending order in server time (UTC). When switched on it starts one day
     /// ahead; an expiry that is not in the future cannot be sent.
     /// </summary>
-    public sealed class PendingOrderExpiryViewModel : NotifyPropertyChangedBase, IPendingOrderExpiryViewModel
+    public sealed class PendingOrderExpiryViewModel : NotifyPropertyChangedBase, IPendingOrderExpiryViewModel, IViewModelWithValidation
     {
         private readonly ITimeService _timeService;
         private readonly ValueViewModel<string> _duration = new ValueViewModel<string>();
@@ -67,6 +68,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
             private set => SetProperty(ref _error, value);
         }
 
+        public ValidationErrors Errors { get; } = new ValidationErrors();
+
         public event Action Changed;
 
         private DateTime Now => _timeService?.ServerUtcNow ?? DateTime.UtcNow;
@@ -76,6 +79,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
             var left = ExpirationDate - Now;
             _duration.Value = left == null ? null : left.Value <= TimeSpan.Zero ? "0" : $"{(int)left.Value.TotalDays}d {left.Value.Hours}h {left.Value.Minutes}m";
             Error = left != null && left.Value <= TimeSpan.Zero ? "Expiry must be in the future" : null;
+            Errors[nameof(Date)] = Error;
             RaisePropertyChanged(nameof(ExpirationDate));
             Changed?.Invoke();
         }

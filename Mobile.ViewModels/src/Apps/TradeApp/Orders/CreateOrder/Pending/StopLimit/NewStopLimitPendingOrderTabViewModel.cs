@@ -5,12 +5,13 @@ using Common.Domain.Trade;
 using Common.Domain.Trading;
 using Common.Domain.Trading.Commands;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
 {
     /// <summary>The stop limit order tab.</summary>
-    public interface INewStopLimitPendingOrderTabViewModel : INewOrderTabViewModel
+    public interface INewStopLimitPendingOrderTabViewModel : INewOrderTabViewModel, IViewModelWithValidation
     {
         IEntryPriceViewModel EntryPriceViewModel { get; }
 
@@ -49,6 +50,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
         }
 
         public IValueViewModel<DigitsInfo> DigitsInfoViewModel => EntryPriceViewModel.DigitsInfoViewModel;
+
+        public ValidationErrors Errors { get; } = new ValidationErrors();
 
         protected override ITradeCommand CreateCommand() => Size == null ? null
             : Services.TradeCommandFactory.CreateStopLimitPendingOrderCommand(MethodNames.OrderWindow, Symbol, Size, EntryPrice,
