@@ -1,0 +1,47 @@
+using Common.Domain.Symbols;
+using Common.Domain.Trading.Orders;
+using Core.Container.Attributes;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders
+{
+    /// <summary>The symbol overview's orders tab: the pending orders of one symbol.</summary>
+    public sealed class SymbolOrdersTabViewModel : OrdersTabViewModelBase
+    {
+        private readonly ISymbol _symbol;
+
+        public SymbolOrdersTabViewModel(ISymbol symbol, IPendingOrderRepository pendingOrderRepository,
+                                        ICancelPendingOrdersService cancelPendingOrdersService, IOrderViewModelFactory orderViewModelFactory)
+            : base(pendingOrderRepository, cancelPendingOrdersService, orderViewModelFactory)
+        {
+            _symbol = symbol;
+            Load();
+        }
+
+        protected override bool ShowsOrder(IOrder order) => order.SymbolName == _symbol.Name;
+    }
+
+    /// <summary>Creates the orders tab of a symbol's overview.</summary>
+    public interface ISymbolOrdersTabViewModelFactory
+    {
+        SymbolOrdersTabViewModel Create(ISymbol symbol);
+    }
+
+    [Export(typeof(ISymbolOrdersTabViewModelFactory))]
+    public sealed class SymbolOrdersTabViewModelFactory : ISymbolOrdersTabViewModelFactory
+    {
+        private readonly IPendingOrderRepository _pendingOrderRepository;
+        private readonly ICancelPendingOrdersService _cancelPendingOrdersService;
+        private readonly IOrderViewModelFactory _orderViewModelFactory;
+
+        public SymbolOrdersTabViewModelFactory(IPendingOrderRepository pendingOrderRepository, ICancelPendingOrdersService cancelPendingOrdersService,
+                                               IOrderViewModelFactory orderViewModelFactory)
+        {
+            _pendingOrderRepository = pendingOrderRepository;
+            _cancelPendingOrdersService = cancelPendingOrdersService;
+            _orderViewModelFactory = orderViewModelFactory;
+        }
+
+        public SymbolOrdersTabViewModel Create(ISymbol symbol) =>
+            new SymbolOrdersTabViewModel(symbol, _pendingOrderRepository, _cancelPendingOrdersService, _orderViewModelFactory);
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Linq;
+using Common.Domain.Autochartist;
+using Common.Domain.CId.Sentiments;
+using Common.Domain.EconomicCalendar;
+using Common.Domain.EconomicCalendar.Repositories;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.MarketDepth;
+using Common.Domain.Symbols.SymbolStatus;
+using Common.Domain.SymbolDescription;
+using Common.Domain.Time;
+using Common.Domain.Trading;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
+using Mobile.ViewModels.Apps.TradeApp.News.Timeline;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Main;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Symbols.Trade;
+
+namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
+{
+    /// <summary>
+    /// A symbol's overview: the main tab (its trade panel and information cards) and the symbol's
+    /// orders, with the symbol's status line above the tabs.
+    /// </summary>
+    public sealed class SymbolOverviewViewModel : NotifyPropertyChangedBase, INavigatableViewModel, IDisposable
+    {
+        private ITabViewModel _selectedTabViewModel;
+
+        public SymbolOverviewViewModel(ISymbol symbol, SymbolStatusMessageViewModel symbolStatusMessageViewModel, params ITabViewModel[] tabs)
+        {
+            Symbol = symbol;
+            SymbolStatusMessageViewModel = symbolStatusMessageViewModel;
+            foreach (var tab in tabs)
+                TabViewModelCollection.Add(tab);
+            _selectedTabViewModel = tabs.FirstOrDefault();
+        }
+
+        public string AnalyticScreenId => "SymbolOverview";
+
+        public ISymbol Symbol { get; }
+
+        public ISymbolStatusMessageForSymbolOverviewViewModel SymbolStatusMessageViewModel { get; }
+
+        public UIThreadCollection<ITabViewModel> TabViewModelCollection { get; } = new UIThreadCollection<ITabViewModel>();
+
+        public ITabViewModel SelectedTabViewModel
+        {
+            get => _selectedTabViewModel;
+            set => SetProperty(ref _selectedTabViewModel, value);
+        }
+
+        public bool IsSwipeLocked => false;
+
+        public bool ShowTabBar => true;
+
+        public bool IsInitialized => true;
+
+        public void Dispose()
+        {
+            foreach (var tab in TabViewModelCollection.OfType<IDisposable>())
+                tab.Dispose();
+            (SymbolStatusMessageViewModel as IDisposable)?.Dispose();
+        }
+    }
+
+    /// <summary>Opens the overview of a symbol.</summary>
+    public interface ISymbolOverviewViewModelFactory
+    {
+        SymbolOverviewViewModel Create(ISymbol symbol);
+    }
+
+    /// <summary>
+    /// Builds a symbol's overview from the domain services: each card gets the repository it shows
+    /// (market depth only where the symbol has depth subscriptions).
+    /// </summary>
+    [Export(typeof(ISymbolOverviewViewModelFactory))]
+    public sealed class SymbolOverviewViewModelFactory : ISymbolOverviewViewModelFactory
+    {
+        private readonly SymbolOverviewServices _s;
+
+        public SymbolOverviewViewModelFactory(SymbolOverviewServices services)
+        {
+            _s = services;
+        }
+
+        public SymbolOverviewViewModel Create(ISymbol symbol)
+        {
+            var s = _s;
+            var info = new SymbolInfoViewModel(symbol, s.SymbolStatusFactory.Create(symbol));
+            var trade = new SymbolTradeWithInfoViewModel(symbol, false, info, s.TradeCommandFactory, s.TradingCommandService, s.NavigationService, s.CreateOrderFactory);
+            var cards = new SymbolOverviewCards
+            {
+                MainCard = new SymbolOverviewMainCardViewModel(trade),
+                Chart = new SymbolOverviewChartCardViewModel(null),
+                Sentiments = new SymbolOverviewSentimentsCardViewModel(symbol, s.SentimentRepository),
+                MarketDepth = new SymbolOverviewMarketDepthCardViewModel(() => new MarketDepthPageViewModel(symbol, s.MarketDepthRepository, s.MarketDepthSubscriptions),
+                                                                         s.MarketDepthRepository != null, s.NavigationService),
+                News = new SymbolOverviewNewsCardViewModel(symbol, s.MainNewsInfoProvider, s.UserTimeService, s.NavigationService,
+                                                           () => new NewsTimelineViewModel(symbol, s.EconomicCalendarRepository, s.UserTimeService, s.NavigationService)),
+                SymbolDescription = new SymbolOverviewSymbolDescriptionCardViewModel(symbol, s.SymbolDescriptionRepository),
+                Autochartists = new SymbolOverviewAutochartistsCardViewModel(symbol, s.AutochartistRepository, null, s.UserTimeService, s.NavigationService),
+                Details = new SymbolOverviewDetailsCardViewModel(symbol),
+                MarketHours = new SymbolOverviewMarketHoursCardViewModel(symbol, s.UserTimeService, s.UserTimeService?.ServerUtcNow ?? DateTime.UtcNow),
+                TradeStatistics = new SymbolOverviewTradeStatisticsCardViewModel(symbol.Name, null),
+                Leverage = new SymbolOverviewLeverageCardViewModel(symbol, s.DynamicLeverageRepository),
+            };
+            return new SymbolOverviewViewModel(symbol, new SymbolStatusMessageViewModel(s.SymbolStatusFactory.Create(symbol)),
+                new SymbolOverviewRegularTradeMainTabViewModel(cards), s.SymbolOrdersTabFactory.Create(symbol));
+        }
+    }
+
+    /// <summary>The domain services the symbol overview's cards read, handed over in one piece.</summary>
+    [Export(typeof(SymbolOverviewServices))]
+    public sealed class SymbolOverviewServices
+    {
+        public SymbolOverviewServices(ISymbolStatusHeavyValueSourceFactory symbolStatusFactory, ITradeCommandFactory tradeCommandFactory,
+                                      ITradingCommandService tradingCommandService, INavigationService navigationService,
+                                      ICreateOrderViewModelFactory createOrderFactory, ISymbolOrdersTabViewModelFactory symbolOrdersTabFactory,
+                                      IMarketDepthRepository marketDepthRepository, IMarketDepthSubscriptionManager marketDepthSubscriptions,
+                                      IMainNewsInfoProvider mainNewsInfoProvider, IEconomicCalendarRepository economicCalendarRepository,
+                                      IUserTimeService userTimeService, ISymbolDescriptionRepository symbolDescriptionRepository,
+                                      IAutochartistRepository autochartistRepository, IDynamicLeverageRepository dynamicLeverageRepository,
+                                      ILiveSentimentRepository sentimentRepository)
+        {
+            SymbolStatusFactory = symbolStatusFactory;
+            TradeCommandFactory = tradeCommandFactory;
+            TradingCommandService = tradingCommandService;
+            NavigationService = navigationService;
+            CreateOrderFactory = createOrderFactory;
+            SymbolOrdersTabFactory = symbolOrdersTabFactory;
+            MarketDepthRepository = marketDepthRepository;
+            MarketDepthSubscriptions = marketDepthSubscriptions;
+            MainNewsInfoProvider = mainNewsInfoProvider;
+            EconomicCalendarRepository = economicCalendarRepository;
+            UserTimeService = userTimeService;
+            SymbolDescriptionRepository = symbolDescriptionRepository;
+            AutochartistRepository = autochartistRepository;
+            DynamicLeverageRepository = dynamicLeverageRepository;
+            SentimentRepository = sentimentRepository;
+        }
+
+        public ISymbolStatusHeavyValueSourceFactory SymbolStatusFactory { get; }
+        public ITradeCommandFactory TradeCommandFactory { get; }
+        public ITradingCommandService TradingCommandService { get; }
+        public INavigationService NavigationService { get; }
+        public ICreateOrderViewModelFactory CreateOrderFactory { get; }
+        public ISymbolOrdersTabViewModelFactory SymbolOrdersTabFactory { get; }
+        public IMarketDepthRepository MarketDepthRepository { get; }
+        public IMarketDepthSubscriptionManager MarketDepthSubscriptions { get; }
+        public IMainNewsInfoProvider MainNewsInfoProvider { get; }
+        public IEconomicCalendarRepository EconomicCalendarRepository { get; }
+        public IUserTimeService UserTimeService { get; }
+        public ISymbolDescriptionRepository SymbolDescriptionRepository { get; }
+        public IAutochartistRepository AutochartistRepository { get; }
+        public IDynamicLeverageRepository DynamicLeverageRepository { get; }
+        public ILiveSentimentRepository SentimentRepository { get; }
+    }
+}

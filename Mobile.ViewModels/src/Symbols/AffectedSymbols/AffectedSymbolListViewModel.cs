@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.AffectedSymbols;
+using Core.Binding.Core;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Symbols.AffectedSymbols
+{
+    /// <summary>A symbol a broker message concerns; a tap opens its overview.</summary>
+    public sealed class AffectedSymbolItemViewModel
+    {
+        public AffectedSymbolItemViewModel(ILightSymbol symbol, ISymbolRepository symbolRepository, INavigationService navigationService,
+                                           ISymbolOverviewViewModelFactory symbolOverviewFactory)
+        {
+            Symbol = symbol;
+            ShowSymbolOverviewCommand = new MobileCommand(() =>
+                symbolRepository.GetSymbolModelByName(symbol.Name, PublicCancellationToken.None).Completed += result =>
+                {
+                    if (result.Succeed && result.SymbolModel != null)
+                        navigationService.Navigate(symbolOverviewFactory.Create(result.SymbolModel));
+                }, () => symbol.IsEnabled);
+        }
+
+        public ILightSymbol Symbol { get; }
+
+        public string Name => Symbol.Name;
+
+        public string Description => Symbol.Description;
+
+        public IMobileCommand ShowSymbolOverviewCommand { get; }
+    }
+
+    /// <summary>
+    /// The symbols of a currency that a broker message concerns, in the repository's order; the
+    /// list follows the repository while the screen lives.
+    /// </summary>
+    public sealed class AffectedSymbolListViewModel : NotifyPropertyChangedBase, INavigatableViewModel, IDisposable
+    {
+        private readonly IAffectedSymbolRepository _repository;
+        private readonly Func<ILightSymbol, AffectedSymbolItemViewModel> _createItem;
+        private readonly UIThreadCollection<AffectedSymbolItemViewModel> _items = new UIThreadCollection<AffectedSymbolItemViewModel>();
+
+        public AffectedSymbolListViewModel(string currency, IAffectedSymbolRepositoryFactory repositoryFactory, ISymbolRepository symbolRepository,
+                                           INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory)
+        {
+            Currency = currency;
+            _repository = repositoryFactory.Create(currency);
+            _createItem = symbol => new AffectedSymbolItemViewModel(symbol, symbolRepository, navigationService, symbolOverviewFactory);
+            _repository.Items.ItemsAdded += OnItemsAdded;
+            _repository.Items.ItemsRemoved += OnItemsRemoved;
+            _repository.Items.Cleared += _items.Clear;
+            OnItemsAdded(_repository.Items.ToList());
+        }
+
+        public string AnalyticScreenId => "AffectedSymbols";
+
+        public string Currency { get; }
+
+        public IUIThreadCollection<AffectedSymbolItemViewModel> Items => _items;
+
+        private void OnItemsAdded(IReadOnlyCollection<ILightSymbol> symbols)
+        {
+            foreach (var symbol in symbols.Where(s => _items.All(i => i.Symbol != s)))
+                _items.Add(_createItem(symbol));
+        }
+
+        private void OnItemsRemoved(IReadOnlyCollection<ILightSymbol> symbols)
+        {
+            foreach (var item in _items.Where(i => symbols.Contains(i.Symbol)).ToList())
+                _items.Remove(item);
+        }
+
+        public void Dispose()
+        {
+            _repository.Items.ItemsAdded -= OnItemsAdded;
+            _repository.Items.ItemsRemoved -= OnItemsRemoved;
+            _repository.Items.Cleared -= _items.Clear;
+            _repository.Dispose();
+        }
+    }
+
+    /// <summary>Opens the list of the symbols of a currency.</summary>
+    public interface IAffectedSymbolListViewModelFactory
+    {
+        AffectedSymbolListViewModel Create(string currency);
+    }
+
+    [Core.Container.Attributes.Export(typeof(IAffectedSymbolListViewModelFactory))]
+    public sealed class AffectedSymbolListViewModelFactory : IAffectedSymbolListViewModelFactory
+    {
+        private readonly IAffectedSymbolRepositoryFactory _repositoryFactory;
+        private readonly ISymbolRepository _symbolRepository;
+        private readonly INavigationService _navigationService;
+        private readonly ISymbolOverviewViewModelFactory _symbolOverviewFactory;
+
+        public AffectedSymbolListViewModelFactory(IAffectedSymbolRepositoryFactory repositoryFactory, ISymbolRepository symbolRepository,
+                                                  INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory)
+        {
+            _repositoryFactory = repositoryFactory;
+            _symbolRepository = symbolRepository;
+            _navigationService = navigationService;
+            _symbolOverviewFactory = symbolOverviewFactory;
+        }
+
+        public AffectedSymbolListViewModel Create(string currency) =>
+            new AffectedSymbolListViewModel(currency, _repositoryFactory, _symbolRepository, _navigationService, _symbolOverviewFactory);
+    }
+}
