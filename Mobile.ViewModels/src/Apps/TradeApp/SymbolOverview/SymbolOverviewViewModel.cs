@@ -11,6 +11,7 @@ using Common.Domain.SymbolDescription;
 using Common.Domain.Time;
 using Common.Domain.Trading;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.News.Timeline;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
@@ -108,7 +109,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                 News = new SymbolOverviewNewsCardViewModel(symbol, s.MainNewsInfoProvider, s.UserTimeService, s.NavigationService,
                                                            () => new NewsTimelineViewModel(symbol, s.EconomicCalendarRepository, s.UserTimeService, s.NavigationService)),
                 SymbolDescription = new SymbolOverviewSymbolDescriptionCardViewModel(symbol, s.SymbolDescriptionRepository),
-                Autochartists = new SymbolOverviewAutochartistsCardViewModel(symbol, s.AutochartistRepository, null, s.UserTimeService, s.NavigationService),
+                Autochartists = new SymbolOverviewAutochartistsCardViewModel(symbol, s.AutochartistRepository, null, s.UserTimeService, s.NavigationService,
+                                                                             s.BlotterTradeFactory),
                 Details = new SymbolOverviewDetailsCardViewModel(symbol),
                 MarketHours = new SymbolOverviewMarketHoursCardViewModel(symbol, s.UserTimeService, s.UserTimeService?.ServerUtcNow ?? DateTime.UtcNow),
                 TradeStatistics = new SymbolOverviewTradeStatisticsCardViewModel(symbol.Name, null),
@@ -130,8 +132,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                       IMainNewsInfoProvider mainNewsInfoProvider, IEconomicCalendarRepository economicCalendarRepository,
                                       IUserTimeService userTimeService, ISymbolDescriptionRepository symbolDescriptionRepository,
                                       IAutochartistRepository autochartistRepository, IDynamicLeverageRepository dynamicLeverageRepository,
-                                      ILiveSentimentRepository sentimentRepository)
+                                      ILiveSentimentRepository sentimentRepository, IBlotterTradeViewModelFactory blotterTradeFactory)
         {
+            BlotterTradeFactory = blotterTradeFactory;
             SymbolStatusFactory = symbolStatusFactory;
             TradeCommandFactory = tradeCommandFactory;
             TradingCommandService = tradingCommandService;
@@ -164,5 +167,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public IAutochartistRepository AutochartistRepository { get; }
         public IDynamicLeverageRepository DynamicLeverageRepository { get; }
         public ILiveSentimentRepository SentimentRepository { get; }
+        public IBlotterTradeViewModelFactory BlotterTradeFactory { get; }
     }
 }

@@ -1,3 +1,4 @@
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.TradeApp.Autochartists;
 using Mobile.ViewModels.Apps.TradeApp.Autochartists.Details;
 
@@ -6,8 +7,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
     /// <summary>The details of a chart pattern opened from a blotter item.</summary>
     public sealed class BlotterAutochartistDetailsViewModel : AutochartistDetailsViewModel
     {
-        public BlotterAutochartistDetailsViewModel(string symbolName, AutochartistViewModel autochartistViewModel)
-            : base(symbolName, autochartistViewModel)
+        public BlotterAutochartistDetailsViewModel(string symbolName, AutochartistViewModel autochartistViewModel, IBlotterTradeViewModel tradeViewModel)
+            : base(symbolName, autochartistViewModel, tradeViewModel)
         {
         }
 

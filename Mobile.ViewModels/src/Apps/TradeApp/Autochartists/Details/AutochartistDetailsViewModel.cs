@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Core.Binding.Core;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 
@@ -11,6 +12,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Autochartists.Details
         string SymbolName { get; }
 
         AutochartistViewModel AutochartistViewModel { get; }
+
+        IBlotterTradeViewModel TradeViewModel { get; }
 
         bool ShowCopyright { get; }
 
@@ -25,8 +28,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Autochartists.Details
     {
         private bool _showCopyright;
 
-        public AutochartistDetailsViewModel(string symbolName, AutochartistViewModel autochartistViewModel)
+        public AutochartistDetailsViewModel(string symbolName, AutochartistViewModel autochartistViewModel, IBlotterTradeViewModel tradeViewModel = null)
         {
+            TradeViewModel = tradeViewModel;
             SymbolName = symbolName;
             AutochartistViewModel = autochartistViewModel;
             ShowCopyrightCommand = new MobileCommand(() => ShowCopyright = true);
@@ -37,6 +41,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Autochartists.Details
         public string SymbolName { get; }
 
         public AutochartistViewModel AutochartistViewModel { get; }
+
+        /// <summary>The trade panel on the pattern's side, or null where none is offered.</summary>
+        public IBlotterTradeViewModel TradeViewModel { get; }
 
         public bool ShowCopyright
         {

@@ -6,7 +6,10 @@ using Common.Domain.Autochartist;
 using Common.Domain.Symbols;
 using Common.Domain.TrendBars;
 using Common.Domain.User;
+using Common.Domain.Traders;
+using Common.Domain.Trading;
 using Core.Binding.Core;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Apps.TradeApp.Autochartists;
 using Mobile.ViewModels.Apps.TradeApp.Autochartists.Details;
@@ -68,12 +71,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
         private int _index;
 
         public SymbolOverviewAutochartistsCardViewModel(ISymbol symbol, IAutochartistRepository repository, string brokerName,
-                                                        IUserTimeOffsetService userTime, INavigationService navigationService)
+                                                        IUserTimeOffsetService userTime, INavigationService navigationService,
+                                                        IBlotterTradeViewModelFactory tradeFactory = null)
         {
             _symbol = symbol;
             _next = new MobileCommand(() => Select(_index + 1), () => _index + 1 < _patterns.Count);
             _previous = new MobileCommand(() => Select(_index - 1), () => _index > 0);
-            _showDetails = new MobileCommand(() => navigationService.Navigate(new AutochartistDetailsViewModel(_symbol.Name, AutochartistViewModel)),
+            _showDetails = new MobileCommand(() => navigationService.Navigate(new AutochartistDetailsViewModel(_symbol.Name, AutochartistViewModel, Trade(tradeFactory, AutochartistViewModel))),
                                              () => AutochartistViewModel != null);
             if (repository != null && !string.IsNullOrEmpty(symbol.AutochartistAlias))
                 repository.GetAsync(symbol.AutochartistAlias, brokerName, PublicCancellationToken.None).Completed += result =>
@@ -100,6 +104,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
         public IMobileCommand ShowDetailsCommand => _showDetails;
 
         public bool IsVisible => _patterns.Count > 0;
+
+        /// <summary>A trade on the pattern's side (up: buy) with its predicted price as the take profit.</summary>
+        private IBlotterTradeViewModel Trade(IBlotterTradeViewModelFactory factory, AutochartistViewModel pattern) =>
+            factory == null || pattern?.Direction == null ? null
+                : factory.Create(_symbol, pattern.Direction > 0 ? TradeSide.Buy : TradeSide.Sell, null,
+                                 (decimal?)pattern.Autochartist.PredictionPriceFrom, MethodNames.AutochartistWindow);
 
         public void SetPatterns(IReadOnlyList<AutochartistViewModel> patterns)
         {
