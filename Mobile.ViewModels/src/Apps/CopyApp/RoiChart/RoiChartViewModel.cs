@@ -12,6 +12,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
     {
         IReadOnlyList<Common.Domain.Copy.Roi.Roi> Rois { get; }
         bool IsLive { get; }
+        StrategyRoiPeriod StrategyRoiPeriod { get; }
         IRoiExtremumViewModel ExtremumViewModel { get; }
     }
 
@@ -24,11 +25,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
 
     public sealed class RoiChartViewModel : NotifyPropertyChangedBase, IRoiChartViewModel, IRoiExtremumViewModel
     {
-        private readonly Func<StrategyRoiPeriod, Task<Common.Domain.Copy.Roi.Roi[]>> _load;
+        private readonly Func<StrategyRoiPeriod, Task<IReadOnlyList<Common.Domain.Copy.Roi.Roi>>> _load;
         private IReadOnlyList<Common.Domain.Copy.Roi.Roi> _rois = Array.Empty<Common.Domain.Copy.Roi.Roi>();
         private StrategyRoiPeriod _period;
 
-        public RoiChartViewModel(bool isLive, Func<StrategyRoiPeriod, Task<Common.Domain.Copy.Roi.Roi[]>> load, StrategyRoiPeriod period = StrategyRoiPeriod.All)
+        public RoiChartViewModel(bool isLive, Func<StrategyRoiPeriod, Task<IReadOnlyList<Common.Domain.Copy.Roi.Roi>>> load, StrategyRoiPeriod period = StrategyRoiPeriod.All)
         {
             IsLive = isLive;
             _load = load;
@@ -49,7 +50,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
         public bool IsLive { get; }
         public IRoiExtremumViewModel ExtremumViewModel => this;
 
-        public StrategyRoiPeriod Period
+        public StrategyRoiPeriod StrategyRoiPeriod
         {
             get => _period;
             set

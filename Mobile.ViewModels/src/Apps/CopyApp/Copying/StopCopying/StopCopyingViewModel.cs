@@ -50,7 +50,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StopCopying
             _values = values;
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(follower.StrategyProvider);
             ChartViewModel = new RoiChartViewModel(follower.StrategyProvider.Details?.IsLive == true,
-                period => roiService.GetRoiAsync(follower, period, DateTime.UtcNow, PublicCancellationToken.None));
+                async period => await roiService.GetRoiAsync(follower, period, DateTime.UtcNow, PublicCancellationToken.None));
             _stopCopyingCommand = new MobileCommand(() => _ = StopCopyingAsync(), () => !_isSending && _follower.FollowerStatus == FollowerStatus.Started);
             OpenEquityTooltipCommand = new MobileCommand(() => { });
             OpenPerformanceFeeTooltipCommand = new MobileCommand(() => { });

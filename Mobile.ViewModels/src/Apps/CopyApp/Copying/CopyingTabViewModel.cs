@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.Account;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
+using Common.Domain.Copy.Followers.Equity;
+using Common.Domain.Copy.Followers.Roi;
+using Core.Container.Attributes;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.CopyApp.Copying.Grouping;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Instrumentation.Collections;
+
+namespace Mobile.ViewModels.Apps.CopyApp.Copying
+{
+    public interface ICopyingTabViewModel : ITabViewModel, System.ComponentModel.INotifyPropertyChanged
+    {
+        IUIThreadCollection<object> BrokersExpandableCollection { get; }
+        bool IsLoading { get; }
+    }
+
+    /// <summary>
+    /// The investments tree: each broker, its parent accounts, and under an expanded account the
+    /// followers that invest from it. The rows are the flattened visible part of the tree.
+    /// </summary>
+    [Export(typeof(ICopyingTabViewModel))]
+    public sealed class CopyingTabViewModel : NotifyPropertyChangedBase, ICopyingTabViewModel, IDisposable
+    {
+        private readonly IFollowerRepository _followerRepository;
+        private readonly IParentAccountsRepository _parentAccountsRepository;
+        private readonly IParentAccountCheckingService _parentAccountCheckingService;
+        private readonly IFollowerPagesFactory _pagesFactory;
+        private readonly IFollowerFormattedEquityValueSourceFactory _equityFactory;
+        private readonly IFollowerAllTimeRoiValueSourceFactory _roiFactory;
+        private readonly IFollowerDetailsNavigator _detailsNavigator;
+        private readonly UIThreadCollection<object> _rows = new UIThreadCollection<object>();
+        private readonly Dictionary<long, ExpandableParentAccountViewModel> _groups = new Dictionary<long, ExpandableParentAccountViewModel>();
+        private readonly Dictionary<long, FollowerViewModel> _followers = new Dictionary<long, FollowerViewModel>();
+
+        public CopyingTabViewModel(IFollowerRepository followerRepository, IParentAccountsRepository parentAccountsRepository,
+            IParentAccountCheckingService parentAccountCheckingService, IFollowerPagesFactory pagesFactory,
+            IFollowerFormattedEquityValueSourceFactory equityFactory, IFollowerAllTimeRoiValueSourceFactory roiFactory,
+            IFollowerDetailsNavigator detailsNavigator)
+        {
+            _followerRepository = followerRepository;
+            _parentAccountsRepository = parentAccountsRepository;
+            _parentAccountCheckingService = parentAccountCheckingService;
+            _pagesFactory = pagesFactory;
+            _equityFactory = equityFactory;
+            _roiFactory = roiFactory;
+            _detailsNavigator = detailsNavigator;
+            _followerRepository.Followers.Changed += Rebuild;
+            _followerRepository.IsReadyChanged += OnReadyChanged;
+            _parentAccountsRepository.AccountUpdated += Rebuild;
+            _parentAccountsRepository.IsReadyChanged += OnReadyChanged;
+            Rebuild();
+        }
+
+        public IUIThreadCollection<object> BrokersExpandableCollection => _rows;
+        public bool IsLoading => !_followerRepository.IsReady || !_parentAccountsRepository.IsReady;
+
+        private void OnReadyChanged()
+        {
+            RaisePropertyChanged(nameof(IsLoading));
+            Rebuild();
+        }
+
+        private void Rebuild()
+        {
+            _rows.Clear();
+            if (IsLoading)
+                return;
+            var followers = _followerRepository.Followers.Where(f => f.FollowerStatus != FollowerStatus.Deleted).ToList();
+            foreach (var broker in _parentAccountsRepository.Accounts.GroupBy(a => a.BrokerTitle ?? a.BrokerName))
+            {
+                _rows.Add(new BrokerViewModel(broker.Key, null));
+                foreach (var account in broker)
+                {
+                    if (!_groups.TryGetValue(account.CtidTraderAccountId, out var group))
+                        _groups[account.CtidTraderAccountId] = group = new ExpandableParentAccountViewModel(account, Rebuild);
+                    _rows.Add(group);
+                    if (!group.IsExpanded)
+                        continue;
+                    foreach (var follower in followers.Where(f => _parentAccountCheckingService.CheckIfAccountIsParentForFollower(account, f)))
+                        _rows.Add(FollowerRow(follower));
+                }
+            }
+        }
+
+        private FollowerViewModel FollowerRow(IFollower follower)
+        {
+            if (!_followers.TryGetValue(follower.Id, out var row))
+                _followers[follower.Id] = row = new FollowerViewModel(follower, _pagesFactory, _equityFactory.Create(follower),
+                    _roiFactory.Create(follower), _detailsNavigator.ShowDetails);
+            return row;
+        }
+
+        public void Dispose()
+        {
+            _followerRepository.Followers.Changed -= Rebuild;
+            _followerRepository.IsReadyChanged -= OnReadyChanged;
+            _parentAccountsRepository.AccountUpdated -= Rebuild;
+            _parentAccountsRepository.IsReadyChanged -= OnReadyChanged;
+            foreach (var row in _followers.Values)
+                row.Dispose();
+        }
+    }
+
+    /// <summary>Opens an investment's details page (the follower details tabs).</summary>
+    public interface IFollowerDetailsNavigator
+    {
+        void ShowDetails(IFollower follower);
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using Common.Domain.Copy.StrategyProviders.History;
+using Common.Domain.Traders;
+using Core.Binding.Core;
+using Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
+{
+    /// <summary>A closing deal of a strategy or an investment.</summary>
+    public interface ICopyDealViewModel
+    {
+        TradeSide Side { get; }
+        string SymbolName { get; }
+        IValueViewModel<string> FormattedSize { get; }
+        decimal? NetPL { get; }
+        IValueViewModel<DateTime?> OpeningTime { get; }
+        IValueViewModel<DateTime?> ClosingTime { get; }
+        IMobileCommand ShowDetailsCommand { get; }
+    }
+
+    public sealed class CopyDealViewModel : ICopyDealViewModel
+    {
+        public CopyDealViewModel(ICopyDeal deal, Action<ICopyDeal> showDetails)
+        {
+            Deal = deal;
+            FormattedSize = new ValueViewModel<string>(deal.FilledVolume.ToString("0.##"));
+            OpeningTime = new ValueViewModel<DateTime?>(deal.ClosePositionDetail?.PositionOpenTime);
+            ClosingTime = new ValueViewModel<DateTime?>(deal.ExecutionTime);
+            ShowDetailsCommand = new MobileCommand(() => showDetails(deal));
+        }
+
+        public ICopyDeal Deal { get; }
+        public TradeSide Side => Deal.TradeSide;
+        public string SymbolName => Deal.Symbol?.Name;
+        public IValueViewModel<string> FormattedSize { get; }
+        public decimal? NetPL => Deal.NetProfit;
+        public IValueViewModel<DateTime?> OpeningTime { get; }
+        public IValueViewModel<DateTime?> ClosingTime { get; }
+        public IMobileCommand ShowDetailsCommand { get; }
+    }
+
+    public interface ICopyDealsHistoryTabViewModel : ITabViewModel, System.ComponentModel.INotifyPropertyChanged
+    {
+        IUIThreadCollection<ICopyDealViewModel> Items { get; }
+        ILoadingStatusViewModel LoadingStatusViewModel { get; }
+        IValueViewModel<decimal> RealizedPL { get; }
+    }
+
+    /// <summary>The closed deals, newest first, with their total realized P&amp;L in the footer.</summary>
+    public sealed class CopyDealsHistoryTabViewModel : NotifyPropertyChangedBase, ICopyDealsHistoryTabViewModel, IDisposable
+    {
+        private readonly ICopyDealsRepository _repository;
+        private readonly INavigationService _navigationService;
+        private readonly UIThreadCollection<ICopyDealViewModel> _items = new UIThreadCollection<ICopyDealViewModel>();
+        private readonly ValueViewModel<decimal> _realizedPL = new ValueViewModel<decimal>();
+        private readonly LoadingStatusViewModel _loadingStatus;
+
+        public CopyDealsHistoryTabViewModel(ICopyDealsRepository repository, INavigationService navigationService)
+        {
+            _repository = repository;
+            _navigationService = navigationService;
+            _loadingStatus = new LoadingStatusViewModel(repository);
+            _repository.Items.Changed += Rebuild;
+            Rebuild();
+        }
+
+        public IUIThreadCollection<ICopyDealViewModel> Items => _items;
+        public ILoadingStatusViewModel LoadingStatusViewModel => _loadingStatus;
+        public IValueViewModel<decimal> RealizedPL => _realizedPL;
+
+        private void Rebuild()
+        {
+            _items.Clear();
+            foreach (var deal in _repository.Items.OrderByDescending(d => d.ExecutionTime))
+                _items.Add(new CopyDealViewModel(deal, d => _navigationService.Navigate(new CopyDealDetailsPageViewModel(d))));
+            _realizedPL.Value = _repository.Items.Sum(d => d.NetProfit);
+        }
+
+        public void Dispose()
+        {
+            _repository.Items.Changed -= Rebuild;
+            _loadingStatus.Dispose();
+            _repository.Dispose();
+        }
+    }
+}
+
+namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
+{
+    public interface ICopyDealDetailsPageViewModel : INavigatableViewModel, System.ComponentModel.INotifyPropertyChanged
+    {
+        bool IsLoading { get; }
+    }
+
+    /// <summary>A closed deal's details page.</summary>
+    public sealed class CopyDealDetailsPageViewModel : NotifyPropertyChangedBase, ICopyDealDetailsPageViewModel
+    {
+        public CopyDealDetailsPageViewModel(ICopyDeal deal)
+        {
+            Deal = deal;
+        }
+
+        public ICopyDeal Deal { get; }
+        public string AnalyticScreenId => "Copy.DealDetails";
+        public bool IsLoading => false;
+    }
+}
