@@ -17,7 +17,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
 {
     public interface ICopyingTabViewModel : ITabViewModel, System.ComponentModel.INotifyPropertyChanged
     {
-        IUIThreadCollection<object> BrokersExpandableCollection { get; }
+        IExpandableCollectionAdapter BrokersExpandableCollection { get; }
         bool IsLoading { get; }
     }
 
@@ -35,7 +35,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         private readonly IFollowerFormattedEquityValueSourceFactory _equityFactory;
         private readonly IFollowerAllTimeRoiValueSourceFactory _roiFactory;
         private readonly IFollowerDetailsNavigator _detailsNavigator;
-        private readonly UIThreadCollection<object> _rows = new UIThreadCollection<object>();
+        private readonly ExpandableRows _rows = new ExpandableRows();
         private readonly Dictionary<long, ExpandableParentAccountViewModel> _groups = new Dictionary<long, ExpandableParentAccountViewModel>();
         private readonly Dictionary<long, FollowerViewModel> _followers = new Dictionary<long, FollowerViewModel>();
 
@@ -58,7 +58,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
             Rebuild();
         }
 
-        public IUIThreadCollection<object> BrokersExpandableCollection => _rows;
+        public IExpandableCollectionAdapter BrokersExpandableCollection => _rows;
         public bool IsLoading => !_followerRepository.IsReady || !_parentAccountsRepository.IsReady;
 
         private void OnReadyChanged()
@@ -106,6 +106,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
             foreach (var row in _followers.Values)
                 row.Dispose();
         }
+    }
+
+    /// <summary>The visible rows of the investments tree (brokers, accounts, followers of expanded accounts).</summary>
+    public sealed class ExpandableRows : UIThreadCollection<object>, IExpandableCollectionAdapter
+    {
     }
 
     /// <summary>Opens an investment's details page (the follower details tabs).</summary>
