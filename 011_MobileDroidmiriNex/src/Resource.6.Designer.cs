@@ -7160,6 +7160,9 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f080d3c
 			public const int titleTextView = 2131234108;
 			
+			// aapt resource value: 0x7f081564
+			public const int sortingTypeRadioButton = 2131236900;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -2278,6 +2278,8 @@ namespace Mobile.Droid.miriNex {
 			public const int x_sharedDealViewParameterWithIcon = 2131428033;
 			
 			public const int x_viewDealParameterWithIcon = 2131428034;
+			
+			public const int sort_strategy_providers_item = 2131428900;
 		}
 	}
 }
