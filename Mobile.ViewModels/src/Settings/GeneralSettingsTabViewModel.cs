@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Localization;
+using Core.Framework.Extension.Time;
+using Core.Binding.Core;
+using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Controls.ListOption;
+
+namespace Mobile.ViewModels.Settings
+{
+    /// <summary>The timeframe of the small price charts in the watchlists.</summary>
+    public enum SparkChartPeriod
+    {
+        Day,
+        Week,
+        Month
+    }
+
+    /// <summary>The spark-chart timeframe setting; the choice is saved at once.</summary>
+    public sealed class SparkChartSettingsViewModel : NotifyPropertyChangedBase
+    {
+        public const string StorageKey = "SparkChartPeriod";
+        private readonly IPlatformSpecificSettingsStorage _storage;
+        private IListOptionViewModelWithValue<SparkChartPeriod> _selectedSparkChartPeriod;
+
+        public SparkChartSettingsViewModel(IPlatformSpecificSettingsStorage storage)
+        {
+            _storage = storage;
+            Options = Enum.GetValues(typeof(SparkChartPeriod)).Cast<SparkChartPeriod>()
+                .Select(p => (IListOptionViewModelWithValue<SparkChartPeriod>)new ListOptionViewModelWithValue<SparkChartPeriod>(p, p.ToString()))
+                .ToList();
+            var saved = storage.GetLong(StorageKey);
+            _selectedSparkChartPeriod = Options.FirstOrDefault(o => (long)o.Value == saved) ?? Options[0];
+        }
+
+        public IReadOnlyList<IListOptionViewModelWithValue<SparkChartPeriod>> Options { get; }
+
+        public IListOptionViewModelWithValue<SparkChartPeriod> SelectedSparkChartPeriod
+        {
+            get => _selectedSparkChartPeriod;
+            set
+            {
+                if (value != null && SetProperty(ref _selectedSparkChartPeriod, value))
+                    _storage.SetLong(StorageKey, (long)value.Value);
+            }
+        }
+    }
+
+    /// <summary>A command that some builds do not offer; its button is shown only when IsVisible.</summary>
+    public sealed class ContactFormCommand : IMobileCommand
+    {
+        private readonly Action _execute;
+
+        public ContactFormCommand(Action execute)
+        {
+            _execute = execute;
+        }
+
+        public bool IsVisible => _execute != null;
+
+        public event EventHandler CanExecuteChanged { add { } remove { } }
+
+        public bool CanExecute() => IsVisible;
+
+        public void Execute()
+        {
+            if (CanExecute())
+                _execute();
+        }
+    }
+
+    /// <summary>
+    /// The general settings tab: time zone offset (and the user's time in it), language, balance
+    /// panel, spark-chart timeframe and the app version. Each change is saved at once.
+    /// </summary>
+    public sealed class GeneralSettingsTabViewModel : NotifyPropertyChangedBase, ITabViewModel
+    {
+        public const string ShowStatusPanelKey = "ShowStatusPanel";
+        public const string TimezoneOffsetKey = "TimezoneOffsetMinutes";
+
+        private readonly IPlatformSpecificSettingsStorage _storage;
+        private readonly ICurrentCultureService _currentCultureService;
+        private ILanguage _selectedLanguage;
+        private TimeSpan _timezoneOffset;
+
+        public GeneralSettingsTabViewModel(IPlatformSpecificSettingsStorage storage, ICurrentCultureService currentCultureService,
+            ILanguageRepository languageRepository, ITimeZoneOffsetsProvider timeZoneOffsetsProvider, IBuildConfiguration buildConfiguration,
+            Action showContactForm)
+        {
+            _storage = storage;
+            _currentCultureService = currentCultureService;
+            Languages = languageRepository.SupportedLanguages.ToList();
+            languageRepository.TryGetLanguageByCultureName(currentCultureService.GetCurrentCultureName(), out _selectedLanguage);
+            TimezoneOffsets = timeZoneOffsetsProvider.GetOffsets().ToList();
+            _timezoneOffset = TimeSpan.FromMinutes(storage.GetLong(TimezoneOffsetKey) ?? 0);
+            Version = buildConfiguration.Version;
+            SparkChartSettingsViewModel = new SparkChartSettingsViewModel(storage);
+            ContactFormCommand = new ContactFormCommand(showContactForm);
+        }
+
+        public string Title => MobileStrings.General;
+
+        public IReadOnlyList<ILanguage> Languages { get; }
+
+        public ILanguage SelectedLanguage
+        {
+            get => _selectedLanguage;
+            set
+            {
+                if (value == null || !SetProperty(ref _selectedLanguage, value))
+                    return;
+                _currentCultureService.ApplyCulture(value.CultureName, CultureChangeType.ByUser);
+            }
+        }
+
+        public IReadOnlyList<TimeSpan> TimezoneOffsets { get; }
+
+        public TimeSpan TimezoneOffset
+        {
+            get => _timezoneOffset;
+            set
+            {
+                if (!SetProperty(ref _timezoneOffset, value))
+                    return;
+                _storage.SetLong(TimezoneOffsetKey, (long)value.TotalMinutes);
+                RaisePropertyChanged(nameof(UserTime));
+            }
+        }
+
+        /// <summary>The current time in the chosen offset.</summary>
+        public DateTime UserTime => DateTime.UtcNow + TimezoneOffset;
+
+        public bool ShowStatusPanel
+        {
+            get => _storage.GetBoolean(ShowStatusPanelKey) ?? true;
+            set
+            {
+                if (value == ShowStatusPanel)
+                    return;
+                _storage.SetBoolean(ShowStatusPanelKey, value);
+                RaisePropertyChanged();
+            }
+        }
+
+        public SparkChartSettingsViewModel SparkChartSettingsViewModel { get; }
+
+        public string Version { get; }
+
+        public ContactFormCommand ContactFormCommand { get; }
+    }
+}
