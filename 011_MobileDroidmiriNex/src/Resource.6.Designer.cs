@@ -4757,6 +4757,9 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f081369
 			public const int languageSpinnerTitleTextView = 2131235689;
 			
+			// aapt resource value: 0x7f081672
+			public const int languagesList = 2131236466;
+			
 			// aapt resource value: 0x7f08136a
 			public const int lastModifiedTitleTextView = 2131235690;
 			
