@@ -1,0 +1,137 @@
+using System;
+using System.Threading.Tasks;
+using Common.Domain.Account;
+using Common.Domain.CId.Account;
+using Common.Domain.Connection;
+using Common.Domain.User;
+using Core.Binding.Core;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.FundsManagementApp.Deposit;
+using Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal;
+using Mobile.ViewModels.Apps.TradeApp;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Commands;
+
+namespace Mobile.ViewModels.Apps.FundsManagementApp
+{
+    /// <summary>Moves demo money into or out of a demo account; answers with the server's result.</summary>
+    public interface IDemoFundsService
+    {
+        Task<CIdAuthenticationResult> Deposit(ICIdTraderAccount account, decimal amount, string comment);
+        Task<CIdAuthenticationResult> Withdraw(ICIdTraderAccount account, decimal amount, string comment);
+    }
+
+    /// <summary>The funds app: deposit and withdrawal tabs for the current account.</summary>
+    public sealed class FundsManagementViewModel : TabbedPageViewModelBase
+    {
+        public FundsManagementViewModel(DepositTabViewModel deposit, WithdrawalTabViewModel withdrawal) : base(new ITabViewModel[] { deposit, withdrawal })
+        {
+        }
+
+        public override string AnalyticScreenId => "FundsManagement";
+    }
+
+    public interface IFundsManagementLiveViewModel : System.ComponentModel.INotifyPropertyChanged
+    {
+        string FundsManagementUrl { get; }
+        bool IsLoading { get; set; }
+    }
+
+    /// <summary>A live account's deposit or withdrawal is the broker's web page.</summary>
+    public sealed class FundsManagementLiveViewModel : NotifyPropertyChangedBase, IFundsManagementLiveViewModel
+    {
+        private bool _isLoading = true;
+
+        public FundsManagementLiveViewModel(string fundsManagementUrl) => FundsManagementUrl = fundsManagementUrl;
+
+        public string FundsManagementUrl { get; }
+
+        public bool IsLoading
+        {
+            get => _isLoading;
+            set => SetProperty(ref _isLoading, value);
+        }
+    }
+
+    /// <summary>
+    /// A demo deposit or withdrawal of the current account: amount (positive, and for a withdrawal no
+    /// more than the balance) and a comment; Apply sends it and clears the form.
+    /// </summary>
+    public abstract class DemoTransactionViewModelBase : NotifyPropertyChangedBase
+    {
+        private readonly MobileCommand _applyCommand;
+        private decimal? _amount;
+        private string _comment;
+        private string _error;
+        private bool _isSending;
+
+        protected DemoTransactionViewModelBase(ICurrentTraderAccountProvider accountProvider)
+        {
+            AccountProvider = accountProvider;
+            _applyCommand = new MobileCommand(Apply, () => !_isSending && Account != null && Amount > 0 && Amount <= MaxAmount);
+            accountProvider.CurrentTraderAccountChanged += () =>
+            {
+                RaisePropertyChanged(string.Empty);
+                _applyCommand.RaiseCanExecuteChanged();
+            };
+        }
+
+        protected ICurrentTraderAccountProvider AccountProvider { get; }
+
+        public ICIdTraderAccount Account => AccountProvider.CurrentTraderAccount;
+        public string DepositCurrencyName => Account?.DepositCurrency;
+        public int AssetDigits => Account?.DepositCurrencyDigits ?? 2;
+        public decimal BalanceAmount => Account?.Balance ?? 0m;
+        public string BalanceFormatted => $"{BalanceAmount.ToString("N" + AssetDigits)} {DepositCurrencyName}";
+
+        public decimal? Amount
+        {
+            get => _amount;
+            set
+            {
+                if (SetProperty(ref _amount, value))
+                    _applyCommand.RaiseCanExecuteChanged();
+            }
+        }
+
+        public string Comment
+        {
+            get => _comment;
+            set => SetProperty(ref _comment, value);
+        }
+
+        public string Error
+        {
+            get => _error;
+            private set => SetProperty(ref _error, value);
+        }
+
+        public IMobileCommand ApplyCommand => _applyCommand;
+
+        protected virtual decimal MaxAmount => decimal.MaxValue;
+
+        protected abstract Task<CIdAuthenticationResult> Send(ICIdTraderAccount account, decimal amount, string comment);
+
+        private async void Apply()
+        {
+            _isSending = true;
+            _applyCommand.RaiseCanExecuteChanged();
+            try
+            {
+                var result = await Send(Account, Amount.Value, Comment);
+                Error = result.Succeed ? null : result.Error?.Description;
+                if (result.Succeed)
+                {
+                    Amount = null;
+                    Comment = null;
+                }
+            }
+            finally
+            {
+                _isSending = false;
+                _applyCommand.RaiseCanExecuteChanged();
+            }
+        }
+    }
+}
