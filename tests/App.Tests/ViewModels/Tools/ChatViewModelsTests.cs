@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using App.Tests.Domain.Trading;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Chat;
+using Common.Domain.Repositories.Collections;
+using Common.Domain.Services.Files;
+using Core.Container;
+using Mobile.ViewModels.Apps.ChatApp;
+using Mobile.ViewModels.Apps.ChatApp.Attachments;
+using Xunit;
+
+namespace App.Tests.ViewModels.Tools
+{
+    public class ChatViewModelsTests
+    {
+        private static IChatMessage Message(ChatMessageSender sender, int minute)
+            => Fake.Of<IChatMessage>(("Sender", sender), ("UtcCreateTimestamp", new DateTime(2026, 1, 1, 10, minute, 0, DateTimeKind.Utc)));
+
+        [Fact]
+        public void A_message_is_sent_when_it_has_text_or_a_file_and_then_the_draft_clears_and_the_list_scrolls_to_it()
+        {
+            var messages = new RepositoryItemsCollection<IChatMessage>(new[] { Message(ChatMessageSender.Trader, 1), Message(ChatMessageSender.Broker, 2) });
+            var sendService = Fake.Of<ISendChatMessageService>(("IsReady", true), ("SendAsync", Task.FromResult(true)), ("SendWithAttachmentAsync", Task.FromResult(true)));
+            var chat = new ChatAppViewModel(Fake.Of<IAllChatMessageRepository>(("Messages", messages)), sendService,
+                Fake.Of<IBuildConfiguration>(("OriginalBrokerName", "Broker")), new RecordingServices(), Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>());
+
+            Assert.Equal("Broker", Assert.IsAssignableFrom<IBrokerChatMessageViewModel>(chat.Messages[0]).BrokerName);
+            Assert.IsAssignableFrom<ITraderChatMessageViewModel>(chat.Messages[1]);
+            Assert.True(chat.IsAttachFileVisible);
+            Assert.False(chat.SendMessageCommand.CanExecute());
+
+            chat.DraftMessage = " Hello ";
+            Assert.False(chat.IsAttachFileVisible);
+            chat.SendMessageCommand.Execute();
+
+            var call = Fake.Get(sendService).Calls.Single(c => c.Name == "SendAsync");
+            Assert.Equal("Hello", call.Args[0]);
+            Assert.Null(chat.DraftMessage);
+            Assert.Equal(0, chat.IndexToScroll);
+
+            chat.SetAttachment(Fake.Of<IFile>(("Name", "statement.pdf"), ("Data", new byte[2048])));
+            Assert.Equal(("statement.pdf", "2 KB"), (chat.AttachmentViewModel.Name, chat.AttachmentViewModel.Info));
+            chat.SendMessageCommand.Execute();
+            Assert.Contains(Fake.Get(sendService).Calls, c => c.Name == "SendWithAttachmentAsync");
+            Assert.Null(chat.AttachmentViewModel);
+        }
+
+        [Fact]
+        public void Scrolling_to_the_oldest_message_loads_older_ones_unless_they_are_loading()
+        {
+            var messages = new RepositoryItemsCollection<IChatMessage>(new[] { Message(ChatMessageSender.Trader, 1), Message(ChatMessageSender.Broker, 2) });
+            var repository = Fake.Of<IAllChatMessageRepository>(("Messages", messages));
+            var chat = new ChatAppViewModel(repository, Fake.Of<ISendChatMessageService>(), Fake.Of<IBuildConfiguration>(), new RecordingServices(),
+                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>());
+            int Loads() => Fake.Get(repository).Calls.Count(c => c.Name == "StartLoadingMore");
+
+            chat.LastShownItemIndex = 0;
+            chat.LastShownItemIndex = 1;
+            Assert.Equal(1, Loads());
+            Fake.Get(repository).Answers["IsLoading"] = _ => true;
+            chat.LastShownItemIndex = 0;
+            chat.LastShownItemIndex = 1;
+            Assert.Equal(1, Loads());
+        }
+    }
+}
