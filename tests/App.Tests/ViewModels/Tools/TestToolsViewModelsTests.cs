@@ -36,8 +36,9 @@ namespace App.Tests.ViewModels.Tools
 
             var ui = Assert.Single(new StartupPerformanceTestToolUIEventsTabViewModel(measurer, factory).ContainerMeasures);
             Assert.Equal("CreateMainView", ui.Title);
-            Assert.Equal(new[] { "CreateMainView", "ResolveServices" },
-                new StartupPerformanceTestToolHotspotEventsTabViewModel(measurer, factory).ContainerMeasures.Select(measure => measure.Title));
+            var hotspots = new StartupPerformanceTestToolHotspotEventsTabViewModel(measurer, factory).ContainerMeasures;
+            Assert.Equal(new[] { "CreateMainView", "ResolveServices" }, hotspots.Select(measure => measure.Title).OrderBy(title => title));
+            Assert.True(hotspots[0].Measure.GetOwnElapsedSeconds() >= hotspots[1].Measure.GetOwnElapsedSeconds());
 
             ui.ShowDetailsCommand.Execute();
             var details = Assert.IsType<PerformanceMeasureDetailsViewModel>(Assert.Single(services.Navigated));
