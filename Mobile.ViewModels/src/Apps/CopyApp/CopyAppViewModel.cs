@@ -12,7 +12,7 @@ using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Apps.CopyApp
 {
-    public interface ICopyAppViewModel : INavigatableViewModel, System.ComponentModel.INotifyPropertyChanged
+    public interface ICopyAppViewModel : ITabbedPageViewModel
     {
         IMobileCommand ShowHelpCommand { get; }
         bool IsCopyHelpButtonVisible { get; }

@@ -58,6 +58,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
             Rebuild();
         }
 
+        public string Title => MobileStrings.CurrentlyCopying;
         public IExpandableCollectionAdapter BrokersExpandableCollection => _rows;
         public bool IsLoading => !_followerRepository.IsReady || !_parentAccountsRepository.IsReady;
 

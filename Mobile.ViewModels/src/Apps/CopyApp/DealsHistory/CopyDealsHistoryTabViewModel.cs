@@ -4,6 +4,7 @@ using Common.Domain.Copy.StrategyProviders.History;
 using Common.Domain.Traders;
 using Core.Binding.Core;
 using Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -70,6 +71,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
             Rebuild();
         }
 
+        public string Title => MobileStrings.History;
         public IUIThreadCollection<ICopyDealViewModel> Items => _items;
         public ILoadingStatusViewModel LoadingStatusViewModel => _loadingStatus;
         public IValueViewModel<decimal> RealizedPL => _realizedPL;

@@ -72,6 +72,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
             Rebuild();
         }
 
+        public string Title => MobileStrings.Positions;
         public IUIThreadCollection<ICIdPositionViewModel> Positions => _positions;
         public IMobileCommand LoadMoreCommand => _loadMoreCommand;
         public bool IsReady => _repository.IsReady;
@@ -161,7 +162,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details.UnrealizedProfitAndLo
             _position = position;
         }
 
-        public string UnrealizedSwapsTitle => "Swaps";
+        public string UnrealizedSwapsTitle => MobileStrings.Swap;
         public string Swap => Money(_position.Swap);
         public string BrokerCommission => Money(_position.Commission);
         public string FollowerCommission => Money(_position.MirroringCommission);

@@ -94,6 +94,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance
             NavigateToRelatedStrategyProviderCommand = new MobileCommand(() => showStrategyProvider(_follower.StrategyProvider), () => CanNavigateToRelatedStrategyProvider);
         }
 
+        public string Title => MobileStrings.Performance;
         public IFollowerGeneralCardViewModel GeneralCardViewModel { get; }
         public IFollowerRoiCardViewModel RoiCardViewModel { get; }
         public IFollowerTradeStatisticCardViewModel TradeStatisticCardViewModel { get; }
@@ -108,7 +109,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details
 {
-    public interface IFollowerDetailsViewModel : INavigatableViewModel, System.ComponentModel.INotifyPropertyChanged
+    public interface IFollowerDetailsViewModel : ITabbedPageViewModel
     {
         string DefaultActionButtonTitle { get; }
         bool DefaultActionButtonVisible { get; }

@@ -47,6 +47,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
             NavigateToRelatedFollowerCommand = new MobileCommand(() => showFollower(_relatedFollower()), () => CanNavigateToRelatedFollower);
         }
 
+        public string Title => MobileStrings.Overview;
         public IStrategyProviderRoiCardViewModel RoiCardViewModel { get; }
         public IStrategyProviderTradeStatisticCardViewModel TradeStatisticCardViewModel { get; }
         public IStrategyProviderDetailsCardViewModel DetailsCardViewModel { get; }
@@ -58,7 +59,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
 {
-    public interface IStrategyProviderDetailsTabbedViewModel : INavigatableViewModel, System.ComponentModel.INotifyPropertyChanged
+    public interface IStrategyProviderDetailsTabbedViewModel : ITabbedPageViewModel
     {
         string StartOrRestartCopyingButtonTitle { get; }
         IMobileCommand StartOrRestartCopyingCommand { get; }

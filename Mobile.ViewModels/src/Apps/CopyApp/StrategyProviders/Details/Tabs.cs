@@ -5,6 +5,7 @@ using Core.Binding.Core;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
 using Mobile.ViewModels.Apps.CopyApp.TradeStatistics;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -27,6 +28,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Descript
             _strategyProvider.Updated += () => RaisePropertyChanged(nameof(DescriptionAsHtml));
         }
 
+        public string Title => MobileStrings.Description;
         public string DescriptionAsHtml => _strategyProvider.Details?.Description;
     }
 }

@@ -8,6 +8,7 @@ using Common.Domain.Copy.StrategyProviders.Filter;
 using Common.Domain.Copy.StrategyProviders.Roi;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -57,6 +58,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
             _search.SearchTextChanged += Rebuild;
         }
 
+        public abstract string Title { get; }
         public IUIThreadCollection<IStrategyProviderListItemViewModel> StrategyProviders => _items;
         public IStrategyProvidersSearchViewModel SearchViewModel => _search;
         public ILoadingStatusViewModel LoadingStatusViewModel { get; }
@@ -138,6 +140,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
         public bool CanLoadMore => _repository.CanLoadMore;
         public bool IsFooterVisible => _repository.CanLoadMore;
         public IMobileCommand ShowMoreCommand => _showMoreCommand;
+        public override string Title => MobileStrings.Strategies;
         protected override bool IsFavoritesList => false;
 
         private void OnCanLoadMoreChanged()
@@ -179,6 +182,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
             Rebuild();
         }
 
+        public override string Title => MobileStrings.Favorites;
         protected override bool IsFavoritesList => true;
         protected override bool Shows(IStrategyProvider strategyProvider) => strategyProvider.IsFavorite;
 

@@ -1,6 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using Core.Binding;
+using BindingContext = Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Apps.CopyApp.Copying.RemoveFunds;

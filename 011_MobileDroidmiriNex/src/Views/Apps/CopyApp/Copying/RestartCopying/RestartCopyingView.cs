@@ -3,6 +3,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Core.Binding;
+using BindingContext = Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Converters;
 using Mobile.Droid.miriNex.Extensions;

@@ -4,6 +4,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Util;
 using Core.Binding;
+using BindingContext = Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.Copying.StartCopying;

@@ -1,5 +1,6 @@
 using Android.Runtime;
 using Android.Views;
+using Core.Binding.BindingContext;
 using Android.Widget;
 using Google.Android.Material.Button;
 using Mobile.Droid.miriNex.CoreBinding.Binding;

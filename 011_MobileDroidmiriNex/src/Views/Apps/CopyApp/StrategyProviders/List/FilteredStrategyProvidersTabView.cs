@@ -200,6 +200,6 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List
         private TextInputEditText FilterTextInputEditText => FindViewById<TextInputEditText>(Resource.Id.FilterTextInputEditText);
         private TextInputLayout FilterTextTextInputLayout => FindViewById<TextInputLayout>(Resource.Id.FilterTextTextInputLayout);
         private FrameLayout SearchPanelView => FindViewById<FrameLayout>(Resource.Id.SearchPanelView);
-        private Droid.cTrader.Views.Main.SmallProgressBar SmallProgressBar => FindViewById<Main.SmallProgressBar>(Resource.Id.SmallProgressBar);
+        private Main.SmallProgressBar SmallProgressBar => FindViewById<Main.SmallProgressBar>(Resource.Id.SmallProgressBar);
     }
 }
