@@ -21,5 +21,24 @@ namespace Mobile.LocalizedStrings
         public static string Pips => "Pips";
         public static string GrossPL => "Gross PL";
         public static string Swap => "Swap";
+        public static string Deposit => "Deposit";
+        public static string Withdrawal => "Withdrawal";
+        public static string Ascending => "Ascending";
+        public static string Descending => "Descending";
+        public static string Today => "Today";
+        public static string Yesterday => "Yesterday";
+        public static string CurrentWeek => "Current week";
+        public static string CurrentMonth => "Current month";
+        public static string PreviousMonth => "Previous month";
+        public static string Last3Months => "Last 3 months";
+        public static string Last6Months => "Last 6 months";
+        public static string LastYear => "Last year";
+        public static string AllHistory => "All history";
+        public static string CustomRange => "Custom range";
+        public static string BonusDeposit => "Bonus deposit";
+        public static string BonusWithdrawal => "Bonus withdrawal";
+        public static string BonusCompensation => "Bonus compensation";
+        public static string BonusConverted => "Bonus converted";
+        public static string SymbolRealizedPL => "Symbol realized PL";
     }
 }
