@@ -27,7 +27,7 @@ namespace App.Tests.ViewModels.TradeApp
             var symbol = Symbol();
             var symbols = Fake.Of<ISymbolRepository>(("GetSymbolModelByName",
                 new Promise<GetSymbolModelPromiseResult>(GetSymbolModelPromiseResult.CreateSuccess(symbol))));
-            var overview = new SymbolOverviewViewModel(symbol, null);
+            var overview = new SymbolOverviewViewModel(symbol, null, null);
             var overviews = Fake.Of<ISymbolOverviewViewModelFactory>(("Create", overview));
             var navigation = Fake.Of<INavigationService>();
             var message = new ShowAffectedSymbolsHtmlViewModel("<p>EUR holiday</p>", "EUR",

@@ -36,6 +36,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
             repositoryItems.Cleared += OnCleared;
         }
 
+        public string Title => Mobile.LocalizedStrings.MobileStrings.Orders;
+
         public IUIThreadCollection<IOrderViewModel> Items => _items;
 
         public LoadingStatusViewModel LoadingStatusViewModel { get; }

@@ -22,6 +22,7 @@ using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Main;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols.Info;
@@ -33,16 +34,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
     /// A symbol's overview: the main tab (its trade panel and information cards) and the symbol's
     /// orders, with the symbol's status line above the tabs.
     /// </summary>
-    public sealed class SymbolOverviewViewModel : NotifyPropertyChangedBase, INavigatableViewModel, IDisposable
+    public sealed class SymbolOverviewViewModel : NotifyPropertyChangedBase, ITabbedPageViewModel, IDisposable
     {
         private ITabViewModel _selectedTabViewModel;
 
-        public SymbolOverviewViewModel(ISymbol symbol, SymbolStatusMessageViewModel symbolStatusMessageViewModel, params ITabViewModel[] tabs)
+        public SymbolOverviewViewModel(ISymbol symbol, SymbolStatusMessageViewModel symbolStatusMessageViewModel,
+                                       IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, params ITabViewModel[] tabs)
         {
+            FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             Symbol = symbol;
             SymbolStatusMessageViewModel = symbolStatusMessageViewModel;
             foreach (var tab in tabs)
-                TabViewModelCollection.Add(tab);
+                ((UIThreadCollection<ITabViewModel>)TabViewModelCollection).Add(tab);
             _selectedTabViewModel = tabs.FirstOrDefault();
         }
 
@@ -52,7 +55,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 
         public ISymbolStatusMessageForSymbolOverviewViewModel SymbolStatusMessageViewModel { get; }
 
-        public UIThreadCollection<ITabViewModel> TabViewModelCollection { get; } = new UIThreadCollection<ITabViewModel>();
+        public IUIThreadCollection<ITabViewModel> TabViewModelCollection { get; } = new UIThreadCollection<ITabViewModel>();
+
+        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
 
         public ITabViewModel SelectedTabViewModel
         {
@@ -116,7 +121,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                 TradeStatistics = new SymbolOverviewTradeStatisticsCardViewModel(symbol.Name, null),
                 Leverage = new SymbolOverviewLeverageCardViewModel(symbol, s.DynamicLeverageRepository),
             };
-            return new SymbolOverviewViewModel(symbol, new SymbolStatusMessageViewModel(s.SymbolStatusFactory.Create(symbol)),
+            return new SymbolOverviewViewModel(symbol, new SymbolStatusMessageViewModel(s.SymbolStatusFactory.Create(symbol)), s.FluidOnBoardingRibbonViewModel,
                 new SymbolOverviewRegularTradeMainTabViewModel(cards), s.SymbolOrdersTabFactory.Create(symbol));
         }
     }
@@ -132,8 +137,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                       IMainNewsInfoProvider mainNewsInfoProvider, IEconomicCalendarRepository economicCalendarRepository,
                                       IUserTimeService userTimeService, ISymbolDescriptionRepository symbolDescriptionRepository,
                                       IAutochartistRepository autochartistRepository, IDynamicLeverageRepository dynamicLeverageRepository,
-                                      ILiveSentimentRepository sentimentRepository, IBlotterTradeViewModelFactory blotterTradeFactory)
+                                      ILiveSentimentRepository sentimentRepository, IBlotterTradeViewModelFactory blotterTradeFactory,
+                                      IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
         {
+            FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             BlotterTradeFactory = blotterTradeFactory;
             SymbolStatusFactory = symbolStatusFactory;
             TradeCommandFactory = tradeCommandFactory;
@@ -168,5 +175,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public IDynamicLeverageRepository DynamicLeverageRepository { get; }
         public ILiveSentimentRepository SentimentRepository { get; }
         public IBlotterTradeViewModelFactory BlotterTradeFactory { get; }
+        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
     }
 }

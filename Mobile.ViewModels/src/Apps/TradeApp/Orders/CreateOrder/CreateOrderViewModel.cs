@@ -11,6 +11,7 @@ using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
@@ -28,13 +29,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
     /// The order screen of a symbol: one tab per kind of order, opened on the kind and side asked
     /// for, with the symbol's status line above.
     /// </summary>
-    public sealed class CreateOrderViewModel : NotifyPropertyChangedBase, INavigatableViewModel, IDisposable
+    public sealed class CreateOrderViewModel : NotifyPropertyChangedBase, ITabbedPageViewModel, IDisposable
     {
         private ITabViewModel _selectedTabViewModel;
 
         public CreateOrderViewModel(ISymbol symbol, TradeSide tradeSide, NewOrderKind kind, NewOrderServices services, ITimeService timeService,
-                                    SymbolStatusMessageViewModel symbolStatusMessageViewModel)
+                                    SymbolStatusMessageViewModel symbolStatusMessageViewModel, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel = null)
         {
+            FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             Symbol = symbol;
             SymbolStatusMessageViewModel = symbolStatusMessageViewModel;
             INewOrderTabViewModel[] tabs =
@@ -47,7 +49,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             foreach (var tab in tabs)
             {
                 tab.TradeSide = tradeSide;
-                TabViewModelCollection.Add(tab);
+                ((UIThreadCollection<ITabViewModel>)TabViewModelCollection).Add(tab);
             }
             _selectedTabViewModel = tabs[(int)kind];
         }
@@ -58,7 +60,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
         public ISymbolStatusMessageViewModel SymbolStatusMessageViewModel { get; }
 
-        public UIThreadCollection<ITabViewModel> TabViewModelCollection { get; } = new UIThreadCollection<ITabViewModel>();
+        public IUIThreadCollection<ITabViewModel> TabViewModelCollection { get; } = new UIThreadCollection<ITabViewModel>();
+
+        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
 
         public ITabViewModel SelectedTabViewModel
         {
@@ -94,16 +98,20 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         private readonly NewOrderServices _services;
         private readonly ITimeService _timeService;
         private readonly Common.Domain.Symbols.SymbolStatus.ISymbolStatusHeavyValueSourceFactory _symbolStatusFactory;
+        private readonly IFluidOnBoardingRibbonViewModel _fluidOnBoardingRibbonViewModel;
 
         public CreateOrderViewModelFactory(NewOrderServices services, ITimeService timeService,
-                                           Common.Domain.Symbols.SymbolStatus.ISymbolStatusHeavyValueSourceFactory symbolStatusFactory)
+                                           Common.Domain.Symbols.SymbolStatus.ISymbolStatusHeavyValueSourceFactory symbolStatusFactory,
+                                           IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
         {
+            _fluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             _services = services;
             _timeService = timeService;
             _symbolStatusFactory = symbolStatusFactory;
         }
 
         public CreateOrderViewModel Create(ISymbol symbol, TradeSide tradeSide, NewOrderKind kind = NewOrderKind.Market) =>
-            new CreateOrderViewModel(symbol, tradeSide, kind, _services, _timeService, new SymbolStatusMessageViewModel(_symbolStatusFactory.Create(symbol)));
+            new CreateOrderViewModel(symbol, tradeSide, kind, _services, _timeService, new SymbolStatusMessageViewModel(_symbolStatusFactory.Create(symbol)),
+                _fluidOnBoardingRibbonViewModel);
     }
 }
