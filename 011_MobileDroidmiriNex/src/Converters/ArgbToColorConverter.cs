@@ -1,6 +1,7 @@
 using Android.Graphics;
 using Core.Binding.Converters;
 using Core.Framework.Extension.System;
+using Color = Android.Graphics.Color;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters

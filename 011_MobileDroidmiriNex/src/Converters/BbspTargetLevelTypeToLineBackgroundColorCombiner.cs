@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.Views;
 using Core.Binding.Combiners;
 using Core.Framework.Extension.System;
+using Color = Android.Graphics.Color;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Chart.Targets.Bbsp.Levels;

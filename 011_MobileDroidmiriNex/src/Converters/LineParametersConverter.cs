@@ -5,7 +5,7 @@ using Mobile.ViewModels.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters
 {
-	public sealed class LineParametersConverter : ValueConverter<LineParameters, Droid.cTrader.Views.Chart.Drawings.LineParameters>
+	public sealed class LineParametersConverter : ValueConverter<LineParameters, Views.Chart.Drawings.LineParameters>
 	{
 		public static readonly LineParametersConverter Instance = new LineParametersConverter();
 

@@ -1,7 +1,6 @@
 using System;
 using Android.Content.Res;
 using Core.Framework.Extension.System;
-using Core.Framework.Extension.System.Conversion;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters

@@ -4,7 +4,7 @@ using Android.Graphics;
 using Android.Views;
 using Core.Binding.Converters;
 using Common.Domain.Trading.Positions;
-using cTrader.Views.Extensions;
+using Mobile.Droid.miriNex.Views.Extensions;
 
 /// <summary>
 /// Positive and negative each get their own colour; any other sign uses a neutral attribute.

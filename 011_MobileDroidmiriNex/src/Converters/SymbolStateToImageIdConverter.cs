@@ -5,7 +5,7 @@ namespace Mobile.Droid.miriNex.Converters
     using Android.Views;
     using Core.Binding.Converters;
     using Common.Domain.Symbols;
-    using cTrader.Views.Extensions;
+    using Mobile.Droid.miriNex.Views.Extensions;
 
     /// <summary>
     /// Turns a symbol state into a status icon first, then into a small image id. The large ids are

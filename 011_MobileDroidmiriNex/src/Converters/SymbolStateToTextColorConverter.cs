@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.Views;
 using Core.Binding.Converters;
 using Core.Framework.Extension.System;
+using Color = Android.Graphics.Color;
 using Common.Domain.Symbols;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;

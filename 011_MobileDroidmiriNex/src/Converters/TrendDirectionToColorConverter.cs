@@ -5,7 +5,7 @@ using Android.Graphics;
 using Android.Views;
 using Core.Binding.Converters;
 using Common.Domain.Symbols.Trend;
-using cTrader.Views.Extensions;
+using Mobile.Droid.miriNex.Views.Extensions;
 
 /// <summary>
 /// Needs the view so the colour attribute is resolved against that view's theme; for that reason it

@@ -3,7 +3,7 @@ namespace Mobile.Droid.miriNex.Converters
     using Android.Graphics;
     using Android.Views;
     using Core.Binding.Converters;
-    using cTrader.Views.Extensions;
+    using Mobile.Droid.miriNex.Views.Extensions;
 
     /// <summary>
     /// The sign of the value picks the colour attribute. The parameter, if given, must be a boxed
