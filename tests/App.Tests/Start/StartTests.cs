@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Common.Domain.Application;
@@ -28,6 +29,8 @@ using Mobile.Infrastructure.Application.Startup.Root;
 using Mobile.Infrastructure.Bootstrapper;
 using Mobile.Infrastructure.Pushes;
 using Mobile.Infrastructure.Threading;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.Navigation.BackStack;
 using Xunit;
 
 namespace App.Tests.Start
@@ -155,6 +158,8 @@ namespace App.Tests.Start
 
                 // An activity started through the host: its view model, from the main container, is set on the UI thread.
                 object dataContext = null;
+                var page = new object();
+                var rootBackStack = rootContainer.Resolve<IUIThreadBackStack>();
                 var uiThread = new Thread(() =>
                 {
                     Android.OS.Looper.PrepareMainLooper();
@@ -164,7 +169,9 @@ namespace App.Tests.Start
                     Action poll = null;
                     poll = () =>
                     {
-                        if ((dataContext = ProgressActivity.Started?.DataContext) != null || Environment.TickCount64 > deadline) Android.OS.Looper.MainLooper.Quit();
+                        // Then a navigation through the main container's service reaches the root's UI-thread back stack.
+                        if (dataContext == null && (dataContext = ProgressActivity.Started?.DataContext) != null) Resolver.Instance.Resolve<INavigationService>().Navigate(page);
+                        if (rootBackStack.BackStack.Any(i => i.ViewModel == page) || Environment.TickCount64 > deadline) Android.OS.Looper.MainLooper.Quit();
                         else handler.PostDelayed(poll, 16);
                     };
                     handler.Post(() => app.StartActivity(new Android.Content.Intent(app, typeof(ProgressActivity))));
@@ -175,6 +182,7 @@ namespace App.Tests.Start
                 uiThread.Join();
                 Assert.Same(Resolver.Instance.Resolve<INavigationProgressViewModel>(), dataContext);
                 Assert.True(ProgressActivity.Started.SetOnUIThread);
+                Assert.Same(page, rootBackStack.BackStack.Last().ViewModel);
             }
             finally
             {
