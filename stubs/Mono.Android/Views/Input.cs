@@ -50,7 +50,7 @@ namespace Android.Views
 		{
 			switch (e.ActionMasked)
 			{
-				case MotionEventActions.Down: down = e; return listener.OnDown(e);
+				case MotionEventActions.Down: down = e; ScheduleLongPress(e); return listener.OnDown(e);
 				case MotionEventActions.Up when down != null:
 					var d = down; down = null;
 					float dx = e.GetX() - d.GetX(), dy = e.GetY() - d.GetY(), dt = Math.Max(1, e.EventTime - d.EventTime) / 1000f;
@@ -58,6 +58,13 @@ namespace Android.Views
 					return listener.OnFling(d, e, dx / dt, dy / dt);
 			}
 			return false;
+		}
+
+		/// <summary>A touch held down for half a second without lifting is a long press (it then ends the tap).</summary>
+		void ScheduleLongPress(MotionEvent e)
+		{
+			if (IsLongpressEnabled && listener is SimpleOnGestureListener simple)
+				new Android.OS.Handler(Android.OS.Looper.MainLooper).PostDelayed(() => { if (down == e) { down = null; simple.OnLongPress(e); } }, 500);
 		}
 
 		public interface IOnGestureListener : IJavaObject
@@ -75,6 +82,7 @@ namespace Android.Views
 			public virtual bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY) => false;
 			public virtual bool OnSingleTapUp(MotionEvent e) => false;
 			public virtual bool OnDoubleTap(MotionEvent e) => false;
+			public virtual void OnLongPress(MotionEvent e) { }
 		}
 	}
 

@@ -6,6 +6,7 @@ using Android.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Core.Framework.Extension.System;
 using JetBrains.Annotations;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
 {

@@ -10,6 +10,7 @@ using Core.Framework.Extension.System;
 using JetBrains.Annotations;
 using Mobile.Views.Canvas;
 using Point = Core.Framework.Extension.Chart.Point;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
 {
