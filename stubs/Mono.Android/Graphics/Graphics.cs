@@ -9,8 +9,9 @@ namespace Android.Graphics
 	{
 		int argb;
 		public Color(int argb) { this.argb = argb; }
-		public Color(int r, int g, int b) : this(255, r, g, b) { }
-		public Color(int a, int r, int g, int b) { argb = unchecked((a & 255) << 24 | (r & 255) << 16 | (g & 255) << 8 | (b & 255)); }
+		public Color(int r, int g, int b) : this(r, g, b, 255) { }
+		/// <summary>Alpha comes last, as in Mono.Android.</summary>
+		public Color(int r, int g, int b, int a) { argb = unchecked((a & 255) << 24 | (r & 255) << 16 | (g & 255) << 8 | (b & 255)); }
 		public static Color Transparent => new Color(0);
 		public static Color Black => new Color(unchecked((int)0xFF000000));
 		public static Color White => new Color(unchecked((int)0xFFFFFFFF));
@@ -23,7 +24,7 @@ namespace Android.Graphics
 		public byte G => (byte)(argb >> 8);
 		public byte B => (byte)argb;
 		public int ToArgb() => argb;
-		public static Color Argb(int a, int r, int g, int b) => new Color(a, r, g, b);
+		public static Color Argb(int a, int r, int g, int b) => new Color(r, g, b, a);
 		public static Color Rgb(int r, int g, int b) => new Color(r, g, b);
 		public static Color ParseColor(string s) => new Color(unchecked((int)Convert.ToUInt32(s.TrimStart('#').Length == 6 ? "FF" + s.TrimStart('#') : s.TrimStart('#'), 16)));
 		public static implicit operator int(Color c) => c.argb;
@@ -118,7 +119,7 @@ namespace Android.Graphics
 		public Align TextAlign { get; set; }
 		public Cap StrokeCap { get; set; }
 		public Join StrokeJoin { get; set; }
-		public int Alpha { get => Color.A; set => Color = new Color(value, Color.R, Color.G, Color.B); }
+		public int Alpha { get => Color.A; set => Color = new Color(Color.R, Color.G, Color.B, value); }
 		Style style = Style.Fill;
 		public Style GetStyle() => style;
 		public void SetStyle(Style value) => style = value;
