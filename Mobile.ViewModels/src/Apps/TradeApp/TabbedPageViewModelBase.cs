@@ -2,18 +2,25 @@ using System.Collections.Generic;
 using System.Linq;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.ViewModels.Apps.TradeApp
 {
     /// <summary>A full-screen page of tabs (the trade app, a position's screen); the first tab starts selected.</summary>
-    public abstract class TabbedPageViewModelBase : NotifyPropertyChangedBase, INavigatableViewModel
+    public abstract class TabbedPageViewModelBase : NotifyPropertyChangedBase, ITabbedPageViewModel
     {
         private readonly UIThreadCollection<ITabViewModel> _tabs = new UIThreadCollection<ITabViewModel>();
         private ITabViewModel _selectedTabViewModel;
 
-        protected TabbedPageViewModelBase(IEnumerable<ITabViewModel> tabs)
+        /// <summary>A page without the onboarding ribbon.</summary>
+        protected TabbedPageViewModelBase(IEnumerable<ITabViewModel> tabs) : this(tabs, new NoRibbon())
         {
+        }
+
+        protected TabbedPageViewModelBase(IEnumerable<ITabViewModel> tabs, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+        {
+            FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             foreach (var tab in tabs.Where(t => t != null))
                 _tabs.Add(tab);
             _selectedTabViewModel = _tabs.FirstOrDefault();
@@ -46,5 +53,12 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public bool ShowTabBar => _tabs.Count > 1;
 
         public bool IsInitialized => true;
+
+        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
+
+        private sealed class NoRibbon : NotifyPropertyChangedBase, IFluidOnBoardingRibbonViewModel
+        {
+            public bool IsRibbonVisible => false;
+        }
     }
 }

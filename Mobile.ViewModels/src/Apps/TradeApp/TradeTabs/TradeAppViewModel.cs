@@ -7,6 +7,7 @@ using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.Transactions;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.FluidOnBoardingRibbon;
 
 namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
 {
@@ -18,8 +19,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
     public class TradeAppViewModel : TabbedPageViewModelBase, IDisposable
     {
         public TradeAppViewModel(WatchlistTabViewModel watchlistTab, MainPositionsTabViewModel positionsTab, MainHistoryTabViewModel historyTab,
-                                 MainPriceAlertsTabViewModel priceAlertsTab, TransactionsTabViewModel transactionsTab, BonusesTabViewModel bonusesTab)
-            : base(new ITabViewModel[] { watchlistTab, positionsTab, historyTab, priceAlertsTab, transactionsTab, bonusesTab })
+                                 MainPriceAlertsTabViewModel priceAlertsTab, TransactionsTabViewModel transactionsTab, BonusesTabViewModel bonusesTab,
+                                 IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+            : base(new ITabViewModel[] { watchlistTab, positionsTab, historyTab, priceAlertsTab, transactionsTab, bonusesTab }, fluidOnBoardingRibbonViewModel)
         {
         }
 
