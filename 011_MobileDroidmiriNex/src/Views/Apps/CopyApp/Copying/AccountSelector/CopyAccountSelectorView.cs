@@ -6,8 +6,6 @@ using AndroidX.AppCompat.Widget;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Android.Widget;
-using Mobile.Droid.miriNex.Controls;
-using Mobile.Droid.miriNex.Dialogs;
 using Mobile.Droid.miriNex.Extensions;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -4,12 +4,10 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Binding.Commands.Core;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.Droid.miriNex.Views.Controls.Text;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying.Warnings;
 
