@@ -1,4 +1,5 @@
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
 
@@ -8,12 +9,13 @@ namespace Mobile.ViewModels.TestTools
     /// A full-screen page of tabs (the test tools, the partner center, the invite app): the tabs in
     /// order and the selected one, the first at the start.
     /// </summary>
-    public abstract class TabbedPageViewModelBase : NotifyPropertyChangedBase, INavigatableViewModel
+    public abstract class TabbedPageViewModelBase : NotifyPropertyChangedBase, ITabbedPageViewModel
     {
         private ITabViewModel _selectedTabViewModel;
 
-        protected TabbedPageViewModelBase(string analyticScreenId, params ITabViewModel[] tabs)
+        protected TabbedPageViewModelBase(string analyticScreenId, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, params ITabViewModel[] tabs)
         {
+            FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             AnalyticScreenId = analyticScreenId;
             var collection = new UIThreadCollection<ITabViewModel>();
             foreach (var tab in tabs)
@@ -37,5 +39,7 @@ namespace Mobile.ViewModels.TestTools
         public bool ShowTabBar => TabViewModelCollection.Count > 1;
 
         public bool IsInitialized => true;
+
+        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
     }
 }

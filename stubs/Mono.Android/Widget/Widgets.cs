@@ -97,6 +97,7 @@ namespace Android.Widget
 		public new Android.Text.Layout Layout => new Android.Text.Layout(Text, 14f);
 
 		public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+		public void SetText(string value, BufferType? type) => SetText(new Java.Lang.String(value ?? ""), type ?? BufferType.Normal);
 	}
 
 	[Register("android/widget/EditText", DoNotGenerateAcw = true)]

@@ -4,7 +4,6 @@ using Android.App;
 using Android.OS;
 using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.Button;
-using Mobile.Droid.ViewModels.Blotter.BlotterApp.Entries.Entry.EntryDetails;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

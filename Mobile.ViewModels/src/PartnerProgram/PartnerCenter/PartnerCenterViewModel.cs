@@ -13,8 +13,8 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter
     public sealed class PartnerCenterViewModel : TabbedPageViewModelBase
     {
         public PartnerCenterViewModel(ReferTabViewModel refer, ReferralCollectionViewModel referrals,
-            PartnerTransactionCollectionViewModel transactions, PartnerHistoryTabViewModel history)
-            : base(nameof(PartnerCenterViewModel), refer, referrals, transactions, history)
+            PartnerTransactionCollectionViewModel transactions, PartnerHistoryTabViewModel history, Mobile.ViewModels.FluidOnBoardingRibbon.IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+            : base(nameof(PartnerCenterViewModel), fluidOnBoardingRibbonViewModel, refer, referrals, transactions, history)
         {
         }
     }

@@ -6,7 +6,7 @@ using Mobile.ViewModels.TestTools.MemoryTraffic.Tabs.UnboundViewModels;
 
 namespace Mobile.ViewModels.TestTools.MemoryTraffic
 {
-    public interface IMemoryTrafficReportTestToolViewModel : INavigatableViewModel, INotifyPropertyChanged
+    public interface IMemoryTrafficReportTestToolViewModel : Base.Tabs.ITabbedPageViewModel
     {
     }
 
@@ -16,8 +16,8 @@ namespace Mobile.ViewModels.TestTools.MemoryTraffic
     public sealed class MemoryTrafficReportTestToolViewModel : TabbedPageViewModelBase, IMemoryTrafficReportTestToolViewModel
     {
         public MemoryTrafficReportTestToolViewModel(IMemoryTrafficReportTestToolAllocationsTabViewModel allocations,
-            IMemoryTrafficReportTestToolUnboundViewModelsTabViewModel unboundViewModels)
-            : base(nameof(MemoryTrafficReportTestToolViewModel), allocations, unboundViewModels)
+            IMemoryTrafficReportTestToolUnboundViewModelsTabViewModel unboundViewModels, Mobile.ViewModels.FluidOnBoardingRibbon.IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+            : base(nameof(MemoryTrafficReportTestToolViewModel), fluidOnBoardingRibbonViewModel, allocations, unboundViewModels)
         {
         }
     }

@@ -9,7 +9,7 @@ using Mobile.ViewModels.TestTools.StartupPerformance.Tabs.UIEvents;
 
 namespace Mobile.ViewModels.TestTools.StartupPerformance
 {
-    public interface IStartupPerformanceTestToolViewModel : INavigatableViewModel, System.ComponentModel.INotifyPropertyChanged
+    public interface IStartupPerformanceTestToolViewModel : Base.Tabs.ITabbedPageViewModel
     {
     }
 
@@ -24,8 +24,8 @@ namespace Mobile.ViewModels.TestTools.StartupPerformance
             IStartupPerformanceTestToolHotspotEventsTabViewModel hotspots,
             IStartupPerformanceTestToolContainerEventsTabViewModel containerEvents,
             IStartupPerformanceTestToolBootstrapEventsTabViewModel bootstrapEvents,
-            IStartupPerformanceTestToolUIEventsTabViewModel uiEvents)
-            : base(nameof(StartupPerformanceTestToolViewModel), fullLog, criticalEvents, hotspots, containerEvents, bootstrapEvents, uiEvents)
+            IStartupPerformanceTestToolUIEventsTabViewModel uiEvents, Mobile.ViewModels.FluidOnBoardingRibbon.IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+            : base(nameof(StartupPerformanceTestToolViewModel), fluidOnBoardingRibbonViewModel, fullLog, criticalEvents, hotspots, containerEvents, bootstrapEvents, uiEvents)
         {
         }
     }

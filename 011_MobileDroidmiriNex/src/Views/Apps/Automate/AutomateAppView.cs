@@ -49,7 +49,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.Automate
 
 		protected override int LayoutId => Resource.Layout.automate_app_view;
 
-		public override Infrastructure.Views.InflatePriority InflatePriority => Infrastructure.Views.InflatePriority.UserInteraction;
+		public override Mobile.Droid.Infrastructure.Views.InflatePriority InflatePriority => Mobile.Droid.Infrastructure.Views.InflatePriority.UserInteraction;
 		
 		private Android.Webkit.WebView WebView => FindViewById<Android.Webkit.WebView>(Resource.Id.miriNexWebView);
 

@@ -78,7 +78,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.ChatApp
             AttachmentView.Visibility = typedViewModel.AttachmentViewModel == null ? ViewStates.Gone : ViewStates.Visible;
         }
 
-        protected override void CreateBindings(View view, BindingContext.BindingDescriptionSet<BaseRecyclerViewHolder<T>, T> bindingSet)
+        protected override void CreateBindings(View view, Core.Binding.BindingContext.BindingDescriptionSet<BaseRecyclerViewHolder<T>, T> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

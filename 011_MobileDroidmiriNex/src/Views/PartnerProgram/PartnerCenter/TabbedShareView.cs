@@ -3,7 +3,7 @@ namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter
     /// <summary>
     /// Adds no members to the tabbed base fragment.
     /// </summary>
-    public class TabbedShareView : BaseFullScreenTabbedFragment<ViewModels.PartnerProgram.PartnerCenter.PartnerCenterViewModel>
+    public class TabbedShareView : BaseFullScreenTabbedFragment<Mobile.ViewModels.PartnerProgram.PartnerCenter.PartnerCenterViewModel>
     {
     }
 }

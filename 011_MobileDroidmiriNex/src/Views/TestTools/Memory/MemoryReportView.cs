@@ -7,7 +7,6 @@ using Android.Views;
 using AndroidX.AppCompat.Widget;
 using Core.Binding.BindingContext;
 using Google.Android.Material.FloatingActionButton;
-using Mobile.Droid.miriNex.ApplicationServices;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

@@ -4,6 +4,7 @@ using Core.Binding.Core;
 using Mobile.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Dialogs.Base;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.Droid.ViewModels.Apps.ChatApp.Attachments
@@ -16,7 +17,7 @@ namespace Mobile.Droid.ViewModels.Apps.ChatApp.Attachments
         File,
     }
 
-    public interface IDroidChatAttachmentSourcePickerViewModel : IChatAttachmentSourcePickerViewModel, INotifyPropertyChanged
+    public interface IDroidChatAttachmentSourcePickerViewModel : IChatAttachmentSourcePickerViewModel, IDialogViewModel
     {
         IMobileCommand TakePhotoCommand { get; }
 

@@ -16,8 +16,8 @@ namespace Mobile.ViewModels.Apps.Invite.InviteTabs
     public sealed class InviteAppViewModel : TabbedPageViewModelBase
     {
         public InviteAppViewModel(InviteLinkTabViewModel inviteLink, IInvitedTradersTabViewModel invitedTraders,
-            IPartnerTabViewModel partner, ISettingsTabViewModel settings)
-            : base(nameof(InviteAppViewModel), inviteLink, invitedTraders, partner, settings)
+            IPartnerTabViewModel partner, ISettingsTabViewModel settings, Mobile.ViewModels.FluidOnBoardingRibbon.IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+            : base(nameof(InviteAppViewModel), fluidOnBoardingRibbonViewModel, inviteLink, invitedTraders, partner, settings)
         {
             // The partner program's page explains it.
             ShowHelpCommand = new MobileCommand(() => SelectedTabViewModel = partner);

@@ -22,7 +22,7 @@ namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.History
 
             // Account, volume, reward and asset headers are static strings set once at
             // localization.
-            view.FindViewById<TextView>(Resource.Id.AccountTextView).Text = Account;
+            view.FindViewById<TextView>(Resource.Id.AccountTextView).Text = Mobile.LocalizedStrings.MobileStrings.Account;
             view.FindViewById<TextView>(Resource.Id.VolumeTextView).Text = Volume;
             view.FindViewById<TextView>(Resource.Id.RewardTextView).Text = PartnerHistoryHeaderRecyclerViewHolder_RewardHeader;
             view.FindViewById<TextView>(Resource.Id.AssetTextView).Text = PartnerHistoryHeaderRecyclerViewHolder_AssetHeader;
