@@ -9,6 +9,7 @@ using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.Blotter;
 using Mobile.ViewModels.Apps.BottomMenu;
 using Mobile.ViewModels.Apps.ChatApp;
+using Mobile.ViewModels.Apps.CopyApp;
 using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
@@ -33,9 +34,9 @@ namespace App.Tests.Start
             var backStack = new UIThreadBackStack();
             var navigation = new NavigationService(backStack, ui);
             var build = Fake<IBuildConfiguration>.Create(("get_ChatEnabled", _ => chatEnabled));
-            var menu = new BottomMenuViewModel(build, backStack, navigation, App<TradeAppViewModel>, App<BlotterAppViewModel>, App<ChatAppViewModel>);
+            var menu = new BottomMenuViewModel(build, backStack, navigation, App<TradeAppViewModel>, App<CopyAppViewModel>, App<BlotterAppViewModel>, App<ChatAppViewModel>);
             var items = menu.VisibleBottomItems.Cast<IBottomMenuAppItemViewModel>().ToArray();
-            Assert.Equal(chatEnabled ? new[] { AppKind.Trade, AppKind.Blotter, AppKind.Chat } : new[] { AppKind.Trade, AppKind.Blotter },
+            Assert.Equal(chatEnabled ? new[] { AppKind.Trade, AppKind.Copy, AppKind.Blotter, AppKind.Chat } : new[] { AppKind.Trade, AppKind.Copy, AppKind.Blotter },
                 items.Select(i => i.AppKind));
             Assert.False(menu.IsVisible);
 
@@ -44,7 +45,7 @@ namespace App.Tests.Start
             items[1].Command.Execute();
             await ui.ExecuteAsync(() => { });
 
-            Assert.IsType<BlotterAppViewModel>(backStack.BackStack.Single().ViewModel);
+            Assert.IsType<CopyAppViewModel>(backStack.BackStack.Single().ViewModel);
             Assert.Equal(new[] { false, true }, items.Take(2).Select(i => i.IsSelected));
             Assert.True(menu.IsVisible);
             Assert.False(items[1].Command.CanExecute());

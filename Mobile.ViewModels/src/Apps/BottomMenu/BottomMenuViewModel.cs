@@ -8,6 +8,7 @@ using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.Blotter;
 using Mobile.ViewModels.Apps.ChatApp;
+using Mobile.ViewModels.Apps.CopyApp;
 using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation;
@@ -30,6 +31,7 @@ namespace Mobile.ViewModels.Apps.BottomMenu
             IUIThreadBackStack backStack,
             NavigationService navigationService,
             Func<TradeAppViewModel> tradeApp,
+            Func<ICopyAppViewModel> copyApp,
             Func<BlotterAppViewModel> blotterApp,
             Func<IChatAppViewModel> chatApp)
         {
@@ -37,6 +39,7 @@ namespace Mobile.ViewModels.Apps.BottomMenu
             var items = new List<BottomMenuAppItemViewModel>
             {
                 new BottomMenuAppItemViewModel(AppKind.Trade, MobileStrings.TradeAppName, typeof(TradeAppViewModel), () => navigationService.NavigateAsRoot(tradeApp())),
+                new BottomMenuAppItemViewModel(AppKind.Copy, MobileStrings.CopyAppName, typeof(CopyAppViewModel), () => navigationService.NavigateAsRoot(copyApp())),
                 new BottomMenuAppItemViewModel(AppKind.Blotter, MobileStrings.BlotterAppName, typeof(BlotterAppViewModel), () => navigationService.NavigateAsRoot(blotterApp()))
             };
             if (buildConfiguration.ChatEnabled)
