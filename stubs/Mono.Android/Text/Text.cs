@@ -24,13 +24,13 @@ namespace Android.Text
 	[Flags] public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, DatetimeVariationTime = 32, TextVariationPhonetic = 192,
 		TextVariationPersonName = 96, TextFlagCapWords = 8192, TextFlagCapSentences = 16384, NumberFlagSigned = 4096, NumberFlagDecimal = 8192 }
 
-	public interface IInputFilter : IJavaObject { ICharSequence Filter(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend); }
+	public interface IInputFilter : IJavaObject { ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend); }
 	/// <summary>Keeps at most Max characters.</summary>
 	public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
 	{
 		public InputFilterLengthFilter(int max) { Max = max; }
 		public int Max { get; }
-		public ICharSequence Filter(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
+		public ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
 		{
 			int keep = Max - ((dest?.Length() ?? 0) - (dend - dstart));
 			if (keep >= end - start) return null;
@@ -115,21 +115,37 @@ namespace Android.Text
 namespace Android.Text.Method
 {
 	public interface IMovementMethod : IJavaObject { }
-	public class BaseMovementMethod : Java.Lang.Object, IMovementMethod { }
-	/// <summary>Makes links in the text clickable.</summary>
-	public class LinkMovementMethod : BaseMovementMethod { public static IMovementMethod Instance { get; } = new LinkMovementMethod(); }
+	public class BaseMovementMethod : Java.Lang.Object, IMovementMethod { public virtual bool OnTouchEvent(Android.Widget.TextView widget, ISpannable text, MotionEvent e) => false; }
+	/// <summary>Makes links in the text clickable: a tap (down then up) on a clickable span runs its OnClick.</summary>
+	public class LinkMovementMethod : BaseMovementMethod
+	{
+		public static IMovementMethod Instance { get; } = new LinkMovementMethod();
+		public override bool OnTouchEvent(Android.Widget.TextView widget, ISpannable text, MotionEvent e)
+		{
+			if (e.Action != MotionEventActions.Up && e.Action != MotionEventActions.Down) return Touch.OnTouchEvent(widget, text, e);
+			var layout = widget.Layout;
+			int line = layout.GetLineForVertical((int)e.GetY() - widget.TotalPaddingTop + widget.ScrollY);
+			int offset = layout.GetOffsetForHorizontal(line, e.GetX() - widget.TotalPaddingLeft + widget.ScrollX);
+			var span = text.GetSpans(offset, offset, Java.Lang.Class.FromType(typeof(Android.Text.Style.ClickableSpan))).FirstOrDefault() as Android.Text.Style.ClickableSpan;
+			if (span == null) return Touch.OnTouchEvent(widget, text, e);
+			if (e.Action == MotionEventActions.Up) span.OnClick(widget);
+			return true;
+		}
+	}
+	/// <summary>Scrolling of text by touch: this host's text views never scroll their text, so nothing is handled.</summary>
+	public static class Touch { public static bool OnTouchEvent(Android.Widget.TextView widget, ISpannable buffer, MotionEvent e) => false; }
 }
 
 namespace Android.Text.Style
 {
-	public abstract class CharacterStyle : Java.Lang.Object { }
+	public abstract class CharacterStyle : Java.Lang.Object { protected CharacterStyle() { } protected CharacterStyle(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { } }
 	public abstract class MetricAffectingSpan : CharacterStyle
 	{
 		public abstract void UpdateMeasureState(TextPaint textPaint);
 		public virtual void UpdateDrawState(TextPaint tp) { }
 	}
 	public class RelativeSizeSpan : MetricAffectingSpan { public RelativeSizeSpan(float proportion) { SizeChange = proportion; } public float SizeChange { get; } public override void UpdateMeasureState(TextPaint p) => p.TextSize *= SizeChange; }
-	public class AbsoluteSizeSpan : MetricAffectingSpan { public AbsoluteSizeSpan(int size) { Size = size; } public int Size { get; } public override void UpdateMeasureState(TextPaint p) => p.TextSize = Size; }
+	public class AbsoluteSizeSpan : MetricAffectingSpan { public AbsoluteSizeSpan(int size) { Size = size; } public int Size { get; } public override void UpdateMeasureState(TextPaint p) => p.TextSize = Dip ? Size * Android.App.Application.Context.Resources.DisplayMetrics.Density : Size; public AbsoluteSizeSpan(int size, bool dip) : this(size) { Dip = dip; } public bool Dip { get; } }
 	public class ForegroundColorSpan : CharacterStyle { public ForegroundColorSpan(int color) { ForegroundColor = color; } public int ForegroundColor { get; } }
 	public class UnderlineSpan : CharacterStyle { }
 	public class StyleSpan : CharacterStyle
@@ -137,7 +153,7 @@ namespace Android.Text.Style
 		public StyleSpan(Android.Graphics.TypefaceStyle style) { Style = style; }
 		public Android.Graphics.TypefaceStyle Style { get; }
 	}
-	public abstract class ClickableSpan : CharacterStyle { public abstract void OnClick(View widget); }
+	public abstract class ClickableSpan : CharacterStyle { public abstract void OnClick(View widget); protected ClickableSpan() { } protected ClickableSpan(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { } }
 	public class URLSpan : ClickableSpan
 	{
 		public URLSpan(string url) { URL = url; }
