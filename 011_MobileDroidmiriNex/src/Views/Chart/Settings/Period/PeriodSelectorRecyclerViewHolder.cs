@@ -4,7 +4,6 @@ using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Settings.Period;
-using Mobile.Views.Base.MvcAbstractions;
 using Core.Binding.BindingContext;
 using AndroidX.ConstraintLayout.Widget;
 using OldRC = Mobile.Droid.miriNex.Views.Controls.RecyclerView;

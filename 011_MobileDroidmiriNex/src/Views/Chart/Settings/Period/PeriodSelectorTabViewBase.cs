@@ -2,7 +2,6 @@ using System;
 using Android.Runtime;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart.Settings.Period;
-using Mobile.Views.Base.MvcAbstractions;
 using Core.Framework.Extension.Extensions;
 using Android.Views;
 using OldRC = Mobile.Droid.miriNex.Views.Controls.RecyclerView;
