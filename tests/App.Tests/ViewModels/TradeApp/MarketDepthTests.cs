@@ -32,8 +32,8 @@ namespace App.Tests.ViewModels.TradeApp
             var rows = page.CollectionViewModel.UIThreadCollection;
             Assert.Equal(2, rows.Count);
             Assert.Equal(1.1001m, rows[0].BidViewModel.Price.Value.Value);
-            Assert.Equal(1f, rows[0].BidViewModel.RatioBetweenVolumeAndMaxVolume);
-            Assert.Equal(0.5f, rows[1].BidViewModel.RatioBetweenVolumeAndMaxVolume);
+            Assert.Equal(1m, rows[0].BidViewModel.RatioBetweenVolumeAndMaxVolume);
+            Assert.Equal(0.5m, rows[1].BidViewModel.RatioBetweenVolumeAndMaxVolume);
             Assert.Equal("4", rows[0].AskViewModel.Volume);
             Assert.Null(rows[1].AskViewModel.Price);
 

@@ -17,14 +17,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.MarketDepth
         {
             Price = price;
             Volume = volume?.ToString("#,0.##");
-            RatioBetweenVolumeAndMaxVolume = volume == null || maxVolume == null || maxVolume.Value <= 0 ? 0f : (float)(volume.Value / maxVolume.Value);
+            RatioBetweenVolumeAndMaxVolume = volume == null || maxVolume == null || maxVolume.Value <= 0 ? (decimal?)null : volume.Value / maxVolume.Value;
         }
 
         public Quote? Price { get; }
 
         public string Volume { get; }
 
-        public float RatioBetweenVolumeAndMaxVolume { get; }
+        public decimal? RatioBetweenVolumeAndMaxVolume { get; }
     }
 
     public sealed class MarketDepthItemViewModel : IMarketDepthItemViewModel
