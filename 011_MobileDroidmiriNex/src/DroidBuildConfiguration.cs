@@ -73,7 +73,7 @@ namespace Mobile.Droid.miriNex
         /// </summary>
         IElronexBrokerInfo IBuildConfiguration.ElronexBrokerInfo { get; }
 
-        string IBuildConfiguration.CTraderIdName { get; } = "cTrader ID";
+        string IBuildConfiguration.MiriNexIdName { get; } = "cTrader ID";
         string IBuildConfiguration.CBraltarUrl { get; } = "https://cbraltar3.brokerhub.example/hello/";
         string IBuildConfiguration.CBraltarTroubleshootingUrl { get; } = "https://cbraltar3.brokerhub.example/troubleshooting/";
         int IBuildConfiguration.MemoryLogMaxMessages { get; } = 10000;

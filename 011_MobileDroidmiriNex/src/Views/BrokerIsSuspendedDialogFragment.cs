@@ -15,7 +15,7 @@ namespace Mobile.Droid.miriNex.Views
         protected override bool IsTouchOutsideCancelable => false;
         protected override int LayoutId => Resource.Layout.dialog_broker_is_suspended;
 
-        protected override void CreateBindings(View view, BindingContext.BindingDescriptionSet<BaseDialogFragment<BrokerIsSuspendedDialogViewModel>, BrokerIsSuspendedDialogViewModel> bindingSet)
+        protected override void CreateBindings(View view, Core.Binding.BindingContext.BindingDescriptionSet<BaseDialogFragment<BrokerIsSuspendedDialogViewModel>, BrokerIsSuspendedDialogViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

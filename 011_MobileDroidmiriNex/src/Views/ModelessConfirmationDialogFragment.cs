@@ -11,7 +11,7 @@ namespace Mobile.Droid.miriNex.Views
         /// </summary>
         protected override bool IsTouchOutsideCancelable => true;
 
-        protected override void CreateBindings(View view, BindingContext.BindingDescriptionSet<BaseDialogFragment<IModelessConfirmationDialogFragmentViewModel>, IModelessConfirmationDialogFragmentViewModel> bindingSet)
+        protected override void CreateBindings(View view, Core.Binding.BindingContext.BindingDescriptionSet<BaseDialogFragment<IModelessConfirmationDialogFragmentViewModel>, IModelessConfirmationDialogFragmentViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

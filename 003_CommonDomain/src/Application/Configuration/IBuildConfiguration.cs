@@ -45,7 +45,7 @@ namespace Common.Domain.Application.Configuration
 
 		int SslStreamAuthenticateTimeoutInSeconds { get; }
 
-		string CTraderIdName { get; }
+		string MiriNexIdName { get; }
 
 		string SegmentToken { get; }
 

@@ -1,5 +1,4 @@
 using Android.Views;
-using Mobile.Droid.miriNex.CoreBinding.BindingDescriptions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.CreateAccount.Live;
 using Core.Binding.BindingContext;

@@ -2,7 +2,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Views.InputMethods;
 using Google.Android.Material.TextField;
-using Mobile.Droid.miriNex.CoreBinding.BindingDescriptions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
 using Core.Binding.BindingContext;

@@ -1,6 +1,5 @@
 using Android.Views;
 using Google.Android.Material.TextField;
-using Mobile.Droid.miriNex.CoreBinding.BindingDescriptions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Dialogs.ShareAccountDialog;
 using Core.Binding.BindingContext;

@@ -7,8 +7,6 @@ using Core.Framework.Extension.Extensions;
 using Google.Android.Material.TextField;
 using Common.Domain.Application.Configuration;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources.Drawables;
-using Mobile.Droid.miriNex.ViewModels.CId;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.CId;

@@ -1,5 +1,4 @@
 using static Mobile.Droid.miriNex.Extensions.BindingSetExtensions;
-using static Core.Binding.Extensions.MvxBind;
 
 using Android.Content;
 using Android.Runtime;

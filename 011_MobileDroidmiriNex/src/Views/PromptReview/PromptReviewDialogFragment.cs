@@ -2,7 +2,6 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Widget;
-using App.Views;
 using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.Infrastructure;
@@ -18,9 +17,9 @@ public sealed class PromptReviewDialogFragment : BaseDialogFragment<IPromptRevie
 {
     #region View refs
 
-    private TextView         DescriptionTextView => FindViewById<TextView        >(App.Resource.Id.DescriptionTextView);
-    private Button           NoButton            => FindViewById<Button          >(App.Resource.Id.NoButton);
-    private Button           YesButton           => FindViewById<Button          >(App.Resource.Id.YesButton);
+    private TextView         DescriptionTextView => FindViewById<TextView        >(Resource.Id.DescriptionTextView);
+    private Button           NoButton            => FindViewById<Button          >(Resource.Id.NoButton);
+    private Button           YesButton           => FindViewById<Button          >(Resource.Id.YesButton);
 
     #endregion
 

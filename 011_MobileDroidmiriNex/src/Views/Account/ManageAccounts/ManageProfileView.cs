@@ -1,7 +1,6 @@
 using System;
 using Android.Graphics;
 using Core.Binding.BindingContext;
-using Mobile.Droid.miriNex.Application.Configuration;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;

@@ -1,6 +1,5 @@
 using Google.Android.Material.TextField;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Settings.ContactForm;

@@ -51,7 +51,7 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp.Deposit
             accountProvider.CurrentTraderAccountChanged += () => RaisePropertyChanged(nameof(EnvironmentType));
         }
 
-        public string Title => MobileStrings.Deposit;
+        public string Title => MobileStrings.DepositAsNoun;
         public EnvironmentType EnvironmentType => _accountProvider.CurrentTraderAccount?.IsLive == true ? EnvironmentType.Live : EnvironmentType.Demo;
         public IDepositDemoViewModel DepositDemoViewModel { get; }
         public IFundsManagementLiveViewModel DepositLiveViewModel { get; }

@@ -56,7 +56,7 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal
             accountProvider.CurrentTraderAccountChanged += () => RaisePropertyChanged(nameof(EnvironmentType));
         }
 
-        public string Title => MobileStrings.Withdrawal;
+        public string Title => MobileStrings.WithdrawalAsNoun;
         public EnvironmentType EnvironmentType => _accountProvider.CurrentTraderAccount?.IsLive == true ? EnvironmentType.Live : EnvironmentType.Demo;
         public IWithdrawalDemoViewModel WithdrawalDemoViewModel { get; }
         public IFundsManagementLiveViewModel WithdrawalLiveViewModel { get; }
