@@ -16,5 +16,10 @@ namespace Core.Framework.Extension.Extensions
         public static decimal ParseDecimalOrDefault(this string value, decimal defaultValue) =>
             decimal.TryParse(value, global::System.Globalization.NumberStyles.AllowLeadingSign | global::System.Globalization.NumberStyles.AllowDecimalPoint,
                 global::System.Globalization.CultureInfo.InvariantCulture, out var result) ? result : defaultValue;
+
+        /// <summary>
+        /// string.Format on the template the string holds (the localized templates with {0}).
+        /// </summary>
+        public static string Format(this string format, params object[] args) => string.Format(format, args);
     }
 }
