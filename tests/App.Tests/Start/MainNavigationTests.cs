@@ -18,6 +18,7 @@ using Xunit;
 namespace App.Tests.Start
 {
     /// <summary>The main activity's fragments follow the back stack through 011's FragmentManagerAdapter.</summary>
+    [Collection("Process-wide state")]
     public class MainNavigationTests
     {
         sealed class Item : IBackStackItem

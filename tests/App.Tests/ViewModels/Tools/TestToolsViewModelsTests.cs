@@ -17,6 +17,7 @@ using Xunit;
 
 namespace App.Tests.ViewModels.Tools
 {
+    [Collection("Process-wide state")]
     public class TestToolsViewModelsTests
     {
         [Fact]
