@@ -1,7 +1,9 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.Bonuses
 {
     /// <summary>The balance strip's bonuses page.</summary>
-    public interface IBonusesPageViewModel
+    public interface IBonusesPageViewModel : INotifyPropertyChanged
     {
         string TotalBonus { get; }
 
