@@ -1,3 +1,4 @@
+using System;
 using Common.Domain.Repositories;
 using Mobile.ViewModels.Base;
 
@@ -10,16 +11,20 @@ namespace Mobile.ViewModels.Controls.Loading
     }
 
     /// <summary>Follows a domain loading status provider.</summary>
-    public sealed class LoadingStatusViewModel : NotifyPropertyChangedBase, ILoadingStatusViewModel
+    public sealed class LoadingStatusViewModel : NotifyPropertyChangedBase, ILoadingStatusViewModel, IDisposable
     {
         private readonly ILoadingStatusProvider _provider;
 
         public LoadingStatusViewModel(ILoadingStatusProvider provider)
         {
             _provider = provider;
-            _provider.IsLoadingChanged += () => RaisePropertyChanged(nameof(IsLoading));
+            _provider.IsLoadingChanged += OnIsLoadingChanged;
         }
 
         public bool IsLoading => _provider.IsLoading;
+
+        private void OnIsLoadingChanged() => RaisePropertyChanged(nameof(IsLoading));
+
+        public void Dispose() => _provider.IsLoadingChanged -= OnIsLoadingChanged;
     }
 }

@@ -10,6 +10,7 @@ using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Controls.Loading;
 
 namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
 {

@@ -19,6 +19,7 @@ using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.ValueSources;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Controls.Loading;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History.Header
 {

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Controls.Loading;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders
 {

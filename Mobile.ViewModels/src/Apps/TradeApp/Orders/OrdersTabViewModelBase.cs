@@ -6,6 +6,7 @@ using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Controls.Loading;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders
 {

@@ -18,6 +18,7 @@ using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Controls.Loading;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
 {

@@ -14,6 +14,7 @@ using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.ValueSources;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Controls.Loading;
 
 namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
 {

@@ -12,6 +12,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.ValueSources;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Controls.Loading;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Transactions
 {

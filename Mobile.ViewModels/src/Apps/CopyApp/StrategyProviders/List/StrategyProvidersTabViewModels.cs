@@ -13,6 +13,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Controls.Loading;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
 {
