@@ -78,6 +78,7 @@ namespace AndroidX.ViewPager2.Widget
 		public ViewPager2(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
 			mRecyclerView = new RecyclerView.Widget.RecyclerView(context);
+			mRecyclerView.SetLayoutManager(new RecyclerView.Widget.LinearLayoutManager(context, RecyclerView.Widget.LinearLayoutManager.Horizontal, false));
 			AddView(mRecyclerView);
 		}
 	}

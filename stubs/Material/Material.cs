@@ -24,7 +24,7 @@ namespace Google.Android.Material.TextField
 		/// <summary>Setting an error turns the error display on; null clears it.</summary>
 		public string Error { get => error; set { error = value; if (value != null) ErrorEnabled = true; } }
 		string error;
-		public bool ErrorEnabled { get => errorEnabled; set { errorEnabled = value; if (!value) error = null; } }
+		public virtual bool ErrorEnabled { get => errorEnabled; set { errorEnabled = value; if (!value) error = null; } }
 		bool errorEnabled;
 		public global::Android.Graphics.Drawables.Drawable EndIconDrawable { get; set; }
 		public global::Android.Graphics.Drawables.Drawable StartIconDrawable { get; private set; }

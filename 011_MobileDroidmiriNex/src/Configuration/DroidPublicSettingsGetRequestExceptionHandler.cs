@@ -2,7 +2,7 @@ namespace Mobile.Droid.miriNex.Configuration
 {
     using System;
     using Core.Framework.Extension.Application.Instrumentation.Log;
-    using Domain.Application.Configuration;
+    using Common.Domain.Application.Configuration;
     using Java.Net;
 
     public sealed class DroidPublicSettingsGetRequestExceptionHandler : PublicSettingsGetRequestExceptionHandlerBase

@@ -9,6 +9,7 @@ using Mobile.Droid.miriNex.Bindings;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Views;
 using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Droid.miriNex.Views.Controls.DateAndTime;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Settings.Parameters;
 

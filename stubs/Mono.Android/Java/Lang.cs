@@ -44,6 +44,8 @@ namespace Java.Lang
 
 		public static implicit operator Object(string value) => value == null ? null : new String(value);
 		public static implicit operator Object(int value) => new Integer(value);
+		public static implicit operator Object(long value) => new Long(value);
+		public static explicit operator long(Object value) => value is Long l ? l.Value : value is Integer i ? i.Value : throw new InvalidCastException();
 	}
 
 	public sealed class String : Object, ICharSequence

@@ -18,7 +18,13 @@ namespace Java.Lang
 		public Java.Lang.Reflect.Field GetDeclaredField(string name) =>
 			new Java.Lang.Reflect.Field(type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
 				?? throw new NoSuchFieldException(name));
+		/// <summary>The public method of that Java name (the managed name, first letter upper-cased) taking those parameter types.</summary>
+		public Java.Lang.Reflect.Method GetMethod(string name, params Class[] parameterTypes) =>
+			new Java.Lang.Reflect.Method(type.GetMethods().FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase) && m.GetParameters().Length == parameterTypes.Length
+				&& m.GetParameters().Select((p, i) => p.ParameterType.IsAssignableFrom(parameterTypes[i].type)).All(ok => ok)) ?? throw new NoSuchMethodException(name));
 	}
+
+	public class NoSuchMethodException : Exception { public NoSuchMethodException(string message) : base(message) { } }
 
 	public class NoSuchFieldException : Exception { public NoSuchFieldException(string message) : base(message) { } }
 	public class ClassNotFoundException : Exception { public ClassNotFoundException(string message) : base(message) { } }

@@ -20,7 +20,7 @@ namespace Android.Text
 	}
 	public interface ISpannable : ISpanned { void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags); }
 	public interface IEditable : ISpannable { }
-	public enum SpanTypes { InclusiveExclusive = 17, InclusiveInclusive = 18, ExclusiveExclusive = 33, ExclusiveInclusive = 34 }
+	public enum SpanTypes { InclusiveExclusive = 17, InclusiveInclusive = 18, ExclusiveExclusive = 33, ExclusiveInclusive = 34, MarkMark = 17, MarkPoint = 18, PointMark = 33, PointPoint = 34 }
 	[Flags] public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, DatetimeVariationTime = 32, TextVariationPhonetic = 192,
 		TextVariationPersonName = 96, TextFlagCapWords = 8192, TextFlagCapSentences = 16384, NumberFlagSigned = 4096, NumberFlagDecimal = 8192 }
 
@@ -84,6 +84,7 @@ namespace Android.Text
 			spans.RemoveAll(s => ReferenceEquals(s.what, what));
 			spans.Add((what, start, end, flags));
 		}
+		public void RemoveSpan(Java.Lang.Object what) => spans.RemoveAll(s => ReferenceEquals(s.what, what));
 	}
 
 	public class SpannableString : SpannableStringBuilder

@@ -213,6 +213,21 @@ namespace Android.Webkit
 		public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => false;
 		public virtual void OnPageStarted(WebView view, string url, Android.Graphics.Bitmap favicon) { }
 		public virtual void OnPageFinished(WebView view, string url) { }
+		public virtual void DoUpdateVisitedHistory(WebView view, string url, bool isReload) { }
+		public virtual void OnLoadResource(WebView view, string url) { }
+		public virtual void OnPageCommitVisible(WebView view, string url) { }
+		public virtual void OnReceivedError(WebView view, [Android.Runtime.GeneratedEnum] ClientError errorCode, string description, string failingUrl) { }
+		public virtual void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error) { }
+		public virtual void OnReceivedHttpError(WebView view, IWebResourceRequest request, WebResourceResponse errorResponse) { }
+		public virtual void OnReceivedLoginRequest(WebView view, string realm, string account, string args) { }
+		public virtual bool OnRenderProcessGone(WebView view, RenderProcessGoneDetail detail) => false;
+		// Android's defaults: resubmission and redirect loops are not continued; auth, certificates and SSL errors are refused.
+		public virtual void OnFormResubmission(WebView view, Android.OS.Message dontResend, Android.OS.Message resend) => dontResend?.SendToTarget();
+		public virtual void OnTooManyRedirects(WebView view, Android.OS.Message cancelMsg, Android.OS.Message continueMsg) => cancelMsg?.SendToTarget();
+		public virtual void OnReceivedClientCertRequest(WebView view, ClientCertRequest request) => request?.Cancel();
+		public virtual void OnReceivedHttpAuthRequest(WebView view, HttpAuthHandler handler, string host, string realm) => handler?.Cancel();
+		public virtual void OnReceivedSslError(WebView view, SslErrorHandler handler, Android.Net.Http.SslError error) => handler?.Cancel();
+		public virtual void OnSafeBrowsingHit(WebView view, IWebResourceRequest request, [Android.Runtime.GeneratedEnum] SafeBrowsingThreat threatType, SafeBrowsingResponse callback) => callback?.ShowInterstitial(true);
 	}
 }
 

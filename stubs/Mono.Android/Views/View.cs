@@ -139,10 +139,10 @@ namespace Android.Views
 		{
 			if (IsFocused == focused) return;
 			IsFocused = focused;
-			OnFocusChanged(focused, Android.Widget.FocusSearchDirection.Forward, null);
+			OnFocusChanged(focused, Android.Views.FocusSearchDirection.Forward, null);
 			FocusChange?.Invoke(this, new FocusChangeEventArgs(focused));
 		}
-		protected virtual void OnFocusChanged(bool gainFocus, [GeneratedEnum] Android.Widget.FocusSearchDirection direction, Rect previouslyFocusedRect) { }
+		protected virtual void OnFocusChanged(bool gainFocus, [GeneratedEnum] Android.Views.FocusSearchDirection direction, Rect previouslyFocusedRect) { }
 		public bool HasFocus => FindFocus() != null;
 		public virtual View FindFocus() => IsFocused ? this : null;
 		public bool Focusable { get; set; }
@@ -166,7 +166,7 @@ namespace Android.Views
 		public virtual bool Selected { get; set; }
 		public virtual bool Activated { get; set; }
 		public virtual bool Pressed { get; set; }
-		public bool SaveEnabled { get; set; } = true;
+		public virtual bool SaveEnabled { get; set; } = true;
 		public float ScaleX { get; set; } = 1f;
 		public float ScaleY { get; set; } = 1f;
 		public float Rotation { get; set; }

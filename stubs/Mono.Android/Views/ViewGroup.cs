@@ -28,6 +28,7 @@ namespace Android.Views
 			children.Insert(index < 0 || index > children.Count ? children.Count : index, child);
 			child.Parent = this;
 			if (IsAttachedToWindow) child.DispatchAttached(true);
+			ChildViewAdded?.Invoke(this, new ChildViewAddedEventArgs(this, child));
 		}
 		public override View FindFocus()
 		{
@@ -40,6 +41,7 @@ namespace Android.Views
 		{
 			if (!children.Remove(view)) return;
 			view.Parent = null; view.DispatchAttached(false);
+			ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, view));
 		}
 		public void RemoveViewAt(int index) => RemoveView(GetChildAt(index));
 		public void RemoveViews(int start, int count) { for (int i = start + count - 1; i >= start; i--) RemoveViewAt(i); }
@@ -51,8 +53,10 @@ namespace Android.Views
 		public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
 		public virtual void RemoveAllViews()
 		{
+			var removed = children.ToArray();
 			foreach (var child in children) { child.Parent = null; child.DispatchAttached(false); }
 			children.Clear();
+			foreach (var child in removed) ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, child));
 		}
 
 		internal override void DispatchAttached(bool attached)
@@ -84,6 +88,11 @@ namespace Android.Views
 		}
 		/// <summary>The layout params this group gives a child from its layout XML attributes.</summary>
 		public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new MarginLayoutParams(Context, attrs);
+
+		public event EventHandler<ChildViewAddedEventArgs> ChildViewAdded;
+		public event EventHandler<ChildViewRemovedEventArgs> ChildViewRemoved;
+		public class ChildViewAddedEventArgs : EventArgs { public ChildViewAddedEventArgs(View parent, View child) { Parent = parent; Child = child; } public View Parent { get; } public View Child { get; } }
+		public class ChildViewRemovedEventArgs : EventArgs { public ChildViewRemovedEventArgs(View parent, View child) { Parent = parent; Child = child; } public View Parent { get; } public View Child { get; } }
 
 		public class LayoutParams : Java.Lang.Object
 		{

@@ -13,7 +13,6 @@ using Java.Lang;
 namespace Android.Widget
 {
 	public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7, ImeNull = 0 }
-	public enum FocusSearchDirection { Backward = 1, Forward = 2, Left = 17, Up = 33, Right = 66, Down = 130 }
 
 	public enum Orientation { Horizontal = 0, Vertical = 1 }
 
@@ -157,6 +156,12 @@ namespace Android.Widget
 		public override bool PerformClick() { Checked = !Checked; base.PerformClick(); return true; }
 		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 		public class CheckedChangeEventArgs : EventArgs { public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; } public bool IsChecked { get; } }
+		public interface IOnCheckedChangeListener : IJavaObject { void OnCheckedChanged(CompoundButton buttonView, bool isChecked); }
+		IOnCheckedChangeListener checkedChangeListener;
+		void ForwardCheckedChange(object sender, CheckedChangeEventArgs e) => checkedChangeListener?.OnCheckedChanged(this, e.IsChecked);
+		public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) { CheckedChange -= ForwardCheckedChange; checkedChangeListener = listener; if (listener != null) CheckedChange += ForwardCheckedChange; }
+		public Drawable ButtonDrawable { get; private set; }
+		public virtual void SetButtonDrawable(int resId) => ButtonDrawable = Context?.GetDrawable(resId);
 	}
 
 	[Register("android/widget/RadioButton", DoNotGenerateAcw = true)]

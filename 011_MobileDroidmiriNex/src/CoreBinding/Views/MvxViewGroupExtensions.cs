@@ -5,7 +5,6 @@ using System.Linq;
 using Android.Content;
 using AndroidX.DrawerLayout.Widget;
 using Android.Widget;
-using Google.Android.Material.TabLayout;
 
 namespace Mobile.Droid.miriNex.CoreBinding.Views
 {

@@ -172,6 +172,14 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         protected virtual void CreateBindings(BindingDescriptionSet<TView, TViewModel> bindingSet)
         {
+            CreateBindings((MvxFluentBindingDescriptionSet<TView, TViewModel>)bindingSet);
+        }
+
+        /// <summary>
+        /// The older form of CreateBindings that some views still override; the one above calls it.
+        /// </summary>
+        protected virtual void CreateBindings(MvxFluentBindingDescriptionSet<TView, TViewModel> bindingSet)
+        {
         }
 
         protected virtual void Localize()

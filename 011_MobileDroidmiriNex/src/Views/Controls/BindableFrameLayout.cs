@@ -124,6 +124,14 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         protected virtual void CreateBindings(BindingDescriptionSet<TView, TViewModel> bindingSet)
         {
+            CreateBindings((MvxFluentBindingDescriptionSet<TView, TViewModel>)bindingSet);
+        }
+
+        /// <summary>
+        /// The older form of CreateBindings that some views still override; the one above calls it.
+        /// </summary>
+        protected virtual void CreateBindings(MvxFluentBindingDescriptionSet<TView, TViewModel> bindingSet)
+        {
         }
 
         protected sealed override void OnAttachedToWindow()

@@ -9,7 +9,6 @@ using Common.Domain.Application;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Ids.ui;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Controls.Base.MarketRange;

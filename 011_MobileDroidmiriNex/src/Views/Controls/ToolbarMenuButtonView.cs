@@ -1,4 +1,3 @@
-using static Core.Binding.Extensions.MvxBind;
 using static Mobile.Droid.miriNex.Extensions.BindingSetExtensions;
 
 using System;

@@ -4,6 +4,7 @@ using Android.Graphics;
 using AndroidX.Core.Widget;
 using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Extensions;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Views.Extensions
 {

@@ -16,7 +16,7 @@ namespace Mobile.ViewModels.Controls.SizeControl
     {
         private static readonly decimal[] PredefinedMultiples = { 1, 2, 5, 10 };
 
-        private readonly ValueViewModel<IReadOnlyList<decimal>> _predefinedValues = new ValueViewModel<IReadOnlyList<decimal>>();
+        private readonly ValueViewModel<IReadOnlyList<SizeControlItem>> _predefinedValues = new ValueViewModel<IReadOnlyList<SizeControlItem>>();
         private ISizeConstraints _constraints;
         private decimal _value;
         private string _error;
@@ -31,7 +31,7 @@ namespace Mobile.ViewModels.Controls.SizeControl
             }
         }
 
-        public IValueViewModel<IReadOnlyList<decimal>> PredefinedValues => _predefinedValues;
+        public IValueViewModel<IReadOnlyList<SizeControlItem>> PredefinedValues => _predefinedValues;
 
         public string Label => "lots";
 
@@ -51,8 +51,8 @@ namespace Mobile.ViewModels.Controls.SizeControl
         public void SetConstraints(ISizeConstraints constraints)
         {
             _constraints = constraints;
-            _predefinedValues.Value = constraints == null ? Array.Empty<decimal>()
-                : PredefinedMultiples.Select(m => m * constraints.Min).Where(v => constraints.Max <= 0 || v <= constraints.Max).ToList();
+            _predefinedValues.Value = constraints == null ? Array.Empty<SizeControlItem>()
+                : PredefinedMultiples.Select(m => m * constraints.Min).Select(v => new SizeControlItem(v, constraints.Max > 0 && v > constraints.Max)).ToList();
             if (constraints != null && (_value == 0 || _value < constraints.Min))
                 _value = constraints.Min;
             RaisePropertyChanged(nameof(Value));

@@ -8,7 +8,6 @@ using Android.Widget;
 using Core.Framework.Extension.Extensions;
 using Google.Android.Material.TextField;
 using JetBrains.Annotations;
-using Mobile.Droid.miriNex.Renders;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Services.Dialogs;
 
@@ -134,7 +133,7 @@ public sealed class MaterialDateButton : FrameLayout, IEnableControl, View.IOnCl
         // Falls back to the Date string for time mode as well.
         var title = _dialogTitle ?? MobileStrings.Date;
 
-        if (Mode == DateTimeSelectionKind.Date)
+        if (Mode != DateTimeSelectionKind.Time)
         {
             // With no date set, the picker opens at the current local time.
             var defaultDateTime = DateTime.Now;
@@ -192,6 +191,16 @@ public sealed class MaterialDateButton : FrameLayout, IEnableControl, View.IOnCl
     public void SetDialogTitle(string? value)
     {
         _dialogTitle = value;
+    }
+
+    public void SetHintTextColor(Android.Graphics.Color color)
+    {
+        TextInputLayout.DefaultHintTextColor = Android.Content.Res.ColorStateList.ValueOf(color);
+    }
+
+    public void SetMainTextColor(Android.Graphics.Color color)
+    {
+        TextInputEditText.SetTextColor(color);
     }
 
     [UsedImplicitly]

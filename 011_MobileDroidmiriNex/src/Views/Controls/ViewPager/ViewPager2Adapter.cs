@@ -17,8 +17,6 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Views.Controls.ViewPager.TabsLine;
 using Mobile.Droid.miriNex.Views.Main;
-using Mobile.Droid.miriNex.Views.Main.Fragments.Root;
-using Mobile.Droid.miriNex.Views.Main.Interfaces;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
 using static Core.Framework.Extension.Extensions.CollectionExtensions;
