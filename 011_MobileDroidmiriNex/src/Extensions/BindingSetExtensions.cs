@@ -108,14 +108,14 @@ namespace Mobile.Droid.miriNex.Extensions
             return set;
         }
 
-        public static BindingDescriptionSet<TOwningTarget, TSource> BindOneWay<TOwningTarget, TSource, TChildTarget, TValue>(this BindingDescriptionSet<TOwningTarget, TSource> set, TChildTarget target,
-            Action<TChildTarget, TValue> action, System.Linq.Expressions.Expression<Func<TSource, TValue>> source)
+        public static BindingDescriptionSet<TOwningTarget, TSource> BindOneWay<TOwningTarget, TSource, TChildTarget, TValue>(this BindingDescriptionSet<TOwningTarget, TSource> set, TChildTarget view,
+            Action<TChildTarget, TValue> setter, System.Linq.Expressions.Expression<Func<TSource, TValue>> sourceProperty)
             where TOwningTarget : class, IMvxBindingContextOwner
             where TChildTarget : class, IJavaObject
         {
             // The action runs with the target view and each new source value. Because the binding
             // is one-way, nothing flows back to the source.
-            set.Bind(target).ForTargetBindingFactory(v => new AndroidOneWayActionBinding<TChildTarget, TValue>(v, action)).To(source).OneWay();
+            set.Bind(view).ForTargetBindingFactory(v => new AndroidOneWayActionBinding<TChildTarget, TValue>(v, setter)).To(sourceProperty).OneWay();
             return set;
         }
 

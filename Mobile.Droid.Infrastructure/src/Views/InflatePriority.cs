@@ -14,22 +14,41 @@ namespace Mobile.Droid.Infrastructure.Views
         High,
         Higher = High,
         Highest = High,
+        AboveNormal = High,
+        First = High,
+        Second = High,
+        UserInteraction = High,
+        ActionSheet = High,
+        PositionsTabInflatePriority = High,
 
         /// <summary>Queued on the UI dispatcher at medium priority.</summary>
         Medium,
         Normal = Medium,
         DispatchQueue = Medium,
+        Default = Medium,
+        None = Medium,
+        Level = Medium,
+        BindableView = Medium,
+        Fragment = Medium,
+        Secondary = Medium,
+        Third = Medium,
 
         /// <summary>Queued on the UI dispatcher at low priority.</summary>
         Low,
         Late = Low,
         Lazy = Low,
         Idle = Low,
+        Lower = Low,
+        Slow = Low,
+        Weak = Low,
+        SemiLazy = Low,
+        SixthPriority = Low,
 
         /// <summary>In the view's constructor, never scheduled.</summary>
         Immediately,
         Sync = Immediately,
         Constructor = Immediately,
+        Instant = Immediately,
 
         /// <summary>Only when the view is asked to inflate (InflateOnDemand), never on attach.</summary>
         OnDemand,

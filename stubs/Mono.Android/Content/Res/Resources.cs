@@ -123,6 +123,7 @@ namespace Android.Content.Res
 		}
 		public float GetDimension(int id) => Xml.Number(Value("dimen", id)) * DisplayMetrics.Density;
 		public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
+		public int GetInteger(int id) => int.Parse(Value("integer", id), global::System.Globalization.CultureInfo.InvariantCulture);
 
 		/// <summary>The app theme's attributes: this host reads no styles, so no attribute resolves.</summary>
 		public class Theme : Java.Lang.Object

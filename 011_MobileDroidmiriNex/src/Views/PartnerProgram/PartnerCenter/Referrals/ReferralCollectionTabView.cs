@@ -27,7 +27,7 @@ namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Referrals
 
             // Inner calls run first: the header context is set, then the items, then the footer
             // context. Header and footer both receive the tab's view model.
-            bindingSet.BindFooterContext(bindingSet.BindHeaderContext(recyclerView, vm => vm).BindItemsSource(recyclerView, vm => vm.Referrals), recyclerView, vm => vm);
+            bindingSet.BindHeaderContext(recyclerView, vm => vm).BindItemsSource(recyclerView, vm => vm.Referrals).BindFooterContext(recyclerView, vm => vm);
         }
     }
 }
