@@ -133,7 +133,7 @@ public sealed class MaterialDateButton : FrameLayout, IEnableControl, View.IOnCl
         // Falls back to the Date string for time mode as well.
         var title = _dialogTitle ?? MobileStrings.Date;
 
-        if (Mode != DateTimeSelectionKind.Time)
+        if (Mode == DateTimeSelectionKind.DateCalendar)
         {
             // With no date set, the picker opens at the current local time.
             var defaultDateTime = DateTime.Now;
