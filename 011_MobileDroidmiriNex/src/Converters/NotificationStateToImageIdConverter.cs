@@ -20,11 +20,11 @@ public sealed class NotificationStateToImageIdConverter : ValueConverter<PopupNo
     {
         return value switch
         {
-            PopupNotificationState.Normal => 2131165872,
-            PopupNotificationState.Saved => 2131165871,
-            PopupNotificationState.Queued => 2131165871,
+            PopupNotificationState.InProgress => 2131165872,
+            PopupNotificationState.Success => 2131165871,
+            PopupNotificationState.Partial => 2131165871,
             PopupNotificationState.Error => 2131166013,
-            PopupNotificationState.Warning => 2131165880,
+            PopupNotificationState.Information => 2131165880,
             _ => throw new ArgumentOutOfRangeException(nameof(value), value, null),
         };
     }

@@ -1,4 +1,8 @@
+using System.Collections;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.Droid.ViewModels.Main;
 
 namespace Mobile.Droid.ViewModels.Menu
@@ -10,6 +14,18 @@ namespace Mobile.Droid.ViewModels.Menu
     public class DroidMenuViewModel : IDroidMenuViewModel, IMainMenuVisibilityService
     {
         private bool _isOpened;
+
+        public DroidMenuViewModel(IBalanceLineViewModel balanceLineViewModel)
+        {
+            BalanceLineViewModel = balanceLineViewModel;
+        }
+
+        // The menu's items come from the apps and settings the signed-in account offers; none are listed yet.
+        public IEnumerable MenuItems { get; } = new ObservableCollection<object>();
+
+        public INavigationHeaderViewModel NavigationHeaderViewModel => null;
+
+        public IBalanceLineViewModel BalanceLineViewModel { get; }
 
         public event PropertyChangedEventHandler PropertyChanged;
 

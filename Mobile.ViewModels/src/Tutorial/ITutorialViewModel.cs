@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Mobile.ViewModels.Tutorial.StepViewModels;
 namespace Mobile.ViewModels.Tutorial
 {
     /// <summary>
@@ -13,5 +14,11 @@ namespace Mobile.ViewModels.Tutorial
 
         /// <summary>Whether the tutorial leaves room for the balance strip.</summary>
         bool ShowBalanceLine { get; }
+
+        /// <summary>The step shown now, else null.</summary>
+        ITutorialStepViewModel TutorialStepViewModel { get; }
+
+        /// <summary>The offer to start the tutorial while it is shown, else null.</summary>
+        IStartStepViewModel StartStepViewModel { get; }
     }
 }

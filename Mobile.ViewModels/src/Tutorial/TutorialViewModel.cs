@@ -2,6 +2,7 @@ using Core.Container.Attributes;
 using Mobile.Infrastructure.Tutorial;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Controls.BalanceLine;
+using Mobile.ViewModels.Tutorial.StepViewModels;
 
 namespace Mobile.ViewModels.Tutorial
 {
@@ -36,5 +37,10 @@ namespace Mobile.ViewModels.Tutorial
         public bool HandleEvents => ShowTutorial;
 
         public bool ShowBalanceLine => _balanceLineViewModel.IsVisible;
+
+        // The tutorial's steps come from its state machine, which the build does not run yet: no step is shown.
+        public ITutorialStepViewModel TutorialStepViewModel => null;
+
+        public IStartStepViewModel StartStepViewModel => null;
     }
 }

@@ -33,7 +33,7 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services;
-using Mobile.Droid.miriNex.Views.Controls.ActionBar;
+using Mobile.Droid.miriNex.Views.ActionBar;
 using Mobile.Droid.miriNex.Views.Notifications;
 using Mobile.Droid.miriNex.Views.Tutorial;
 using Mobile.Droid.Infrastructure.Navigation;

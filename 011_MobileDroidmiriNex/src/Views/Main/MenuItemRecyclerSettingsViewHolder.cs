@@ -1,6 +1,7 @@
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
+using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Core;
 using Mobile.Droid.miriNex.Extensions;

@@ -3,7 +3,6 @@ using Android.Runtime;
 using Android.Util;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
-using Mobile.Droid.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

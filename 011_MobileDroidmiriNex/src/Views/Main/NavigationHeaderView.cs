@@ -5,7 +5,7 @@ using Android.Util;
 using Android.Views;
 using AndroidX.ConstraintLayout.Widget;
 using Android.Widget;
-using Google.Android.Material.Checkbox;
+using Google.Android.Material.CheckBox;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Apps.Menu;

@@ -4,7 +4,6 @@ using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Converters;

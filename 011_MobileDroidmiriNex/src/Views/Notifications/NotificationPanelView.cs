@@ -7,7 +7,6 @@ using Core.Binding.BindingContext;
 using Common.Domain.PopupNotifications;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Extensions;
@@ -59,15 +58,15 @@ namespace Mobile.Droid.miriNex.Views.Notifications
         {
             switch (popupNotificationState)
             {
-                case PopupNotificationState.NotCritical:
-                case PopupNotificationState.Silent:
+                case PopupNotificationState.InProgress:
+                case PopupNotificationState.Information:
                     imageView.SetTint(imageView.GetMaterialColor(Resource.Attribute.colorOnPrimary));
                     break;
-                case PopupNotificationState.Sound:
-                case PopupNotificationState.Warning:
+                case PopupNotificationState.Success:
+                case PopupNotificationState.Partial:
                     imageView.SetTint(imageView.GetMaterialColor(Resource.Attribute.colorPrimary));
                     break;
-                case PopupNotificationState.Critical:
+                case PopupNotificationState.Error:
                 {
                     var res = Resource.Color.errorColor;
                     imageView.SetTintByColorId(res);
