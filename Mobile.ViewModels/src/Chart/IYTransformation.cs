@@ -5,6 +5,11 @@ namespace Mobile.ViewModels.Chart
     /// </summary>
     public interface IYTransformation
     {
+        /// <summary>The price at the panel's top edge.</summary>
+        double TopPrice { get; }
+
+        double PixelsPerPrice { get; }
+
         double GetPixelByPrice(double price);
 
         double GetPriceByPixel(double pixel);

@@ -11,5 +11,7 @@ namespace Mobile.ViewModels.Base.MvcAbstractions
         int Width { get; }
 
         int Height { get; }
+
+        event System.Action SizeChanged;
     }
 }

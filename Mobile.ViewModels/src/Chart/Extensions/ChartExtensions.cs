@@ -1,0 +1,22 @@
+using Mobile.ViewModels.Chart.Context;
+using Mobile.ViewModels.Chart.Panels;
+
+namespace Mobile.ViewModels.Chart.Extensions
+{
+    /// <summary>Small rules the chart's gesture controllers and grid views share.</summary>
+    public static class ChartExtensions
+    {
+        /// <summary>Scrolling and zooming are allowed only while no tool (crosshair, drawing, level drag) holds the touch.</summary>
+        public static bool IsInteractionAllowed(this ChartMode mode) => mode == ChartMode.Normal;
+
+        /// <summary>Vertical grid lines stand at every indexDistance-th bar.</summary>
+        public static bool IsGridIndex(this int index, int indexDistance) => indexDistance > 0 && index % indexDistance == 0;
+
+        /// <summary>Moves the panel's chart by pixels; positive moves the content right (earlier bars).</summary>
+        public static void MoveByXPixels(this IPanelViewModel panelViewModel, double pixels)
+        {
+            var chartContext = panelViewModel.ChartContext;
+            panelViewModel.ChangePosition(chartContext.ViewPort.XCoordinate.MoveByPixels(pixels, chartContext.ZoomParameters));
+        }
+    }
+}
