@@ -16,6 +16,13 @@ namespace Mobile.ViewModels.Extensions
 
         public static double ToPixels(this int deviceIndependentUnits) => deviceIndependentUnits * _density;
 
+        public static float ToPixelsFloat(this int deviceIndependentUnits) => (float)(deviceIndependentUnits * _density);
+
+        /// <summary>Pixels back to device-independent units.</summary>
+        public static double ToDiu(this float pixels) => pixels / _density;
+
+        public static double ToDiu(this double pixels) => pixels / _density;
+
         /// <summary>Whole pixels: rounds to the nearest (halves to even).</summary>
         public static double Round(this double pixels) => System.Math.Round(pixels);
     }

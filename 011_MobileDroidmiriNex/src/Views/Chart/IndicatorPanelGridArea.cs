@@ -7,7 +7,6 @@ using Core.Binding.Bindings;
 using Common.Domain.Application.Themes;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Gestures;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
 using Mobile.Droid.miriNex.Views.Chart.Grid;
 using Mobile.Droid.miriNex.Views.Chart.Indicators.Panels;

@@ -104,3 +104,19 @@ namespace Mobile.ViewModels.Chart.Colors
         public IChartColorConfiguration Configuration => _theme == Theme.Dark ? ChartColorConfiguration.Dark : ChartColorConfiguration.Light;
     }
 }
+
+namespace Mobile.ViewModels.Chart.Colors
+{
+    /// <summary>The chart colors of a theme.</summary>
+    public interface IColorConfigurationProvider
+    {
+        IChartColorConfiguration GetConfiguration(Common.Domain.Application.Themes.Theme theme);
+    }
+
+    [Core.Container.Attributes.Export(typeof(IColorConfigurationProvider))]
+    public sealed class ColorConfigurationProvider : IColorConfigurationProvider
+    {
+        public IChartColorConfiguration GetConfiguration(Common.Domain.Application.Themes.Theme theme) =>
+            theme == Common.Domain.Application.Themes.Theme.Dark ? ChartColorConfiguration.Dark : ChartColorConfiguration.Light;
+    }
+}

@@ -24,8 +24,10 @@ namespace Mobile.ViewModels.Chart.Context
         private bool _isAtDefaultPosition = true;
         private double _width;
 
-        public ChartContext(IUIThreadDataManager dataManager, ChartSize chartSize, IZoomParameters zoomParameters)
+        public ChartContext(IUIThreadDataManager dataManager, ChartSize chartSize, IZoomParameters zoomParameters,
+            Common.Domain.Drawings.IMainThreadDrawingRepository drawingRepository = null)
         {
+            UIThreadDrawingRepository = drawingRepository;
             UIThreadDataManager = dataManager;
             ChartSize = chartSize;
             _zoomParameters = zoomParameters;
@@ -34,6 +36,7 @@ namespace Mobile.ViewModels.Chart.Context
         }
 
         public IFlingEffect FlingEffect { get; } = new FlingEffect();
+        public Common.Domain.Drawings.IMainThreadDrawingRepository UIThreadDrawingRepository { get; }
         public IUIThreadDataManager UIThreadDataManager { get; }
         public ChartSize ChartSize { get; }
         public IVariableValueSource<ChartMode> Mode { get; } = new VariableValueSource<ChartMode>(ChartMode.Normal);
@@ -44,7 +47,7 @@ namespace Mobile.ViewModels.Chart.Context
 
         public IViewPort ViewPort => Context.ViewPort.ViewPort.Create(_xCoordinate, _width, _zoomParameters, UIThreadDataManager.RecordCount, RightMarginBars);
 
-        public DateTimeTransformation DateTimeTransformation => new(_xCoordinate, UIThreadDataManager.RecordCount, _zoomParameters);
+        public IDateTimeTransformation DateTimeTransformation => new DateTimeTransformation(_xCoordinate, UIThreadDataManager.RecordCount, _zoomParameters);
 
         /// <summary>The user's time offset the axis labels are shown in.</summary>
         public TimeSpan UserTimeOffset

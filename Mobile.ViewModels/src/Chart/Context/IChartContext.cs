@@ -23,7 +23,9 @@ namespace Mobile.ViewModels.Chart.Context
 
         IZoomParameters ZoomParameters { get; set; }
 
-        DateTimeTransformation DateTimeTransformation { get; }
+        IDateTimeTransformation DateTimeTransformation { get; }
+
+        Common.Domain.Drawings.IMainThreadDrawingRepository UIThreadDrawingRepository { get; }
 
         IDateTimeTransformationCalculator DateTimeTransformationCalculator { get; }
 

@@ -13,7 +13,16 @@ namespace Mobile.ViewModels.Chart
     /// <summary>
     /// The chart's horizontal mapping at one moment: its position, how many bars it has and its zoom.
     /// </summary>
-    public sealed class DateTimeTransformation
+    public interface IDateTimeTransformation
+    {
+        ChartXCoordinate XCoordinate { get; }
+
+        int RecordCount { get; }
+
+        IZoomParameters ZoomParameters { get; }
+    }
+
+    public sealed class DateTimeTransformation : IDateTimeTransformation
     {
         public DateTimeTransformation(ChartXCoordinate xCoordinate, int recordCount, IZoomParameters zoomParameters)
         {
@@ -31,20 +40,20 @@ namespace Mobile.ViewModels.Chart
     public interface IDateTimeTransformationCalculator
     {
         /// <summary>The x of the middle of the bar with this index.</summary>
-        double GetPixelByIndex(DateTimeTransformation transformation, double index);
+        double GetPixelByIndex(IDateTimeTransformation transformation, double index);
 
-        double GetIndexByPixel(DateTimeTransformation transformation, double pixel);
+        double GetIndexByPixel(IDateTimeTransformation transformation, double pixel);
 
-        double GetPixelDistanceFromIndexDistance(DateTimeTransformation transformation, double indexDistance);
+        double GetPixelDistanceFromIndexDistance(IDateTimeTransformation transformation, double indexDistance);
 
-        double GetPixelByDateTime(DateTimeTransformation transformation, DateTime dateTime);
+        double GetPixelByDateTime(IDateTimeTransformation transformation, DateTime dateTime);
 
         /// <summary>The open time of a bar in the user's time; past the last bar it goes on by the bars' step.</summary>
         DateTime GetUserDateTimeByIndex(int index);
 
-        DateTime StartDate(DateTimeTransformation transformation);
+        DateTime StartDate(IDateTimeTransformation transformation);
 
-        DateTime EndDate(DateTimeTransformation transformation);
+        DateTime EndDate(IDateTimeTransformation transformation);
 
         TimeSpan UserTimeOffset();
     }
@@ -61,25 +70,25 @@ namespace Mobile.ViewModels.Chart
 
         public TimeSpan Offset { get; set; }
 
-        public double GetPixelByIndex(DateTimeTransformation t, double index) =>
+        public double GetPixelByIndex(IDateTimeTransformation t, double index) =>
             (index - t.XCoordinate.Index + 0.5) * t.ZoomParameters.BarSpacing - t.XCoordinate.Offset;
 
-        public double GetIndexByPixel(DateTimeTransformation t, double pixel) =>
+        public double GetIndexByPixel(IDateTimeTransformation t, double pixel) =>
             (pixel + t.XCoordinate.Offset) / t.ZoomParameters.BarSpacing - 0.5 + t.XCoordinate.Index;
 
-        public double GetPixelDistanceFromIndexDistance(DateTimeTransformation t, double indexDistance) => indexDistance * t.ZoomParameters.BarSpacing;
+        public double GetPixelDistanceFromIndexDistance(IDateTimeTransformation t, double indexDistance) => indexDistance * t.ZoomParameters.BarSpacing;
 
-        public double GetPixelByDateTime(DateTimeTransformation t, DateTime dateTime) => GetPixelByIndex(t, GetIndexByDateTime(dateTime));
+        public double GetPixelByDateTime(IDateTimeTransformation t, DateTime dateTime) => GetPixelByIndex(t, GetIndexByDateTime(dateTime));
 
         public DateTime GetUserDateTimeByIndex(int index) => GetUtcByIndex(index) + Offset;
 
-        public DateTime StartDate(DateTimeTransformation t) => GetUtcByIndex(Math.Max(0, t.XCoordinate.Index));
+        public DateTime StartDate(IDateTimeTransformation t) => GetUtcByIndex(Math.Max(0, t.XCoordinate.Index));
 
-        public DateTime EndDate(DateTimeTransformation t) => GetUtcByIndex(Math.Max(0, t.XCoordinate.Index + VisibleBars(t)));
+        public DateTime EndDate(IDateTimeTransformation t) => GetUtcByIndex(Math.Max(0, t.XCoordinate.Index + VisibleBars(t)));
 
         public TimeSpan UserTimeOffset() => Offset;
 
-        private static int VisibleBars(DateTimeTransformation t) => t.ZoomParameters.BarSpacing > 0 ? (int)Math.Ceiling(1000 / t.ZoomParameters.BarSpacing) : 0;
+        private static int VisibleBars(IDateTimeTransformation t) => t.ZoomParameters.BarSpacing > 0 ? (int)Math.Ceiling(1000 / t.ZoomParameters.BarSpacing) : 0;
 
         private DateTime GetUtcByIndex(int index)
         {
@@ -132,6 +141,44 @@ namespace Mobile.ViewModels.Chart
         public double GetPixelByPrice(double price) => (TopPrice - price) * PixelsPerPrice;
 
         public double GetPriceByPixel(double pixel) => TopPrice - pixel / PixelsPerPrice;
+    }
+
+    /// <summary>Moves another transformation down by a number of pixels (room for a label above).</summary>
+    public sealed class YTransformationWithOffset : IYTransformation
+    {
+        private readonly IYTransformation _transformation;
+        private readonly float _offset;
+
+        public YTransformationWithOffset(IYTransformation transformation, float offset)
+        {
+            _transformation = transformation;
+            _offset = offset;
+        }
+
+        public double TopPrice => _transformation.GetPriceByPixel(-_offset);
+        public double PixelsPerPrice => _transformation.PixelsPerPrice;
+
+        public double GetPixelByPrice(double price) => _transformation.GetPixelByPrice(price) + _offset;
+
+        public double GetPriceByPixel(double pixel) => _transformation.GetPriceByPixel(pixel - _offset);
+    }
+
+    /// <summary>The transformation that puts min at the bottom and max at the top of a height, inside a padding.</summary>
+    public static class YTransformationFactory
+    {
+        public static YTransformation Create(double min, double max, double height, double padding = 0)
+        {
+            var usable = Math.Max(1, height - 2 * padding);
+            var range = max - min;
+            if (range <= 0)
+            {
+                // One value: it stands in the middle.
+                range = Math.Max(Math.Abs(max) * 0.01, 1e-6);
+                max += range / 2;
+            }
+            var pixelsPerPrice = usable / range;
+            return new YTransformation(max + padding / pixelsPerPrice, pixelsPerPrice);
+        }
     }
 
     /// <summary>Fits a price range into a panel's height, keeping paddings free at the top and bottom.</summary>

@@ -12,6 +12,18 @@ namespace Mobile.ViewModels.Chart.Extensions
         /// <summary>Vertical grid lines stand at every indexDistance-th bar.</summary>
         public static bool IsGridIndex(this int index, int indexDistance) => indexDistance > 0 && index % indexDistance == 0;
 
+        /// <summary>
+        /// How many bars lie between two vertical grid lines so they stand at least indexSpacing pixels
+        /// apart: a power of two, so the lines keep their bars while zooming.
+        /// </summary>
+        public static int GetIndexDistanceForVerticalGridLines(this IZoomParameters zoomParameters, double indexSpacing)
+        {
+            var distance = 1;
+            while (distance * zoomParameters.BarSpacing < indexSpacing && distance < 1 << 20)
+                distance *= 2;
+            return distance;
+        }
+
         /// <summary>Moves the panel's chart by pixels; positive moves the content right (earlier bars).</summary>
         public static void MoveByXPixels(this IPanelViewModel panelViewModel, double pixels)
         {

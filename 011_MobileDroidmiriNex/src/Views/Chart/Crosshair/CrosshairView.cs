@@ -6,7 +6,6 @@ using Core.Binding;
 using Core.Binding.BindingContext;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Infrastructure.Growing;
 using Mobile.Droid.miriNex.Views.Chart.Axes;
 using Mobile.Droid.miriNex.Views.Chart.Axes.Y;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;

@@ -4,7 +4,6 @@ using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Performance;
 using Common.Domain.TestInstrumentation;
 using Mobile.Droid.miriNex.Infrastructure;
-using Mobile.Droid.miriNex.Services.Application.TickUpdates;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Context.ViewPort;

@@ -7,7 +7,6 @@ using Core.Framework.Extension.Performance;
 using Common.Domain.MemoryProfiling;
 using Common.Domain.TestInstrumentation;
 using Mobile.Droid.miriNex.Infrastructure;
-using Mobile.Droid.miriNex.Services.Application.TickUpdates;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Animations;
 using Mobile.ViewModels.Chart.Context;

@@ -7,7 +7,6 @@ using Java.Lang;
 using Math = Java.Lang.Math;
 using Common.Domain.MemoryProfiling;
 using Common.Domain.TestInstrumentation;
-using Mobile.Droid.miriNex.Services.Application.TickUpdates;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Context.ViewPort;
@@ -16,7 +15,6 @@ using Mobile.ViewModels.Chart.Extensions.PriceRangeExtentions;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Services;
 using Mobile.ViewModels.Extensions;
-using Mobile.ViewModels.UpdateApplier;
 
 #nullable enable
 

@@ -6,19 +6,16 @@ using Java.Lang;
 using Common.Domain.MemoryProfiling;
 using Common.Domain.TestInstrumentation;
 using Common.Domain.ValueSources;
-using Mobile.Droid.miriNex.Services.Application.TickUpdates;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Extensions;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Services;
-using Mobile.ViewModels.DataManager;
 using Mobile.ViewModels.Extensions;
 using System;
 using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.Chart.Extensions.PriceRangeExtentions;
 using Mobile.ViewModels.Chart.Services.FlingEffect;
-using Mobile.ViewModels.UpdateApplier;
 using Math = Java.Lang.Math;
 
 #nullable enable
