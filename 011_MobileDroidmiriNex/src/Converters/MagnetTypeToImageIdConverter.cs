@@ -17,9 +17,9 @@ public sealed class MagnetTypeToImageIdConverter : ValueConverter<MagnetType, in
     {
         return value switch
         {
-            MagnetType.WeakMagnet => Resource.Drawable.ic_warning_16,
-            MagnetType.StrongMagnet => Resource.Drawable.ic_chart_info_clock,
-            MagnetType.NoMagnet => Resource.Drawable.ic_chart_info_candle,
+            MagnetType.Weak => Resource.Drawable.ic_warning_16,
+            MagnetType.Strong => Resource.Drawable.ic_chart_info_clock,
+            MagnetType.Disabled => Resource.Drawable.ic_chart_info_candle,
             _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
         };
     }

@@ -19,7 +19,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options {
         public ChartMagnetOptionSheetItemView(Context context, IAttributeSet attributeSet) : base(context, attributeSet) { }
 
         protected override int LayoutId => Resource.Layout.chart_light_option_sheet_item_layout;
-        public override Infrastructure.Views.InflatePriority InflatePriority => Infrastructure.Views.InflatePriority.Medium;
+        public override Mobile.Droid.Infrastructure.Views.InflatePriority InflatePriority => Mobile.Droid.Infrastructure.Views.InflatePriority.Medium;
 
         #region Bindings
 
@@ -35,7 +35,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options {
                 .BindOneWay(Title, SetSelected, vm => vm.CurrentMagnetType);
         }
 
-        private static void SetSelected(View view, Domain.Drawings.Magnet.MagnetType value) => view.Selected = value != default;
+        private static void SetSelected(View view, Common.Domain.Drawings.Magnet.MagnetType value) => view.Selected = value != default;
 
         protected override void Localize() {
             base.Localize();

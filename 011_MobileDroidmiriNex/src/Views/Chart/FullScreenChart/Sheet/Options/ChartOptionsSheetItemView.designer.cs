@@ -19,7 +19,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options {
         public ChartOptionsSheetItemView(Context context, IAttributeSet attributeSet) : base(context, attributeSet) { }
 
         protected override int LayoutId => Resource.Layout.chart_light_option_sheet_item_layout;
-        public override Infrastructure.Views.InflatePriority InflatePriority => Infrastructure.Views.InflatePriority.Medium;
+        public override Mobile.Droid.Infrastructure.Views.InflatePriority InflatePriority => Mobile.Droid.Infrastructure.Views.InflatePriority.Medium;
 
         #region Bindings
 

@@ -11,7 +11,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options {
     public sealed class ChartOptionsSheetPage1View : TabFragment<IChartOptionsSheetPage1ViewModel> {
         
         protected override int LayoutId => Resource.Layout.chart_light_option_sheet_page_layout_1;
-        public override Infrastructure.Views.InflatePriority InflatePriority => Infrastructure.Views.InflatePriority.Medium;
+        public override Mobile.Droid.Infrastructure.Views.InflatePriority InflatePriority => Mobile.Droid.Infrastructure.Views.InflatePriority.Medium;
 
         #region Bindings
 

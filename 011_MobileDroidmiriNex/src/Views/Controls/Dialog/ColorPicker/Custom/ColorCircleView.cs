@@ -12,6 +12,7 @@ using Core.Framework.Extension.System;
 using JetBrains.Annotations;
 using Mobile.ViewModels.Controls.ColorPicker;
 using Mobile.Views.Canvas;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
 {
