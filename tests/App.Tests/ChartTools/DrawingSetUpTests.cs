@@ -52,5 +52,18 @@ namespace App.Tests.ChartTools
             Assert.Equal(0.618, level.Percentage);
             Assert.False(level.IsDisplayed);
         }
+
+        [Fact]
+        public void A_drawings_colour_setting_and_its_ready_colours_change_the_drawings_colour()
+        {
+            var line = new Common.Domain.Drawings.HorizontalLine.HorizontalLine(new Common.Domain.Persistence.Drawings.HorizontalLineMemento { SymbolName = "EURUSD", Price = 1.1 }, null);
+            var item = new Mobile.ViewModels.Chart.Drawings.DrawingViewModel(line, null);
+            var color = Assert.Single(item.Children.OfType<Mobile.ViewModels.Chart.Drawings.DrawingSettings.DrawingColorParameterViewModel>());
+
+            color.Argb = Core.Framework.Extension.System.Argb.From(255, 10, 20, 30);
+
+            Assert.Equal(Core.Framework.Extension.System.Color.FromArgb(255, 10, 20, 30), line.Color);
+            Assert.Contains(item.Children, c => c is Mobile.ViewModels.Chart.Drawings.DrawingSettings.PriceParameterViewModel);
+        }
     }
 }

@@ -2,47 +2,52 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Common.Domain.Drawings;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Dialogs.ColorPicker;
+using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Chart.Drawings
 {
     public interface IDrawingCollectionViewModel : INavigatableViewModel, INotifyPropertyChanged
     {
-        IReadOnlyList<DrawingViewModel> DrawingCollection { get; }
+        IExpandableCollectionAdapter DrawingCollection { get; }
         int? IndexToScroll { get; }
         bool IsEmpty { get; }
     }
 
     /// <summary>
     /// The drawings of the chart's symbol; follows the drawing repository as drawings are added and removed,
-    /// and scrolls to a newly added one.
+    /// and scrolls to a newly added one. Each drawing's settings show under it while it is expanded.
     /// </summary>
     public sealed class DrawingCollectionViewModel : NotifyPropertyChangedBase, IDrawingCollectionViewModel
     {
         private readonly string _symbolName;
         private readonly IMainThreadDrawingRepository _repository;
-        private IReadOnlyList<DrawingViewModel> _drawingCollection = new List<DrawingViewModel>();
+        private readonly IColorSelectionService _colorSelectionService;
+        private readonly INavigationService _navigationService;
+        private readonly ExpandableTreeItems _rows = new ExpandableTreeItems();
+        private IReadOnlyList<DrawingViewModel> _drawings = new List<DrawingViewModel>();
         private int? _indexToScroll;
 
-        public DrawingCollectionViewModel(string symbolName, IMainThreadDrawingRepository repository)
+        public DrawingCollectionViewModel(string symbolName, IMainThreadDrawingRepository repository,
+            IColorSelectionService colorSelectionService = null, INavigationService navigationService = null)
         {
             _symbolName = symbolName;
             _repository = repository;
+            _colorSelectionService = colorSelectionService;
+            _navigationService = navigationService;
             _repository.Items.Changed += Refresh;
             Refresh();
         }
 
         public string AnalyticScreenId => "DrawingCollection";
 
-        public IReadOnlyList<DrawingViewModel> DrawingCollection
-        {
-            get => _drawingCollection;
-            private set
-            {
-                if (SetProperty(ref _drawingCollection, value))
-                    RaisePropertyChanged(nameof(IsEmpty));
-            }
-        }
+        /// <summary>The rows: each drawing, and the settings of an expanded one.</summary>
+        public IExpandableCollectionAdapter DrawingCollection => _rows;
+
+        public IReadOnlyList<DrawingViewModel> Drawings => _drawings;
 
         public int? IndexToScroll
         {
@@ -50,18 +55,21 @@ namespace Mobile.ViewModels.Chart.Drawings
             private set => SetProperty(ref _indexToScroll, value);
         }
 
-        public bool IsEmpty => DrawingCollection.Count == 0;
+        public bool IsEmpty => _drawings.Count == 0;
 
         private void Refresh()
         {
-            var old = DrawingCollection.ToDictionary(d => d.Drawing.InstanceId);
+            var old = _drawings.ToDictionary(d => d.Drawing.InstanceId);
             var items = _repository.Items.Where(d => d.SymbolName == _symbolName)
-                .Select(d => old.TryGetValue(d.InstanceId, out var existing) ? existing : new DrawingViewModel(d, _repository))
+                .Select(d => old.TryGetValue(d.InstanceId, out var existing) ? existing : new DrawingViewModel(d, _repository, _colorSelectionService, _navigationService))
                 .ToList();
-            var added = items.FindIndex(d => !old.ContainsKey(d.Drawing.InstanceId));
-            DrawingCollection = items;
-            if (old.Count > 0 && added >= 0)
-                IndexToScroll = added;
+            var added = items.Find(d => !old.ContainsKey(d.Drawing.InstanceId));
+            _drawings = items;
+            _rows.SetRoots(items);
+            RaisePropertyChanged(nameof(Drawings));
+            RaisePropertyChanged(nameof(IsEmpty));
+            if (old.Count > 0 && added != null)
+                IndexToScroll = _rows.IndexOf(added);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace App.Tests.ViewModels.Chart
             repository.Drawings.AddRange(new IMainThreadDrawing[] { mine, Line("GBPUSD") });
             var list = new DrawingCollectionViewModel("EURUSD", repository);
 
-            var item = Assert.Single(list.DrawingCollection);
+            var item = Assert.Single(list.Drawings);
             Assert.Equal("Horizontal Line", item.Title);
             item.ToggleLockCommand.Execute();
             Assert.True(mine.IsLocked);
@@ -47,16 +47,16 @@ namespace App.Tests.ViewModels.Chart
             var repository = new Repository();
             repository.Drawings.Add(Line("EURUSD"));
             var list = new DrawingCollectionViewModel("EURUSD", repository);
-            var first = list.DrawingCollection[0];
+            var first = list.Drawings[0];
             first.ToggleIsExpandedCommand.Execute();
             Assert.Null(list.IndexToScroll);
 
             repository.Drawings.Add(Line("EURUSD"));
 
-            Assert.Equal(2, list.DrawingCollection.Count);
-            Assert.Same(first, list.DrawingCollection[0]);
+            Assert.Equal(2, list.Drawings.Count);
+            Assert.Same(first, list.Drawings[0]);
             Assert.True(first.IsExpanded);
-            Assert.Equal(1, list.IndexToScroll);
+            Assert.Same(list.Drawings[1], System.Linq.Enumerable.ElementAt(System.Linq.Enumerable.Cast<object>(list.DrawingCollection), list.IndexToScroll.Value));
         }
     }
 }

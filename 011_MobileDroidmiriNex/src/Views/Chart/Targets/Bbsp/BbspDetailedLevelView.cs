@@ -28,7 +28,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.Bbsp
         {
         }
 
-        protected override void CreateBindings(BindingContext.BindingDescriptionSet<BbspDetailedLevelView, IBbspLevelViewModel> bindingSet)
+        protected override void CreateBindings(Core.Binding.BindingContext.BindingDescriptionSet<BbspDetailedLevelView, IBbspLevelViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

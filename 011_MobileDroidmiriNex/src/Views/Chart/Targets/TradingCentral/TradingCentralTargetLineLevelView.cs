@@ -32,7 +32,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.TradingCentral
         /// <summary>
         /// Adds the target line's price, colours and panel context on top of the base bindings.
         /// </summary>
-        protected override void CreateBindings(BindingContext.BindingDescriptionSet<TradingCentralLineLevelViewBase, TradingCentralLevelWrapperViewModel> bindingSet)
+        protected override void CreateBindings(Core.Binding.BindingContext.BindingDescriptionSet<TradingCentralLineLevelViewBase, TradingCentralLevelWrapperViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

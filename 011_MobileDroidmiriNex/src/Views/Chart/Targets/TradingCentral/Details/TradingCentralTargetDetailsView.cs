@@ -25,7 +25,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.TradingCentral.Details
     {
         protected override int LayoutId => Resource.Layout.view_market_idea_details;
 
-        protected override void CreateBindings([NotNull] View view, [NotNull] BindingContext.BindingDescriptionSet<BaseFragment<TradingCentralTargetDetailsViewModel>, TradingCentralTargetDetailsViewModel> bindingSet)
+        protected override void CreateBindings([NotNull] View view, [NotNull] Core.Binding.BindingContext.BindingDescriptionSet<BaseFragment<TradingCentralTargetDetailsViewModel>, TradingCentralTargetDetailsViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 
