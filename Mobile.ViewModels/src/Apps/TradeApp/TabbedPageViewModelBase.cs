@@ -7,10 +7,11 @@ using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.ViewModels.Apps.TradeApp
 {
-    /// <summary>A full-screen page of tabs (the trade app, a position's screen); the first tab starts selected.</summary>
+    /// <summary>A full-screen page of tabs (the trade app, a position's screen, the settings, the tools screens); the first tab starts selected.</summary>
     public abstract class TabbedPageViewModelBase : NotifyPropertyChangedBase, ITabbedPageViewModel
     {
         private readonly UIThreadCollection<ITabViewModel> _tabs = new UIThreadCollection<ITabViewModel>();
+        private readonly string _analyticScreenId;
         private ITabViewModel _selectedTabViewModel;
 
         /// <summary>A page without the onboarding ribbon.</summary>
@@ -26,7 +27,14 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _selectedTabViewModel = _tabs.FirstOrDefault();
         }
 
-        public abstract string AnalyticScreenId { get; }
+        /// <summary>A page whose screen id is given (the test tools, the partner center, the invite app).</summary>
+        protected TabbedPageViewModelBase(string analyticScreenId, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, params ITabViewModel[] tabs)
+            : this(tabs, fluidOnBoardingRibbonViewModel)
+        {
+            _analyticScreenId = analyticScreenId;
+        }
+
+        public virtual string AnalyticScreenId => _analyticScreenId;
 
         public IUIThreadCollection<ITabViewModel> TabViewModelCollection => _tabs;
 

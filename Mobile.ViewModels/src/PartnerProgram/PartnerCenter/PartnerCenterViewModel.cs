@@ -3,7 +3,7 @@ using Mobile.ViewModels.PartnerProgram.PartnerCenter.History;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.Referrals;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.Transactions;
-using Mobile.ViewModels.TestTools;
+using Mobile.ViewModels.Apps.TradeApp;
 
 namespace Mobile.ViewModels.PartnerProgram.PartnerCenter
 {

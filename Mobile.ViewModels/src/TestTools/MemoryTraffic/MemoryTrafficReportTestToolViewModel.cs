@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.TestTools.MemoryTraffic.Tabs.Allocations;
 using Mobile.ViewModels.TestTools.MemoryTraffic.Tabs.UnboundViewModels;

@@ -1,4 +1,5 @@
 using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.TestTools.StartupPerformance.Tabs.BootstrapEvents;
 using Mobile.ViewModels.TestTools.StartupPerformance.Tabs.ContainerEvents;

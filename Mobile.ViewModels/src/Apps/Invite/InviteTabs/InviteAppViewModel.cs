@@ -6,7 +6,7 @@ using Mobile.ViewModels.Apps.Invite.InvitedTraders;
 using Mobile.ViewModels.Apps.Invite.Partner;
 using Mobile.ViewModels.Apps.Invite.Settings;
 using Mobile.ViewModels.Commands;
-using Mobile.ViewModels.TestTools;
+using Mobile.ViewModels.Apps.TradeApp;
 
 namespace Mobile.ViewModels.Apps.Invite.InviteTabs
 {

@@ -13,11 +13,12 @@ using Mobile.ViewModels.ValueSources;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Controls.Loading;
+using Mobile.ViewModels.TradeWatch.Transactions;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Transactions
 {
-    /// <summary>A balance change row: its amount, time, note and kind.</summary>
-    public class TransactionViewModel
+    /// <summary>A balance change row: its amount, time, note and kind (the trade app's and the partner center's lists).</summary>
+    public class TransactionViewModel : ITransactionViewModel
     {
         public TransactionViewModel(ITransaction transaction)
         {
@@ -30,6 +31,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Transactions
         public IValueViewModel<DateTime> Date { get; }
         public string ExternalNote => Transaction.ExternalNote;
         public TransactionType Type => Transaction.TransactionType;
+
+        public long TransactionId => Transaction.Id;
+        public DateTime ChangeBalanceDateTime => Transaction.TransactionTime;
+        object ITransactionViewModel.TransactionType => Transaction.ChangeBalanceType;
+        // Signed, with two decimals: "+12.50", "-3.00".
+        public string AmountString => Transaction.Amount.ToString("+0.00;-0.00;0.00", CultureInfo.CurrentCulture);
+        public string Note => Transaction.ExternalNote;
     }
 
     public interface ITransactionsTabViewModel : ITabViewModel, System.ComponentModel.INotifyPropertyChanged

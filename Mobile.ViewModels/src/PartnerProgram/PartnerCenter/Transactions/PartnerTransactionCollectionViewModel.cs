@@ -4,6 +4,7 @@ using System.Linq;
 using Common.Domain.Trade;
 using Common.Domain.Transactions;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.TradeApp.Transactions;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.TradeWatch.Transactions;
