@@ -40,5 +40,6 @@ namespace Mobile.LocalizedStrings
         public static string BonusCompensation => "Bonus compensation";
         public static string BonusConverted => "Bonus converted";
         public static string SymbolRealizedPL => "Symbol realized PL";
+        public static string Stake => "Stake";
     }
 }

@@ -2327,6 +2327,39 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f08103f
 			public const int TotalBonusValue = 2131234879;
 			
+			// aapt resource value: 0x7f081a00
+			public const int TotalBonusTitleTextView = 2131237376;
+			
+			// aapt resource value: 0x7f081a01
+			public const int TotalBonusTextView = 2131237377;
+			
+			// aapt resource value: 0x7f081a02
+			public const int ActiveBonusTitleTextView = 2131237378;
+			
+			// aapt resource value: 0x7f081a03
+			public const int ActiveBonusTextView = 2131237379;
+			
+			// aapt resource value: 0x7f081a04
+			public const int RatioTitleTextView = 2131237380;
+			
+			// aapt resource value: 0x7f081a05
+			public const int RatioTextView = 2131237381;
+			
+			// aapt resource value: 0x7f081a06
+			public const int ConvertedTitleTextView = 2131237382;
+			
+			// aapt resource value: 0x7f081a07
+			public const int ConvertedTextView = 2131237383;
+			
+			// aapt resource value: 0x7f081a08
+			public const int ColumnHeaderDate = 2131237384;
+			
+			// aapt resource value: 0x7f081a09
+			public const int ColumnHeaderType = 2131237385;
+			
+			// aapt resource value: 0x7f081a0a
+			public const int ColumnHeaderAmount = 2131237386;
+			
 			// aapt resource value: 0x7f081040
 			public const int TotalLiveInvestedFundsTextView = 2131234880;
 			

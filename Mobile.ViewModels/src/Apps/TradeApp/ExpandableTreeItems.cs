@@ -7,13 +7,6 @@ namespace Mobile.ViewModels.Apps.TradeApp
     /// The visible rows of a tree of groups: each top group, and under an expanded group its children (groups
     /// nest); expanding or collapsing a group inserts or removes its rows in place.
     /// </summary>
-    /// <summary>A row that holds rows of its own, shown below it while it is expanded.</summary>
-    public interface IExpandableGroupViewModel : INotifyPropertyChanged
-    {
-        bool IsExpanded { get; }
-        System.Collections.Generic.IList<object> Children { get; }
-    }
-
     public class ExpandableTreeItems : UIThreadCollection<object>, IExpandableCollectionAdapter
     {
         public void SetRoots(System.Collections.Generic.IEnumerable<object> roots)
@@ -28,7 +21,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
 
         private void Subscribe(object item)
         {
-            if (item is not IExpandableGroupViewModel group)
+            if (item is not IExpandableGroup<object> group)
                 return;
             group.PropertyChanged -= OnGroupPropertyChanged;
             group.PropertyChanged += OnGroupPropertyChanged;
@@ -39,25 +32,25 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private int Insert(int index, object item)
         {
             InsertItem(index++, item);
-            if (item is IExpandableGroupViewModel { IsExpanded: true } group)
+            if (item is IExpandableGroup<object> { IsExpanded: true } group)
                 foreach (var child in group.Children)
                     index = Insert(index, child);
             return index;
         }
 
-        private int VisibleCount(IExpandableGroupViewModel group)
+        private int VisibleCount(IExpandableGroup<object> group)
         {
             var count = 0;
             foreach (var child in group.Children)
-                count += 1 + (child is IExpandableGroupViewModel { IsExpanded: true } inner ? VisibleCount(inner) : 0);
+                count += 1 + (child is IExpandableGroup<object> { IsExpanded: true } inner ? VisibleCount(inner) : 0);
             return count;
         }
 
         private void OnGroupPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName != nameof(IExpandableGroupViewModel.IsExpanded))
+            if (e.PropertyName != nameof(IExpandableGroup<object>.IsExpanded))
                 return;
-            var group = (IExpandableGroupViewModel)sender;
+            var group = (IExpandableGroup<object>)sender;
             var index = IndexOf(group);
             if (index < 0)
                 return;

@@ -51,9 +51,12 @@ namespace App.Tests.ViewModels.TradeApp
             // The period starts on the 7th: deals closed before it are outside.
             ProxyFake.Of(range).Methods["IsWithinRange"] = args => (DateTime)args[1] >= PeriodStart;
             ProxyFake.Of(range).Methods["CalculateRangeInUserTime"] = args => (PeriodStart, PeriodStart.AddDays(7));
-            return new HistoryTabServices(ProxyFake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<IClosingLightDeal>)_deals }), _storage, range,
-                                          ProxyFake.SymbolStatuses(), _navigation, d => new DealDetailsViewModel(d));
+            return new HistoryTabServices(DealRepository, _storage, range, ProxyFake.SymbolStatuses(), _navigation, Details);
         }
+
+        private ILightDealRepository DealRepository => ProxyFake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<IClosingLightDeal>)_deals });
+
+        private DealDetailsViewModel Details(IClosingLightDeal deal) => new DealDetailsViewModel(deal, DealRepository, new PositionImpactLocalizationService(), _navigation, Details);
 
         [Fact]
         public void History_lists_the_deals_of_the_period_newest_first_and_sorts_by_a_tapped_column_both_ways()
@@ -75,6 +78,24 @@ namespace App.Tests.ViewModels.TradeApp
             tab.Items[1].ShowDealDetailsCommand.Execute();
             var details = Assert.IsType<DealDetailsViewModel>(Assert.Single(ProxyFake.Of(_navigation).CallsOf("Navigate"))[0]);
             Assert.Equal("10.00", details.ResultsAndFeeCardViewModel.NetRealizedPnL);
+        }
+
+        [Fact]
+        public void A_deals_info_card_opens_the_deals_it_closed_that_the_history_holds()
+        {
+            var closed = Deal(1, "EURUSD", 10m, PeriodStart);
+            var closing = ProxyFake.Of<IClosingLightDeal>(new { Id = 5L, DealStatus = DealStatus.Filled, PositionImpact = (PositionImpact?)PositionImpact.Closing,
+                                                                Offsets = new[] { ProxyFake.Of<IClosingDealOffset>(new { DealId = 1L }), ProxyFake.Of<IClosingDealOffset>(new { DealId = 9L }) } });
+            _deals.AddRange(new[] { closed, closing });
+
+            var info = Details(closing).InfoCardViewModel;
+
+            Assert.True(info.AreClosingDealsVisible);
+            Assert.Equal("Closing", info.PositionImpact);
+            var offsets = info.ClosingDealsViewModel.OffsetViewModels;
+            Assert.False(offsets[1].OpenCommand.CanExecute());
+            offsets[0].OpenCommand.Execute();
+            Assert.Same(closed, Assert.IsType<DealDetailsViewModel>(Assert.Single(ProxyFake.Of(_navigation).CallsOf("Navigate"))[0]).Deal);
         }
 
         [Fact]

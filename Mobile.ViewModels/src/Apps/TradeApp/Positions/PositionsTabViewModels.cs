@@ -19,6 +19,7 @@ using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Controls.Loading;
+using Mobile.ViewModels.Apps.TradeApp.Positions.Aggregated;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
 {

@@ -45,7 +45,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         public IMobileCommand CancelPriceAlertCommand { get; }
     }
 
-    public interface IPriceAlertsListViewModel
+    public interface IPriceAlertsListViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IUIThreadCollection<IPriceAlertViewModel> Items { get; }
         LoadingStatusViewModel LoadingStatusViewModel { get; }

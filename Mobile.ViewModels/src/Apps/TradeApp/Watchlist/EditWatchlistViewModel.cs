@@ -43,7 +43,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
     public sealed class EditWatchlistSymbolViewModel : WatchlistSymbolViewModel, IEditWatchlistSymbolViewModel
     {
-        public EditWatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, Action<string, bool> included) : base(wrapper)
+        public EditWatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, INavigationService navigationService, Action<string, bool> included) : base(wrapper, navigationService)
         {
             IncludableSymbolViewModel = new IncludableSymbolViewModel(SymbolName, true, included);
         }
@@ -69,6 +69,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IDynamicWatchlistModel _watchlist;
         private readonly ICurrentWatchlistSymbolRepository _symbolRepository;
         private readonly IWatchlistManagerService _watchlistManagerService;
+        private readonly INavigationService _navigationService;
 
         public EditWatchlistViewModel(IWatchlistModel watchlist, ICurrentWatchlistRepository currentWatchlistRepository, ICurrentWatchlistSymbolRepository symbolRepository,
                                       IWatchlistManagerService watchlistManagerService, INavigationService navigationService,
@@ -77,13 +78,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             _watchlist = (IDynamicWatchlistModel)watchlist;
             _symbolRepository = symbolRepository;
             _watchlistManagerService = watchlistManagerService;
+            _navigationService = navigationService;
             // The rows come from the current watchlist's symbols, so the edited one becomes the current one.
             if (currentWatchlistRepository.Current != watchlist)
                 currentWatchlistRepository.Current = watchlist;
             AddSymbolsCommand = new MobileCommand(() => navigationService.Navigate(findAndAddSymbolTreeViewModelFactory(watchlist)));
             _symbolRepository.Items.ItemsAdded += OnItemsAdded;
             foreach (var wrapper in _symbolRepository.Items)
-                Items.Add(new EditWatchlistSymbolViewModel(wrapper, OnIncluded));
+                Items.Add(new EditWatchlistSymbolViewModel(wrapper, _navigationService, OnIncluded));
         }
 
         public string AnalyticScreenId => "EditWatchlist";
@@ -119,7 +121,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private void OnItemsAdded(System.Collections.Generic.IReadOnlyCollection<IWatchlistSymbolWrapper> added)
         {
             foreach (var wrapper in added.Where(w => Items.All(i => i.Wrapper != w)))
-                Items.Add(new EditWatchlistSymbolViewModel(wrapper, OnIncluded));
+                Items.Add(new EditWatchlistSymbolViewModel(wrapper, _navigationService, OnIncluded));
         }
 
         public void Dispose()

@@ -3,7 +3,13 @@ using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.Trend;
 using Common.Domain.Watchlist;
+using Mobile.LocalizedStrings;
+using Core.Binding.Core;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Dialogs;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 {
@@ -21,6 +27,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         SymbolState SymbolState { get; }
         decimal? PriceDeviationInPercentage { get; }
         decimal? PriceDeviationInPips { get; }
+        ISymbolPriceDeviation SymbolPriceDeviationInPercentage { get; }
+        ISymbolPriceDeviation SymbolPriceDeviationInPips { get; }
+
+        /// <summary>Tells, in a dialog, what the symbol's state means (closed market, disabled trading...).</summary>
+        IMobileCommand DescribeSymbolStateCommand { get; }
     }
 
     public class WatchlistSymbolViewModel : NotifyPropertyChangedBase, IWatchlistSymbolViewModelBase, IDisposable
@@ -28,9 +39,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistSymbolWrapper _wrapper;
         private IWatchlistSymbolItem _item;
 
-        public WatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper)
+        public WatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, INavigationService navigationService)
         {
             _wrapper = wrapper;
+            DescribeSymbolStateCommand = new MobileCommand(() => navigationService.Navigate(
+                new ModelessConfirmationDialogFragmentViewModel(navigationService, SymbolName, SymbolState.ToToolTip(), MobileStrings.OK, null)));
             _wrapper.SymbolItemChanged += OnSymbolItemChanged;
             Attach(wrapper.WatchlistSymbolItem);
         }
@@ -47,6 +60,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         public TrendDirection BidDirection => _item?.BidDirection ?? default;
         public decimal? PriceDeviationInPercentage => _item?.DailyChange?.Value?.PriceDeviationInPercentage;
         public decimal? PriceDeviationInPips => _item?.DailyChange?.Value?.PriceDeviationInPips;
+        public ISymbolPriceDeviation SymbolPriceDeviationInPercentage => new SymbolPriceDeviation(PriceDeviationInPercentage, SymbolState);
+        public ISymbolPriceDeviation SymbolPriceDeviationInPips => new SymbolPriceDeviation(PriceDeviationInPips, SymbolState);
+        public IMobileCommand DescribeSymbolStateCommand { get; }
 
         /// <summary>The spread in the quotes' format, or null while a side has no quote.</summary>
         public string Spread => Bid is { } bid && Ask is { } ask ? bid.DigitsInfo.FormatPrice(ask.Value - bid.Value) : null;

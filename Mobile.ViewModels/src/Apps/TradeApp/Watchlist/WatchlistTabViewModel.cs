@@ -56,10 +56,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     public sealed class WatchlistSymbolListViewModel : NotifyPropertyChangedBase, IDisposable
     {
         private readonly ICurrentWatchlistSymbolRepository _repository;
+        private readonly INavigationService _navigationService;
 
-        public WatchlistSymbolListViewModel(ICurrentWatchlistSymbolRepository repository)
+        public WatchlistSymbolListViewModel(ICurrentWatchlistSymbolRepository repository, INavigationService navigationService)
         {
             _repository = repository;
+            _navigationService = navigationService;
             _repository.Items.Changed += Refresh;
             _repository.SymbolsOrderChanged += Refresh;
             _repository.IsLoadingChanged += OnIsLoadingChanged;
@@ -78,7 +80,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 item.Dispose();
             Items.Clear();
             foreach (var wrapper in _repository.Items)
-                Items.Add(new WatchlistSymbolViewModel(wrapper));
+                Items.Add(new WatchlistSymbolViewModel(wrapper, _navigationService));
         }
 
         public void Dispose()
@@ -117,7 +119,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             _navigationService = navigationService;
             _editWatchlistViewModelFactory = editWatchlistViewModelFactory;
             _duplicateViewModelFactory = duplicateViewModelFactory;
-            WatchlistSymbolList = new WatchlistSymbolListViewModel(currentWatchlistSymbolRepository);
+            WatchlistSymbolList = new WatchlistSymbolListViewModel(currentWatchlistSymbolRepository, navigationService);
             AddSymbolsCommand = new MobileCommand(EditCurrent, () => _currentWatchlistRepository.Current != null);
             EditSymbolsCommand = new MobileCommand(EditCurrent, () => _currentWatchlistRepository.Current != null);
             CreateWatchlistCommand = new MobileCommand(CreateWatchlist, () => WatchlistsAreReady);

@@ -5,6 +5,7 @@ using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.ViewModels.Apps.TradeApp.Bonuses;
+using R = Mobile.Droid.miriNex.Resource;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Bonuses
 {

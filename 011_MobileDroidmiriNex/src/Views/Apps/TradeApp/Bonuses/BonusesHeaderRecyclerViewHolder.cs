@@ -3,6 +3,7 @@ using Android.Widget;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Bonuses;
+using R = Mobile.Droid.miriNex.Resource;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Bonuses
 {

@@ -1,6 +1,5 @@
 using Android.Views;
 using Android.Widget;
-using Common.Domain.Bonuses;
 using Mobile.ViewModels.Apps.TradeApp.Bonuses;
 using Mobile.ViewModels.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;

@@ -3,7 +3,6 @@ using Android.Views;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist.AddSymbols;
-using Mobile.Views.Resources;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.FindAndAddTree.Groups;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 

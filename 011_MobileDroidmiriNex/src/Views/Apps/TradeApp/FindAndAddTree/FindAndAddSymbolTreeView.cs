@@ -1,7 +1,6 @@
 using Google.Android.Material.TextField;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
 using Core.Binding.BindingContext;
-using Mobile.Views.Resources;
 using static Mobile.Droid.miriNex.Extensions.BindingSetExtensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

@@ -2,7 +2,6 @@ using Android.Views;
 using Android.Widget;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
-using Mobile.Views.Resources;
 using static Mobile.Droid.miriNex.Extensions.BindingSetExtensions;
 using Core.Binding.Bindings;
 using Core.Binding.BindingContext;

@@ -55,27 +55,27 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
             bindingSet
                 .BindOneWay(Symbol, (TableHeaderItemWithSortingIconView v, HistoryFilterSortByOptions value) =>
                 {
-                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.ByTitle);
+                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.Symbol);
                 }, vm => vm.SortBy)
                 .BindOneWay(Side, (TableHeaderItemWithSortingIconView v, HistoryFilterSortByOptions value) =>
                 {
-                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.BySide);
+                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.Direction);
                 }, vm => vm.SortBy)
                 .BindOneWay(Size, (TableHeaderItemWithSortingIconView v, HistoryFilterSortByOptions value) =>
                 {
-                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.BySize);
+                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.Size);
                 }, vm => vm.SortBy)
                 .BindOneWay(NetPnL, (TableHeaderItemWithSortingIconView v, HistoryFilterSortByOptions value) =>
                 {
-                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.ByNetPnL);
+                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.NetPL);
                 }, vm => vm.SortBy)
                 .BindOneWay(OpeningTime, (TableHeaderItemWithSortingIconView v, HistoryFilterSortByOptions value) =>
                 {
-                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.ByOpeningTime);
+                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.OpeningTime);
                 }, vm => vm.SortBy)
                 .BindOneWay(ClosingTime, (TableHeaderItemWithSortingIconView v, HistoryFilterSortByOptions value) =>
                 {
-                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.ByClosingTime);
+                    SetArrowVisibility(v, value, HistoryFilterSortByOptions.ClosingTime);
                 }, vm => vm.SortBy);
 
             // Direction is bound on every cell, hidden or not, so the arrow already points the
@@ -91,8 +91,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
 
         private static void SetArrowDirection(TableHeaderItemWithSortingIconView columnHeaderView, HistoryFilterSortingType value)
         {
-            // Any sorting type other than Down, including the default value, points the arrow up.
-            columnHeaderView.ArrowPointsToBottom = value == HistoryFilterSortingType.Down;
+            // Any sorting type other than Descending, including the default value, points the arrow up.
+            columnHeaderView.ArrowPointsToBottom = value == HistoryFilterSortingType.Descending;
         }
 
         private static void SetArrowVisibility(TableHeaderItemWithSortingIconView columnHeaderView, HistoryFilterSortByOptions value, HistoryFilterSortByOptions valueToShowArrow)

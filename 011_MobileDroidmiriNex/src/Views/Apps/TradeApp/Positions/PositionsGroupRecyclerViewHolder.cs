@@ -12,7 +12,6 @@ using Common.Domain.Traders;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.ViewModels;
 using Mobile.ViewModels.Apps.TradeApp.Positions.Aggregated;
 using Mobile.ViewModels.Converters;
 

@@ -3,7 +3,6 @@ using Android.Widget;
 using Core.BrokerConfiguration;
 using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
-using Mobile.Droid.miriNex.ViewModels;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions

@@ -1,14 +1,9 @@
 using Android.Views;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Interfaces;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Common.Domain.Application;
-using Common.Domain.AppServices;
 using Common.Domain.Trade;
-using Mobile.Events.Message;
-using Mobile.Events;
-using Mobile.Events.Message.PriceAlert;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Extensions;
 

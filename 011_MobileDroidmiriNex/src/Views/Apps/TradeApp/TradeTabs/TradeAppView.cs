@@ -1,7 +1,5 @@
 using Android.Views;
 using AndroidX.ViewPager2.Widget;
-using Mobile.Droid.miriNex.Interfaces;
-using Mobile.Droid.miriNex.Views.BrokerSpecific;
 using Mobile.Droid.miriNex.Views.Controls.ViewPager;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.ViewModels.Apps.TradeApp.TradeTabs;

@@ -2,11 +2,8 @@ using Android.Views;
 using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Interfaces;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Main;
-using Mobile.Events;
-using Mobile.Events.Message;
 using Mobile.ViewModels.Apps.TradeApp.Transactions;
 using Mobile.ViewModels.ValueSources;
 

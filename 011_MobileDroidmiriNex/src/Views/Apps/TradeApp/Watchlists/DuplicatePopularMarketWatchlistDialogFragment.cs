@@ -6,9 +6,10 @@ using Google.Android.Material.Button;
 using Google.Android.Material.TextField;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist;
-using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists;
+
+using LocalizedStrings = global::Mobile.LocalizedStrings.MobileStrings;
 
 /// <summary>
 /// Dialog for copying a read-only popular watchlist under a new name; the name, description and

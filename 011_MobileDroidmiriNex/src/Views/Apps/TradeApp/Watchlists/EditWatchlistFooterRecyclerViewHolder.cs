@@ -1,7 +1,6 @@
 using Android.Views;
 using Core.Binding.BindingContext;
 using Google.Android.Material.Button;
-using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 using Common.Domain.Application;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
@@ -9,6 +8,8 @@ using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.Localization;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists;
+
+using LocalizedStrings = global::Mobile.LocalizedStrings.MobileStrings;
 
 /// <summary>
 /// Footer row under the watchlist items; its button opens symbol adding.

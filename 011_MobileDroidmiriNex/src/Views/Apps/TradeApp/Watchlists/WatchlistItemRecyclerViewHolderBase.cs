@@ -9,7 +9,6 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.Converters;
-using Mobile.ViewModels.Converters.Symbols;
 using Core.Binding.BindingContext;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;

@@ -3,7 +3,6 @@ using Android.Widget;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists;

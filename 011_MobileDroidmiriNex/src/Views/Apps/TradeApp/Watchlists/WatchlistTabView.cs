@@ -5,7 +5,6 @@ using Core.Binding.BindingContext;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.Infrastructure.Views;

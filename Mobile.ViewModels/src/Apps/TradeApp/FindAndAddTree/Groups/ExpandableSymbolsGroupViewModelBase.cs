@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree.Groups
@@ -9,7 +10,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree.Groups
     /// A group row of the symbol tree (asset class or category): expanding it shows its children right below it
     /// in the flat list the tree view shows.
     /// </summary>
-    public abstract class ExpandableSymbolsGroupViewModelBase : NotifyPropertyChangedBase, IExpandableGroupViewModel
+    public abstract class ExpandableSymbolsGroupViewModelBase : NotifyPropertyChangedBase, IExpandableGroup<object>
     {
         private bool _isExpanded;
 

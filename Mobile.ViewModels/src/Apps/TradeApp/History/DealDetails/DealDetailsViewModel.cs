@@ -1,22 +1,36 @@
 using Common.Domain.Deals;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
+using System;
+using System.Linq;
+using Common.Domain.Trading.Deals;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Total;
+using Mobile.ViewModels.DealDetails.Info;
+using Mobile.ViewModels.DealDetails.Price;
 using Mobile.ViewModels.DealDetails.ResultsAndFee;
 using Mobile.ViewModels.DealDetails.Symbol;
 using Mobile.ViewModels.DealDetails.Time;
+using Mobile.ViewModels.DealDetails.Volume;
+using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
 {
     /// <summary>
-    /// A closing deal's screen, one card per aspect. The volume, price, info, total and closing-map cards are not
-    /// written yet, and stay empty (the total and closing-map cards hidden).
+    /// A closing deal's screen, one card per aspect; a deal it closed opens its own screen when the history holds it.
+    /// A single deal has no total card, and the closing-map card is not written yet: both stay hidden.
     /// </summary>
     [Export(typeof(DealDetailsViewModel), InstanceKind.PerDependency)]
     public class DealDetailsViewModel : NotifyPropertyChangedBase, INavigatableViewModel
     {
-        public DealDetailsViewModel(IClosingLightDeal deal)
+        public DealDetailsViewModel(IClosingLightDeal deal, ILightDealRepository deals, IPositionImpactLocalizationService impactLocalization,
+                                    INavigationService navigationService, Func<IClosingLightDeal, DealDetailsViewModel> factory)
         {
             Deal = deal;
+            IClosingLightDeal Find(long id) => deals.Items.FirstOrDefault(d => d.Id == id);
+            VolumeCardViewModel = new DealDetailsVolumeCardViewModel(deal);
+            PriceCardViewModel = new DealDetailsPriceCardViewModel(deal);
+            InfoCardViewModel = new DealDetailsInfoCardViewModel(deal, impactLocalization, id => Find(id) != null,
+                                                                 id => navigationService.Navigate(factory(Find(id))));
             SymbolCardViewModel = new DealDetailsSymbolCardViewModel(deal);
             TimeCardViewModel = new DealDetailsTimeCardViewModel(deal);
             ResultsAndFeeCardViewModel = new DealDetailsResultsAndFeeCardViewModel(deal);
@@ -28,10 +42,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
         public IDealDetailsSymbolCardViewModel SymbolCardViewModel { get; }
         public IDealDetailsTimeCardViewModel TimeCardViewModel { get; }
         public IDealDetailsResultsAndFeeCardViewModel ResultsAndFeeCardViewModel { get; }
-        public object VolumeCardViewModel => null;
-        public object PriceCardViewModel => null;
-        public object InfoCardViewModel => null;
-        public object TotalCardViewModel => null;
+        public IDealDetailsVolumeCardViewModel VolumeCardViewModel { get; }
+        public IDealDetailsPriceCardViewModel PriceCardViewModel { get; }
+        public IDealDetailsInfoCardViewModel InfoCardViewModel { get; }
+        public IDealDetailsTotalCardViewModel TotalCardViewModel => null;
         public object ClosingDealCardViewModel => null;
     }
 }

@@ -72,11 +72,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
         public void Dispose() => SetSymbolModel(null);
     }
 
-    public interface ICreateNewAlertContentViewModel : System.ComponentModel.INotifyPropertyChanged
+    public interface ICreateNewAlertContentViewModel : System.ComponentModel.INotifyPropertyChanged, Mobile.ViewModels.Validation.IViewModelWithValidation
     {
         AlertSymbolSelectorViewModel SymbolSelectorViewModel { get; }
         bool ShowPopup { get; set; }
-        decimal? SpotPrice { get; set; }
+
+        /// <summary>The price to watch; 0 while the symbol has no quote (an alert needs a positive price).</summary>
+        decimal SpotPrice { get; set; }
         int Digits { get; }
         decimal PipSize { get; }
         string Comment { get; set; }
@@ -97,7 +99,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
         private readonly MobileCommand _createAlertCommand;
         private readonly Action _created;
         private bool _showPopup = true;
-        private decimal? _spotPrice;
+        private decimal _spotPrice;
         private string _comment;
         private SpotPriceType _spotPriceType;
         private ConditionType _conditionType;
@@ -119,7 +121,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
         public decimal PipSize => SymbolSelectorViewModel.SymbolModel?.DigitsInfo?.PipSize ?? 0m;
         public bool AccountIsSharedWithMe => !string.IsNullOrEmpty(_linkedAccountProvider.CurrentLinkedAccount?.Value?.SharedWith);
 
-        public decimal? SpotPrice
+        /// <summary>The field's messages (none: a price that is not positive only keeps the alert from being set).</summary>
+        public Mobile.ViewModels.Validation.ValidationErrors Errors { get; } = new Mobile.ViewModels.Validation.ValidationErrors();
+
+        public decimal SpotPrice
         {
             get => _spotPrice;
             set
@@ -143,13 +148,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
 
         public IMobileCommand CreateAlertCommand => _createAlertCommand;
 
-        public bool CanCreate => SymbolSelectorViewModel.SelectedSymbol != null && _spotPrice is > 0m && !AccountIsSharedWithMe;
+        public bool CanCreate => SymbolSelectorViewModel.SelectedSymbol != null && _spotPrice > 0m && !AccountIsSharedWithMe;
 
         private decimal? CurrentPrice => (_spotPriceType == SpotPriceType.Bid ? SymbolSelectorViewModel.SymbolModel?.Bid : SymbolSelectorViewModel.SymbolModel?.Ask)?.Value;
 
         private void OnSymbolModelChanged()
         {
-            SpotPrice = CurrentPrice;
+            SpotPrice = CurrentPrice ?? 0m;
             RaisePropertyChanged(nameof(Digits));
             RaisePropertyChanged(nameof(PipSize));
             _createAlertCommand.RaiseCanExecuteChanged();
@@ -157,7 +162,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
 
         private void Create()
         {
-            _repository.Create(SymbolSelectorViewModel.SelectedSymbol.Name, _conditionType, _spotPrice.Value,
+            _repository.Create(SymbolSelectorViewModel.SelectedSymbol.Name, _conditionType, _spotPrice,
                                _spotPriceType == SpotPriceType.Bid ? QuoteType.Bid : QuoteType.Ask, _comment, _showPopup);
             _created();
         }

@@ -2,7 +2,6 @@ using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree.Groups;
-using Mobile.Views.Resources;
 using static Mobile.Droid.miriNex.Extensions.BindingSetExtensions;
 using Mobile.Droid.miriNex.Extensions;
 using Core.Binding.BindingContext;

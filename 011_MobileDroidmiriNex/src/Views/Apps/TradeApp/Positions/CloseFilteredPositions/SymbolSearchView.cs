@@ -32,7 +32,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.CloseFilteredPositi
             base.Localize();
             // The label is resolved through the root resolver on each localization pass, not
             // through a binding.
-            SymbolsTextView.Text = Domain.Application.RootResolver.Instance.Resolve<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>().Symbols;
+            SymbolsTextView.Text = Common.Domain.Application.RootResolver.Instance.Resolve<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>().Symbols;
         }
 
         protected override void CreateBindings(Core.Binding.BindingContext.BindingDescriptionSet<SymbolSearchView, ISymbolSearchViewModel> bindingSet)

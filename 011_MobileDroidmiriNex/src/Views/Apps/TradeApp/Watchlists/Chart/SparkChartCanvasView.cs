@@ -8,7 +8,6 @@ using Android.Views;
 using Core.Framework.Extension.Chart;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist.Chart;
 using Mobile.ViewModels.Chart;

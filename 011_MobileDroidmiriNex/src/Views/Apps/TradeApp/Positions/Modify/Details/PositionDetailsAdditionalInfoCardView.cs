@@ -8,7 +8,6 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details;
-using CTrader.Mobile.Droid;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.Modify.Details
 {

@@ -9,7 +9,7 @@ using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
 {
-    public interface IPositionDetailsInfoCardViewModel
+    public interface IPositionDetailsInfoCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string SymbolTitle { get; }
         string SymbolName { get; }
@@ -23,7 +23,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
         string LastUpdateDateTime { get; }
     }
 
-    public interface IPositionDetailsProtectionsCardViewModel
+    public interface IPositionDetailsProtectionsCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string StopLoss { get; }
         string TakeProfit { get; }
@@ -33,7 +33,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
         string DistanceInPipsForTakeProfit { get; }
     }
 
-    public interface IPositionDetailsPnLCardViewModel
+    public interface IPositionDetailsPnLCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string NetProfitTitle { get; }
         string GrossProfitTitle { get; }
@@ -58,7 +58,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
         string RealizedSwapsTitle { get; }
     }
 
-    public interface IPositionDetailsAdditionalInfoCardViewModel
+    public interface IPositionDetailsAdditionalInfoCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string Label { get; }
         string Comment { get; }

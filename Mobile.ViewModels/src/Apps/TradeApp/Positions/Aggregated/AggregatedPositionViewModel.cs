@@ -7,10 +7,11 @@ using Common.Domain.Trading.Positions.Aggregation;
 using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.ValueSources;
 
-namespace Mobile.ViewModels.Apps.TradeApp.Positions
+namespace Mobile.ViewModels.Apps.TradeApp.Positions.Aggregated
 {
     public interface IAggregatedPositionViewModel : IPositionRowViewModel
     {
@@ -23,7 +24,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
     /// A symbol's positions on one side summed up; expanding it shows the positions below it, and its close
     /// button closes all of them.
     /// </summary>
-    public class AggregatedPositionViewModel : NotifyPropertyChangedBase, IAggregatedPositionViewModel, IExpandableGroupViewModel, IDisposable
+    public class AggregatedPositionViewModel : NotifyPropertyChangedBase, IAggregatedPositionViewModel, IExpandableGroup<object>, IDisposable
     {
         private readonly ValueViewModel<string> _formattedSize = new ValueViewModel<string>();
         private readonly MobileCommand _closeCommand;

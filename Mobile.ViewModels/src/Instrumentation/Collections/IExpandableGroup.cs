@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Instrumentation.Collections
+{
+    /// <summary>A row that holds rows of its own, shown below it while it is expanded.</summary>
+    public interface IExpandableGroup<T> : INotifyPropertyChanged
+    {
+        bool IsExpanded { get; }
+        IList<T> Children { get; }
+    }
+}
