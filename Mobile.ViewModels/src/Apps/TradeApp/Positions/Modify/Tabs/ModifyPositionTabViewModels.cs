@@ -16,33 +16,10 @@ using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Orders.Modify.Position;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 {
-    /// <summary>The symbol's current bid and ask, formatted with its digits.</summary>
-    public sealed class SymbolInfoViewModel : NotifyPropertyChangedBase, IDisposable
-    {
-        private readonly ISymbol _symbol;
-
-        public SymbolInfoViewModel(ISymbol symbol)
-        {
-            _symbol = symbol;
-            if (_symbol != null)
-                _symbol.QuotesChanged += OnQuotesChanged;
-        }
-
-        public string Bid => _symbol?.Bid?.GetFormattedPrice() ?? "-";
-        public string Ask => _symbol?.Ask?.GetFormattedPrice() ?? "-";
-
-        private void OnQuotesChanged(QuoteType type) => RaisePropertyChanged(null);
-
-        public void Dispose()
-        {
-            if (_symbol != null)
-                _symbol.QuotesChanged -= OnQuotesChanged;
-        }
-    }
-
     /// <summary>The position's figures as the modify screen shows them.</summary>
     public sealed class ModifiedPositionViewModel : NotifyPropertyChangedBase, IDisposable
     {
@@ -133,7 +110,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
             _services = services;
             _direction = position.TradeSide;
             PositionViewModel = new ModifiedPositionViewModel(position);
-            SymbolInfoViewModel = new SymbolInfoViewModel(position.Symbol);
+            SymbolInfoViewModel = new SymbolInfoViewModel(position.Symbol, null);
             DoubleCommand = new MobileCommand(() => services.ExecuteAndClose(services.TradeCommandFactory.DoubleMarketOrderCommand(
                                                   new DoubleMarketOrderParameter(MethodNames.ModifyPositionWindowDouble, position))));
             ReverseCommand = new MobileCommand(Reverse);
@@ -208,7 +185,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
             _positionViewModel = new ModifiedPositionViewModel(position);
             _stopLossPrice = position.StopLoss;
             _takeProfitPrice = position.TakeProfit;
-            SymbolInfoViewModel = new SymbolInfoViewModel(position.Symbol);
+            SymbolInfoViewModel = new SymbolInfoViewModel(position.Symbol, null);
             _modifyCommand = new MobileCommand(() => services.ExecuteAndClose(services.TradeCommandFactory.ModifyPositionCommand(position, StopLoss(), _takeProfitPrice)),
                                                () => IsModified);
         }
