@@ -7166,6 +7166,45 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f081564
 			public const int sortingTypeRadioButton = 2131236900;
 			
+			// aapt resource value: 0x7f0820bc
+			public const int take_profit_stop_loss_control_content_container = 2131239100;
+			
+			// aapt resource value: 0x7f0820bd
+			public const int take_profit_stop_loss_control_balance_value_text_view = 2131239101;
+			
+			// aapt resource value: 0x7f0820be
+			public const int take_profit_stop_loss_control_profit_value_text_view = 2131239102;
+			
+			// aapt resource value: 0x7f0820bf
+			public const int take_profit_stop_loss_control_estimated_distance_text_view = 2131239103;
+			
+			// aapt resource value: 0x7f0820c0
+			public const int take_profit_stop_loss_control_is_enabled_check_box = 2131239104;
+			
+			// aapt resource value: 0x7f0820c1
+			public const int symbol_protection_take_profit_control_estimated_price_edit_text = 2131239105;
+			
+			// aapt resource value: 0x7f0820c2
+			public const int symbol_protection_take_profit_control_profit_header_text_view = 2131239106;
+			
+			// aapt resource value: 0x7f0820c3
+			public const int symbol_protection_take_profit_control_balance_header_text_view = 2131239107;
+			
+			// aapt resource value: 0x7f0820c4
+			public const int symbol_protection_take_profit_control_balance_value_text_view = 2131239108;
+			
+			// aapt resource value: 0x7f0820c5
+			public const int symbol_protection_take_profit_control_profit_value_text_view = 2131239109;
+			
+			// aapt resource value: 0x7f0820c6
+			public const int symbol_protection_take_profit_control_estimated_price_text_input_layout = 2131239110;
+			
+			// aapt resource value: 0x7f0820c7
+			public const int symbol_protection_take_profit_control_layout = 2131239111;
+			
+			// aapt resource value: 0x7f0820c8
+			public const int symbol_protection_take_profit_control_pips_text_input_layout = 2131239112;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -2280,6 +2280,8 @@ namespace Mobile.Droid.miriNex {
 			public const int x_viewDealParameterWithIcon = 2131428034;
 			
 			public const int sort_strategy_providers_item = 2131428900;
+			
+			public const int symbol_protection_take_profit_control = 2131429100;
 		}
 	}
 }

@@ -9,14 +9,8 @@ namespace Mobile.ViewModels.Controls.Base
     /// A protection (stop loss or take profit) of a new or changed order, entered as a distance in
     /// pips from the order's base price.
     /// </summary>
-    public interface ISymbolProtectionViewModel : INotifyPropertyChanged, IViewModelWithValidation
+    public interface ISymbolProtectionViewModel : IProtectionViewModel
     {
-        bool IsEnabled { get; set; }
-
-        decimal PipsValue { get; set; }
-
-        decimal PipsDefaultValue { get; }
-
         IValueViewModel<DigitsInfo> DigitsInfoViewModel { get; }
 
         IValueViewModel<decimal?> EstimatedPriceViewModel { get; }

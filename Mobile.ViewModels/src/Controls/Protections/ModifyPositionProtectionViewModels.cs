@@ -10,6 +10,7 @@ using Core.Container;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Validation;
+using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Controls.Protections
@@ -57,6 +58,8 @@ namespace Mobile.ViewModels.Controls.Protections
         bool IsGuaranteedStopLoss { get; set; }
 
         IValueViewModel<StopLossState> StopLossStateViewModel { get; }
+
+        IValueViewModel<GuaranteedStopLossState> GuaranteedStopLossStateViewModel { get; }
     }
 
     /// <summary>
@@ -210,7 +213,11 @@ namespace Mobile.ViewModels.Controls.Protections
             _selectedTriggerMethod = position.StopLossTriggerMethod ?? OrderTriggerMethod.Trade;
             _isTrailingStopLoss = position.IsStopLossTrailing;
             _isGuaranteedStopLoss = position.IsGuaranteedStopLoss;
+            GuaranteedStopLossStateViewModel = new ValueViewModel<GuaranteedStopLossState>(
+                Mobile.ViewModels.Controls.Base.StopLoss.SymbolStopLossViewModel.GuaranteedStateOf(position.Symbol));
         }
+
+        public IValueViewModel<GuaranteedStopLossState> GuaranteedStopLossStateViewModel { get; }
 
         protected override int DirectionForBuy => -1;
 

@@ -1,28 +1,29 @@
 using System;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.TradingSessions;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Symbols.Info
 {
     /// <summary>A named value of a symbol's details ("Digits: 5").</summary>
     public interface ISymbolPropertyViewModel
     {
-        string Name { get; }
+        IValueViewModel<string> Header { get; }
 
-        string Value { get; }
+        IValueViewModel<string> ValueSource { get; }
     }
 
     public sealed class SymbolPropertyViewModel : ISymbolPropertyViewModel
     {
         public SymbolPropertyViewModel(string name, string value)
         {
-            Name = name;
-            Value = value;
+            Header = new ValueViewModel<string>(name);
+            ValueSource = new ValueViewModel<string>(value);
         }
 
-        public string Name { get; }
+        public IValueViewModel<string> Header { get; }
 
-        public string Value { get; }
+        public IValueViewModel<string> ValueSource { get; }
     }
 
     /// <summary>A tier of dynamic leverage: the leverage that applies up to the volume.</summary>
@@ -109,5 +110,26 @@ namespace Mobile.ViewModels.Symbols.Info
         public DateTime StartDateInUserTimeZone { get; }
 
         public DateTime EndDateInUserTimeZone { get; }
+    }
+
+    /// <summary>A futures contract's date row of the market hours card ("Expiration date: 20.03.2026 16:00").</summary>
+    public interface ISymbolFuturesSettingsValueViewModel : System.ComponentModel.INotifyPropertyChanged
+    {
+        string Title { get; }
+
+        string Value { get; }
+    }
+
+    public sealed class SymbolFuturesSettingsValueViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, ISymbolFuturesSettingsValueViewModel
+    {
+        public SymbolFuturesSettingsValueViewModel(string title, DateTime dateInUserTime)
+        {
+            Title = title;
+            Value = dateInUserTime.ToString("dd.MM.yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public string Title { get; }
+
+        public string Value { get; }
     }
 }

@@ -16,14 +16,14 @@ using Mobile.ViewModels.Symbols.Trade.RegularTrade;
 namespace Mobile.ViewModels.Symbols.Trade
 {
     /// <summary>The head of a symbol's trade panel: its info and quotes.</summary>
-    public interface ISymbolTradeHeaderViewModel
+    public interface ISymbolTradeHeaderViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         SymbolInfoViewModel InfoViewModel { get; }
 
         SymbolQuotesViewModel QuotesViewModel { get; }
     }
 
-    public sealed class SymbolTradeHeaderViewModel : ISymbolTradeHeaderViewModel
+    public sealed class SymbolTradeHeaderViewModel : NotifyPropertyChangedBase, ISymbolTradeHeaderViewModel
     {
         public SymbolTradeHeaderViewModel(SymbolInfoViewModel infoViewModel, SymbolQuotesViewModel quotesViewModel)
         {
@@ -37,7 +37,7 @@ namespace Mobile.ViewModels.Symbols.Trade
     }
 
     /// <summary>A symbol's trade buttons: quick trade (one tap sends) or regular (a tap opens the order screen).</summary>
-    public interface ISymbolTradeViewModel
+    public interface ISymbolTradeViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         bool IsQuickTradeEnabled { get; }
 

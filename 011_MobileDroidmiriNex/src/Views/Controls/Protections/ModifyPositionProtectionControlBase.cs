@@ -77,18 +77,18 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
 
 		private MaterialIncrementableNumericControl PriceMaterialIncrementableNumericControl => FindViewById<MaterialIncrementableNumericControl>(Resource.Id.take_profit_stop_loss_control_price_text_input_layout);
 
-		private View ContentContainer => FindViewById(Droid.cTrader.Resource.Id.take_profit_stop_loss_control_content_container);
+		private View ContentContainer => FindViewById(Resource.Id.take_profit_stop_loss_control_content_container);
 
-		private TextView BalanceTextView => FindViewById<TextView>(Droid.cTrader.Resource.Id.take_profit_stop_loss_control_balance_value_text_view);
+		private TextView BalanceTextView => FindViewById<TextView>(Resource.Id.take_profit_stop_loss_control_balance_value_text_view);
 
-		private TextView ProfitTextView => FindViewById<TextView>(Droid.cTrader.Resource.Id.take_profit_stop_loss_control_profit_value_text_view);
+		private TextView ProfitTextView => FindViewById<TextView>(Resource.Id.take_profit_stop_loss_control_profit_value_text_view);
 
-		private TextView EstimatedDistanceTextView => FindViewById<TextView>(Droid.cTrader.Resource.Id.take_profit_stop_loss_control_estimated_distance_text_view);
+		private TextView EstimatedDistanceTextView => FindViewById<TextView>(Resource.Id.take_profit_stop_loss_control_estimated_distance_text_view);
 
 		/// <summary>
 		/// Protected, unlike the other view accessors, so derived controls can reach the checkbox.
 		/// </summary>
-		protected CheckBox IsEnabledCheckBox => FindViewById<CheckBox>(Droid.cTrader.Resource.Id.take_profit_stop_loss_control_is_enabled_check_box);
+		protected CheckBox IsEnabledCheckBox => FindViewById<CheckBox>(Resource.Id.take_profit_stop_loss_control_is_enabled_check_box);
 
 		#endregion
 	}

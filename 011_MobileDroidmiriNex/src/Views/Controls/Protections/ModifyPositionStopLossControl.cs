@@ -59,13 +59,13 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             // The enable checkbox is usable only while the stop-loss state equals Available; any
             // other state disables it without hiding it.
             bindingSet.BindProperty(IsEnabledCheckBox, v => v.Enabled, 
-                model => model.StopLossStateViewModel.Value, EqualsToBooleanConverter.Instance, StopLossState.Available);
+                model => model.StopLossStateViewModel.Value, EqualsToBooleanConverter.Instance, StopLossState.FullAccess);
 
             bindingSet.BindChecked(GuaranteedStopLossCheckBox, m => m.IsGuaranteedStopLoss);
 
-            // Guaranteed stop is hidden when its state is NotSet, and shown but disabled unless
+            // Guaranteed stop is hidden when its state is Unavailable, and shown but disabled unless
             // the state is Available.
-            bindingSet.BindVisibility(GuaranteedStopLossCheckBox, model => model.GuaranteedStopLossStateViewModel.Value, EqualToGoneConverter.Instance, GuaranteedStopLossState.NotSet)
+            bindingSet.BindVisibility(GuaranteedStopLossCheckBox, model => model.GuaranteedStopLossStateViewModel.Value, EqualToGoneConverter.Instance, GuaranteedStopLossState.Unavailable)
                 .BindProperty(GuaranteedStopLossCheckBox, v => v.Enabled, model => model.GuaranteedStopLossStateViewModel.Value, EqualsToBooleanConverter.Instance, GuaranteedStopLossState.Available);
         }
 

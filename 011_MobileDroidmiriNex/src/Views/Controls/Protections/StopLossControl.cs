@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Runtime;
 using Android.Util;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.Infrastructure.Utils;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Controls.Base.StopLoss;
 using IListOptionViewModel = Mobile.ViewModels.Controls.ListOption.IListOptionViewModel;
@@ -57,7 +56,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             // The item template reads Title from the typed option, and the second lambda gives the
             // text shown for the selected item; both assume every item is an IListOptionViewModel.
             TriggerSideTextInputLayoutDropDown.Setup(
-                (inflater, dataContext, parent, layoutId) => PlainTextSpinnerItemView<Mobile.ViewModels.Controls.ListOption.IListOptionViewModelWithValue<Domain.Trading.Protection.OrderTriggerMethod>, string>
+                (inflater, dataContext, parent, layoutId) => PlainTextSpinnerItemView<Mobile.ViewModels.Controls.ListOption.IListOptionViewModelWithValue<Common.Domain.Trading.Protection.OrderTriggerMethod>, string>
                     .CreateAndInitialize(inflater, dataContext, parent, layoutId, s => s.Title),
                 s => ((IListOptionViewModel)s).Title);
         }

@@ -7,7 +7,6 @@ using Core.Framework.Extension.Extensions;
 using Google.Android.Material.TextField;
 using Common.Domain.Application;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Controls.Keyboards.IncrementableNumeric;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Controls.Base;
 using Mobile.ViewModels.Localization;

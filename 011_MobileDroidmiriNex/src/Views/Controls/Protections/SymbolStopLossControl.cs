@@ -33,7 +33,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             base.CreateBindings(bindingSet);
 
             // The checkbox is enabled only when StopLossStateViewModel.Value equals
-            // StopLossState.Visible; in any other state it stays greyed out but keeps its checked
+            // StopLossState.FullAccess; in any other state it stays greyed out but keeps its checked
             // value.
             bindingSet
                 .BindChecked(this.IsEnabledCheckBox, vm => vm.IsEnabled)
@@ -42,7 +42,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
                     v => v.Enabled,
                     model => model.StopLossStateViewModel.Value,
                     EqualsToBooleanConverter.Instance,
-                    StopLossState.Visible)
+                    StopLossState.FullAccess)
                 .BindOneWay(
                     view: this.SymbolStopLossControlLazyContent,
                     setter: (view, isVisible) =>

@@ -50,7 +50,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             // The drop-down is set up with its item view before its items and selection are bound
             // below.
             TriggerSideTextInputLayoutDropDown.Setup(
-                (inflater, dataContext, parent, layoutId) => PlainTextSpinnerItemView<Mobile.ViewModels.Controls.ListOption.IListOptionViewModelWithValue<Domain.Trading.Protection.OrderTriggerMethod>, string>
+                (inflater, dataContext, parent, layoutId) => PlainTextSpinnerItemView<Mobile.ViewModels.Controls.ListOption.IListOptionViewModelWithValue<Common.Domain.Trading.Protection.OrderTriggerMethod>, string>
                     .CreateAndInitialize(inflater, dataContext, parent, layoutId, s => s.Title),
                 s => ((Mobile.ViewModels.Controls.ListOption.IListOptionViewModel)s).Title);
 
@@ -62,12 +62,12 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
 
             bindingSet
                 .BindChecked(TrailingStopLossCheckBox, vm => vm.IsTrailingStopLoss)
-                .BindProperty(IsEnabledCheckBox, v => v.Enabled, vm => vm.StopLossStateViewModel.Value, EqualsToBooleanConverter.Instance, StopLossState.Enabled);
+                .BindProperty(IsEnabledCheckBox, v => v.Enabled, vm => vm.StopLossStateViewModel.Value, EqualsToBooleanConverter.Instance, StopLossState.FullAccess);
 
             bindingSet
                 .BindChecked(GuaranteedStopLossCheckBox, vm => vm.IsGuaranteedStopLoss)
                 .BindVisibility(GuaranteedStopLossCheckBox, vm => vm.GuaranteedStopLossStateViewModel.Value, EqualToGoneConverter.Instance, GuaranteedStopLossState.Unavailable)
-                .BindProperty(GuaranteedStopLossCheckBox, v => v.Enabled, vm => vm.GuaranteedStopLossStateViewModel.Value, EqualsToBooleanConverter.Instance, GuaranteedStopLossState.Enabled)
+                .BindProperty(GuaranteedStopLossCheckBox, v => v.Enabled, vm => vm.GuaranteedStopLossStateViewModel.Value, EqualsToBooleanConverter.Instance, GuaranteedStopLossState.Available)
                 ;
         }
 
@@ -88,10 +88,10 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
         {
             base.Prebind(viewModel);
 
-            IsEnabledCheckBox.Enabled = viewModel.StopLossStateViewModel.Value == StopLossState.Enabled;
+            IsEnabledCheckBox.Enabled = viewModel.StopLossStateViewModel.Value == StopLossState.FullAccess;
             TrailingStopLossCheckBox.Checked = viewModel.IsTrailingStopLoss;
             GuaranteedStopLossCheckBox.Checked = viewModel.IsGuaranteedStopLoss;
-            GuaranteedStopLossCheckBox.Enabled = viewModel.GuaranteedStopLossStateViewModel.Value == GuaranteedStopLossState.Enabled;
+            GuaranteedStopLossCheckBox.Enabled = viewModel.GuaranteedStopLossStateViewModel.Value == GuaranteedStopLossState.Available;
             GuaranteedStopLossCheckBox.Visibility = (viewModel.GuaranteedStopLossStateViewModel.Value != GuaranteedStopLossState.Unavailable).ToViewState();
 
             // Asks the base to create the bindings once the view model is set.

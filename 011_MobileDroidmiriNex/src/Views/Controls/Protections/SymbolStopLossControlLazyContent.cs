@@ -79,9 +79,9 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             // bound below, or items bound later would have no way to render.
             TriggerSideTextInputLayoutDropDown.Setup((inflater, dataContext, parent, layoutId) =>
                     PlainTextSpinnerItemView<
-                        IListOptionViewModelWithValue<Domain.Trading.Protection.OrderTriggerMethod>, string>.
+                        IListOptionViewModelWithValue<Common.Domain.Trading.Protection.OrderTriggerMethod>, string>.
                     CreateAndInitialize(inflater, dataContext, parent, layoutId, s => s.Title, null),
-                s => ((IListOptionViewModelWithValue<Domain.Trading.Protection.OrderTriggerMethod>)s).Title);
+                s => ((IListOptionViewModelWithValue<Common.Domain.Trading.Protection.OrderTriggerMethod>)s).Title);
 
             // Hiding the root while stop-loss is disabled hides every field in the panel at once.
             bindingSet.BindVisibility(RootConstraintLayout, vm => vm.IsEnabled)
@@ -105,7 +105,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
                     GuaranteedStopLossState.Unavailable)
                 .BindProperty(GuaranteedStopLossCheckBox, v => v.Enabled, model => model
                     .GuaranteedStopLossStateViewModel.Value, EqualsToBooleanConverter.Instance,
-                    GuaranteedStopLossState.Partly);
+                    GuaranteedStopLossState.Available);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
 
 		public override InflatePriority InflatePriority => InflatePriority.SixthPriority;
 
-		protected override int LayoutId => Droid.cTrader.Resource.Layout.symbol_protection_take_profit_control;
+		protected override int LayoutId => Resource.Layout.symbol_protection_take_profit_control;
 
 		#endregion
 		#region Methods
@@ -73,25 +73,25 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
 		#endregion
 		#region Properties
 
-		private TextInputEditText EstimatedPriceTextInputEditText => FindViewById<TextInputEditText>(Droid.cTrader.Resource.Id.symbol_protection_take_profit_control_estimated_price_edit_text);
+		private TextInputEditText EstimatedPriceTextInputEditText => FindViewById<TextInputEditText>(Resource.Id.symbol_protection_take_profit_control_estimated_price_edit_text);
 
-		private TextView ProfitHeaderTextView => FindViewById<TextView>(Droid.cTrader.Resource.Id.symbol_protection_take_profit_control_profit_header_text_view);
+		private TextView ProfitHeaderTextView => FindViewById<TextView>(Resource.Id.symbol_protection_take_profit_control_profit_header_text_view);
 
-		private TextView BalanceHeaderTextView => FindViewById<TextView>(Droid.cTrader.Resource.Id.symbol_protection_take_profit_control_balance_header_text_view);
+		private TextView BalanceHeaderTextView => FindViewById<TextView>(Resource.Id.symbol_protection_take_profit_control_balance_header_text_view);
 
-		private TextView BalanceTextView => FindViewById<TextView>(Droid.cTrader.Resource.Id.symbol_protection_take_profit_control_balance_value_text_view);
+		private TextView BalanceTextView => FindViewById<TextView>(Resource.Id.symbol_protection_take_profit_control_balance_value_text_view);
 
-		private TextView ProfitTextView => FindViewById<TextView>(Droid.cTrader.Resource.Id.symbol_protection_take_profit_control_profit_value_text_view);
+		private TextView ProfitTextView => FindViewById<TextView>(Resource.Id.symbol_protection_take_profit_control_profit_value_text_view);
 
-		private TextInputLayout EstimatedPriceTextInputLayout => FindViewById<TextInputLayout>(Droid.cTrader.Resource.Id.symbol_protection_take_profit_control_estimated_price_text_input_layout);
+		private TextInputLayout EstimatedPriceTextInputLayout => FindViewById<TextInputLayout>(Resource.Id.symbol_protection_take_profit_control_estimated_price_text_input_layout);
 
-		private View RootConstraintLayout => FindViewById(Droid.cTrader.Resource.Id.symbol_protection_take_profit_control_layout);
+		private View RootConstraintLayout => FindViewById(Resource.Id.symbol_protection_take_profit_control_layout);
 
 		/// <summary>
 		/// Each accessor calls FindViewById on every read, so it returns null until the layout from
 		/// LayoutId has been inflated.
 		/// </summary>
-		private MaterialIncrementableNumericControl IncrementableNumericControl => FindViewById<MaterialIncrementableNumericControl>(Droid.cTrader.Resource.Id.symbol_protection_take_profit_control_pips_text_input_layout);
+		private MaterialIncrementableNumericControl IncrementableNumericControl => FindViewById<MaterialIncrementableNumericControl>(Resource.Id.symbol_protection_take_profit_control_pips_text_input_layout);
 
 		#endregion
 	}

@@ -13,11 +13,9 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.Infrastructure;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Converters;
-using Mobile.ViewModels.Converters.Symbols;
 using Mobile.ViewModels.Symbols.Info;
 using Mobile.ViewModels.Symbols.Trade;
 using System;
-using App.Views;
 using Android.Widget;
 
 namespace Mobile.Droid.miriNex.Views.Symbols.Trade;

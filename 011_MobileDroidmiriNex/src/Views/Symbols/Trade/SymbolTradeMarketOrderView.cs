@@ -10,8 +10,6 @@ using Mobile.Droid.Infrastructure;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Symbols.Trade;
 using Mobile.Droid.miriNex.Views.Main;
-using App.Views;
-using Mobile.Droid.miriNex.Views.Symbols.Trade.Buttons;
 
 namespace Mobile.Droid.miriNex.Views.Symbols.Trade;
 

@@ -9,7 +9,6 @@ using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.Droid.Infrastructure.ViewBinder;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Symbols.Trade;
 

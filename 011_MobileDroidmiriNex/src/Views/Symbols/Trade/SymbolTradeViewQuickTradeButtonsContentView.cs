@@ -9,14 +9,11 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.SizeControl;
 using Mobile.Droid.miriNex.Views.Extensions;
-using Mobile.Droid.Infrastructure.ViewBinder;
 using Core.Binding.BindingContext;
 using Core.Binding.Converters;
 using Common.Domain.Symbols.Quotes;
 using Mobile.Droid.Infrastructure.Views;
-using Mobile.Localization.ValueFormatters;
 using Mobile.ViewModels.Symbols.Trade.QuickTrade;
-using static Core.Framework.Extension.Application.Instrumentation.Log.LoggerFactory;
 
 namespace Mobile.Droid.miriNex.Views.Symbols.Trade
 {

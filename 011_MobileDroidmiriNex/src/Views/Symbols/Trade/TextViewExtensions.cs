@@ -3,7 +3,6 @@ using Android.Widget;
 using Com.Airbnb.Lottie;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Images;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Symbols.Info;
 using Mobile.ViewModels.Symbols.Trade.RegularTrade;

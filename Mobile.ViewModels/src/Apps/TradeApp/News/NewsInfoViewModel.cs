@@ -5,7 +5,7 @@ using Common.Domain.User;
 namespace Mobile.ViewModels.Apps.TradeApp.News
 {
     /// <summary>An economic event as the news timeline and details show it.</summary>
-    public interface INewsInfoViewModel
+    public interface INewsInfoViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IEconomicEventInfo EventInfo { get; }
 
@@ -38,7 +38,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.News
     /// An event in the user's time zone; the results carry the event's unit and show a dash until
     /// they are known.
     /// </summary>
-    public sealed class NewsInfoViewModel : INewsInfoViewModel
+    public sealed class NewsInfoViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, INewsInfoViewModel
     {
         private readonly IUserTimeOffsetService _userTime;
 

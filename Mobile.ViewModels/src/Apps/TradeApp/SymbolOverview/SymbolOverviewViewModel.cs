@@ -5,6 +5,7 @@ using Common.Domain.CId.Sentiments;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.EconomicCalendar.Repositories;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.TradingSessions;
 using Common.Domain.Symbols.MarketDepth;
 using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.SymbolDescription;
@@ -110,7 +111,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                 Chart = new SymbolOverviewChartCardViewModel(null),
                 Sentiments = new SymbolOverviewSentimentsCardViewModel(symbol, s.SentimentRepository),
                 MarketDepth = new SymbolOverviewMarketDepthCardViewModel(() => new MarketDepthPageViewModel(symbol, s.MarketDepthRepository, s.MarketDepthSubscriptions),
-                                                                         s.MarketDepthRepository != null, s.NavigationService),
+                                                                         s.MarketDepthRepository != null, s.NavigationService,
+                                                                         new MarketDepthTradingAvailabilityViewModel(symbol, s.TradingSessions)),
                 News = new SymbolOverviewNewsCardViewModel(symbol, s.MainNewsInfoProvider, s.UserTimeService, s.NavigationService,
                                                            () => new NewsTimelineViewModel(symbol, s.EconomicCalendarRepository, s.UserTimeService, s.NavigationService)),
                 SymbolDescription = new SymbolOverviewSymbolDescriptionCardViewModel(symbol, s.SymbolDescriptionRepository),
@@ -138,8 +140,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                       IUserTimeService userTimeService, ISymbolDescriptionRepository symbolDescriptionRepository,
                                       IAutochartistRepository autochartistRepository, IDynamicLeverageRepository dynamicLeverageRepository,
                                       ILiveSentimentRepository sentimentRepository, IBlotterTradeViewModelFactory blotterTradeFactory,
-                                      IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+                                      IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, ITradingSessionsCalculator tradingSessions)
         {
+            TradingSessions = tradingSessions;
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             BlotterTradeFactory = blotterTradeFactory;
             SymbolStatusFactory = symbolStatusFactory;
@@ -176,5 +179,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public ILiveSentimentRepository SentimentRepository { get; }
         public IBlotterTradeViewModelFactory BlotterTradeFactory { get; }
         public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
+        public ITradingSessionsCalculator TradingSessions { get; }
     }
 }

@@ -6,6 +6,7 @@ using Common.Domain.Sizes;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Protection;
+using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Controls.Base.StopLoss
@@ -28,7 +29,18 @@ namespace Mobile.ViewModels.Controls.Base.StopLoss
             : base(symbol, tradeSide, basePrice, size)
         {
             StopLossStateViewModel = stopLossState;
+            GuaranteedStopLossStateViewModel = new ValueViewModel<GuaranteedStopLossState>(GuaranteedStateOf(symbol));
+            // The symbol selector changes the symbol, and with it the default distance.
+            PropertyChanged += (_, e) =>
+            {
+                if (e.PropertyName == nameof(PipsDefaultValue))
+                    GuaranteedStopLossStateViewModel.Value = GuaranteedStateOf(Symbol);
+            };
         }
+
+        /// <summary>A guaranteed stop loss can be picked only on symbols that allow it.</summary>
+        public static GuaranteedStopLossState GuaranteedStateOf(ISymbol symbol) =>
+            symbol?.IsGuaranteedStopLossAllowed == true ? GuaranteedStopLossState.Available : GuaranteedStopLossState.Unavailable;
 
         protected override int DirectionForBuy => -1;
 
@@ -79,6 +91,10 @@ namespace Mobile.ViewModels.Controls.Base.StopLoss
         }
 
         public IValueViewModel<StopLossState> StopLossStateViewModel { get; }
+
+        public ValueViewModel<GuaranteedStopLossState> GuaranteedStopLossStateViewModel { get; }
+
+        IValueViewModel<GuaranteedStopLossState> ISymbolStopLossViewModel.GuaranteedStopLossStateViewModel => GuaranteedStopLossStateViewModel;
 
         /// <summary>The stop loss as a trade command takes it: the distance in pips, or null when it is off.</summary>
         public RelativeStopLoss ToRelativeStopLoss() => IsEnabled

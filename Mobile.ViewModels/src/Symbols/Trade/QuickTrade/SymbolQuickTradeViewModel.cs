@@ -9,7 +9,7 @@ using Mobile.ViewModels.Controls.SizeControl;
 namespace Mobile.ViewModels.Symbols.Trade.QuickTrade
 {
     /// <summary>Quick trade: a size and sell/buy buttons that send a market order at once.</summary>
-    public interface ISymbolQuickTradeViewModel
+    public interface ISymbolQuickTradeViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         SymbolQuotesViewModel QuotesViewModel { get; }
 
@@ -32,7 +32,7 @@ namespace Mobile.ViewModels.Symbols.Trade.QuickTrade
     /// Sends a market order of the entered size on a tap, without protections (the symbol
     /// window's quick trade); nothing is sent while the size is not valid.
     /// </summary>
-    public sealed class SymbolQuickTradeViewModel : ISymbolQuickTradeViewModel
+    public sealed class SymbolQuickTradeViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, ISymbolQuickTradeViewModel
     {
         private readonly ISymbol _symbol;
         private readonly SizeViewModel _size;

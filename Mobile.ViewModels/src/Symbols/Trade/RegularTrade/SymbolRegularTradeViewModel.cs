@@ -7,7 +7,7 @@ using Mobile.ViewModels.Symbols.Info;
 namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
 {
     /// <summary>Sell and buy buttons with the live prices; each opens the order screen on its side.</summary>
-    public interface ISymbolRegularTradeViewModel
+    public interface ISymbolRegularTradeViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         SymbolInfoViewModel SymbolInfoViewModel { get; }
 
@@ -16,7 +16,7 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
         IMobileCommand BuyCommand { get; }
     }
 
-    public sealed class SymbolRegularTradeViewModel : ISymbolRegularTradeViewModel
+    public sealed class SymbolRegularTradeViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, ISymbolRegularTradeViewModel
     {
         public SymbolRegularTradeViewModel(SymbolInfoViewModel symbolInfoViewModel, Action<TradeSide> openOrderScreen)
         {

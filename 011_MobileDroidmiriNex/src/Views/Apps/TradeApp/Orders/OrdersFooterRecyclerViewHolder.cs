@@ -4,7 +4,6 @@ using Android.Widget;
 
 using Core.Binding.BindingContext;
 
-using Mobile.Droid.miriNex.Controls;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;

@@ -2,7 +2,6 @@ using Android.Views;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview;

@@ -7,7 +7,6 @@ using Core.Binding.BindingContext;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 

@@ -55,7 +55,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
         {
             foreach (var card in _cards.All)
                 (card as IDisposable)?.Dispose();
-            (_cards.MainCard?.TradeViewModel as IDisposable)?.Dispose();
+            (_cards.MainCard?.Trade as IDisposable)?.Dispose();
         }
     }
 

@@ -51,7 +51,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
             // The hint is set after base localization so this tab's comment label is applied last.
             base.Localize(view);
 
-            CommentTextInputLayout.Hint = LocalizedStrings.Comment;
+            CommentTextInputLayout.Hint = LocalizedStrings.MobileStrings.Comment;
         }
 
         /// <summary>

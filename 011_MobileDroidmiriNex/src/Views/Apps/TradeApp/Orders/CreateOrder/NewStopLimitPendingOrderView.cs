@@ -5,7 +5,6 @@ using Common.Domain.Traders;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Translations;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit;
 using Mobile.ViewModels.Converters;

@@ -12,7 +12,6 @@ using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market;
 using Mobile.ViewModels.Base;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.Droid.miriNex.Views.Utils;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.ValueSources;
 using Android.Runtime;

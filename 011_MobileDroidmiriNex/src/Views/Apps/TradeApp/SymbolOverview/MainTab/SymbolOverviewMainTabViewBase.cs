@@ -2,7 +2,6 @@ using Android.Views;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards.MarketHours;
 using Mobile.Droid.Infrastructure.Views;

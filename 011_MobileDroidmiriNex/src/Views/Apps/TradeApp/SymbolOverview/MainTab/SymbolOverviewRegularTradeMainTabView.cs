@@ -1,7 +1,6 @@
 using Android.Views;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards.Main;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;

@@ -5,6 +5,8 @@ using System.Linq;
 using Common.Domain.CId.Sentiments;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Symbols.Trend;
 using Common.Domain.SymbolDescription;
 using Common.Domain.Symbols.TradingSessions;
 using Common.Domain.User;
@@ -17,6 +19,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {
@@ -76,14 +79,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
         bool IsEnabledForSymbol { get; }
 
         IMobileCommand NavigateToMarketDepthPageCommand { get; }
+
+        MarketDepthTradingAvailabilityViewModel MarketDepthTradingAvailabilityViewModel { get; }
     }
 
     public sealed class SymbolOverviewMarketDepthCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewMarketDepthCardViewModel, IDisposable
     {
         private readonly MarketDepthPageViewModel _depth;
 
-        public SymbolOverviewMarketDepthCardViewModel(Func<MarketDepthPageViewModel> createDepth, bool isEnabledForSymbol, INavigationService navigationService)
+        public SymbolOverviewMarketDepthCardViewModel(Func<MarketDepthPageViewModel> createDepth, bool isEnabledForSymbol, INavigationService navigationService,
+                                                      MarketDepthTradingAvailabilityViewModel tradingAvailability)
         {
+            MarketDepthTradingAvailabilityViewModel = tradingAvailability;
             IsEnabledForSymbol = isEnabledForSymbol;
             _depth = isEnabledForSymbol ? createDepth() : null;
             CollectionViewModel = _depth?.CollectionViewModel ?? new MarketDepthCollectionViewModel();
@@ -95,6 +102,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
         public bool IsEnabledForSymbol { get; }
 
         public IMobileCommand NavigateToMarketDepthPageCommand { get; }
+
+        public MarketDepthTradingAvailabilityViewModel MarketDepthTradingAvailabilityViewModel { get; }
 
         public void Dispose() => _depth?.Dispose();
     }
@@ -194,6 +203,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
         IReadOnlyList<ISymbolPropertyViewModel> PropertiesBlock { get; }
 
         bool IsInvertedRateVisible { get; }
+
+        InvertedRateViewModel InvertedRate { get; }
     }
 
     public sealed class SymbolOverviewDetailsCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewDetailsCardViewModel
@@ -216,6 +227,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
             if (symbol.Swap3DaysRollover != null)
                 rows.Add(new SymbolPropertyViewModel("3-day swaps", symbol.Swap3DaysRollover.ToString()));
             PropertiesBlock = rows;
+            InvertedRate = new InvertedRateViewModel(symbol);
         }
 
         public string SymbolDescription { get; }
@@ -224,6 +236,49 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         /// <summary>No inverted rate is worked out on this card.</summary>
         public bool IsInvertedRateVisible => false;
+
+        public InvertedRateViewModel InvertedRate { get; }
+    }
+
+    /// <summary>
+    /// The symbol's price the other way round (quote currency in base currency): its bid is one
+    /// over the ask and its ask one over the bid, so they move against the symbol's own trend.
+    /// </summary>
+    public sealed class InvertedRateViewModel : IDisposable
+    {
+        private readonly ISymbol _symbol;
+
+        public InvertedRateViewModel(ISymbol symbol)
+        {
+            _symbol = symbol;
+            _symbol.QuotesChanged += OnQuotesChanged;
+            OnQuotesChanged(default);
+        }
+
+        public ValueViewModel<string> Bid { get; } = new ValueViewModel<string>();
+
+        public ValueViewModel<string> Ask { get; } = new ValueViewModel<string>();
+
+        public ValueViewModel<TrendDirection> BidTrendDirection { get; } = new ValueViewModel<TrendDirection>();
+
+        public ValueViewModel<TrendDirection> AskTrendDirection { get; } = new ValueViewModel<TrendDirection>();
+
+        public static string Invert(Quote? quote, int digits) =>
+            quote is { } q && q.Value != 0 ? Math.Round(1 / q.Value, digits).ToString("F" + digits, System.Globalization.CultureInfo.InvariantCulture) : "-";
+
+        private void OnQuotesChanged(QuoteType type)
+        {
+            var digits = _symbol.DigitsInfo?.Digits ?? 5;
+            Bid.Value = Invert(_symbol.Ask, digits);
+            Ask.Value = Invert(_symbol.Bid, digits);
+            BidTrendDirection.Value = Opposite(_symbol.AskDirection);
+            AskTrendDirection.Value = Opposite(_symbol.BidDirection);
+        }
+
+        private static TrendDirection Opposite(TrendDirection direction) =>
+            direction == TrendDirection.Up ? TrendDirection.Down : direction == TrendDirection.Down ? TrendDirection.Up : direction;
+
+        public void Dispose() => _symbol.QuotesChanged -= OnQuotesChanged;
     }
 
     /// <summary>The symbol's weekly sessions and coming holidays.</summary>
@@ -235,9 +290,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         bool HasHolidays { get; }
 
-        DateTime? ExpirationDate { get; }
+        ISymbolFuturesSettingsValueViewModel ExpirationDate { get; }
 
-        DateTime? LastTradeDate { get; }
+        ISymbolFuturesSettingsValueViewModel LastTradeDate { get; }
     }
 
     public sealed class SymbolOverviewMarketHoursCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewMarketHoursCardViewModel
@@ -253,7 +308,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
             Holidays = (symbol.Holidays ?? Array.Empty<ISymbolHoliday>()).Where(h => h.EndTime.DateTimeInUtc >= utcNow)
                 .OrderBy(h => h.StartTime.DateTimeInUtc).Select(h => (ISymbolHolidayViewModel)new SymbolHolidayViewModel(h, toUser)).ToList();
             if (symbol.FuturesSettings is Common.Domain.Symbols.SymbolFuturesSettings futures)
-                ExpirationDate = toUser(DateTime.UnixEpoch.AddMinutes(futures.ExpirationDateTimeMinutesUtc));
+            {
+                var expiration = toUser(DateTime.UnixEpoch.AddMinutes(futures.ExpirationDateTimeMinutesUtc));
+                ExpirationDate = new SymbolFuturesSettingsValueViewModel("Expiration date", expiration);
+                LastTradeDate = new SymbolFuturesSettingsValueViewModel("Last trade date", expiration);
+            }
         }
 
         public IReadOnlyList<ISymbolTradingIntervalViewModel> TradeSessions { get; }
@@ -262,9 +321,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         public bool HasHolidays => Holidays.Count > 0;
 
-        public DateTime? ExpirationDate { get; }
+        public ISymbolFuturesSettingsValueViewModel ExpirationDate { get; }
 
-        public DateTime? LastTradeDate => ExpirationDate;
+        public ISymbolFuturesSettingsValueViewModel LastTradeDate { get; }
     }
 
     /// <summary>The symbol's leverage, or its dynamic leverage tiers.</summary>

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.TradeWatch.Performance.ServerTradeStatistics;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {
@@ -29,19 +30,19 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
     {
         string Name { get; }
 
-        IReadOnlyList<object> Items { get; }
+        IReadOnlyList<IServerTradeStatisticItemViewModel> Items { get; }
     }
 
     public sealed class SymbolOverviewTradeStatisticsCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewTradeStatisticsCardViewModel
     {
-        public SymbolOverviewTradeStatisticsCardViewModel(string name, IReadOnlyList<object> items)
+        public SymbolOverviewTradeStatisticsCardViewModel(string name, IReadOnlyList<IServerTradeStatisticItemViewModel> items)
         {
             Name = name;
-            Items = items ?? Array.Empty<object>();
+            Items = items ?? Array.Empty<IServerTradeStatisticItemViewModel>();
         }
 
         public string Name { get; }
 
-        public IReadOnlyList<object> Items { get; }
+        public IReadOnlyList<IServerTradeStatisticItemViewModel> Items { get; }
     }
 }

@@ -1,15 +1,11 @@
 using System.Drawing;
 using AndroidX.RecyclerView.Widget;
-using Common.Domain.Symbols.Indicators.Autochartists;
 using Core.Binding.BindingContext;
 using Core.Container;
 using Core.Framework.Extension;
 using Core.Framework.Extension.Extensions;
-using Mobile.Droid.miriNex.Controls.Madness;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.ItemDecorations;
-using Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartist;
 using Mobile.Droid.miriNex.Views.Blotter;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;

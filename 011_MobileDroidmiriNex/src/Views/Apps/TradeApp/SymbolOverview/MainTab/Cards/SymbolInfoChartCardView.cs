@@ -1,6 +1,5 @@
 using System;
 using Core.Binding.BindingContext;
-using Mobile.Droid.miriNex.Controls.Madness;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;

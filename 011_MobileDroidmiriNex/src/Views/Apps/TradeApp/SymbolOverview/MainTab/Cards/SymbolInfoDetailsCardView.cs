@@ -1,12 +1,8 @@
 using Common.Domain.Symbols.Trend;
 using Core.Binding.BindingContext;
 using Core.Container;
-using Mobile.Droid.miriNex.Controls.Madness;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.ItemDecorations;
-using Mobile.Droid.miriNex.Providers;
-using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Details;
 using Android.Content;
 using Android.Graphics;
 using Android.OS;
@@ -16,7 +12,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.RecyclerView.Widget;
-using Mobile.Droid.miriNex.Views.BindableRecyclerView;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 

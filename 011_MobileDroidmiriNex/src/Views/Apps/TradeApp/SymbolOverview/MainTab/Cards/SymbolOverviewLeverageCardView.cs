@@ -11,6 +11,7 @@ using Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {

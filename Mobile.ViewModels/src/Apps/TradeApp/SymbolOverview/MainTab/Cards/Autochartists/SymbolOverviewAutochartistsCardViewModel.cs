@@ -54,6 +54,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
 
         IMobileCommand ShowDetailsCommand { get; }
 
+        /// <summary>The trade panel of the pattern shown (null without one).</summary>
+        IBlotterTradeViewModel TradeViewModel { get; }
+
         bool IsVisible { get; }
     }
 
@@ -67,6 +70,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
         private readonly MobileCommand _next;
         private readonly MobileCommand _previous;
         private readonly MobileCommand _showDetails;
+        private readonly IBlotterTradeViewModelFactory _tradeFactory;
         private IReadOnlyList<AutochartistViewModel> _patterns = Array.Empty<AutochartistViewModel>();
         private int _index;
 
@@ -75,6 +79,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
                                                         IBlotterTradeViewModelFactory tradeFactory = null)
         {
             _symbol = symbol;
+            _tradeFactory = tradeFactory;
             _next = new MobileCommand(() => Select(_index + 1), () => _index + 1 < _patterns.Count);
             _previous = new MobileCommand(() => Select(_index - 1), () => _index > 0);
             _showDetails = new MobileCommand(() => navigationService.Navigate(new AutochartistDetailsViewModel(_symbol.Name, AutochartistViewModel, Trade(tradeFactory, AutochartistViewModel))),
@@ -103,6 +108,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
 
         public IMobileCommand ShowDetailsCommand => _showDetails;
 
+        public IBlotterTradeViewModel TradeViewModel { get; private set; }
+
         public bool IsVisible => _patterns.Count > 0;
 
         /// <summary>A trade on the pattern's side (up: buy) with its predicted price as the take profit.</summary>
@@ -122,6 +129,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
         private void Select(int index)
         {
             _index = Math.Max(0, Math.Min(index, _patterns.Count - 1));
+            TradeViewModel = Trade(_tradeFactory, AutochartistViewModel);
             RaisePropertyChanged(string.Empty);
             _next.RaiseCanExecuteChanged();
             _previous.RaiseCanExecuteChanged();

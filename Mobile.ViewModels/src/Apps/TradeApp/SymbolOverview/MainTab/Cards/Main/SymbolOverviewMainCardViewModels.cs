@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Symbols.Trade;
+using Mobile.ViewModels.Symbols.Trade.QuickTrade;
+using Mobile.ViewModels.Symbols.Trade.RegularTrade;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Main
 {
@@ -8,18 +10,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Main
     public interface ISymbolOverviewMainCardViewModel : INotifyPropertyChanged
     {
         ISymbolTradeHeaderViewModel SymbolTradeHeaderViewModel { get; }
-
-        ISymbolTradeWithInfoViewModel TradeViewModel { get; }
     }
 
     /// <summary>The main card with the regular trade buttons.</summary>
     public interface ISymbolOverviewRegularTradeMainCardViewModel : ISymbolOverviewMainCardViewModel
     {
+        ISymbolRegularTradeViewModel TradeViewModel { get; }
     }
 
     /// <summary>The main card with the quick trade buttons.</summary>
     public interface ISymbolOverviewQuickTradeMainCardViewModel : ISymbolOverviewMainCardViewModel
     {
+        ISymbolQuickTradeViewModel TradeViewModel { get; }
     }
 
     public sealed class SymbolOverviewMainCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewRegularTradeMainCardViewModel,
@@ -27,11 +29,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Main
     {
         public SymbolOverviewMainCardViewModel(ISymbolTradeWithInfoViewModel tradeViewModel)
         {
-            TradeViewModel = tradeViewModel;
+            Trade = tradeViewModel;
         }
 
-        public ISymbolTradeHeaderViewModel SymbolTradeHeaderViewModel => TradeViewModel.SymbolTradeHeaderViewModel;
+        public ISymbolTradeHeaderViewModel SymbolTradeHeaderViewModel => Trade.SymbolTradeHeaderViewModel;
 
-        public ISymbolTradeWithInfoViewModel TradeViewModel { get; }
+        /// <summary>The symbol's trade panel, whose regular or quick buttons the card shows.</summary>
+        public ISymbolTradeWithInfoViewModel Trade { get; }
+
+        ISymbolRegularTradeViewModel ISymbolOverviewRegularTradeMainCardViewModel.TradeViewModel => Trade.RegularTradeViewModel;
+
+        ISymbolQuickTradeViewModel ISymbolOverviewQuickTradeMainCardViewModel.TradeViewModel => Trade.QuickTradeViewModel;
     }
 }

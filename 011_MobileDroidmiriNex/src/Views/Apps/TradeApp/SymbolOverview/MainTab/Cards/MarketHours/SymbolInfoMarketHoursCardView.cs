@@ -3,7 +3,6 @@ using Android.Util;
 using Android.Widget;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Symbols.Info;
 using Core.Binding;

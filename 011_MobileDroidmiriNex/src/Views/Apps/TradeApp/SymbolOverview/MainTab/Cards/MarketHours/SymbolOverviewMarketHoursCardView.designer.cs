@@ -12,6 +12,7 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Converters;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards.MarketHours
