@@ -106,4 +106,12 @@ namespace Mobile.ViewModels.Converters
 
         protected override string TypedConvert(decimal? value, object parameter) => value is { } v ? v.ToString("0.00", CultureInfo.CurrentCulture) + "%" : "-";
     }
+
+    /// <summary>The day's change in percent in parentheses ("(+0.25%)"), or a dash.</summary>
+    public sealed class DailyChangePercentInParenthesisConverter : ValueConverter<decimal?, string>
+    {
+        public static readonly DailyChangePercentInParenthesisConverter Instance = new DailyChangePercentInParenthesisConverter();
+
+        protected override string TypedConvert(decimal? value, object parameter) => value == null ? "-" : "(" + DailyChangePercentConverter.Convert(value) + ")";
+    }
 }

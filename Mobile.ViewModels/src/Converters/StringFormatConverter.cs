@@ -24,5 +24,8 @@ namespace Mobile.ViewModels.Converters
 
             return value?.ToString() ?? string.Empty;
         }
+
+        /// <summary>The same formatting without a binding (a view's first frame).</summary>
+        public static string ConvertStatic(string format, object value) => Instance.TypedConvert(value, format);
     }
 }

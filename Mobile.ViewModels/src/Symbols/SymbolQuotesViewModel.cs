@@ -1,6 +1,7 @@
 using System;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
+using Common.Domain.Symbols.Trend;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Symbols
@@ -26,6 +27,12 @@ namespace Mobile.ViewModels.Symbols
 
         public Quote? Low => _quotes?.Low;
 
+        public decimal? Spread => _quotes?.Spread;
+
+        public TrendDirection BidDirection => _quotes?.BidDirection ?? TrendDirection.Same;
+
+        public TrendDirection AskDirection => _quotes?.AskDirection ?? TrendDirection.Same;
+
         /// <summary>"bid / ask" with the symbol's digits, a dash for a quote not received yet.</summary>
         public string BidAskDescription => $"{Format(Bid)} / {Format(Ask)}";
 
@@ -49,6 +56,9 @@ namespace Mobile.ViewModels.Symbols
             RaisePropertyChanged(nameof(Ask));
             RaisePropertyChanged(nameof(High));
             RaisePropertyChanged(nameof(Low));
+            RaisePropertyChanged(nameof(Spread));
+            RaisePropertyChanged(nameof(BidDirection));
+            RaisePropertyChanged(nameof(AskDirection));
             RaisePropertyChanged(nameof(BidAskDescription));
             QuotesChanged?.Invoke();
         }

@@ -28,7 +28,7 @@ namespace Android.Widget
 		protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		public string Text { get => text?.ToString() ?? ""; set => SetText(new Java.Lang.String(value ?? ""), BufferType.Normal); }
-		public ICharSequence TextFormatted => text;
+		public ICharSequence TextFormatted { get => text; set => SetText(value, BufferType.Normal); }
 
 		/// <summary>Replaces the text and raises the text-change events around it, as Android does.</summary>
 		public virtual void SetText(ICharSequence value, BufferType type)

@@ -2,6 +2,7 @@ using System;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
+using Android.Graphics.Drawables.Shapes;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
@@ -15,6 +16,7 @@ using Common.Domain.Traders;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
+using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Trade
@@ -312,10 +314,10 @@ namespace Mobile.Droid.miriNex.Views.Trade
 
     private void UpdateTrendDirectionImageView()
     {
-      TrendDirectionImageView.Visibility = TrendDirection == TrendDirection.Available ? ViewStates.Gone : ViewStates.Visible;
+      TrendDirectionImageView.Visibility = TrendDirection == TrendDirection.Same ? ViewStates.Gone : ViewStates.Visible;
 
       // Any direction other than Up, including Down, shows the second image; the image is hidden
-      // when the direction is Available.
+      // when the direction is Same.
       TrendDirectionImageView.SetImageResource(TrendDirection == TrendDirection.Up ? 2131165464 : 2131165459);
     }
 

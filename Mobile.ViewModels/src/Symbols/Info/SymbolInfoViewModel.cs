@@ -1,10 +1,14 @@
 using System;
+using System.Linq;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.Symbols.Trend;
 using Common.Domain.ValueSources;
+using Common.Domain.Watchlist;
+using Core.Binding.Core;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Symbols.Info
 {
@@ -16,14 +20,27 @@ namespace Mobile.ViewModels.Symbols.Info
     {
         private readonly ISymbol _symbol;
         private readonly IValueSourcePerDependency<ISymbolStatus> _status;
+        private readonly ICurrentWatchlistRepository _watchlists;
 
-        public SymbolInfoViewModel(ISymbol symbol, IValueSourcePerDependency<ISymbolStatus> status)
+        /// <param name="watchlists">The current watchlist the star tells membership of; null where the screen has none.</param>
+        /// <param name="manageInWatchlists">Opens the watchlists to add or remove the symbol; null: the star does nothing.</param>
+        /// <param name="describeSymbolState">Tells the user why the symbol is (not) tradable; null: the status icon does nothing.</param>
+        public SymbolInfoViewModel(ISymbol symbol, IValueSourcePerDependency<ISymbolStatus> status, ICurrentWatchlistRepository watchlists = null,
+                                   Action manageInWatchlists = null, Action describeSymbolState = null)
         {
             _symbol = symbol;
             _status = status;
+            _watchlists = watchlists;
             _symbol.QuotesChanged += OnQuotesChanged;
             if (_status != null)
                 _status.Invalidated += OnStatusInvalidated;
+            if (_watchlists != null)
+            {
+                _watchlists.CurrentChanged += OnWatchlistChanged;
+                _watchlists.SymbolsChanged += OnWatchlistChanged;
+            }
+            ManageSymbolInWatchlistsCommand = new MobileCommand(() => manageInWatchlists?.Invoke(), () => manageInWatchlists != null);
+            DescribeSymbolStateCommand = new MobileCommand(() => describeSymbolState?.Invoke(), () => describeSymbolState != null);
         }
 
         public string Name => _symbol.Name;
@@ -50,6 +67,22 @@ namespace Mobile.ViewModels.Symbols.Info
         public decimal? PriceDeviationInPercentage => _symbol.Bid == null || _symbol.Open == null || _symbol.Open.Value == 0 ? (decimal?)null
             : Math.Round((_symbol.Bid.Value.Value - _symbol.Open.Value) / _symbol.Open.Value * 100, 2);
 
+        public ISymbolPriceDeviation SymbolPriceDeviationInPips => new SymbolPriceDeviation(PriceDeviationInPips, Status?.SymbolState ?? SymbolState.Unknown);
+
+        public ISymbolPriceDeviation SymbolPriceDeviationInPercentage => new SymbolPriceDeviation(PriceDeviationInPercentage, Status?.SymbolState ?? SymbolState.Unknown);
+
+        /// <summary>Whether the symbol is in the watchlist the user has selected.</summary>
+        public bool IsBelongsToCurrentWatchlist => _watchlists?.Current?.Symbols?.Contains(_symbol.Name) == true;
+
+        /// <summary>True where the screen can show and change the symbol's watchlist membership.</summary>
+        public bool IsWatchlistSupported => _watchlists != null;
+
+        public IMobileCommand ManageSymbolInWatchlistsCommand { get; }
+
+        public IMobileCommand DescribeSymbolStateCommand { get; }
+
+        private void OnWatchlistChanged() => RaisePropertyChanged(nameof(IsBelongsToCurrentWatchlist));
+
         private void OnQuotesChanged(QuoteType quoteType) => RaisePropertyChanged(string.Empty);
 
         private void OnStatusInvalidated() => RaisePropertyChanged(nameof(Status));
@@ -57,11 +90,37 @@ namespace Mobile.ViewModels.Symbols.Info
         public void Dispose()
         {
             _symbol.QuotesChanged -= OnQuotesChanged;
+            if (_watchlists != null)
+            {
+                _watchlists.CurrentChanged -= OnWatchlistChanged;
+                _watchlists.SymbolsChanged -= OnWatchlistChanged;
+            }
             if (_status != null)
             {
                 _status.Invalidated -= OnStatusInvalidated;
                 _status.Dispose();
             }
         }
+    }
+
+    /// <summary>A day's change of a symbol with the symbol's state (a closed or disabled symbol shows it greyed).</summary>
+    public interface ISymbolPriceDeviation
+    {
+        decimal? Value { get; }
+
+        SymbolState SymbolState { get; }
+    }
+
+    public sealed class SymbolPriceDeviation : ISymbolPriceDeviation
+    {
+        public SymbolPriceDeviation(decimal? value, SymbolState symbolState)
+        {
+            Value = value;
+            SymbolState = symbolState;
+        }
+
+        public decimal? Value { get; }
+
+        public SymbolState SymbolState { get; }
     }
 }

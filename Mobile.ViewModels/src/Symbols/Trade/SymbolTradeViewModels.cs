@@ -21,6 +21,24 @@ namespace Mobile.ViewModels.Symbols.Trade
         SymbolInfoViewModel InfoViewModel { get; }
 
         SymbolQuotesViewModel QuotesViewModel { get; }
+
+        FavoriteButtonStatus FavoriteButtonStatus { get; }
+
+        StatusButtonStatus StatusButtonStatus { get; }
+    }
+
+    /// <summary>Whether the header's star (watchlist membership) is offered.</summary>
+    public enum FavoriteButtonStatus
+    {
+        NotSupported,
+        Enabled
+    }
+
+    /// <summary>Whether the header's status icon is shown: not before the symbol's status is known.</summary>
+    public enum StatusButtonStatus
+    {
+        Pending,
+        Refreshed
     }
 
     public sealed class SymbolTradeHeaderViewModel : NotifyPropertyChangedBase, ISymbolTradeHeaderViewModel
@@ -34,6 +52,10 @@ namespace Mobile.ViewModels.Symbols.Trade
         public SymbolInfoViewModel InfoViewModel { get; }
 
         public SymbolQuotesViewModel QuotesViewModel { get; }
+
+        public FavoriteButtonStatus FavoriteButtonStatus => InfoViewModel.IsWatchlistSupported ? FavoriteButtonStatus.Enabled : FavoriteButtonStatus.NotSupported;
+
+        public StatusButtonStatus StatusButtonStatus => InfoViewModel.Status == null ? StatusButtonStatus.Pending : StatusButtonStatus.Refreshed;
     }
 
     /// <summary>A symbol's trade buttons: quick trade (one tap sends) or regular (a tap opens the order screen).</summary>
@@ -60,6 +82,30 @@ namespace Mobile.ViewModels.Symbols.Trade
         IMobileCommand StopLimitOrderCommand { get; }
 
         IMobileCommand NavigateToNewOrderScreenCommand { get; }
+
+        /// <summary>The panel's market buttons (this panel itself).</summary>
+        ISymbolTradeViewModel TradeViewModel { get; }
+
+        IMobileCommand MarketOrderLongTapCommand { get; }
+
+        IMobileCommand LimitOrderLongTapCommand { get; }
+
+        IMobileCommand StopOrderLongTapCommand { get; }
+
+        IMobileCommand StopLimitOrderLongTapCommand { get; }
+
+        /// <summary>True while the market buttons are shown; a tap on a pending kind shows the pending panel instead.</summary>
+        bool ShowMarketOrder { get; }
+
+        bool ShowAdvanced { get; }
+
+        bool LimitOrderSelected { get; }
+
+        bool StopOrderSelected { get; }
+
+        bool StopLimitOrderSelected { get; }
+
+        SymbolPendingOrderViewModel PendingOrderViewModel { get; }
     }
 
     /// <summary>
@@ -79,12 +125,50 @@ namespace Mobile.ViewModels.Symbols.Trade
             RegularTradeViewModel = new SymbolRegularTradeViewModel(info,
                 side => navigationService.Navigate(createOrderFactory.Create(symbol, side)));
             IMobileCommand Open(NewOrderKind kind) => new MobileCommand(() => navigationService.Navigate(createOrderFactory.Create(symbol, TradeSide.Buy, kind)));
-            MarketOrderCommand = Open(NewOrderKind.Market);
-            LimitOrderCommand = Open(NewOrderKind.Limit);
-            StopOrderCommand = Open(NewOrderKind.Stop);
-            StopLimitOrderCommand = Open(NewOrderKind.StopLimit);
-            NavigateToNewOrderScreenCommand = MarketOrderCommand;
+            PendingOrderViewModel = new SymbolPendingOrderViewModel(symbol, (side, kind) => navigationService.Navigate(createOrderFactory.Create(symbol, side, kind)));
+            MarketOrderCommand = new MobileCommand(() => Select(NewOrderKind.Market));
+            LimitOrderCommand = new MobileCommand(() => Select(NewOrderKind.Limit));
+            StopOrderCommand = new MobileCommand(() => Select(NewOrderKind.Stop));
+            StopLimitOrderCommand = new MobileCommand(() => Select(NewOrderKind.StopLimit));
+            MarketOrderLongTapCommand = Open(NewOrderKind.Market);
+            LimitOrderLongTapCommand = Open(NewOrderKind.Limit);
+            StopOrderLongTapCommand = Open(NewOrderKind.Stop);
+            StopLimitOrderLongTapCommand = Open(NewOrderKind.StopLimit);
+            NavigateToNewOrderScreenCommand = MarketOrderLongTapCommand;
         }
+
+        /// <summary>A tap on an order kind: market shows the market buttons, a pending kind the pending panel for it.</summary>
+        private void Select(NewOrderKind kind)
+        {
+            PendingOrderViewModel.Kind = kind;
+            RaisePropertyChanged(nameof(ShowMarketOrder));
+            RaisePropertyChanged(nameof(LimitOrderSelected));
+            RaisePropertyChanged(nameof(StopOrderSelected));
+            RaisePropertyChanged(nameof(StopLimitOrderSelected));
+        }
+
+        public ISymbolTradeViewModel TradeViewModel => this;
+
+        public IMobileCommand MarketOrderLongTapCommand { get; }
+
+        public IMobileCommand LimitOrderLongTapCommand { get; }
+
+        public IMobileCommand StopOrderLongTapCommand { get; }
+
+        public IMobileCommand StopLimitOrderLongTapCommand { get; }
+
+        public bool ShowMarketOrder => PendingOrderViewModel.Kind == NewOrderKind.Market;
+
+        /// <summary>No advanced (full order screen) section is folded into this panel.</summary>
+        public bool ShowAdvanced => false;
+
+        public bool LimitOrderSelected => PendingOrderViewModel.Kind == NewOrderKind.Limit;
+
+        public bool StopOrderSelected => PendingOrderViewModel.Kind == NewOrderKind.Stop;
+
+        public bool StopLimitOrderSelected => PendingOrderViewModel.Kind == NewOrderKind.StopLimit;
+
+        public SymbolPendingOrderViewModel PendingOrderViewModel { get; }
 
         public bool IsQuickTradeEnabled { get; }
 

@@ -83,13 +83,13 @@ public class SymbolTradeHeaderView : BindableConstraintView<SymbolTradeHeaderVie
         // the icon.
         var statusImageId = SymbolStatusIconToLargeImageIdConverter.Convert(viewModel.InfoViewModel.Status.SymbolStatusIcon);
         StatusImageView.SetImageResource(statusImageId);
-        StatusImageView.Visibility = viewModel.StatusButtonStatus == StatusButtonStatus.Hidden
+        StatusImageView.Visibility = viewModel.StatusButtonStatus == StatusButtonStatus.Pending
             ? ViewStates.Gone
             : ViewStates.Visible;
 
         var favoriteImageId = BelongsToCurrentWatchlistToStarImageConverter.Convert(viewModel.InfoViewModel.IsBelongsToCurrentWatchlist);
         FavoriteImageView.SetImageResource(favoriteImageId);
-        FavoriteImageView.Visibility = viewModel.FavoriteButtonStatus == FavoriteButtonStatus.Hidden
+        FavoriteImageView.Visibility = viewModel.FavoriteButtonStatus == FavoriteButtonStatus.NotSupported
             ? ViewStates.Gone
             : ViewStates.Visible;
 

@@ -9,11 +9,13 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.SizeControl;
 using Mobile.Droid.miriNex.Views.Extensions;
+using Mobile.Droid.miriNex.Views.Trade;
 using Core.Binding.BindingContext;
 using Core.Binding.Converters;
 using Common.Domain.Symbols.Quotes;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Symbols.Trade.QuickTrade;
+using static Core.Framework.Extension.Application.Instrumentation.Log.LoggerFactory;
 
 namespace Mobile.Droid.miriNex.Views.Symbols.Trade
 {

@@ -1,6 +1,7 @@
 using Android.Graphics;
 using Core.Binding.Combiners;
 using Mobile.Droid.miriNex.Extensions;
+using Mobile.ViewModels.Chart.Colors;
 
 namespace Mobile.Droid.miriNex.Views.Symbols.Trade
 {

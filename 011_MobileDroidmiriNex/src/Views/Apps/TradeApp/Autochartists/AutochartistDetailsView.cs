@@ -48,7 +48,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Autochartists
                     // The scroll is queued on the UI thread dispatcher instead of run inline. The
                     // view was only just made visible, so its Top may not yet reflect the new
                     // layout; running later gives layout a chance to place it first.
-                    Application.Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() =>
+                    Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() =>
                     {
                         NestedScrollView.ScrollTo(0, CopyrightTextView.Top);
                     });
