@@ -1,6 +1,5 @@
 using System.Linq;
 using Common.Domain.Blotter;
-using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Filter;
@@ -9,23 +8,10 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.Loading;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.Blotter
 {
-    /// <summary>A value of the domain that a view shows; it follows the value's changes.</summary>
-    public sealed class ValueSourceViewModel<T> : NotifyPropertyChangedBase
-    {
-        private readonly IValueSource<T> _source;
-
-        public ValueSourceViewModel(IValueSource<T> source)
-        {
-            _source = source;
-            _source.Invalidated += () => RaisePropertyChanged(nameof(Value));
-        }
-
-        public T Value => _source.Value;
-    }
-
     /// <summary>Whether the spinner under the events shows: more history is loading below them.</summary>
     public sealed class LoadingMoreViewModel : NotifyPropertyChangedBase
     {

@@ -1,3 +1,4 @@
+using Mobile.ViewModels.ValueSources;
 using System;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.Equity;
@@ -16,9 +17,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
     {
         public FollowerValues(IValueSource<int> currencyDigits, IValueSource<string> currencyName, IValueSource<string> formattedEquity)
         {
-            CurrencyDigits = new ValueSourceViewModel<int>(currencyDigits);
-            CurrencyName = new ValueSourceViewModel<string>(currencyName);
-            FormattedEquity = new ValueSourceViewModel<string>(formattedEquity);
+            CurrencyDigits = new ValueSourceViewModel<int>(currencyDigits, true);
+            CurrencyName = new ValueSourceViewModel<string>(currencyName, true);
+            FormattedEquity = new ValueSourceViewModel<string>(formattedEquity, true);
         }
 
         public ValueSourceViewModel<int> CurrencyDigits { get; }

@@ -1,3 +1,4 @@
+using Mobile.ViewModels.ValueSources;
 using System;
 using System.Collections.Generic;
 using Common.Domain.Copy.Followers;
@@ -47,8 +48,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         {
             Follower = follower;
             _pagesFactory = pagesFactory;
-            _equity = new ValueSourceViewModel<string>(formattedEquity);
-            _allTimeRoi = new ValueSourceViewModel<decimal?>(allTimeRoi);
+            _equity = new ValueSourceViewModel<string>(formattedEquity, true);
+            _allTimeRoi = new ValueSourceViewModel<decimal?>(allTimeRoi, true);
             VisibleActionMenuItems = pagesFactory.CreateActionMenuItems(follower);
             ShowDetailsCommand = new MobileCommand(() => showDetails(follower));
             _equity.PropertyChanged += (s, e) => RaisePropertyChanged(nameof(EquityText));

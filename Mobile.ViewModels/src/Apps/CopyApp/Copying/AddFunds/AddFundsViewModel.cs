@@ -1,3 +1,4 @@
+using Mobile.ViewModels.ValueSources;
 using System;
 using System.Threading.Tasks;
 using Common.Domain.CId.Account;

@@ -1,3 +1,4 @@
+using Mobile.ViewModels.ValueSources;
 using System;
 using System.Collections.Generic;
 using Common.Domain.Copy.Followers;
@@ -39,7 +40,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.Genera
         {
             _follower = follower;
             _values = values;
-            _allTimeRoi = new ValueSourceViewModel<decimal?>(allTimeRoi);
+            _allTimeRoi = new ValueSourceViewModel<decimal?>(allTimeRoi, true);
             _allTimeRoi.PropertyChanged += (s, e) => RaisePropertyChanged(nameof(AllTimeRoi));
             _values.FormattedEquity.PropertyChanged += (s, e) => RaisePropertyChanged(nameof(Equity));
             _follower.Updated += OnUpdated;

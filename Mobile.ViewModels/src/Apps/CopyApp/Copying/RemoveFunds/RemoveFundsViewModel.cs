@@ -1,3 +1,4 @@
+using Mobile.ViewModels.ValueSources;
 using System;
 using System.Threading.Tasks;
 using Common.Domain.Copy.Followers;
@@ -62,7 +63,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.RemoveFunds
             _fundsManagementService = fundsManagementService;
             _navigationService = navigationService;
             _values = values;
-            _availableToRemove = new ValueSourceViewModel<decimal?>(availableToRemove);
+            _availableToRemove = new ValueSourceViewModel<decimal?>(availableToRemove, true);
             _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, a => parentAccountCheckingService.CheckIfAccountIsParentForFollower(a, follower));
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(follower.StrategyProvider);
             _removeFundsCommand = new MobileCommand(() => _ = RemoveFundsAsync(), CanRemoveFunds);

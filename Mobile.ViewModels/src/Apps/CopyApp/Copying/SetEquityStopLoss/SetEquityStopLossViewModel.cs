@@ -1,3 +1,4 @@
+using Mobile.ViewModels.ValueSources;
 using System;
 using System.Threading.Tasks;
 using Common.Domain.Copy.Followers;
@@ -46,8 +47,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.SetEquityStopLoss
             _service = service;
             _navigationService = navigationService;
             _values = values;
-            _min = new ValueSourceViewModel<decimal?>(min);
-            _max = new ValueSourceViewModel<decimal?>(max);
+            _min = new ValueSourceViewModel<decimal?>(min, true);
+            _max = new ValueSourceViewModel<decimal?>(max, true);
             _equityLevel = follower.EquityStopLossThreshold;
             _applyCommand = new MobileCommand(() => _ = ApplyAsync(), CanApply);
             _min.PropertyChanged += (s, e) => OnRangeChanged(nameof(MinEquityStopLoss));

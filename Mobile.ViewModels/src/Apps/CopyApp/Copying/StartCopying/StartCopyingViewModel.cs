@@ -1,3 +1,4 @@
+using Mobile.ViewModels.ValueSources;
 using System;
 using System.Threading.Tasks;
 using Common.Domain.CId.Account;
@@ -68,7 +69,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
             _navigationService = navigationService;
             _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository);
             _errors = new StartCopyingErrorsViewModel(validatorFactory.Create(strategyProvider, _accountSelector));
-            _minInvestment = new ValueSourceViewModel<decimal?>(minInvestmentFactory.Create(strategyProvider, _accountSelector));
+            _minInvestment = new ValueSourceViewModel<decimal?>(minInvestmentFactory.Create(strategyProvider, _accountSelector), true);
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(strategyProvider);
             FeesViewModel = new StartCopyingFeesViewModel(strategyProvider.Details, _minInvestment, () => SelectedAccount?.DepositCurrency);
             _startCopyingCommand = new MobileCommand(StartCopying, CanStartCopying);
