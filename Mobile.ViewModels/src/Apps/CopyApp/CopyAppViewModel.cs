@@ -5,6 +5,7 @@ using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.Copying;
 using Mobile.ViewModels.Apps.CopyApp.Help;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -24,7 +25,7 @@ namespace Mobile.ViewModels.Apps.CopyApp
     /// help button when the broker enables it.
     /// </summary>
     [Export(typeof(ICopyAppViewModel))]
-    public sealed class CopyAppViewModel : TabbedCopyPageViewModel, ICopyAppViewModel
+    public sealed class CopyAppViewModel : TabbedPageViewModelBase, ICopyAppViewModel
     {
         private readonly IBrokerConfigurationRepository _brokerConfigurationRepository;
 

@@ -1,4 +1,3 @@
-using Mobile.ViewModels.ValueSources;
 using System;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.Equity;
@@ -6,6 +5,7 @@ using Common.Domain.Copy.Followers.FundsManagement;
 using Common.Domain.ValueSources;
 using Core.Container;
 using Core.Container.Attributes;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying
 {

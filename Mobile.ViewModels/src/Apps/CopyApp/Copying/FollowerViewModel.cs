@@ -1,4 +1,3 @@
-using Mobile.ViewModels.ValueSources;
 using System;
 using System.Collections.Generic;
 using Common.Domain.Copy.Followers;
@@ -8,6 +7,7 @@ using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.ActionMenu;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying
 {

@@ -1,4 +1,3 @@
-using Mobile.ViewModels.ValueSources;
 using System;
 using System.Linq;
 using Common.Domain.Copy.StrategyProviders.History;
@@ -12,6 +11,7 @@ using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Controls.Loading;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
 {

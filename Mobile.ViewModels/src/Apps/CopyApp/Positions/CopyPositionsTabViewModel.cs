@@ -1,4 +1,3 @@
-using Mobile.ViewModels.ValueSources;
 using System;
 using System.Linq;
 using Common.Domain.Traders;
@@ -13,6 +12,7 @@ using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Positions
 {

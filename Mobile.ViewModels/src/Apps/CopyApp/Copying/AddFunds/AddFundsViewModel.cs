@@ -1,4 +1,3 @@
-using Mobile.ViewModels.ValueSources;
 using System;
 using System.Threading.Tasks;
 using Common.Domain.CId.Account;
@@ -14,6 +13,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Validation;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.AddFunds
 {

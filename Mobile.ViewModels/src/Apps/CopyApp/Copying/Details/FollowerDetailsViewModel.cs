@@ -1,4 +1,3 @@
-using Mobile.ViewModels.ValueSources;
 using System;
 using System.Collections.Generic;
 using Common.Domain.Copy.Followers;
@@ -9,10 +8,12 @@ using Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.GeneralCar
 using Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.RoiChartCard;
 using Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.TradeStatisticsCard;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.ActionMenu;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.GeneralCard
 {
@@ -127,7 +128,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details
     /// action the follower's status allows (add funds while copying, restart when stopped); the
     /// others are in the menu.
     /// </summary>
-    public sealed class FollowerDetailsViewModel : TabbedCopyPageViewModel, IFollowerDetailsViewModel, IDisposable
+    public sealed class FollowerDetailsViewModel : TabbedPageViewModelBase, IFollowerDetailsViewModel, IDisposable
     {
         private readonly IFollower _follower;
         private readonly IFollowerPagesFactory _pagesFactory;

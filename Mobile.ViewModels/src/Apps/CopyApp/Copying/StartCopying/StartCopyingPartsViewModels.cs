@@ -1,4 +1,3 @@
-using Mobile.ViewModels.ValueSources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +10,7 @@ using Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying.Warnings;
 using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying.Warnings
 {

@@ -13,6 +13,7 @@ using Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Description;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
 using Mobile.ViewModels.Apps.CopyApp.TradeStatistics;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -72,7 +73,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
     /// A strategy's page (overview and description tabs): its main button starts copying it, or
     /// restarts the user's stopped investment in it.
     /// </summary>
-    public sealed class StrategyProviderDetailsTabbedViewModel : TabbedCopyPageViewModel, IStrategyProviderDetailsTabbedViewModel
+    public sealed class StrategyProviderDetailsTabbedViewModel : TabbedPageViewModelBase, IStrategyProviderDetailsTabbedViewModel
     {
         private readonly IStrategyProvider _strategyProvider;
         private readonly Func<IFollower> _relatedFollower;
