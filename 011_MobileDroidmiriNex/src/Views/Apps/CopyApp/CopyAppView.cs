@@ -44,11 +44,11 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp
         /// The help button's visibility is set from the model before binding, so its initial state
         /// is correct before the bindings run.
         /// </summary>
-        public override Infrastructure.Views.BindMode Prebind(ICopyAppViewModel viewModel)
+        public override Mobile.Droid.Infrastructure.Views.BindMode Prebind(ICopyAppViewModel viewModel)
         {
             CopyHelpButtonView.Visibility = viewModel.IsCopyHelpButtonVisible.ToViewState();
             // This tells the base class that binding for this view may run asynchronously.
-            return Infrastructure.Views.BindMode.AsyncSafe;
+            return Mobile.Droid.Infrastructure.Views.BindMode.AsyncSafe;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart
 
         private bool _isLive;
         private MinMax _roiMinMax;
-        private IReadOnlyList<Domain.Copy.Roi.Roi> _rois;
+        private IReadOnlyList<Common.Domain.Copy.Roi.Roi> _rois;
         private IYTransformation _yTransformation;
 
         public RoiChartCanvasView(Context context, IAttributeSet attrs)
@@ -48,7 +48,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart
 
         protected virtual IYTransformation YTransformation => _yTransformation;
 
-        public IReadOnlyList<Domain.Copy.Roi.Roi> Rois
+        public IReadOnlyList<Common.Domain.Copy.Roi.Roi> Rois
         {
             get => _rois;
             [UsedImplicitly]

@@ -7,8 +7,6 @@ using Mobile.ViewModels.Apps.CopyApp.StrategyProviders;
 using Google.Android.Material.Button;
 using Android.Widget;
 using Core.Binding;
-using Mobile.Droid.Infrastructure.Extensions;
-using Mobile.Droid.ViewModels.Services.Images;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders
 {

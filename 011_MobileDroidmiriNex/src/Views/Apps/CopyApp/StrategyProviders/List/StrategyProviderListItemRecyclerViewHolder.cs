@@ -7,12 +7,9 @@ using Google.Android.Material.Button;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;
-using Mobile.Droid.miriNex.Views.Base;
-using Mobile.Droid.miriNex.Views.Base.ListItems;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List;
-using Mobile.ViewModels.Base.Interfaces;
 using Mobile.ViewModels.Converters;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List
