@@ -7,6 +7,7 @@ using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Threading.Timers;
 using Core.Framework.Extension.Threading.Timers.PowerConsuming;
 using Mobile.Droid.Infrastructure.Application;
+using Mobile.Droid.Infrastructure.Services;
 
 namespace Mobile.Droid.Infrastructure
 {
@@ -28,6 +29,7 @@ namespace Mobile.Droid.Infrastructure
             builder.RegisterSingleInstance<TaskSchedulersProvider, ITaskSchedulersProvider>();
             builder.RegisterSingleInstance<TaskFactory, ITaskFactory>();
             builder.RegisterSingleInstance<ForegroundUIThreadApplicationState, IForegroundUIThreadApplicationState>();
+            builder.RegisterSingleInstance<OneTimeOperationSchedulerFactory, IOneTimeOperationSchedulerFactory>();
         }
     }
 }

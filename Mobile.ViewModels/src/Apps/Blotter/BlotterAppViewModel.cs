@@ -35,12 +35,14 @@ namespace Mobile.ViewModels.Apps.Blotter
     {
         private readonly IBlotterItemRepository _repository;
         private readonly IBlotterFilterSettings _filterSettings;
+        private readonly IBlotterItemViewModelFactory _itemFactory;
         private readonly UIThreadCollection<IBlotterItemViewModel> _items = new UIThreadCollection<IBlotterItemViewModel>();
         private int _lastShownItemIndex = -1;
         private bool _isRefreshing;
 
-        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings)
+        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings, IBlotterItemViewModelFactory itemFactory)
         {
+            _itemFactory = itemFactory;
             _repository = repository;
             _filterSettings = filterSettings;
             LoadingStatusViewModel = new LoadingStatusViewModel(repository);
@@ -112,7 +114,7 @@ namespace Mobile.ViewModels.Apps.Blotter
                 existing[viewModel.Item] = viewModel;
             _items.Clear();
             foreach (var item in shown)
-                _items.Add(existing.TryGetValue(item, out var viewModel) ? viewModel : new BlotterItemViewModel(item));
+                _items.Add(existing.TryGetValue(item, out var viewModel) ? viewModel : _itemFactory.Create(item));
             UpdateState();
         }
 

@@ -9,6 +9,7 @@ using Mobile.ViewModels.Apps.Blotter;
 using Mobile.ViewModels.Apps.Blotter.Filter;
 using Mobile.ViewModels.Apps.Blotter.Filter.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Filter.SymbolAliases;
+using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Controls.CheckBoxTree;
 using Xunit;
 
@@ -25,7 +26,7 @@ namespace App.Tests.ViewModels.Tools
             var repository = Fake.Of<IBlotterItemRepository>(("Items", items),
                 ("HasUpdates", Fake.Of<IValueSource<bool>>(("Value", true))),
                 ("HasMoreHistory", Fake.Of<IValueSource<bool>>(("Value", hasMoreHistory))));
-            return (new BlotterAppViewModel(repository, settings), repository, items);
+            return (new BlotterAppViewModel(repository, settings, new BlotterItemViewModelFactory(null)), repository, items);
         }
 
         private static FilterEventsViewModel CreateFilter(IBlotterFilterSettings settings, RecordingServices services)

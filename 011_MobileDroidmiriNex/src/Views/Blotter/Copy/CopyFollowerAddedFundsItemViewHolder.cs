@@ -1,12 +1,10 @@
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Binding.Android.Fragment.Recycler;
 using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Tools.Core;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;
 using Common.Domain.Account;
 using Mobile.LocalizedStrings;

@@ -5,8 +5,8 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
     using Core.Binding.BindingContext;
     using Core.Binding.Core;
     using Converters;
-    using Domain.Account;
-    using Domain.Copy.Roi;
+    using Common.Domain.Account;
+    using Common.Domain.Copy.Roi;
     using Extensions;
     using global::Android.Views;
     using global::Android.Widget;
@@ -15,7 +15,6 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
     using Mobile.ViewModels.Apps.Blotter.Items.Copy;
     using Views.Apps.CopyApp.RoiChart;
     using CoreBinding.Binding;
-    using cTrader.Converters;
     using Mobile.ViewModels.Converters;
 
     /// <summary>

@@ -1,7 +1,6 @@
 using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
-using Mobile.Droid.miriNex.Binding.Controls;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;

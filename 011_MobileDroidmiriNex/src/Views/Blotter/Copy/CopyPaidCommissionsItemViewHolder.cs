@@ -1,6 +1,5 @@
 using Android.Widget;
 using Android.Views;
-using Cheetah;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;

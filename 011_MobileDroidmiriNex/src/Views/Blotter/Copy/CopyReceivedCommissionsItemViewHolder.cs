@@ -11,7 +11,6 @@ using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Converters;
 using Core.Binding.Core;
-using Core.Binding.Core.Targets;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Copy

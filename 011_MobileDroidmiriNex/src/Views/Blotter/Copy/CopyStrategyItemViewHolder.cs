@@ -6,7 +6,6 @@ using Android.Widget;
 using Core.Binding;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.ViewModels.Layouts;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;
 using Mobile.ViewModels.Apps.Blotter.Items.Copy;
 
@@ -51,7 +50,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
         /// The base bindings are created first, then the icon, header, button, statistics and chart
         /// are bound to the current view model.
         /// </summary>
-        protected override void CreateBindings(BindingContext.BindingDescriptionSet<RecyclerViewHolderWithViewStub<ICopyStrategyItemViewModel>, ICopyStrategyItemViewModel> bindingSet)
+        protected override void CreateBindings(Core.Binding.BindingContext.BindingDescriptionSet<RecyclerViewHolderWithViewStub<ICopyStrategyItemViewModel>, ICopyStrategyItemViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

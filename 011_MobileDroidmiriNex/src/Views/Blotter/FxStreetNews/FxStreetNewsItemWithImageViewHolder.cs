@@ -3,8 +3,6 @@ using Android.Widget;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.ViewModels.Blotter;
-using Mobile.Droid.ViewModels.Blotter.Items;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
 using Core.Framework.Extension.Extensions;
 

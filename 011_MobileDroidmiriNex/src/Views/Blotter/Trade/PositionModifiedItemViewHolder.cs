@@ -4,8 +4,6 @@ using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Blotter.Converters;
-using Mobile.Droid.ViewModels.Blotter;
-using Mobile.Droid.ViewModels.Blotter.Items;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Converters;
