@@ -7,6 +7,7 @@ using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.ActionMenu;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying
 {
@@ -47,8 +48,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         {
             Follower = follower;
             _pagesFactory = pagesFactory;
-            _equity = new ValueSourceViewModel<string>(formattedEquity);
-            _allTimeRoi = new ValueSourceViewModel<decimal?>(allTimeRoi);
+            _equity = new ValueSourceViewModel<string>(formattedEquity, true);
+            _allTimeRoi = new ValueSourceViewModel<decimal?>(allTimeRoi, true);
             VisibleActionMenuItems = pagesFactory.CreateActionMenuItems(follower);
             ShowDetailsCommand = new MobileCommand(() => showDetails(follower));
             _equity.PropertyChanged += (s, e) => RaisePropertyChanged(nameof(EquityText));
