@@ -175,7 +175,7 @@ namespace Java.Interop
 	{
 		public ExportAttribute() { }
 		public ExportAttribute(string name) { Name = name; }
-		public string Name { get; }
+		public string Name { get; set; }
 	}
 
 	public struct JniObjectReference

@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Util;
 using Android.Widget;
-using Mobile.Core.Shared.Extensions;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;

@@ -47,7 +47,7 @@ namespace Mobile.Droid.miriNex.Views.Settings
 
 		protected override int LayoutId => Resource.Layout.view_settings_general;
 
-		protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<GeneralSettingsTabViewModel>, GeneralSettingsTabViewModel> bindingSet)
+		protected override void CreateBindings(View view, BindingDescriptionSet<BaseFragment<GeneralSettingsTabViewModel>, GeneralSettingsTabViewModel> bindingSet)
 		{
 			base.CreateBindings(view, bindingSet);
 			

@@ -4,13 +4,8 @@ using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using Core.Binding.BindingContext;
 using Google.Android.Material.AppBar;
-using Mobile.Droid.miriNex.Infrastructure.Views.Constants;
-using Mobile.Droid.miriNex.Infrastructure.Views.Extensions;
-using Mobile.Droid.miriNex.ViewModels.Constants;
 using Mobile.Droid.Infrastructure.Views;
-using Mobile.Droid.ViewModels.ViewPager;
 using Mobile.LocalizedStrings;
-using Mobile.ViewModels.Constants;
 using Mobile.ViewModels.Settings;
 
 namespace Mobile.Droid.miriNex.Views.Settings

@@ -4,6 +4,7 @@ using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Controls.ListOption;
+using Mobile.ViewModels.Services.AssetClass;
 
 namespace Mobile.ViewModels.Settings.AssetsSettings
 {
@@ -13,30 +14,30 @@ namespace Mobile.ViewModels.Settings.AssetsSettings
     public sealed class AssetClassSettingsViewModel : NotifyPropertyChangedBase
     {
         private readonly IPlatformSpecificSettingsStorage _storage;
-        private IListOptionViewModelWithValue<string> _selectedTradingOption;
+        private IListOptionViewModelWithValue<AssetClassTradingMode> _selectedTradingOption;
 
-        public AssetClassSettingsViewModel(string name, IReadOnlyList<IListOptionViewModelWithValue<string>> allowedTradingModes,
+        public AssetClassSettingsViewModel(string name, IReadOnlyList<IListOptionViewModelWithValue<AssetClassTradingMode>> allowedTradingModes,
             IPlatformSpecificSettingsStorage storage)
         {
             _storage = storage;
             Name = name;
             AllowedTradingModes = allowedTradingModes;
             var saved = storage.GetString(StorageKey);
-            _selectedTradingOption = allowedTradingModes.FirstOrDefault(o => o.Value == saved) ?? allowedTradingModes.FirstOrDefault();
+            _selectedTradingOption = allowedTradingModes.FirstOrDefault(o => o.Value.ToString() == saved) ?? allowedTradingModes.FirstOrDefault();
         }
 
         public string Name { get; }
 
-        public IReadOnlyList<IListOptionViewModelWithValue<string>> AllowedTradingModes { get; }
+        public IReadOnlyList<IListOptionViewModelWithValue<AssetClassTradingMode>> AllowedTradingModes { get; }
 
-        public IListOptionViewModelWithValue<string> SelectedTradingOption
+        public IListOptionViewModelWithValue<AssetClassTradingMode> SelectedTradingOption
         {
             get => _selectedTradingOption;
             set
             {
                 if (value == null || !SetProperty(ref _selectedTradingOption, value))
                     return;
-                _storage.SetString(StorageKey, value.Value);
+                _storage.SetString(StorageKey, value.Value.ToString());
             }
         }
 

@@ -1,6 +1,5 @@
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.ViewModels.Apps.FundsManagementApp;
-using Mobile.Views.Localization;
 
 namespace Mobile.Droid.miriNex.Views.Apps.FundsManagementApp
 {

@@ -5,7 +5,6 @@ using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.GestureRecognizers;
 using Mobile.Droid.miriNex.Views.WebView;
-using Common.Domain.CId.ApplicationSettings;
 using JetBrains.Annotations;
 using Core.Framework.Extension.Application;
 using Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges;

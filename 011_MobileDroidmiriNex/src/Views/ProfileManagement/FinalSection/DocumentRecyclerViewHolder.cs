@@ -8,7 +8,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Kyc.Sections.Final;
-using AndroidId = Mobile.Droid.Resource.Id;
+using AndroidId = Mobile.Droid.miriNex.Resource.Id;
 
 namespace Mobile.Droid.miriNex.Views.ProfileManagement.FinalSection
 {

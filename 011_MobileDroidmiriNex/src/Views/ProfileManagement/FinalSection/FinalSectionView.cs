@@ -2,7 +2,6 @@ using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Google.Android.Material.Button;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.ProfileManagement.Base;
 using Mobile.ViewModels;
 using Mobile.ViewModels.Kyc.Sections.Final;
 using Android.Content;
@@ -10,7 +9,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using AndroidId = Mobile.Droid.Resource.Id;
+using AndroidId = Mobile.Droid.miriNex.Resource.Id;
 
 namespace Mobile.Droid.miriNex.Views.ProfileManagement.FinalSection
 {

@@ -3,7 +3,7 @@ using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Kyc.Properties.Editable.BooleanProperties;
-using AndroidId = Mobile.Droid.Resource.Id;
+using AndroidId = Mobile.Droid.miriNex.Resource.Id;
 
 namespace Mobile.Droid.miriNex.Views.ProfileManagement.FinalSection
 {

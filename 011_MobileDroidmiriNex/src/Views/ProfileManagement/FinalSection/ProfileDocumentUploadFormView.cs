@@ -10,7 +10,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.LocalizedStrings;
-using AndroidId = Mobile.Droid.Resource.Id;
+using AndroidId = Mobile.Droid.miriNex.Resource.Id;
 
 namespace Mobile.Droid.miriNex.Views.ProfileManagement.FinalSection
 {

@@ -7,7 +7,7 @@ using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Kyc.Sections.Final.DocumentUpload;
-using AndroidId = Mobile.Droid.Resource.Id;
+using AndroidId = Mobile.Droid.miriNex.Resource.Id;
 
 namespace Mobile.Droid.miriNex.Views.ProfileManagement.FinalSection
 {
