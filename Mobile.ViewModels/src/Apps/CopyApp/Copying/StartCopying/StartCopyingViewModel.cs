@@ -18,6 +18,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Validation;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
 {
@@ -68,7 +69,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
             _navigationService = navigationService;
             _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository);
             _errors = new StartCopyingErrorsViewModel(validatorFactory.Create(strategyProvider, _accountSelector));
-            _minInvestment = new ValueSourceViewModel<decimal?>(minInvestmentFactory.Create(strategyProvider, _accountSelector));
+            _minInvestment = new ValueSourceViewModel<decimal?>(minInvestmentFactory.Create(strategyProvider, _accountSelector), true);
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(strategyProvider);
             FeesViewModel = new StartCopyingFeesViewModel(strategyProvider.Details, _minInvestment, () => SelectedAccount?.DepositCurrency);
             _startCopyingCommand = new MobileCommand(StartCopying, CanStartCopying);
