@@ -1,11 +1,8 @@
-// Stand-in for AndroidX RecyclerView's ItemTouchHelper and GridLayoutManager. The helper tells its callback of drags
-// started by the app (StartDrag), moves of the dragged row (MoveDraggedTo) and the drop (Drop); this host has no touch
-// stream, so the drag is driven by those calls. The grid lays its items out as the list does (nothing is drawn).
+// Stand-in for AndroidX RecyclerView's ItemTouchHelper (drag to reorder) and GridLayoutManager. There are no touches
+// here, so a drag starts only through StartDrag, which selects the row as the real one does; MoveDraggedTo and Drop play
+// the rest of the drag. The callback's flags and hooks are those of AndroidX. The grid lays its items out as the list does.
 using System;
 using Android.Content;
-// Stand-in for AndroidX RecyclerView's ItemTouchHelper (drag to reorder): there are no touches here, so a drag starts only
-// through StartDrag, which selects the row as the real one does; the callback's flags and hooks are those of AndroidX.
-using System;
 using Android.Runtime;
 
 namespace AndroidX.RecyclerView.Widget
@@ -15,17 +12,22 @@ namespace AndroidX.RecyclerView.Widget
 	{
 		public const int Up = 1, Down = 2, Left = 4, Right = 8, Start = 16, End = 32;
 		public const int ActionStateIdle = 0, ActionStateSwipe = 1, ActionStateDrag = 2;
+
 		readonly Callback callback;
 		RecyclerView recyclerView;
 		RecyclerView.ViewHolder dragged;
 
-		public ItemTouchHelper(Callback callback) { this.callback = callback; }
+		public ItemTouchHelper(Callback callback) => this.callback = callback;
 
 		public void AttachToRecyclerView(RecyclerView recyclerView) => this.recyclerView = recyclerView;
 
+		/// <summary>Selects the row for a drag (AndroidX refuses rows of another list, and callbacks that allow no drag).</summary>
 		public void StartDrag(RecyclerView.ViewHolder viewHolder)
 		{
-			if (recyclerView == null || (callback.GetMovementFlags(recyclerView, viewHolder) >> 16 & 0xff) == 0) return;
+			if (recyclerView == null || viewHolder == null || viewHolder.Owner != recyclerView)
+				return;
+			if ((callback.GetMovementFlags(recyclerView, viewHolder) & (0xff << 16)) == 0)
+				return;
 			dragged = viewHolder;
 			callback.OnSelectedChanged(viewHolder, ActionStateDrag);
 		}
@@ -49,38 +51,25 @@ namespace AndroidX.RecyclerView.Widget
 			callback.ClearView(recyclerView, holder);
 		}
 
-
-		readonly Callback callback;
-		RecyclerView recyclerView;
-
-		public ItemTouchHelper(Callback callback) => this.callback = callback;
-
-		public void AttachToRecyclerView(RecyclerView recyclerView) => this.recyclerView = recyclerView;
-
-		/// <summary>Selects the row for a drag (AndroidX refuses rows of another list, and callbacks that allow no drag).</summary>
-		public void StartDrag(RecyclerView.ViewHolder viewHolder)
-		{
-			if (recyclerView == null || viewHolder == null || viewHolder.Owner != recyclerView)
-				return;
-			if ((callback.GetMovementFlags(recyclerView, viewHolder) & (0xff << 16)) == 0)
-				return;
-			callback.OnSelectedChanged(viewHolder, ActionStateDrag);
-		}
-
 		[Register("androidx/recyclerview/widget/ItemTouchHelper$Callback", DoNotGenerateAcw = true)]
 		public abstract class Callback : Java.Lang.Object
 		{
 			protected Callback() { }
 			protected Callback(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-			public static int MakeMovementFlags(int dragFlags, int swipeFlags) => swipeFlags << 8 | dragFlags << 16;
+
+			public virtual bool IsLongPressDragEnabled => true;
+			public virtual bool IsItemViewSwipeEnabled => true;
+
 			public abstract int GetMovementFlags(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder);
 			public abstract bool OnMove(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, RecyclerView.ViewHolder target);
 			public abstract void OnSwiped(RecyclerView.ViewHolder viewHolder, int direction);
-			public virtual bool IsLongPressDragEnabled => true;
-			public virtual bool IsItemViewSwipeEnabled => true;
 			public virtual void OnMoved(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, int fromPos, RecyclerView.ViewHolder target, int toPos, int x, int y) { }
-			public virtual void OnSelectedChanged(RecyclerView.ViewHolder viewHolder, int actionState) { }
 			public virtual void ClearView(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder) { }
+			public virtual void OnSelectedChanged(RecyclerView.ViewHolder viewHolder, int actionState) { }
+
+			/// <summary>Packs the idle, swipe and drag flags as AndroidX does (8 bits per action state).</summary>
+			public static int MakeMovementFlags(int dragFlags, int swipeFlags)
+				=> ((swipeFlags | dragFlags) << (ActionStateIdle * 8)) | (swipeFlags << (ActionStateSwipe * 8)) | (dragFlags << (ActionStateDrag * 8));
 		}
 	}
 
@@ -96,20 +85,5 @@ namespace AndroidX.RecyclerView.Widget
 
 		public abstract class SpanSizeLookup : Java.Lang.Object { public abstract int GetSpanSize(int position); }
 		public sealed class DefaultSpanSizeLookup : SpanSizeLookup { public override int GetSpanSize(int position) => 1; }
-	}
-
-			public virtual bool IsLongPressDragEnabled => true;
-
-			public abstract int GetMovementFlags(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder);
-			public abstract bool OnMove(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, RecyclerView.ViewHolder target);
-			public abstract void OnSwiped(RecyclerView.ViewHolder viewHolder, int direction);
-			public virtual void OnMoved(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, int fromPos, RecyclerView.ViewHolder target, int toPos, int x, int y) { }
-			public virtual void ClearView(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder) { }
-			public virtual void OnSelectedChanged(RecyclerView.ViewHolder viewHolder, int actionState) { }
-
-			/// <summary>Packs the idle, swipe and drag flags as AndroidX does (8 bits per action state).</summary>
-			public static int MakeMovementFlags(int dragFlags, int swipeFlags)
-				=> ((swipeFlags | dragFlags) << (ActionStateIdle * 8)) | (swipeFlags << (ActionStateSwipe * 8)) | (dragFlags << (ActionStateDrag * 8));
-		}
 	}
 }

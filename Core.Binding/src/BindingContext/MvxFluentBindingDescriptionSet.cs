@@ -18,6 +18,9 @@ namespace Core.Binding.BindingContext
             _owner = owner;
         }
 
+        /// <summary>The activity, fragment or view whose bindings these are.</summary>
+        public TOwningTarget Owner => _owner;
+
         public MvxFluentBindingDescription<TChildTarget, TSource> Bind<TChildTarget>(TChildTarget target) where TChildTarget : class
         {
             var description = new MvxFluentBindingDescription<TChildTarget, TSource>(target);

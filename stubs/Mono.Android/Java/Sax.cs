@@ -49,7 +49,7 @@ namespace Org.Xml.Sax
 		public string GetValue(int index) => items[index].Value;
 	}
 
-	/// <summary>Reads HTML leniently (as TagSoup does for Android's Html): tag names lower-cased, entities decoded,
+	/// <summary>Reads HTML leniently (as TagSoup does for Android's Html): wrapped in html and body, tag names lower-cased, entities decoded,
 	/// void elements closed at once; each event goes to the content handler set at that moment.</summary>
 	public sealed class HtmlReader : Java.Lang.Object, IXMLReader
 	{
@@ -60,9 +60,12 @@ namespace Org.Xml.Sax
 
 		public void Parse(string source)
 		{
+			// Like TagSoup, the document always comes inside html and body elements.
+			source ??= "";
+			if (!Regex.IsMatch(source, @"^\s*<html[\s>]", RegexOptions.IgnoreCase)) source = "<html><body>" + source + "</body></html>";
 			ContentHandler.StartDocument();
 			var open = new Stack<string>();
-			foreach (Match m in Token.Matches(source ?? ""))
+			foreach (Match m in Token.Matches(source))
 			{
 				if (m.Value.StartsWith("<!--")) continue;
 				if (!m.Groups[2].Success) { var text = WebUtility.HtmlDecode(m.Value).ToCharArray(); ContentHandler.Characters(text, 0, text.Length); continue; }

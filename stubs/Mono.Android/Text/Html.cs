@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Text.Html: turns HTML into styled text (spans) in memory. Known tags become
-// spans or line breaks; any other tag goes to the caller's tag handler with the output and the reader, as on Android.
+// spans or line breaks; any other tag (html and body too) goes to the caller's tag handler with the output and the reader, as on Android.
 using System.Text;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -72,7 +72,7 @@ namespace Android.Text
 					case "a": Open(localName, new URLSpan(atts?.GetValue("href"))); break;
 					case "h1": case "h2": case "h3": case "h4": case "h5": case "h6":
 						NewLines(ParagraphLines); Open(localName, new RelativeSizeSpan(new[] { 1.5f, 1.4f, 1.3f, 1.2f, 1.1f, 1f }[localName[1] - '1']), new StyleSpan(TypefaceStyle.Bold)); break;
-					case "html": case "body": case "span": case "font": break;
+					case "span": case "font": break;
 					default: handler?.HandleTag(true, localName, Output, reader); break;
 				}
 			}
@@ -86,7 +86,7 @@ namespace Android.Text
 					case "div": case "ul": case "ol": case "li": NewLines(1); break;
 					case "b": case "strong": case "i": case "em": case "cite": case "dfn": case "u": case "ins": case "a": Close(localName); break;
 					case "h1": case "h2": case "h3": case "h4": case "h5": case "h6": Close(localName); NewLines(ParagraphLines); break;
-					case "html": case "body": case "span": case "font": break;
+					case "span": case "font": break;
 					default: handler?.HandleTag(false, localName, Output, reader); break;
 				}
 			}

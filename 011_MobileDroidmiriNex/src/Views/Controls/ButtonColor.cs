@@ -17,7 +17,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
 		private const int MaterialEmphasisDisabled = 38;
 
-		public static Color GetDisabledButtonBackgroundColor(View view)
+		public static Color GetDisabledButtonBackgroundColor(this View view)
 		{
 			return view.GetMaterialColor(2130903315).AddTransparency(MaterialEmphasisDisabledBackground);
 		}

@@ -1,9 +1,0 @@
-namespace Mobile.ViewModels.Kyc.Properties
-{
-    /// <summary>How a profile property's title is drawn.</summary>
-    public enum TitleStyle
-    {
-        DefaultStyle,
-        LabelStyle
-    }
-}
