@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using Mobile.ViewModels.Apps.TradeApp;
 
 namespace Mobile.ViewModels.Instrumentation.Collections
 {

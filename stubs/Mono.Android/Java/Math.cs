@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Java.Lang.Math: the static helpers the app calls, done by System.Math.
+// Stand-in for Mono.Android's Java.Lang.Math.
 namespace Java.Lang
 {
 	public static class Math
@@ -8,6 +8,7 @@ namespace Java.Lang
 		public static float Max(float a, float b) => System.Math.Max(a, b);
 		public static double Max(double a, double b) => System.Math.Max(a, b);
 		public static int Min(int a, int b) => System.Math.Min(a, b);
+		public static long Min(long a, long b) => System.Math.Min(a, b);
 		public static float Min(float a, float b) => System.Math.Min(a, b);
 		public static double Min(double a, double b) => System.Math.Min(a, b);
 		public static int Abs(int a) => System.Math.Abs(a);
