@@ -93,7 +93,7 @@ namespace AndroidX.Core.Content
 		public static int GetColor(Context context, int id) => context.Resources.GetColor(id, null);
 		public static Android.Content.Res.ColorStateList GetColorStateList(Context context, int id) => Android.Content.Res.ColorStateList.ValueOf(new Android.Graphics.Color(GetColor(context, id)));
 		/// <summary>The host grants no runtime permission.</summary>
-		public static int CheckSelfPermission(Context context, string permission) => (int)Android.Content.PM.Permission.Denied;
+		public static Android.Content.PM.Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
 	}
 }
 

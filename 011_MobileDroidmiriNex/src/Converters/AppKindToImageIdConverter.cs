@@ -12,21 +12,15 @@ public sealed class AppKindToImageIdConverter : ValueConverter<AppKind, int>
 {
     public static readonly AppKindToImageIdConverter Instance = new();
 
-    /// <summary>
-    /// wAutoTrade and AutoTrade are distinct kinds with distinct drawables; keep both arms when
-    /// editing this switch.
-    /// </summary>
     protected override int TypedConvert(AppKind value, object? parameter)
     {
         return value switch
         {
-            AppKind.AutoChartist => Resource.Drawable.ic_app_auto_chartist,
-            AppKind.AutoTrade => Resource.Drawable.ic_app_auto_trade,
-            AppKind.Calendar => Resource.Drawable.ic_app_calendar,
-            AppKind.CopyTraders => Resource.Drawable.ic_app_copy_trader,
-            AppKind.FxVolatilityChart => Resource.Drawable.ic_app_fx_volatility_chart,
-            AppKind.HeatMap => Resource.Drawable.ic_app_heatmap,
-            AppKind.wAutoTrade => Resource.Drawable.ic_app_wautotrade,
+            AppKind.Trade => Resource.Drawable.ic_bottom_menu_trade,
+            AppKind.Copy => Resource.Drawable.ic_bottom_menu_copy,
+            AppKind.Chat => Resource.Drawable.ic_bottom_menu_chat,
+            AppKind.Blotter => Resource.Drawable.ic_bottom_menu_blotter,
+            AppKind.FundsManagement => Resource.Drawable.ic_funds_18dp,
             _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
         };
     }

@@ -1,5 +1,6 @@
 using Android.App;
 using Android.Content.Res;
+using Core.Container;
 using Core.Framework.Extension.Application.Instrumentation.Performance;
 using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.miriNex.Infrastructure.App.Startup.Root;

@@ -28,7 +28,10 @@ namespace Core.Binding.Converters
             return value == null ? TypedConvertBack(default, parameter) : BindingConstant.UnsetValue;
         }
 
-        protected abstract TTo TypedConvert(TFrom value, object parameter);
+        protected virtual TTo TypedConvert(TFrom value, object parameter)
+        {
+            throw new NotSupportedException($"{GetType().Name} does not convert {value}");
+        }
 
         protected virtual TFrom TypedConvertBack(TTo value, object parameter)
         {

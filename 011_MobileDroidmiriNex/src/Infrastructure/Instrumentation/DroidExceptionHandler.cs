@@ -12,7 +12,6 @@ using Android.OS;
 using AndroidX.AppCompat.App;
 using Mobile.Droid.miriNex.Services;
 using Common.Domain.Application;
-using Common.Domain.Configuration;
 using Common.Domain.Instrumentation;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Infrastructure.Instrumentation;

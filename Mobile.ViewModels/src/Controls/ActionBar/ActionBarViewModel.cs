@@ -1,5 +1,7 @@
 using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.Menu;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.SymbolSelector;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 
 namespace Mobile.ViewModels.Controls.ActionBar
@@ -20,5 +22,17 @@ namespace Mobile.ViewModels.Controls.ActionBar
         }
 
         public ActionBarState State => _backStack.BackStack.Count == 0 ? ActionBarState.None : ActionBarState.Visible;
+
+        // The pages that put accounts, a symbol selector or toolbar buttons in the bar are not in the build yet:
+        // the bar shows its plain title.
+        public TitleViewType TitleViewType => TitleViewType.PlainText;
+
+        public string PlainTitle => null;
+
+        public ILinkedAccountsSelectorViewModel TraderAccountsSelectorViewModel => null;
+
+        public SymbolSelectorViewModel SymbolSelectorViewModel => null;
+
+        public ITopRightButtonsViewModel TopRightButtonsViewModel => null;
     }
 }

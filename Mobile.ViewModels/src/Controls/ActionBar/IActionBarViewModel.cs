@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Controls.SymbolSelector;
 namespace Mobile.ViewModels.Controls.ActionBar
 {
     /// <summary>
@@ -7,5 +9,17 @@ namespace Mobile.ViewModels.Controls.ActionBar
     public interface IActionBarViewModel : INotifyPropertyChanged
     {
         ActionBarState State { get; }
+
+        TitleViewType TitleViewType { get; }
+
+        string PlainTitle { get; }
+
+        /// <summary>The accounts to switch between when the title is the trading accounts list, else null.</summary>
+        ILinkedAccountsSelectorViewModel TraderAccountsSelectorViewModel { get; }
+
+        /// <summary>The symbols to switch between when the title is the symbol selector, else null.</summary>
+        SymbolSelectorViewModel SymbolSelectorViewModel { get; }
+
+        ITopRightButtonsViewModel TopRightButtonsViewModel { get; }
     }
 }
