@@ -1,6 +1,9 @@
 using Core.Container.Build;
 using Core.Container.Modules;
+using Mobile.Droid.Infrastructure.Services.Sharing;
 using Mobile.Droid.Infrastructure.Warmup;
+using Mobile.ViewModels.Apps.CopyApp;
+using Mobile.ViewModels.Services;
 
 namespace Mobile.Droid.Infrastructure
 {
@@ -13,6 +16,7 @@ namespace Mobile.Droid.Infrastructure
         public void RegisterServices(IContainerBuilder builder)
         {
             builder.RegisterSingleInstanceAsSelf<WarmUpServiceManager>();
+            builder.RegisterSingleInstance<DroidTextSharingService, IShareTextService, ICopyTextToClipboardService, ICopyShareService>();
         }
     }
 }

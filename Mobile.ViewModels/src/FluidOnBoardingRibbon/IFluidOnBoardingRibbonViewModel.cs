@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Mobile.ViewModels.FluidOnBoardingRibbon.Items;
 
 namespace Mobile.ViewModels.FluidOnBoardingRibbon
 {
@@ -8,5 +9,8 @@ namespace Mobile.ViewModels.FluidOnBoardingRibbon
     public interface IFluidOnBoardingRibbonViewModel : INotifyPropertyChanged
     {
         bool IsRibbonVisible { get; }
+
+        /// <summary>The step shown now, else null.</summary>
+        IFluidOnBoardingItemViewModel CurrentViewModel { get; }
     }
 }

@@ -17,6 +17,7 @@ namespace Android.Content
 		public const string AlarmService = "alarm";
 		public const string ActivityService = "activity";
 		public const string NotificationService = "notification";
+		public const string ClipboardService = "clipboard";
 		static Android.App.AlarmManager alarmManager;
 
 		protected Context() { }
@@ -44,6 +45,7 @@ namespace Android.Content
 			InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
 			AlarmService => alarmManager ??= new Android.App.AlarmManager(),
 			ActivityService => new Android.App.ActivityManager(),
+			ClipboardService => ClipboardManager.Device,
 			_ => null
 		};
 		public virtual void StartActivity(Intent intent) => Android.App.Application.Host.StartActivity(intent);

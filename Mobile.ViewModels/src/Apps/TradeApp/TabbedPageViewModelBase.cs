@@ -67,6 +67,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private sealed class NoRibbon : NotifyPropertyChangedBase, IFluidOnBoardingRibbonViewModel
         {
             public bool IsRibbonVisible => false;
+            public FluidOnBoardingRibbon.Items.IFluidOnBoardingItemViewModel CurrentViewModel => null;
         }
     }
 }

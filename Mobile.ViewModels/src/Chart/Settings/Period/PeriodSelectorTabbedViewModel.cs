@@ -57,6 +57,7 @@ namespace Mobile.ViewModels.Chart.Settings.Period
         {
             public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
             public bool IsRibbonVisible => false;
+            public FluidOnBoardingRibbon.Items.IFluidOnBoardingItemViewModel CurrentViewModel => null;
         }
     }
 }
