@@ -1,6 +1,6 @@
 namespace Mobile.ViewModels.FluidOnBoardingRibbon.Items
 {
-    /// <summary>The colour of an on-boarding ribbon item.</summary>
+    /// <summary>The theme colours an on-boarding item can take (else its custom colour).</summary>
     public enum FluidOnBoardingColor
     {
         Green,
