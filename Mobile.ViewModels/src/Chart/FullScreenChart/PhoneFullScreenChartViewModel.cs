@@ -1,0 +1,310 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Chart;
+using Common.Domain.ChartFrames;
+using Core.Binding.Core;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Context;
+using Mobile.ViewModels.Chart.FullScreenChart.Alerts;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
+using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Chart.Panels;
+using Mobile.ViewModels.Chart.Settings.Period;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Chart.FullScreenChart
+{
+    /// <summary>
+    /// The full-screen chart on a phone. The main tools open the sheets (a tap on the open sheet's tool
+    /// closes it): periods (a favourite period reloads the chart's bars), plot types, options, indicators,
+    /// drawings; the crosshair tool swaps the tools panel for the crosshair's until it is turned off.
+    /// </summary>
+    public sealed class PhoneFullScreenChartViewModel : NotifyPropertyChangedBase, IPhoneFullScreenChartViewModel, IChartToolsPanelViewModel,
+        IChartSheetViewModel, IChartMainToolsPanelViewModel, IChartCrosshairToolsPanelViewModel, IChartAlertsPanelViewModel, IDisposable
+    {
+        private readonly ChartViewModel _chart;
+        private readonly PlotTypeViewModel _plotType;
+        private ChartSheetKind _selectedSheet;
+        private SelectedToolsPanel _selectedToolsPanel;
+        private bool _isDistanceMeasureActive;
+
+        public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
+            IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null)
+        {
+            _chart = chart;
+            _plotType = (PlotTypeViewModel)chart.MainPanelViewModel.PlotTypeViewModel;
+            SymbolTradeSheetViewModel = symbolTradeSheetViewModel;
+            OptionsSheetViewModel = optionsSheetViewModel;
+            BackCommand = new MobileCommand(navigationService.GoBack);
+            HideCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
+            var plotTypeSheet = new ChartPlotTypeSheetViewModel(_plotType, () => SelectedSheet = ChartSheetKind.None);
+            PlotTypeSheetViewModel = plotTypeSheet;
+            FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(chart, favoritePeriods, () => SelectedSheet = ChartSheetKind.None);
+            DrawingsSheetViewModel = new ChartDrawingsSheetViewModel();
+
+            ChartFramePeriodShortTapCommand = ToggleSheet(ChartSheetKind.Periods);
+            ChartFramePeriodLongTapCommand = ToggleSheet(ChartSheetKind.FramePeriod);
+            PlotTypeShortTapCommand = ToggleSheet(ChartSheetKind.PlotTypes);
+            PlotTypeLongTapCommand = ToggleSheet(ChartSheetKind.PlotType);
+            IndicatorShortTapCommand = ToggleSheet(ChartSheetKind.Indicators);
+            IndicatorLongTapCommand = ToggleSheet(ChartSheetKind.Indicator);
+            OrderShortTapCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
+            OrderLongTapCommand = OrderShortTapCommand;
+            DrawingShortTapCommand = ToggleSheet(ChartSheetKind.DrawingTools);
+            DrawingLongTapCommand = ToggleSheet(ChartSheetKind.Drawings);
+            SettingsShortTapCommand = ToggleSheet(ChartSheetKind.Options);
+            SettingsLongTapCommand = ToggleSheet(ChartSheetKind.Settings);
+            CrosshairShortTapCommand = new MobileCommand(() => SetCrosshair(true));
+            CrosshairLongTapCommand = CrosshairShortTapCommand;
+            TurnOffCommand = new MobileCommand(() => SetCrosshair(false));
+            TurnOnDistanceMeasureCommand = new MobileCommand(() => IsDistanceMeasureActive = true);
+            TurnOffDistanceMeasureCommand = new MobileCommand(() => IsDistanceMeasureActive = false);
+            HideAlertCommand = new MobileCommand(() => { }, () => false);
+            _plotType.PropertyChanged += (_, _) => RaisePropertyChanged(nameof(ChartPlotType));
+            chart.PropertyChanged += (_, e) =>
+            {
+                if (e.PropertyName == nameof(ChartViewModel.ChartFramePeriod))
+                    RaisePropertyChanged(nameof(ChartFramePeriod));
+            };
+        }
+
+        public IChartViewModel ChartViewModel => _chart;
+        public IMobileCommand BackCommand { get; }
+        public IChartToolsPanelViewModel ChartToolsPanelViewModel => this;
+        public IChartSheetViewModel ChartSheetViewModel => this;
+        public IChartAlertsPanelViewModel ChartAlertsPanelViewModel => this;
+
+        #region Tools panel
+
+        public SelectedToolsPanel SelectedToolsPanel
+        {
+            get => _selectedToolsPanel;
+            private set => SetProperty(ref _selectedToolsPanel, value);
+        }
+
+        public IChartMainToolsPanelViewModel ChartMainToolsPanelViewModel => this;
+        public IChartCrosshairToolsPanelViewModel ChartCrosshairToolsPanelViewModel => this;
+
+        /// <summary>Drawings, orders, positions and alerts on the chart are not selectable yet, so their panels have nothing to show.</summary>
+        public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => null;
+        public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => null;
+        public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => null;
+        public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => null;
+
+        public ChartFramePeriod ChartFramePeriod => _chart.ChartFramePeriod;
+        public ChartPlotType ChartPlotType => _plotType.PlotType;
+        public IMobileCommand ChartFramePeriodShortTapCommand { get; }
+        public IMobileCommand ChartFramePeriodLongTapCommand { get; }
+        public IMobileCommand PlotTypeShortTapCommand { get; }
+        public IMobileCommand PlotTypeLongTapCommand { get; }
+        public IMobileCommand IndicatorShortTapCommand { get; }
+        public IMobileCommand IndicatorLongTapCommand { get; }
+        public IMobileCommand OrderShortTapCommand { get; }
+        public IMobileCommand OrderLongTapCommand { get; }
+        public IMobileCommand DrawingShortTapCommand { get; }
+        public IMobileCommand DrawingLongTapCommand { get; }
+        public IMobileCommand CrosshairShortTapCommand { get; }
+        public IMobileCommand CrosshairLongTapCommand { get; }
+        public IMobileCommand SettingsShortTapCommand { get; }
+        public IMobileCommand SettingsLongTapCommand { get; }
+
+        public bool IsDistanceMeasureActive
+        {
+            get => _isDistanceMeasureActive;
+            private set
+            {
+                if (!SetProperty(ref _isDistanceMeasureActive, value))
+                    return;
+                if (!value)
+                    _chart.ChartContext.CrosshairToolModel.Measure.Deactivate();
+                RaisePropertyChanged(nameof(PeriodDistanceString));
+                RaisePropertyChanged(nameof(PipsOrPointsString));
+            }
+        }
+
+        /// <summary>The bars between the crosshair and the measure point.</summary>
+        public string PeriodDistanceString => Measured(out var prime, out var measure) ? $"{Math.Abs(measure.XIndex - prime.XIndex)} x {_chart.ChartFramePeriod.ToShortName()}" : null;
+
+        /// <summary>The price distance between the crosshair and the measure point.</summary>
+        public string PipsOrPointsString => Measured(out var prime, out var measure)
+            ? (measure.Price - prime.Price).ToString("F" + _chart.MainPanelViewModel.ScalePrecision, System.Globalization.CultureInfo.InvariantCulture)
+            : null;
+
+        public IMobileCommand TurnOffCommand { get; }
+        public IMobileCommand TurnOnDistanceMeasureCommand { get; }
+        public IMobileCommand TurnOffDistanceMeasureCommand { get; }
+
+        private bool Measured(out Common.Domain.Chart.Crosshair.ICrosshairModel prime, out Common.Domain.Chart.Crosshair.ICrosshairModel measure)
+        {
+            prime = _chart.ChartContext.CrosshairToolModel.Prime;
+            measure = _chart.ChartContext.CrosshairToolModel.Measure;
+            return _isDistanceMeasureActive && prime.IsActive && measure.IsActive;
+        }
+
+        /// <summary>The crosshair takes the touches (no scroll or zoom) while its panel shows.</summary>
+        private void SetCrosshair(bool on)
+        {
+            SelectedSheet = ChartSheetKind.None;
+            SelectedToolsPanel = on ? SelectedToolsPanel.Crosshair : SelectedToolsPanel.Main;
+            _chart.ChartContext.Mode.SetValue(on ? ChartMode.Crosshair : ChartMode.Normal);
+            if (!on)
+            {
+                IsDistanceMeasureActive = false;
+                _chart.ChartContext.CrosshairToolModel.Prime.Deactivate();
+            }
+        }
+
+        #endregion
+
+        #region Sheet
+
+        public ChartSheetKind SelectedSheet
+        {
+            get => _selectedSheet;
+            set => SetProperty(ref _selectedSheet, value);
+        }
+
+        public IMobileCommand HideCommand { get; }
+        public IChartSymbolTradeSheetViewModel SymbolTradeSheetViewModel { get; }
+        public IChartPlotTypeSheetViewModel PlotTypeSheetViewModel { get; }
+        public IChartFramePeriodSheetViewModel FramePeriodSheetViewModel { get; }
+        public IChartDrawingsSheetViewModel DrawingsSheetViewModel { get; }
+        public IChartOptionsSheetViewModel OptionsSheetViewModel { get; }
+
+        private IMobileCommand ToggleSheet(ChartSheetKind kind) =>
+            new MobileCommand(() => SelectedSheet = SelectedSheet == kind ? ChartSheetKind.None : kind);
+
+        #endregion
+
+        #region Alerts
+
+        /// <summary>No chart alert is raised yet.</summary>
+        public bool IsVisible => false;
+        public string Title => null;
+        public ChartAlertMessageIcon Icon => ChartAlertMessageIcon.Warning;
+        public IMobileCommand HideAlertCommand { get; }
+
+        #endregion
+
+        public void Dispose() => _chart.Dispose();
+    }
+}
+
+namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
+{
+    /// <summary>Picks the plot type of the chart's bars and closes the sheet.</summary>
+    public sealed class ChartPlotTypeSheetViewModel : NotifyPropertyChangedBase, IChartPlotTypeSheetViewModel
+    {
+        private readonly PlotTypeViewModel _plotType;
+
+        public ChartPlotTypeSheetViewModel(PlotTypeViewModel plotType, Action close)
+        {
+            _plotType = plotType;
+            IMobileCommand Set(ChartPlotType type) => new MobileCommand(() =>
+            {
+                _plotType.PlotType = type;
+                RaisePropertyChanged(nameof(SelectedChartPlotType));
+                close();
+            });
+            SetBarsCommand = Set(ChartPlotType.Bars);
+            SetCandleSticksCommand = Set(ChartPlotType.CandleSticks);
+            SetLineCommand = Set(ChartPlotType.Line);
+            SetDotsCommand = Set(ChartPlotType.Dots);
+            SetAreaCommand = Set(ChartPlotType.Area);
+        }
+
+        public ChartPlotType SelectedChartPlotType => _plotType.PlotType;
+        public IMobileCommand SetBarsCommand { get; }
+        public IMobileCommand SetCandleSticksCommand { get; }
+        public IMobileCommand SetLineCommand { get; }
+        public IMobileCommand SetDotsCommand { get; }
+        public IMobileCommand SetAreaCommand { get; }
+    }
+
+    /// <summary>The favourite periods; picking one shows the chart in it (its bars load again) and closes the sheet.</summary>
+    public sealed class ChartFramePeriodSheetViewModel : NotifyPropertyChangedBase, IChartFramePeriodSheetViewModel
+    {
+        public ChartFramePeriodSheetViewModel(ChartViewModel chart, IEnumerable<ChartFramePeriod> favoritePeriods, Action close)
+        {
+            Items = favoritePeriods.Select(p => (object)new FavoriteChartFramePeriodViewModel(chart, p, close)).ToList();
+        }
+
+        public IEnumerable Items { get; }
+
+        private sealed class FavoriteChartFramePeriodViewModel : NotifyPropertyChangedBase, IFavoriteChartFramePeriodViewModel
+        {
+            private readonly ChartViewModel _chart;
+            private readonly ChartFramePeriod _period;
+
+            public FavoriteChartFramePeriodViewModel(ChartViewModel chart, ChartFramePeriod period, Action close)
+            {
+                _chart = chart;
+                _period = period;
+                ClickCommand = new MobileCommand(() =>
+                {
+                    chart.ChangePeriod(period);
+                    close();
+                });
+                chart.PropertyChanged += (_, e) =>
+                {
+                    if (e.PropertyName == nameof(ChartViewModel.ChartFramePeriod))
+                        RaisePropertyChanged(nameof(IsSelected));
+                };
+            }
+
+            public string Title => _period.ToShortName();
+            public bool IsSelected => Equals(_chart.ChartFramePeriod, _period);
+            public IMobileCommand ClickCommand { get; }
+        }
+    }
+
+    /// <summary>The drawing groups; adding a drawing waits for the drawings layer, so the add commands are off.</summary>
+    public sealed class ChartDrawingsSheetViewModel : NotifyPropertyChangedBase, IChartDrawingsSheetViewModel
+    {
+        private static readonly IMobileCommand Off = new MobileCommand(() => { }, () => false);
+        private SelectedDrawingGroup _group;
+
+        public ChartDrawingsSheetViewModel()
+        {
+            IMobileCommand Select(SelectedDrawingGroup group) => new MobileCommand(() => SelectedDrawingGroup = group);
+            SelectLinesGroupCommand = Select(SelectedDrawingGroup.Lines);
+            SelectFiguresGroupCommand = Select(SelectedDrawingGroup.Figures);
+            SelectFibonacciGroupCommand = Select(SelectedDrawingGroup.Fibonacci);
+            SelectPriceAdvisorsGroupCommand = Select(SelectedDrawingGroup.PriceAdvisors);
+            SelectIconsGroupCommand = Select(SelectedDrawingGroup.Icons);
+        }
+
+        public SelectedDrawingGroup SelectedDrawingGroup
+        {
+            get => _group;
+            private set => SetProperty(ref _group, value);
+        }
+
+        public IMobileCommand SelectLinesGroupCommand { get; }
+        public IMobileCommand SelectFiguresGroupCommand { get; }
+        public IMobileCommand SelectFibonacciGroupCommand { get; }
+        public IMobileCommand SelectPriceAdvisorsGroupCommand { get; }
+        public IMobileCommand SelectIconsGroupCommand { get; }
+        public IMobileCommand AddArrowLineCommand => Off;
+        public IMobileCommand AddEllipseCommand => Off;
+        public IMobileCommand AddEquidistantPriceChannelCommand => Off;
+        public IMobileCommand AddFibonacciArcCommand => Off;
+        public IMobileCommand AddFibonacciExpansionCommand => Off;
+        public IMobileCommand AddFibonacciFanCommand => Off;
+        public IMobileCommand AddFibonacciRetracementCommand => Off;
+        public IMobileCommand AddFibonacciTimezonesCommand => Off;
+        public IMobileCommand AddHorizontalLineCommand => Off;
+        public IMobileCommand AddPitchforkAndrewsCommand => Off;
+        public IMobileCommand AddPitchforkModifiedSchiffCommand => Off;
+        public IMobileCommand AddPitchforkSchiffCommand => Off;
+        public IMobileCommand AddRayCommand => Off;
+        public IMobileCommand AddRectangleCommand => Off;
+        public IMobileCommand AddTextCommand => Off;
+        public IMobileCommand AddTrendLineCommand => Off;
+        public IMobileCommand AddTriangleCommand => Off;
+        public IMobileCommand AddVerticalLineCommand => Off;
+    }
+}
