@@ -66,7 +66,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             _plotType.PropertyChanged += (_, _) => RaisePropertyChanged(nameof(ChartPlotType));
             chart.PropertyChanged += (_, e) =>
             {
-                if (e.PropertyName == nameof(ChartViewModel.ChartFramePeriod))
+                if (e.PropertyName == nameof(Mobile.ViewModels.Chart.ChartViewModel.ChartFramePeriod))
                     RaisePropertyChanged(nameof(ChartFramePeriod));
             };
         }
@@ -250,7 +250,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
                 });
                 chart.PropertyChanged += (_, e) =>
                 {
-                    if (e.PropertyName == nameof(ChartViewModel.ChartFramePeriod))
+                    if (e.PropertyName == nameof(Mobile.ViewModels.Chart.ChartViewModel.ChartFramePeriod))
                         RaisePropertyChanged(nameof(IsSelected));
                 };
             }

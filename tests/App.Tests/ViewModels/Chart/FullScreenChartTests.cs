@@ -9,6 +9,7 @@ using Common.Domain.TrendBars;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.FullScreenChart;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
+using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Services;
 using Xunit;
 
