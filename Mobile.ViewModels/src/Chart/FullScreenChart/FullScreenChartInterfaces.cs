@@ -15,7 +15,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     /// The full-screen chart on a phone: the chart, the connection banner, the tools panel under it,
     /// the sheet (bottom panel) and the alerts over it, and the way back.
     /// </summary>
-    public interface IPhoneFullScreenChartViewModel : INotifyPropertyChanged
+    public interface IPhoneFullScreenChartViewModel : Base.INavigatableViewModel
     {
         IChartViewModel ChartViewModel { get; }
 

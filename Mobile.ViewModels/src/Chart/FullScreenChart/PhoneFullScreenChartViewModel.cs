@@ -71,6 +71,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             };
         }
 
+        public string AnalyticScreenId => "FullScreenChart";
+
         public IChartViewModel ChartViewModel => _chart;
         public IMobileCommand BackCommand { get; }
         public IChartToolsPanelViewModel ChartToolsPanelViewModel => this;

@@ -5,7 +5,8 @@ using Core.Binding.Core;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Trades.PendingOrders;
-using Mobile.ViewModels.Chart.Trades.Positions;
+using Mobile.ViewModels.Chart.Trades.Positions.EntryPrice;
+using Mobile.ViewModels.Chart.Trades.Protection;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Chart.Trades
@@ -18,7 +19,10 @@ namespace Mobile.ViewModels.Chart.Trades
         TrailingStop,
         PartialClosingTakeProfit
     }
+}
 
+namespace Mobile.ViewModels.Chart.Trades.Protection
+{
     /// <summary>The label of a protection: its name, the profit at its price, its distance, and removing it (tap twice).</summary>
     public interface IChartProtectionDetailsViewModel : INotifyPropertyChanged
     {
@@ -45,7 +49,10 @@ namespace Mobile.ViewModels.Chart.Trades.Positions
 
         IChartProtectionViewModel TakeProfit { get; }
     }
+}
 
+namespace Mobile.ViewModels.Chart.Trades.Positions.EntryPrice
+{
     /// <summary>The entry line of a position, with its label (side, size, profit) and its entry point.</summary>
     public interface IPositionEntryPriceViewModel : INotifyPropertyChanged
     {

@@ -25,6 +25,6 @@ namespace Mobile.ViewModels.Chart.Trades
 
         Colors.IChartColorsViewModel ColorsViewModel { get; }
 
-        IChartProtectionDetailsViewModel ProtectionDetails { get; }
+        Protection.IChartProtectionDetailsViewModel ProtectionDetails { get; }
     }
 }

@@ -13,8 +13,6 @@ using Core.Binding.Bindings;
 using Google.Android.Material.BottomSheet;
 
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Helpers;
-using Mobile.Droid.miriNex.Views.BottomSheetCallbacks;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.Infrastructure.Views;

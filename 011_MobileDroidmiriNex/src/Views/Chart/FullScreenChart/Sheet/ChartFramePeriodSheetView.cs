@@ -7,8 +7,6 @@ using Core.Binding;
 using Core.Binding.BindingContext;
 
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Helpers;
-using Mobile.Droid.miriNex.Views.BottomSheetCallbacks;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.Infrastructure.Views;

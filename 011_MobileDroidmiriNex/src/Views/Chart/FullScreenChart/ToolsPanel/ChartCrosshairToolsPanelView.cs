@@ -48,7 +48,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel
 
         private ImageView CrosshairOffImageView => FindViewById<ImageView>(Resource.Id.CrosshairOffImageView);
 
-        protected override void CreateBindings(BindingContext.BindingDescriptionSet<ChartCrosshairToolsPanelView, IChartCrosshairToolsPanelViewModel> bindingSet)
+        protected override void CreateBindings(Core.Binding.BindingContext.BindingDescriptionSet<ChartCrosshairToolsPanelView, IChartCrosshairToolsPanelViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

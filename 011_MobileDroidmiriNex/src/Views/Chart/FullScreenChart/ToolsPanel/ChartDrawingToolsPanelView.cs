@@ -51,7 +51,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel
 
         private ImageView CreatePriceAlertView => FindViewById<ImageView>(Resource.Id.CreatePriceAlertView);
 
-        protected override void CreateBindings(BindingContext.BindingDescriptionSet<ChartDrawingToolsPanelView, IChartDrawingToolsPanelViewModel> set)
+        protected override void CreateBindings(Core.Binding.BindingContext.BindingDescriptionSet<ChartDrawingToolsPanelView, IChartDrawingToolsPanelViewModel> set)
         {
             base.CreateBindings(set);
 

@@ -6,7 +6,6 @@ using Android.Views;
 using Core.Binding.Core;
 using Core.Framework.Extension.Extensions;
 using Common.Domain.Chart;
-using Mobile.Droid.miriNex.Services.ImageService;
 using Mobile.Droid.miriNex.Views.Chart.Trades.Drawing;
 using Mobile.ViewModels.Extensions;
 using RectangleF = System.Drawing.RectangleF;

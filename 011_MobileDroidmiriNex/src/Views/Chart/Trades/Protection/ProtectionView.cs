@@ -10,7 +10,6 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Trades;
-using Mobile.ViewModels.Utility;
 using System.Linq.Expressions;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Trades.Protection

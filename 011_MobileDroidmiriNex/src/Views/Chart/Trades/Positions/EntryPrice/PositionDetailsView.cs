@@ -30,7 +30,7 @@ public class PositionDetailsView : TradeInformationViewBase,
 
     private bool _isExpanded;
     private IPanelContext? _panelContext;
-    private Domain.Traders.TradeSide _tradeSide;
+    private Common.Domain.Traders.TradeSide _tradeSide;
 
     public PositionDetailsView(Context context, IAttributeSet attributeSet)
         : base(context, attributeSet)
@@ -52,7 +52,7 @@ public class PositionDetailsView : TradeInformationViewBase,
         }
     }
 
-    public Domain.Traders.TradeSide TradeSide
+    public Common.Domain.Traders.TradeSide TradeSide
     {
         set
         {
@@ -195,7 +195,7 @@ public class PositionDetailsView : TradeInformationViewBase,
         // The fill colour comes from the trade side, so the label matches the colour of the price
         // line.
         var color = _tradeSide.ToColor(this);
-        return Services.Cache.PaintCache.Instance.GetImmutableFillPaint(color);
+        return Mobile.Droid.miriNex.Services.Cache.PaintCache.Instance.GetImmutableFillPaint(color);
     }
 
     protected override Paint GetRectangleStrokePaint()

@@ -11,7 +11,7 @@ using global::Android.Util;
 using Mobile.ViewModels.Base.MvcAbstractions;
 using Mobile.ViewModels.Chart.Geometry;
 using Mobile.ViewModels.Chart.Trades.Positions.EntryPrice;
-using Services.Cache;
+using Mobile.Droid.miriNex.Services.Cache;
 using ViewModels;
 
 /// <summary>
