@@ -127,7 +127,7 @@ namespace Mobile.ViewModels.Chart.Trades
 namespace Mobile.ViewModels.Chart.EmbeddedChart
 {
     /// <summary>The buttons over an embedded chart: its period (tap switches, long tap lists) and full screen.</summary>
-    public interface IEmbeddedChartViewModel
+    public interface IEmbeddedChartViewModel : INotifyPropertyChanged
     {
         IChartFramePeriodViewModel ChartFramePeriodViewModel { get; }
 

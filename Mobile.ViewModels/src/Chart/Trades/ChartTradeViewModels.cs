@@ -9,18 +9,6 @@ using Mobile.ViewModels.Chart.Trades.Positions.EntryPrice;
 using Mobile.ViewModels.Chart.Trades.Protection;
 using Mobile.ViewModels.ValueSources;
 
-namespace Mobile.ViewModels.Chart.Trades
-{
-    /// <summary>The kind of a protection line on the chart, which gives its color.</summary>
-    public enum ProtectionColor
-    {
-        StopLoss,
-        TakeProfit,
-        TrailingStop,
-        PartialClosingTakeProfit
-    }
-}
-
 namespace Mobile.ViewModels.Chart.Trades.Protection
 {
     /// <summary>The label of a protection: its name, the profit at its price, its distance, and removing it (tap twice).</summary>

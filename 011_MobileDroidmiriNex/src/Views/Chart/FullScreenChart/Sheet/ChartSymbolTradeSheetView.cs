@@ -9,13 +9,10 @@ using Core.Binding.BindingContext;
 
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.Droid.miriNex.Views.Crosses.Settings;
 using Mobile.Droid.miriNex.Views.Symbols.Trade;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
-using Mobile.ViewModels.Crosses.Settings;
-using Mobile.ViewModels.Grid.Trade;
 using Mobile.ViewModels.Symbols.Trade;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet

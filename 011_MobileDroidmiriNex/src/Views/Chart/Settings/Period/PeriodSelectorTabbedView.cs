@@ -1,7 +1,6 @@
 using Android.Runtime;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart.Settings.Period;
-using Mobile.Views.Base.MvcAbstractions;
 using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Settings.Period
