@@ -11,6 +11,57 @@ namespace Mobile.Droid.miriNex {
 		
 		public partial class Id {
 			
+			// aapt resource value: 0x7f080a83
+			public const int chartOptionsRecyclerView = 2131233411;
+			
+			// aapt resource value: 0x7f080392
+			public const int chartBooleanOptionNameTextView = 2131231634;
+			
+			// aapt resource value: 0x7f080393
+			public const int chartBooleanOptionSwitch = 2131231635;
+			
+			// aapt resource value: 0x7f080388
+			public const int chartListOptionNameTextView = 2131231624;
+			
+			// aapt resource value: 0x7f080387
+			public const int chartListOptionComboBox = 2131231623;
+			
+			// aapt resource value: 0x7f080763
+			public const int indicatorCollectionRecyclerView = 2131232611;
+			
+			// aapt resource value: 0x7f080762
+			public const int indicatorCollectionTooltipTextView = 2131232610;
+			
+			// aapt resource value: 0x7f0809c2
+			public const int priceAlertsProgressBar = 2131233218;
+			
+			// aapt resource value: 0x7f0809a6
+			public const int priceAlertsRecyclerView = 2131233190;
+			
+			// aapt resource value: 0x7f0809a7
+			public const int priceAlertsCantEditNotification = 2131233191;
+			
+			// aapt resource value: 0x7f080769
+			public const int indicatorItemClickableView = 2131232617;
+			
+			// aapt resource value: 0x7f08076a
+			public const int indicatorItemExpandImageView = 2131232618;
+			
+			// aapt resource value: 0x7f08076b
+			public const int indicatorItemNameTextView = 2131232619;
+			
+			// aapt resource value: 0x7f08076c
+			public const int indicatorItemParametersTextView = 2131232620;
+			
+			// aapt resource value: 0x7f08076e
+			public const int indicatorItemRemoveView = 2131232622;
+			
+			// aapt resource value: 0x7f080615
+			public const int doubleParameterNumericControl = 2131232277;
+			
+			// aapt resource value: 0x7f080773
+			public const int integerParameterNumericControl = 2131232627;
+			
 			// aapt resource value: 0x7f0807c8
 			public const int progress_circle_logo = 2131232712;
 			
