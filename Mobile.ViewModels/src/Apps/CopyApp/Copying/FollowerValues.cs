@@ -5,6 +5,7 @@ using Common.Domain.Copy.Followers.FundsManagement;
 using Common.Domain.ValueSources;
 using Core.Container;
 using Core.Container.Attributes;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying
 {
@@ -16,9 +17,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
     {
         public FollowerValues(IValueSource<int> currencyDigits, IValueSource<string> currencyName, IValueSource<string> formattedEquity)
         {
-            CurrencyDigits = new ValueSourceViewModel<int>(currencyDigits);
-            CurrencyName = new ValueSourceViewModel<string>(currencyName);
-            FormattedEquity = new ValueSourceViewModel<string>(formattedEquity);
+            CurrencyDigits = new ValueSourceViewModel<int>(currencyDigits, true);
+            CurrencyName = new ValueSourceViewModel<string>(currencyName, true);
+            FormattedEquity = new ValueSourceViewModel<string>(formattedEquity, true);
         }
 
         public ValueSourceViewModel<int> CurrencyDigits { get; }
