@@ -3,7 +3,6 @@ using Android.Webkit;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Advice;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.miriNex.Views.WebView;
 using Mobile.LocalizedStrings;

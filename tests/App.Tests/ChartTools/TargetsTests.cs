@@ -1,0 +1,63 @@
+using System;
+using Common.Domain.Application.Events;
+using Common.Domain.Application.Ready;
+using Common.Domain.Trading.Signals;
+using Common.Domain.Trading.Signals.Common;
+using Common.Domain.Trading.Signals.TradingCentral;
+using Common.Domain.User;
+using Mobile.ViewModels.Chart.Targets.TradingCentral.Details;
+using Xunit;
+
+namespace App.Tests.ChartTools
+{
+    public class TargetsTests
+    {
+        private sealed class Target : ITradingCentralTarget
+        {
+            public decimal[] ResistanceLevels { get; set; }
+            public decimal[] SupportLevels { get; set; }
+            public decimal Pivot { get; set; }
+            public string SymbolAlias { get; set; }
+            public string ImageUrl { get; set; }
+            public TargetTerm Term { get; set; }
+            public DateTime UtcPublishTime { get; set; }
+            public ITradingCentralTargetStory Story { get; set; }
+            public bool? IsRising { get; set; }
+            public decimal? TargetPrice { get; set; }
+            public bool IsReady => true;
+            public IEvent<IIsReadyChangedListener> IsReadyChangedEvent => null;
+            public event Action Updated;
+            public event Action Ready { add { } remove { } }
+            public event Action NotReady { add { } remove { } }
+            public event Action IsReadyChanged { add { } remove { } }
+            public void Update(ITradingCentralTargetStory story) { Story = story; Updated?.Invoke(); }
+        }
+
+        private sealed class PlusTwoHours : IUserTimeOffsetService
+        {
+            public DateTime UtcToUserTime(DateTime utcDateTime) => utcDateTime.AddHours(2);
+            public DateTime UserTimeToUtc(DateTime userDateTime) => userDateTime.AddHours(-2);
+            public bool IsReady => true;
+            public IEvent<IIsReadyChangedListener> IsReadyChangedEvent => null;
+            public event Action Ready { add { } remove { } }
+            public event Action NotReady { add { } remove { } }
+            public event Action IsReadyChanged { add { } remove { } }
+        }
+
+        [Fact]
+        public void A_market_ideas_page_shows_its_story_in_the_users_time_and_follows_updates()
+        {
+            var target = new Target { UtcPublishTime = new DateTime(2026, 12, 14, 6, 30, 0), Story = new TradingCentralTargetStory("Up", "Summary", "Details") };
+            var page = new TradingCentralTargetDetailsViewModel(target, null, null, new PlusTwoHours());
+            string changed = null;
+            page.PropertyChanged += (_, e) => changed = e.PropertyName;
+
+            Assert.Equal(("08:30 14.12.2026", "Up", "Summary", "Details"), (page.UserDateTimeString, page.TargetTitle, page.Summary, page.Details));
+            Assert.Null(page.ImageViewModel);
+
+            target.Update(new TradingCentralTargetStory("Down", "S2", "D2"));
+            Assert.Equal(string.Empty, changed);
+            Assert.Equal("Down", page.TargetTitle);
+        }
+    }
+}
