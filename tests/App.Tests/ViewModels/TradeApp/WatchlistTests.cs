@@ -4,6 +4,7 @@ using Common.Domain.Promises;
 using Common.Domain.Repositories;
 using Common.Domain.Repositories.Collections;
 using Common.Domain.Symbols;
+using Common.Domain.Trading.Positions;
 using Common.Domain.Watchlist;
 using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
@@ -22,10 +23,14 @@ namespace App.Tests.ViewModels.TradeApp
 
         private static IDynamicWatchlistModel Own(string name, params string[] symbols) => ProxyFake.Of<IDynamicWatchlistModel>(new { Name = name, IsEditable = true, Symbols = symbols, BrokerName = "broker" });
 
+        private readonly RepositoryItemsCollection<IPosition> _positions = new RepositoryItemsCollection<IPosition>();
+
+        private WatchlistRowServices Rows() => new WatchlistRowServices(_navigation, ProxyFake.Of<IPositionRepository>(new { Positions = (IRepositoryItems<IPosition>)_positions }), null, null);
+
         private WatchlistTabViewModel Tab(IWatchlistModel current)
             => new WatchlistTabViewModel(ProxyFake.Of<ICurrentWatchlistRepository>(new { Current = current, IsReady = true }), ProxyFake.Of<IAllWatchlistRepository>(new { Items = (IResettableRepositoryItems<IWatchlistModel>)_all }),
                                          ProxyFake.Of<ICurrentWatchlistSymbolRepository>(new { Items = (IRepositoryItemsCollection<IWatchlistSymbolWrapper>)new RepositoryItemsCollection<IWatchlistSymbolWrapper>() }),
-                                         _manager, _navigation, m => null, m => ProxyFake.Of<IDuplicatePopularMarketWatchlistViewModel>(new { Name = m.Name }));
+                                         _manager, Rows(), m => null, m => ProxyFake.Of<IDuplicatePopularMarketWatchlistViewModel>(new { Name = m.Name }));
 
         [Fact]
         public void Editing_a_read_only_watchlist_asks_to_copy_it_and_a_new_watchlist_gets_the_first_free_name()
@@ -67,6 +72,26 @@ namespace App.Tests.ViewModels.TradeApp
             ProxyFake.Of(promise).Raise("Completed", ValuePromiseResult.Success(copy));
             Assert.Same(copy, ProxyFake.Of(current).Values["Current"]);
         }
+
+        [Fact]
+        public void A_watchlist_row_counts_its_symbols_open_positions_and_explains_a_closed_market()
+        {
+            var item = ProxyFake.Of<IWatchlistSymbolItem>(new { Name = "EURUSD", SymbolState = SymbolState.TradingEnabledAndMarketClose });
+            var row = new WatchlistSymbolViewModel(ProxyFake.Of<IWatchlistSymbolWrapper>(new { WatchlistSymbolItem = item }), Rows());
+            var changed = 0;
+            row.PropertyChanged += (s, e) => changed += e.PropertyName == nameof(row.PositionsCount) ? 1 : 0;
+
+            _positions.AddRange(new[] { Position("EURUSD"), Position("GBPUSD"), Position("EURUSD") });
+
+            Assert.Equal(2, row.PositionsCount);
+            Assert.Equal(1, changed);
+            Assert.False(row.BuyCommand.CanExecute());
+            row.DescribeSymbolStateCommand.Execute();
+            var dialog = Assert.IsType<Mobile.ViewModels.Dialogs.ModelessConfirmationDialogFragmentViewModel>(Assert.Single(ProxyFake.Of(_navigation).CallsOf("Navigate"))[0]);
+            Assert.Equal(("EURUSD", SymbolState.TradingEnabledAndMarketClose.ToToolTip()), (dialog.Title, dialog.Content));
+        }
+
+        private static IPosition Position(string symbol) => ProxyFake.Of<IPosition>(new { Symbol = ProxyFake.Of<ISymbol>(new { Name = symbol }) });
 
         private static ILightSymbol Symbol(long id, string name, string description, ISymbolCategory category)
             => new LightSymbol(id, name, description, true, false, id, null, category, null);

@@ -43,7 +43,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
     public sealed class EditWatchlistSymbolViewModel : WatchlistSymbolViewModel, IEditWatchlistSymbolViewModel
     {
-        public EditWatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, INavigationService navigationService, Action<string, bool> included) : base(wrapper, navigationService)
+        public EditWatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, WatchlistRowServices rowServices, Action<string, bool> included) : base(wrapper, rowServices)
         {
             IncludableSymbolViewModel = new IncludableSymbolViewModel(SymbolName, true, included);
         }
@@ -69,23 +69,23 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IDynamicWatchlistModel _watchlist;
         private readonly ICurrentWatchlistSymbolRepository _symbolRepository;
         private readonly IWatchlistManagerService _watchlistManagerService;
-        private readonly INavigationService _navigationService;
+        private readonly WatchlistRowServices _rowServices;
 
         public EditWatchlistViewModel(IWatchlistModel watchlist, ICurrentWatchlistRepository currentWatchlistRepository, ICurrentWatchlistSymbolRepository symbolRepository,
-                                      IWatchlistManagerService watchlistManagerService, INavigationService navigationService,
+                                      IWatchlistManagerService watchlistManagerService, WatchlistRowServices rowServices,
                                       Func<IWatchlistModel, FindAndAddSymbolTreeViewModel> findAndAddSymbolTreeViewModelFactory)
         {
             _watchlist = (IDynamicWatchlistModel)watchlist;
             _symbolRepository = symbolRepository;
             _watchlistManagerService = watchlistManagerService;
-            _navigationService = navigationService;
+            _rowServices = rowServices;
             // The rows come from the current watchlist's symbols, so the edited one becomes the current one.
             if (currentWatchlistRepository.Current != watchlist)
                 currentWatchlistRepository.Current = watchlist;
-            AddSymbolsCommand = new MobileCommand(() => navigationService.Navigate(findAndAddSymbolTreeViewModelFactory(watchlist)));
+            AddSymbolsCommand = new MobileCommand(() => rowServices.NavigationService.Navigate(findAndAddSymbolTreeViewModelFactory(watchlist)));
             _symbolRepository.Items.ItemsAdded += OnItemsAdded;
             foreach (var wrapper in _symbolRepository.Items)
-                Items.Add(new EditWatchlistSymbolViewModel(wrapper, _navigationService, OnIncluded));
+                Items.Add(new EditWatchlistSymbolViewModel(wrapper, _rowServices, OnIncluded));
         }
 
         public string AnalyticScreenId => "EditWatchlist";
@@ -121,7 +121,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private void OnItemsAdded(System.Collections.Generic.IReadOnlyCollection<IWatchlistSymbolWrapper> added)
         {
             foreach (var wrapper in added.Where(w => Items.All(i => i.Wrapper != w)))
-                Items.Add(new EditWatchlistSymbolViewModel(wrapper, _navigationService, OnIncluded));
+                Items.Add(new EditWatchlistSymbolViewModel(wrapper, _rowServices, OnIncluded));
         }
 
         public void Dispose()

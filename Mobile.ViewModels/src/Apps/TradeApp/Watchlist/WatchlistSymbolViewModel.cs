@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.Trend;
@@ -6,6 +7,8 @@ using Common.Domain.Watchlist;
 using Mobile.LocalizedStrings;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Apps.TradeApp.Watchlist.Chart;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
@@ -30,23 +33,66 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         ISymbolPriceDeviation SymbolPriceDeviationInPercentage { get; }
         ISymbolPriceDeviation SymbolPriceDeviationInPips { get; }
 
+        TrendDirection AskDirection { get; }
+        TrendDirection BidDirection { get; }
+        string Spread { get; }
+        bool IsTradeEnabled { get; }
+
+        /// <summary>How many positions of the symbol are open.</summary>
+        int PositionsCount { get; }
+
+        string DailyDeviationText { get; }
+
         /// <summary>Tells, in a dialog, what the symbol's state means (closed market, disabled trading...).</summary>
         IMobileCommand DescribeSymbolStateCommand { get; }
     }
 
-    public class WatchlistSymbolViewModel : NotifyPropertyChangedBase, IWatchlistSymbolViewModelBase, IDisposable
+    /// <summary>A watchlist row with its trade buttons, its small chart, and taps that open the symbol's screens.</summary>
+    public interface IWatchlistSymbolWithSparkChartViewModel : IWatchlistSymbolViewModelBase
+    {
+        ISparkChartViewModel ChartViewModel { get; }
+        IMobileCommand BuyCommand { get; }
+        IMobileCommand SellCommand { get; }
+        IMobileCommand ShowSymbolOverviewCommand { get; }
+        IMobileCommand ShowPhoneFullScreenChartCommand { get; }
+    }
+
+    public class WatchlistSymbolViewModel : NotifyPropertyChangedBase, IWatchlistSymbolWithSparkChartViewModel, IDisposable
     {
         private readonly IWatchlistSymbolWrapper _wrapper;
+        private readonly WatchlistRowServices _services;
         private IWatchlistSymbolItem _item;
 
-        public WatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, INavigationService navigationService)
+        public WatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, WatchlistRowServices services)
         {
             _wrapper = wrapper;
-            DescribeSymbolStateCommand = new MobileCommand(() => navigationService.Navigate(
-                new ModelessConfirmationDialogFragmentViewModel(navigationService, SymbolName, SymbolState.ToToolTip(), MobileStrings.OK, null)));
+            _services = services;
+            var navigation = services.NavigationService;
+            DescribeSymbolStateCommand = new MobileCommand(() => navigation.Navigate(
+                new ModelessConfirmationDialogFragmentViewModel(navigation, SymbolName, SymbolState.ToToolTip(), MobileStrings.OK, null)));
+            BuyCommand = new MobileCommand(() => navigation.Navigate(services.CreateOrderFactory.Create(Symbol, TradeSide.Buy)), () => IsTradeEnabled);
+            SellCommand = new MobileCommand(() => navigation.Navigate(services.CreateOrderFactory.Create(Symbol, TradeSide.Sell)), () => IsTradeEnabled);
+            ShowSymbolOverviewCommand = new MobileCommand(() => navigation.Navigate(services.SymbolOverviewFactory.Create(Symbol)), () => Symbol != null);
+            // No full-screen chart screen is wired to a watchlist row: the long press does nothing.
+            ShowPhoneFullScreenChartCommand = new MobileCommand(() => { }, () => false);
+            _services.PositionRepository.Positions.Changed += OnPositionsChanged;
             _wrapper.SymbolItemChanged += OnSymbolItemChanged;
             Attach(wrapper.WatchlistSymbolItem);
         }
+
+        private ISymbol Symbol => _item?.TryGetSymbolModel();
+
+        public bool IsTradeEnabled => Symbol?.IsTradingEnabled ?? false;
+        public int PositionsCount => _services.PositionRepository.Positions.Count(p => p.Symbol?.Name == SymbolName);
+        /// <summary>The day's change in percent, signed ("+0.25%"), or a dash while unknown.</summary>
+        public string DailyDeviationText => PriceDeviationInPercentage is { } p ? p.ToString("+0.00;-0.00;0.00", System.Globalization.CultureInfo.CurrentCulture) + "%" : "-";
+        public ISparkChartViewModel ChartViewModel { get; } = new SparkChartViewModel();
+        public IMobileCommand BuyCommand { get; }
+        public IMobileCommand SellCommand { get; }
+        public IMobileCommand ShowSymbolOverviewCommand { get; }
+        public IMobileCommand ShowPhoneFullScreenChartCommand { get; }
+
+        private void OnPositionsChanged() => RaisePropertyChanged(nameof(PositionsCount));
 
         public IWatchlistSymbolWrapper Wrapper => _wrapper;
 
@@ -99,6 +145,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         public void Dispose()
         {
+            _services.PositionRepository.Positions.Changed -= OnPositionsChanged;
             Attach(null);
             _wrapper.SymbolItemChanged -= OnSymbolItemChanged;
         }

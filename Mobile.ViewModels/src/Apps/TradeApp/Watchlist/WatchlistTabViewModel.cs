@@ -56,12 +56,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     public sealed class WatchlistSymbolListViewModel : NotifyPropertyChangedBase, IDisposable
     {
         private readonly ICurrentWatchlistSymbolRepository _repository;
-        private readonly INavigationService _navigationService;
+        private readonly WatchlistRowServices _rowServices;
 
-        public WatchlistSymbolListViewModel(ICurrentWatchlistSymbolRepository repository, INavigationService navigationService)
+        public WatchlistSymbolListViewModel(ICurrentWatchlistSymbolRepository repository, WatchlistRowServices rowServices)
         {
             _repository = repository;
-            _navigationService = navigationService;
+            _rowServices = rowServices;
             _repository.Items.Changed += Refresh;
             _repository.SymbolsOrderChanged += Refresh;
             _repository.IsLoadingChanged += OnIsLoadingChanged;
@@ -80,7 +80,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 item.Dispose();
             Items.Clear();
             foreach (var wrapper in _repository.Items)
-                Items.Add(new WatchlistSymbolViewModel(wrapper, _navigationService));
+                Items.Add(new WatchlistSymbolViewModel(wrapper, _rowServices));
         }
 
         public void Dispose()
@@ -110,16 +110,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         public WatchlistTabViewModel(ICurrentWatchlistRepository currentWatchlistRepository, IAllWatchlistRepository allWatchlistRepository,
                                      ICurrentWatchlistSymbolRepository currentWatchlistSymbolRepository, IWatchlistManagerService watchlistManagerService,
-                                     INavigationService navigationService, Func<IWatchlistModel, EditWatchlistViewModel> editWatchlistViewModelFactory,
+                                     WatchlistRowServices rowServices, Func<IWatchlistModel, EditWatchlistViewModel> editWatchlistViewModelFactory,
                                      Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> duplicateViewModelFactory)
         {
             _currentWatchlistRepository = currentWatchlistRepository;
             _allWatchlistRepository = allWatchlistRepository;
             _watchlistManagerService = watchlistManagerService;
-            _navigationService = navigationService;
+            _navigationService = rowServices.NavigationService;
             _editWatchlistViewModelFactory = editWatchlistViewModelFactory;
             _duplicateViewModelFactory = duplicateViewModelFactory;
-            WatchlistSymbolList = new WatchlistSymbolListViewModel(currentWatchlistSymbolRepository, navigationService);
+            WatchlistSymbolList = new WatchlistSymbolListViewModel(currentWatchlistSymbolRepository, rowServices);
             AddSymbolsCommand = new MobileCommand(EditCurrent, () => _currentWatchlistRepository.Current != null);
             EditSymbolsCommand = new MobileCommand(EditCurrent, () => _currentWatchlistRepository.Current != null);
             CreateWatchlistCommand = new MobileCommand(CreateWatchlist, () => WatchlistsAreReady);
