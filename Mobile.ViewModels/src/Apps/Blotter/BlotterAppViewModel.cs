@@ -1,6 +1,5 @@
 using System.Linq;
 using Common.Domain.Blotter;
-using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Filter;
@@ -9,23 +8,10 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.Loading;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.Blotter
 {
-    /// <summary>A value of the domain that a view shows; it follows the value's changes.</summary>
-    public sealed class ValueSourceViewModel<T> : NotifyPropertyChangedBase
-    {
-        private readonly IValueSource<T> _source;
-
-        public ValueSourceViewModel(IValueSource<T> source)
-        {
-            _source = source;
-            _source.Invalidated += () => RaisePropertyChanged(nameof(Value));
-        }
-
-        public T Value => _source.Value;
-    }
-
     /// <summary>Whether the spinner under the events shows: more history is loading below them.</summary>
     public sealed class LoadingMoreViewModel : NotifyPropertyChangedBase
     {
@@ -49,12 +35,14 @@ namespace Mobile.ViewModels.Apps.Blotter
     {
         private readonly IBlotterItemRepository _repository;
         private readonly IBlotterFilterSettings _filterSettings;
+        private readonly IBlotterItemViewModelFactory _itemFactory;
         private readonly UIThreadCollection<IBlotterItemViewModel> _items = new UIThreadCollection<IBlotterItemViewModel>();
         private int _lastShownItemIndex = -1;
         private bool _isRefreshing;
 
-        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings)
+        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings, IBlotterItemViewModelFactory itemFactory)
         {
+            _itemFactory = itemFactory;
             _repository = repository;
             _filterSettings = filterSettings;
             LoadingStatusViewModel = new LoadingStatusViewModel(repository);
@@ -126,7 +114,7 @@ namespace Mobile.ViewModels.Apps.Blotter
                 existing[viewModel.Item] = viewModel;
             _items.Clear();
             foreach (var item in shown)
-                _items.Add(existing.TryGetValue(item, out var viewModel) ? viewModel : new BlotterItemViewModel(item));
+                _items.Add(existing.TryGetValue(item, out var viewModel) ? viewModel : _itemFactory.Create(item));
             UpdateState();
         }
 
