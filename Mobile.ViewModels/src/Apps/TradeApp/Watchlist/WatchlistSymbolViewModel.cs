@@ -10,6 +10,7 @@ using Mobile.ViewModels.Base;
 using Common.Domain.Traders;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist.Chart;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols.Info;
@@ -84,8 +85,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         public bool IsTradeEnabled => Symbol?.IsTradingEnabled ?? false;
         public int PositionsCount => _services.PositionRepository.Positions.Count(p => p.Symbol?.Name == SymbolName);
-        /// <summary>The day's change in percent, signed ("+0.25%"), or a dash while unknown.</summary>
-        public string DailyDeviationText => PriceDeviationInPercentage is { } p ? p.ToString("+0.00;-0.00;0.00", System.Globalization.CultureInfo.CurrentCulture) + "%" : "-";
+        public string DailyDeviationText => DailyChangePercentConverter.Convert(PriceDeviationInPercentage);
         public ISparkChartViewModel ChartViewModel { get; } = new SparkChartViewModel();
         public IMobileCommand BuyCommand { get; }
         public IMobileCommand SellCommand { get; }
