@@ -7,6 +7,8 @@ namespace Common.Domain.Symbols.Trend
 	{
 		Up,
 		Down,
-		Same
+		Same,
+		/// <summary>The name 011's views and converters use for Same.</summary>
+		NoTrend = Same
 	}
 }

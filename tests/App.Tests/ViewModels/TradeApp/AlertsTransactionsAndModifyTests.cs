@@ -115,11 +115,13 @@ namespace App.Tests.ViewModels.TradeApp
 
         private static (IPosition Position, ModifyPositionServices Services, ITradeCommandFactory Factory, ITradingCommandService Trading) Modify()
         {
-            var position = ProxyFake.Of<IPosition>(new { Id = 9L, TradeSide = TradeSide.Buy, StopLoss = (decimal?)1.05m, TakeProfit = (decimal?)1.3m, IsStopLossTrailing = true, Symbol = ProxyFake.Of<ISymbol>(new { Name = "EURUSD" }) });
+            var position = ProxyFake.Of<IPosition>(new { Id = 9L, TradeSide = TradeSide.Buy, EntryPrice = 1.2m, StopLoss = (decimal?)1.05m, TakeProfit = (decimal?)1.3m, IsStopLossTrailing = true,
+                                                         Symbol = ProxyFake.Of<ISymbol>(new { Name = "EURUSD", DigitsInfo = new DigitsInfo(5, 4) }) });
             var factory = ProxyFake.Of<ITradeCommandFactory>();
             var trading = ProxyFake.Of<ITradingCommandService>();
             return (position, new ModifyPositionServices(factory, trading, ProxyFake.Of<IModifyPositionActionService>(), ProxyFake.Of<INavigationService>(),
-                                                         ProxyFake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<Common.Domain.Deals.IClosingLightDeal>)new RepositoryItemsCollection<Common.Domain.Deals.IClosingLightDeal>() })), factory, trading);
+                                                         ProxyFake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<Common.Domain.Deals.IClosingLightDeal>)new RepositoryItemsCollection<Common.Domain.Deals.IClosingLightDeal>() }),
+                                                         new Mobile.ViewModels.Controls.Protections.ModifyPositionProtectionViewModelFactory(null)), factory, trading);
         }
 
         [Fact]
@@ -141,6 +143,24 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.Equal((1.1m, true), (stopLoss.Price, stopLoss.IsTrailing));
             Assert.Equal(1.3m, args[2]);
             Assert.Same(command, Assert.Single(ProxyFake.Of(trading).CallsOf("ExecuteCommandWithNotification"))[0]);
+        }
+
+        [Fact]
+        public void Closing_less_than_the_whole_position_closes_that_part()
+        {
+            var symbol = ProxyFake.Of<ISymbol>(new { Name = "EURUSD", LotSize = 100000m, DigitsInfo = new DigitsInfo(5, 4) });
+            var position = ProxyFake.Of<IPosition>(new { Id = 9L, TradeSide = TradeSide.Buy, Quantity = 2m, Volume = 200000m, Symbol = symbol });
+            var (_, services, factory, _) = Modify();
+            var main = new ModifyPositionMainTabViewModel(position, services);
+
+            main.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value = 0.5m;
+            main.CloseCommand.Execute();
+
+            var parameter = Assert.IsType<Common.Domain.Trading.Parameters.PartialClosePositionParameter>(Assert.Single(ProxyFake.Of(factory).CallsOf("PartialClosePositionCommand"))[0]);
+            Assert.Equal(50000m, parameter.Size.Volume);
+            main.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value = 2m;
+            main.CloseCommand.Execute();
+            Assert.Single(ProxyFake.Of(factory).CallsOf("ClosePositionCommand"));
         }
 
         [Fact]

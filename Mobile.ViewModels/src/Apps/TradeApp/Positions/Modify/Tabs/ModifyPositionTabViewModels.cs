@@ -12,6 +12,9 @@ using Common.Domain.Trading.Positions.Modification;
 using Core.Binding.Core;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.LabelSize;
+using Mobile.ViewModels.Controls.Protections;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Orders.Modify.Position;
@@ -55,8 +58,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
     {
         public ModifyPositionServices(ITradeCommandFactory tradeCommandFactory, ITradingCommandService tradingCommandService,
                                       IModifyPositionActionService modifyPositionActionService, INavigationService navigationService,
-                                      ILightDealRepository lightDealRepository)
+                                      ILightDealRepository lightDealRepository, IModifyPositionProtectionViewModelFactory protectionFactory)
         {
+            ProtectionFactory = protectionFactory;
             LightDealRepository = lightDealRepository;
             TradeCommandFactory = tradeCommandFactory;
             TradingCommandService = tradingCommandService;
@@ -69,6 +73,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         public IModifyPositionActionService ModifyPositionActionService { get; }
         public INavigationService NavigationService { get; }
         public ILightDealRepository LightDealRepository { get; }
+        public IModifyPositionProtectionViewModelFactory ProtectionFactory { get; }
 
         /// <summary>Runs the command (the user hears of its result) and leaves the screen.</summary>
         public void ExecuteAndClose(ITradeCommand command)
@@ -80,7 +85,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 
     public interface IModifyPositionMainTabViewModel : ITabViewModel, System.ComponentModel.INotifyPropertyChanged
     {
-        object SizeViewModelWithDescription { get; }
+        /// <summary>How much of the position the close button closes (all of it at the start).</summary>
+        ISizeViewModelWithDescription SizeViewModelWithDescription { get; }
         ModifiedPositionViewModel PositionViewModel { get; }
         SymbolInfoViewModel SymbolInfoViewModel { get; }
         IMobileCommand DoubleCommand { get; }
@@ -102,6 +108,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         private readonly IPosition _position;
         private readonly ModifyPositionServices _services;
         private readonly MobileCommand _modifyCommand;
+        private readonly SizeViewModel _size;
         private TradeSide _direction;
 
         public ModifyPositionMainTabViewModel(IPosition position, ModifyPositionServices services)
@@ -114,13 +121,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
             DoubleCommand = new MobileCommand(() => services.ExecuteAndClose(services.TradeCommandFactory.DoubleMarketOrderCommand(
                                                   new DoubleMarketOrderParameter(MethodNames.ModifyPositionWindowDouble, position))));
             ReverseCommand = new MobileCommand(Reverse);
-            CloseCommand = new MobileCommand(() => services.ExecuteAndClose(services.TradeCommandFactory.ClosePositionCommand(
-                                                 new ClosePositionParameter(MethodNames.ModifyPositionWindowClose, position))));
+            _size = new SizeViewModel(position.Symbol, null);
+            _size.SizeValuesViewModel.Value = position.Quantity;
+            SizeViewModelWithDescription = new SizeViewModelWithDescription(_size);
+            var closeCommand = new MobileCommand(Close, () => _size.Size != null);
+            _size.SizeChanged += closeCommand.RaiseCanExecuteChanged;
+            CloseCommand = closeCommand;
             _modifyCommand = new MobileCommand(Reverse, () => IsModified);
         }
 
         public string Title => MobileStrings.Position;
-        public object SizeViewModelWithDescription => null;
+        public ISizeViewModelWithDescription SizeViewModelWithDescription { get; }
         public ModifiedPositionViewModel PositionViewModel { get; }
         public SymbolInfoViewModel SymbolInfoViewModel { get; }
         public IMobileCommand DoubleCommand { get; }
@@ -148,6 +159,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         public string StickyButtonTitle => IsModified ? MobileStrings.Reverse : MobileStrings.ModifyPosition;
         public string StickyButtonSubtitle => _position.Symbol?.Name;
 
+        /// <summary>Closes the whole position, or the part the size asks for when it is less.</summary>
+        private void Close()
+        {
+            var size = _size.Size;
+            _services.ExecuteAndClose(size.Volume < _position.Volume
+                ? _services.TradeCommandFactory.PartialClosePositionCommand(new PartialClosePositionParameter(MethodNames.ModifyPositionWindowClose, _position, size))
+                : _services.TradeCommandFactory.ClosePositionCommand(new ClosePositionParameter(MethodNames.ModifyPositionWindowClose, _position)));
+        }
+
         private void Reverse() => _services.ExecuteAndClose(_services.TradeCommandFactory.ReverseMarketOrderCommand(
                                       new ReverseMarketOrderParameter(MethodNames.ModifyPositionWindowReverse, _position)));
 
@@ -160,8 +180,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 
     public interface IModifyPositionProtectTabViewModel : ITabViewModel, System.ComponentModel.INotifyPropertyChanged
     {
-        object TakeProfitViewModel { get; }
-        object StopLossViewModel { get; }
+        IModifyPositionTakeProfitViewModel TakeProfitViewModel { get; }
+        IModifyPositionStopLossViewModel StopLossViewModel { get; }
         string EntryPrice { get; }
         SymbolInfoViewModel SymbolInfoViewModel { get; }
         StickyButtonState StickyButtonState { get; }
@@ -169,57 +189,68 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
     }
 
     /// <summary>
-    /// The position's protection tab: its stop loss and take profit prices, which start as the position has them;
-    /// the modify button sends them once one differs.
+    /// The position's protection tab: its stop loss and take profit, which start as the position has them; the modify
+    /// button sends them once one differs and both are valid.
     /// </summary>
     public class ModifyPositionProtectTabViewModel : NotifyPropertyChangedBase, IModifyPositionProtectTabViewModel, IDisposable
     {
         private readonly IPosition _position;
         private readonly ModifiedPositionViewModel _positionViewModel;
         private readonly MobileCommand _modifyCommand;
-        private decimal? _stopLossPrice, _takeProfitPrice;
 
         public ModifyPositionProtectTabViewModel(IPosition position, ModifyPositionServices services)
         {
             _position = position;
             _positionViewModel = new ModifiedPositionViewModel(position);
-            _stopLossPrice = position.StopLoss;
-            _takeProfitPrice = position.TakeProfit;
+            TakeProfitViewModel = services.ProtectionFactory.CreateTakeProfit(position);
+            StopLossViewModel = services.ProtectionFactory.CreateStopLoss(position);
+            TakeProfitViewModel.PropertyChanged += OnProtectionChanged;
+            StopLossViewModel.PropertyChanged += OnProtectionChanged;
             SymbolInfoViewModel = new SymbolInfoViewModel(position.Symbol, null);
-            _modifyCommand = new MobileCommand(() => services.ExecuteAndClose(services.TradeCommandFactory.ModifyPositionCommand(position, StopLoss(), _takeProfitPrice)),
-                                               () => IsModified);
+            _modifyCommand = new MobileCommand(() => services.ExecuteAndClose(services.TradeCommandFactory.ModifyPositionCommand(position, StopLoss(), TakeProfitPrice)),
+                                               () => IsModified && TakeProfitViewModel.IsValid && StopLossViewModel.IsValid);
         }
 
         public string Title => MobileStrings.Protection;
-        public object TakeProfitViewModel => null;
-        public object StopLossViewModel => null;
+        public IModifyPositionTakeProfitViewModel TakeProfitViewModel { get; }
+        public IModifyPositionStopLossViewModel StopLossViewModel { get; }
         public string EntryPrice => _positionViewModel.EntryPrice;
         public SymbolInfoViewModel SymbolInfoViewModel { get; }
 
-        public decimal? StopLossPrice { get => _stopLossPrice; set => SetPrice(ref _stopLossPrice, value); }
-        public decimal? TakeProfitPrice { get => _takeProfitPrice; set => SetPrice(ref _takeProfitPrice, value); }
+        /// <summary>The stop loss to send (null: none); setting a price turns it on.</summary>
+        public decimal? StopLossPrice { get => StopLossViewModel.ProtectionPrice; set => Set(StopLossViewModel, value); }
+        public decimal? TakeProfitPrice { get => TakeProfitViewModel.ProtectionPrice; set => Set(TakeProfitViewModel, value); }
 
-        public bool IsModified => _stopLossPrice != _position.StopLoss || _takeProfitPrice != _position.TakeProfit;
+        public bool IsModified => StopLossPrice != _position.StopLoss || TakeProfitPrice != _position.TakeProfit
+                                  || StopLossPrice != null && (StopLossViewModel.IsTrailingStopLoss != _position.IsStopLossTrailing
+                                                               || StopLossViewModel.IsGuaranteedStopLoss != _position.IsGuaranteedStopLoss);
 
         public StickyButtonState StickyButtonState => !IsModified ? StickyButtonState.Disabled : _position.TradeSide == TradeSide.Buy ? StickyButtonState.Buy : StickyButtonState.Sell;
 
         public IMobileCommand ModifyCommand => _modifyCommand;
 
-        /// <summary>The stop keeps the position's trigger, trailing and guarantee settings.</summary>
-        private AbsoluteStopLoss StopLoss() => _stopLossPrice is { } price
-            ? new AbsoluteStopLoss(price, _position.StopLossTriggerMethod ?? default, _position.IsStopLossTrailing, _position.IsGuaranteedStopLoss)
+        /// <summary>The stop as the stop loss control sets it: its trigger, trailing and guarantee.</summary>
+        private AbsoluteStopLoss StopLoss() => StopLossPrice is { } price
+            ? new AbsoluteStopLoss(price, StopLossViewModel.SelectedTriggerMethod, StopLossViewModel.IsTrailingStopLoss, StopLossViewModel.IsGuaranteedStopLoss)
             : null;
 
-        private void SetPrice(ref decimal? field, decimal? value, [System.Runtime.CompilerServices.CallerMemberName] string name = null)
+        private static void Set(IModifyPositionProtectionViewModel protection, decimal? price)
         {
-            if (!SetProperty(ref field, value, name))
-                return;
+            protection.IsEnabled = price != null;
+            if (price is { } p)
+                protection.Price = p;
+        }
+
+        private void OnProtectionChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
             RaisePropertyChanged(nameof(StickyButtonState));
             _modifyCommand.RaiseCanExecuteChanged();
         }
 
         public void Dispose()
         {
+            TakeProfitViewModel.PropertyChanged -= OnProtectionChanged;
+            StopLossViewModel.PropertyChanged -= OnProtectionChanged;
             _positionViewModel.Dispose();
             SymbolInfoViewModel.Dispose();
         }
