@@ -59,6 +59,13 @@ namespace Mobile.ViewModels.Symbols.Info
         TimeSpan TimeSpanTo { get; }
 
         bool IsHappeningNow { get; }
+
+        /// <summary>The session going on now is shown bold and coloured.</summary>
+        bool IsBoldFontInterval { get; }
+
+        bool IsIndicatedInterval { get; }
+
+        string Comment { get; }
     }
 
     /// <summary>A session given in seconds from the start of the week (Sunday 00:00) of the symbol's schedule.</summary>
@@ -84,6 +91,13 @@ namespace Mobile.ViewModels.Symbols.Info
         public TimeSpan TimeSpanTo { get; }
 
         public bool IsHappeningNow { get; }
+
+        public bool IsBoldFontInterval => IsHappeningNow;
+
+        public bool IsIndicatedInterval => IsHappeningNow;
+
+        /// <summary>The symbol's schedule carries no remarks on its sessions.</summary>
+        public string Comment => string.Empty;
     }
 
     /// <summary>A market holiday of the symbol, in the user's time.</summary>
@@ -91,25 +105,30 @@ namespace Mobile.ViewModels.Symbols.Info
     {
         string Name { get; }
 
-        DateTime StartDateInUserTimeZone { get; }
+        string StartDateInUserTimeZone { get; }
 
-        DateTime EndDateInUserTimeZone { get; }
+        string EndDateInUserTimeZone { get; }
+
+        bool IsHappeningNow { get; }
     }
 
     public sealed class SymbolHolidayViewModel : ISymbolHolidayViewModel
     {
-        public SymbolHolidayViewModel(ISymbolHoliday holiday, Func<DateTime, DateTime> utcToUserTime)
+        public SymbolHolidayViewModel(ISymbolHoliday holiday, Func<DateTime, DateTime> utcToUserTime, DateTime utcNow)
         {
             Name = holiday.Name;
-            StartDateInUserTimeZone = utcToUserTime(holiday.StartTime.DateTimeInUtc);
-            EndDateInUserTimeZone = utcToUserTime(holiday.EndTime.DateTimeInUtc);
+            StartDateInUserTimeZone = utcToUserTime(holiday.StartTime.DateTimeInUtc).ToString("dd.MM.yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+            EndDateInUserTimeZone = utcToUserTime(holiday.EndTime.DateTimeInUtc).ToString("dd.MM.yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+            IsHappeningNow = holiday.StartTime.DateTimeInUtc <= utcNow && utcNow < holiday.EndTime.DateTimeInUtc;
         }
 
         public string Name { get; }
 
-        public DateTime StartDateInUserTimeZone { get; }
+        public string StartDateInUserTimeZone { get; }
 
-        public DateTime EndDateInUserTimeZone { get; }
+        public string EndDateInUserTimeZone { get; }
+
+        public bool IsHappeningNow { get; }
     }
 
     /// <summary>A futures contract's date row of the market hours card ("Expiration date: 20.03.2026 16:00").</summary>

@@ -1,4 +1,9 @@
 using System;
+using System.Linq;
+using Common.Domain.Autochartist;
+using Common.Domain.TrendBars;
+using Mobile.ViewModels.Apps.TradeApp.Autochartists;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Protection.StopLoss;
 using Common.Domain.Sizes;
@@ -117,6 +122,21 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.True(info.IsBelongsToCurrentWatchlist);
             Assert.Equal(1, changed);
             Assert.Equal(FavoriteButtonStatus.NotSupported, new SymbolTradeHeaderViewModel(new SymbolInfoViewModel(symbol, null), null).FavoriteButtonStatus);
+        }
+
+        [Fact]
+        public void A_tapped_period_narrows_the_pattern_card_to_it_and_a_second_tap_shows_all()
+        {
+            IAutochartist Pattern(int interval) => Fake.Of<IAutochartist>(("Type", AutochartistType.Channel), ("Interval", interval));
+            var card = new SymbolOverviewAutochartistsCardViewModel(Fake.Of<ISymbol>(("Name", "EURUSD")), null, null, null, Fake.Of<INavigationService>());
+            card.SetPatterns(new[] { Pattern(60), Pattern(240), Pattern(60) }.Select(p => new AutochartistViewModel(p)).ToList());
+            var hour = card.TimeFrames.Single(t => t.TimeFrame == TimeFrame.Hour);
+
+            hour.ClickCommand.Execute();
+            Assert.Equal(("1/2", true), (card.SelectedAutochartistAndCountString, hour.IsSelected));
+
+            hour.ClickCommand.Execute();
+            Assert.Equal(("1/3", false), (card.SelectedAutochartistAndCountString, hour.IsSelected));
         }
 
         [Fact]

@@ -306,7 +306,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
                 .Select(i => (ISymbolTradingIntervalViewModel)new SymbolTradingIntervalViewModel(i, nowInWeek)).ToList();
             Func<DateTime, DateTime> toUser = utc => userTime?.UtcToUserTime(utc) ?? utc;
             Holidays = (symbol.Holidays ?? Array.Empty<ISymbolHoliday>()).Where(h => h.EndTime.DateTimeInUtc >= utcNow)
-                .OrderBy(h => h.StartTime.DateTimeInUtc).Select(h => (ISymbolHolidayViewModel)new SymbolHolidayViewModel(h, toUser)).ToList();
+                .OrderBy(h => h.StartTime.DateTimeInUtc).Select(h => (ISymbolHolidayViewModel)new SymbolHolidayViewModel(h, toUser, utcNow)).ToList();
             if (symbol.FuturesSettings is Common.Domain.Symbols.SymbolFuturesSettings futures)
             {
                 var expiration = toUser(DateTime.UnixEpoch.AddMinutes(futures.ExpirationDateTimeMinutesUtc));

@@ -19,20 +19,39 @@ using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists
 {
-    /// <summary>A chart period the pattern card can be narrowed to.</summary>
-    public interface IAutochartistTimeFrameViewModel
+    /// <summary>A chart period the pattern card can be narrowed to; a tap narrows to it, another tap shows all again.</summary>
+    public interface IAutochartistTimeFrameViewModel : INotifyPropertyChanged
     {
         TimeFrame TimeFrame { get; }
+
+        string Name { get; }
+
+        bool IsSelected { get; }
+
+        IMobileCommand ClickCommand { get; }
     }
 
-    public sealed class AutochartistTimeFrameViewModel : IAutochartistTimeFrameViewModel
+    public sealed class AutochartistTimeFrameViewModel : NotifyPropertyChangedBase, IAutochartistTimeFrameViewModel
     {
-        public AutochartistTimeFrameViewModel(TimeFrame timeFrame)
+        private bool _isSelected;
+
+        public AutochartistTimeFrameViewModel(TimeFrame timeFrame, Action<AutochartistTimeFrameViewModel> click = null)
         {
             TimeFrame = timeFrame;
+            ClickCommand = new MobileCommand(() => click?.Invoke(this), () => click != null);
         }
 
         public TimeFrame TimeFrame { get; }
+
+        public string Name => TimeFrame.ToShortName();
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set => SetProperty(ref _isSelected, value);
+        }
+
+        public IMobileCommand ClickCommand { get; }
     }
 
     /// <summary>The chart patterns Autochartist found for the symbol, one at a time.</summary>
@@ -72,6 +91,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
         private readonly MobileCommand _showDetails;
         private readonly IBlotterTradeViewModelFactory _tradeFactory;
         private IReadOnlyList<AutochartistViewModel> _patterns = Array.Empty<AutochartistViewModel>();
+        private IReadOnlyList<AutochartistViewModel> _allPatterns = Array.Empty<AutochartistViewModel>();
         private int _index;
 
         public SymbolOverviewAutochartistsCardViewModel(ISymbol symbol, IAutochartistRepository repository, string brokerName,
@@ -120,9 +140,19 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
 
         public void SetPatterns(IReadOnlyList<AutochartistViewModel> patterns)
         {
-            _patterns = patterns;
+            _patterns = _allPatterns = patterns;
             TimeFrames = patterns.Select(p => p.TimeFrame).Where(t => t != null).Distinct()
-                .Select(t => (IAutochartistTimeFrameViewModel)new AutochartistTimeFrameViewModel(t.Value)).ToList();
+                .Select(t => (IAutochartistTimeFrameViewModel)new AutochartistTimeFrameViewModel(t.Value, OnTimeFrameClicked)).ToList();
+            Select(0);
+        }
+
+        /// <summary>Narrows the patterns to the tapped period, or shows them all when it was the one picked.</summary>
+        private void OnTimeFrameClicked(AutochartistTimeFrameViewModel timeFrame)
+        {
+            var select = !timeFrame.IsSelected;
+            foreach (AutochartistTimeFrameViewModel other in TimeFrames)
+                other.IsSelected = select && other == timeFrame;
+            _patterns = select ? _allPatterns.Where(p => p.TimeFrame == timeFrame.TimeFrame).ToList() : _allPatterns;
             Select(0);
         }
 
