@@ -1,28 +1,68 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Common.Domain.ChartFrames;
+using Common.Domain.TrendBars;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Chart.EmbeddedChart;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.TradeWatch.Performance.ServerTradeStatistics;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {
-    /// <summary>The small chart of the symbol; a tap opens the full-screen chart.</summary>
-    public interface ISymbolOverviewChartCardViewModel : INotifyPropertyChanged
+    /// <summary>
+    /// The small chart of the symbol with its period button; a tap opens the full-screen chart. Picking
+    /// another period makes a new chart, which the card tells of.
+    /// </summary>
+    public interface ISymbolOverviewChartCardViewModel : INotifyPropertyChanged, IEmbeddedChartViewModel
     {
-        IMobileCommand ShowFullScreenChartCommand { get; }
+        /// <summary>The chart shown, null where the screen wires no chart.</summary>
+        IChartViewModel ChartViewModel { get; }
+
+        event Action ChartViewModelCreated;
     }
 
-    public sealed class SymbolOverviewChartCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewChartCardViewModel
+    public sealed class SymbolOverviewChartCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewChartCardViewModel, IDisposable
     {
+        private readonly Func<ChartFramePeriod, IChartViewModel> _createChart;
+
         /// <param name="showFullScreenChart">Opens the chart screen; null while no chart screen is wired (the command is then off).</param>
-        public SymbolOverviewChartCardViewModel(Action showFullScreenChart)
+        /// <param name="createChart">Makes the chart of a period; null: the card shows no chart.</param>
+        public SymbolOverviewChartCardViewModel(Action showFullScreenChart, Func<ChartFramePeriod, IChartViewModel> createChart = null)
         {
+            _createChart = createChart;
             ShowFullScreenChartCommand = new MobileCommand(() => showFullScreenChart?.Invoke(), () => showFullScreenChart != null);
+            // The period list belongs to the full-screen chart; nothing here switches the period by itself.
+            SwitchTimeFrameShortTapCommand = SwitchTimeFrameLongTapCommand = new MobileCommand(() => { }, () => false);
+            ChartFramePeriodViewModel.PropertyChanged += (_, e) => CreateChart();
+            CreateChart();
         }
 
+        public IChartViewModel ChartViewModel { get; private set; }
+
+        public event Action ChartViewModelCreated;
+
+        public IChartFramePeriodViewModel ChartFramePeriodViewModel { get; } = new ChartFramePeriodViewModel(new StandardTimeFramePeriod(TimeFrame.Hour));
+
         public IMobileCommand ShowFullScreenChartCommand { get; }
+
+        public IMobileCommand SwitchTimeFrameShortTapCommand { get; }
+
+        public IMobileCommand SwitchTimeFrameLongTapCommand { get; }
+
+        private void CreateChart()
+        {
+            if (_createChart == null)
+                return;
+            (ChartViewModel as IDisposable)?.Dispose();
+            ChartViewModel = _createChart(ChartFramePeriodViewModel.ChartFramePeriod);
+            RaisePropertyChanged(nameof(ChartViewModel));
+            ChartViewModelCreated?.Invoke();
+        }
+
+        public void Dispose() => (ChartViewModel as IDisposable)?.Dispose();
     }
 
     /// <summary>The traders' statistics for the symbol (the card lists them under its name).</summary>
