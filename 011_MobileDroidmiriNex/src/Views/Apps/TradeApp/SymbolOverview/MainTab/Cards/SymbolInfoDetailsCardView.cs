@@ -14,6 +14,7 @@ using AndroidX.ConstraintLayout.Widget;
 using AndroidX.RecyclerView.Widget;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {

@@ -9,6 +9,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Symbols.Info;
 using AndroidX.ConstraintLayout.Widget;
 using CoreBinding = Mobile.Droid.miriNex.CoreBinding;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {
 	/// <summary>

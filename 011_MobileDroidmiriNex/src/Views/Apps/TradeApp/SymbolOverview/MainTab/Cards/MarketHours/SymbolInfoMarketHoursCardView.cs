@@ -13,6 +13,7 @@ using Android.Views;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards.MarketHours
 {
