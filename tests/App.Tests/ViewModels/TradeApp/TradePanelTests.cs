@@ -140,6 +140,23 @@ namespace App.Tests.ViewModels.TradeApp
         }
 
         [Fact]
+        public void Another_period_on_the_chart_card_makes_a_new_chart_of_that_period()
+        {
+            var periods = new System.Collections.Generic.List<Common.Domain.ChartFrames.ChartFramePeriod>();
+            var card = new SymbolOverviewChartCardViewModel(null, period => { periods.Add(period); return Fake.Of<Mobile.ViewModels.Chart.IChartViewModel>(); });
+            var first = card.ChartViewModel;
+            var created = 0;
+            card.ChartViewModelCreated += () => created++;
+
+            card.ChartFramePeriodViewModel.ChartFramePeriod = new Common.Domain.ChartFrames.StandardTimeFramePeriod(TimeFrame.Daily);
+
+            Assert.Equal(1, created);
+            Assert.NotSame(first, card.ChartViewModel);
+            Assert.Equal(new[] { TimeFrame.Hour, TimeFrame.Daily }, periods.Select(p => ((Common.Domain.ChartFrames.StandardTimeFramePeriod)p).Value));
+            Assert.False(card.ShowFullScreenChartCommand.CanExecute());
+        }
+
+        [Fact]
         public void Trade_side_buttons_select_their_side_and_values_without_one_read_as_a_dash()
         {
             Assert.Equal(TradeSide.Sell, TradeSideSellToTrueBuyToFalseConverter.Instance.ConvertBack(true, null));
