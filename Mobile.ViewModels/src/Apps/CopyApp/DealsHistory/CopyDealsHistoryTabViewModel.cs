@@ -5,6 +5,7 @@ using Common.Domain.Traders;
 using Core.Binding.Core;
 using Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -27,7 +28,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         IMobileCommand ShowDetailsCommand { get; }
     }
 
-    public sealed class CopyDealViewModel : ICopyDealViewModel
+    public sealed class CopyDealViewModel : ICopyDealViewModel, IStrategyProviderDealViewModel
     {
         public CopyDealViewModel(ICopyDeal deal, Action<ICopyDeal> showDetails)
         {
@@ -42,6 +43,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         public TradeSide Side => Deal.TradeSide;
         public string SymbolName => Deal.Symbol?.Name;
         public IValueViewModel<string> FormattedSize { get; }
+        public decimal Size => Deal.FilledVolume;
         public decimal? NetPL => Deal.NetProfit;
         public IValueViewModel<DateTime?> OpeningTime { get; }
         public IValueViewModel<DateTime?> ClosingTime { get; }
@@ -56,7 +58,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
     }
 
     /// <summary>The closed deals, newest first, with their total realized P&amp;L in the footer.</summary>
-    public sealed class CopyDealsHistoryTabViewModel : NotifyPropertyChangedBase, ICopyDealsHistoryTabViewModel, IDisposable
+    public sealed class CopyDealsHistoryTabViewModel : NotifyPropertyChangedBase, ICopyDealsHistoryTabViewModel, IStrategyProviderHistoryTabViewModel, IDisposable
     {
         private readonly ICopyDealsRepository _repository;
         private readonly INavigationService _navigationService;

@@ -4,7 +4,6 @@ using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History;
 
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.Droid.miriNex.Efficiency.SmartPolling;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Services;
 
