@@ -102,18 +102,33 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
     public interface ICopyDealDetailsPageViewModel : INavigatableViewModel, System.ComponentModel.INotifyPropertyChanged
     {
         bool IsLoading { get; }
+        Mobile.ViewModels.DealDetails.Symbol.IDealDetailsSymbolCardViewModel SymbolCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.Volume.IDealDetailsVolumeCardViewModel VolumeCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.Price.IDealDetailsPriceCardViewModel PriceCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.Time.IDealDetailsTimeCardViewModel TimeCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.ResultsAndFee.IDealDetailsResultsAndFeeCardViewModel ResultsAndFeeCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.Info.IDealDetailsInfoCardViewModel InfoCardViewModel { get; }
     }
 
     /// <summary>A closed deal's details page.</summary>
     public sealed class CopyDealDetailsPageViewModel : NotifyPropertyChangedBase, ICopyDealDetailsPageViewModel
     {
+        private readonly CopyDealDetailsCards _cards;
+
         public CopyDealDetailsPageViewModel(ICopyDeal deal)
         {
             Deal = deal;
+            _cards = new CopyDealDetailsCards(deal);
         }
 
         public ICopyDeal Deal { get; }
         public string AnalyticScreenId => "Copy.DealDetails";
         public bool IsLoading => false;
+        public Mobile.ViewModels.DealDetails.Symbol.IDealDetailsSymbolCardViewModel SymbolCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.Volume.IDealDetailsVolumeCardViewModel VolumeCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.Price.IDealDetailsPriceCardViewModel PriceCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.Time.IDealDetailsTimeCardViewModel TimeCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.ResultsAndFee.IDealDetailsResultsAndFeeCardViewModel ResultsAndFeeCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.Info.IDealDetailsInfoCardViewModel InfoCardViewModel => _cards;
     }
 }
