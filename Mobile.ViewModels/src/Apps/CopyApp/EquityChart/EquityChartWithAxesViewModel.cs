@@ -13,6 +13,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.EquityChart
         bool IsLive { get; }
         bool IsChartVisible { get; }
         bool IsDataAvailable { get; }
+        RoiChartWithAxes.AxisXViewModel AxisXViewModel { get; }
+        RoiChartWithAxes.AxisYViewModel AxisYViewModel { get; }
     }
 
     public sealed class EquityChartWithAxesViewModel : NotifyPropertyChangedBase, IEquityChartWithAxesViewModel, IDisposable
@@ -34,6 +36,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.EquityChart
         public bool IsLive => _dataSource.IsLive == true;
         public bool IsChartVisible => _dataSource.IsReady && IsDataAvailable;
         public bool IsDataAvailable => Equities.Count > 0;
+
+        public RoiChartWithAxes.AxisXViewModel AxisXViewModel => new RoiChartWithAxes.AxisXViewModel(System.Linq.Enumerable.Select(Equities, e => e.DateTime));
+
+        public RoiChartWithAxes.AxisYViewModel AxisYViewModel =>
+            new RoiChartWithAxes.AxisYViewModel(IsDataAvailable ? Equities.GetMinMaxByAllValues().GetRoundedEquityMinMax() : default, "{0}");
 
         private void OnUpdated() => RaisePropertyChanged(string.Empty);
 

@@ -22,6 +22,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
         IRoiExtremumViewModel ExtremumViewModel { get; }
         IRoiExtremumPointViewModel MinimumExtremumViewModel { get; }
         IRoiExtremumPointViewModel MaximumExtremumViewModel { get; }
+        AxisXViewModel AxisXViewModel { get; }
+        AxisYViewModel AxisYViewModel { get; }
     }
 
     public sealed class RoiExtremumPointViewModel : IRoiExtremumPointViewModel
@@ -70,6 +72,12 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
 
         public IRoiExtremumPointViewModel MaximumExtremumViewModel =>
             new RoiExtremumPointViewModel(Rois.Count == 0 ? null : Rois.OrderByDescending(r => r.RoiValueInPercent).First());
+
+        public AxisXViewModel AxisXViewModel => new AxisXViewModel(Rois.Select(r => r.DateTime));
+
+        /// <summary>The values in percent, zero always in sight.</summary>
+        public AxisYViewModel AxisYViewModel => new AxisYViewModel(new Chart.MinMax(Math.Min(0, Rois.Select(r => r.RoiValueInPercent).DefaultIfEmpty().Min()),
+            Math.Max(0, Rois.Select(r => r.RoiValueInPercent).DefaultIfEmpty().Max())), "{0:0.##}%");
 
         private void OnUpdated() => RaisePropertyChanged(string.Empty);
 

@@ -16,7 +16,6 @@ using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Extensions;
 using JetBrains.Annotations;
-using Mobile.ViewModels.Chart.Common;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart.ExtendedRoiChart
 {

@@ -17,8 +17,6 @@ using Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Extensions;
 using Mobile.Views.Canvas;
-using Mobile.Views.Extensions;
-using Color = Mobile.Views.Canvas.Color;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart.ExtendedRoiChart.Axes
 {
