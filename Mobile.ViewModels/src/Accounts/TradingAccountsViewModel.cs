@@ -7,6 +7,7 @@ using Common.Domain.Connection;
 using Common.Domain.Repositories.Account;
 using Core.Binding.Core;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Accounts.Selector;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Dialogs.ShareAccountDialog;
@@ -31,12 +32,6 @@ namespace Mobile.ViewModels.Accounts
     public interface IAccountSharingStatusGroupViewModel
     {
         string Title { get; }
-    }
-
-    public interface IBrokerLogoViewModel : System.ComponentModel.INotifyPropertyChanged
-    {
-        bool IsVisible { get; }
-        string FirstLetterOfBrokerTitle { get; }
     }
 
     public interface ITradingAccountViewModel : IViewModelWithValidation, System.ComponentModel.INotifyPropertyChanged
@@ -67,18 +62,6 @@ namespace Mobile.ViewModels.Accounts
     {
         public AccountSharingStatusGroupViewModel(string title) => Title = title;
         public string Title { get; }
-    }
-
-    /// <summary>The broker's initial, shown where the broker has no logo image.</summary>
-    public sealed class BrokerLogoViewModel : NotifyPropertyChangedBase, IBrokerLogoViewModel
-    {
-        public BrokerLogoViewModel(string brokerTitle)
-        {
-            FirstLetterOfBrokerTitle = string.IsNullOrEmpty(brokerTitle) ? string.Empty : brokerTitle.Substring(0, 1).ToUpperInvariant();
-        }
-
-        public bool IsVisible => FirstLetterOfBrokerTitle.Length > 0;
-        public string FirstLetterOfBrokerTitle { get; }
     }
 
     /// <summary>
