@@ -13,6 +13,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Validation;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.RemoveFunds
 {
@@ -62,7 +63,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.RemoveFunds
             _fundsManagementService = fundsManagementService;
             _navigationService = navigationService;
             _values = values;
-            _availableToRemove = new ValueSourceViewModel<decimal?>(availableToRemove);
+            _availableToRemove = new ValueSourceViewModel<decimal?>(availableToRemove, true);
             _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, a => parentAccountCheckingService.CheckIfAccountIsParentForFollower(a, follower));
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(follower.StrategyProvider);
             _removeFundsCommand = new MobileCommand(() => _ = RemoveFundsAsync(), CanRemoveFunds);
