@@ -228,19 +228,6 @@ namespace Android.Webkit
 		public virtual void OnReceivedHttpAuthRequest(WebView view, HttpAuthHandler handler, string host, string realm) => handler?.Cancel();
 		public virtual void OnReceivedSslError(WebView view, SslErrorHandler handler, Android.Net.Http.SslError error) => handler?.Cancel();
 		public virtual void OnSafeBrowsingHit(WebView view, IWebResourceRequest request, [Android.Runtime.GeneratedEnum] SafeBrowsingThreat threatType, SafeBrowsingResponse callback) => callback?.ShowInterstitial(true);
-		public virtual void OnReceivedError(WebView view, ClientError errorCode, string description, string failingUrl) { }
-		public virtual void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error) { }
-		public virtual void OnFormResubmission(WebView view, Android.OS.Message dontResend, Android.OS.Message resend) => dontResend?.SendToTarget();
-		public virtual void OnPageCommitVisible(WebView view, string url) { }
-		/// <summary>The host has no client certificates: the request is cancelled, as Android's default does.</summary>
-		public virtual void OnReceivedClientCertRequest(WebView view, ClientCertRequest request) => request?.Cancel();
-		public virtual void OnReceivedHttpAuthRequest(WebView view, HttpAuthHandler handler, string host, string realm) => handler?.Cancel();
-		public virtual void OnReceivedHttpError(WebView view, IWebResourceRequest request, WebResourceResponse errorResponse) { }
-		public virtual void OnReceivedLoginRequest(WebView view, string realm, string account, string args) { }
-		public virtual void OnReceivedSslError(WebView view, SslErrorHandler handler, Android.Net.Http.SslError error) => handler?.Cancel();
-		public virtual bool OnRenderProcessGone(WebView view, RenderProcessGoneDetail detail) => false;
-		public virtual void OnSafeBrowsingHit(WebView view, IWebResourceRequest request, SafeBrowsingThreat threatType, SafeBrowsingResponse callback) => callback?.ShowInterstitial(true);
-		public virtual void OnTooManyRedirects(WebView view, Android.OS.Message cancelMsg, Android.OS.Message continueMsg) => cancelMsg?.SendToTarget();
 	}
 }
 
