@@ -18,7 +18,7 @@ namespace Google.Android.Material.TextField
 		protected TextInputLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public EditText EditText { get; private set; }
 		public string Hint { get; set; }
-		public Java.Lang.ICharSequence HintFormatted { get => Hint == null ? null : new Java.Lang.String(Hint); set => Hint = value?.ToString(); }
+		public virtual Java.Lang.ICharSequence HintFormatted { get => Hint == null ? null : new Java.Lang.String(Hint); set => Hint = value?.ToString(); }
 		public bool HintEnabled { get; set; } = true;
 		public string HelperText { get; set; }
 		/// <summary>Setting an error turns the error display on; null clears it.</summary>

@@ -2,7 +2,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.ViewModels.CId;
+using Mobile.ViewModels.Dialogs.CreateFirstAccountInBrowserDialog;
 using Core.Binding.BindingContext;
 using Mobile.LocalizedStrings;
 
@@ -38,7 +38,7 @@ namespace Mobile.Droid.miriNex.Views.Account
         }
 
         protected override void CreateBindings(View view,
-                                                   MvxFluentBindingDescriptionSet<BaseDialogFragment<ICreateFirstAccountInExternalBrowserDialogFragmentViewModel>, ICreateFirstAccountInExternalBrowserDialogFragmentViewModel> bindingSet)
+                                                   BindingDescriptionSet<BaseDialogFragment<ICreateFirstAccountInExternalBrowserDialogFragmentViewModel>, ICreateFirstAccountInExternalBrowserDialogFragmentViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             

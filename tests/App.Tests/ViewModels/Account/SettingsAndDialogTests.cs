@@ -13,7 +13,7 @@ namespace App.Tests.ViewModels.Account
 {
     public class SettingsAndDialogTests
     {
-        private sealed class MemoryStorage : IPlatformSpecificSettingsStorage
+        internal sealed class MemoryStorage : IPlatformSpecificSettingsStorage
         {
             public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
             public string GetString(string key) => Values.TryGetValue(key, out var v) ? (string)v : null;

@@ -6,7 +6,6 @@ using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;
 using Common.Domain.Application.Configuration;
-using Mobile.Droid.miriNex.Features;
 
 namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
 {
@@ -34,7 +33,7 @@ namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
             ActiveSessionsItemView.SetStartDrawable(Resource.Drawable.ic_computer);
         }
 
-        protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<IManageAccountsViewModel>, IManageAccountsViewModel> bindingSet)
+        protected override void CreateBindings(View view, BindingDescriptionSet<BaseFragment<IManageAccountsViewModel>, IManageAccountsViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

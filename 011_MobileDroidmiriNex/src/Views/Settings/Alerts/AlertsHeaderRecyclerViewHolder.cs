@@ -1,7 +1,6 @@
 using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.LocalizedStrings;
 
 namespace Mobile.Droid.miriNex.Views.Settings.Alerts

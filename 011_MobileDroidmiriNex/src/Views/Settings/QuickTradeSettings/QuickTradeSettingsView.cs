@@ -8,7 +8,6 @@ using Google.Android.Material.SwitchMaterial;
 using Google.Android.Material.TextField;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.Protections;
 using System.Linq.Expressions;
