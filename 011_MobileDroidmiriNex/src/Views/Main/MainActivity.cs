@@ -32,6 +32,7 @@ using Mobile.Droid.miriNex.Views.Main.BottomMenu;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.miriNex.Extensions;
+using Mobile.Droid.CoreExtensions;
 using Mobile.Droid.miriNex.Services;
 using Mobile.Droid.miriNex.Views.ActionBar;
 using Mobile.Droid.miriNex.Views.Notifications;
