@@ -288,6 +288,14 @@ namespace Mobile.Droid.miriNex.Views
         protected virtual void CreateBindings(View view,
                                               BindingDescriptionSet<BaseBottomSheetDialogFragment<TViewModel>, TViewModel> bindingSet)
         {
+            CreateBindings(view, (MvxFluentBindingDescriptionSet<BaseBottomSheetDialogFragment<TViewModel>, TViewModel>)bindingSet);
+        }
+
+        /// <summary>
+        /// The older form of CreateBindings that some views still override; the one above calls it.
+        /// </summary>
+        protected virtual void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseBottomSheetDialogFragment<TViewModel>, TViewModel> bindingSet)
+        {
         }
 
         protected virtual void Localize(View view)
@@ -536,6 +544,14 @@ namespace Mobile.Droid.miriNex.Views
         }
 
         protected virtual void CreateBindings(View view, BindingDescriptionSet<BaseDialogFragment<TViewModel>, TViewModel> bindingSet)
+        {
+            CreateBindings(view, (MvxFluentBindingDescriptionSet<BaseDialogFragment<TViewModel>, TViewModel>)bindingSet);
+        }
+
+        /// <summary>
+        /// The older form of CreateBindings that some views still override; the one above calls it.
+        /// </summary>
+        protected virtual void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseDialogFragment<TViewModel>, TViewModel> bindingSet)
         {
         }
 

@@ -351,6 +351,14 @@ namespace Mobile.Droid.miriNex.Views
 
         protected virtual void CreateBindings(View view, BindingDescriptionSet<BaseFragment<TViewModel>, TViewModel> bindingSet)
         {
+            CreateBindings(view, (MvxFluentBindingDescriptionSet<BaseFragment<TViewModel>, TViewModel>)bindingSet);
+        }
+
+        /// <summary>
+        /// The older form of CreateBindings that some views still override; the one above calls it.
+        /// </summary>
+        protected virtual void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<TViewModel>, TViewModel> bindingSet)
+        {
         }
 
         protected virtual void Localize(View view)

@@ -127,6 +127,14 @@ namespace Mobile.Droid.miriNex.Views
 
 		protected virtual void CreateBindings(View view, BindingDescriptionSet<BaseRecyclerViewHolder<T>, T> bindingSet)
 		{
+			CreateBindings(view, (MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<T>, T>)bindingSet);
+		}
+
+		/// <summary>
+		/// The older form of CreateBindings that some views still override; the one above calls it.
+		/// </summary>
+		protected virtual void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<T>, T> bindingSet)
+		{
 		}
 
 		#endregion
