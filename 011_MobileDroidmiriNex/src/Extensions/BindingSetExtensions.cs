@@ -57,19 +57,19 @@ namespace Mobile.Droid.miriNex.Extensions
         }
 
         public static BindingDescriptionSet<TOwningTarget, TSource> BindDataContext<TOwningTarget, TSource, TDataContext, TControlDataContext>(this BindingDescriptionSet<TOwningTarget, TSource> set,
-            IBindable<TControlDataContext> target, System.Linq.Expressions.Expression<Func<TSource, TDataContext>> source)
+            IBindable<TControlDataContext> view, System.Linq.Expressions.Expression<Func<TSource, TDataContext>> dataContextSelector)
             where TOwningTarget : class, IMvxBindingContextOwner
             where TDataContext : TControlDataContext
             where TControlDataContext : class, INotifyPropertyChanged
         {
             // The null check fails fast here rather than leaving a null target inside the binding
             // set, where the failure would only surface later when the bindings are applied.
-            if (target == null) throw new ArgumentNullException(nameof(target));
+            if (view == null) throw new ArgumentNullException(nameof(view));
 
             // The control's DataContext is replaced whenever the source changes. TDataContext must
             // derive from the control's own context type, which the generic constraint enforces at
             // compile time.
-            set.Bind(target).For(v => v.DataContext).To(source);
+            set.Bind(view).For(v => v.DataContext).To(dataContextSelector);
 
             return set;
         }
