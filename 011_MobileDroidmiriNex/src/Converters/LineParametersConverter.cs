@@ -27,9 +27,9 @@ namespace Mobile.Droid.miriNex.Converters
 			var widthInPixels = value.WidthInDiu.ToPixels().ToFloat();
 
 			return new Views.Chart.Drawings.LineParameters(
-				argb: value.Argb.ToAndroidColor(),
-				strokeWidthInPixels: widthInPixels,
-				dashSizeInPixels: value.Dash * DashSizeCorrection
+				color: value.Argb.ToAndroidColor(),
+				widthInPixels: widthInPixels,
+				dash: value.Dash * DashSizeCorrection
 			);
 		}
 	}
