@@ -5,6 +5,7 @@ using Common.Domain.Traders;
 using Core.Binding.Core;
 using Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -27,7 +28,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         IMobileCommand ShowDetailsCommand { get; }
     }
 
-    public sealed class CopyDealViewModel : ICopyDealViewModel
+    public sealed class CopyDealViewModel : ICopyDealViewModel, IStrategyProviderDealViewModel
     {
         public CopyDealViewModel(ICopyDeal deal, Action<ICopyDeal> showDetails)
         {
@@ -42,6 +43,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         public TradeSide Side => Deal.TradeSide;
         public string SymbolName => Deal.Symbol?.Name;
         public IValueViewModel<string> FormattedSize { get; }
+        public decimal Size => Deal.FilledVolume;
         public decimal? NetPL => Deal.NetProfit;
         public IValueViewModel<DateTime?> OpeningTime { get; }
         public IValueViewModel<DateTime?> ClosingTime { get; }
@@ -56,7 +58,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
     }
 
     /// <summary>The closed deals, newest first, with their total realized P&amp;L in the footer.</summary>
-    public sealed class CopyDealsHistoryTabViewModel : NotifyPropertyChangedBase, ICopyDealsHistoryTabViewModel, IDisposable
+    public sealed class CopyDealsHistoryTabViewModel : NotifyPropertyChangedBase, ICopyDealsHistoryTabViewModel, IStrategyProviderHistoryTabViewModel, IDisposable
     {
         private readonly ICopyDealsRepository _repository;
         private readonly INavigationService _navigationService;
@@ -100,18 +102,33 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
     public interface ICopyDealDetailsPageViewModel : INavigatableViewModel, System.ComponentModel.INotifyPropertyChanged
     {
         bool IsLoading { get; }
+        Mobile.ViewModels.DealDetails.Symbol.IDealDetailsSymbolCardViewModel SymbolCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.Volume.IDealDetailsVolumeCardViewModel VolumeCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.Price.IDealDetailsPriceCardViewModel PriceCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.Time.IDealDetailsTimeCardViewModel TimeCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.ResultsAndFee.IDealDetailsResultsAndFeeCardViewModel ResultsAndFeeCardViewModel { get; }
+        Mobile.ViewModels.DealDetails.Info.IDealDetailsInfoCardViewModel InfoCardViewModel { get; }
     }
 
     /// <summary>A closed deal's details page.</summary>
     public sealed class CopyDealDetailsPageViewModel : NotifyPropertyChangedBase, ICopyDealDetailsPageViewModel
     {
+        private readonly CopyDealDetailsCards _cards;
+
         public CopyDealDetailsPageViewModel(ICopyDeal deal)
         {
             Deal = deal;
+            _cards = new CopyDealDetailsCards(deal);
         }
 
         public ICopyDeal Deal { get; }
         public string AnalyticScreenId => "Copy.DealDetails";
         public bool IsLoading => false;
+        public Mobile.ViewModels.DealDetails.Symbol.IDealDetailsSymbolCardViewModel SymbolCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.Volume.IDealDetailsVolumeCardViewModel VolumeCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.Price.IDealDetailsPriceCardViewModel PriceCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.Time.IDealDetailsTimeCardViewModel TimeCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.ResultsAndFee.IDealDetailsResultsAndFeeCardViewModel ResultsAndFeeCardViewModel => _cards;
+        public Mobile.ViewModels.DealDetails.Info.IDealDetailsInfoCardViewModel InfoCardViewModel => _cards;
     }
 }
