@@ -17,6 +17,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     /// </summary>
     public interface IPhoneFullScreenChartViewModel : Base.INavigatableViewModel
     {
+        IValueViewModel<Controls.ActionBar.ConnectionStatusType> ConnectionStatusViewModel { get; }
+
         IChartViewModel ChartViewModel { get; }
 
         IMobileCommand BackCommand { get; }

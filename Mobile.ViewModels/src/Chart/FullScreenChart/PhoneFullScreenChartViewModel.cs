@@ -32,8 +32,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private bool _isDistanceMeasureActive;
 
         public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
-            IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null)
+            IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
+            ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null)
         {
+            ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
             _plotType = (PlotTypeViewModel)chart.MainPanelViewModel.PlotTypeViewModel;
             SymbolTradeSheetViewModel = symbolTradeSheetViewModel;
@@ -72,6 +74,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         }
 
         public string AnalyticScreenId => "FullScreenChart";
+
+        /// <summary>The link to the server the banner over the chart tells of.</summary>
+        public ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> ConnectionStatusViewModel { get; }
 
         public IChartViewModel ChartViewModel => _chart;
         public IMobileCommand BackCommand { get; }
