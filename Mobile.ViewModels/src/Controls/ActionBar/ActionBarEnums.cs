@@ -7,14 +7,4 @@ namespace Mobile.ViewModels.Controls.ActionBar
         NoInternetConnection,
         NoConnectionWithCTrader
     }
-
-    /// <summary>What the action bar's title area shows.</summary>
-    public enum TitleViewType
-    {
-        PlainText,
-        SymbolSelector,
-        TradingAccounts,
-        Connecting,
-        WaitingForNetwork
-    }
 }
