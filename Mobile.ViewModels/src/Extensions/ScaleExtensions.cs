@@ -18,6 +18,8 @@ namespace Mobile.ViewModels.Extensions
 
         public static float ToPixelsFloat(this int deviceIndependentUnits) => (float)(deviceIndependentUnits * _density);
 
+        public static float ToPixelsFloat(this float deviceIndependentUnits) => (float)(deviceIndependentUnits * _density);
+
         /// <summary>Pixels back to device-independent units.</summary>
         public static double ToDiu(this float pixels) => pixels / _density;
 

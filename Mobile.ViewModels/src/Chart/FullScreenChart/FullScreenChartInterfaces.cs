@@ -63,6 +63,20 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         IChartDrawingsSheetViewModel DrawingsSheetViewModel { get; }
 
+        IChartOptionsSheetViewModel OptionsSheetViewModel { get; }
+
+        IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel { get; }
+
+        PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel { get; }
+
+        PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel { get; }
+
+        Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel { get; }
+
+        Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel { get; }
+
+        Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel { get; }
+
     }
 }
 

@@ -181,6 +181,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartDrawingsSheetViewModel DrawingsSheetViewModel { get; }
         public IChartOptionsSheetViewModel OptionsSheetViewModel { get; }
 
+        /// <summary>The indicator, price alert and target sheets open from the chart's selections (an indicator, an alert, a target), none of which is made here yet.</summary>
+        public IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel => null;
+        public PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel => null;
+        public PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel => null;
+        public Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel => null;
+        public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel => null;
+        public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel => null;
+
         private IMobileCommand ToggleSheet(ChartSheetKind kind) =>
             new MobileCommand(() => SelectedSheet = SelectedSheet == kind ? ChartSheetKind.None : kind);
 

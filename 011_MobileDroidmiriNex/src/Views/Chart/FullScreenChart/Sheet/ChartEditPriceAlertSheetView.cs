@@ -17,7 +17,6 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.LocalizedStrings;
-using Mobile.ViewModels.Chart.List.Symbols;
 using Mobile.ViewModels.Chart.PriceAlerts;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet

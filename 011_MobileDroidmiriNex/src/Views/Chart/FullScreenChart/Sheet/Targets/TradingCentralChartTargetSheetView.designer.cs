@@ -22,7 +22,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Targets {
         protected override int LayoutId => Resource.Layout.trading_central_chart_target_sheet_layout;
         protected override bool HasHideKeyboardOnTouchIfNotFocusedBehavior => true;
 
-        public override Infrastructure.Views.InflatePriority InflatePriority => Infrastructure.Views.InflatePriority.High;
+        public override Mobile.Droid.Infrastructure.Views.InflatePriority InflatePriority => Mobile.Droid.Infrastructure.Views.InflatePriority.High;
 
         #region Bindings
 
