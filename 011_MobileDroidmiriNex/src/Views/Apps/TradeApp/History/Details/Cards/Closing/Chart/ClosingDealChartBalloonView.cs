@@ -19,6 +19,7 @@ using Common.Domain.Traders;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing;
 using Mobile.Views.Canvas;
 using Color = Android.Graphics.Color;
+using R = Mobile.Droid.miriNex.Resource;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing.Chart
 {

@@ -15,6 +15,7 @@ using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Extensions;
 using Mobile.ViewModels.Localization;
 using Color = Android.Graphics.Color;
+using R = Mobile.Droid.miriNex.Resource;
 using Math = System.Math;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing.Chart

@@ -11,14 +11,10 @@ using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart;
 using Mobile.Droid.miriNex.Views.Chart.Axes;
 using Mobile.Droid.miriNex.Views.Extensions;
-using Mobile.ViewModels.Annotations;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Axes;
 using Mobile.ViewModels.Chart.Context.ViewPort;
 using Mobile.ViewModels.Extensions;
-using Mobile.ViewModels.Images;
-using Mobile.Views.Bootstrap;
-using Xamarin.ExternalDependencies;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing.Chart
 {
