@@ -6,6 +6,8 @@ using Core.Binding.Core;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Chart.EmbeddedChart;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 
@@ -37,21 +39,27 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         }
     }
 
-    /// <summary>The position's chart tab.</summary>
-    public class ModifyPositionChartTabViewModel : NotifyPropertyChangedBase, ITabViewModel
+    /// <summary>
+    /// The position's chart tab: the embedded chart of its symbol with the period and full-screen buttons above it.
+    /// The chart needs the symbol's trend bars, and no chart-data source (IChartSourceRepository) is in the build: the
+    /// chart stays empty and its buttons off.
+    /// </summary>
+    public class ModifyPositionChartTabViewModel : NotifyPropertyChangedBase, ITabViewModel, IEmbeddedChartViewModel
     {
         public ModifyPositionChartTabViewModel(IPosition position)
         {
             Position = position;
             ShowFullScreenChartCommand = new MobileCommand(() => { }, () => ChartViewModel != null);
+            SwitchTimeFrameShortTapCommand = new MobileCommand(() => { }, () => ChartFramePeriodViewModel != null);
+            SwitchTimeFrameLongTapCommand = new MobileCommand(() => { }, () => ChartFramePeriodViewModel != null);
         }
 
         public IPosition Position { get; }
         public string Title => MobileStrings.Chart;
-
-        /// <summary>The embedded chart of the position's symbol; the chart family's view model, not in this build yet.</summary>
-        public object ChartViewModel => null;
-
+        public IChartViewModel ChartViewModel => null;
+        public IChartFramePeriodViewModel ChartFramePeriodViewModel => null;
         public IMobileCommand ShowFullScreenChartCommand { get; }
+        public IMobileCommand SwitchTimeFrameShortTapCommand { get; }
+        public IMobileCommand SwitchTimeFrameLongTapCommand { get; }
     }
 }

@@ -5,7 +5,7 @@ using Common.Domain.Traders;
 using Common.Domain.TrendBars;
 using Common.Domain.User;
 using Mobile.AlgoModel.DataManager;
-using Mobile.ViewModels.Accounts;
+using Mobile.ViewModels.Accounts.Selector;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context.ViewPort;
 
