@@ -4,6 +4,7 @@ using Mobile.ViewModels.Base;
 using System;
 using System.Linq;
 using Common.Domain.Trading.Deals;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Total;
 using Mobile.ViewModels.DealDetails.Info;
 using Mobile.ViewModels.DealDetails.Price;
@@ -17,7 +18,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
 {
     /// <summary>
     /// A closing deal's screen, one card per aspect; a deal it closed opens its own screen when the history holds it.
-    /// A single deal has no total card, and the closing-map card is not written yet: both stay hidden.
+    /// A single deal has no total card, and the closing-map card needs the deal's trend bars, which no chart-data source in
+    /// the build gives: both stay hidden.
     /// </summary>
     [Export(typeof(DealDetailsViewModel), InstanceKind.PerDependency)]
     public class DealDetailsViewModel : NotifyPropertyChangedBase, INavigatableViewModel
@@ -46,6 +48,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
         public IDealDetailsPriceCardViewModel PriceCardViewModel { get; }
         public IDealDetailsInfoCardViewModel InfoCardViewModel { get; }
         public IDealDetailsTotalCardViewModel TotalCardViewModel => null;
-        public object ClosingDealCardViewModel => null;
+        public IDealDetailsClosingDealMapCardViewModel ClosingDealCardViewModel => null;
     }
 }
