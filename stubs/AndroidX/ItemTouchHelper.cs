@@ -1,6 +1,8 @@
-// Stand-in for AndroidX RecyclerView's ItemTouchHelper (drag to reorder): there are no touches here, so a drag starts only
-// through StartDrag, which selects the row as the real one does; the callback's flags and hooks are those of AndroidX.
+// Stand-in for AndroidX RecyclerView's ItemTouchHelper (drag to reorder) and GridLayoutManager. There are no touches
+// here, so a drag starts only through StartDrag, which selects the row as the real one does; MoveDraggedTo and Drop play
+// the rest of the drag. The callback's flags and hooks are those of AndroidX. The grid lays its items out as the list does.
 using System;
+using Android.Content;
 using Android.Runtime;
 
 namespace AndroidX.RecyclerView.Widget
@@ -13,6 +15,7 @@ namespace AndroidX.RecyclerView.Widget
 
 		readonly Callback callback;
 		RecyclerView recyclerView;
+		RecyclerView.ViewHolder dragged;
 
 		public ItemTouchHelper(Callback callback) => this.callback = callback;
 
@@ -25,7 +28,27 @@ namespace AndroidX.RecyclerView.Widget
 				return;
 			if ((callback.GetMovementFlags(recyclerView, viewHolder) & (0xff << 16)) == 0)
 				return;
+			dragged = viewHolder;
 			callback.OnSelectedChanged(viewHolder, ActionStateDrag);
+		}
+
+		/// <summary>The dragged row passes over the row at that position: the callback may move it there.</summary>
+		public void MoveDraggedTo(int toPosition)
+		{
+			var target = recyclerView?.FindViewHolderForAdapterPosition(toPosition);
+			if (dragged == null || target == null || target == dragged) return;
+			int from = dragged.AdapterPosition;
+			if (callback.OnMove(recyclerView, dragged, target))
+				callback.OnMoved(recyclerView, dragged, from, target, toPosition, 0, 0);
+		}
+
+		/// <summary>The dragged row is let go.</summary>
+		public void Drop()
+		{
+			if (dragged == null) return;
+			var holder = dragged; dragged = null;
+			callback.OnSelectedChanged(null, ActionStateIdle);
+			callback.ClearView(recyclerView, holder);
 		}
 
 		[Register("androidx/recyclerview/widget/ItemTouchHelper$Callback", DoNotGenerateAcw = true)]
@@ -35,6 +58,7 @@ namespace AndroidX.RecyclerView.Widget
 			protected Callback(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 			public virtual bool IsLongPressDragEnabled => true;
+			public virtual bool IsItemViewSwipeEnabled => true;
 
 			public abstract int GetMovementFlags(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder);
 			public abstract bool OnMove(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, RecyclerView.ViewHolder target);
@@ -47,5 +71,19 @@ namespace AndroidX.RecyclerView.Widget
 			public static int MakeMovementFlags(int dragFlags, int swipeFlags)
 				=> ((swipeFlags | dragFlags) << (ActionStateIdle * 8)) | (swipeFlags << (ActionStateSwipe * 8)) | (dragFlags << (ActionStateDrag * 8));
 		}
+	}
+
+	[Register("androidx/recyclerview/widget/GridLayoutManager", DoNotGenerateAcw = true)]
+	public class GridLayoutManager : LinearLayoutManager
+	{
+		public GridLayoutManager(Context context, int spanCount) : this(context, spanCount, Vertical, false) { }
+		public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout) { SpanCount = spanCount; }
+		public int SpanCount { get; set; }
+		public SpanSizeLookup GetSpanSizeLookup() => lookup;
+		public void SetSpanSizeLookup(SpanSizeLookup spanSizeLookup) => lookup = spanSizeLookup ?? new DefaultSpanSizeLookup();
+		SpanSizeLookup lookup = new DefaultSpanSizeLookup();
+
+		public abstract class SpanSizeLookup : Java.Lang.Object { public abstract int GetSpanSize(int position); }
+		public sealed class DefaultSpanSizeLookup : SpanSizeLookup { public override int GetSpanSize(int position) => 1; }
 	}
 }
