@@ -10,6 +10,7 @@ using Core.Container;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Filter;
 using Mobile.ViewModels.Apps.CopyApp;
+using Mobile.ViewModels.Chart.Targets.Common.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols.AffectedSymbols;
@@ -54,8 +55,10 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
 
         public BlotterItemContext(INavigationService navigationService, IBlotterTradeViewModelFactory tradeViewModelFactory,
                                   IAffectedSymbolListViewModelFactory affectedSymbolListFactory, IFollowerRepository followerRepository,
-                                  ICopyPagesNavigator copyPagesNavigator, IFactory<FilterEventsViewModel> filterFactory)
+                                  ICopyPagesNavigator copyPagesNavigator, IFactory<FilterEventsViewModel> filterFactory,
+                                  ITargetTradeViewModelFactory targetTradeViewModelFactory)
         {
+            TargetTradeViewModelFactory = targetTradeViewModelFactory;
             _filterFactory = filterFactory;
             _followerRepository = followerRepository;
             _copyPagesNavigator = copyPagesNavigator;
@@ -69,6 +72,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         public IBlotterTradeViewModelFactory TradeViewModelFactory { get; }
 
         public IAffectedSymbolListViewModelFactory AffectedSymbolListFactory { get; }
+
+        public ITargetTradeViewModelFactory TargetTradeViewModelFactory { get; }
 
         /// <summary>The blotter's filter, where the user picks the events (and the symbols of signals) shown.</summary>
         public FilterEventsViewModel CreateFilter() => _filterFactory.Create();

@@ -12,6 +12,7 @@ using Mobile.ViewModels.Apps.Blotter.Items.CtidLogin;
 using Mobile.ViewModels.Apps.Blotter.Items.Deposit;
 using Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
+using Mobile.ViewModels.Apps.Blotter.Items.Target;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items.Unknown;
 
@@ -51,6 +52,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 case IUnknownBlotterItem i: return new UnknownBlotterItemViewModel(i, c);
                 case IEconomicCalendarBlotterItem i: return new EconomicCalendarItemViewModel(i, c);
                 case IAutochartistBlotterItem i: return new AutochartistItemViewModel(i, c);
+                case ITargetBlotterItem i: return new TargetBlotterItemViewModel(i, c);
                 case IBrokerMessageCreateNewOrderItem i: return new BrokerNewsCreateOrderItemViewModel(i, c);
                 case IBrokerMessageAffectedSymbolNewsItem i: return new BrokerNewsAffectedSymbolsItemViewModel(i, c);
                 case IBrokerMessageNewsItem i: return new BrokerNewsItemViewModel(i, c);
