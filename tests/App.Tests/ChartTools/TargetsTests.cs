@@ -5,7 +5,9 @@ using Common.Domain.Trading.Signals;
 using Common.Domain.Trading.Signals.Common;
 using Common.Domain.Trading.Signals.TradingCentral;
 using Common.Domain.User;
+using System.Linq;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Details;
+using Mobile.ViewModels.Chart.Targets.TradingCentral.Levels;
 using Xunit;
 
 namespace App.Tests.ChartTools
@@ -58,6 +60,20 @@ namespace App.Tests.ChartTools
             target.Update(new TradingCentralTargetStory("Down", "S2", "D2"));
             Assert.Equal(string.Empty, changed);
             Assert.Equal("Down", page.TargetTitle);
+        }
+    
+        [Fact]
+        public void A_market_ideas_levels_show_the_nearest_resistance_and_support_unless_all_are_wanted()
+        {
+            var target = new Target { Pivot = 1.10m, ResistanceLevels = new[] { 1.12m, 1.14m }, SupportLevels = new[] { 1.08m, 1.06m }, TargetPrice = 1.13m, IsRising = true };
+
+            var nearest = TradingCentralLevels.Create(target, null, false, null, null, () => { });
+            var all = TradingCentralLevels.Create(target, null, true, null, null, () => { });
+
+            Assert.Equal(new double?[] { 1.10, 1.12, 1.08, 1.13 }, nearest.Select(l => l.TradingCentralLevelViewModel.Price));
+            Assert.Equal(6, all.Count);
+            var targetLevel = Assert.IsType<TradingCentralTargetLevelWrapperViewModel>(nearest.Last());
+            Assert.Equal(TradingCentralLevelColor.Positive, targetLevel.TradingCentralLevelViewModel.LevelColor);
         }
     }
 }

@@ -11,7 +11,6 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Axes.Y;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.Infrastructure.Applicationbehaviors.Common;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Targets.Bbsp.Levels;
 
