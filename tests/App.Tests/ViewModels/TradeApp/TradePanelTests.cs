@@ -157,6 +157,20 @@ namespace App.Tests.ViewModels.TradeApp
         }
 
         [Fact]
+        public void Live_sentiments_show_their_card_near_the_top_and_stale_ones_at_the_bottom()
+        {
+            var sentiment = Fake.Of<Common.Domain.CId.Sentiments.ISymbolSentiment>(("HasData", true), ("IsObsolete", false));
+            var card = new SymbolOverviewSentimentsCardViewModel(Symbol(),
+                Fake.Of<Common.Domain.CId.Sentiments.ILiveSentimentRepository>(("GetSentiment", sentiment)));
+            Assert.Equal(SymbolSentimentVisibility.Top, card.Visibility);
+
+            Fake.Get(sentiment).Answers["IsObsolete"] = _ => true;
+            Fake.Get(sentiment).Raise("Updated");
+
+            Assert.Equal(SymbolSentimentVisibility.Bottom, card.Visibility);
+        }
+
+        [Fact]
         public void Trade_side_buttons_select_their_side_and_values_without_one_read_as_a_dash()
         {
             Assert.Equal(TradeSide.Sell, TradeSideSellToTrueBuyToFalseConverter.Instance.ConvertBack(true, null));

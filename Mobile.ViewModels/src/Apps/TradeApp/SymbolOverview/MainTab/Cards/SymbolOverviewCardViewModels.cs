@@ -30,8 +30,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         decimal SellPercentage { get; }
 
-        /// <summary>Whether there are sentiments to show.</summary>
-        bool Visibility { get; }
+        /// <summary>Where the card is shown: near the top while there are live sentiments, else at the bottom.</summary>
+        SymbolSentimentVisibility Visibility { get; }
     }
 
     public sealed class SymbolOverviewSentimentsCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewSentimentsCardViewModel, IDisposable
@@ -54,7 +54,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         public decimal SellPercentage => _sentiment?.SellPercentage ?? 0;
 
-        public bool Visibility => _sentiment != null && _sentiment.HasData && !_sentiment.IsObsolete;
+        public SymbolSentimentVisibility Visibility => _sentiment != null && _sentiment.HasData && !_sentiment.IsObsolete
+            ? SymbolSentimentVisibility.Top : SymbolSentimentVisibility.Bottom;
 
         private void OnUpdated()
         {
