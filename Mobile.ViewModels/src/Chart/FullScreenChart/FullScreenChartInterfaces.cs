@@ -17,6 +17,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     /// </summary>
     public interface IPhoneFullScreenChartViewModel : Base.INavigatableViewModel
     {
+        IValueViewModel<Controls.ActionBar.ConnectionStatusType> ConnectionStatusViewModel { get; }
+
         IChartViewModel ChartViewModel { get; }
 
         IMobileCommand BackCommand { get; }
@@ -60,6 +62,20 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         IChartFramePeriodSheetViewModel FramePeriodSheetViewModel { get; }
 
         IChartDrawingsSheetViewModel DrawingsSheetViewModel { get; }
+
+        IChartOptionsSheetViewModel OptionsSheetViewModel { get; }
+
+        IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel { get; }
+
+        PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel { get; }
+
+        PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel { get; }
+
+        Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel { get; }
+
+        Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel { get; }
+
+        Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel { get; }
 
     }
 }
