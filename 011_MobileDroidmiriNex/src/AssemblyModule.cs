@@ -157,6 +157,7 @@ namespace Mobile.Droid.miriNex
             builder.RegisterSingleInstance<DroidPlatformStoreService, IPlatformStoreService>();
             builder.RegisterSingleInstance<DroidChannelProvider, IChannelProvider>();
             builder.RegisterSingleInstance<DialogService, IDialogService>();
+            builder.RegisterSingleInstance<DialogFragmentService, IDialogFragmentService>();
             builder.RegisterSingleInstance<Infrastructure.ApplicationThreeComponentVersionService, Mobile.ViewModels.Settings.IApplicationThreeComponentVersionService>();
             builder.RegisterSingleInstance<GooglePlayServicesAvailabilityService, IGooglePlayServicesAvailabilityService>();
             builder.RegisterSingleInstance<PushTokenSource, IPushTokenSource>();

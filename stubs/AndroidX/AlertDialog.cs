@@ -71,6 +71,8 @@ namespace AndroidX.AppCompat.App
 				return d;
 			}
 			public virtual AlertDialog Show() { var d = Create(); d.Show(); return d; }
+			/// <summary>Rows like SetItems (the checked one is not drawn apart here).</summary>
+			public virtual Builder SetSingleChoiceItems(string[] value, int checkedItem, EventHandler<DialogClickEventArgs> handler) { items = value; itemClick = handler; return this; }
 		}
 	}
 }

@@ -105,5 +105,6 @@ namespace Google.Android.Material.Dialog
 	{
 		public MaterialAlertDialogBuilder(Context context) : base(context) { }
 		public override AndroidX.AppCompat.App.AlertDialog.Builder SetTitle(string value) { base.SetTitle(value); return this; }
+		public MaterialAlertDialogBuilder(Context context, int overrideThemeResId) : base(context) { }
 	}
 }
