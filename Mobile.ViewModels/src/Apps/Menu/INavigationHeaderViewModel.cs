@@ -5,7 +5,7 @@ using Core.Binding.Core;
 namespace Mobile.ViewModels.Apps.Menu
 {
     /// <summary>
-    /// The head of the main menu: the signed-in cTrader ID, the linked accounts to switch between, and the
+    /// The head of the main menu: the signed-in CId, the linked accounts to switch between, and the
     /// commands to manage or open accounts.
     /// </summary>
     public interface INavigationHeaderViewModel : INotifyPropertyChanged
@@ -24,7 +24,7 @@ namespace Mobile.ViewModels.Apps.Menu
         object CurrentAccount { get; set; }
     }
 
-    /// <summary>The signed-in cTrader ID as the menu head shows it.</summary>
+    /// <summary>The signed-in CId as the menu head shows it.</summary>
     public interface ICurrentCIdDetailsViewModel : INotifyPropertyChanged
     {
         string CTraderId { get; }

@@ -117,7 +117,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.CtidLogin
         IMobileCommand ManageSessionsCommand { get; }
     }
 
-    /// <summary>A sign-in to the user's cTrader ID: where and on what it happened.</summary>
+    /// <summary>A sign-in to the user's CId: where and on what it happened.</summary>
     public sealed class CtidLoginItemViewModel : BlotterCardViewModel<ICtidLoginItem>, ICtidLoginItemViewModel
     {
         public CtidLoginItemViewModel(ICtidLoginItem item, BlotterItemContext context) : base(item, context)
@@ -127,7 +127,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.CtidLogin
             ManageSessionsCommand = new MobileCommand(() => { }, () => false);
         }
 
-        public override string Title => "New sign-in to your cTrader ID";
+        public override string Title => "New sign-in to your CId";
         public string Application => Data.Application;
         public string Device => Data.Device;
         public string City => Data.City;
