@@ -3,12 +3,16 @@ using System;
 namespace Common.Domain.Application.Themes
 {
 	/// <summary>
-	/// Current theme; ThemeChanged fires after Theme changes.
+	/// Current theme, as the UI thread and the main thread see it; each event fires after its theme changes.
 	/// </summary>
 	public interface IThemeProvider
 	{
-		Theme Theme { get; }
+		Theme? UIThreadTheme { get; }
 
-		event Action ThemeChanged;
+		Theme? MainThreadTheme { get; }
+
+		event Action UIThreadThemeChanged;
+
+		event Action MainThreadThemeChanged;
 	}
 }
