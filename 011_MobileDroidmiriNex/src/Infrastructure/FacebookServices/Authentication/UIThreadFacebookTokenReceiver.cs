@@ -6,9 +6,9 @@ using Core.Framework.Extension.Threading.Asserts;
 using Common.Domain.CId.ThirdPartyAuthentication;
 using Common.Domain.Connection;
 using Mobile.Droid.Infrastructure.Navigation;
+using Mobile.Droid.Infrastructure.Views;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
-using Xamarin.Facebook.Login.Widget;
 
 namespace Mobile.Droid.miriNex.Infrastructure.FacebookServices.Authentication
 {

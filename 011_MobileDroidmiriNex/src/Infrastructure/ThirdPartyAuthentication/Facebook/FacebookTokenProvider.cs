@@ -5,6 +5,7 @@ using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Threading.Asserts;
+using Mobile.Droid.miriNex.Infrastructure.FacebookServices.Authentication;
 using Xamarin.Facebook;
 
 namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Facebook

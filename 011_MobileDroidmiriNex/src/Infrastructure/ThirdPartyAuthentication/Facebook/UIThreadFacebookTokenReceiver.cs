@@ -7,6 +7,7 @@ using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.Infrastructure.Navigation;
 using Mobile.Droid.Infrastructure.Views;
+using Mobile.Droid.miriNex.Infrastructure.FacebookServices.Authentication;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
 
