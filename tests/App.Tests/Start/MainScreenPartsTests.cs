@@ -68,7 +68,7 @@ namespace App.Tests.Start
             var panel = new NotificationPanelViewModel(main, ui);
             var inProgress = new Notification(panel, PopupNotificationState.InProgress);
             var low = new Notification(panel, PopupNotificationState.Information);
-            var success = new Notification(panel, PopupNotificationState.Success, TimeSpan.FromMilliseconds(50));
+            var success = new Notification(panel, PopupNotificationState.Success, TimeSpan.FromSeconds(1));
             INotificationsQueueViewModel Card() => panel.Notifications.Cast<INotificationsQueueViewModel>().SingleOrDefault();
             Assert.False(panel.IsVisible);
 
@@ -86,7 +86,7 @@ namespace App.Tests.Start
 
             panel.BringNotificationIntoViewNotification(inProgress);
             Assert.Same(inProgress, Card().CurrentNotification);
-            await Task.Delay(500);
+            await Task.Delay(1500);
             await main.ExecuteAsync(() => { });
             Card().CloseCommand.Execute();
             Assert.Same(low, Card().CurrentNotification);
