@@ -18,6 +18,7 @@ using Core.Binding.BindingContext;
 using Core.Binding.Core;
 using Core.Framework.Extension.Threading;
 using Google.Android.Material.Card;
+using Google.Android.Material.Chip;
 using Java.Lang;
 using Mobile.Droid.miriNex.Extensions;
 using Common.Domain.Application;

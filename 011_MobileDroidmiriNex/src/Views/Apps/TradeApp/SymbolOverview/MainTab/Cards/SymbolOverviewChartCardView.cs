@@ -10,6 +10,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
+using Mobile.ViewModels.Chart.EmbeddedChart;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {
