@@ -1,5 +1,7 @@
 using Core.Container.Build;
 using Core.Container.Modules;
+using Mobile.Droid.Infrastructure.Navigation;
+using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.Sharing;
 using Mobile.Droid.Infrastructure.Warmup;
 using Mobile.ViewModels.Apps.CopyApp;
@@ -17,6 +19,8 @@ namespace Mobile.Droid.Infrastructure
         {
             builder.RegisterSingleInstanceAsSelf<WarmUpServiceManager>();
             builder.RegisterSingleInstance<DroidTextSharingService, IShareTextService, ICopyTextToClipboardService, ICopyShareService>();
+            builder.RegisterSingleInstance<HideKeyboardOnNavigationMonitor, IHideKeyboardOnNavigationMonitor>();
+            builder.RegisterSingleInstance<DroidMemoryCleanupUIThreadService, IDroidMemoryCleanupUIThreadService>();
         }
     }
 }

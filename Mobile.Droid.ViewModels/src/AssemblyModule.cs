@@ -11,6 +11,7 @@ using Mobile.Droid.ViewModels.Menu;
 using Mobile.Droid.ViewModels.Navigation.BackStack;
 using Mobile.ViewModels.Dialogs.ColorPicker;
 using Mobile.Droid.ViewModels.TestTools.Flags;
+using Mobile.Droid.ViewModels.TestTools.Performance.Sampling;
 
 namespace Mobile.Droid.ViewModels
 {
@@ -30,6 +31,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterSingleInstance<DroidColorSelectionService, IColorSelectionService>();
             builder.RegisterInstancePerDependencyAsSelf<ReproduceIssuesViewModel>();
             builder.RegisterInstancePerDependencyAsSelf<AllFlagsViewModel>();
+            builder.RegisterSingleInstance<UIThreadSamplingMonitor, IUIThreadSamplingMonitor>();
             builder.RegisterInstancePerDependency<DroidChatAttachmentSourcePickerViewModel, IDroidChatAttachmentSourcePickerViewModel, Mobile.ViewModels.Apps.ChatApp.Attachments.IChatAttachmentSourcePickerViewModel>();
             builder.RegisterInstancePerDependency<DuplicatePopularMarketWatchlistDialogFragmentViewModel, IDuplicatePopularMarketWatchlistDialogFragmentViewModel, Mobile.ViewModels.Apps.TradeApp.Watchlist.IDuplicatePopularMarketWatchlistViewModel>();
             builder.RegisterInstancePerDependency<EulaViewModel, IEulaViewModel>();

@@ -25,6 +25,7 @@ using Mobile.Droid.miriNex.Services.Culture;
 using Mobile.Droid.miriNex.Views;
 using Mobile.Droid.ViewModels.Main.Progress;
 using Mobile.Infrastructure.Application.Startup.Main;
+using Mobile.Infrastructure.Application.Startup.Main.IdleState;
 using Mobile.Infrastructure.Application.Startup.Root;
 using Mobile.Infrastructure.Bootstrapper;
 using Mobile.Infrastructure.Pushes;
@@ -56,6 +57,14 @@ namespace App.Tests.Start
         {
             public bool IsStarted;
             public void Start() => IsStarted = true;
+        }
+
+        private sealed class IdleStateInitializer : MainApplicationIdleStateInitializer
+        {
+            public readonly TaskCompletionSource<string> InitializedOnThread = new TaskCompletionSource<string>();
+            public IdleStateInitializer(IBuildConfiguration buildConfiguration, IMainThreadDispatcher mainThreadDispatcher, IComponentContext componentContext)
+                : base(buildConfiguration, mainThreadDispatcher, componentContext) { }
+            protected override void Initialize() => InitializedOnThread.TrySetResult(Thread.CurrentThread.Name);
         }
 
         // The app's Android application (out of the build) is the shared preferences' provider.
@@ -94,6 +103,7 @@ namespace App.Tests.Start
                     builder.RegisterSingleInstance<CultureMonitor, ISaveCurrentCultureToDroidSharedPreferencesMonitor>();
                     builder.RegisterSingleInstance<PushSystemBootstrapper, IPushSystemBootstrapper>();
                     builder.RegisterSingleInstance<StartupHandler, IApplicationStartupHandler>();
+                    builder.RegisterSingleInstance<IdleStateInitializer, IMainApplicationIdleStateInitializer>();
                 });
                 return mainContainer;
             }
@@ -150,6 +160,9 @@ namespace App.Tests.Start
                 Assert.Equal("Main", await startupHandler.StartedOnThread.Task.WaitAsync(TimeSpan.FromSeconds(10)));
                 Assert.True(ServicesInitializedStatus.Instance.IsInitialized);
                 Assert.True(((PushSystemBootstrapper)Resolver.Instance.Resolve<IPushSystemBootstrapper>()).IsStarted);
+                // Then the idle-state services, on the main thread once its queue has nothing more urgent.
+                var idleState = (IdleStateInitializer)Resolver.Instance.Resolve<IMainApplicationIdleStateInitializer>();
+                Assert.Equal("Main", await idleState.InitializedOnThread.Task.WaitAsync(TimeSpan.FromSeconds(10)));
 
                 // The main container: over the root one (one main thread), with the [Export]s and the protocol modules.
                 Assert.Same(rootContainer.Resolve<IMainThreadDispatcher>(), Resolver.Instance.Resolve<IMainThreadDispatcher>());

@@ -31,7 +31,7 @@ namespace Mobile.Droid.miriNex.TestInstrumentation.Features
 		/// Each customer value drives both its own text and the visibility of its title and value,
 		/// so a null value hides the label as well as the empty text.
 		/// </summary>
-		protected override void CreateBindings(View view, Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<ILoadedFeatureViewModel>, ILoadedFeatureViewModel> bindingSet)
+		protected override void CreateBindings(View view, Core.Binding.BindingContext.BindingDescriptionSet<BaseRecyclerViewHolder<ILoadedFeatureViewModel>, ILoadedFeatureViewModel> bindingSet)
 		{
 			base.CreateBindings(view, bindingSet);
 

@@ -16,7 +16,7 @@ namespace Mobile.Droid.miriNex.TestInstrumentation.Features
         
         private DecoratedRecyclerView RecyclerView => this.FindViewById<DecoratedRecyclerView>(Resource.Id.recycler_view);
         
-        protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<ILoadedFeatureMonitorViewModel>, ILoadedFeatureMonitorViewModel> bindingSet)
+        protected override void CreateBindings(View view, BindingDescriptionSet<BaseFragment<ILoadedFeatureMonitorViewModel>, ILoadedFeatureMonitorViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

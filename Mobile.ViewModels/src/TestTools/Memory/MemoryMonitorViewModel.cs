@@ -58,9 +58,9 @@ namespace Mobile.ViewModels.TestTools.Memory
             ResetTrafficStatisticsCommand = new MobileCommand(Reset);
             CollectGarbageCommand = new MobileCommand(() =>
             {
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
-                GC.Collect();
+                System.GC.Collect();
+                System.GC.WaitForPendingFinalizers();
+                System.GC.Collect();
             });
             Remove10TicksFromMemoryTrackingObjectsDataCommand = new MobileCommand(() =>
             {

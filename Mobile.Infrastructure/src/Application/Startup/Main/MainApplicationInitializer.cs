@@ -3,6 +3,7 @@ using Core.Container;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Threading;
+using Mobile.Infrastructure.Application.Startup.Main.IdleState;
 using Mobile.Infrastructure.Bootstrapper;
 
 namespace Mobile.Infrastructure.Application.Startup.Main
@@ -10,7 +11,8 @@ namespace Mobile.Infrastructure.Application.Startup.Main
     /// <summary>
     /// Starts the main container's services in order: the high-priority ones, then the process-wide
     /// <see cref="Resolver"/> over the main container, then those needed before the first navigation;
-    /// then marks the services initialized and hands over to the startup handler (first navigation).
+    /// then marks the services initialized, hands over to the startup handler (first navigation) and
+    /// queues the idle-state services.
     /// </summary>
     public abstract class MainApplicationInitializer : IMainApplicationInitializer
     {
@@ -33,6 +35,7 @@ namespace Mobile.Infrastructure.Application.Startup.Main
             InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation();
             ServicesInitializedStatus.Instance.SetInitialized(Resolve<IMainThreadDispatcher>());
             InvokeStartupHandler();
+            Resolve<IMainApplicationIdleStateInitializer>().Start();
         }
 
         protected virtual void InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized()

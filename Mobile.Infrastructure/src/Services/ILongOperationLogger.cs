@@ -1,0 +1,9 @@
+namespace Mobile.Infrastructure.Services
+{
+    /// <summary>
+    /// Logs operations that take long.
+    /// </summary>
+    public interface ILongOperationLogger
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Dialogs.ProjectRejectedDialog
+{
+    /// <summary>
+    /// Tells the user that the profile was rejected.
+    /// </summary>
+    public interface IProfileRejectedDialogService
+    {
+    }
+}

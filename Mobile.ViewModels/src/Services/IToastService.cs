@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Services
+{
+    /// <summary>
+    /// Short messages over the screen.
+    /// </summary>
+    public interface IToastService
+    {
+    }
+}
