@@ -51,6 +51,7 @@ using Mobile.Droid.miriNex.Views.GestureRecognizers;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.miriNex.Views.Tutorial.Utilities;
 using Mobile.Droid.Infrastructure.Chat.Attachments;
+using Mobile.Droid.CoreExtensions;
 using Mobile.Droid.Infrastructure.GestureRecognizers;
 using Mobile.Droid.Infrastructure.Services.File;
 using Mobile.Droid.Infrastructure.Services.FileProvider;
@@ -153,6 +154,7 @@ namespace Mobile.Droid.miriNex
             builder.RegisterSingleInstance<Views.Chart.Services.MinBarWidthProvider, Mobile.ViewModels.Chart.Services.IMinBarWidthProvider>();
             builder.RegisterSingleInstance<Views.Chart.Services.ThemeIndependentColorsProvider, Mobile.ViewModels.Chart.Services.IThemeIndependentColorsProvider>();
             builder.RegisterSingleInstance<DroidLanguageSwitchHandler, ILanguageSwitchHandler>();
+            builder.RegisterSingleInstance<Services.Culture.SaveCurrentCultureToDroidSharedPreferencesMonitor, Mobile.Droid.Infrastructure.Services.SharedPreferences.ISaveCurrentCultureToDroidSharedPreferencesMonitor>();
             builder.RegisterSingleInstance<Infrastructure.App.KillApplicationService, IKillApplicationService>();
             builder.RegisterSingleInstance<DroidPlatformStoreService, IPlatformStoreService>();
             builder.RegisterSingleInstance<DroidChannelProvider, IChannelProvider>();

@@ -98,5 +98,13 @@ namespace Core.Framework.Extension.Application
 			if (!cancellationToken.IsCanceled)
 				_ = resolver.Resolve<IMainThreadDispatcher>().ExecuteAsync(action, DispatcherPriority.Normal, cancellationToken);
 		}
+
+		public static async void ExecuteInMainThreadWhenInitialized(this IResolver resolver, Action action, CancellationToken cancellationToken)
+		{
+			await resolver.InitializedTask;
+
+			if (!cancellationToken.IsCancellationRequested)
+				_ = resolver.Resolve<IMainThreadDispatcher>().ExecuteAsync(action, DispatcherPriority.Normal, cancellationToken);
+		}
 	}
 }

@@ -15,6 +15,11 @@ namespace Core.Framework.Extension.Extensions
 
         public static int ToInt(this double value) => checked((int)value);
 
+        /// <summary>
+        /// Truncates toward zero, unchecked.
+        /// </summary>
+        public static int TruncateToInt(this double value) => (int)value;
+
         public static double ToDouble(this int value) => value;
 
         public static double ToDouble(this float value) => value;

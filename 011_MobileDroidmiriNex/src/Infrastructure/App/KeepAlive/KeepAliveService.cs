@@ -57,7 +57,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.KeepAlive
         /// The service is stopped and restarted at most once in this window, however often pings
         /// arrive.
         /// </summary>
-        private readonly TimeSpan _serviceRestartPeriod = 15.Minute();
+        private readonly TimeSpan _serviceRestartPeriod = 15.Minutes();
 
         private TimeSpan _currentPingPeriod;
         private DateTime _serviceStartTime = DateTime.MinValue;
