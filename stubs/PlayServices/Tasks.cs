@@ -12,6 +12,7 @@ namespace Android.Gms.Tasks
 	{
 		internal readonly TaskCompletionSource<Java.Lang.Object> Source = new(TaskCreationOptions.RunContinuationsAsynchronously);
 		internal static Task FromResult(Java.Lang.Object result) { var t = new Task(); t.Source.SetResult(result); return t; }
+		internal static Task FromException(Java.Lang.Exception exception) { var t = new Task(); t.Source.SetException(exception); return t; }
 		public bool IsComplete => Source.Task.IsCompleted;
 		public bool IsSuccessful => Source.Task.IsCompletedSuccessfully;
 		public Java.Lang.Object Result => Source.Task.Result;

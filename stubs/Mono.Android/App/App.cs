@@ -180,6 +180,11 @@ namespace Android.App
 		public virtual void SetContentView(View view) { Window.Content.RemoveAllViews(); Window.Content.AddView(view); }
 		public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
 		public View FindViewById(int id) => Window.DecorView.FindViewById<View>(id);
+		/// <summary>Another app's screen for a result: the host has no other apps, so the result comes back at once, cancelled and with no data.</summary>
+		public virtual void StartActivityForResult(Intent intent, int requestCode) =>
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => OnActivityResult(requestCode, Result.Canceled, null));
+		public virtual void StartIntentSenderForResult(Android.Content.IntentSender intent, int requestCode, Intent fillInIntent, ActivityFlags flagsMask, ActivityFlags flagsValues, int extraFlags) =>
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => OnActivityResult(requestCode, Result.Canceled, null));
 	}
 
 	/// <summary>A background component the host creates on StartService and destroys on StopService.</summary>

@@ -46,6 +46,7 @@ namespace Android.Content
 			AlarmService => alarmManager ??= new Android.App.AlarmManager(),
 			ActivityService => new Android.App.ActivityManager(),
 			ClipboardService => ClipboardManager.Device,
+			NotificationService => Android.App.NotificationManager.Device,
 			_ => null
 		};
 		public virtual void StartActivity(Intent intent) => Android.App.Application.Host.StartActivity(intent);
@@ -61,6 +62,7 @@ namespace Android.Content
 
 		/// <summary>The preferences file of that name (null: the default one); every call with one name shares one store.</summary>
 		public virtual ISharedPreferences GetSharedPreferences(string name, [Android.Runtime.GeneratedEnum] FileCreationMode mode) => new SharedPreferences(name ?? PackageName + "_preferences");
+		public string GetString(int resId) => Resources.GetString(resId);
 	}
 
 	public class ContextWrapper : Context
@@ -72,19 +74,59 @@ namespace Android.Content
 		public override Context ApplicationContext => baseContext?.ApplicationContext ?? this;
 	}
 
-	/// <summary>The device's content store; here only the secure settings, with an Android id made once per resolver.</summary>
+	/// <summary>The device's content store: the secure settings, with an Android id made once per resolver, and the media store's
+	/// Downloads collection (device-wide, in memory).</summary>
 	public class ContentResolver : Java.Lang.Object
 	{
-		/// <summary>The MIME type of content this resolver holds: it holds no content, so none.</summary>
-		public string GetType(Android.Net.Uri url) => null;
-		/// <summary>Rows of a content provider: no provider is installed here, so null, as Android answers for an unknown authority.</summary>
-		public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => null;
-		/// <summary>A file: URI opens the file; content: URIs have no provider here.</summary>
+		/// <summary>The MIME type of a Downloads row; other content has no provider here, so none.</summary>
+		public string GetType(Android.Net.Uri url) => MediaStoreDownloads.Find(url) is { } row ? row.Values.GetAsString(Android.Provider.MediaStore.IMediaColumns.MimeType) : null;
+		/// <summary>Rows of a content provider: a Downloads row; null for other content, as Android answers for an unknown authority.</summary>
+		public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => MediaStoreDownloads.Query(uri);
+		/// <summary>A file: URI opens the file, a Downloads row its content; other content: URIs have no provider here.</summary>
 		public System.IO.Stream OpenInputStream(Android.Net.Uri uri) =>
-			uri?.Scheme == "file" ? System.IO.File.OpenRead(uri.Path) : throw new Java.IO.FileNotFoundException($"No content provider: {uri}");
+			uri?.Scheme == "file" ? System.IO.File.OpenRead(uri.Path) : MediaStoreDownloads.Find(uri) is { } row ? new System.IO.MemoryStream(row.Data, false) : throw new Java.IO.FileNotFoundException($"No content provider: {uri}");
 		public System.IO.Stream OpenOutputStream(Android.Net.Uri uri) =>
-			uri?.Scheme == "file" ? System.IO.File.Create(uri.Path) : throw new Java.IO.FileNotFoundException($"No content provider: {uri}");
+			uri?.Scheme == "file" ? System.IO.File.Create(uri.Path) : MediaStoreDownloads.Find(uri) is { } row ? new RowStream(row) : throw new Java.IO.FileNotFoundException($"No content provider: {uri}");
 		internal readonly System.Collections.Generic.Dictionary<string, string> SecureSettings = new() { ["android_id"] = Guid.NewGuid().ToString("N").Substring(0, 16) };
+		/// <summary>A new row of the Downloads collection (the only collection taking inserts here); null for other URIs.</summary>
+		public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) => MediaStoreDownloads.Insert(url, values);
+		public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, Android.OS.Bundle queryArgs, Android.OS.CancellationSignal cancellationSignal) => MediaStoreDownloads.Query(uri);
+
+		/// <summary>Writes the row's content when closed.</summary>
+		sealed class RowStream : System.IO.MemoryStream
+		{
+			readonly MediaStoreDownloads.Row row;
+			public RowStream(MediaStoreDownloads.Row row) { this.row = row; }
+			protected override void Dispose(bool disposing) { if (disposing) row.Data = ToArray(); base.Dispose(disposing); }
+		}
+
+		static class MediaStoreDownloads
+		{
+			public sealed class Row { public ContentValues Values; public byte[] Data = new byte[0]; }
+			static readonly System.Collections.Generic.Dictionary<string, Row> rows = new();
+			static int lastId;
+			static string Collection => Android.Provider.MediaStore.Downloads.ExternalContentUri.ToString();
+			public static Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values)
+			{
+				if (url?.ToString() != Collection) return null;
+				lock (rows) { var uri = Collection + "/" + ++lastId; rows[uri] = new Row { Values = values }; return Android.Net.Uri.Parse(uri); }
+			}
+			public static Row Find(Android.Net.Uri uri) { lock (rows) return uri != null && rows.TryGetValue(uri.ToString(), out var row) ? row : null; }
+			public static Android.Database.ICursor Query(Android.Net.Uri uri) => Find(uri) is { } row ? new RowCursor(row.Values) : null;
+		}
+
+		/// <summary>A cursor over one row's columns.</summary>
+		sealed class RowCursor : Java.Lang.Object, Android.Database.ICursor
+		{
+			readonly string[] columns; readonly string[] values; int position = -1;
+			public RowCursor(ContentValues row) { columns = new string[row.Size()]; values = new string[columns.Length]; int i = 0; foreach (var key in row.KeySet()) { columns[i] = key; values[i++] = row.GetAsString(key); } }
+			public int Count => 1;
+			public int GetColumnIndex(string columnName) => Array.IndexOf(columns, columnName);
+			public bool MoveToFirst() { position = 0; return true; }
+			public bool MoveToNext() => ++position == 0;
+			public string GetString(int columnIndex) => position == 0 ? values[columnIndex] : throw new Java.Lang.IllegalStateException("Cursor is not on a row");
+			public void Close() { }
+		}
 	}
 }
 
@@ -108,4 +150,17 @@ namespace Android.Runtime
 {
 	[AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
 	public sealed class GeneratedEnumAttribute : Attribute { }
+}
+
+namespace Android.Content
+{
+	/// <summary>The column values of a content row.</summary>
+	public sealed class ContentValues : Java.Lang.Object
+	{
+		readonly System.Collections.Generic.Dictionary<string, string> values = new();
+		public void Put(string key, string value) => values[key] = value;
+		public string GetAsString(string key) => values.TryGetValue(key, out var v) ? v : null;
+		public int Size() => values.Count;
+		public System.Collections.Generic.ICollection<string> KeySet() => values.Keys;
+	}
 }

@@ -69,17 +69,6 @@ namespace Android.Content
 
 	public sealed class IntentSender : Java.Lang.Object { }
 
-	/// <summary>A manifest filter: the intents a component takes.</summary>
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class IntentFilterAttribute : Attribute
-	{
-		public IntentFilterAttribute(string[] actions) { Actions = actions; }
-		public string[] Actions { get; }
-		public string[] Categories { get; set; }
-		public string[] DataSchemes { get; set; }
-		public string DataHost { get; set; }
-	}
-
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class BroadcastReceiverAttribute : Attribute { public bool Exported { get; set; } public bool Enabled { get; set; } = true; }
 
@@ -113,5 +102,21 @@ namespace Android.Net
 		public string LastPathSegment => Path?.TrimEnd('/').Split('/') is { Length: > 0 } s && s[^1].Length > 0 ? s[^1] : null;
 		public string Query => Parsed?.Query.TrimStart('?') is { Length: > 0 } q ? System.Uri.UnescapeDataString(q) : null;
 		public string GetQueryParameter(string key) => Parsed?.Query.TrimStart('?').Split('&').Select(p => p.Split('=', 2)).FirstOrDefault(p => System.Uri.UnescapeDataString(p[0]) == key) is { } kv ? (kv.Length > 1 ? System.Uri.UnescapeDataString(kv[1]) : "") : null;
+		/// <summary>A file: URI of the file's absolute path.</summary>
+		public static Uri FromFile(Java.IO.File file) => new Uri(new System.Uri(file.AbsolutePath).AbsoluteUri);
+	}
+}
+
+namespace Android.App
+{
+	/// <summary>A manifest filter: the intents a component takes.</summary>
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class IntentFilterAttribute : Attribute
+	{
+		public IntentFilterAttribute(string[] actions) { Actions = actions; }
+		public string[] Actions { get; }
+		public string[] Categories { get; set; }
+		public string[] DataSchemes { get; set; }
+		public string DataHost { get; set; }
 	}
 }

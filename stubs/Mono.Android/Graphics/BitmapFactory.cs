@@ -12,6 +12,8 @@ namespace Android.Graphics
 			public bool InJustDecodeBounds { get; set; }
 			public int OutWidth { get; set; }
 			public int OutHeight { get; set; }
+			/// <summary>Lets the system drop the pixels under memory pressure (ignored from Android 5, as here).</summary>
+			public bool InPurgeable { get; set; }
 		}
 
 		public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts = null)
@@ -28,5 +30,8 @@ namespace Android.Graphics
 					bitmap.SetPixel(x, height < 0 ? y : rows - 1 - y, BitConverter.ToInt32(data, offset + pixelsAt + (y * width + x) * 4));
 			return bitmap;
 		}
+
+		public static System.Threading.Tasks.Task<Bitmap> DecodeByteArrayAsync(byte[] data, int offset, int length, Options opts = null) =>
+			System.Threading.Tasks.Task.Run(() => DecodeByteArray(data, offset, length, opts));
 	}
 }

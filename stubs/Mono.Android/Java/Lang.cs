@@ -46,6 +46,9 @@ namespace Java.Lang
 		public static implicit operator Object(int value) => new Integer(value);
 		public static implicit operator Object(long value) => new Long(value);
 		public static explicit operator long(Object value) => value is Long l ? l.Value : value is Integer i ? i.Value : throw new InvalidCastException();
+		public static implicit operator Object(bool value) => new Boolean(value);
+		/// <summary>The peer's reference: valid while the peer has a handle (until disposed).</summary>
+		public JniObjectReference PeerReference => new JniObjectReference(Handle);
 	}
 
 	public sealed class String : Object, ICharSequence
@@ -64,6 +67,13 @@ namespace Java.Lang
 		int Length();
 		IEnumerator<char> IEnumerable<char>.GetEnumerator() => (ToString() ?? "").GetEnumerator();
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => (ToString() ?? "").GetEnumerator();
+	}
+
+	public sealed class Boolean : Object
+	{
+		public Boolean(bool value) { Value = value; }
+		public bool Value { get; }
+		public override string ToString() => Value ? "true" : "false";
 	}
 
 	public sealed class Integer : Object

@@ -203,7 +203,7 @@ namespace Android.Provider
 {
 	public static class MediaStore
 	{
-		public interface IMediaColumns { }
+		public interface IMediaColumns { const string DisplayName = "_display_name"; const string MimeType = "mime_type"; }
 		public static class Downloads { public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse("content://media/external/downloads"); }
 		public static class MediaColumns
 		{

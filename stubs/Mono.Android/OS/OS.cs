@@ -8,7 +8,14 @@ using Android.Runtime;
 
 namespace Android.OS
 {
-	public class Bundle : Java.Lang.Object
+	/// <summary>The key-value store of Bundle (and PersistableBundle).</summary>
+	public abstract class BaseBundle : Java.Lang.Object
+	{
+		public abstract Java.Lang.Object Get(string key);
+		public abstract bool ContainsKey(string key);
+	}
+
+	public class Bundle : BaseBundle
 	{
 		readonly Dictionary<string, object> values = new();
 		public Bundle() { }
@@ -24,8 +31,8 @@ namespace Android.OS
 		public int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public bool GetBoolean(string key) => values.TryGetValue(key, out var v) && v is true;
 		public long GetLong(string key) => values.TryGetValue(key, out var v) && v is long l ? l : 0;
-		public Java.Lang.Object Get(string key) => values.TryGetValue(key, out var v) ? v switch { Java.Lang.Object o => o, string str => new Java.Lang.String(str), int i => new Java.Lang.Integer(i), _ => null } : null;
-		public bool ContainsKey(string key) => values.ContainsKey(key);
+		public override Java.Lang.Object Get(string key) => values.TryGetValue(key, out var v) ? v switch { Java.Lang.Object o => o, string str => new Java.Lang.String(str), int i => new Java.Lang.Integer(i), _ => null } : null;
+		public override bool ContainsKey(string key) => values.ContainsKey(key);
 		public void Remove(string key) => values.Remove(key);
 		public void Clear() => values.Clear();
 		public ICollection<string> KeySet() => values.Keys;
@@ -160,4 +167,14 @@ namespace Android.OS
 		public static class VERSION { public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu; }
 	}
 	public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33 }
+}
+
+namespace Android.OS
+{
+	/// <summary>Cancels a running operation (a content query).</summary>
+	public sealed class CancellationSignal : Java.Lang.Object
+	{
+		public bool IsCanceled { get; private set; }
+		public void Cancel() => IsCanceled = true;
+	}
 }

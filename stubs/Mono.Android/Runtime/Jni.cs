@@ -182,6 +182,7 @@ namespace Java.Interop
 	{
 		public JniObjectReference(IntPtr handle) { Handle = handle; }
 		public IntPtr Handle { get; }
+		public bool IsValid => Handle != IntPtr.Zero;
 	}
 
 	public struct JniArgumentValue

@@ -58,7 +58,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
 
         static (float width, float height) CalculateScaledDimensions(Bitmap originalImage, CompressImageOptions compressOptions)
         {
-            return compressOptions.ScaleType == ImageScaleType.ByRatio 
+            return compressOptions.ScaleType == ImageScaleType.Ratio 
 	            ? CalculateScaledDimensionsForRatioMode(originalImage, compressOptions.Ratio) 
 	            : CalculateScaledDimensionsForFixedSizeMode(originalImage, compressOptions.Width, compressOptions.Height);
         }

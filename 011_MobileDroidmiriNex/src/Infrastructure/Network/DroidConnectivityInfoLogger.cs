@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Android.Net;
 using Android.OS;
+using Environment = System.Environment;
 using Common.Domain.Time;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;

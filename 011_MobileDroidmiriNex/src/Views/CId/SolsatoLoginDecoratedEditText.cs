@@ -5,6 +5,7 @@ using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
 using Mobile.ViewModels.Extensions;
+using Mobile.Droid.miriNex.Views.Controls;
 using Core.Framework.Extension.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.CId

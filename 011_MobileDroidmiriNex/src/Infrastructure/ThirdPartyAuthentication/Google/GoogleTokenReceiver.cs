@@ -223,7 +223,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
                 return;
             }
 
-            if (await Xamarin.Essentials.Permissions.CheckStatusAsync<Xamarin.Essentials.Permissions.GetAccountsAndroidPermission>() == Xamarin.Essentials.PermissionStatus.Granted)
+            if (await Xamarin.Essentials.Permissions.CheckStatusAsync<GetAccountsAndroidPermission>() == Xamarin.Essentials.PermissionStatus.Granted)
             {
                 await GetAuthTokenAndSignOut(account, oneTapClient);
             }
