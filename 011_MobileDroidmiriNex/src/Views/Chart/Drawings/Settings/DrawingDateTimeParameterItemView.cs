@@ -10,7 +10,6 @@ using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.DateAndTime;
-using Mobile.Droid.miriNex.Views.Controls.DateAndTime.Calendar.Day;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
 
