@@ -267,6 +267,11 @@ namespace Android.Widget
 						};
 				return g;
 			}
+			/// <summary>A copy of another view's layout parameters (size, and margins when it has them).</summary>
+			public LayoutParams(ViewGroup.LayoutParams source) : base(source)
+			{
+				if (source is MarginLayoutParams m) SetMargins(m.LeftMargin, m.TopMargin, m.RightMargin, m.BottomMargin);
+			}
 		}
 	}
 

@@ -22,6 +22,8 @@ namespace Mobile.ViewModels.Chart.Colors
         Argb ActiveHintTextColor { get; }
         Argb ConnectionStatusPanelTextArgb { get; }
         Argb ConnectionStatusPanelBackgroundArgb { get; }
+        Color SheetPanelBackground { get; }
+        Color SheetPanelDivider { get; }
     }
 
     /// <summary>The chart's theme and its colors; both change together when the theme does.</summary>
@@ -62,6 +64,9 @@ namespace Mobile.ViewModels.Chart.Colors
             ActiveHintTextColor = dark ? Argb.From(255, 100, 181, 246) : Argb.From(255, 25, 118, 210);
             ConnectionStatusPanelTextArgb = Argb.From(255, 255, 255, 255);
             ConnectionStatusPanelBackgroundArgb = dark ? Argb.From(255, 183, 28, 28) : Argb.From(255, 211, 47, 47);
+            // A sheet lies on the tools panel and is divided like the axes.
+            SheetPanelBackground = Color.FromArgb(ToolsPanelBackground.A, ToolsPanelBackground.R, ToolsPanelBackground.G, ToolsPanelBackground.B);
+            SheetPanelDivider = Color.FromArgb(AxisSeparator.A, AxisSeparator.R, AxisSeparator.G, AxisSeparator.B);
         }
 
         public Argb Background { get; }
@@ -79,6 +84,8 @@ namespace Mobile.ViewModels.Chart.Colors
         public Argb ActiveHintTextColor { get; }
         public Argb ConnectionStatusPanelTextArgb { get; }
         public Argb ConnectionStatusPanelBackgroundArgb { get; }
+        public Color SheetPanelBackground { get; }
+        public Color SheetPanelDivider { get; }
     }
 
     /// <summary>Follows the app's theme.</summary>

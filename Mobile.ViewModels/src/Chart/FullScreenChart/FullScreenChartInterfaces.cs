@@ -77,6 +77,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel { get; }
 
+        Sheet.DrawingDetails.IDrawingDetailsSheetViewModel DrawingDetailsSheetViewModel { get; }
+
+        Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheetViewModel { get; }
+
+        Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheetViewModel { get; }
+
+        Sheet.DrawingDetails.IPriceTimeLevelsSheetViewModel PriceTimeLevelsSheetViewModel { get; }
+
     }
 }
 

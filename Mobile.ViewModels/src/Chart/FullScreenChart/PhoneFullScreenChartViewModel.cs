@@ -189,6 +189,12 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel => null;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel => null;
 
+        /// <summary>The selected drawing's sheets: drawings on the chart are not selectable yet.</summary>
+        public Sheet.DrawingDetails.IDrawingDetailsSheetViewModel DrawingDetailsSheetViewModel => null;
+        public Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheetViewModel => null;
+        public Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheetViewModel => null;
+        public Sheet.DrawingDetails.IPriceTimeLevelsSheetViewModel PriceTimeLevelsSheetViewModel => null;
+
         private IMobileCommand ToggleSheet(ChartSheetKind kind) =>
             new MobileCommand(() => SelectedSheet = SelectedSheet == kind ? ChartSheetKind.None : kind);
 

@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
-using Core.Binding.TypeConversion;
 using JetBrains.Annotations;
 using Common.Domain.Application;
 using Mobile.Droid.miriNex.Converters;
@@ -43,12 +42,12 @@ namespace Mobile.Droid.miriNex.Views.Chart.Tutorial
                     Adapter,
                     v => v.Items,
                     vm => vm.ChartTutorialViewModel.Items,
-                    bindingMode: BindingMode.OneTime)
+                    bindMode: BindingMode.OneTime)
                 .BindProperty(
                     Adapter,
                     v => v.SelectedChartTutorialSlideViewModel,
                     vm => vm.ChartTutorialViewModel.SelectedChartTutorialSlideViewModel,
-                    bindingMode: BindingMode.OneWay)
+                    bindMode: BindingMode.OneWay)
                 .BindClickAndEnability(NextOrDoneButton, vm => vm.ChartTutorialViewModel.NextOrDoneCommand)
                 .BindText(
                     NextOrDoneButton,
@@ -59,14 +58,14 @@ namespace Mobile.Droid.miriNex.Views.Chart.Tutorial
                     v => v.Visibility,
                     vm => vm.ChartTutorialViewModel.IsPreviousButtonVisible,
                     TrueToVisibleFalseToInvisibleConverter.Instance,
-                    bindingMode: BindingMode.OneWay)
+                    bindMode: BindingMode.OneWay)
                 .BindClickAndEnability(SkipOrDoneButton, vm => vm.ChartTutorialViewModel.SkipOrDoneCommand)
                 .BindProperty(
                     SkipOrDoneButton,
                     v => v.Visibility,
                     vm => vm.ChartTutorialViewModel.IsSkipOrDoneButtonVisible,
                     TrueToVisibleFalseToInvisibleConverter.Instance,
-                    bindingMode: BindingMode.OneWay);
+                    bindMode: BindingMode.OneWay);
         }
 
         public override void OnAttach(Context context)

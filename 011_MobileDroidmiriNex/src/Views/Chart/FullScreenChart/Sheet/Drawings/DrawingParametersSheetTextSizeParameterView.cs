@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.Text;
 using Android.Text.Style;
 using Android.Util;
+using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

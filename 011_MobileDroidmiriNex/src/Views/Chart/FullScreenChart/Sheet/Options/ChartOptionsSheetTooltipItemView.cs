@@ -10,7 +10,6 @@ using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Android.OS;
 using Core.Binding.BindingContext;
-using Mobile.Images;
 using Mobile.LocalizedStrings;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options

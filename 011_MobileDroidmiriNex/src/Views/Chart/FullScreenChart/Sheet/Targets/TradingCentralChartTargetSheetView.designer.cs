@@ -3,13 +3,11 @@ using Android.Content;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Mobile.Droid.miriNex.Views.CheckoutButton;
 using Mobile.Droid.miriNex.Views.Controls;
 using System.Linq.Expressions;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet;
 using Android.Util;
 using Mobile.Droid.miriNex.Extensions;
-using en = Mobile.LocalizedStrings.PopUps.Targets;
 using Mobile.Droid.miriNex.Views.Chart.Targets.ActionSheet;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Targets {

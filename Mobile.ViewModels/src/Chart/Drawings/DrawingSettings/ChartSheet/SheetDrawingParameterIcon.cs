@@ -1,0 +1,43 @@
+namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet
+{
+    /// <summary>The icon of a drawing parameter in the chart's drawing sheets.</summary>
+    public enum SheetDrawingParameterIcon
+    {
+        AlphabeticUpLeftIcon,
+        AlphabeticUpRightIcon,
+        AlphabeticIndividualX1Y1Icon,
+        AlphabeticUpCenterIcon,
+        AlphabeticIndividualX1Y1Arm,
+        AlphabeticIndividualX1Y1ArmWithIntegerArm,
+        AlphabeticIndividualX2Y1Arm,
+        CurveTypeNormal,
+        CurveTypeArc,
+        CurveTypeInverseArc,
+        CurveTypeFlattenArc,
+        Direction1Down,
+        FontBold,
+        FontItalic,
+        FontUnderline,
+        Placement,
+        NotCombined,
+        TargetNormal,
+        TargetAllRays,
+        TargetAllRaysDirection,
+        Unpaying,
+        SeriesCalculationIn15MinutesInterval,
+        SeriesCalculationIn1MinuteInterval,
+        SeriesCalculationIn5MinutesInterval,
+        SeriesCalculationIn1HourInterval,
+        TextAlignmentLeft,
+        TextAlignmentCenter,
+        TextAlignmentRight,
+        ShowLabel,
+        Lock,
+        ExtendLeft,
+        ExtendRight,
+        Fill,
+        RayLeft,
+        RayRight,
+        PlacementInside
+    }
+}
