@@ -133,7 +133,6 @@ using Mobile.ViewModels.TestTools.StartupPerformance.Tabs.Hotspots;
 using Mobile.ViewModels.TestTools.StartupPerformance.Tabs.UIEvents;
 using Mobile.Droid.ViewModels.AgreementConfirm;
 using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;
-using Mobile.Droid.ViewModels.Apps.Copy;
 using Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.Droid.ViewModels.Chart;
 using Mobile.Droid.ViewModels.Dialogs;

@@ -37,8 +37,8 @@ namespace Mobile.ViewModels.CreateAccount
     {
         bool IsExpanded { get; }
         IMobileCommand ToggleIsExpandedCommand { get; }
-        IReadOnlyList<int> Leverages { get; }
-        int Leverage { get; set; }
+        IReadOnlyList<LeverageViewModel> Leverages { get; }
+        LeverageViewModel Leverage { get; set; }
         bool IsSwapFree { get; set; }
         bool IsSwapFreeEnabled { get; }
         IReadOnlyList<IListOptionViewModelWithValue<AccountArrangementType>> AccountArrangements { get; }
@@ -50,7 +50,7 @@ namespace Mobile.ViewModels.CreateAccount
     public sealed class AdvancedAccountSettingsViewModel : NotifyPropertyChangedBase, IAdvancedAccountSettingsViewModel
     {
         private bool _isExpanded;
-        private int _leverage;
+        private LeverageViewModel _leverage;
         private bool _isSwapFree;
         private IListOptionViewModelWithValue<AccountArrangementType> _selectedAccountArrangementType;
 
@@ -58,8 +58,8 @@ namespace Mobile.ViewModels.CreateAccount
         {
             IsSwapFreeEnabled = isSwapFreeEnabled;
             IsAccountArrangementTypeVisible = isAccountArrangementTypeVisible;
-            Leverages = Common.Domain.User.Leverages.Values;
-            _leverage = Leverages.Contains(100) ? 100 : Leverages[0];
+            Leverages = Common.Domain.User.Leverages.Values.Select(v => new LeverageViewModel(v)).ToList();
+            _leverage = Leverages.FirstOrDefault(l => l.Value == 100) ?? Leverages[0];
             AccountArrangements = new[]
             {
                 (IListOptionViewModelWithValue<AccountArrangementType>)new ListOptionViewModelWithValue<AccountArrangementType>(AccountArrangementType.Hedged, nameof(AccountArrangementType.Hedged)),
@@ -76,12 +76,12 @@ namespace Mobile.ViewModels.CreateAccount
         }
 
         public IMobileCommand ToggleIsExpandedCommand { get; }
-        public IReadOnlyList<int> Leverages { get; }
+        public IReadOnlyList<LeverageViewModel> Leverages { get; }
 
-        public int Leverage
+        public LeverageViewModel Leverage
         {
             get => _leverage;
-            set => SetProperty(ref _leverage, value);
+            set => SetProperty(ref _leverage, value ?? _leverage);
         }
 
         public bool IsSwapFree
@@ -155,7 +155,7 @@ namespace Mobile.ViewModels.CreateAccount
 
         /// <summary>One line with what will be opened, e.g. "Live USD 1:100 Hedged".</summary>
         public string Summary =>
-            $"{(IsLive ? MobileStrings.Live : MobileStrings.Demo)} {Currency} 1:{AdvancedAccountSettingsViewModel.Leverage} {AdvancedAccountSettingsViewModel.SelectedAccountArrangementType?.Title}";
+            $"{(IsLive ? MobileStrings.Live : MobileStrings.Demo)} {Currency} {AdvancedAccountSettingsViewModel.Leverage} {AdvancedAccountSettingsViewModel.SelectedAccountArrangementType?.Title}";
 
         public IMobileCommand CreateAccountCommand => _createAccountCommand;
 
@@ -176,7 +176,7 @@ namespace Mobile.ViewModels.CreateAccount
                     IsLive = IsLive,
                     BrokerName = BrokerName,
                     Currency = Currency,
-                    Leverage = AdvancedAccountSettingsViewModel.Leverage,
+                    Leverage = AdvancedAccountSettingsViewModel.Leverage.Value,
                     IsSwapFree = AdvancedAccountSettingsViewModel.IsSwapFree,
                     AccountArrangementType = AdvancedAccountSettingsViewModel.SelectedAccountArrangementType.Value,
                     Deposit = Deposit

@@ -72,7 +72,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 			// Leverage items are rendered as plain text through the shared converter. Account
 			// types show their option title.
 			LeverageComboBox.Adapter.SetPlainTextItemView((ValueConverter<LeverageViewModel, string>)LeverageViewModelToStringConverter.Instance);
-			AccountTypeComboBox.Adapter.SetPlainTextItemView<IListOptionViewModelWithValue<Domain.Account.AccountArrangementType>>(wrapper => wrapper.Title);
+			AccountTypeComboBox.Adapter.SetPlainTextItemView<IListOptionViewModelWithValue<Common.Domain.Account.AccountArrangementType>>(wrapper => wrapper.Title);
 		}
 
 		protected override void Localize()

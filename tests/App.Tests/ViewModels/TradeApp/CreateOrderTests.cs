@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Protection;
 using Common.Domain.Sizes;
@@ -206,6 +207,24 @@ namespace App.Tests.ViewModels.TradeApp
 
             Assert.NotNull(tab.ExpiryViewModel.Error);
             Assert.False(tab.PlaceOrderCommand.CanExecute());
+        }
+
+        [Fact]
+        public void A_wrapped_tab_is_built_off_the_UI_thread_and_places_its_order_through_the_tab_it_wraps()
+        {
+            var wrapper = new NewLimitPendingOrderTabWrapperViewModel(Symbol(), Services(_factory, _service, _navigation), null);
+            Assert.Equal("Limit", wrapper.Title); // the tab strip reads it before the tab is built
+            Assert.True(wrapper.Initialization.Wait(5000));
+            var changed = new List<string>();
+            wrapper.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+
+            wrapper.TradeSide = TradeSide.Sell;
+            wrapper.EntryPriceViewModel.Price = 1.10100m;
+            wrapper.PlaceOrderCommand.Execute();
+
+            Assert.Contains(nameof(wrapper.TradeSide), changed);
+            var args = LastCall(_factory, "CreateLimitPendingOrderCommand");
+            Assert.Equal((1.10100m, TradeSide.Sell), ((decimal)args[3], (TradeSide)args[4]));
         }
     }
 }

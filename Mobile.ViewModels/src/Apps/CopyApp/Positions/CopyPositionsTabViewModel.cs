@@ -55,7 +55,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
     }
 
     /// <summary>A strategy's open positions, page by page as the list is scrolled to its end.</summary>
-    public sealed class CopyPositionsTabViewModel : NotifyPropertyChangedBase, ICopyPositionsTabViewModel, IDisposable
+    public sealed class CopyPositionsTabViewModel : NotifyPropertyChangedBase, ICopyPositionsTabViewModel, StrategyProviders.Details.Tabs.Positions.IStrategyProviderPositionsTabViewModel, IDisposable
     {
         private readonly ICopyStrategyProviderPositionRepository _repository;
         private readonly INavigationService _navigationService;

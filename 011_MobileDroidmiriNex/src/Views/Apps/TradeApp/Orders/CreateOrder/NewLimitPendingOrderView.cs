@@ -35,7 +35,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
     /// Live bindings. Prebind has already pushed the first values, so these keep the controls in
     /// step with later view model changes.
     /// </summary>
-    protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<NewLimitPendingOrderTabWrapperViewModel>, NewLimitPendingOrderTabWrapperViewModel> bindingSet)
+    protected override void CreateBindings(View view, BindingDescriptionSet<BaseFragment<NewLimitPendingOrderTabWrapperViewModel>, NewLimitPendingOrderTabWrapperViewModel> bindingSet)
     {
       base.CreateBindings(view, bindingSet);
 

@@ -59,7 +59,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
 
         protected override ConstraintLayout PlaceOrderButton => View.FindViewById<ConstraintLayout>(Resource.Id.PlaceOrderButton);
 
-        protected override void CreateBindings(Android.Views.View view, MvxFluentBindingDescriptionSet<BaseFragment<NewStopLimitPendingOrderTabWrapperViewModel>,
+        protected override void CreateBindings(Android.Views.View view, BindingDescriptionSet<BaseFragment<NewStopLimitPendingOrderTabWrapperViewModel>,
             NewStopLimitPendingOrderTabWrapperViewModel> bindingSet)
         {
             // Base bindings run first so shared tab bindings are in place before the

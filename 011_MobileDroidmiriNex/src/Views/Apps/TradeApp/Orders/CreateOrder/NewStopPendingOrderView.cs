@@ -48,7 +48,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
         private TextView SymbolSelectorHeaderTextView => View.FindViewById<TextView>(Resource.Id.SymbolSelectorHeaderTextView);
         protected override ConstraintLayout PlaceOrderButton => View.FindViewById<ConstraintLayout>(Resource.Id.PlaceOrderButton);
 
-        protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<NewStopPendingOrderTabWrapperViewModel>, NewStopPendingOrderTabWrapperViewModel> bindingSet)
+        protected override void CreateBindings(View view, BindingDescriptionSet<BaseFragment<NewStopPendingOrderTabWrapperViewModel>, NewStopPendingOrderTabWrapperViewModel> bindingSet)
         {
             // The base bindings run first, so the overrides below are added to a binding set the
             // base has already populated.
@@ -65,17 +65,17 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
             bindingSet.BindDataContext(StopLossControl, vm => vm.StopLossViewModel);
             // The sell button gets an Enabled binding and the buy button gets a Quote binding, so
             // the two buttons are not wired symmetrically.
-            bindingSet.BindProperty(SellButton, btn => btn.Enabled, vm => vm.IsSellEnabled, mode: Core.Binding.Bindings.BindingMode.OneWay);
+            bindingSet.BindProperty(SellButton, btn => btn.Enabled, vm => vm.IsSellEnabled, bindMode: Core.Binding.Bindings.BindingMode.OneWay);
             // Selection on both buttons comes from the single TradeSide value through opposite
             // converters, so exactly one side shows as selected.
             bindingSet.BindIsSelected(SellButton, vm => vm.TradeSide, Mobile.ViewModels.Converters.TradeSideSellToTrueBuyToFalseConverter.Instance);
-            bindingSet.BindProperty(BuyButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Ask, mode: Core.Binding.Bindings.BindingMode.OneWay);
+            bindingSet.BindProperty(BuyButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Ask, bindMode: Core.Binding.Bindings.BindingMode.OneWay);
             bindingSet.BindIsSelected(BuyButton, vm => vm.TradeSide, Mobile.ViewModels.Converters.TradeSideBuyToTrueSellToFalseConverter.Instance);
             // The comment binding uses the default mode, so typed text flows back to the view
             // model. The quote and description texts are OneWay and display only.
             bindingSet.BindProperty(CommentEditText, v => v.Text, vm => vm.Comment);
-            bindingSet.BindText(BidAskTextView, vm => vm.SymbolQuotesViewModel.BidAskDescription, mode: Core.Binding.Bindings.BindingMode.OneWay);
-            bindingSet.BindText(ChangeHighLowTextView, vm => vm.ChangeHighLowDescriptionViewModel.Value, mode: Core.Binding.Bindings.BindingMode.OneWay);
+            bindingSet.BindText(BidAskTextView, vm => vm.SymbolQuotesViewModel.BidAskDescription, bindMode: Core.Binding.Bindings.BindingMode.OneWay);
+            bindingSet.BindText(ChangeHighLowTextView, vm => vm.ChangeHighLowDescriptionViewModel.Value, bindMode: Core.Binding.Bindings.BindingMode.OneWay);
             bindingSet.BindDataContext(SizeWithExpectedMarginControl, vm => vm.SizeWithExpectedMarginViewModel);
         }
 

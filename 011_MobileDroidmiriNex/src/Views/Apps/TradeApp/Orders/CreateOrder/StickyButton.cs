@@ -17,6 +17,7 @@ using Mobile.ViewModels.ValueSources;
 using Android.Runtime;
 using Android.Util;
 using Android.Graphics.Drawables;
+using AndroidX.ConstraintLayout.Widget;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
 {
@@ -101,12 +102,22 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
     public abstract class NewOrderTabFragmentBase<TViewModel> : TabFragment<TViewModel>
         where TViewModel : class, INewOrderTabViewModel
     {
-        protected abstract StickyButton StickyButton { get; }
+        /// <summary>The place-order button: a StickyButton, or in the older layouts a plain ConstraintLayout (PlaceOrderButton).</summary>
+        protected virtual StickyButton StickyButton => null;
+
+        protected virtual ConstraintLayout PlaceOrderButton => null;
 
         protected override void CreateBindings(View view,
             BindingDescriptionSet<BaseFragment<TViewModel>, TViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
+
+            if (StickyButton == null)
+            {
+                bindingSet.BindClickIgnoreQuickClick(PlaceOrderButton, vm => vm.PlaceOrderCommand)
+                    .BindOneWayCanExecute(PlaceOrderButton, (v, value) => v.Enabled = value, vm => vm.PlaceOrderCommand);
+                return;
+            }
 
             // The click ignores quick repeats, so a double tap does not place the order twice.
             // CanExecute drives the enabled state, the description fills the second line, and the
@@ -137,7 +148,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
 
             // The first line is localized static text and is not bound, unlike the second line,
             // which shows the view model's order description.
-            StickyButton.FirstLineText = MobileStrings.NewOrdersWindow_PlaceOrder;
+            StickyButton?.FirstLineText = MobileStrings.NewOrdersWindow_PlaceOrder;
         }
 
         public bool DoNotMoveRegion => false;

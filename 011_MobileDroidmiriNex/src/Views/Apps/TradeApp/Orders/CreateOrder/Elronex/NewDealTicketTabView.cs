@@ -50,7 +50,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder.Elronex
         }
 
 
-        protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<
+        protected override void CreateBindings(View view, BindingDescriptionSet<BaseFragment<
             ViewModels.Apps.TradeApp.Orders.CreateOrder.Market.Elronex.ElronexNewDealTicketTabViewModelWrapperViewModel>,
             ViewModels.Apps.TradeApp.Orders.CreateOrder.Market.Elronex.ElronexNewDealTicketTabViewModelWrapperViewModel>
             bindingSet)

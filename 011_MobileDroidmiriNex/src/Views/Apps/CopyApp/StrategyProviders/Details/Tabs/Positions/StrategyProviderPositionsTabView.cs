@@ -7,9 +7,7 @@ using AndroidX.SwipeRefreshLayout.Widget;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Message;
-using Mobile.Droid.miriNex.Self.Resources;
-using Mobile.Droid.miriNex.Views.Apps.Portfolio.PositionsManagement;
+using Mobile.Droid.miriNex.Views.Apps.CopyApp.Positions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions;
@@ -20,7 +18,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
 	{
 		protected override int LayoutId => 2131427552;
 
-		protected override void CreateBindings(View view, Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IStrategyProviderPositionsTabViewModel>, IStrategyProviderPositionsTabViewModel> bindingSet)
+		protected override void CreateBindings(View view, Core.Binding.BindingContext.BindingDescriptionSet<BaseFragment<IStrategyProviderPositionsTabViewModel>, IStrategyProviderPositionsTabViewModel> bindingSet)
 		{
 			base.CreateBindings(view, bindingSet);
 
