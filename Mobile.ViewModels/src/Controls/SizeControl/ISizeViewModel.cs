@@ -1,11 +1,12 @@
 using System;
 using System.ComponentModel;
 using Common.Domain.Sizes;
+using Mobile.ViewModels.Validation;
 
 namespace Mobile.ViewModels.Controls.SizeControl
 {
     /// <summary>The size entry of an order: the value in lots and the domain size it stands for.</summary>
-    public interface ISizeViewModel : INotifyPropertyChanged
+    public interface ISizeViewModel : INotifyPropertyChanged, IViewModelWithValidation
     {
         SizeValuesViewModel SizeValuesViewModel { get; }
 

@@ -23,6 +23,9 @@ namespace Mobile.ViewModels.Controls.SizeControl
 
         public SizeValuesViewModel SizeValuesViewModel { get; } = new SizeValuesViewModel();
 
+        /// <summary>The entry's errors (those of SizeValuesViewModel).</summary>
+        public Mobile.ViewModels.Validation.ValidationErrors Errors => SizeValuesViewModel.Errors;
+
         public bool IsLimitedRiskAccount => _isLimitedRiskAccount?.Value ?? false;
 
         public Size Size => _symbol == null || !SizeValuesViewModel.IsValid ? null

@@ -4,7 +4,7 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Controls.Slider
 {
     /// <summary>A value picked with a slider (and its numeric field) between MinValue and MaxValue.</summary>
-    public interface ISliderViewModel
+    public interface ISliderViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         decimal Value { get; set; }
         decimal MinValue { get; }

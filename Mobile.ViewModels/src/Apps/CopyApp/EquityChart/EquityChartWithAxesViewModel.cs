@@ -7,7 +7,7 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Apps.CopyApp.EquityChart
 {
     /// <summary>The equity and balance lines over the selected period.</summary>
-    public interface IEquityChartWithAxesViewModel
+    public interface IEquityChartWithAxesViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IReadOnlyList<Common.Domain.Copy.Equity.Equity> Equities { get; }
         bool IsLive { get; }

@@ -104,7 +104,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
 
 namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details.Info
 {
-    public interface ICIdPositionDetailsInfoCardViewModel
+    public interface ICIdPositionDetailsInfoCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string PositionId { get; }
         string SymbolTitle { get; }
@@ -117,7 +117,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details.Info
         string LastModifiedTime { get; }
     }
 
-    public sealed class CIdPositionDetailsInfoCardViewModel : ICIdPositionDetailsInfoCardViewModel
+    public sealed class CIdPositionDetailsInfoCardViewModel : NotifyPropertyChangedBase, ICIdPositionDetailsInfoCardViewModel
     {
         private const string TimeFormat = "HH:mm:ss dd.MM.yyyy";
         private readonly ICIdPosition _position;
@@ -142,7 +142,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details.Info
 
 namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details.UnrealizedProfitAndLoss
 {
-    public interface ICIdPositionDetailsUnrealizedPnLViewModel
+    public interface ICIdPositionDetailsUnrealizedPnLViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string UnrealizedSwapsTitle { get; }
         string Swap { get; }
@@ -154,7 +154,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details.UnrealizedProfitAndLo
     }
 
     /// <summary>The position's unrealized money: net P&amp;L is gross profit plus swap and all commissions (charges are negative).</summary>
-    public sealed class CIdPositionDetailsUnrealizedPnLViewModel : ICIdPositionDetailsUnrealizedPnLViewModel
+    public sealed class CIdPositionDetailsUnrealizedPnLViewModel : NotifyPropertyChangedBase, ICIdPositionDetailsUnrealizedPnLViewModel
     {
         private readonly ICIdPosition _position;
 

@@ -8,7 +8,7 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
 {
     /// <summary>The return-on-investment line of a strategy or an investment, over one period.</summary>
-    public interface IRoiChartViewModel
+    public interface IRoiChartViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IReadOnlyList<Common.Domain.Copy.Roi.Roi> Rois { get; }
         bool IsLive { get; }
@@ -17,7 +17,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
     }
 
     /// <summary>The ROI reached at the end of the chart's period.</summary>
-    public interface IRoiExtremumViewModel
+    public interface IRoiExtremumViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string FormattedPeriod { get; }
         double? Value { get; }

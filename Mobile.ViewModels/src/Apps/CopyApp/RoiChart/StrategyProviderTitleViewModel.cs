@@ -5,7 +5,7 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
 {
     /// <summary>The strategy name with its live/demo badge, shown atop the copy forms.</summary>
-    public interface IStrategyProviderTitleViewModel
+    public interface IStrategyProviderTitleViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string Title { get; }
         bool IsLive { get; }

@@ -15,7 +15,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
     }
 
     /// <summary>The ROI line over the selected period, with its lowest and highest points.</summary>
-    public interface IRoiChartWithAxesViewModel
+    public interface IRoiChartWithAxesViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IReadOnlyList<Common.Domain.Copy.Roi.Roi> Rois { get; }
         bool IsLive { get; }

@@ -9,7 +9,7 @@ using Mobile.ViewModels.Commands;
 namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
 {
     /// <summary>Trade statistics of a strategy or an investment over a period.</summary>
-    public interface ICopyTradeStatisticViewModel
+    public interface ICopyTradeStatisticViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string StatisticPeriodLabel { get; }
         string DepositCurrency { get; }

@@ -1,12 +1,13 @@
 using System.ComponentModel;
 using Common.Domain.Symbols;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Controls.Base.MarketRange
 {
     /// <summary>The market range of a market order: how many pips the fill may slip from the shown price.</summary>
-    public interface IMarketRangeViewModel : INotifyPropertyChanged
+    public interface IMarketRangeViewModel : INotifyPropertyChanged, IViewModelWithValidation
     {
         bool IsEnabled { get; set; }
 
@@ -50,5 +51,8 @@ namespace Mobile.ViewModels.Controls.Base.MarketRange
         public decimal MaxValue { get; }
 
         public IValueViewModel<DigitsInfo> DigitsInfoViewModel { get; }
+
+        /// <summary>Stays empty: Value is kept within its limits.</summary>
+        public ValidationErrors Errors { get; } = new ValidationErrors();
     }
 }

@@ -15,7 +15,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector
     /// Chooses the account that invests (or receives removed funds); it is the selected account
     /// provider of the start-copy validation rules.
     /// </summary>
-    public interface IAccountSelectorViewModel : ISelectedAccountProvider
+    public interface IAccountSelectorViewModel : ISelectedAccountProvider, System.ComponentModel.INotifyPropertyChanged
     {
         IUIThreadCollection<ICopyAccountSelectorItemViewModel> AccountSelectorItems { get; }
         IParentAccountSelectorItemViewModel SelectedAccount { get; set; }

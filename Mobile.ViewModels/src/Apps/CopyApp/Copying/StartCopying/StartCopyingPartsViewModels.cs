@@ -43,7 +43,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying.Warnings
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
 {
-    public interface IStartCopyingErrorsViewModel
+    public interface IStartCopyingErrorsViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         bool CanStartCopy { get; }
         IReadOnlyList<IWarningViewModel> ErrorViewModels { get; }
@@ -104,7 +104,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
     }
 
     /// <summary>The strategy's fees and minimum investment, as texts.</summary>
-    public interface IStartCopyingFeesViewModel
+    public interface IStartCopyingFeesViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string MinInvestmentString { get; }
         string PerformanceFeeString { get; }
@@ -140,7 +140,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.RestartCopying
 {
-    public interface IRestartCopyingWarningsViewModel
+    public interface IRestartCopyingWarningsViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IReadOnlyList<IWarningViewModel> WarningViewModels { get; }
     }

@@ -101,7 +101,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.RoiChartCard
 {
-    public interface IFollowerRoiCardViewModel
+    public interface IFollowerRoiCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IReadOnlyList<IRoiPeriodViewModel> StatisticPeriodsList { get; }
         IRoiChartWithAxesViewModel RoiChartViewModel { get; }

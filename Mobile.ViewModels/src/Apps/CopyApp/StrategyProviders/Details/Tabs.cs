@@ -42,13 +42,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         Equity
     }
 
-    public interface IStrategyProviderDetailsCardViewModel
+    public interface IStrategyProviderDetailsCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IStrategyProviderMainDetailsViewModel MainDetailsViewModel { get; }
         string UsdCurrencyCode { get; }
     }
 
-    public sealed class StrategyProviderDetailsCardViewModel : IStrategyProviderDetailsCardViewModel
+    public sealed class StrategyProviderDetailsCardViewModel : NotifyPropertyChangedBase, IStrategyProviderDetailsCardViewModel
     {
         public StrategyProviderDetailsCardViewModel(IStrategyProvider strategyProvider)
         {
@@ -65,7 +65,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         ICopyTradeStatisticViewModel TradeStatisticViewModel { get; }
     }
 
-    public sealed class StrategyProviderTradeStatisticCardViewModel : IStrategyProviderTradeStatisticCardViewModel,
+    public sealed class StrategyProviderTradeStatisticCardViewModel : NotifyPropertyChangedBase, IStrategyProviderTradeStatisticCardViewModel,
         Copying.Details.Tabs.Performance.TradeStatisticsCard.IFollowerTradeStatisticCardViewModel
     {
         private readonly CopyTradeStatisticViewModel _statistic;
@@ -174,7 +174,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.TradeStatisticsCard
 {
-    public interface IFollowerTradeStatisticCardViewModel
+    public interface IFollowerTradeStatisticCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IMobileCommand ChangeStatisticPeriodCommand { get; }
         ICopyTradeStatisticViewModel TradeStatisticViewModel { get; }

@@ -13,7 +13,7 @@ using Mobile.ViewModels.Commands;
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
 {
     /// <summary>A strategy in the lists: its details, ROI chart and favourite star.</summary>
-    public interface IStrategyProviderListItemViewModel
+    public interface IStrategyProviderListItemViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IStrategyProvider StrategyProvider { get; }
         IStrategyProviderMainDetailsViewModel MainDetailsViewModel { get; }

@@ -38,7 +38,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         protected override int LayoutId => Resource.Layout.SymbolInfoDetailsCardView;
 
-        protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoDetailsCardView, ISymbolOverviewDetailsCardViewModel> bindingSet)
+        protected override void CreateBindings(BindingDescriptionSet<SymbolInfoDetailsCardView, ISymbolOverviewDetailsCardViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
             

@@ -31,7 +31,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 		{
 		}
 		protected override int LayoutId => Resource.Layout.ctrader_view_card_symbol_leverage;
-		protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoLeverageCardView, ISymbolOverviewLeverageCardViewModel> bindingSet)
+		protected override void CreateBindings(BindingDescriptionSet<SymbolInfoLeverageCardView, ISymbolOverviewLeverageCardViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
 			// Both view holder creators are set before the items source is bound, so the first

@@ -67,7 +67,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 				RefreshNoAvailableDataTextViewVisibility();
 			}
 		}
-		protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoMarketDepthCardView, ISymbolOverviewMarketDepthCardViewModel> bindingSet)
+		protected override void CreateBindings(BindingDescriptionSet<SymbolInfoMarketDepthCardView, ISymbolOverviewMarketDepthCardViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
             

@@ -37,7 +37,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
 		protected override int LayoutId => Resource.Layout.ctrader_view_card_symbol_news;
 
-		protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoNewsCardView, ISymbolOverviewNewsCardViewModel> bindingSet)
+		protected override void CreateBindings(BindingDescriptionSet<SymbolInfoNewsCardView, ISymbolOverviewNewsCardViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
 			// The inner news view gets its own data context, the main news item, instead of this

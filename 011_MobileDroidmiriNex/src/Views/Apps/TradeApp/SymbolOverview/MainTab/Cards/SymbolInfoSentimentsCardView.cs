@@ -31,7 +31,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
 		protected override int LayoutId => Resource.Layout.ctrader_view_card_symbol_sentiments;
 
-		protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoSentimentsCardView, ISymbolOverviewSentimentsCardViewModel> bindingSet)
+		protected override void CreateBindings(BindingDescriptionSet<SymbolInfoSentimentsCardView, ISymbolOverviewSentimentsCardViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
 			// Sell maps to the left side and buy to the right. Swapping these bindings mirrors the

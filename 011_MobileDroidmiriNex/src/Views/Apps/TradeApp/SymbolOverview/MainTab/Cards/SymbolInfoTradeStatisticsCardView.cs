@@ -32,7 +32,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 		{
 		}
 		protected override int LayoutId => Resource.Layout.ctrader_view_card_symbol_trade_statistics;
-		protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoTradeStatisticsCardView, ISymbolOverviewTradeStatisticsCardViewModel> bindingSet)
+		protected override void CreateBindings(BindingDescriptionSet<SymbolInfoTradeStatisticsCardView, ISymbolOverviewTradeStatisticsCardViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
 			// The view holder creator must be set before the items are bound, so the first rows

@@ -21,7 +21,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
         {
         }
 
-        protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IStrategyProviderHistoryTabViewModel>, IStrategyProviderHistoryTabViewModel> bindingSet)
+        protected override void CreateBindings(View view, BindingDescriptionSet<BaseRecyclerViewHolder<IStrategyProviderHistoryTabViewModel>, IStrategyProviderHistoryTabViewModel> bindingSet)
         {
             // Binds through RealizedPL.Value, so the text follows changes to the inner value
             // rather than to the RealizedPL object itself.

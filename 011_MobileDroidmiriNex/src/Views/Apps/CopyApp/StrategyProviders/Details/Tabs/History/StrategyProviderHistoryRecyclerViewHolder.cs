@@ -23,7 +23,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
         {
         }
 
-        protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IStrategyProviderDealViewModel>, IStrategyProviderDealViewModel> bindingSet)
+        protected override void CreateBindings(View view, BindingDescriptionSet<BaseRecyclerViewHolder<IStrategyProviderDealViewModel>, IStrategyProviderDealViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

@@ -19,7 +19,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
         private View ProgressBar => FindViewById<View>(Resource.Id.progress_bar);
         
         protected override void CreateBindings(View view,
-            Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IStrategyProviderHistoryTabViewModel>, IStrategyProviderHistoryTabViewModel> bindingSet)
+            Core.Binding.BindingContext.BindingDescriptionSet<BaseFragment<IStrategyProviderHistoryTabViewModel>, IStrategyProviderHistoryTabViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

@@ -6,6 +6,7 @@ using Android.Widget;
 using Core.Binding.BindingContext;
 using Converters;
 using Extensions;
+using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
 using static Mobile.LocalizedStrings.MobileStrings;
 

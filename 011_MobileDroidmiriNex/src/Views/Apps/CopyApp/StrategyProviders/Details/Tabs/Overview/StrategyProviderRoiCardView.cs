@@ -9,6 +9,7 @@ using Core.Binding.Bindings;
 using Core.Framework.Extension.Extensions;
 using Controls;
 using Extensions;
+using Mobile.Droid.miriNex.Extensions;
 using JetBrains.Annotations;
 using Mobile.ViewModels.Apps.CopyApp;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;

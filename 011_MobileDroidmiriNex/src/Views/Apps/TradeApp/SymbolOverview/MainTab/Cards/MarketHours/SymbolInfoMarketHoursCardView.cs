@@ -54,7 +54,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards.
             HolidaysRecyclerView.NotNull().SetViewHolderCreator((view, context) => new SymbolInfoHolidayViewHolderCreator(view, context));
         }
 
-        protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoMarketHoursCardView, ISymbolOverviewMarketHoursCardViewModel> bindingSet)
+        protected override void CreateBindings(BindingDescriptionSet<SymbolInfoMarketHoursCardView, ISymbolOverviewMarketHoursCardViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 
