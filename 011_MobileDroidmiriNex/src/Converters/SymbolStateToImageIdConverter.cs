@@ -34,13 +34,13 @@ namespace Mobile.Droid.miriNex.Converters
 
             return symbolStatusIcon switch
             {
-                SymbolStatusIcon.Open => 2131165919,
-                SymbolStatusIcon.Closed => 2131165915,
-                SymbolStatusIcon.Near => 2131165913,
-                SymbolStatusIcon.Expired => 2131165909,
-                SymbolStatusIcon.New => 2131165917,
-                SymbolStatusIcon.Soon => 2131165907,
-                SymbolStatusIcon.Warning => 2131165911,
+                SymbolStatusIcon.Unknown => 2131165919,
+                SymbolStatusIcon.Open => 2131165915,
+                SymbolStatusIcon.MarketBreak => 2131165913,
+                SymbolStatusIcon.Closed => 2131165909,
+                SymbolStatusIcon.PendingOrdersAvailable => 2131165917,
+                SymbolStatusIcon.ClosingOnly => 2131165907,
+                SymbolStatusIcon.LongOnly => 2131165911,
                 _ => throw new ArgumentOutOfRangeException(nameof(symbolStatusIcon))
             };
         }
@@ -55,13 +55,13 @@ namespace Mobile.Droid.miriNex.Converters
 
             return view.GetColorById(symbolStatusIcon switch
             {
-                SymbolStatusIcon.Open => 2131034850,
-                SymbolStatusIcon.Closed => 2131034848,
-                SymbolStatusIcon.Near => 2131034847,
-                SymbolStatusIcon.Expired => 2131034844,
-                SymbolStatusIcon.New => 2131034849,
-                SymbolStatusIcon.Warning => 2131034846,
-                SymbolStatusIcon.Soon => 2131034845,
+                SymbolStatusIcon.Unknown => 2131034850,
+                SymbolStatusIcon.Open => 2131034848,
+                SymbolStatusIcon.MarketBreak => 2131034847,
+                SymbolStatusIcon.Closed => 2131034844,
+                SymbolStatusIcon.PendingOrdersAvailable => 2131034849,
+                SymbolStatusIcon.LongOnly => 2131034846,
+                SymbolStatusIcon.ClosingOnly => 2131034845,
                 _ => throw new ArgumentOutOfRangeException(nameof(symbolStatusIcon))
             });
         }

@@ -24,13 +24,13 @@ public sealed class SymbolStatusIconToLargeImageIdConverter : ValueConverter<Sym
     {
         return value switch
         {
-            SymbolStatusIcon.Open => 2131165918,
-            SymbolStatusIcon.Closed => 2131165914,
-            SymbolStatusIcon.Near => 2131165912,
-            SymbolStatusIcon.Expired => 2131165908,
-            SymbolStatusIcon.New => 2131165916,
-            SymbolStatusIcon.Soon => 2131165906,
-            SymbolStatusIcon.Warning => 2131165910,
+            SymbolStatusIcon.Unknown => 2131165918,
+            SymbolStatusIcon.Open => 2131165914,
+            SymbolStatusIcon.MarketBreak => 2131165912,
+            SymbolStatusIcon.Closed => 2131165908,
+            SymbolStatusIcon.PendingOrdersAvailable => 2131165916,
+            SymbolStatusIcon.ClosingOnly => 2131165906,
+            SymbolStatusIcon.LongOnly => 2131165910,
             _ => throw new ArgumentOutOfRangeException(nameof(value))
         };
     }

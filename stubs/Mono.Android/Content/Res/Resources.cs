@@ -144,6 +144,16 @@ namespace Android.Content.Res
 			var package = android.TryGetValue((e.type, e.name), out var androidId) && androidId == resid ? "android" : Android.App.Application.Context?.PackageName;
 			return $"{package}:{e.type}/{e.name}";
 		}
+		/// <summary>A value resource (a float &lt;item&gt; or a dimen of Resources/values) into outValue, its data as a float.</summary>
+		public void GetValue(int id, TypedValue outValue, bool resolveRefs)
+		{
+			Load();
+			var type = byId.TryGetValue(id, out var e) ? e.type : throw new NotFoundException($"Resource ID #0x{id:x}");
+			string v;
+			try { v = Value(type, id); } catch (NotFoundException) { v = Value("item", id); }
+			outValue.ResourceId = id;
+			outValue.Data = BitConverter.SingleToInt32Bits(Xml.Number(v));
+		}
 	}
 
 	/// <summary>Colours by view state: a list made from one colour answers it for every state.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Statistic;
@@ -31,6 +32,10 @@ namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
         decimal? SortinoRatio { get; }
         decimal? TotalPipsWon { get; }
         decimal? AveragePipsWonPerTrade { get; }
+        string ProfitFactorFormatted { get; }
+        string CommissionFormatted { get; }
+        string AverageTradeDuration { get; }
+        string UsdVolumeTraded { get; }
     }
 
     /// <summary>
@@ -89,6 +94,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
         public decimal? SortinoRatio => _statistic?.SortinoRatioAll;
         public decimal? TotalPipsWon => _statistic?.TotalPipsWon?.All;
         public decimal? AveragePipsWonPerTrade => _statistic?.AveragePipsWonPerTrade?.All;
+        public string ProfitFactorFormatted => _statistic?.ProfitFactor?.All?.ToString("N2", CultureInfo.CurrentCulture) ?? "-";
+        public string CommissionFormatted => CopyFormat.Money(_statistic?.Commission?.All, _digits) ?? "-";
+
+        /// <summary>The average time a trade stays open, as d.hh:mm:ss (days only when there are any).</summary>
+        public string AverageTradeDuration => _statistic?.AverageTradeDurationInSeconds?.All is decimal seconds
+            ? TimeSpan.FromSeconds((double)seconds).ToString(seconds >= 86400 ? @"d\.hh\:mm\:ss" : @"hh\:mm\:ss", CultureInfo.InvariantCulture) : "-";
+
+        public string UsdVolumeTraded => _statistic?.UsdVolumeTraded?.All is decimal volume ? CopyFormat.Money(volume, 2, "USD") : "-";
 
         /// <summary>The first day the period covers, counted back from today (UTC).</summary>
         public static DateTime PeriodStart(TradeStatisticPeriod period, DateTime nowUtc, DateTime allTimeStart) => period switch

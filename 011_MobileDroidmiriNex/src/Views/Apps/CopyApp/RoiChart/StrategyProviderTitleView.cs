@@ -6,6 +6,7 @@ using Android.Widget;
 using Core.Binding.BindingContext;
 using Mobile.ViewModels.Converters;
 using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart

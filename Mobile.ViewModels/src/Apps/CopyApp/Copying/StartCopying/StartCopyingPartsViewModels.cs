@@ -49,7 +49,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
         IReadOnlyList<IWarningViewModel> ErrorViewModels { get; }
     }
 
-    public interface IStartCopyingWarningsViewModel
+    public interface IStartCopyingWarningsViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IReadOnlyList<IWarningViewModel> WarningViewModels { get; }
     }

@@ -20,7 +20,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         IMobileCommand SelectCommand { get; }
     }
 
-    public interface IStrategyProviderRoiCardViewModel
+    public interface IStrategyProviderRoiCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IReadOnlyList<IRoiPeriodViewModel> StatisticPeriodsList { get; }
         IRoiChartWithAxesViewModel RoiChartViewModel { get; }

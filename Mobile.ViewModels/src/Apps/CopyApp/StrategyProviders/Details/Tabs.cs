@@ -59,7 +59,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         public string UsdCurrencyCode => "USD";
     }
 
-    public interface IStrategyProviderTradeStatisticCardViewModel
+    public interface IStrategyProviderTradeStatisticCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IMobileCommand ChangeStatisticPeriodCommand { get; }
         ICopyTradeStatisticViewModel TradeStatisticViewModel { get; }
@@ -79,7 +79,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         public ICopyTradeStatisticViewModel TradeStatisticViewModel => _statistic;
     }
 
-    public interface IStrategyProviderFollowersChartViewModel
+    public interface IStrategyProviderFollowersChartViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         int Month1Percent { get; }
         string Month1FormattedLabel { get; }
@@ -89,7 +89,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         string Month3FormattedLabel { get; }
     }
 
-    public interface IStrategyProviderFollowersCardViewModel
+    public interface IStrategyProviderFollowersCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         bool IsLoading { get; }
         long? ActiveFollowersCount { get; }

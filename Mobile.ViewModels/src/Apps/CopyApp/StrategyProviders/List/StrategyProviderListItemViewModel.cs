@@ -68,7 +68,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
     }
 
     /// <summary>The list's last row: a spinner while more strategies can be loaded.</summary>
-    public interface IStrategyProvidersTabFooterViewModel
+    public interface IStrategyProvidersTabFooterViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         bool CanLoadMore { get; }
     }

@@ -57,7 +57,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Copying.AccountSelector
             bindingSet.BindClickAndEnability(AccountSelectorInfoButton, vm => vm.InfoTooltipCommand);
             // One-way so this view only mirrors the selection; the dropdown binding below is the
             // one that can change it.
-            bindingSet.BindProperty(this, v => v.SelectedItem, vm => vm.SelectedAccount, useBindingMode: BindingMode.OneWay);
+            bindingSet.BindProperty(this, v => v.SelectedItem, vm => vm.SelectedAccount, bindMode: BindingMode.OneWay);
             bindingSet.BindText(BrokerNameTextView, vm => vm.BrokerTitle);
             bindingSet.BindText(BrokerDetailsTextView, vm => vm.BrokerDetails);
             // The dropdown, info button and account details share one visibility flag so they show

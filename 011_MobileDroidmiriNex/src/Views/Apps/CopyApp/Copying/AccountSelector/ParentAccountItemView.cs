@@ -32,9 +32,9 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Copying.AccountSelector
 
             // The login, icon and details all use the same alpha converter on the same flag, so
             // the row dims evenly.
-            bindingSet.BindProperty(AccountLoginTextView, v => v.Alpha, vm => vm.IsConfirmationRequired, BooleanToUnavailableAlphaConverter.Instance, useBindingMode: BindingMode.OneWay);
-            bindingSet.BindProperty(AccountIconImageView, v => v.Alpha, vm => vm.IsConfirmationRequired, BooleanToUnavailableAlphaConverter.Instance, useBindingMode: BindingMode.OneWay);
-            bindingSet.BindProperty(ParentAccountDetailsTextView, v => v.Alpha, vm => vm.IsConfirmationRequired, BooleanToUnavailableAlphaConverter.Instance, useBindingMode: BindingMode.OneWay);
+            bindingSet.BindProperty(AccountLoginTextView, v => v.Alpha, vm => vm.IsConfirmationRequired, BooleanToUnavailableAlphaConverter.Instance, bindMode: BindingMode.OneWay);
+            bindingSet.BindProperty(AccountIconImageView, v => v.Alpha, vm => vm.IsConfirmationRequired, BooleanToUnavailableAlphaConverter.Instance, bindMode: BindingMode.OneWay);
+            bindingSet.BindProperty(ParentAccountDetailsTextView, v => v.Alpha, vm => vm.IsConfirmationRequired, BooleanToUnavailableAlphaConverter.Instance, bindMode: BindingMode.OneWay);
             // The row is made non-clickable while confirmation is required, so such an account
             // cannot be picked; the notice area below stays tappable.
             bindingSet.BindOneWay(Content, (v, isConfirmationRequired) => v.Clickable = !isConfirmationRequired, vm => vm.IsConfirmationRequired);

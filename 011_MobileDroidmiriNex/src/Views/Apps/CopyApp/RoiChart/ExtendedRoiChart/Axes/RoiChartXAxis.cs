@@ -15,6 +15,7 @@ using Mobile.Droid.miriNex.Views.Chart.Axes;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes;
 using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Chart.Axes;
 using Mobile.ViewModels.Extensions;
 using Mobile.Views.Canvas;
 

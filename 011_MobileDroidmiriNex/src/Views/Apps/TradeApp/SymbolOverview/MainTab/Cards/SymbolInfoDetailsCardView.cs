@@ -55,14 +55,14 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
             
             bindingSet.BindText(BidTextView, vm => vm.InvertedRate.Bid.Value);   
             // Bid and ask text are coloured separately from their own trend direction, mapped to a
-            // colour resource by TrendDirectionToColorConverter.
-            bindingSet.BindTextColorResourceId(BidTextView, vm => vm.InvertedRate.BidTrendDirection.Value, TrendDirectionToColorConverter.Instance);   
+            // colour of the view's theme by TrendDirectionToColorConverter.
+            bindingSet.BindTextColor(BidTextView, vm => vm.InvertedRate.BidTrendDirection.Value, new TrendDirectionToColorConverter(BidTextView));   
             
             bindingSet.BindText(AskTextView, vm => vm.InvertedRate.Ask.Value);   
 
             bindingSet.BindText(SymbolNameTextView, vm => vm.SymbolDescription);
 
-            bindingSet.BindTextColorResourceId(AskTextView, vm => vm.InvertedRate.AskTrendDirection.Value, TrendDirectionToColorConverter.Instance);   
+            bindingSet.BindTextColor(AskTextView, vm => vm.InvertedRate.AskTrendDirection.Value, new TrendDirectionToColorConverter(AskTextView));   
         }
 
         protected override void Localize()

@@ -27,8 +27,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
             // rather than to the RealizedPL object itself.
             bindingSet.BindText(RealizedPlTextView, model => model.RealizedPL.Value, DecimalToStringConverter.Instance);
             // The same value drives the colour, so text and colour stay in step; the converter
-            // maps the sign to a colour resource.
-            bindingSet.BindTextColorResourceId(RealizedPlTextView, vm => vm.RealizedPL.Value, ValueSignToColorConverter.Instance);
+            // maps the sign to a colour of the view's theme.
+            bindingSet.BindTextColor(RealizedPlTextView, vm => vm.RealizedPL.Value, new ValueSignToColorConverter(RealizedPlTextView));
         }
 
         protected override void Localize(View view)

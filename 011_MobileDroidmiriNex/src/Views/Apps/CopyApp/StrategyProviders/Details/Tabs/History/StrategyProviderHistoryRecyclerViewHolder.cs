@@ -34,7 +34,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
             bindingSet.BindText(NetPlTextView, vm => vm.NetPL, DecimalToStringConverter.Instance);
             // The net result text and its colour share the same source, so a sign change updates
             // both together.
-            bindingSet.BindTextColorResourceId(NetPlTextView, vm => vm.NetPL, ValueSignToColorConverter.Instance);
+            bindingSet.BindTextColor(NetPlTextView, vm => vm.NetPL, new ValueSignToColorConverter(NetPlTextView));
 
             // Bind the time columns only when the layout contains them; the header row applies the
             // same checks, so its columns match.
