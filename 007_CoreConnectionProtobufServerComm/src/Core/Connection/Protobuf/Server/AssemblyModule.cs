@@ -15,6 +15,7 @@ namespace Core.Connection.Protobuf.Server
         {
             builder.RegisterSingleInstance<CSMessagesMapModule, IProtobufTypesMapModule>();
             builder.RegisterSingleInstance<CSBlotterAmqpMessagesMapModule, IProtobufTypesMapModule>();
+            builder.RegisterSingleInstance<CommonMessagesMapModule, IProtobufTypesMapModule>();
             builder.RegisterSingleInstanceAsSelf<ProtobufTypesMap>();
             builder.RegisterSingleInstanceAsSelf<ProtobufMessageSerializer>();
         }

@@ -1,0 +1,30 @@
+using System;
+using System.Net;
+using Common.Domain.Connection;
+
+namespace Mobile.Droid.miriNex
+{
+    /// <summary>
+    /// The proxies the app connects through: the one host (name or IP address) that the process
+    /// setting CID_HUB_HOST names; without it the list is empty and no hub connection opens. No broker
+    /// has proxies of its own.
+    /// </summary>
+    public sealed class ProxyListsBuildConfiguration : IProxyListsBuildConfiguration
+    {
+        public const string HubHostSetting = "CID_HUB_HOST";
+
+        public ProxyListsBuildConfiguration()
+        {
+            var host = Environment.GetEnvironmentVariable(HubHostSetting);
+            var isAddress = IPAddress.TryParse(host, out _);
+            NewBPAConfiguration = new ProxyConfiguration(DateTime.UtcNow, string.IsNullOrEmpty(host)
+                ? new IProxyInfo[0]
+                : new IProxyInfo[] { new ProxyInfo(isAddress ? host : null, null, host, host, isAddress) });
+        }
+
+        [Obsolete]
+        public BrokerProxyConfiguration[] BrokerProxies { get; } = new BrokerProxyConfiguration[0];
+
+        public IProxyConfiguration NewBPAConfiguration { get; }
+    }
+}

@@ -1,0 +1,214 @@
+// Stand-in for the identity hub server (no registry serves it): listens on 127.0.0.1 for WebSocket connections whose
+// binary messages are the app's frames (ProtobufMessageSerializer), and answers the sign-in requests over an in-memory
+// user list: sign-up (ProtoCHCreateCtidReq), sign-in with e-mail or user id and password (ProtoCHAuthCtidReq), sign-in
+// with an auth or reconnect token (ProtoCHCtidTokenAuthReq) and sign-out (ProtoCHRevokeCtidAuthTokenReq). Any other
+// request gets an error reply. Users and tokens live as long as the process.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Net.WebSockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Common.Connection.Connection.Channel.Messages;
+using Common.Connection.Connection.Services;
+using Core.Connection.Protobuf.CId.Messages;
+using Core.Connection.Protobuf.Common;
+using Core.Connection.Protobuf.Server.Common;
+
+namespace CIdHub
+{
+    public sealed class HubServer : IDisposable
+    {
+        private sealed class User
+        {
+            public long Id;
+            public string Email, Password;
+            public DateTime Created;
+        }
+
+        private sealed class Session
+        {
+            public User User;
+            public string AuthToken;
+        }
+
+        private readonly object _lock = new object();
+        private readonly List<User> _users = new List<User>();
+        private readonly Dictionary<string, User> _authTokens = new Dictionary<string, User>();
+        private readonly Dictionary<string, User> _reconnectTokens = new Dictionary<string, User>();
+        private readonly ProtobufMessageSerializer _serializer = new ProtobufMessageSerializer(new ProtobufTypesMap(new IProtobufTypesMapModule[]
+            { new CIDMessagesMapModule(), new CommonMessagesMapModule() }));
+        private readonly TcpListener _listener;
+        private readonly CancellationTokenSource _stop = new CancellationTokenSource();
+
+        /// <summary>Listens on 127.0.0.1 at the port (0: a free one, see Port).</summary>
+        public HubServer(int port)
+        {
+            _listener = new TcpListener(IPAddress.Loopback, port);
+            _listener.Start();
+            _ = Task.Run(Accept);
+        }
+
+        public int Port => ((IPEndPoint) _listener.LocalEndpoint).Port;
+
+        /// <summary>Adds a user who can sign in with the e-mail (or the id it returns) and the password.</summary>
+        public long AddUser(string email, string password)
+        {
+            lock (_lock)
+                return Add(email, password).Id;
+        }
+
+        private User Add(string email, string password)
+        {
+            var user = new User { Id = 1000001 + _users.Count, Email = email, Password = password, Created = DateTime.UtcNow };
+            _users.Add(user);
+            return user;
+        }
+
+        private async Task Accept()
+        {
+            while (!_stop.IsCancellationRequested)
+            {
+                TcpClient client;
+                try { client = await _listener.AcceptTcpClientAsync(_stop.Token); }
+                catch (Exception) { return; }
+                _ = Task.Run(() => Serve(client));
+            }
+        }
+
+        private async Task Serve(TcpClient client)
+        {
+            using (client)
+            {
+                var stream = client.GetStream();
+                WebSocket socket;
+                try { socket = await Handshake(stream); }
+                catch (Exception) { return; }
+                if (socket == null)
+                    return;
+                var session = new Session();
+                var chunk = new byte[8192];
+                var frame = new MemoryStream();
+                try
+                {
+                    while (!_stop.IsCancellationRequested)
+                    {
+                        var result = await socket.ReceiveAsync(new ArraySegment<byte>(chunk), _stop.Token);
+                        if (result.MessageType == WebSocketMessageType.Close)
+                            break;
+                        frame.Write(chunk, 0, result.Count);
+                        if (!result.EndOfMessage)
+                            continue;
+                        object request;
+                        string clientMessageId;
+                        using (var received = new ReceivedBytesMessage(PooledBuffer.Copy(new ReadOnlySpan<byte>(frame.GetBuffer(), 0, (int) frame.Length))))
+                            request = _serializer.Deserialize(received, out clientMessageId);
+                        frame.SetLength(0);
+                        IHasPayloadType reply;
+                        lock (_lock)
+                            reply = Answer(session, request);
+                        using (var send = _serializer.Serialize(reply, clientMessageId))
+                            await socket.SendAsync(new ArraySegment<byte>(send.Buffer.Bytes, 0, send.Buffer.Length), WebSocketMessageType.Binary, true, _stop.Token);
+                    }
+                }
+                catch (Exception) { }
+            }
+        }
+
+        /// <summary>The server side of the WebSocket opening handshake (RFC 6455).</summary>
+        private static async Task<WebSocket> Handshake(NetworkStream stream)
+        {
+            var header = new StringBuilder();
+            var one = new byte[1];
+            while (!header.ToString().EndsWith("\r\n\r\n", StringComparison.Ordinal))
+            {
+                if (await stream.ReadAsync(one, 0, 1) == 0)
+                    return null;
+                header.Append((char) one[0]);
+            }
+
+            var key = header.ToString().Split("\r\n").Select(l => l.Split(':', 2)).Where(p => p.Length == 2)
+                .FirstOrDefault(p => p[0].Trim().Equals("Sec-WebSocket-Key", StringComparison.OrdinalIgnoreCase))?[1].Trim();
+            if (key == null)
+                return null;
+            var accept = Convert.ToBase64String(SHA1.HashData(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+            var response = Encoding.ASCII.GetBytes($"HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: {accept}\r\n\r\n");
+            await stream.WriteAsync(response, 0, response.Length);
+            return WebSocket.CreateFromStream(stream, true, null, TimeSpan.FromSeconds(30));
+        }
+
+        private IHasPayloadType Answer(Session session, object request)
+        {
+            switch (request)
+            {
+                case ProtoCHCreateCtidReq signUp:
+                    if (string.IsNullOrWhiteSpace(signUp.Email) || !signUp.Email.Contains('@'))
+                        return Error("CH_EMAIL_INVALID", "The e-mail address is not valid");
+                    if (_users.Any(u => string.Equals(u.Email, signUp.Email, StringComparison.OrdinalIgnoreCase)))
+                        return Error("CH_EMAIL_ALREADY_EXISTS", "An account with this e-mail already exists");
+                    if (string.IsNullOrEmpty(signUp.Password))
+                        return Error("CH_PASSWORD_INVALID", "The password is not valid");
+                    var createdProfile = SignIn(session, Add(signUp.Email, signUp.Password), out var createdReconnectToken);
+                    return new ProtoCHCreateCtidRes { AuthToken = createdProfile.AuthToken, ReconnectToken = createdReconnectToken, Profile = createdProfile };
+                case ProtoCHAuthCtidReq login:
+                    var user = _users.FirstOrDefault(u => string.Equals(u.Email, login.Login, StringComparison.OrdinalIgnoreCase) || u.Id.ToString() == login.Login);
+                    if (user == null || user.Password != login.Password)
+                        return Error("CH_CTID_AUTH_FAILURE", "Invalid e-mail, ID or password");
+                    var profile = SignIn(session, user, out var reconnectToken);
+                    return new ProtoCHAuthCtidRes { Profile = profile, ReconnectToken = reconnectToken };
+                case ProtoCHCtidTokenAuthReq tokenLogin:
+                    if (!_authTokens.TryGetValue(tokenLogin.AuthToken ?? string.Empty, out var tokenUser)
+                        && !_reconnectTokens.TryGetValue(tokenLogin.ReconnectToken, out tokenUser))
+                        return Error("CH_ACCESS_TOKEN_INVALID", "The sign-in has expired, please sign in again");
+                    _reconnectTokens.Remove(tokenLogin.ReconnectToken);
+                    var tokenProfile = SignIn(session, tokenUser, out var newReconnectToken);
+                    return new ProtoCHCtidTokenAuthRes { Profile = tokenProfile, ReconnectToken = newReconnectToken };
+                case ProtoCHRevokeCtidAuthTokenReq _:
+                    if (session.User == null)
+                        return Error("CH_CLIENT_NOT_AUTHENTICATED", "Not signed in");
+                    _authTokens.Remove(session.AuthToken);
+                    foreach (var token in _reconnectTokens.Where(t => t.Value == session.User).Select(t => t.Key).ToList())
+                        _reconnectTokens.Remove(token);
+                    session.User = null;
+                    session.AuthToken = null;
+                    return new ProtoCHRevokeCtidAuthTokenRes();
+                default:
+                    return Error("CH_UNSUPPORTED_REQUEST", $"The hub stand-in does not serve {request?.GetType().Name ?? "this message"}");
+            }
+        }
+
+        /// <summary>Opens the session for the user with new auth and reconnect tokens.</summary>
+        private ProtoCHCtidProfile SignIn(Session session, User user, out string reconnectToken)
+        {
+            session.User = user;
+            session.AuthToken = NewToken();
+            _authTokens[session.AuthToken] = user;
+            reconnectToken = NewToken();
+            _reconnectTokens[reconnectToken] = user;
+            return new ProtoCHCtidProfile
+            {
+                UserId = user.Id,
+                Email = user.Email,
+                Nickname = user.Email.Split('@')[0],
+                AuthToken = session.AuthToken,
+                CtidStatus = ProtoCHCtidStatus.CTID_ACTIVE,
+                UtcCreateTimestamp = new DateTimeOffset(user.Created).ToUnixTimeMilliseconds()
+            };
+        }
+
+        private static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
+
+        private static ProtoErrorRes Error(string code, string description) => new ProtoErrorRes { ErrorCode = code, Description = description };
+
+        public void Dispose()
+        {
+            _stop.Cancel();
+            _listener.Stop();
+        }
+    }
+}
