@@ -20,6 +20,9 @@ namespace Common.Connection.Connection.Channel
         private readonly SemaphoreSlim _sendLock = new SemaphoreSlim(1, 1);
         private int _closed;
 
+        /// <summary>False once Closed has fired.</summary>
+        public bool IsOpen => Volatile.Read(ref _closed) == 0;
+
         public event Action<IInboundPipelineMessage> Read;
         public event Action Closed;
 

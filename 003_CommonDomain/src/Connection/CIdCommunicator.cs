@@ -84,6 +84,8 @@ namespace Common.Domain.Connection
         {
             var uri = HubUri;
             var channel = new WebSocketChannel();
+            channel.Read += message => OnRead(channel, message);
+            channel.Closed += () => _mainThread.ExecuteAsync(() => OnClosed(channel));
             try
             {
                 if (uri == null)
@@ -101,15 +103,16 @@ namespace Common.Domain.Connection
                 return false;
             }
 
-            await _mainThread.ExecuteAsync(() =>
+            return await _mainThread.ExecuteAsync(() =>
             {
                 _connecting = null;
+                // A channel the hub closed at once is not taken.
+                if (!channel.IsOpen)
+                    return false;
                 _channel = channel;
-                channel.Read += message => OnRead(channel, message);
-                channel.Closed += () => _mainThread.ExecuteAsync(() => OnClosed(channel));
                 IsReady = true;
+                return true;
             });
-            return true;
         }
 
         /// <summary>Closes the channel; what waits for a reply fails.</summary>
