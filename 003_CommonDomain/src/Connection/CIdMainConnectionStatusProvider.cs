@@ -15,7 +15,7 @@ namespace Common.Domain.Connection
     /// signed in) at first, authenticating while a sign-in runs, authenticated with the user's profile
     /// once signed in. Ready while authenticated. Used on the main thread.
     /// </summary>
-    [Export(InstanceKind.Singleton, typeof(ICIdMainConnectionStatusProvider), typeof(CIdMainConnectionStatusProvider))]
+    [Export(InstanceKind.Singleton, typeof(ICIdMainConnectionStatusProvider), typeof(ICIdLoggedInUserService), typeof(CIdMainConnectionStatusProvider))]
     public class CIdMainConnectionStatusProvider : ReadyStatusProviderBase, ICIdMainConnectionStatusProvider
     {
         private readonly VariableValueSource<ICIdConnectionStatus> _status =

@@ -1,6 +1,7 @@
 using System;
 using Common.Domain.Application.Ready;
 using Common.Domain.CId.Account;
+using Common.Domain.User;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Extensions;
 
@@ -10,7 +11,7 @@ namespace Common.Domain.Connection
     /// The trading server connection's state. No trading server client is in the build, so it stays
     /// disconnected with no account; a refused sign-in is reported through AuthenticateFailed.
     /// </summary>
-    [Export(InstanceKind.Singleton, typeof(IServerConnectionStatusProvider), typeof(ServerConnectionStatusProvider))]
+    [Export(InstanceKind.Singleton, typeof(IServerConnectionStatusProvider), typeof(ICurrentTraderAccountProvider), typeof(ServerConnectionStatusProvider))]
     public class ServerConnectionStatusProvider : ReadyStatusProviderBase, IServerConnectionStatusProvider
     {
         public ConnectionState State { get; private set; }
