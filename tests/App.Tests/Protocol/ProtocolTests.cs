@@ -56,7 +56,7 @@ namespace App.Tests.Protocol
         {
             var map = new ProtobufTypesMap(new IProtobufTypesMapModule[]
             {
-                new CSMessagesMapModule(), new CIDMessagesMapModule(), new HubCloudMessagesMapModule(),
+                new CSMessagesMapModule(), new CIDMessagesMapModule(), new HubCloudMessagesMapModule(), new CommonMessagesMapModule(),
                 new Core.Connection.Protobuf.JavaMirror.Messages.JMMessagesMapModule()
             });
             var checkedTypes = 0;
