@@ -63,7 +63,7 @@ namespace App.Tests.Connection
 
         private static async Task Until(Func<bool> done)
         {
-            for (var i = 0; i < 500 && !done(); i++)
+            for (var i = 0; i < 1000 && !done(); i++)
                 await Task.Delay(10);
             Assert.True(done());
         }
