@@ -299,7 +299,7 @@ namespace Mobile.LocalizedStrings
         public static string LiveChatIntroductionText => "Live chat introduction text";
         public static string Loading => "Loading";
         public static string Location => "Location";
-        public static string Log_In => "In";
+        public static string Log_In => "Log in";
         public static string LosingTrades => "Losing trades";
         public static string LowerThanOrEqualTo => "Lower than or equal to";
         public static string Magnet => "Magnet";

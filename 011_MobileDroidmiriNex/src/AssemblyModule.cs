@@ -139,7 +139,7 @@ namespace Mobile.Droid.miriNex
             // UIThreadPolicyInitializer below.
             builder.RegisterSingleInstance<StartupTypeReporter, StartupTypeReporter>();
             builder.RegisterSingleInstance<PlatformNotificationService, IPlatformNotificationService>();
-            builder.RegisterSingleInstance<Mobile.cTrader.ProxyListsBuildConfiguration, IProxyListsBuildConfiguration>();
+            builder.RegisterSingleInstance<ProxyListsBuildConfiguration, IProxyListsBuildConfiguration>();
             builder.RegisterSingleInstance<ToastService, IToastService>();
             builder.RegisterSingleInstance<DroidBrowserService, IBrowserService>();
             builder.RegisterSingleInstance<FirebaseAnalyticsService, IFirebaseAnalyticsService>();

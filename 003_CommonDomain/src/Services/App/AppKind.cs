@@ -10,5 +10,9 @@ namespace Common.Domain.Services.App
         Chat,
         Blotter,
         FundsManagement,
+        Unknown,
+        Self,
+        BrokerManagerArea,
+        Bond,
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Dialogs.ChartTutorialConfirmationDialog;
 
@@ -87,6 +88,7 @@ namespace Mobile.ViewModels.Services.Dialogs
     /// <summary>The alert dialogs in terms of <see cref="IDialogFragmentService.ShowDialogAsync"/>.</summary>
     public abstract class DialogServiceBase
     {
+        private static readonly ILogger DialogLogger = LoggerFactory.GetClassLogger(nameof(DialogServiceBase));
         private readonly Lazy<IDialogFragmentService> _dialogFragmentService;
 
         protected DialogServiceBase(Lazy<IDialogFragmentService> dialogFragmentService)
@@ -111,6 +113,9 @@ namespace Mobile.ViewModels.Services.Dialogs
             ToConfirmation(_dialogFragmentService.Value.ShowDialogAsync(title, content, okButton, cancelButton, false, cancellationToken));
 
         public Task ShowPriceAlertAsync(string title, string content) => ShowDialogAsync(title, content, LocalizedStrings.MobileStrings.OK);
+
+        /// <summary>Logs a dialog being shown (by the platform's dialog methods).</summary>
+        protected static void Log(string dialogName, string title) => DialogLogger.Info($"{dialogName}: {title}");
 
         private static async Task<DialogResult<bool>> ToConfirmation(Task<DialogResult<DialogButton>> dialog)
         {

@@ -5,6 +5,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
+using Core.Framework.Extension.Chart;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.ViewModels.Chart;
