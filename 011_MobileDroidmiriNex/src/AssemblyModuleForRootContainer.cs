@@ -141,6 +141,7 @@ namespace Mobile.Droid.miriNex
 			// AsSelf also makes PushReceiver resolvable by its concrete type, and it stays the
 			// same instance that IPushReceiver returns.
 			builder.RegisterSingleInstance<PushReceiver, IPushReceiver>().AsSelf();
+			builder.RegisterSingleInstance<Mobile.Infrastructure.Pushes.Token.PushTokenRefreshEventSource, Mobile.Infrastructure.Pushes.Token.PushTokenRefreshEventSource>();
 			builder.RegisterSingleInstance<PrivateCancellationTokenFactory, IPrivateCancellationTokenFactory>();
 			builder.RegisterSingleInstance<FirebaseRemoteConfigService, IFirebaseRemoteConfigService>();
 			builder.RegisterSingleInstance<DroidCancelableActionFactory, ICancelableActionFactory>();
