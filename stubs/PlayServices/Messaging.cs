@@ -1,5 +1,6 @@
 // Stand-in for Firebase Cloud Messaging (Firebase.Messaging): the service that receives push messages and new tokens.
-// This host has no Firebase connection: the service receives only what the host hands it.
+// This host has no Firebase connection: the service receives only what the host hands it, and a token request fails as
+// it fails on a device without Play services (SERVICE_NOT_AVAILABLE).
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
@@ -19,5 +20,11 @@ namespace Firebase.Messaging
 		public virtual void OnNewToken(string token) { }
 		/// <summary>The messaging service is started, never bound.</summary>
 		public override IBinder OnBind(Intent intent) => null;
+	}
+
+	public class FirebaseMessaging : Java.Lang.Object
+	{
+		public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
+		public Android.Gms.Tasks.Task GetToken() => Android.Gms.Tasks.Task.FromException(new Java.IO.IOException("SERVICE_NOT_AVAILABLE"));
 	}
 }
