@@ -1,6 +1,5 @@
 using System.IO;
 using System.Threading.Tasks;
-using Core.Container.Attributes;
 using Mobile.Droid.Infrastructure.Services.FileProvider;
 
 namespace Mobile.Droid.Infrastructure.Services.File
@@ -17,7 +16,6 @@ namespace Mobile.Droid.Infrastructure.Services.File
     /// The files go to the "shared" folder of the app's cache (the file provider's path); a file of the same name is
     /// replaced when overwrite is set, else the new one gets a numbered name.
     /// </summary>
-    [Export(typeof(ITemporarySharedFilesService))]
     public class TemporarySharedFilesService : ITemporarySharedFilesService
     {
         private readonly IFileProviderWrapper _fileProviderWrapper;

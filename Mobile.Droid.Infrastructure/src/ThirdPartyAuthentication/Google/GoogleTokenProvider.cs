@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Common.Domain.CId.ThirdPartyAuthentication;
-using Core.Container.Attributes;
 using Core.Framework.Extension.Threading;
 
 namespace Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Google
@@ -22,7 +21,6 @@ namespace Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Google
     /// <summary>
     /// Each request runs one receiver on the UI thread (it starts the sign-in activity) and releases it once it completes.
     /// </summary>
-    [Export(typeof(IGoogleTokenProvider))]
     public class GoogleTokenProvider : IGoogleTokenProvider
     {
         private readonly IUIThreadDispatcher _uiThreadDispatcher;
