@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.Content;
@@ -16,6 +17,8 @@ using Mobile.Droid.miriNex.Infrastructure.Notifications;
 using Mobile.Droid.miriNex.Services;
 using Mobile.Infrastructure.Broker;
 using Mobile.Infrastructure.Notifications;
+using Mobile.Infrastructure.Pushes;
+using Mobile.Infrastructure.Pushes.Token;
 using Xunit;
 
 namespace App.Tests.Infra
@@ -90,6 +93,25 @@ namespace App.Tests.Infra
 
             Assert.Equal(new ColoredLetterBrokerLogo(calculator.Calculate("Some Broker")), logo);
             Assert.Same(logo, repository.GetSmallLogo("Some Broker"));
+        }
+
+        [Fact]
+        public void Push_handling_reads_the_token_at_start_and_again_on_each_refresh_announcing_only_a_new_token()
+        {
+            var tokens = new Queue<string>(new[] { "t1", "t1", "t2" });
+            var library = Fake<IPushTokenLibrary>.Create(("GetTokenAsync", _ => Task.FromResult(tokens.Dequeue())));
+            var refresh = new PushTokenRefreshEventSource();
+            var source = new PushTokenSource(library, refresh);
+            var changes = 0;
+            source.TokenChanged += () => changes++;
+
+            new PushSystemBootstrapper(source).Start();
+            Assert.Equal(("t1", 1), (source.Token, changes));
+
+            refresh.OnTokenRefresh();
+            Assert.Equal(("t1", 1), (source.Token, changes));
+            refresh.OnTokenRefresh();
+            Assert.Equal(("t2", 2), (source.Token, changes));
         }
     }
 }
