@@ -27,5 +27,7 @@ namespace Core.Framework.Extension.Extensions
         public static decimal ToDecimal(this double value) => (decimal)value;
 
         public static float ToFloat(this double value) => (float)value;
+
+        public static float ToFloat(this float value) => value;
     }
 }

@@ -7,4 +7,6 @@ public static class DoubleExtensions
         // Values beyond float range become infinity, and precision is rounded to single.
         return (float)doubleValue;
     }
+
+    public static float ToFloat(this float floatValue) => floatValue;
 }

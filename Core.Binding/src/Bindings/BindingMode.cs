@@ -11,6 +11,8 @@ namespace Core.Binding.Bindings
         OneWay,
         /// <summary>Set once when the data context is set; later source changes are ignored.</summary>
         OneTime,
-        OneWayToSource
+        OneWayToSource,
+        /// <summary>From the source to the target only: OneWay under the name some views use.</summary>
+        Source = OneWay
     }
 }

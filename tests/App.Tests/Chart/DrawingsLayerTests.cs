@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.Geometry;
 using Common.Domain.Drawings.HorizontalLine;
+using Common.Domain.Drawings.PlacementMode;
 using Common.Domain.Drawings.Selection;
 using Common.Domain.Drawings.VerticalLine;
 using Common.Domain.Geometry;
@@ -10,12 +11,14 @@ using Common.Domain.Persistence.Drawings;
 using Common.Domain.Repositories.Collections;
 using Core.Framework.Extension.System;
 using Mobile.AlgoModel.DataManager;
+using Mobile.Droid.miriNex.Infrastructure.Chart;
 using Mobile.ViewModels.Base.MvcAbstractions;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.Geometry;
+using Mobile.ViewModels.Chart.Settings;
 using Mobile.Views.Canvas;
 using Mobile.Views.Drawings;
 using Mobile.Views.Drawings.ShapeRenderers;
@@ -132,6 +135,18 @@ namespace App.Tests.Chart
 
             repository.Remove(vertical);
             Assert.Empty(layer.Models);
+        }
+
+        [Fact]
+        public void A_drawing_from_the_chart_sheet_is_placed_as_the_saved_setting_says_and_one_from_the_drawings_screen_at_once()
+        {
+            var settings = new ChartSettingsPersistenceService(new App.Tests.ViewModels.Account.SettingsAndDialogTests.MemoryStorage());
+            var placement = new DroidDrawingPlacementModeDetectionService(settings);
+            Assert.Equal(DrawingPlacementMode.DefaultPlacement, placement.GetPlacementMode(addedFromChartSheet: true));
+
+            settings.DrawingPlacementMode = DrawingPlacementMode.ManualPlacement;
+            Assert.Equal(DrawingPlacementMode.ManualPlacement, placement.GetPlacementMode(addedFromChartSheet: true));
+            Assert.Equal(DrawingPlacementMode.DefaultPlacement, placement.GetPlacementMode(addedFromChartSheet: false));
         }
     }
 }

@@ -25,8 +25,8 @@ namespace Mobile.ViewModels.Chart.Geometry
         public static Bounds CreateByCoordinateAndSize(float left, float top, float width, float height) =>
             new(left, top, left + width, top + height);
 
-        public static Bounds CreateByRectCoordinates(float left, float top, float right, float bottom) =>
-            new(left, top, right, bottom);
+        public static Bounds CreateByRectCoordinates(double left, double top, double right, double bottom) =>
+            new((float)left, (float)top, (float)right, (float)bottom);
 
         public override string ToString() => $"[{Left}, {Top}, {Right}, {Bottom}]";
     }

@@ -3,6 +3,7 @@ using Android.Views;
 using Android.Widget;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
+using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -1,4 +1,5 @@
 using Android.Widget;
+using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings.Levels;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings.Levels
