@@ -215,6 +215,8 @@ namespace Android.Graphics
 		public void DrawRect(RectF rect, Paint paint) { }
 		public void DrawText(string text, float x, float y, Paint paint) { }
 		public void DrawText(string text, int start, int end, float x, float y, Paint paint) { }
+		/// <summary>Clips by a path with an operation: only an intersection with an empty path leaves nothing.</summary>
+		public bool ClipPath(Path path, Region.Op op) => op != Region.Op.Intersect || !path.IsEmpty;
 	}
 
 	public class Bitmap : Java.Lang.Object
