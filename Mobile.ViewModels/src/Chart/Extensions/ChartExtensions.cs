@@ -30,5 +30,9 @@ namespace Mobile.ViewModels.Chart.Extensions
             var chartContext = panelViewModel.ChartContext;
             panelViewModel.ChangePosition(chartContext.ViewPort.XCoordinate.MoveByPixels(pixels, chartContext.ZoomParameters));
         }
+
+        /// <summary>The price mapping dragged by pixels: a price drawn at y is drawn at y + deltaY afterwards.</summary>
+        public static IYTransformation MoveByPixels(this IYTransformation transformation, double deltaY) =>
+            new YTransformation(transformation.TopPrice + deltaY / transformation.PixelsPerPrice, transformation.PixelsPerPrice);
     }
 }
