@@ -11,7 +11,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings
 		/// Paints come from the shared PaintCache as immutable instances, so callers must not
 		/// change the returned Paint.
 		/// </summary>
-		public static Paint CreateLinePaint(this LineParameters lineParameters, bool needAntiAlias)
+		public static Paint CreateLinePaint(this LineParameters lineParameters, bool needAntiAlias = false)
 		{
 			return PaintCache.Instance.GetImmutableStrokePaint(lineParameters.Color, lineParameters.WidthInPixels, lineParameters.LineType, needAntiAlias, false);
 		}
