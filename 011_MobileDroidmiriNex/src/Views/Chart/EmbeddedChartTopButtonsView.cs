@@ -20,7 +20,7 @@ namespace Mobile.Droid.miriNex.Views.Chart
 	[global::Android.Runtime.Register("ctrader.EmbeddedChartTopButtonsView")]
 	public sealed class EmbeddedChartTopButtonsView : BindableConstraintView<EmbeddedChartTopButtonsView, IEmbeddedChartViewModel>
 	{
-		public EmbeddedChartTopButtonsView(Context context) : base(context, attrs: null)
+		public EmbeddedChartTopButtonsView(Context context) : base(context, attributeSet: null)
 		{
 		}
 

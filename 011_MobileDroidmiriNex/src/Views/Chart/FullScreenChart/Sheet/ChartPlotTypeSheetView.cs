@@ -5,6 +5,7 @@ using Android.Widget;
 
 using Core.Binding;
 using Core.Binding.BindingContext;
+using Domain = Common.Domain;
 
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
