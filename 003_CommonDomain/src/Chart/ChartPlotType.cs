@@ -9,6 +9,9 @@ namespace Common.Domain.Chart
         CandleSticks,
         Line,
         Dots,
-        Area
+        Area,
+        // The names the plot type sheet uses.
+        Candles = CandleSticks,
+        Points = Dots
     }
 }

@@ -21,7 +21,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
         IMobileCommand ClickCommand { get; }
     }
 
-    public interface IChartOptionsSheetTutorialViewModel
+    public interface IChartOptionsSheetTutorialViewModel : INotifyPropertyChanged
     {
         IMobileCommand ShowTutorialCommand { get; }
     }
@@ -70,7 +70,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
     }
 
     /// <summary>The tooltip tile: a tap starts the chart tutorial.</summary>
-    public sealed class ChartOptionsSheetTutorialViewModel : IChartOptionsSheetTutorialViewModel
+    public sealed class ChartOptionsSheetTutorialViewModel : NotifyPropertyChangedBase, IChartOptionsSheetTutorialViewModel
     {
         public ChartOptionsSheetTutorialViewModel(Action showTutorial)
         {

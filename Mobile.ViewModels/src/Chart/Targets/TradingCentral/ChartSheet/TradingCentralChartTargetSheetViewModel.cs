@@ -9,7 +9,7 @@ using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet
 {
-    public interface ITradingCentralChartTargetSheetViewModel
+    public interface ITradingCentralChartTargetSheetViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         TargetActionSheetContentViewModel TargetActionSheetContentViewModel { get; }
     }
@@ -38,7 +38,7 @@ namespace Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet
         public IMobileCommand ShowSettingsCommand { get; }
     }
 
-    public sealed class TradingCentralChartTargetSheetViewModel : ITradingCentralChartTargetSheetViewModel
+    public sealed class TradingCentralChartTargetSheetViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, ITradingCentralChartTargetSheetViewModel
     {
         public TradingCentralChartTargetSheetViewModel(TargetActionSheetContentViewModel content) => TargetActionSheetContentViewModel = content;
 
