@@ -42,13 +42,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         Equity
     }
 
-    public interface IStrategyProviderDetailsCardViewModel
+    public interface IStrategyProviderDetailsCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IStrategyProviderMainDetailsViewModel MainDetailsViewModel { get; }
         string UsdCurrencyCode { get; }
     }
 
-    public sealed class StrategyProviderDetailsCardViewModel : IStrategyProviderDetailsCardViewModel
+    public sealed class StrategyProviderDetailsCardViewModel : NotifyPropertyChangedBase, IStrategyProviderDetailsCardViewModel
     {
         public StrategyProviderDetailsCardViewModel(IStrategyProvider strategyProvider)
         {
@@ -59,13 +59,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         public string UsdCurrencyCode => "USD";
     }
 
-    public interface IStrategyProviderTradeStatisticCardViewModel
+    public interface IStrategyProviderTradeStatisticCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IMobileCommand ChangeStatisticPeriodCommand { get; }
         ICopyTradeStatisticViewModel TradeStatisticViewModel { get; }
     }
 
-    public sealed class StrategyProviderTradeStatisticCardViewModel : IStrategyProviderTradeStatisticCardViewModel,
+    public sealed class StrategyProviderTradeStatisticCardViewModel : NotifyPropertyChangedBase, IStrategyProviderTradeStatisticCardViewModel,
         Copying.Details.Tabs.Performance.TradeStatisticsCard.IFollowerTradeStatisticCardViewModel
     {
         private readonly CopyTradeStatisticViewModel _statistic;
@@ -79,7 +79,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         public ICopyTradeStatisticViewModel TradeStatisticViewModel => _statistic;
     }
 
-    public interface IStrategyProviderFollowersChartViewModel
+    public interface IStrategyProviderFollowersChartViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         int Month1Percent { get; }
         string Month1FormattedLabel { get; }
@@ -89,7 +89,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         string Month3FormattedLabel { get; }
     }
 
-    public interface IStrategyProviderFollowersCardViewModel
+    public interface IStrategyProviderFollowersCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         bool IsLoading { get; }
         long? ActiveFollowersCount { get; }
@@ -174,7 +174,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
 namespace Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance.TradeStatisticsCard
 {
-    public interface IFollowerTradeStatisticCardViewModel
+    public interface IFollowerTradeStatisticCardViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         IMobileCommand ChangeStatisticPeriodCommand { get; }
         ICopyTradeStatisticViewModel TradeStatisticViewModel { get; }
