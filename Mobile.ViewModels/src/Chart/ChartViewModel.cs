@@ -33,11 +33,11 @@ namespace Mobile.ViewModels.Chart
         private bool _hasInvalidDataError;
 
         public ChartViewModel(IChartSourceRepository chartSourceRepository, ISymbol symbol, string symbolName, ChartFramePeriod framePeriod,
-            ChartSize chartSize, Theme theme, ChartOption options)
+            ChartSize chartSize, Theme theme, ChartOption options, Common.Domain.Drawings.IMainThreadDrawingRepository drawingRepository = null)
         {
             _chartSourceRepository = chartSourceRepository;
             SymbolName = symbolName;
-            ChartContext = new ChartContext(_dataManager, chartSize, ZoomService.Create(Math.Round(8d.ToPixels())));
+            ChartContext = new ChartContext(_dataManager, chartSize, ZoomService.Create(Math.Round(8d.ToPixels())), drawingRepository, symbolName);
             ColorsViewModel = new ChartColorsViewModel(theme);
             ChartOptionsViewModel = new ChartOptionsViewModel(options);
             _chartContextViewModel = new ChartContextViewModel(ChartContext, framePeriod);

@@ -25,9 +25,10 @@ namespace Mobile.ViewModels.Chart.Context
         private double _width;
 
         public ChartContext(IUIThreadDataManager dataManager, ChartSize chartSize, IZoomParameters zoomParameters,
-            Common.Domain.Drawings.IMainThreadDrawingRepository drawingRepository = null)
+            Common.Domain.Drawings.IMainThreadDrawingRepository drawingRepository = null, string symbolName = null)
         {
             UIThreadDrawingRepository = drawingRepository;
+            SymbolName = symbolName;
             UIThreadDataManager = dataManager;
             ChartSize = chartSize;
             _zoomParameters = zoomParameters;
@@ -37,6 +38,7 @@ namespace Mobile.ViewModels.Chart.Context
 
         public IFlingEffect FlingEffect { get; } = new FlingEffect();
         public Common.Domain.Drawings.IMainThreadDrawingRepository UIThreadDrawingRepository { get; }
+        public string SymbolName { get; }
         public IUIThreadDataManager UIThreadDataManager { get; }
         public ChartSize ChartSize { get; }
         public IVariableValueSource<ChartMode> Mode { get; } = new VariableValueSource<ChartMode>(ChartMode.Normal);

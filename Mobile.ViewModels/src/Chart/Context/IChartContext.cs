@@ -27,6 +27,9 @@ namespace Mobile.ViewModels.Chart.Context
 
         Common.Domain.Drawings.IMainThreadDrawingRepository UIThreadDrawingRepository { get; }
 
+        /// <summary>The chart's symbol: the drawings repository holds the drawings of every symbol.</summary>
+        string SymbolName { get; }
+
         IDateTimeTransformationCalculator DateTimeTransformationCalculator { get; }
 
         IEvent<IDateTimeTransformationChangedListener> DateTimeTransformationChangedEvent { get; }

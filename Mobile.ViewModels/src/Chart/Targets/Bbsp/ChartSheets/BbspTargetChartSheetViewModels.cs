@@ -9,7 +9,7 @@ using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets
 {
-    public interface IBbspTargetChartSheetViewModel<out T>
+    public interface IBbspTargetChartSheetViewModel<out T> : System.ComponentModel.INotifyPropertyChanged
     {
         T ContentViewModel { get; }
     }
@@ -25,7 +25,7 @@ namespace Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets
     }
 
     /// <summary>The chart's sheet of a target: its content (header, levels, trade panel).</summary>
-    public sealed class BbspTargetChartSheetViewModel<T> : IBbspTargetChartSheetViewModel<T>
+    public sealed class BbspTargetChartSheetViewModel<T> : NotifyPropertyChangedBase, IBbspTargetChartSheetViewModel<T>
     {
         public BbspTargetChartSheetViewModel(T contentViewModel) => ContentViewModel = contentViewModel;
 
