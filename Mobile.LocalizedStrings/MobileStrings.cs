@@ -164,6 +164,7 @@ namespace Mobile.LocalizedStrings
         public static string Copy_RoiPeriod => "Roi period";
         public static string Copy_SendUsAMessage => "Send us AM essage";
         public static string Copy_StrategyDetails => "Strategy details";
+        public static string Copy_StrategyStats => "Strategy stats";
         public static string Copying_Capital_Live => "Live";
         public static string CreateAccount => "Create account";
         public static string CreateAccountView_ShariahCompliantSwapFree => "Shariah compliant swap free";
@@ -254,6 +255,7 @@ namespace Mobile.LocalizedStrings
         public static string FromAccount => "From account";
         public static string FundsManagement_Withdrawal_AmountTitle_0 => "Withdrawal amount title {0}";
         public static string FundsManagement_Withdrawal_CommentTitle => "Comment title";
+        public static string GoToInvestmentWithRightArrow => "Go to investment →";
         public static string GSL => "GSL";
         public static string Gallery => "Gallery";
         public static string General => "General";

@@ -492,6 +492,10 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f070467
 			public const int x_volume_icon = 2131166311;
 			
+			public const int icon_account_demo_status = 2131166400;
+			
+			public const int icon_account_real_status = 2131166401;
+			
 			public const int abc_ab_share_pack_mtrl_alpha = 2131165221;
 			public const int abc_action_bar_item_background_material = 2131165222;
 			public const int abc_btn_borderless_material = 2131165223;

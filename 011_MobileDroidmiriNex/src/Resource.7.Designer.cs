@@ -2282,6 +2282,8 @@ namespace Mobile.Droid.miriNex {
 			public const int sort_strategy_providers_item = 2131428900;
 			
 			public const int symbol_protection_take_profit_control = 2131429100;
+			
+			public const int fragment_copy_remove_funds = 2131429200;
 		}
 	}
 }

@@ -21,5 +21,9 @@ namespace Core.Framework.Extension.Extensions
         /// string.Format on the template the string holds (the localized templates with {0}).
         /// </summary>
         public static string Format(this string format, params object[] args) => string.Format(format, args);
+
+        /// <summary>The text with its first letter in upper case and the others in lower case ("" stays "").</summary>
+        public static string OnlyFirstLetterInUpperCase(this string value) =>
+            string.IsNullOrEmpty(value) ? value : char.ToUpperInvariant(value[0]) + value.Substring(1).ToLowerInvariant();
     }
 }

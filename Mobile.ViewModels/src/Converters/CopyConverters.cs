@@ -29,11 +29,11 @@ namespace Mobile.ViewModels.Converters
     }
 
     /// <summary>A return given in percent (12.5) shown signed with two decimals (+12.50%); no value shows a dash.</summary>
-    public sealed class RoiValueInPercentToFormattedStringConverter : ValueConverter<double?, string>
+    public sealed class RoiValueInPercentToFormattedStringConverter : ValueConverter<decimal?, string>
     {
         public static readonly RoiValueInPercentToFormattedStringConverter Instance = new RoiValueInPercentToFormattedStringConverter();
 
-        protected override string TypedConvert(double? value, object parameter) =>
+        protected override string TypedConvert(decimal? value, object parameter) =>
             value == null ? "-" : value.Value.ToString("+0.00;-0.00;0.00", CultureInfo.CurrentCulture) + "%";
     }
 

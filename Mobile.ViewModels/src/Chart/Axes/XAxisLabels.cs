@@ -20,6 +20,9 @@ namespace Mobile.ViewModels.Chart.Axes
                 return userDateTime.ToString("dd MMM yyyy", culture);
             return userDateTime.ToString("dd MMM HH:mm", culture);
         }
+
+        /// <summary>A day's label on its own (the copy charts' daily axes).</summary>
+        public static string FormatDate(DateTime userDateTime) => userDateTime.ToString("dd MMM yyyy", CultureInfo.InvariantCulture);
     }
 
     /// <summary>Where the time axis puts its labels, the same on every platform.</summary>

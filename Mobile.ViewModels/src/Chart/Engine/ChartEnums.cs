@@ -34,5 +34,6 @@ namespace Mobile.ViewModels.Chart
         public double Min { get; }
         public double Max { get; }
         public double Range => Max - Min;
+        public double Delta => Max - Min;
     }
 }

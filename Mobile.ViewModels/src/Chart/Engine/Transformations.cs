@@ -149,10 +149,10 @@ namespace Mobile.ViewModels.Chart
         private readonly IYTransformation _transformation;
         private readonly float _offset;
 
-        public YTransformationWithOffset(IYTransformation transformation, float offset)
+        public YTransformationWithOffset(IYTransformation transformation, double offset)
         {
             _transformation = transformation;
-            _offset = offset;
+            _offset = (float)offset;
         }
 
         public double TopPrice => _transformation.GetPriceByPixel(-_offset);

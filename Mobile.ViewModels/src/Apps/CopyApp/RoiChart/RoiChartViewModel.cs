@@ -20,7 +20,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
     public interface IRoiExtremumViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         string FormattedPeriod { get; }
-        double? Value { get; }
+        decimal? Value { get; }
     }
 
     public sealed class RoiChartViewModel : NotifyPropertyChangedBase, IRoiChartViewModel, IRoiExtremumViewModel
@@ -63,7 +63,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
         }
 
         public string FormattedPeriod => _period.ToString();
-        public double? Value => _rois.Count == 0 ? (double?)null : _rois.Last().RoiValueInPercent;
+        public decimal? Value => _rois.Count == 0 ? (decimal?)null : (decimal)_rois.Last().RoiValueInPercent;
 
         public async Task ReloadAsync()
         {

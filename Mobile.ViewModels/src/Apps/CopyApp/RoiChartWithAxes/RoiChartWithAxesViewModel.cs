@@ -10,7 +10,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
     /// <summary>An extremum of the ROI line: the point and its value in percent.</summary>
     public interface IRoiExtremumPointViewModel
     {
-        double? Value { get; }
+        decimal? Value { get; }
         Common.Domain.Copy.Roi.Roi? Roi { get; }
     }
 
@@ -33,7 +33,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
             Roi = roi;
         }
 
-        public double? Value => Roi?.RoiValueInPercent;
+        public decimal? Value => (decimal?)Roi?.RoiValueInPercent;
         public Common.Domain.Copy.Roi.Roi? Roi { get; }
     }
 
@@ -65,7 +65,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
         public bool IsLive { get; }
         public IRoiExtremumViewModel ExtremumViewModel => this;
         public string FormattedPeriod => _period.ToString();
-        public double? Value => _dataSource.PeriodRoi.IsDefault() ? (double?)null : _dataSource.PeriodRoi.RoiValueInPercent;
+        public decimal? Value => _dataSource.PeriodRoi.IsDefault() ? (decimal?)null : (decimal)_dataSource.PeriodRoi.RoiValueInPercent;
 
         public IRoiExtremumPointViewModel MinimumExtremumViewModel =>
             new RoiExtremumPointViewModel(Rois.Count == 0 ? null : Rois.OrderBy(r => r.RoiValueInPercent).First());

@@ -1,5 +1,6 @@
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.Copying;
+using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.ViewModels.Apps.CopyApp.Copying;

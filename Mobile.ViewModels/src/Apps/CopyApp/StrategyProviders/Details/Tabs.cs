@@ -39,7 +39,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
     public enum RoiCardMode
     {
         Roi,
-        Equity
+        Equity,
+
+        // The strategy page's card names the same two tabs as tiles.
+        TileRoi = Roi,
+        TileEquity = Equity
     }
 
     public interface IStrategyProviderDetailsCardViewModel : System.ComponentModel.INotifyPropertyChanged

@@ -19,9 +19,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
         {
             base.OnLayoutCreated();
 
-            // The shared client is created with text copying enabled, so readers can select and
-            // copy parts of the description.
-            var client = new CommonWebViewClient(enableCopyingTextFromHtml: true);
+            // The shared client keeps links in the view and sends mail links out.
+            var client = new CommonWebViewClient();
             DescriptionWebView.SetWebViewClient(client);
         }
 
