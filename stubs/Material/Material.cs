@@ -44,6 +44,8 @@ namespace Google.Android.Material.TextField
 			base.AddView(child, index, @params);
 			if (EditText == null && child is EditText e) EditText = e;
 		}
+		/// <summary>The hint colours while the field is not focused.</summary>
+		public global::Android.Content.Res.ColorStateList DefaultHintTextColor { get; set; }
 	}
 
 }

@@ -24,5 +24,8 @@ namespace Mobile.ViewModels.Converters
         {
             return decimal.TryParse(value, NumberStyles.Number, CultureInfo.CurrentCulture, out var result) ? result : null;
         }
+
+        /// <summary>The same text without a binding (a view's first frame).</summary>
+        public static string ConvertStatic(decimal? value) => Instance.TypedConvert(value, null);
     }
 }

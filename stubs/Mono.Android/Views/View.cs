@@ -150,7 +150,10 @@ namespace Android.Views
 		public class FocusChangeEventArgs : EventArgs { public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; } public bool HasFocus { get; } }
 		/// <summary>The top of the tree the view is in.</summary>
 		public View RootView { get { View v = this; while (v.Parent is View p) v = p; return v; } }
-		internal virtual bool FocusableInTouchMode => false;
+		/// <summary>Whether a touch focuses the view: the class's default (text fields do) until set.</summary>
+		public bool FocusableInTouchMode { get => focusableInTouchMode ?? DefaultFocusableInTouchMode; set => focusableInTouchMode = value; }
+		bool? focusableInTouchMode;
+		internal virtual bool DefaultFocusableInTouchMode => false;
 		public int PaddingLeft { get; private set; }
 		public int PaddingTop { get; private set; }
 		public int PaddingRight { get; private set; }

@@ -107,7 +107,7 @@ namespace Android.Widget
 		public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 		protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public override void SetText(ICharSequence value, BufferType type) { base.SetText(value, BufferType.Editable); SelectionStart = SelectionEnd = Text.Length; }
-		internal override bool FocusableInTouchMode => true;
+		internal override bool DefaultFocusableInTouchMode => true;
 		public int SelectionStart { get; private set; }
 		public int SelectionEnd { get; private set; }
 		public void SetSelection(int index) => SetSelection(index, index);
