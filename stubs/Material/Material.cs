@@ -46,6 +46,10 @@ namespace Google.Android.Material.TextField
 		}
 		/// <summary>The hint colours while the field is not focused.</summary>
 		public global::Android.Content.Res.ColorStateList DefaultHintTextColor { get; set; }
+		/// <summary>The hint colours while the field is focused.</summary>
+		public global::Android.Content.Res.ColorStateList HintTextColor { get; set; }
+		public int ErrorTextAppearance { get; private set; }
+		public void SetErrorTextAppearance(int resId) => ErrorTextAppearance = resId;
 	}
 
 }

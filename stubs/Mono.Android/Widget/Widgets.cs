@@ -82,7 +82,6 @@ namespace Android.Widget
 		public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom) { compound[0] = left; compound[1] = top; compound[2] = right; compound[3] = bottom; }
 		public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
 		public GravityFlags Gravity { get; set; }
-		public TextDirection TextDirection { get; set; }
 		public InputTypes InputType { get; set; }
 		public Color CurrentTextColor { get; private set; }
 		public void SetTextColor(Color color) => CurrentTextColor = color;
@@ -97,6 +96,9 @@ namespace Android.Widget
 
 		public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
 		public void SetText(string value, BufferType? type) => SetText(new Java.Lang.String(value ?? ""), type ?? BufferType.Normal);
+		/// <summary>Whether focus shows the soft keyboard (the host has none).</summary>
+		public bool ShowSoftInputOnFocus { get; set; } = true;
+		public ActionMode.ICallback CustomSelectionActionModeCallback { get; set; }
 	}
 
 	[Register("android/widget/EditText", DoNotGenerateAcw = true)]
