@@ -154,5 +154,23 @@ namespace App.Tests.Connection
             Assert.False(revoked.Succeed);
             Assert.Equal("CH_ACCESS_TOKEN_INVALID", revoked.Error.ErrorCode);
         }
+
+        [Fact]
+        public async Task A_hub_that_goes_away_while_signed_in_loses_the_connection_and_a_later_sign_in_fails_with_a_connection_error()
+        {
+            _hub.AddUser("di@example.com", "pw");
+            var manager = await Manager();
+            var lost = 0;
+            manager.CId.ConnectionLost += () => lost++;
+            await manager.LoginToCIdWithCredentials("di@example.com", "pw", true);
+
+            _hub.Dispose();
+            await Until(() => lost == 1);
+
+            Assert.Equal(DisconnectReason.ConnectionError, manager.CId.Status.Value.DisconnectReason);
+            var again = await manager.LoginToCIdWithCredentials("di@example.com", "pw", true);
+            Assert.IsType<ConnectionError>(again.Error);
+            Assert.Equal(CIdMainConnectionState.Disconnected, manager.CId.Status.Value.State);
+        }
     }
 }
