@@ -38,6 +38,15 @@ namespace Google.Android.Material.CheckBox
 		public MaterialCheckBox(Context context) : base(context, null) { }
 		public MaterialCheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		protected MaterialCheckBox(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+		public const int StateUnchecked = 0, StateChecked = 1, StateIndeterminate = 2;
+		bool indeterminate;
+		/// <summary>The tri-state: unchecked, checked, or indeterminate (not checked, shown with a dash); a click or Checked ends the indeterminate state.</summary>
+		public int CheckedState
+		{
+			get => indeterminate ? StateIndeterminate : Checked ? StateChecked : StateUnchecked;
+			set { Checked = value == StateChecked; indeterminate = value == StateIndeterminate; }
+		}
+		public override bool Checked { get => base.Checked; set { indeterminate = false; base.Checked = value; } }
 	}
 }
 

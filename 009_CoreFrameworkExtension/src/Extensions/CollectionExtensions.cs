@@ -43,5 +43,8 @@ namespace Core.Framework.Extension.Extensions
             // An index at or past the end adds nothing.
             for (var i = fromIndex; i < source.Count; i++) target.Add(source[i]);
         }
+
+        /// <summary>True for null or no items (e.g. an image's bytes not loaded yet).</summary>
+        public static bool IsNullOrEmpty<T>(this ICollection<T> collection) => collection == null || collection.Count == 0;
     }
 }

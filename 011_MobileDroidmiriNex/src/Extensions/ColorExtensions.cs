@@ -16,6 +16,9 @@ namespace Mobile.Droid.miriNex.Extensions
             return new Color(argb.R, argb.G, argb.B, argb.A);
         }
 
+        /// <summary>The platform-independent colour as Android's (same channels).</summary>
+        public static Color ToAndroidColor(this global::Core.Framework.Extension.System.Color color) => new Color(color.R, color.G, color.B, color.A);
+
         public static Argb AsArgb(this Color color)
         {
             return Argb.From(color.A, color.R, color.G, color.B);

@@ -17,6 +17,7 @@ namespace Android.Text
 
 		public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlModeLegacy, null, null);
 		public static ISpanned FromHtml(string source, int flags) => FromHtml(source, flags, null, null);
+		public static ISpanned FromHtml(string source, FromHtmlOptions flags) => FromHtml(source, (int)flags, null, null);
 		public static ISpanned FromHtml(string source, int flags, IImageGetter imageGetter, ITagHandler tagHandler)
 		{
 			var reader = new HtmlReader();

@@ -53,7 +53,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 			using (SystemTrace.Measure(() => GetType().Name + " ctor"))
 			{
 				MemoryMonitorService.Add(this);
-				using (Log.TimeLog.Start(this, "BindableViewWithoutLayout"))
+				using (TimeLog.Start(this, "BindableViewWithoutLayout"))
 				{
 					using (SystemTrace.Measure(() => GetType().Name + " BindableViewWithoutLayout"))
 					{
@@ -77,7 +77,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
 		protected void OnInitialized()
 		{
-			using (Log.TimeLog.Start(this, "OnInitialized"))
+			using (TimeLog.Start(this, "OnInitialized"))
 			{
 				using (SystemTrace.Measure(() => GetType().Name + " OnInitialized"))
 				{

@@ -108,7 +108,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         private void SetBackgroundColor(Argb argb)
         {
-            var drawable = ColorRingDrawableFactory.CreateColorRingDrawable(argb.ToAndroidColor());
+            var drawable = ColorRingDrawableFactory.CreateColorRingDrawable(argb.ToAndroidColor(), false);
             _selectedColorView.Background = drawable;
         }
 

@@ -52,7 +52,7 @@ namespace Mobile.Droid.miriNex.Views.Extensions
         {
             adapter.SetItemViewCreator(
                 (inflater, dataContext, parent, layoutId) => PlainTextSpinnerItemView<T, T>.CreateAndInitialize(
-                    inflater, dataContext, parent, layoutId, s => s, valueConverter), lifecycleItemViewCreator: null,
+                    inflater, dataContext, parent, layoutId, s => s, valueConverter), selectedItemCreator: null,
                 valueConverter);
         }
     }

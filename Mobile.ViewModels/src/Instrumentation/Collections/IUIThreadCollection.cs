@@ -7,8 +7,8 @@ namespace Mobile.ViewModels.Instrumentation.Collections
     /// A list of view models that is changed on the UI thread only, so the views bound to it
     /// follow each change as it happens.
     /// </summary>
-    public interface IUIThreadCollection<T> : IReadOnlyList<T>, INotifyCollectionChanged
+    public interface IUIThreadCollection<T> : IReadOnlyList<T>, ICollection<T>, INotifyCollectionChanged
     {
-        void CopyTo(T[] array, int arrayIndex);
+        new int Count { get; }
     }
 }

@@ -154,6 +154,8 @@ namespace Android.Content.Res
 			outValue.ResourceId = id;
 			outValue.Data = BitConverter.SingleToInt32Bits(Xml.Number(v));
 		}
+		/// <summary>A colour resource as a state list: the app's colour values hold one colour, so it answers every state.</summary>
+		public ColorStateList GetColorStateList(int id) => ColorStateList.ValueOf(new Color(GetColor(id, null)));
 	}
 
 	/// <summary>Colours by view state: a list made from one colour answers it for every state.</summary>

@@ -8,6 +8,8 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
     using Common.Domain.Account;
     using Common.Domain.Copy.Roi;
     using Extensions;
+    using Mobile.Droid.miriNex.Extensions;
+    using Mobile.Droid.miriNex.Converters;
     using global::Android.Views;
     using global::Android.Widget;
     using Mobile.LocalizedStrings;

@@ -82,7 +82,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
             // The chart container and the start-following icon are driven by the same
             // IsChartVisible flag with opposite visibility, so exactly one of them shows: the
             // chart when it is available, the icon in its place when it is not.
-            bindingSet.BindInvertedVisibility(bindingSet.BindVisibility(ChartContainerView, vm => vm.IsChartVisible), StartFollowingImageView, vm => vm.IsChartVisible);
+            bindingSet.BindVisibility(ChartContainerView, vm => vm.IsChartVisible).BindInvertedVisibility(StartFollowingImageView, vm => vm.IsChartVisible);
             bindingSet.BindText(StrategyNameValueTextView, vm => vm.ContentViewModel.StrategyProviderName);
             bindingSet.BindText(CopyTradingAccountValueTextView, vm => vm.ContentViewModel.CopyTradingAccount);
             bindingSet.BindText(CurrentInvestmentValueTextView, vm => vm.ContentViewModel.CurrentInvestment);

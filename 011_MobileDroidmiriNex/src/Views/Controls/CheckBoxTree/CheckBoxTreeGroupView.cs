@@ -51,7 +51,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.CheckBoxTree
 		{
 			base.CreateBindings(bindingSet);
 			bindingSet.BindText(TitleCheckBox, vm => vm.Title)
-				.BindOneWay<MaterialCheckBox, bool?>(TitleCheckBox, (v, value) => v.CheckedState = value.ToCheckedState(), vm => vm.IsChecked)
+				.BindOneWay(TitleCheckBox, (v, value) => v.CheckedState = value.ToCheckedState(), vm => vm.IsChecked)
 				.BindClickAndEnability(TitleCheckBox, vm => vm.ToggleIsCheckedCommand)
 				.BindProperty(ItemsControl, v => v.ItemsSource, vm => vm.Items)
 				.BindVisibility(ProgressBar, vm => vm.IsUpdating);

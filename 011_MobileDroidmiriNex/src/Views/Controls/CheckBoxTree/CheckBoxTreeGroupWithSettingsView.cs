@@ -29,7 +29,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.CheckBoxTree
 			base.CreateBindings(bindingSet);
 			bindingSet
 				.BindText(TitleCheckBox, vm => vm.Title)
-				.BindOneWay<MaterialCheckBox, bool>(TitleCheckBox, (v, value) => v.CheckedState = ((bool?)value).ToCheckedState(), vm => vm.IsChecked)
+				.BindOneWay(TitleCheckBox, (v, value) => v.CheckedState = ((bool?)value).ToCheckedState(), vm => vm.IsChecked)
 				.BindClickAndEnability(TitleCheckBox, vm => vm.ToggleIsCheckedCommand)
 				.BindClickAndEnability(SettingsImageButton, vm => vm.OpenSettingsCommand)
 				.BindVisibility(SettingsImageButton, vm => vm.SettingsVisible);

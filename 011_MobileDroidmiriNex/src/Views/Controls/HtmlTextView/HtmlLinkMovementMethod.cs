@@ -1,5 +1,6 @@
 using Android.Text;
 using Android.Text.Method; 
+using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.Extensions;

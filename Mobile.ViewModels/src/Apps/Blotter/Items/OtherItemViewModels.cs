@@ -35,6 +35,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.AccountCreated
         string AccountTypeString { get; }
         string DepositCurrency { get; }
         string Leverage { get; }
+        bool IsLive { get; }
     }
 
     public sealed class AccountCreatedItemViewModel : BlotterCardViewModel<IAccountCreatedItem>, IAccountCreatedItemViewModel
@@ -47,6 +48,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.AccountCreated
         public string AccountTypeString => Data.TraderAccountType.ToString();
         public string DepositCurrency => Data.DepositCurrency;
         public string Leverage => "1:" + Data.Leverage.ToString("0.##", CultureInfo.InvariantCulture);
+        public bool IsLive => Data.Live;
     }
 }
 
