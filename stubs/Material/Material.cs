@@ -44,6 +44,12 @@ namespace Google.Android.Material.TextField
 			base.AddView(child, index, @params);
 			if (EditText == null && child is EditText e) EditText = e;
 		}
+		/// <summary>The hint colours while the field is not focused.</summary>
+		public global::Android.Content.Res.ColorStateList DefaultHintTextColor { get; set; }
+		/// <summary>The hint colours while the field is focused.</summary>
+		public global::Android.Content.Res.ColorStateList HintTextColor { get; set; }
+		public int ErrorTextAppearance { get; private set; }
+		public void SetErrorTextAppearance(int resId) => ErrorTextAppearance = resId;
 	}
 
 }
