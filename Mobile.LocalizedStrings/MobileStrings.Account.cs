@@ -20,5 +20,14 @@ namespace Mobile.LocalizedStrings
         public static string ActivateAccount_AddressDocumentDescription => "Utility bill or bank statement of the last 3 months";
         public static string ActivateAccount_AdditionalDocument => "Additional document";
         public static string ActivateAccount_AdditionalDocumentDescription => "Any other document your broker asked for";
+        public static string SetCustomNameForYourAccount => "Set a custom name for your account";
+        public static string AccountName => "Account name";
+        public static string YouChoseToHideThisAccountFromYourAccountsList => "You chose to hide this account from your accounts list";
+        public static string DeclineAccess => "Decline access";
+        public static string RevokeAccess => "Revoke access";
+        public static string ShowAccount => "Show account";
+        public static string HideAccount => "Hide account";
+        public static string DemoDeposit_MustBePositive => "Enter an amount greater than zero";
+        public static string FundsManagement_AmountExceedsAvailable => "The amount exceeds the funds available";
     }
 }

@@ -11,6 +11,72 @@ namespace Mobile.Droid.miriNex {
 		
 		public partial class Id {
 			
+			// aapt resource value: 0x7f082e00
+			public const int document_name_txt = 2131242496;
+			
+			// aapt resource value: 0x7f082e01
+			public const int document_ok_img = 2131242497;
+			
+			// aapt resource value: 0x7f082e02
+			public const int document_error_img = 2131242498;
+			
+			// aapt resource value: 0x7f082e03
+			public const int loadingProgressBar = 2131242499;
+			
+			// aapt resource value: 0x7f082e04
+			public const int fragment_final_section_button_decline = 2131242500;
+			
+			// aapt resource value: 0x7f082e05
+			public const int fragment_final_section_button_accept = 2131242501;
+			
+			// aapt resource value: 0x7f082e06
+			public const int fragment_final_section_message_warning_layout = 2131242502;
+			
+			// aapt resource value: 0x7f082e07
+			public const int fragment_final_section_upload_documents_layout = 2131242503;
+			
+			// aapt resource value: 0x7f082e08
+			public const int fragment_final_section_message_warning_declaration_content_text_view = 2131242504;
+			
+			// aapt resource value: 0x7f082e09
+			public const int fragment_final_section_message_warning_declaration_title_text_view = 2131242505;
+			
+			// aapt resource value: 0x7f082e0a
+			public const int fragment_final_section_message_warning_content_text_view = 2131242506;
+			
+			// aapt resource value: 0x7f082e0b
+			public const int fragment_final_section_message_warning_title_text_view = 2131242507;
+			
+			// aapt resource value: 0x7f082e0c
+			public const int fragment_final_section_text_view = 2131242508;
+			
+			// aapt resource value: 0x7f082e0d
+			public const int template_boolean_property_view = 2131242509;
+			
+			// aapt resource value: 0x7f082e0e
+			public const int view_document_upload_form_recyclerView = 2131242510;
+			
+			// aapt resource value: 0x7f082e0f
+			public const int template_kyc_upload_document_error_textView = 2131242511;
+			
+			// aapt resource value: 0x7f082e10
+			public const int template_kyc_upload_document_documentUploadForm = 2131242512;
+			
+			// aapt resource value: 0x7f082e11
+			public const int template_upload_document_title = 2131242513;
+			
+			// aapt resource value: 0x7f082e12
+			public const int template_upload_document_title_info = 2131242514;
+			
+			// aapt resource value: 0x7f082e13
+			public const int template_kyc_upload_document_description_textView = 2131242515;
+			
+			// aapt resource value: 0x7f082e14
+			public const int NoButton = 2131242516;
+			
+			// aapt resource value: 0x7f082e15
+			public const int YesButton = 2131242517;
+			
 			// aapt resource value: 0x7f080a83
 			public const int chartOptionsRecyclerView = 2131233411;
 			

@@ -44,6 +44,9 @@ namespace Google.Android.Material.TextField
 			base.AddView(child, index, @params);
 			if (EditText == null && child is EditText e) EditText = e;
 		}
+		/// <summary>The style of the error text (the host draws nothing: it is kept).</summary>
+		int errorTextAppearance;
+		public void SetErrorTextAppearance(int resId) => errorTextAppearance = resId;
 	}
 
 }

@@ -32,6 +32,7 @@ namespace Mobile.Droid.Infrastructure.Views
         Fragment = Medium,
         Secondary = Medium,
         Third = Medium,
+        Level_3 = Medium,
 
         /// <summary>Queued on the UI dispatcher at low priority.</summary>
         Low,

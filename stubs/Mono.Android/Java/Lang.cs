@@ -47,6 +47,7 @@ namespace Java.Lang
 		public static implicit operator Object(long value) => new Long(value);
 		public static explicit operator long(Object value) => value is Long l ? l.Value : value is Integer i ? i.Value : throw new InvalidCastException();
 		public static implicit operator Object(bool value) => new Boolean(value);
+		public static implicit operator Object(Object[] value) => value == null ? null : new Android.Runtime.JavaArray<Object>(value);
 		/// <summary>The peer's reference: valid while the peer has a handle (until disposed).</summary>
 		public JniObjectReference PeerReference => new JniObjectReference(Handle);
 	}

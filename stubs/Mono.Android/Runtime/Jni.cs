@@ -157,6 +157,13 @@ namespace Android.Runtime
 		public static IntPtr ToLocalJniHandle(IDictionary<K, V> dictionary) => dictionary == null ? IntPtr.Zero : JNIEnv.Add(dictionary, true);
 	}
 
+	/// <summary>A Java array passed where a Java object is expected (a callback's value): its items in order.</summary>
+	public sealed class JavaArray<T> : Java.Lang.Object
+	{
+		public JavaArray(T[] items) { Items = items; }
+		public IReadOnlyList<T> Items { get; }
+	}
+
 	public static class JavaList
 	{
 		public static IList FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => (IList)JNIEnv.Resolve(handle);

@@ -315,5 +315,6 @@ namespace Android.Views
 			public int Left { get; } public int Top { get; } public int Right { get; } public int Bottom { get; }
 			public int OldLeft { get; } public int OldTop { get; } public int OldRight { get; } public int OldBottom { get; }
 		}
+		public TextDirection TextDirection { get; set; }
 	}
 }

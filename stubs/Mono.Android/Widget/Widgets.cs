@@ -82,7 +82,6 @@ namespace Android.Widget
 		public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom) { compound[0] = left; compound[1] = top; compound[2] = right; compound[3] = bottom; }
 		public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
 		public GravityFlags Gravity { get; set; }
-		public TextDirection TextDirection { get; set; }
 		public InputTypes InputType { get; set; }
 		public Color CurrentTextColor { get; private set; }
 		public void SetTextColor(Color color) => CurrentTextColor = color;

@@ -10,6 +10,13 @@ namespace Common.Domain.Chat.Attachments
 
         Downloading,
         Exists,
-        Failed
+        Failed,
+
+        /// <summary>The file of a message not sent yet.</summary>
+        NotAttached,
+        /// <summary>On the server, ready to download.</summary>
+        Working,
+        /// <summary>Kept on the phone, ready to open.</summary>
+        Downloaded
     }
 }

@@ -1,4 +1,5 @@
 using AndroidX.RecyclerView.Widget;
+using Core.Binding.Extensions;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 

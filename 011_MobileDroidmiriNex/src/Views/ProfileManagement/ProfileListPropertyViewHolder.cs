@@ -65,7 +65,7 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
         {
             // Options whose IsDisabled is true are drawn with distinct text color; this must be
             // set before BindComboBox fills the adapter.
-            OptionsSelector.Adapter.SetColoredTextItemView<ViewModels.Controls.ListOption.IListOptionViewModel>(item => item.Title, item => item.IsDisabled);
+            OptionsSelector.Adapter.SetColoredTextItemView<Mobile.ViewModels.Controls.ListOption.IListOptionViewModel>(item => item.Title, item => item.IsDisabled);
 
             bindingSet
                 .BindText(TitleTextView, model => model.Title)

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Chat;
+using Common.Domain.Chat.Attachments;
 using Common.Domain.Services.Files;
 using Core.Binding.Core;
 using Core.Container;
@@ -58,6 +59,8 @@ namespace Mobile.ViewModels.Apps.ChatApp
         private readonly IAllChatMessageRepository _repository;
         private readonly ISendChatMessageService _sendService;
         private readonly string _brokerName;
+        private readonly IChatAttachmentStorage _attachmentStorage;
+        private readonly IAttachmentPreviewService _attachmentPreviewService;
         private readonly MobileCommand _sendMessageCommand;
         private string _draftMessage;
         private bool _isSendingMessage;
@@ -66,9 +69,12 @@ namespace Mobile.ViewModels.Apps.ChatApp
         private IFile _attachment;
 
         public ChatAppViewModel(IAllChatMessageRepository repository, ISendChatMessageService sendService, IBuildConfiguration buildConfiguration,
-            INavigationService navigationService, IFactory<IChatAttachmentSourcePickerViewModel> attachmentSourcePickerFactory)
+            INavigationService navigationService, IFactory<IChatAttachmentSourcePickerViewModel> attachmentSourcePickerFactory,
+            IChatAttachmentStorage attachmentStorage, IAttachmentPreviewService attachmentPreviewService)
         {
             _repository = repository;
+            _attachmentStorage = attachmentStorage;
+            _attachmentPreviewService = attachmentPreviewService;
             _sendService = sendService;
             _brokerName = buildConfiguration.OriginalBrokerName;
             LoadingStatusViewModel = new LoadingStatusViewModel(repository);
@@ -137,7 +143,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
         public void SetAttachment(IFile file)
         {
             _attachment = file;
-            AttachmentViewModel = file == null ? null : new ChatMessageAttachmentViewModel(file.Name, file.Data?.Length ?? 0);
+            AttachmentViewModel = file == null ? null : new ChatMessageAttachmentViewModel(file.Name, file.Data?.Length ?? 0, file.Data);
             RaisePropertyChanged(nameof(AttachmentViewModel));
             OnDraftChanged();
         }
@@ -170,7 +176,8 @@ namespace Mobile.ViewModels.Apps.ChatApp
         {
             Messages.Clear();
             foreach (var message in _repository.Messages.OrderByDescending(message => message.UtcCreateTimestamp))
-                Messages.Add(ChatMessageViewModel.Create(message, _brokerName));
+                Messages.Add(ChatMessageViewModel.Create(message, _brokerName,
+                    attachment => ChatMessageAttachmentViewModel.ForMessage(attachment, _attachmentStorage, _attachmentPreviewService)));
         }
     }
 }

@@ -27,10 +27,10 @@ namespace Mobile.ViewModels.Apps.ChatApp
 
     public class ChatMessageViewModel : IChatMessageViewModel
     {
-        public ChatMessageViewModel(IChatMessage message)
+        public ChatMessageViewModel(IChatMessage message, Func<IChatMessageAttachment, IChatMessageAttachmentViewModel> attachmentViewModelFactory)
         {
             Message = message;
-            AttachmentViewModel = message.Attachment == null ? null : new ChatMessageAttachmentViewModel(message.Attachment.Name, message.Attachment.Size);
+            AttachmentViewModel = message.Attachment == null ? null : attachmentViewModelFactory(message.Attachment);
         }
 
         public IChatMessage Message { get; }
@@ -40,13 +40,16 @@ namespace Mobile.ViewModels.Apps.ChatApp
 
         public IChatMessageAttachmentViewModel AttachmentViewModel { get; }
 
-        public static IChatMessageViewModel Create(IChatMessage message, string brokerName)
-            => message.Sender == ChatMessageSender.Broker ? new BrokerChatMessageViewModel(message, brokerName) : new TraderChatMessageViewModel(message);
+        public static IChatMessageViewModel Create(IChatMessage message, string brokerName, Func<IChatMessageAttachment, IChatMessageAttachmentViewModel> attachmentViewModelFactory)
+            => message.Sender == ChatMessageSender.Broker
+                ? new BrokerChatMessageViewModel(message, brokerName, attachmentViewModelFactory)
+                : new TraderChatMessageViewModel(message, attachmentViewModelFactory);
     }
 
     public sealed class BrokerChatMessageViewModel : ChatMessageViewModel, IBrokerChatMessageViewModel
     {
-        public BrokerChatMessageViewModel(IChatMessage message, string brokerName) : base(message)
+        public BrokerChatMessageViewModel(IChatMessage message, string brokerName, Func<IChatMessageAttachment, IChatMessageAttachmentViewModel> attachmentViewModelFactory)
+            : base(message, attachmentViewModelFactory)
         {
             BrokerName = brokerName;
         }
@@ -56,7 +59,8 @@ namespace Mobile.ViewModels.Apps.ChatApp
 
     public sealed class TraderChatMessageViewModel : ChatMessageViewModel, ITraderChatMessageViewModel
     {
-        public TraderChatMessageViewModel(IChatMessage message) : base(message)
+        public TraderChatMessageViewModel(IChatMessage message, Func<IChatMessageAttachment, IChatMessageAttachmentViewModel> attachmentViewModelFactory)
+            : base(message, attachmentViewModelFactory)
         {
         }
     }

@@ -12,6 +12,8 @@ using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Validation;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.FundsManagementApp
 {
@@ -65,24 +67,35 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp
         private string _comment;
         private string _error;
         private bool _isSending;
+        private readonly ValueViewModel<int> _assetDigitsViewModel;
 
         protected DemoTransactionViewModelBase(ICurrentTraderAccountProvider accountProvider)
         {
             AccountProvider = accountProvider;
-            _applyCommand = new MobileCommand(Apply, () => !_isSending && Account != null && Amount > 0 && Amount <= MaxAmount);
+            _applyCommand = new MobileCommand(Apply, () => !_isSending && TraderAccount != null && Amount > 0 && Amount <= MaxAmount);
+            _assetDigitsViewModel = new ValueViewModel<int>(AssetDigits);
             accountProvider.CurrentTraderAccountChanged += () =>
             {
+                _assetDigitsViewModel.Value = AssetDigits;
+                ValidateAmount();
                 RaisePropertyChanged(string.Empty);
                 _applyCommand.RaiseCanExecuteChanged();
             };
         }
 
+        public ValidationErrors Errors { get; } = new ValidationErrors();
+
+        /// <summary>The digits after the dot of the account's deposit currency, which the amount may have.</summary>
+        public IValueViewModel<int> AssetDigitsViewModel => _assetDigitsViewModel;
+
         protected ICurrentTraderAccountProvider AccountProvider { get; }
 
-        public ICIdTraderAccount Account => AccountProvider.CurrentTraderAccount;
-        public string DepositCurrencyName => Account?.DepositCurrency;
-        public int AssetDigits => Account?.DepositCurrencyDigits ?? 2;
-        public decimal BalanceAmount => Account?.Balance ?? 0m;
+        protected ICIdTraderAccount TraderAccount => AccountProvider.CurrentTraderAccount;
+        /// <summary>The account's number (login), as the form shows it.</summary>
+        public string Account => TraderAccount?.TraderLogin.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        public string DepositCurrencyName => TraderAccount?.DepositCurrency;
+        public int AssetDigits => TraderAccount?.DepositCurrencyDigits ?? 2;
+        public decimal BalanceAmount => TraderAccount?.Balance ?? 0m;
         public string BalanceFormatted => $"{BalanceAmount.ToString("N" + AssetDigits)} {DepositCurrencyName}";
 
         public decimal? Amount
@@ -91,9 +104,15 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp
             set
             {
                 if (SetProperty(ref _amount, value))
+                {
+                    ValidateAmount();
                     _applyCommand.RaiseCanExecuteChanged();
+                }
             }
         }
+
+        private void ValidateAmount() =>
+            Errors[nameof(Amount)] = Amount > MaxAmount ? MobileStrings.FundsManagement_AmountExceedsAvailable : null;
 
         public string Comment
         {
@@ -119,7 +138,7 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp
             _applyCommand.RaiseCanExecuteChanged();
             try
             {
-                var result = await Send(Account, Amount.Value, Comment);
+                var result = await Send(TraderAccount, Amount.Value, Comment);
                 Error = result.Succeed ? null : result.Error?.Description;
                 if (result.Succeed)
                 {

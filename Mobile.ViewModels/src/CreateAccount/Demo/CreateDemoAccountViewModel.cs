@@ -1,10 +1,18 @@
 using System.Collections.Generic;
 using Core.Binding.Core;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Validation;
 
 namespace Mobile.ViewModels.CreateAccount.Demo
 {
+    /// <summary>The keys of the demo deposit's Errors.</summary>
+    public static class ErrorType
+    {
+        public const string Value = nameof(DemoDepositViewModel.Value);
+    }
+
     /// <summary>The demo deposit: a typed or picked amount that must be positive.</summary>
     public sealed class DemoDepositViewModel : NotifyPropertyChangedBase
     {
@@ -21,8 +29,14 @@ namespace Mobile.ViewModels.CreateAccount.Demo
         public decimal? Value
         {
             get => _value;
-            set => SetProperty(ref _value, value);
+            set
+            {
+                if (SetProperty(ref _value, value))
+                    Errors[ErrorType.Value] = IsValid ? null : MobileStrings.DemoDeposit_MustBePositive;
+            }
         }
+
+        public ValidationErrors Errors { get; } = new ValidationErrors();
 
         public bool IsValid => Value > 0;
     }

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using App.Tests.Domain.Trading;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Chat;
+using Common.Domain.Chat.Attachments;
 using Common.Domain.Repositories.Collections;
 using Common.Domain.Services.Files;
 using Core.Container;
@@ -24,7 +25,8 @@ namespace App.Tests.ViewModels.Tools
             var messages = new RepositoryItemsCollection<IChatMessage>(new[] { Message(ChatMessageSender.Trader, 1), Message(ChatMessageSender.Broker, 2) });
             var sendService = Fake.Of<ISendChatMessageService>(("IsReady", true), ("SendAsync", Task.FromResult(true)), ("SendWithAttachmentAsync", Task.FromResult(true)));
             var chat = new ChatAppViewModel(Fake.Of<IAllChatMessageRepository>(("Messages", messages)), sendService,
-                Fake.Of<IBuildConfiguration>(("OriginalBrokerName", "Broker")), new RecordingServices(), Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>());
+                Fake.Of<IBuildConfiguration>(("OriginalBrokerName", "Broker")), new RecordingServices(), Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(),
+                Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>());
 
             Assert.Equal("Broker", Assert.IsAssignableFrom<IBrokerChatMessageViewModel>(chat.Messages[0]).BrokerName);
             Assert.IsAssignableFrom<ITraderChatMessageViewModel>(chat.Messages[1]);
@@ -53,7 +55,7 @@ namespace App.Tests.ViewModels.Tools
             var messages = new RepositoryItemsCollection<IChatMessage>(new[] { Message(ChatMessageSender.Trader, 1), Message(ChatMessageSender.Broker, 2) });
             var repository = Fake.Of<IAllChatMessageRepository>(("Messages", messages));
             var chat = new ChatAppViewModel(repository, Fake.Of<ISendChatMessageService>(), Fake.Of<IBuildConfiguration>(), new RecordingServices(),
-                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>());
+                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(), Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>());
             int Loads() => Fake.Get(repository).Calls.Count(c => c.Name == "StartLoadingMore");
 
             chat.LastShownItemIndex = 0;

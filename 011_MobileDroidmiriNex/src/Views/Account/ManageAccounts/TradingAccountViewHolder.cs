@@ -4,11 +4,13 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using Google.Android.Material.TextField;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
+using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Accounts;
-using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 
 namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
 {
+    using LocalizedStrings = global::Mobile.LocalizedStrings.MobileStrings;
+
     /// <summary>
     /// One row of the manage-accounts list, bound to an ITradingAccountViewModel; views are looked
     /// up by id on each access, so every property below reflects the current layout.

@@ -66,11 +66,11 @@ public sealed class ChatAppView : BaseFullScreenFragment<IChatAppViewModel>
 			.BindIndexToScroll(ChatMessagesListView, vm => vm.IndexToScroll)
 			.BindInvertedVisibility(ChatMessagesListView, vm => vm.LoadingStatusViewModel.IsLoading)
 			.BindProperty(ChatMessagesListView, v => v.LastBoundItemPosition,
-				vm => vm.LastShownItemIndex, bindingMode: Core.Binding.Bindings.BindingMode.OneWayToSource)
+				vm => vm.LastShownItemIndex, bindMode: Core.Binding.Bindings.BindingMode.OneWayToSource)
 
 			.BindTextInputEditText(DraftMessageTextInputEditText, vm => vm.DraftMessage)
 			.BindProperty(DraftMessageTextInputEditText, v => v.Enabled, vm => vm.IsSendingMessage,
-				InvertedBooleanConverter.Instance, bindingMode: Core.Binding.Bindings.BindingMode.OneWay)
+				InvertedBooleanConverter.Instance, bindMode: Core.Binding.Bindings.BindingMode.OneWay)
 			.BindActionCommand(DraftMessageTextInputEditText, vm => vm.SendMessageCommand)
 			
 			.BindInvertedVisibility(SendMessageButton, vm => vm.IsAttachFileVisible)

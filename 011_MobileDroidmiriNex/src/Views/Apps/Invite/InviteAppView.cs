@@ -35,7 +35,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.Invite
         {
             base.CreateBindings(view, bindingSet);
 
-            bindingSet.BindVisibility<BaseFragment<InviteAppViewModel>, InviteAppViewModel, CopyHelpButtonView>(bindingSet.BindClickAndEnability(HelpButtonView.ClickArea, (Expression<System.Func<InviteAppViewModel, IMobileCommand?>>)(vm => vm.ShowHelpCommand)), HelpButtonView,
+            BindingSetExtensions.BindVisibility<BaseFragment<InviteAppViewModel>, InviteAppViewModel, CopyHelpButtonView>(bindingSet.BindClickAndEnability(HelpButtonView.ClickArea, (Expression<System.Func<InviteAppViewModel, IMobileCommand?>>)(vm => vm.ShowHelpCommand)), HelpButtonView,
                 (Expression<System.Func<InviteAppViewModel, bool>>)(vm => vm.IsHelpButtonVisible));
         }
 

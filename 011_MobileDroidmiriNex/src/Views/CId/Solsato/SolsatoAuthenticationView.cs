@@ -1,6 +1,7 @@
 using Android.Animation;
 using Android.Graphics;
 using Android.Views.Animations;
+using AndroidX.Core.View.Animation;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -138,9 +138,9 @@ namespace Mobile.Droid.miriNex.Views.CId.WebViewLogin
 						{
 							_killApplicationService.KillApplication();
 						}
-					}, cancellationToken: _cancellationToken.PublicToken);
+					}, privateCancellationToken: _cancellationToken.PublicToken);
 				}
-			}, cancellationToken: _cancellationToken.PublicToken);
+			}, privateCancellationToken: _cancellationToken.PublicToken);
 		}
 
 		protected override void OnLayoutDestroy()

@@ -47,21 +47,21 @@ namespace Mobile.Droid.miriNex.Views.Settings.ContactForm
             // edit texts.
             bindingSet
                 .BindTextInputLayout<BaseFragment<ContactFormViewModel>, ContactFormViewModel>(
-                    controller: EmailTextInputLayout,
-                    expression: model => model.Email)
+                    EmailTextInputLayout,
+                    model => model.Email)
                 .BindTextInputLayout<BaseFragment<ContactFormViewModel>, ContactFormViewModel>(
-                    controller: CommentTextInputLayout,
-                    expression: model => model.Comment)
+                    CommentTextInputLayout,
+                    model => model.Comment)
                 .BindChecked<BaseFragment<ContactFormViewModel>, ContactFormViewModel, CheckBox>(
-                    source: CheckBox,
-                    expression: model => model.Consent,
-                    mode: BindingMode.OneWayToSource)
+                    CheckBox,
+                    model => model.Consent,
+                    BindingMode.OneWayToSource)
                 .BindClickAndEnability<BaseFragment<ContactFormViewModel>, ContactFormViewModel>(
-                    source: SendButton,
-                    expression: model => model.SendCommand)
+                    SendButton,
+                    model => model.SendCommand)
                 .BindClick<BaseFragment<ContactFormViewModel>, ContactFormViewModel>(
-                    view: PrivacyPolicyHyperlinkView,
-                    expression: model => model.OpenPrivacyPolicyCommand);
+                    PrivacyPolicyHyperlinkView,
+                    model => model.OpenPrivacyPolicyCommand);
         }
 
         /// <summary>

@@ -68,9 +68,9 @@ namespace Mobile.Droid.miriNex.Views.Settings.QuickTradeSettings
             // getTextMethod receives an untyped item and casts it, so ModeOptions must hold
             // IListOptionViewModelWithValue<QuickTradeMode> items.
             TextInputLayoutDropDown.Setup(
-                dropdownItemViewCreator: (inflater, dataContext, parent, layoutId) =>
+                (inflater, dataContext, parent, layoutId) =>
                     Controls.PlainTextSpinnerItemView<IListOptionViewModelWithValue<QuickTradeMode>, string>.CreateAndInitialize(inflater, dataContext, parent, layoutId, s => s.Title, null),
-                getTextMethod: opt => ((IListOptionViewModelWithValue<QuickTradeMode>)opt).Title);
+                opt => ((IListOptionViewModelWithValue<QuickTradeMode>)opt).Title);
         }
 
         protected override void CreateBindings(View view, BindingDescriptionSet<BaseFragment<IElronexQuickTradeSettingsTabViewModel>, IElronexQuickTradeSettingsTabViewModel> bindingSet)

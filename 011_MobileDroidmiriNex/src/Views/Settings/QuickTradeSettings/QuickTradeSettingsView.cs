@@ -81,13 +81,13 @@ namespace Mobile.Droid.miriNex.Views.Settings.QuickTradeSettings
             // transformer casts to IListOptionViewModelWithValue<QuickTradeMode>, so every item in
             // ModeOptions must implement it or the cast throws.
             TextInputLayoutDropDown.Setup(
-                listener: (inflater, dataContext, parent, layoutId) => PlainTextSpinnerItemView<IListOptionViewModelWithValue<QuickTradeMode>, string>.CreateAndInitialize(
+                (inflater, dataContext, parent, layoutId) => PlainTextSpinnerItemView<IListOptionViewModelWithValue<QuickTradeMode>, string>.CreateAndInitialize(
                     layoutInflaterHolder: inflater,
                     dataContext: dataContext,
                     parent: parent,
-                    layoutId: layoutId,
-                    textExpression: s => s.Title),
-                stringTransformer: s => ((IListOptionViewModelWithValue<QuickTradeMode>) s).Title);
+                    templateId: layoutId,
+                    textObtainingExpression: s => s.Title),
+                s => ((IListOptionViewModelWithValue<QuickTradeMode>) s).Title);
         }
 
         protected override void CreateBindings(

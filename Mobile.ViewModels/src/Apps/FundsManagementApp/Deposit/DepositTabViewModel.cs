@@ -9,9 +9,10 @@ using Mobile.ViewModels.Base.Tabs;
 
 namespace Mobile.ViewModels.Apps.FundsManagementApp.Deposit
 {
-    public interface IDepositDemoViewModel : System.ComponentModel.INotifyPropertyChanged
+    public interface IDepositDemoViewModel : System.ComponentModel.INotifyPropertyChanged, Mobile.ViewModels.Validation.IViewModelWithValidation
     {
-        ICIdTraderAccount Account { get; }
+        Mobile.ViewModels.ValueSources.IValueViewModel<int> AssetDigitsViewModel { get; }
+        string Account { get; }
         decimal? Amount { get; set; }
         string Comment { get; set; }
         decimal BalanceAmount { get; }
