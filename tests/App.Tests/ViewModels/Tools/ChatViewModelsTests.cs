@@ -66,5 +66,22 @@ namespace App.Tests.ViewModels.Tools
             chat.LastShownItemIndex = 1;
             Assert.Equal(1, Loads());
         }
+        [Fact]
+        public void A_message_file_kept_on_the_phone_opens_with_a_tap_while_one_on_the_server_shows_it_is_to_be_downloaded()
+        {
+            var storage = Fake.Of<IChatAttachmentStorage>(("PrepareFileToOpen", Task.FromResult("/files/kept.pdf")));
+            Fake.Get(storage).Answers["FileExists"] = args => (string)args[0] == "kept.pdf";
+            var preview = Fake.Of<IAttachmentPreviewService>(("PreviewAsync", Task.CompletedTask));
+            IChatMessageAttachmentViewModel For(string name) => ChatMessageAttachmentViewModel.ForMessage(
+                Fake.Of<IChatMessageAttachment>(("Name", name), ("Size", 10L)), storage, preview);
+
+            var kept = For("kept.pdf");
+            Assert.Equal(AttachmentStatus.Downloaded, kept.Status.Value);
+            kept.AttachmentCommand.Execute();
+            Assert.Equal("/files/kept.pdf", Fake.Get(preview).Calls.Single(c => c.Name == "PreviewAsync").Args[0]);
+
+            var remote = For("remote.pdf");
+            Assert.Equal((AttachmentStatus.Working, null), (remote.Status.Value, remote.AttachmentCommand));
+        }
     }
 }
