@@ -3,6 +3,7 @@
 using System;
 using Android.Views.Animations;
 
+// Stand-in for AndroidX Core (androidx.core.view.ViewCompat): the compatibility helpers the app calls, done on the host's views.
 namespace AndroidX.Core.View
 {
 	public static class ViewCompat
@@ -42,5 +43,6 @@ namespace AndroidX.Core.View.Animation
 				return Bezier(t, _y1, _y2);
 			}
 		}
+		public static void SetPaddingRelative(global::Android.Views.View view, int start, int top, int end, int bottom) => view.SetPaddingRelative(start, top, end, bottom);
 	}
 }

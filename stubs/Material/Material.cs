@@ -47,6 +47,12 @@ namespace Google.Android.Material.TextField
 		/// <summary>The style of the error text (the host draws nothing: it is kept).</summary>
 		int errorTextAppearance;
 		public void SetErrorTextAppearance(int resId) => errorTextAppearance = resId;
+		/// <summary>The hint colours while the field is not focused.</summary>
+		public global::Android.Content.Res.ColorStateList DefaultHintTextColor { get; set; }
+		/// <summary>The hint colours while the field is focused.</summary>
+		public global::Android.Content.Res.ColorStateList HintTextColor { get; set; }
+		public int ErrorTextAppearance { get; private set; }
+		public void SetErrorTextAppearance(int resId) => ErrorTextAppearance = resId;
 	}
 
 }

@@ -96,6 +96,9 @@ namespace Android.Widget
 
 		public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
 		public void SetText(string value, BufferType? type) => SetText(new Java.Lang.String(value ?? ""), type ?? BufferType.Normal);
+		/// <summary>Whether focus shows the soft keyboard (the host has none).</summary>
+		public bool ShowSoftInputOnFocus { get; set; } = true;
+		public ActionMode.ICallback CustomSelectionActionModeCallback { get; set; }
 	}
 
 	[Register("android/widget/EditText", DoNotGenerateAcw = true)]
@@ -106,7 +109,7 @@ namespace Android.Widget
 		public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 		protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public override void SetText(ICharSequence value, BufferType type) { base.SetText(value, BufferType.Editable); SelectionStart = SelectionEnd = Text.Length; }
-		internal override bool FocusableInTouchMode => true;
+		internal override bool DefaultFocusableInTouchMode => true;
 		public int SelectionStart { get; private set; }
 		public int SelectionEnd { get; private set; }
 		public void SetSelection(int index) => SetSelection(index, index);
@@ -119,16 +122,6 @@ namespace Android.Widget
 		public bool CursorVisible { get; private set; } = true;
 		public void SetCursorVisible(bool visible) => CursorVisible = visible;
 		public bool SaveFromParentEnabled { get; set; } = true;
-		/// <summary>The next focusable view in that direction: the next focusable text field of the window, in tree order.</summary>
-		public View FocusSearch(FocusSearchDirection direction)
-		{
-			var all = new System.Collections.Generic.List<View>();
-			void Walk(View v) { if (v is EditText { Visibility: ViewStates.Visible, Enabled: true }) all.Add(v); if (v is ViewGroup g) for (int i = 0; i < g.ChildCount; i++) Walk(g.GetChildAt(i)); }
-			Walk(RootView);
-			int at = all.IndexOf(this);
-			int next = direction is FocusSearchDirection.Down or FocusSearchDirection.Forward or FocusSearchDirection.Right ? at + 1 : at - 1;
-			return next >= 0 && next < all.Count ? all[next] : null;
-		}
 	}
 
 	[Register("android/widget/Button", DoNotGenerateAcw = true)]
