@@ -44,9 +44,6 @@ namespace Google.Android.Material.TextField
 			base.AddView(child, index, @params);
 			if (EditText == null && child is EditText e) EditText = e;
 		}
-		/// <summary>The style of the error text (the host draws nothing: it is kept).</summary>
-		int errorTextAppearance;
-		public void SetErrorTextAppearance(int resId) => errorTextAppearance = resId;
 		/// <summary>The hint colours while the field is not focused.</summary>
 		public global::Android.Content.Res.ColorStateList DefaultHintTextColor { get; set; }
 		/// <summary>The hint colours while the field is focused.</summary>
