@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using App.Tests.Domain.Trading;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Chat;
+using Common.Domain.Chat.Attachments;
 using Common.Domain.Repositories.Collections;
 using Common.Domain.Services.Files;
 using Core.Container;
@@ -24,7 +25,8 @@ namespace App.Tests.ViewModels.Tools
             var messages = new RepositoryItemsCollection<IChatMessage>(new[] { Message(ChatMessageSender.Trader, 1), Message(ChatMessageSender.Broker, 2) });
             var sendService = Fake.Of<ISendChatMessageService>(("IsReady", true), ("SendAsync", Task.FromResult(true)), ("SendWithAttachmentAsync", Task.FromResult(true)));
             var chat = new ChatAppViewModel(Fake.Of<IAllChatMessageRepository>(("Messages", messages)), sendService,
-                Fake.Of<IBuildConfiguration>(("OriginalBrokerName", "Broker")), new RecordingServices(), Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>());
+                Fake.Of<IBuildConfiguration>(("OriginalBrokerName", "Broker")), new RecordingServices(), Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(),
+                Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>());
 
             Assert.Equal("Broker", Assert.IsAssignableFrom<IBrokerChatMessageViewModel>(chat.Messages[0]).BrokerName);
             Assert.IsAssignableFrom<ITraderChatMessageViewModel>(chat.Messages[1]);
@@ -53,7 +55,7 @@ namespace App.Tests.ViewModels.Tools
             var messages = new RepositoryItemsCollection<IChatMessage>(new[] { Message(ChatMessageSender.Trader, 1), Message(ChatMessageSender.Broker, 2) });
             var repository = Fake.Of<IAllChatMessageRepository>(("Messages", messages));
             var chat = new ChatAppViewModel(repository, Fake.Of<ISendChatMessageService>(), Fake.Of<IBuildConfiguration>(), new RecordingServices(),
-                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>());
+                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(), Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>());
             int Loads() => Fake.Get(repository).Calls.Count(c => c.Name == "StartLoadingMore");
 
             chat.LastShownItemIndex = 0;
@@ -63,6 +65,23 @@ namespace App.Tests.ViewModels.Tools
             chat.LastShownItemIndex = 0;
             chat.LastShownItemIndex = 1;
             Assert.Equal(1, Loads());
+        }
+        [Fact]
+        public void A_message_file_kept_on_the_phone_opens_with_a_tap_while_one_on_the_server_shows_it_is_to_be_downloaded()
+        {
+            var storage = Fake.Of<IChatAttachmentStorage>(("PrepareFileToOpen", Task.FromResult("/files/kept.pdf")));
+            Fake.Get(storage).Answers["FileExists"] = args => (string)args[0] == "kept.pdf";
+            var preview = Fake.Of<IAttachmentPreviewService>(("PreviewAsync", Task.CompletedTask));
+            IChatMessageAttachmentViewModel For(string name) => ChatMessageAttachmentViewModel.ForMessage(
+                Fake.Of<IChatMessageAttachment>(("Name", name), ("Size", 10L)), storage, preview);
+
+            var kept = For("kept.pdf");
+            Assert.Equal(AttachmentStatus.Downloaded, kept.Status.Value);
+            kept.AttachmentCommand.Execute();
+            Assert.Equal("/files/kept.pdf", Fake.Get(preview).Calls.Single(c => c.Name == "PreviewAsync").Args[0]);
+
+            var remote = For("remote.pdf");
+            Assert.Equal((AttachmentStatus.Working, null), (remote.Status.Value, remote.AttachmentCommand));
         }
     }
 }
