@@ -20,6 +20,9 @@ namespace Core.Framework.Extension.System
 
 		public static Argb From(byte a, byte r, byte g, byte b) => new Argb(a, r, g, b);
 
+		/// <summary>The same channels as the platform-independent colour (views bind Argb settings where they take a Color).</summary>
+		public static implicit operator Color(Argb argb) => Color.FromArgb(argb.A, argb.R, argb.G, argb.B);
+
 		public bool Equals(Argb other) => A == other.A && R == other.R && G == other.G && B == other.B;
 		public override bool Equals(object obj) => obj is Argb other && Equals(other);
 		public override int GetHashCode() => A << 24 | R << 16 | G << 8 | B;

@@ -23,11 +23,11 @@ public sealed class ChartPlotTypeToDrawableIdConverter : ValueConverter<ChartPlo
         // converters here.
         return value switch
         {
-            ChartPlotType.Bar => Resource.Drawable.ic_chartplottype_bar,
-            ChartPlotType.Candlestick => Resource.Drawable.ic_chartplottype_candlestick,
+            ChartPlotType.Bars => Resource.Drawable.ic_chartplottype_bar,
+            ChartPlotType.CandleSticks => Resource.Drawable.ic_chartplottype_candlestick,
             ChartPlotType.Line => Resource.Drawable.ic_chartplottype_line,
-            ChartPlotType.Dot => Resource.Drawable.ic_chartplottype_dot,
-            ChartPlotType.BarClosedPrice => Resource.Drawable.ic_chartplottype_barclosedprice,
+            ChartPlotType.Dots => Resource.Drawable.ic_chartplottype_dot,
+            ChartPlotType.Area => Resource.Drawable.ic_chartplottype_barclosedprice,
             _ => Resource.Drawable.ic_chartplottype_candlestick
         };
     }

@@ -63,7 +63,7 @@ namespace Mobile.Droid.miriNex.Extensions
       MaterialDateButton materialDateButton)
       where T : IMainThreadChartColorsViewModelProvider
     {
-      MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<T>, T> bindingDescriptionSet1 = set.BindOneWay<MaterialDateButton, Color>(materialDateButton, (Action<MaterialDateButton, Color>)((v, value) => v.SetHintTextColor(value.ToAndroidColor())), (Expression<Func<T, Color>>)(vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_HalfTransparent));
+      MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<T>, T> bindingDescriptionSet1 = set.BindOneWay(materialDateButton, (Action<MaterialDateButton, Color>)((v, value) => v.SetHintTextColor(value.ToAndroidColor())), (Expression<Func<T, Color>>)(vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_HalfTransparent));
       MaterialDateButton materialButton = materialDateButton;
 
       // Any theme other than Dark gets the light border.

@@ -79,6 +79,14 @@ namespace Core.Binding.BindingContext
             return this;
         }
 
+        /// <summary>Combines sources read as objects (the combiner takes each value as its own argument type).</summary>
+        public MvxFluentBindingDescription<TTarget, TSource> ByCombining(ValueCombiner combiner, params Expression<Func<TSource, object>>[] sources)
+        {
+            _sourceExpressions = sources;
+            _combiner = combiner;
+            return this;
+        }
+
         public MvxFluentBindingDescription<TTarget, TSource> WithConversion(IValueConverter converter, object converterParameter = null)
         {
             _converter = converter;

@@ -70,7 +70,7 @@ namespace App.Tests.ChartTools
             var nearest = TradingCentralLevels.Create(target, null, false, null, null, () => { });
             var all = TradingCentralLevels.Create(target, null, true, null, null, () => { });
 
-            Assert.Equal(new double?[] { 1.10, 1.12, 1.08, 1.13 }, nearest.Select(l => l.TradingCentralLevelViewModel.Price));
+            Assert.Equal(new double[] { 1.10, 1.12, 1.08, 1.13 }, nearest.Select(l => l.TradingCentralLevelViewModel.Price));
             Assert.Equal(6, all.Count);
             var targetLevel = Assert.IsType<TradingCentralTargetLevelWrapperViewModel>(nearest.Last());
             Assert.Equal(TradingCentralLevelColor.Positive, targetLevel.TradingCentralLevelViewModel.LevelColor);

@@ -14,6 +14,7 @@ namespace Mobile.ViewModels.Chart.Colors
         Argb PeriodSeparatorsStroke { get; }
         Argb TickVolume { get; }
         Argb ToolsPanelBackground { get; }
+        Argb ToolsPanelTint { get; }
         Argb CrosshairMeasureStroke { get; }
         Argb PanelTitleForeground { get; }
         Argb MenuLabelForeground { get; }
@@ -56,6 +57,8 @@ namespace Mobile.ViewModels.Chart.Colors
             PeriodSeparatorsStroke = dark ? Argb.From(255, 80, 80, 80) : Argb.From(255, 189, 189, 189);
             TickVolume = dark ? Argb.From(255, 96, 125, 139) : Argb.From(255, 144, 164, 174);
             ToolsPanelBackground = dark ? Argb.From(255, 28, 28, 28) : Argb.From(255, 245, 245, 245);
+            // The tools panel's icons take the menu labels' color.
+            ToolsPanelTint = fore;
             CrosshairMeasureStroke = dark ? Argb.From(255, 255, 193, 7) : Argb.From(255, 255, 143, 0);
             PanelTitleForeground = fore;
             MenuLabelForeground = fore;
@@ -76,6 +79,7 @@ namespace Mobile.ViewModels.Chart.Colors
         public Argb PeriodSeparatorsStroke { get; }
         public Argb TickVolume { get; }
         public Argb ToolsPanelBackground { get; }
+        public Argb ToolsPanelTint { get; }
         public Argb CrosshairMeasureStroke { get; }
         public Argb PanelTitleForeground { get; }
         public Argb MenuLabelForeground { get; }

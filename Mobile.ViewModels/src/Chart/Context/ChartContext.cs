@@ -120,15 +120,17 @@ namespace Mobile.ViewModels.Chart.Context
         private readonly Event<IPriceTransformationChangedListener> _priceTransformationChangedEvent = new();
         private IYTransformation _yTransformation = new YTransformation(1, 1);
 
-        public PanelContext(string panelId, IChartContext chartContext)
+        public PanelContext(string panelId, IChartContext chartContext, int scalePrecision = 0)
         {
             PanelId = panelId;
             ChartContext = chartContext;
+            ScalePrecisionValueSource = new ConstantValueSource<int>(scalePrecision);
         }
 
         public string PanelId { get; }
         public IChartContext ChartContext { get; }
         public IEvent<IPriceTransformationChangedListener> PriceTransformationChangedEvent => _priceTransformationChangedEvent;
+        public IValueSource<int> ScalePrecisionValueSource { get; }
 
         public IYTransformation YTransformation
         {

@@ -1,4 +1,5 @@
 using Common.Domain.Application.Events;
+using Common.Domain.ValueSources;
 
 namespace Mobile.ViewModels.Chart.Context
 {
@@ -14,5 +15,8 @@ namespace Mobile.ViewModels.Chart.Context
         IYTransformation YTransformation { get; set; }
 
         IEvent<IPriceTransformationChangedListener> PriceTransformationChangedEvent { get; }
+
+        /// <summary>The number of decimals the panel's prices are shown with.</summary>
+        IValueSource<int> ScalePrecisionValueSource { get; }
     }
 }

@@ -1,3 +1,5 @@
+using Common.Domain.Application.Events;
+
 namespace Mobile.ViewModels.Chart.Context
 {
     /// <summary>
@@ -6,5 +8,16 @@ namespace Mobile.ViewModels.Chart.Context
     public interface IPriceTransformationChangedListener
     {
         void OnYTransformationChanged();
+    }
+
+    public static class PriceTransformationChangedEventExtensions
+    {
+        /// <summary>Adds the listener and, when asked, tells it of the current mapping at once.</summary>
+        public static void AddListener(this IEvent<IPriceTransformationChangedListener> changedEvent, IPriceTransformationChangedListener listener, bool invokeImmediatelyIfAdded)
+        {
+            changedEvent.AddListener(listener);
+            if (invokeImmediatelyIfAdded)
+                listener.OnYTransformationChanged();
+        }
     }
 }

@@ -48,6 +48,11 @@ namespace Mobile.ViewModels.Chart
 
         double GetPixelByDateTime(IDateTimeTransformation transformation, DateTime dateTime);
 
+        /// <summary>The x of a UTC time, or null while the chart has no bars to place it by.</summary>
+        double? GetAbsolutePixelByDateTime(IDateTimeTransformation transformation, DateTime utcDateTime);
+
+        DateTime UtcToUserTime(DateTime utcDateTime);
+
         /// <summary>The open time of a bar in the user's time; past the last bar it goes on by the bars' step.</summary>
         DateTime GetUserDateTimeByIndex(int index);
 
@@ -79,6 +84,11 @@ namespace Mobile.ViewModels.Chart
         public double GetPixelDistanceFromIndexDistance(IDateTimeTransformation t, double indexDistance) => indexDistance * t.ZoomParameters.BarSpacing;
 
         public double GetPixelByDateTime(IDateTimeTransformation t, DateTime dateTime) => GetPixelByIndex(t, GetIndexByDateTime(dateTime));
+
+        public double? GetAbsolutePixelByDateTime(IDateTimeTransformation t, DateTime utcDateTime) =>
+            _dataManager.OpenTime.Count == 0 ? null : GetPixelByDateTime(t, utcDateTime);
+
+        public DateTime UtcToUserTime(DateTime utcDateTime) => utcDateTime + Offset;
 
         public DateTime GetUserDateTimeByIndex(int index) => GetUtcByIndex(index) + Offset;
 

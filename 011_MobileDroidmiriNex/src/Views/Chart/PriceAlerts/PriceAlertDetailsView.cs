@@ -44,7 +44,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.PriceAlerts
         {
             // Black fill with a white Darken filter tints the grip bitmap; the paint comes from a
             // shared cache, so it must not be altered.
-            return PaintCache.Instance.GetImmutablePaint(new PaintKey(_blackArgb, 0, FillType.Color, lineColor: new ColorFilterSettings(Android.Graphics.Color.White.AsArgb(), PorterDuffMode.Darken), outlineWidth: 0));
+            return PaintCache.Instance.GetImmutablePaint(new PaintKey(_blackArgb, 0, FillType.Fill, colorFilterSettings: new ColorFilterSettings(Android.Graphics.Color.White.AsArgb(), PorterDuffMode.Darken)));
         }
 
         private readonly DrawableText _shortAlertText;

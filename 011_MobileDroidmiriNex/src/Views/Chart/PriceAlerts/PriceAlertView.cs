@@ -115,18 +115,18 @@ namespace Mobile.Droid.miriNex.Views.Chart.PriceAlerts
 
             // Price is bound twice: AlertPrice feeds the label text, Price feeds the label's Y
             // position.
-            bindingSet.BindBounds(this, vm => vm.Bounds)
-                .BindOneWay(PriceAlertDetailsView, v => v.IsExpanded, vm => vm.IsExpanded)
-                .BindOneWay(PriceAlertDetailsView, v => v.AlertPrice, vm => vm.Price)
-                .BindOneWay(PriceAlertDetailsView, v => v.ConditionType, vm => vm.ConditionType)
-                .BindOneWay(PriceAlertDetailsView, v => v.QuoteType, vm => vm.QuoteType)
-                .BindOneWay(PriceAlertDetailsView, v => v.Price, vm => vm.Price)
-                .BindOneWayNullifyOnDispose(PriceAlertDetailsView, v => v.PanelContext, vm => vm.PanelContext);
+            bindingSet.BindBounds(this, vm => vm)
+                .BindOneWay(PriceAlertDetailsView, (v, value) => v.IsExpanded = value, vm => vm.IsExpanded)
+                .BindOneWay(PriceAlertDetailsView, (v, value) => v.AlertPrice = value, vm => vm.Price)
+                .BindOneWay(PriceAlertDetailsView, (v, value) => v.ConditionType = value, vm => vm.ConditionType)
+                .BindOneWay(PriceAlertDetailsView, (v, value) => v.QuoteType = value, vm => vm.QuoteType)
+                .BindOneWay(PriceAlertDetailsView, (v, value) => v.Price = value, vm => vm.Price)
+                .BindOneWayNullifyOnDispose(PriceAlertDetailsView, (v, value) => v.PanelContext = value, vm => vm.PanelContext);
 
             // The line shares the view model's context and is nulled on dispose to drop its
             // listeners too.
-            bindingSet.BindOneWay(LineView, v => v.Price, vm => vm.Price)
-                .BindOneWayNullifyOnDispose(LineView, v => v.PanelContext, vm => vm.PanelContext);
+            bindingSet.BindOneWay(LineView, (v, value) => v.Price = value, vm => vm.Price)
+                .BindOneWayNullifyOnDispose(LineView, (v, value) => v.PanelContext = value, vm => vm.PanelContext);
         }
     }
 }

@@ -12,8 +12,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.Services
         {
             // These colours are fixed Material palette entries and do not change with the theme:
             // red for negative and blue for positive.
-            NegativeAccent = Resource.Color.Material_RedA400.GetMaterialColor().AsArgb();
-            PositiveAccent = Resource.Color.Material_Blue700.GetMaterialColor().AsArgb();
+            NegativeAccent = Resource.Color.Material_RedA400.ColorFromResourceId().AsArgb();
+            PositiveAccent = Resource.Color.Material_Blue700.ColorFromResourceId().AsArgb();
         }
 
         public Argb NegativeAccent { get; }

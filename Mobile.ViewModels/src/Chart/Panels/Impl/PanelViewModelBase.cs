@@ -28,7 +28,7 @@ namespace Mobile.ViewModels.Chart.Panels
             IChartColorsViewModel colorsViewModel, IChartOptionsViewModel chartOptionsViewModel, int scalePrecision)
         {
             _chartContext = chartContext;
-            _panelContext = new PanelContext(panelId, chartContext);
+            _panelContext = new PanelContext(panelId, chartContext, scalePrecision);
             ChartContextViewModel = chartContextViewModel;
             ColorsViewModel = colorsViewModel;
             ChartOptionsViewModel = chartOptionsViewModel;

@@ -198,7 +198,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Axes.Y
                 return;
             }
 
-            var xAxisPixel = xAxisPixelMaybe.Value.ToFloat();
+            var xAxisPixel = Mobile.Droid.miriNex.Extensions.DoubleExtensions.ToFloat(xAxisPixelMaybe.Value);
 
             using (SystemTrace.Measure())
             {

@@ -109,9 +109,9 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.ActionSheet
             // A warning triangle shows only when the model reports a corrected value, and tapping
             // it runs the matching warning command, whose availability also sets whether the icon
             // is enabled.
-            bindingSet.BindVisibility(bindingSet.BindClickAndEnability(StopLossWarningTriangleImageView, model => model.ProtectionsViewModel.StopLossWarningCommand),
+            bindingSet.BindClickAndEnability(StopLossWarningTriangleImageView, model => model.ProtectionsViewModel.StopLossWarningCommand).BindVisibility(
                 StopLossWarningTriangleImageView, model => model.ProtectionsViewModel.IsCorrectedStopLoss);
-            bindingSet.BindVisibility(bindingSet.BindClickAndEnability(TakeProfitWarningTriangleImageView, model => model.ProtectionsViewModel.TakeProfitWarningCommand),
+            bindingSet.BindClickAndEnability(TakeProfitWarningTriangleImageView, model => model.ProtectionsViewModel.TakeProfitWarningCommand).BindVisibility(
                 TakeProfitWarningTriangleImageView, model => model.ProtectionsViewModel.IsCorrectedTakeProfit);
 
             // The whole guaranteed stop loss group is gone only when the state is Unavailable; any

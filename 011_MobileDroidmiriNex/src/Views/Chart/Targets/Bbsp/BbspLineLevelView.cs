@@ -13,6 +13,7 @@ using Mobile.Droid.miriNex.Views.Chart.Drawings;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Targets.Bbsp.Levels;
+using Color = Android.Graphics.Color;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Targets.Bbsp
 {

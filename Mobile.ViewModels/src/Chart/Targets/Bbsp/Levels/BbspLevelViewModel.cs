@@ -11,9 +11,9 @@ using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Chart.Targets.Bbsp.Levels
 {
-    public interface IBbspLevelViewModel
+    public interface IBbspLevelViewModel : System.ComponentModel.INotifyPropertyChanged
     {
-        double? Price { get; }
+        double Price { get; }
         BbspLevelType LevelType { get; }
         string Title { get; }
         string FormattedPips { get; }
@@ -23,7 +23,7 @@ namespace Mobile.ViewModels.Chart.Targets.Bbsp.Levels
     }
 
     /// <summary>A level of a BBSP target on the chart: its price, kind, name and distance in pips from the entry.</summary>
-    public sealed class BbspLevelViewModel : IBbspLevelViewModel
+    public sealed class BbspLevelViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, IBbspLevelViewModel
     {
         public BbspLevelViewModel(decimal price, BbspLevelType levelType, string title, decimal? entry, ISymbol symbol,
             IPanelContext panelContext, IChartColorsViewModel colorsViewModel, Action tap)
@@ -38,7 +38,7 @@ namespace Mobile.ViewModels.Chart.Targets.Bbsp.Levels
             TapCommand = new MobileCommand(tap);
         }
 
-        public double? Price { get; }
+        public double Price { get; }
         public BbspLevelType LevelType { get; }
         public string Title { get; }
         public string FormattedPips { get; }

@@ -20,13 +20,13 @@ namespace Mobile.ViewModels.Chart.Targets.TradingCentral.Levels
             LevelColor = color;
         }
 
-        public double? Price { get; }
+        public double Price { get; }
         public TradingCentralLevelType TradingCentralLevelType { get; }
         public TradingCentralLevelColor LevelColor { get; }
     }
 
     /// <summary>A market idea's level line on a chart panel.</summary>
-    public class TradingCentralLevelWrapperViewModel
+    public class TradingCentralLevelWrapperViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase
     {
         public TradingCentralLevelWrapperViewModel(TradingCentralLevelViewModel level, IPanelContext panelContext, IChartColorsViewModel colorsViewModel)
         {

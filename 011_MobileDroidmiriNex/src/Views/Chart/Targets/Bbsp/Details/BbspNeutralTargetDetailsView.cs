@@ -21,7 +21,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.Bbsp.Details
         protected override int LayoutId => Resource.Layout.bbsp_target_neutral_details_view;
 
         private SmallProgressBar ProgressBar => FindViewById<SmallProgressBar>(Resource.Id.progressBar);
-        private View MainContainer => FindViewById(Resource.Id.mainContainer);
+        private View MainContainer => FindViewById<View>(Resource.Id.mainContainer);
         private TextView ChartTypeTextView => FindViewById<TextView>(Resource.Id.chartTypeTextView);
         private TextView UpdatedTextView => FindViewById<TextView>(Resource.Id.updatedTextView);
         private TextView ConvictionTextView => FindViewById<TextView>(Resource.Id.convictionTextView);

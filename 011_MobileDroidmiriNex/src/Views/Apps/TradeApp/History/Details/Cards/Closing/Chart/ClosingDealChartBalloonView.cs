@@ -247,18 +247,13 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing
         {
             var paintKey = new PaintKey(
                 color: _blackArgb,
-                lineWidth: 0F,
-                fillType: FillType.Draw,
+                strokeWidth: 0F,
+                fillType: FillType.Fill,
                 antiAlias: true,
-                blurRadius: 0,
                 lineType: default,
                 cap: default,
-                needDifferentStrokeInComparingMode: false,
-                colorFilter: new ColorFilterSettings(_protectionColor.AsArgb(), PorterDuffMode.Multiply),
-                effectAlpha: 0.0F,
-                lineJoin: default,
-                isAutoAdaptive: false,
-                drawInLaserCanvas: false);
+                colorFilterSettings: new ColorFilterSettings(_protectionColor.AsArgb(), PorterDuffMode.Multiply),
+                lineJoin: default);
 
             return PaintCache.Instance.GetImmutablePaint(in paintKey);
         }
