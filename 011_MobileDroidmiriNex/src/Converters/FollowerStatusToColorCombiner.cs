@@ -8,7 +8,7 @@ using Mobile.Droid.miriNex.Views.Extensions;
 namespace Mobile.Droid.miriNex.Converters;
 
 /// <summary>
-/// Colour for a follower's copying status. Copying is secondary only while collateral is over;
+/// Colour for a follower's copying status. Started is secondary only while collateral is over;
 /// otherwise it uses the plain surface text colour.
 /// </summary>
 public sealed class FollowerStatusToColorCombiner : ValueCombiner<FollowerStatus, bool, Color>
@@ -19,13 +19,13 @@ public sealed class FollowerStatusToColorCombiner : ValueCombiner<FollowerStatus
 
     protected override Color Convert(FollowerStatus copyingStatus, bool isCollateralOver)
     {
-        // Both pause-by-loss-limit and stop-out use tertiary; an unlisted status throws.
+        // Error and a stop in progress use tertiary; an unlisted status throws.
         var resourceId = copyingStatus switch
         {
-            FollowerStatus.Copying => isCollateralOver ? Resource.Attribute.colorSecondary : Resource.Attribute.colorOnSurface,
-            FollowerStatus.Paused => Resource.Attribute.colorSecondary,
-            FollowerStatus.PausedByLossLimit => Resource.Attribute.colorTertiary,
-            FollowerStatus.StopOutReached => Resource.Attribute.colorTertiary,
+            FollowerStatus.Started => isCollateralOver ? Resource.Attribute.colorSecondary : Resource.Attribute.colorOnSurface,
+            FollowerStatus.Stopped => Resource.Attribute.colorSecondary,
+            FollowerStatus.Error => Resource.Attribute.colorTertiary,
+            FollowerStatus.Stopping => Resource.Attribute.colorTertiary,
             _ => throw new ArgumentOutOfRangeException()
         };
 

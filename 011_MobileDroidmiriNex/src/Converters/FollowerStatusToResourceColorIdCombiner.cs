@@ -20,17 +20,17 @@ namespace Mobile.Droid.miriNex.Converters
       FollowerStatus copyingStatus,
       bool isCollateralOver)
     {
-      // Only Copying depends on the flag; the paused statuses ignore it.
+      // Only Started depends on the flag; the stopped statuses ignore it.
       switch (copyingStatus)
       {
-        case FollowerStatus.Copying:
+        case FollowerStatus.Started:
           return isCollateralOver ? 
             Resource.Color.CopyingStatus_Copying : 
             Resource.Color.CopyingStatus_CopyingWarning;
-        case FollowerStatus.Paused:
+        case FollowerStatus.Stopped:
           return Resource.Color.CopyingStatus_Copying;
-        case FollowerStatus.Paused_AutoStopout:
-        case FollowerStatus.Paused_TraderStoppedCopying:
+        case FollowerStatus.Error:
+        case FollowerStatus.Stopping:
           return Resource.Color.CopyingStatus_Paused;
         // Any status not listed throws, so adding a FollowerStatus member means adding a case
         // here, or the binding will fail at run time.

@@ -189,6 +189,7 @@ using Mobile.Droid.miriNex.Views.Apps.TradeApp.History;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.MarketDepth;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.News;
+using Mobile.Droid.miriNex.Views.Apps.TradeApp.News.Details;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder.Elronex;

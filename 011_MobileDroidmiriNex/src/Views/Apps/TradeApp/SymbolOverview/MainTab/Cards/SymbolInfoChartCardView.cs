@@ -119,7 +119,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
             }
         }
 
-        protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoChartCardView, ISymbolOverviewChartCardViewModel> bindingSet)
+        protected override void CreateBindings(BindingDescriptionSet<SymbolInfoChartCardView, ISymbolOverviewChartCardViewModel> bindingSet)
 		{
             base.CreateBindings(bindingSet);
                         
