@@ -6,11 +6,11 @@ using IJavaObject = Android.Runtime.IJavaObject;
 namespace Mobile.Droid.miriNex.Bindings
 {
     /// <summary>
-    /// On dispose the action is called once more with null, so the target can let go of the bound
+    /// On dispose the action is called once more with null (the default value), so the target can let go of the bound
     /// value.
     /// </summary>
     public sealed class AndroidOneWayActionSetToNullAfterBindingBinding<TTarget, TValue> : AndroidOneWayActionBinding<TTarget, TValue>
-        where TTarget : class, IJavaObject where TValue : class
+        where TTarget : class, IJavaObject
     {
         public AndroidOneWayActionSetToNullAfterBindingBinding(TTarget target, Action<TTarget, TValue> action)
             : base(target, action)
@@ -23,7 +23,7 @@ namespace Mobile.Droid.miriNex.Bindings
             {
                 // Runs before base disposal, while Target is still available; SetValue still skips
                 // a disposed target.
-                SetValue(null);
+                SetValue(default);
             }
 
             base.Dispose(isDisposing);

@@ -37,11 +37,11 @@ namespace Android.Views
 			return null;
 		}
 		public int IndexOfChild(View child) => children.IndexOf(child);
-		public virtual void RemoveView(View view)
+		public virtual void RemoveView(View child)
 		{
-			if (!children.Remove(view)) return;
-			view.Parent = null; view.DispatchAttached(false);
-			ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, view));
+			if (!children.Remove(child)) return;
+			child.Parent = null; child.DispatchAttached(false);
+			ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, child));
 		}
 		public void RemoveViewAt(int index) => RemoveView(GetChildAt(index));
 		public void RemoveViews(int start, int count) { for (int i = start + count - 1; i >= start; i--) RemoveViewAt(i); }

@@ -22,8 +22,8 @@ namespace Mobile.ViewModels.Chart.Geometry
         public float Width => Right - Left;
         public float Height => Bottom - Top;
 
-        public static Bounds CreateByCoordinateAndSize(float left, float top, float width, float height) =>
-            new(left, top, left + width, top + height);
+        public static Bounds CreateByCoordinateAndSize(float left, float y, float width, double height) =>
+            new(left, y, left + width, (float)(y + height));
 
         public static Bounds CreateByRectCoordinates(double left, double top, double right, double bottom) =>
             new((float)left, (float)top, (float)right, (float)bottom);

@@ -44,7 +44,7 @@ namespace Mobile.ViewModels.Chart.Trades.Positions.EntryPrice
     /// <summary>The entry line of a position, with its label (side, size, profit) and its entry point.</summary>
     public interface IPositionEntryPriceViewModel : INotifyPropertyChanged
     {
-        double? Price { get; }
+        double Price { get; }
 
         DateTime? TimeInUtc { get; }
 
@@ -85,7 +85,7 @@ namespace Mobile.ViewModels.Chart.Trades.PendingOrders
     }
 
     /// <summary>A pending order on the chart: its entry line and its protections.</summary>
-    public interface IChartPendingOrderViewModel : IChartPriceScrollableViewModel
+    public interface IChartPendingOrderViewModel : IChartPriceScrollableViewModel, global::Mobile.ViewModels.Base.MvcAbstractions.IBoundsViewModel
     {
         IPendingOrderEntryPriceViewModel EntryPrice { get; }
 

@@ -12,7 +12,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Axes.Y
     {
         private IPanelContext _panelContext;
 
-        public PriceLineView(Context context, IAttributeSet attrs) : base(context, attrs)
+        public PriceLineView(Context context, IAttributeSet attributeSet) : base(context, attributeSet)
         {
         }
 

@@ -54,6 +54,7 @@ public class PendingOrderDetailsView : ClosableTradeInformationViewBase, IViewWi
 
 	public bool IsValidOrder
 	{
+		get => _isValidOrder;
 		set
 		{
 			if (_isValidOrder != value)
@@ -68,6 +69,7 @@ public class PendingOrderDetailsView : ClosableTradeInformationViewBase, IViewWi
 
 	public Color BackgroundColor
 	{
+		get => _backgroundColor;
 		set
 		{
 			_backgroundColor = value;
@@ -77,6 +79,7 @@ public class PendingOrderDetailsView : ClosableTradeInformationViewBase, IViewWi
 
 	public bool IsSelected
 	{
+		get => _isSelected;
 		set
 		{
 			if (_isSelected != value)
@@ -92,6 +95,7 @@ public class PendingOrderDetailsView : ClosableTradeInformationViewBase, IViewWi
 
 	public TradeSide TradeSide
 	{
+		get => _tradeSide;
 		set
 		{
 			_tradeSide = value;
@@ -102,6 +106,7 @@ public class PendingOrderDetailsView : ClosableTradeInformationViewBase, IViewWi
 
 	public string FormattedSize
 	{
+		get => _drawableSize.Text;
 		set
 		{
 			_drawableSize.Text = value;
@@ -111,6 +116,7 @@ public class PendingOrderDetailsView : ClosableTradeInformationViewBase, IViewWi
 
 	public PendingOrderTypeWithTradeSide PendingOrderTypeWithTradeSide
 	{
+		get => _pendingOrderTypeWithTradeSide;
 		set
 		{
 			_pendingOrderTypeWithTradeSide = value;
@@ -175,7 +181,7 @@ public class PendingOrderDetailsView : ClosableTradeInformationViewBase, IViewWi
 	/// </summary>
 	private static Paint CreateGripPaint(Color color)
 	{
-		PaintKey paintKey = new PaintKey(_blackArgb, 0f, FillType.Stroke, isAntiAlias: true, 0f, default(LineType), default(Cap?), dashEffect: false, new ColorFilterSettings(color.AsArgb(), PorterDuffMode.SrcIn));
+		PaintKey paintKey = new PaintKey(_blackArgb, 0f, FillType.Stroke, antiAlias: true, 0f, default(LineType), default(Cap?), dither: false, new ColorFilterSettings(color.AsArgb(), PorterDuffMode.SrcIn));
 		return PaintCache.Instance.GetImmutablePaint(in paintKey);
 	}
 

@@ -13,7 +13,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Trades.Protection
     /// </summary>
     public class FakeProtectionView : BindableFrameLayout<FakeProtectionView, IChartProtectionViewModel>
     {
-        public FakeProtectionView(Context context, IAttributeSet attributeSet) : base(context, attributeSet)
+        public FakeProtectionView(Context context, IAttributeSet attributes) : base(context, attributes)
         {
         }
 

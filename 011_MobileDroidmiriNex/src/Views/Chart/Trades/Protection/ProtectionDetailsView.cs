@@ -169,7 +169,7 @@ public class ProtectionDetailsView : ClosableTradeInformationViewBase, IViewWith
 
 	private Paint CreateGripPaint()
 	{
-		PaintKey paintKey = new PaintKey(_blackArgb, 0f, FillType.Stroke, isAntiAlias: true, 0f, default(LineType), default(Cap?), dashEffect: false, new ColorFilterSettings(_protectionColor.AsArgb(), PorterDuffMode.SrcIn));
+		PaintKey paintKey = new PaintKey(_blackArgb, 0f, FillType.Stroke, antiAlias: true, 0f, default(LineType), default(Cap?), dither: false, new ColorFilterSettings(_protectionColor.AsArgb(), PorterDuffMode.SrcIn));
 		return PaintCache.Instance.GetImmutablePaint(in paintKey);
 	}
 

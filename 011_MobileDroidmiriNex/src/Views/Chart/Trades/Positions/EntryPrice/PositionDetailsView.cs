@@ -6,6 +6,7 @@ using Core.Binding.Attributes;
 using Core.Framework.Extension.Extensions;
 using Drawing;
 using Extensions;
+using Mobile.Droid.miriNex.Extensions;
 using global::Android.Content;
 using global::Android.Content.Res;
 using global::Android.Graphics;

@@ -6,6 +6,7 @@ using Controls;
 using Core.Binding.BindingContext;
 using Core.Framework.Extension.Extensions;
 using Extensions;
+using Mobile.Droid.miriNex.Extensions;
 using global::Android.Content;
 using global::Android.Util;
 using Mobile.ViewModels.Base.MvcAbstractions;

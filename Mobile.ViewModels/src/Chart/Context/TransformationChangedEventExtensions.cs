@@ -1,0 +1,29 @@
+using Common.Domain.Application.Events;
+
+namespace Mobile.ViewModels.Chart.Context
+{
+    /// <summary>
+    /// AddListener with invokeDirectly: the listener is told at once about the current transformation,
+    /// as if it had just changed, instead of waiting for the next change.
+    /// </summary>
+    public static class TransformationChangedEventExtensions
+    {
+        public static void AddListener(this IEvent<IPriceTransformationChangedListener> changedEvent, IPriceTransformationChangedListener listener, bool invokeDirectly)
+        {
+            changedEvent.AddListener(listener);
+            if (invokeDirectly)
+            {
+                listener.OnYTransformationChanged();
+            }
+        }
+
+        public static void AddListener(this IEvent<IDateTimeTransformationChangedListener> changedEvent, IDateTimeTransformationChangedListener listener, bool invokeDirectly)
+        {
+            changedEvent.AddListener(listener);
+            if (invokeDirectly)
+            {
+                listener.OnDateTimeTransformationChanged();
+            }
+        }
+    }
+}
