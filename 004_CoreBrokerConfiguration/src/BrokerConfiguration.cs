@@ -242,5 +242,25 @@ namespace Core.BrokerConfiguration
             WebSite = webSite;
             IsCopyHelpButtonEnabled = isCopyHelpButtonEnabled;
         }
+
+        /// <summary>
+        /// The form the precompiled broker table (011 DroidPrecompiledBrokerConfigurationSetProvider) calls: a later
+        /// layout with 32 values. Its strings, int and the bools between them stand where the 29-value form has them;
+        /// the two flags missing from its first bool run come after the web site, followed by two bools and an int that
+        /// no member holds, and the copy help button flag stays last.
+        /// </summary>
+        public BrokerConfiguration(string plantId, string name, string immutableSimplifiedName, bool isSqaEnabled, bool showAutochartists,
+            bool isSwapFreeEnabled, bool isFixApiAvailable, bool chatEnabled, bool isNotEnoughBalanceRedirectEnabled, bool isCopyEnabled,
+            bool hideCopyHelpMessageButton, bool isBottomMenuEnabled, bool showRefer, bool showLeverageRequest, bool showMarketSentiments,
+            bool showTradingCentral, bool isDepositAppEnabled, string crossBrokerGroupName, string proxyListUrl, bool isExcludedFromBigCrossBroker,
+            bool isAccountCreationEnabled, bool isFeaturedBroker, string accountCreationUrl, int sortingNumber, bool isSuspended, string webSite,
+            bool isFundsManagementEnabled, bool isBlotterEnabled, bool unheldFlag1, bool unheldFlag2, int unheldNumber, bool isCopyHelpButtonEnabled)
+            : this(plantId, name, immutableSimplifiedName, isSqaEnabled, showAutochartists, isSwapFreeEnabled, isFixApiAvailable, chatEnabled,
+                isNotEnoughBalanceRedirectEnabled, isCopyEnabled, hideCopyHelpMessageButton, isBottomMenuEnabled, showRefer, showLeverageRequest,
+                showMarketSentiments, showTradingCentral, isDepositAppEnabled, isFundsManagementEnabled, isBlotterEnabled, crossBrokerGroupName,
+                proxyListUrl, isExcludedFromBigCrossBroker, isAccountCreationEnabled, isFeaturedBroker, accountCreationUrl, sortingNumber,
+                isSuspended, webSite, isCopyHelpButtonEnabled)
+        {
+        }
     }
 }
