@@ -13,6 +13,8 @@ namespace AndroidX.AppCompat.App
 		protected internal AlertDialog(Context context) : base(context) { Panel = new LinearLayout(context) { Orientation = Orientation.Vertical }; SetContentView(Panel); }
 		public Button GetButton(int whichButton) => buttons[whichButton == (int)DialogButtonType.Positive ? 0 : whichButton == (int)DialogButtonType.Negative ? 1 : 2];
 		internal readonly Button[] buttons = new Button[3];
+		/// <summary>The list of a multiple-choice dialog: it holds the rows' check states (the rows themselves are check boxes in the panel).</summary>
+		public ListView ListView { get; private set; }
 
 		public class Builder : Java.Lang.Object
 		{
@@ -48,7 +50,9 @@ namespace AndroidX.AppCompat.App
 					if (checkedItems != null)
 					{
 						var box = new CheckBox(context, null) { Text = items[i], Checked = checkedItems[i] };
-						box.CheckedChange += (s, e) => multiClick?.Invoke(d, new DialogMultiChoiceClickEventArgs(which, e.IsChecked));
+						d.ListView ??= new ListView(context) { ChoiceMode = ChoiceMode.Multiple };
+						d.ListView.SetItemChecked(which, checkedItems[i]);
+						box.CheckedChange += (s, e) => { d.ListView.SetItemChecked(which, e.IsChecked); multiClick?.Invoke(d, new DialogMultiChoiceClickEventArgs(which, e.IsChecked)); };
 						d.Panel.AddView(box);
 					}
 					else

@@ -149,6 +149,21 @@ namespace Android.App
 			IsDestroyed = true;
 		}
 
+		/// <summary>Takes the activity down with its state saved and builds it again from that state in a new window (here the same object is created again).</summary>
+		public virtual void Recreate()
+		{
+			var state = new Bundle();
+			SaveAndStop(state);
+			Window.DecorView.DispatchAttached(false);
+			OnDestroy(); Application.Dispatch(c => c.OnActivityDestroyed(this));
+			Window = new Window(this);
+			OnCreate(state); Application.Dispatch(c => c.OnActivityCreated(this, state));
+			OnStart(); Application.Dispatch(c => c.OnActivityStarted(this));
+			OnResume(); Application.Dispatch(c => c.OnActivityResumed(this));
+			OnPostResume();
+			Window.DecorView.DispatchAttached(true);
+		}
+
 		protected virtual void OnCreate(Bundle savedInstanceState) { }
 		public virtual void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) => OnCreate(savedInstanceState);
 		protected virtual void OnStart() { }

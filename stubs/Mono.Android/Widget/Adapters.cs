@@ -123,6 +123,10 @@ namespace Android.Widget
 		protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public IListAdapter Adapter { get => (IListAdapter)RawAdapter; set => RawAdapter = value; }
 		public ChoiceMode ChoiceMode { get; set; }
+		readonly System.Collections.Generic.HashSet<int> checkedPositions = new System.Collections.Generic.HashSet<int>();
+		/// <summary>The check state of a row of a multiple-choice list.</summary>
+		public virtual void SetItemChecked(int position, bool value) { if (value) checkedPositions.Add(position); else checkedPositions.Remove(position); }
+		public virtual bool IsItemChecked(int position) => checkedPositions.Contains(position);
 	}
 	public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
 	public enum ListPopupWindowInputMethodMode { FromFocusable = 0, Needed = 1, NotNeeded = 2 }
