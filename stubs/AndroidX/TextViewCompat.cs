@@ -6,5 +6,8 @@ namespace AndroidX.Core.Widget
 	public static class TextViewCompat
 	{
 		public static void SetTextAppearance(TextView textView, int resId) => textView.SetTextAppearance(resId);
+		/// <summary>Text sizes from minSize to maxSize in steps of stepGranularity (unit: a ComplexUnitType), kept on the view.</summary>
+		public static void SetAutoSizeTextTypeUniformWithConfiguration(TextView textView, int minSize, int maxSize, int stepGranularity, int unit) =>
+			textView.AutoSizeConfiguration = (minSize, maxSize, stepGranularity, unit);
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using Core.Binding.BindingContext;
+using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.ViewPager;
 using Mobile.Droid.Infrastructure.Views;

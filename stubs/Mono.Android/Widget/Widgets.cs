@@ -99,6 +99,8 @@ namespace Android.Widget
 		/// <summary>Whether focus shows the soft keyboard (the host has none).</summary>
 		public bool ShowSoftInputOnFocus { get; set; } = true;
 		public ActionMode.ICallback CustomSelectionActionModeCallback { get; set; }
+		/// <summary>The uniform auto-size range set through TextViewCompat (the host draws no text).</summary>
+		public (int Min, int Max, int Step, int Unit) AutoSizeConfiguration { get; set; }
 	}
 
 	[Register("android/widget/EditText", DoNotGenerateAcw = true)]

@@ -56,7 +56,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
                 });
         }
     
-        protected override void CreateBindings(MvxFluentBindingDescriptionSet<SymbolInfoAutochartistsCardView, ISymbolOverviewAutochartistsCardViewModel> bindingSet)
+        protected override void CreateBindings(BindingDescriptionSet<SymbolInfoAutochartistsCardView, ISymbolOverviewAutochartistsCardViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 
