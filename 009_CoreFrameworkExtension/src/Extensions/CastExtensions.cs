@@ -15,6 +15,11 @@ namespace Core.Framework.Extension.Extensions
 
         public static int ToInt(this double value) => checked((int)value);
 
+        /// <summary>
+        /// Truncates toward zero, unchecked.
+        /// </summary>
+        public static int TruncateToInt(this double value) => (int)value;
+
         public static double ToDouble(this int value) => value;
 
         public static double ToDouble(this float value) => value;
@@ -27,5 +32,7 @@ namespace Core.Framework.Extension.Extensions
         public static decimal ToDecimal(this double value) => (decimal)value;
 
         public static float ToFloat(this double value) => (float)value;
+
+        public static float ToFloat(this float value) => value;
     }
 }
