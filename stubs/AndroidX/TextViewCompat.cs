@@ -14,8 +14,5 @@ namespace AndroidX.Core.Widget
 				throw new Java.Lang.IllegalArgumentException("Invalid auto-size configuration");
 			textView.SetTextSize((Android.Util.ComplexUnitType)unit, autoSizeMaxTextSize);
 		}
-		/// <summary>Text sizes from minSize to maxSize in steps of stepGranularity (unit: a ComplexUnitType), kept on the view.</summary>
-		public static void SetAutoSizeTextTypeUniformWithConfiguration(TextView textView, int minSize, int maxSize, int stepGranularity, int unit) =>
-			textView.AutoSizeConfiguration = (minSize, maxSize, stepGranularity, unit);
 	}
 }

@@ -100,7 +100,6 @@ namespace Android.Widget
 		public bool ShowSoftInputOnFocus { get; set; } = true;
 		public ActionMode.ICallback CustomSelectionActionModeCallback { get; set; }
 		/// <summary>The uniform auto-size range set through TextViewCompat (the host draws no text).</summary>
-		public (int Min, int Max, int Step, int Unit) AutoSizeConfiguration { get; set; }
 	}
 
 	[Register("android/widget/EditText", DoNotGenerateAcw = true)]
