@@ -405,6 +405,17 @@ namespace Mobile.Droid.miriNex.Views.Controls
         }
 
         /// <summary>
+        /// A hold that starts before any release steps by StepSize.
+        /// </summary>
+        private void UpdateCurrentStepIfNeeded()
+        {
+            if (CurrentStep == 0)
+            {
+                CurrentStep = StepSize;
+            }
+        }
+
+        /// <summary>
         /// The next hold starts again from StepSize with no overflow flag set.
         /// </summary>
         private void ResetAfterButtonUpTriggered()

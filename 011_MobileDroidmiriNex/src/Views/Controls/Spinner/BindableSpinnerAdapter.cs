@@ -145,5 +145,11 @@ namespace Mobile.Droid.miriNex.Views.Controls.Spinner
       var textObtainingFunc = textObtainingExpression.Compile();
       _textGetter = obj => textObtainingFunc((T)obj);
     }
+
+    /// <summary>The dark theme's item view, for the closed spinner and the drop-down alike; the item text stays as set before.</summary>
+    public void SetItemViewCreatorForDarkTheme(Func<IMvxLayoutInflaterHolder, object, ViewGroup, int, BaseListItemView> creator)
+    {
+      SetItemViewCreator(creator);
+    }
   }
 }
