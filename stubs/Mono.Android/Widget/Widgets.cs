@@ -99,6 +99,12 @@ namespace Android.Widget
 		/// <summary>Whether focus shows the soft keyboard (the host has none).</summary>
 		public bool ShowSoftInputOnFocus { get; set; } = true;
 		public ActionMode.ICallback CustomSelectionActionModeCallback { get; set; }
+		/// <summary>The kind of text the keyboard offers to type, without changing how the text is shown.</summary>
+		public void SetRawInputType(InputTypes type) => InputType = type;
+		/// <summary>The keyboard action key's label and the action it sends.</summary>
+		public void SetImeActionLabel(string label, ImeAction actionId) { ImeActionLabel = label; ImeActionId = actionId; }
+		public string ImeActionLabel { get; private set; }
+		public ImeAction ImeActionId { get; private set; }
 	}
 
 	[Register("android/widget/EditText", DoNotGenerateAcw = true)]
