@@ -17,6 +17,15 @@ public static class DecoratedEditTextExtensions
         ShowKeyboardInternal(textInputEditText);
     }
 
+    /// <summary>The same for a text field layout: its edit text takes the focus and the keyboard.</summary>
+    public static void SetFocusAndShowKeyboard(this Google.Android.Material.TextField.TextInputLayout textInputLayout)
+    {
+        if (textInputLayout.EditText is TextInputEditText textInputEditText)
+        {
+            textInputEditText.SetFocusAndShowKeyboard();
+        }
+    }
+
     private static void ShowKeyboardInternal(Android.Views.View view)
     {
         // Without a context there is no InputMethodManager, so the call is logged instead of
