@@ -100,6 +100,12 @@ namespace Android.Widget
 		public bool ShowSoftInputOnFocus { get; set; } = true;
 		public ActionMode.ICallback CustomSelectionActionModeCallback { get; set; }
 		/// <summary>The uniform auto-size range set through TextViewCompat (the host draws no text).</summary>
+		/// <summary>The kind of text the keyboard offers to type, without changing how the text is shown.</summary>
+		public void SetRawInputType(InputTypes type) => InputType = type;
+		/// <summary>The keyboard action key's label and the action it sends.</summary>
+		public void SetImeActionLabel(string label, ImeAction actionId) { ImeActionLabel = label; ImeActionId = actionId; }
+		public string ImeActionLabel { get; private set; }
+		public ImeAction ImeActionId { get; private set; }
 	}
 
 	[Register("android/widget/EditText", DoNotGenerateAcw = true)]
