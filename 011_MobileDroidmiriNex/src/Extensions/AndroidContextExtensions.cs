@@ -16,8 +16,10 @@ namespace Mobile.Droid.miriNex.Extensions
         [Obsolete("Use explicit view properties in C# code instead of attributes in XML.")]
         public static DisposableTypedArray ObtainUnsortedStyledAttributes(this Context context, IAttributeSet set, int[] attrs)
         {
-            Array.Sort(attrs);
-            return new DisposableTypedArray(context.ObtainStyledAttributes(set, attrs));
+            // Android needs the ids sorted; the caller's indexes keep the order it wrote.
+            var sorted = (int[])attrs.Clone();
+            Array.Sort(sorted);
+            return new DisposableTypedArray(context.ObtainStyledAttributes(set, sorted), System.Array.ConvertAll(attrs, a => System.Array.IndexOf(sorted, a)));
         }
         
         /// <summary>
@@ -41,21 +43,26 @@ namespace Mobile.Droid.miriNex.Extensions
         /// </summary>
         public readonly struct DisposableTypedArray : IDisposable
         {
-            public DisposableTypedArray(TypedArray array)
+            private readonly int[] _positions;
+
+            public DisposableTypedArray(TypedArray array, int[] positions = null)
             {
                 Array = array;
+                _positions = positions;
             }
+
+            private int P(int index) => _positions == null ? index : _positions[index];
 
             public TypedArray Array { get; }
 
             public int GetInt(int index, int defaultValue)
             {
-                return Array.GetInt(index, defaultValue);
+                return Array.GetInt(P(index), defaultValue);
             }
 
             public int GetInteger(int index, int defaultValue)
             {
-                return Array.GetInteger(index, defaultValue);
+                return Array.GetInteger(P(index), defaultValue);
             }
 
             public TEnum GetEnum<TEnum>(int index, TEnum defaultValue) where TEnum : struct , IComparable, IFormattable, IConvertible
@@ -70,42 +77,42 @@ namespace Mobile.Droid.miriNex.Extensions
 
             public int GetResourceId(int index, int defaultValue = 0)
             {
-                return Array.GetResourceId(index, defaultValue);
+                return Array.GetResourceId(P(index), defaultValue);
             }
 
             public float GetDimension(int index, int defaultValue)
             {
-                return Array.GetDimension(index, defaultValue);
+                return Array.GetDimension(P(index), defaultValue);
             }
 
             public string GetText(int index)
             {
-                return Array.GetText(index);
+                return Array.GetText(P(index));
             }
 
             public Color GetColor(int dateTimeLineViewForegroundColor, int i)
             {
-                return Array.GetColor(dateTimeLineViewForegroundColor, i);
+                return Array.GetColor(P(dateTimeLineViewForegroundColor), i);
             }
 
             public string GetString(int index)
             {
-                return Array.GetString(index);
+                return Array.GetString(P(index));
             }
 
             public bool GetBoolean(int index, bool defaultValue = false)
             {
-                return Array.GetBoolean(index, defaultValue);
+                return Array.GetBoolean(P(index), defaultValue);
             }
 
             public float? GetNullableFloatDimension(int index)
             {
-                return Array.GetNullableFloatDimension(index);
+                return Array.GetNullableFloatDimension(P(index));
             }
 
             public int GetDimensionPixelOffset(int index, int defaultValue = 0)
             {
-                return Array.GetDimensionPixelOffset(index, defaultValue);
+                return Array.GetDimensionPixelOffset(P(index), defaultValue);
             }
 
             /// <summary>

@@ -22,7 +22,7 @@ namespace App.Tests.Start
             Assert.IsType<DroidApplication>(process.Application);
             var activity = Assert.IsType<MainActivity>(process.Activity);
             Assert.Contains(activity.SupportFragmentManager.Fragments, f => f is CIdLoginView);
-            Assert.Contains(nameof(CIdLoginView), process.DumpScreen());
+            Assert.Contains("Button #LoginButton", process.DumpScreen());
         }
     }
 }
