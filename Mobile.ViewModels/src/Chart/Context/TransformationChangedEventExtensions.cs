@@ -8,14 +8,9 @@ namespace Mobile.ViewModels.Chart.Context
     /// </summary>
     public static class TransformationChangedEventExtensions
     {
-        public static void AddListener(this IEvent<IPriceTransformationChangedListener> changedEvent, IPriceTransformationChangedListener listener, bool invokeDirectly)
-        {
-            changedEvent.AddListener(listener);
-            if (invokeDirectly)
-            {
-                listener.OnYTransformationChanged();
-            }
-        }
+        // The price event's form under the name its other callers use (PriceTransformationChangedEventExtensions).
+        public static void AddListener(this IEvent<IPriceTransformationChangedListener> changedEvent, IPriceTransformationChangedListener listener, bool invokeDirectly) =>
+            PriceTransformationChangedEventExtensions.AddListener(changedEvent, listener, invokeImmediatelyIfAdded: invokeDirectly);
 
         public static void AddListener(this IEvent<IDateTimeTransformationChangedListener> changedEvent, IDateTimeTransformationChangedListener listener, bool invokeDirectly)
         {
