@@ -2,7 +2,8 @@
 // binary messages are the app's frames (ProtobufMessageSerializer), and answers the sign-in requests over an in-memory
 // user list: sign-up (ProtoCHCreateCtidReq), sign-in with e-mail or user id and password (ProtoCHAuthCtidReq), sign-in
 // with an auth or reconnect token (ProtoCHCtidTokenAuthReq) and sign-out (ProtoCHRevokeCtidAuthTokenReq). Any other
-// request gets an error reply. Users and tokens live as long as the process.
+// request goes to a Handle(Session, request) method of this class's other files (one file an area), else gets an error
+// reply; a handler may push events to its session or to others. Users and tokens live as long as the process.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,39 +23,53 @@ using Core.Connection.Protobuf.Server.Common;
 
 namespace CIdHub
 {
-    public sealed class HubServer : IDisposable
+    public sealed partial class HubServer : IDisposable
     {
-        private sealed class User
+        /// <summary>A user; each area's file adds the fields it keeps per user.</summary>
+        public sealed partial class User
         {
             public long Id;
             public string Email, Password;
             public DateTime Created;
         }
 
-        private sealed class Session
+        /// <summary>One client connection; each area's file adds the fields it keeps per connection.</summary>
+        public sealed partial class Session
         {
             public User User;
             public string AuthToken;
+            internal Func<IHasPayloadType, Task> Sender;
+
+            /// <summary>Sends an event to this connection (no client message id).</summary>
+            public void Push(IHasPayloadType message) => Sender?.Invoke(message);
         }
 
         private readonly object _lock = new object();
         private readonly List<User> _users = new List<User>();
         private readonly Dictionary<string, User> _authTokens = new Dictionary<string, User>();
         private readonly Dictionary<string, User> _reconnectTokens = new Dictionary<string, User>();
+        private readonly List<Session> _sessions = new List<Session>();
+        private readonly Dictionary<Type, System.Reflection.MethodInfo> _handlers = typeof(HubServer)
+            .GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+            .Where(m => m.Name == "Handle" && m.GetParameters().Length == 2 && m.GetParameters()[0].ParameterType == typeof(Session))
+            .ToDictionary(m => m.GetParameters()[1].ParameterType);
         private readonly ProtobufMessageSerializer _serializer = new ProtobufMessageSerializer(new ProtobufTypesMap(new IProtobufTypesMapModule[]
             { new CIDMessagesMapModule(), new CommonMessagesMapModule() }));
         private readonly TcpListener _listener;
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
 
-        /// <summary>Listens on 127.0.0.1 at the port (0: a free one, see Port).</summary>
-        public HubServer(int port)
+        /// <summary>Listens on the loopback address (127.0.0.1 unless named) at the port (0: a free one, see Port).</summary>
+        public HubServer(int port, IPAddress address = null)
         {
-            _listener = new TcpListener(IPAddress.Loopback, port);
+            _listener = new TcpListener(address ?? IPAddress.Loopback, port);
             _listener.Start();
             _ = Task.Run(Accept);
         }
 
         public int Port => ((IPEndPoint) _listener.LocalEndpoint).Port;
+
+        /// <summary>The open connections (taken under the lock).</summary>
+        private IEnumerable<Session> Sessions => _sessions;
 
         /// <summary>Adds a user who can sign in with the e-mail (or the id it returns) and the password.</summary>
         public long AddUser(string email, string password)
@@ -92,6 +107,20 @@ namespace CIdHub
                 if (socket == null)
                     return;
                 var session = new Session();
+                var sending = new SemaphoreSlim(1, 1);
+                async Task Send(IHasPayloadType message, string clientMessageId)
+                {
+                    await sending.WaitAsync();
+                    try
+                    {
+                        using (var send = _serializer.Serialize(message, clientMessageId))
+                            await socket.SendAsync(new ArraySegment<byte>(send.Buffer.Bytes, 0, send.Buffer.Length), WebSocketMessageType.Binary, true, _stop.Token);
+                    }
+                    finally { sending.Release(); }
+                }
+                session.Sender = m => Send(m, null);
+                lock (_lock)
+                    _sessions.Add(session);
                 var chunk = new byte[8192];
                 var frame = new MemoryStream();
                 try
@@ -112,11 +141,12 @@ namespace CIdHub
                         IHasPayloadType reply;
                         lock (_lock)
                             reply = Answer(session, request);
-                        using (var send = _serializer.Serialize(reply, clientMessageId))
-                            await socket.SendAsync(new ArraySegment<byte>(send.Buffer.Bytes, 0, send.Buffer.Length), WebSocketMessageType.Binary, true, _stop.Token);
+                        await Send(reply, clientMessageId);
                     }
                 }
                 catch (Exception) { }
+                lock (_lock)
+                    _sessions.Remove(session);
             }
         }
 
@@ -178,6 +208,8 @@ namespace CIdHub
                     session.AuthToken = null;
                     return new ProtoCHRevokeCtidAuthTokenRes();
                 default:
+                    if (request != null && _handlers.TryGetValue(request.GetType(), out var handler))
+                        return (IHasPayloadType) handler.Invoke(this, new[] { session, request });
                     return Error("CH_UNSUPPORTED_REQUEST", $"The hub stand-in does not serve {request?.GetType().Name ?? "this message"}");
             }
         }
@@ -203,7 +235,7 @@ namespace CIdHub
 
         private static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
 
-        private static ProtoErrorRes Error(string code, string description) => new ProtoErrorRes { ErrorCode = code, Description = description };
+        internal static ProtoErrorRes Error(string code, string description) => new ProtoErrorRes { ErrorCode = code, Description = description };
 
         public void Dispose()
         {

@@ -1,5 +1,5 @@
 // Stand-in for the identity hub server: runs HubServer until the process is stopped (Ctrl+C).
-// Options: --port <port> (default 443, the app's hub port), --user <e-mail>:<password> (repeatable: users who can sign in).
+// Options: --port <port> (default 443, the app's hub port), --address <loopback address> (default 127.0.0.1), --user <e-mail>:<password> (repeatable: users who can sign in).
 using System;
 using System.Linq;
 
@@ -10,14 +10,15 @@ namespace CIdHub
         public static void Main(string[] args)
         {
             var port = int.Parse(args.SkipWhile(a => a != "--port").Skip(1).FirstOrDefault() ?? "443");
-            using var server = new HubServer(port);
+            var address = args.SkipWhile(a => a != "--address").Skip(1).FirstOrDefault();
+            using var server = new HubServer(port, address == null ? null : System.Net.IPAddress.Parse(address));
             for (var i = 0; i < args.Length - 1; i++)
             {
                 if (args[i] == "--user" && args[i + 1].Split(':', 2) is { Length: 2 } user)
                     Console.WriteLine($"user {user[0]}: id {server.AddUser(user[0], user[1])}");
             }
 
-            Console.WriteLine($"identity hub stand-in on 127.0.0.1:{server.Port}");
+            Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }
