@@ -54,7 +54,7 @@ namespace CIdHub
             .Where(m => m.Name == "Handle" && m.GetParameters().Length == 2 && m.GetParameters()[0].ParameterType == typeof(Session))
             .ToDictionary(m => m.GetParameters()[1].ParameterType);
         private readonly ProtobufMessageSerializer _serializer = new ProtobufMessageSerializer(new ProtobufTypesMap(new IProtobufTypesMapModule[]
-            { new CIDMessagesMapModule(), new CommonMessagesMapModule() }));
+            { new CIDMessagesMapModule(), new CommonMessagesMapModule(), new CSMessagesMapModule() }));
         private readonly TcpListener _listener;
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
 
@@ -141,7 +141,8 @@ namespace CIdHub
                         IHasPayloadType reply;
                         lock (_lock)
                             reply = Answer(session, request);
-                        await Send(reply, clientMessageId);
+                        if (reply != null)
+                            await Send(reply, clientMessageId);
                     }
                 }
                 catch (Exception) { }

@@ -1,5 +1,6 @@
 // Stand-in for the identity hub server: runs HubServer until the process is stopped (Ctrl+C).
-// Options: --port <port> (default 443, the app's hub port), --address <loopback address> (default 127.0.0.1), --user <e-mail>:<password> (repeatable: users who can sign in).
+// Options: --port <port> (default 443, the app's hub port), --address <loopback address> (default 127.0.0.1), --user <e-mail>:<password> (repeatable: users who can sign in),
+// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user).
 using System;
 using System.Linq;
 
@@ -16,6 +17,8 @@ namespace CIdHub
             {
                 if (args[i] == "--user" && args[i + 1].Split(':', 2) is { Length: 2 } user)
                     Console.WriteLine($"user {user[0]}: id {server.AddUser(user[0], user[1])}");
+                if (args[i] == "--account" && server.AddAccount(args[i + 1]) is var account)
+                    Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");
