@@ -96,13 +96,16 @@ namespace CIdHub
         /// <summary>Tells the account's change (balance, leverage, …) to its trading sessions and to its owner's hub sessions.</summary>
         public void AccountChanged(TraderAccount account)
         {
-            foreach (var session in Sessions.Where(s => s.Account == account).ToList())
-                session.Push(new ProtoTraderUpdatedEvent { Trader = ToTrader(account) });
-            foreach (var session in Sessions.Where(s => s.User == account.Owner).ToList())
-                session.Push(new ProtoCHTraderAccountUpdateEvent { Action = ProtoCHTraderAccountUpdateAction.UPDATE_TRADER_ACCOUNT, CtidTraderAccount = ToCtidAccount(account) });
+            lock (_lock)
+            {
+                foreach (var session in Sessions.Where(s => s.Account == account).ToList())
+                    session.Push(new ProtoTraderUpdatedEvent { Trader = ToTrader(account) });
+                foreach (var session in Sessions.Where(s => s.User == account.Owner).ToList())
+                    session.Push(new ProtoCHTraderAccountUpdateEvent { Action = ProtoCHTraderAccountUpdateAction.UPDATE_TRADER_ACCOUNT, CtidTraderAccount = ToCtidAccount(account) });
+            }
         }
 
-        private static ProtoCHCtidTraderAccount ToCtidAccount(TraderAccount account)
+        private ProtoCHCtidTraderAccount ToCtidAccount(TraderAccount account)
         {
             var ctid = new ProtoCHCtidTraderAccount
             {
@@ -111,7 +114,8 @@ namespace CIdHub
                 Balance = account.Balance, MoneyDigits = (uint) account.MoneyDigits, DepositCurrencyDigits = (uint) account.MoneyDigits, AccountName = account.Name,
                 TraderId = account.TraderId, UserId = account.Owner.Id, AccountAccessRights = account.AccessRights, Environment = account.Live ? "live" : "demo",
                 TraderRegistrationTimestamp = new DateTimeOffset(account.Registered).ToUnixTimeMilliseconds(),
-                UtcCreateTimestamp = new DateTimeOffset(account.Registered).ToUnixTimeMilliseconds()
+                UtcCreateTimestamp = new DateTimeOffset(account.Registered).ToUnixTimeMilliseconds(),
+                AccountStatus = ProtoCHCtidTraderAccountStatus.CTID_TRADER_ACCOUNT_STATUS_ACTIVE, Online = Sessions.Any(s => s.Account == account)
             };
             if (account.Currency == "USD")
                 ctid.BalanceInUsd = account.Balance;

@@ -174,6 +174,9 @@ namespace Common.Domain.Connection
         public Task<RequestResult<TResponse>> SendRequestAsTask<TResponse>(object request, CancellationToken cancellationToken) where TResponse : class =>
             _taskSender.SendRequestAsTask<TResponse>(request, cancellationToken);
 
+        /// <summary>Sends a message that gets no reply; done once written (or failed).</summary>
+        protected Task Post(object message) => Send(new ServerRequest(Interlocked.Increment(ref _lastMessageId).ToString(), message));
+
         private async Task Send(ServerRequest request)
         {
             if (!await MainThread.ExecuteAsync<bool>(Connect))

@@ -1,11 +1,14 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.CId;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Promises;
+using Common.Domain.Repositories.Account;
 using Core.Connection.Protobuf.CId.Messages;
+using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
@@ -15,8 +18,10 @@ namespace Common.Domain.Connection
 {
     /// <summary>
     /// Signs in to, signs up at and signs out of the identity hub through its communicator and keeps
-    /// the hub connection's state; every call runs on the main thread. The trading server side has no
-    /// client in the build: a sign-in to an account is refused.
+    /// the hub connection's state; signs in to a trader account at the trading server with the
+    /// account's token from the hub (the first loginable account after each hub sign-in, unless one
+    /// is already signed in) and keeps that connection's state. A trading connection that is lost
+    /// is reported as a connection error. Every call runs on the main thread.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IConnectionManager))]
     public class ConnectionManager : IConnectionManager
@@ -24,19 +29,27 @@ namespace Common.Domain.Connection
         private readonly CIdCommunicator _communicator;
         private readonly CIdMainConnectionStatusProvider _cId;
         private readonly ServerConnectionStatusProvider _server;
+        private readonly ServerCommunicator _serverCommunicator;
+        private readonly LinkedAccountRepository _accounts;
         private readonly IMainThreadDispatcher _mainThread;
+        private ICIdTraderAccount _loggingIn;
 
         public ConnectionManager(CIdCommunicator communicator, CIdMainConnectionStatusProvider cId, ServerConnectionStatusProvider server,
-            IMainThreadDispatcher mainThread)
+            ServerCommunicator serverCommunicator, LinkedAccountRepository accounts, IMainThreadDispatcher mainThread)
         {
             _communicator = communicator;
             _cId = cId;
             _server = server;
+            _serverCommunicator = serverCommunicator;
+            _accounts = accounts;
             _mainThread = mainThread;
             _communicator.ConnectionLost += () => OnCIdDisconnected(DisconnectReason.ConnectionError);
             _communicator.RegisterCallback<ProtoCHCtidAuthEvent>((authEvent, _) => _cId.OnAuthEvent(new CIdAuthEventArgs(authEvent.OneTimeAuthToken,
                 CIdAuthMethod.Regular, _communicator.ClientAgent, authEvent.Profile.UserId, authEvent.Profile.Email, authEvent.Profile.PreferredLanguage, false)));
             _communicator.RegisterCallback<ProtoCHCtidTokenIsNotAuthenticatedEvent>((_, _) => _cId.OnCtidIsNotAuthenticatedEvent());
+            _serverCommunicator.ConnectionLost += OnServerConnectionLost;
+            _cId.SignedOut += () => DisconnectFromServer(DisconnectReason.Manually);
+            _accounts.Ready += LoginToFirstAccount;
         }
 
         public IServerConnectionStatusProvider Server => _server;
@@ -46,17 +59,98 @@ namespace Common.Domain.Connection
 
         public IPromise<AuthenticationActionResult> LoginToServer(ICIdTraderAccount cIdTraderAccount)
         {
-            var result = _cId.Status.Value.State == CIdMainConnectionState.Authenticated
-                ? AuthenticationActionResult.Unknown
-                : AuthenticationActionResult.AuthenticationFailed;
-            _server.OnAuthenticateFailed(result.ConnectionFailedResult);
-            return new Promise<AuthenticationActionResult>(result);
+            var promise = new Promise<AuthenticationActionResult>();
+            _mainThread.ExecuteAsync(async () => promise.RaiseCompleted(await Login(cIdTraderAccount)));
+            return promise;
         }
 
-        public void DisconnectFromServer(DisconnectReason reason)
+        /// <summary>
+        /// The account's token from the hub, the trading server's sign-in with it, then the ready
+        /// account (its balance); a refusal at any step is reported with its reason. An account
+        /// signed in before is left first.
+        /// </summary>
+        private async Task<AuthenticationActionResult> Login(ICIdTraderAccount account)
         {
-            // Nothing to close: no trading server connection is ever open.
+            if (_cId.Status.Value.State != CIdMainConnectionState.Authenticated || account == null)
+                return Failed(ConnectionFailedResult.AuthenticationFailed);
+            _loggingIn = account;
+            try
+            {
+                if (_serverCommunicator.IsConnected)
+                {
+                    await _serverCommunicator.LogOut();
+                    _server.OnDisconnected(DisconnectReason.Manually);
+                }
+
+                var token = await _communicator.SendRequestAsTask<ProtoCHGetTraderAccountAuthTokenRes>(
+                    new ProtoCHGetTraderAccountAuthTokenReq { CtidTraderAccountId = account.CtidTraderAccountId }, System.Threading.CancellationToken.None);
+                if (!token.Succeed)
+                    return Failed(token.Error is ConnectionError ? ConnectionFailedResult.ConnectionFailed : ConnectionFailedResult.AccountNotFound);
+                if (!await _serverCommunicator.Connect())
+                    return Failed(ConnectionFailedResult.ConnectionFailed);
+                _server.OnConnected();
+                var auth = await _serverCommunicator.SendRequestAsTask<ProtoTraderAuthTokenRes>(new ProtoTraderAuthTokenReq
+                {
+                    Login = account.TraderLogin, Token = token.Response.AuthToken, BrokerName = account.BrokerName, PlantId = account.PlantId,
+                    Environment = account.Environment
+                }, System.Threading.CancellationToken.None);
+                if (!auth.Succeed)
+                {
+                    _serverCommunicator.Disconnect();
+                    return Failed(ToFailedResult(auth.Error));
+                }
+
+                var ready = await _serverCommunicator.SendRequestAsTask<ProtoReadyAccountRes>(new ProtoReadyAccountReq(), System.Threading.CancellationToken.None);
+                if (!ready.Succeed)
+                {
+                    _serverCommunicator.Disconnect();
+                    return Failed(ToFailedResult(ready.Error));
+                }
+
+                _accounts.OnTraderUpdated(ready.Response.Trader);
+                _serverCommunicator.OnSignedIn(account);
+                _server.OnAuthenticated(account);
+                return new AuthenticationActionResult(account);
+            }
+            finally
+            {
+                _loggingIn = null;
+            }
         }
+
+        private AuthenticationActionResult Failed(ConnectionFailedResult reason)
+        {
+            _server.OnAuthenticateFailed(reason);
+            return new AuthenticationActionResult(reason);
+        }
+
+        /// <summary>The trading server's refusal (the result code's name, see ProtoResultCode) as the reason the app tells.</summary>
+        private static ConnectionFailedResult ToFailedResult(Error error) =>
+            error is ConnectionError ? ConnectionFailedResult.ConnectionFailed
+            : error.ErrorCode == nameof(ProtoResultCode.ACCOUNT_DISABLED) ? ConnectionFailedResult.AccountDisabled
+            : error.ErrorCode == nameof(ProtoResultCode.ACCOUNT_NOT_FOUND) ? ConnectionFailedResult.AccountNotFound
+            : ConnectionFailedResult.AuthenticationFailed;
+
+        /// <summary>After the hub's account list loads: the first loginable account, unless an account is signed in or being signed in to.</summary>
+        private void LoginToFirstAccount()
+        {
+            if (_server.CurrentTraderAccount != null || _loggingIn != null)
+                return;
+            var first = ((ILoginableLinkedAccountRepository) _accounts).Accounts.FirstOrDefault();
+            if (first != null)
+                LoginToServer(first);
+        }
+
+        /// <summary>A trading connection that drops leaves the account and is reported as a connection error.</summary>
+        private void OnServerConnectionLost() => _server.OnDisconnected(DisconnectReason.ConnectionError);
+
+        /// <summary>Leaves the account (the server is told) and closes the trading connection.</summary>
+        public void DisconnectFromServer(DisconnectReason reason) =>
+            _mainThread.TryExecuteSyncOrSchedule(async () =>
+            {
+                await _serverCommunicator.LogOut();
+                _server.OnDisconnected(reason);
+            }, PublicCancellationToken.None);
 
         public Task<CIdTokenAuthenticationResult> LoginToCId(string authToken, string reconnectToken) =>
             _mainThread.ExecuteAsync(async () =>

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Common.Connection.Connection.Channel;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Account;
@@ -38,6 +39,14 @@ namespace Common.Domain.Connection
         {
             SetAccount(account);
             IsReady = true;
+        }
+
+        /// <summary>Tells the server that the trader leaves the account, then closes the channel.</summary>
+        internal async Task LogOut()
+        {
+            if (IsConnected)
+                await Post(new ProtoTraderLogoutReq());
+            Disconnect();
         }
 
         // Opening the channel is not enough: ready comes with the trader sign-in.

@@ -8,22 +8,57 @@ using Core.Framework.Extension.Extensions;
 namespace Common.Domain.Connection
 {
     /// <summary>
-    /// The trading server connection's state. No trading server client is in the build, so it stays
-    /// disconnected with no account; a refused sign-in is reported through AuthenticateFailed.
+    /// The trading server connection's state, which ConnectionManager moves: connected while the
+    /// channel is open, authenticated (and ready) once signed in to a trader account, which is then
+    /// the current trader account (the communicator's).
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IServerConnectionStatusProvider), typeof(ICurrentTraderAccountProvider), typeof(ServerConnectionStatusProvider))]
     public class ServerConnectionStatusProvider : ReadyStatusProviderBase, IServerConnectionStatusProvider
     {
+        private readonly ServerCommunicator _communicator;
+
+        public ServerConnectionStatusProvider(ServerCommunicator communicator)
+        {
+            _communicator = communicator;
+        }
+
         public ConnectionState State { get; private set; }
-        public ICIdTraderAccount CurrentTraderAccount { get; private set; }
+        public ICIdTraderAccount CurrentTraderAccount => _communicator.CurrentTraderAccount;
 
         public event Action<AuthenticatedArgs> Authenticated;
         public event Action<DisconnectReason> Disconnected;
         public event Action<ConnectionFailedResult> AuthenticateFailed;
         public event Action AuthenticationTimeoutNeedReconnection;
-        public event Action CurrentTraderAccountChanged;
 
-        internal void OnAuthenticateFailed(ConnectionFailedResult result) => AuthenticateFailed.Raise(result);
+        public event Action CurrentTraderAccountChanged
+        {
+            add => _communicator.CurrentTraderAccountChanged += value;
+            remove => _communicator.CurrentTraderAccountChanged -= value;
+        }
 
+        internal void OnConnected() => State = ConnectionState.Connected;
+
+        internal void OnAuthenticated(ICIdTraderAccount account)
+        {
+            State = ConnectionState.Authenticated;
+            IsReady = true;
+            Authenticated.Raise(new AuthenticatedArgs(account));
+        }
+
+        internal void OnAuthenticateFailed(ConnectionFailedResult result)
+        {
+            State = _communicator.IsConnected ? ConnectionState.Connected : ConnectionState.Disconnected;
+            IsReady = false;
+            AuthenticateFailed.Raise(result);
+        }
+
+        internal void OnDisconnected(DisconnectReason reason)
+        {
+            var wasConnected = State != ConnectionState.Disconnected;
+            State = ConnectionState.Disconnected;
+            IsReady = false;
+            if (wasConnected)
+                Disconnected.Raise(reason);
+        }
     }
 }
