@@ -62,6 +62,29 @@ namespace Mobile.ViewModels.Accounts
     {
         public AccountSharingStatusGroupViewModel(string title) => Title = title;
         public string Title { get; }
+
+        /// <summary>Own accounts under their header, then those shared with the user under theirs; a group with no account has no header.</summary>
+        public static IReadOnlyList<object> Group<T>(IEnumerable<T> accounts, Func<T, bool> isSharedWithMe)
+        {
+            var list = accounts.ToList();
+            var items = new List<object>();
+            void AddGroup(string title, IEnumerable<T> group)
+            {
+                var members = group.ToList();
+                if (members.Count == 0)
+                    return;
+                items.Add(new AccountSharingStatusGroupViewModel(title));
+                items.AddRange(members.Cast<object>());
+            }
+
+            AddGroup(MobileStrings.Account, list.Where(a => !isSharedWithMe(a)));
+            AddGroup(MobileStrings.SharedAccess_ShareAccess, list.Where(isSharedWithMe));
+            return items;
+        }
+
+        /// <summary>An account that another user shares with me names me as its partner.</summary>
+        public static bool IsSharedWithMe(ICIdTraderAccount account, string userNickname) =>
+            !string.IsNullOrEmpty(account.SharedWith) && account.SharedWith == userNickname;
     }
 
     /// <summary>
@@ -207,25 +230,8 @@ namespace Mobile.ViewModels.Accounts
         {
             var userNickname = _loggedInUserService.LoggedInUser?.Nickname;
             var accounts = _repository.AllLinkedAccounts.Where(a => a.AccountStatus != Common.Domain.Account.AccountStatus.Deleted)
-                .Select(a => new TradingAccountViewModel(a, IsSharedWithMe(a, userNickname), _managementService, _navigationService))
-                .ToList();
-            var items = new List<object>();
-            void AddGroup(string title, IEnumerable<TradingAccountViewModel> group)
-            {
-                var list = group.ToList();
-                if (list.Count == 0)
-                    return;
-                items.Add(new AccountSharingStatusGroupViewModel(title));
-                items.AddRange(list);
-            }
-
-            AddGroup(MobileStrings.Account, accounts.Where(a => !a.IsSharedWithMe));
-            AddGroup(MobileStrings.SharedAccess_ShareAccess, accounts.Where(a => a.IsSharedWithMe));
-            Accounts = items;
+                .Select(a => new TradingAccountViewModel(a, AccountSharingStatusGroupViewModel.IsSharedWithMe(a, userNickname), _managementService, _navigationService));
+            Accounts = AccountSharingStatusGroupViewModel.Group(accounts, a => a.IsSharedWithMe);
         }
-
-        /// <summary>An account that another user shares with me names me as its partner.</summary>
-        private static bool IsSharedWithMe(ICIdTraderAccount account, string userNickname) =>
-            !string.IsNullOrEmpty(account.SharedWith) && account.SharedWith == userNickname;
     }
 }

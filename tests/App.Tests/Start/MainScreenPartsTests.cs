@@ -49,7 +49,7 @@ namespace App.Tests.Start
         {
             var backStack = new UIThreadBackStack();
             var progress = new FullScreenProgressViewModel(backStack);
-            var actionBar = new ActionBarViewModel(backStack);
+            var actionBar = new ActionBarViewModel(backStack, null, new CurrentAccount());
             var changed = 0;
             progress.PropertyChanged += (_, e) => changed += e.PropertyName == nameof(progress.IsLoaderVisible) ? 1 : 0;
             Assert.True(progress.IsShadeVisible && progress.IsLoaderVisible);
