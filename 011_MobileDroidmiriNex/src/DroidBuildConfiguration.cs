@@ -33,7 +33,7 @@ namespace Mobile.Droid.miriNex
         /// 443 is the standard TLS port, so the socket is expected to go through SslStream
         /// authentication. That step is bounded by SslStreamAuthenticateTimeoutInSeconds.
         /// </summary>
-        int IBuildConfiguration.ServerWebSocketPort { get; } = 443;
+        int IBuildConfiguration.ServerWebSocketPort { get; } = ProxyListsBuildConfiguration.Port(443);
         /// <summary>
         /// The value is in whole seconds. The connect step and the TLS handshake each get their own
         /// 10-second limit, so a full connection setup can take up to 20 seconds.
@@ -78,7 +78,7 @@ namespace Mobile.Droid.miriNex
         string IBuildConfiguration.CBraltarTroubleshootingUrl { get; } = "https://cbraltar3.brokerhub.example/troubleshooting/";
         int IBuildConfiguration.MemoryLogMaxMessages { get; } = 10000;
         string IBuildConfiguration.SSOUrl { get; } = @"https://id.platform.example";
-        int IBuildConfiguration.CIdWebSocketPort { get; } = 443;
+        int IBuildConfiguration.CIdWebSocketPort { get; } = ProxyListsBuildConfiguration.Port(443);
         /// <summary>
         /// The expression body builds a new PartnerInfo and RedirectDestination array on every
         /// read, so two reads never return the same instance. Read it once if the value is used

@@ -4,8 +4,19 @@
 // until the screen has settled (its view tree unchanged for 20 frames) or the time is up, and prints the screen's view
 // tree as text: type, id (resource name), text, visibility; open dialogs follow.
 // The launcher gets the MAIN/LAUNCHER intent, or with --uri a VIEW intent with that data (as a link that opens the app).
-// Options: --application <type> --activity <type> --uri <uri> --run-for <max seconds>
+// Then it takes the user's steps in order, each run on the main looper and followed by running until the screen settles
+// again; open dialogs take them first. A step that names a view not on the screen stops the run with a message.
+//   type <id> <text>     the text goes into the field (or the field inside that view) as the keyboard puts it
+//   tap <id or text>     a touch on the view: a view that is not shown, disabled or not clickable does nothing
+//   item <list id> <n>   a touch on the item at position n (from 0) of a list or recycler view
+//   back                 the back key: the top dialog is cancelled, else the activity's back press
+//   wait <seconds>       the app runs on for that long
+// An exception that the app's handler (AndroidEnvironment.UnhandledExceptionRaiser) lets through ends the process, as on
+// Android: it is printed and the exit code is 1.
+// Options: --application <type> --activity <type> --uri <uri> --run-for <max seconds> --step <step> (repeatable)
+// --each (print the screen after each step, not only after the last)
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -16,6 +27,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
+using AndroidX.RecyclerView.Widget;
 
 namespace Android.Host
 {
@@ -28,10 +40,25 @@ namespace Android.Host
 			AndroidProcess process;
 			try { process = AndroidProcess.Start(app, Option("--application"), Option("--activity"), Option("--uri")); }
 			catch (ArgumentException e) { Console.Error.WriteLine(e.Message); return 1; }
-			var settled = process.RunUntilSettled(TimeSpan.FromSeconds(double.Parse(Option("--run-for") ?? "20", CultureInfo.InvariantCulture)));
-			Console.WriteLine($"{process.Application.GetType().FullName} / {process.Activity?.GetType().FullName}{(settled ? "" : " (not settled)")}");
-			Console.Write(process.DumpScreen());
-			return 0;
+			var max = TimeSpan.FromSeconds(double.Parse(Option("--run-for") ?? "20", CultureInfo.InvariantCulture));
+			var steps = args.Where((a, i) => i > 0 && args[i - 1] == "--step").ToList();
+			try
+			{
+				var settled = process.RunUntilSettled(max);
+				for (int i = 0; ; i++)
+				{
+					if (i == steps.Count || args.Contains("--each"))
+					{
+						if (i > 0) Console.WriteLine($"after --step \"{steps[i - 1]}\":");
+						Console.WriteLine($"{process.Application.GetType().FullName} / {process.Activity?.GetType().FullName}{(settled ? "" : " (not settled)")}");
+						Console.Write(process.DumpScreen());
+					}
+					if (i == steps.Count) return 0;
+					settled = process.Step(steps[i], max);
+				}
+			}
+			catch (AndroidProcess.StepException e) { Console.Error.WriteLine(e.Message); return 1; }
+			catch (Exception e) { Console.Error.WriteLine($"FATAL EXCEPTION: main (the app's process ends)\n{e}"); return 1; }
 		}
 	}
 
@@ -69,31 +96,93 @@ namespace Android.Host
 			: Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
 
 		/// <summary>Runs the main looper, a frame every 16 ms, until the screen's view tree stays the same for 20 frames
-		/// (true) or the time is up (false).</summary>
-		public bool RunUntilSettled(TimeSpan max)
+		/// (true) or the time is up (false); with a least time, not before that. An exception that the app's handler lets
+		/// through comes out of here: on Android it ends the process.</summary>
+		public bool RunUntilSettled(TimeSpan max, TimeSpan least = default)
 		{
 			var main = new Handler(Looper.MainLooper);
 			string last = null; int same = 0; bool settled = false;
-			var deadline = System.Environment.TickCount64 + (long)max.TotalMilliseconds;
+			var start = System.Environment.TickCount64;
+			var deadline = start + (long)max.TotalMilliseconds;
 			Action frame = null;
 			frame = () =>
 			{
-				if (Activity?.Window?.DecorView is { } root)
+				if (System.Environment.TickCount64 >= deadline) { Looper.MainLooper.Quit(); return; }
+				// The next frame comes even when this one throws and the app's handler marks the exception handled.
+				main.PostDelayed(frame, 16);
+				foreach (var root in Windows())
 				{
 					root.Layout(0, 0, 1080, 1920);
 					root.ViewTreeObserver.DispatchOnGlobalLayout();
 					root.ViewTreeObserver.DispatchOnPreDraw();
-					var now = DumpScreen();
-					same = now == last ? same + 1 : 0; last = now;
 				}
-				if (same >= 20) { settled = true; Looper.MainLooper.Quit(); return; }
-				if (System.Environment.TickCount64 >= deadline) { Looper.MainLooper.Quit(); return; }
-				main.PostDelayed(frame, 16);
+				if (Activity?.Window != null) { var now = DumpScreen(); same = now == last ? same + 1 : 0; last = now; }
+				if (same >= 20 && System.Environment.TickCount64 >= start + (long)least.TotalMilliseconds) { settled = true; Looper.MainLooper.Quit(); }
 			};
 			main.Post(frame);
-			Looper.Loop();
+			try { Looper.Loop(); }
+			finally { main.RemoveCallbacks(frame); }
 			return settled;
 		}
+
+		/// <summary>A user's step that cannot be taken: it names a view that is not on the screen, or is not a step.</summary>
+		public sealed class StepException : Exception { public StepException(string message) : base(message) { } }
+
+		/// <summary>Runs one of the user's steps (see the top of this file) on the main looper, then runs until the screen
+		/// settles again (see RunUntilSettled).</summary>
+		public bool Step(string step, TimeSpan max)
+		{
+			var words = step.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+			string failure = null;
+			TimeSpan? wait = words is ["wait", var w] && double.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) ? TimeSpan.FromSeconds(seconds) : null;
+			View Named(string name) => Find(name) ?? throw new StepException($"no view \"{name}\" on the screen.");
+			Action run = (words.FirstOrDefault(), words.Length) switch
+			{
+				("type", 3) => () => TypeText(Named(words[1]), words[2]),
+				("tap", > 1) => () => Tap(Named(step.Trim().Substring(4).Trim())),
+				("item", 3) when int.TryParse(words[2], out var n) => () => Tap(Item(Named(words[1]), n) ?? throw new StepException($"\"{words[1]}\" has no item {n}.")),
+				("back", 1) => () => { if (Dialog.Showing.LastOrDefault() is { } top) top.Cancel(); else Activity.OnBackPressed(); },
+				("wait", 2) when wait != null => () => { },
+				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, tap <id or text>, item <list id> <n>, back, wait <seconds>)."),
+			};
+			new Handler(Looper.MainLooper).Post(() => { try { run(); } catch (StepException e) { failure = $"--step \"{step}\": {e.Message}"; Looper.MainLooper.Quit(); } });
+			var settled = RunUntilSettled(max + (wait ?? default), wait ?? default);
+			return failure == null ? settled : throw new StepException(failure);
+		}
+
+		/// <summary>The windows on the screen, the topmost first: the open dialogs, the last shown on top, then the activity's.</summary>
+		IEnumerable<View> Windows() => Dialog.Showing.AsEnumerable().Reverse().Select(d => d.Window.DecorView).Append(Activity?.Window?.DecorView).Where(v => v != null);
+		static IEnumerable<View> Tree(View view) =>
+			view is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Tree(g.GetChildAt(i))).Prepend(view) : new[] { view };
+
+		/// <summary>The view with that id (resource name) or text, the shown ones first, each in window order (topmost first).</summary>
+		View Find(string name) => Windows().SelectMany(Tree).Where(v => IdName(v) == name || v is TextView t && t.Text == name).OrderBy(v => !v.IsShown).FirstOrDefault();
+
+		/// <summary>A finger's tap in the view's middle, through its touch dispatch as the screen sends it: a view not shown gets none.</summary>
+		static void Tap(View view)
+		{
+			if (!view.IsShown) return;
+			var time = SystemClock.UptimeMillis();
+			view.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, view.Width / 2f, view.Height / 2f, 0));
+			view.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Up, view.Width / 2f, view.Height / 2f, 0));
+		}
+
+		/// <summary>The keyboard's text: the field (the view, or the first field in it) is tapped and, once it has the focus,
+		/// takes the text in place of its selection, its text-changed listeners called.</summary>
+		static void TypeText(View view, string text)
+		{
+			var field = view as EditText ?? Tree(view).OfType<EditText>().FirstOrDefault() ?? throw new StepException($"\"{IdName(view) ?? text}\" is no text field.");
+			Tap(field);
+			if (field.IsFocused) field.Text = field.Text.Remove(field.SelectionStart, field.SelectionEnd - field.SelectionStart).Insert(field.SelectionStart, text);
+		}
+
+		/// <summary>The view of the item at that position of the list (the view, or the first list in it).</summary>
+		static View Item(View view, int position) => Tree(view).FirstOrDefault(v => v is AdapterView || v is RecyclerView) switch
+		{
+			AdapterView list => position >= 0 && position < list.ChildCount ? list.GetChildAt(position) : null,
+			RecyclerView list => list.FindViewHolderForAdapterPosition(position)?.ItemView,
+			_ => throw new StepException($"\"{IdName(view)}\" is no list."),
+		};
 
 		/// <summary>The activity's window, then each open dialog's, as indented lines.</summary>
 		public string DumpScreen()
@@ -104,10 +193,15 @@ namespace Android.Host
 			return text.ToString();
 		}
 
+		static string IdName(View view)
+		{
+			if (view.Id == View.NoId) return null;
+			try { return Android.App.Application.Context.Resources.GetResourceEntryName(view.Id); } catch (Android.Content.Res.Resources.NotFoundException) { return $"0x{view.Id:x}"; }
+		}
+
 		void Dump(View view, int depth, StringBuilder text)
 		{
-			string id = null;
-			if (view.Id != View.NoId) try { id = Application.Resources.GetResourceEntryName(view.Id); } catch (Android.Content.Res.Resources.NotFoundException) { id = $"0x{view.Id:x}"; }
+			var id = IdName(view);
 			text.Append(' ', depth * 2).Append(view.GetType().Name);
 			if (id != null) text.Append(" #").Append(id);
 			if (view is TextView t && t.Text.Length > 0) text.Append(" \"").Append(t.Text.Replace("\n", "\\n")).Append('"');

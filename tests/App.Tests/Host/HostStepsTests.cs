@@ -1,0 +1,59 @@
+using System;
+using System.Diagnostics;
+using System.Net;
+using Android.Host;
+using CIdHub;
+using Mobile.Droid.miriNex;
+using Xunit;
+
+namespace App.Tests.Host
+{
+    // The user's steps through the host program, as the README runs it: a process of its own (the start sets process-wide
+    // state), pointed by the settings CID_HUB_HOST and CID_HUB_PORT at the hub stand-in on a free port.
+    public class HostStepsTests : IDisposable
+    {
+        private readonly HubServer _hub = new HubServer(0);
+
+        public void Dispose() => _hub.Dispose();
+
+        private (int Code, string Output, string Errors) Host(params string[] steps)
+        {
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+            start.ArgumentList.Add(typeof(AndroidProcess).Assembly.Location);
+            foreach (var step in steps)
+            {
+                start.ArgumentList.Add("--step");
+                start.ArgumentList.Add(step);
+            }
+            start.Environment[ProxyListsBuildConfiguration.HubHostSetting] = IPAddress.Loopback.ToString();
+            start.Environment[ProxyListsBuildConfiguration.HubPortSetting] = _hub.Port.ToString();
+            using var host = Process.Start(start);
+            var output = host.StandardOutput.ReadToEndAsync();
+            var errors = host.StandardError.ReadToEnd();
+            Assert.True(host.WaitForExit(120000), "the host did not end");
+            return (host.ExitCode, output.Result, errors);
+        }
+
+        [Fact]
+        public void The_user_signs_in_with_the_steps_typed_and_tapped_on_the_sign_in_screen()
+        {
+            _hub.AddUser("ann@example.com", "secret");
+
+            var (code, output, errors) = Host("type EmailOrMiriNexIdTextInputLayout ann@example.com", "type PasswordTextInputLayout secret", "tap Log in", "wait 5");
+
+            Assert.True(code == 0, errors);
+            Assert.Contains("TextInputEditText \"ann@example.com\"", output);
+            Assert.Equal(new[] { "ann@example.com" }, _hub.SignedIn());
+        }
+
+        [Fact]
+        public void A_step_on_a_view_that_is_not_on_the_screen_stops_the_run_with_a_message()
+        {
+            var (code, output, errors) = Host("tap Sign out");
+
+            Assert.Equal(1, code);
+            Assert.Contains("--step \"tap Sign out\": no view \"Sign out\" on the screen.", errors);
+            Assert.DoesNotContain("DroidApplication / ", output);
+        }
+    }
+}
