@@ -20,8 +20,8 @@ namespace CIdHub
             public long Id, Login, TraderId, GroupId;
             public User Owner;
             public string BrokerName, Currency, Name;
-            /// <summary>The balance in the currency's cents (MoneyDigits digits).</summary>
-            public long Balance;
+            /// <summary>The balance and the broker's bonus in the currency's cents (MoneyDigits digits).</summary>
+            public long Balance, Bonus;
             public int MoneyDigits = 2, Leverage;
             public bool Live;
             public ProtoCHTraderAccountAccessRights AccessRights;
@@ -34,11 +34,14 @@ namespace CIdHub
         }
 
         private readonly List<TraderAccount> _accounts = new List<TraderAccount>();
+
+        /// <summary>USD for one unit of a currency (--usd-rate EUR=1.08), for the accounts' balance in USD.</summary>
+        public readonly Dictionary<string, decimal> UsdRates = new Dictionary<string, decimal>();
         private readonly Dictionary<string, TraderAccount> _accountTokens = new Dictionary<string, TraderAccount>();
 
         /// <summary>Adds a trader account to the user with the e-mail; the balance in whole currency units, the leverage as 1:leverage.</summary>
         public TraderAccount AddAccount(string email, string brokerName, string currency, decimal balance, int leverage, bool live,
-            ProtoCHTraderAccountAccessRights accessRights = ProtoCHTraderAccountAccessRights.FULL_ACCESS)
+            ProtoCHTraderAccountAccessRights accessRights = ProtoCHTraderAccountAccessRights.FULL_ACCESS, decimal bonus = 0)
         {
             lock (_lock)
             {
@@ -49,7 +52,7 @@ namespace CIdHub
                 {
                     Id = 2000000 + n, Login = 5000000 + n, TraderId = 3000000 + n, GroupId = live ? 2 : 1, Owner = owner, BrokerName = brokerName,
                     Currency = currency, Name = $"{(live ? "Live" : "Demo")} {5000000 + n}", Balance = (long) Math.Round(balance * 100), Leverage = leverage,
-                    Live = live, AccessRights = accessRights, Registered = DateTime.UtcNow
+                    Live = live, AccessRights = accessRights, Registered = DateTime.UtcNow, Bonus = (long) Math.Round(bonus * 100)
                 };
                 _accounts.Add(account);
                 owner.Accounts.Add(account);
@@ -58,8 +61,8 @@ namespace CIdHub
         }
 
         /// <summary>
-        /// Adds the account that a --account option names: e-mail:broker:currency:balance:leverage:demo|live[:access rights],
-        /// for example ann@example.com:DemoBroker:USD:10000:100:demo.
+        /// Adds the account that a --account option names: e-mail:broker:currency:balance:leverage:demo|live[:access rights[:bonus]],
+        /// for example ann@example.com:DemoBroker:USD:10000:100:demo or ann@example.com:LiveBroker:EUR:500:30:live:FULL_ACCESS:50.
         /// </summary>
         public TraderAccount AddAccount(string option)
         {
@@ -68,7 +71,8 @@ namespace CIdHub
                 throw new ArgumentException($"--account {option}: e-mail:broker:currency:balance:leverage:demo|live[:access rights]");
             return AddAccount(parts[0], parts[1], parts[2], decimal.Parse(parts[3], CultureInfo.InvariantCulture), int.Parse(parts[4]),
                 parts[5].Equals("live", StringComparison.OrdinalIgnoreCase),
-                parts.Length > 6 ? Enum.Parse<ProtoCHTraderAccountAccessRights>(parts[6], true) : ProtoCHTraderAccountAccessRights.FULL_ACCESS);
+                parts.Length > 6 ? Enum.Parse<ProtoCHTraderAccountAccessRights>(parts[6], true) : ProtoCHTraderAccountAccessRights.FULL_ACCESS,
+                parts.Length > 7 ? decimal.Parse(parts[7], CultureInfo.InvariantCulture) : 0);
         }
 
         private IHasPayloadType Handle(Session session, ProtoCHCtidTraderAccountListReq request)
@@ -119,6 +123,8 @@ namespace CIdHub
             };
             if (account.Currency == "USD")
                 ctid.BalanceInUsd = account.Balance;
+            else if (UsdRates.TryGetValue(account.Currency, out var rate))
+                ctid.BalanceInUsd = (long) Math.Round(account.Balance * rate);
             return ctid;
         }
     }

@@ -18,6 +18,9 @@ namespace CIdHub
             public TraderAccount Account;
         }
 
+        /// <summary>The groups' margin call and stop-out levels, in percent (--margin-call, --stop-out).</summary>
+        public double MarginCall = 100, MarginStopout = 50;
+
         private IHasPayloadType Handle(Session session, ProtoTraderAuthTokenReq request)
         {
             if (!_accountTokens.Remove(request.Token ?? string.Empty, out var account))
@@ -38,7 +41,11 @@ namespace CIdHub
                 ? NotSignedIn()
                 : new ProtoReadyGroupRes
                 {
-                    Group = new ProtoGroup { GroupId = session.Account.GroupId, Name = session.Account.Live ? "Live" : "Demo", Enabled = true },
+                    Group = new ProtoGroup
+                    {
+                        GroupId = session.Account.GroupId, Name = session.Account.Live ? "Live" : "Demo", Enabled = true, MarginCall = MarginCall,
+                        MarginStopout = MarginStopout
+                    },
                     DepositCurrency = session.Account.Currency, Enabled = true
                 };
 
@@ -58,7 +65,7 @@ namespace CIdHub
         private static ProtoTrader ToTrader(TraderAccount account) => new ProtoTrader
         {
             TraderId = account.TraderId, Login = account.Login, GroupId = account.GroupId, Balance = account.Balance, MoneyDigits = (uint) account.MoneyDigits,
-            LeverageInCents = (uint) account.Leverage * 100, BrokerName = account.BrokerName, Name = account.Name,
+            LeverageInCents = (uint) account.Leverage * 100, BrokerName = account.BrokerName, Name = account.Name, ManagerBonus = account.Bonus,
             RegistrationTimestamp = new DateTimeOffset(account.Registered).ToUnixTimeMilliseconds()
         };
     }

@@ -1,6 +1,8 @@
 // Stand-in for the identity hub server: runs HubServer until the process is stopped (Ctrl+C).
 // Options: --port <port> (default 443, the app's hub port), --address <loopback address> (default 127.0.0.1), --user <e-mail>:<password> (repeatable: users who can sign in),
-// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user).
+// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>[:<bonus>]] (repeatable, after its user: a trader account
+// of the user), --usd-rate <currency>=<USD for one unit> (repeatable, before the accounts: their balance in USD), --margin-call / --stop-out <percent>
+// (the groups' levels, default 100 and 50).
 using System;
 using System.Linq;
 
@@ -17,6 +19,12 @@ namespace CIdHub
             {
                 if (args[i] == "--user" && args[i + 1].Split(':', 2) is { Length: 2 } user)
                     Console.WriteLine($"user {user[0]}: id {server.AddUser(user[0], user[1])}");
+                if (args[i] == "--usd-rate" && args[i + 1].Split('=', 2) is { Length: 2 } rate)
+                    server.UsdRates[rate[0]] = decimal.Parse(rate[1], System.Globalization.CultureInfo.InvariantCulture);
+                if (args[i] == "--margin-call")
+                    server.MarginCall = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
+                if (args[i] == "--stop-out")
+                    server.MarginStopout = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
                 if (args[i] == "--account" && server.AddAccount(args[i + 1]) is var account)
                     Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Account;
 using Common.Domain.CId;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
@@ -31,17 +32,19 @@ namespace Common.Domain.Connection
         private readonly ServerConnectionStatusProvider _server;
         private readonly ServerCommunicator _serverCommunicator;
         private readonly LinkedAccountRepository _accounts;
+        private readonly TradingAccountInfoRepository _tradingAccountInfo;
         private readonly IMainThreadDispatcher _mainThread;
         private ICIdTraderAccount _loggingIn;
 
         public ConnectionManager(CIdCommunicator communicator, CIdMainConnectionStatusProvider cId, ServerConnectionStatusProvider server,
-            ServerCommunicator serverCommunicator, LinkedAccountRepository accounts, IMainThreadDispatcher mainThread)
+            ServerCommunicator serverCommunicator, LinkedAccountRepository accounts, TradingAccountInfoRepository tradingAccountInfo, IMainThreadDispatcher mainThread)
         {
             _communicator = communicator;
             _cId = cId;
             _server = server;
             _serverCommunicator = serverCommunicator;
             _accounts = accounts;
+            _tradingAccountInfo = tradingAccountInfo;
             _mainThread = mainThread;
             _communicator.ConnectionLost += () => OnCIdDisconnected(DisconnectReason.ConnectionError);
             _communicator.RegisterCallback<ProtoCHCtidAuthEvent>((authEvent, _) => _cId.OnAuthEvent(new CIdAuthEventArgs(authEvent.OneTimeAuthToken,
@@ -66,7 +69,7 @@ namespace Common.Domain.Connection
 
         /// <summary>
         /// The account's token from the hub, the trading server's sign-in with it, then the ready
-        /// account (its balance); a refusal at any step is reported with its reason. An account
+        /// account (its balance) and group; a refusal at any step is reported with its reason. An account
         /// signed in before is left first.
         /// </summary>
         private async Task<AuthenticationActionResult> Login(ICIdTraderAccount account)
@@ -107,7 +110,15 @@ namespace Common.Domain.Connection
                     return Failed(ToFailedResult(ready.Error));
                 }
 
+                var group = await _serverCommunicator.SendRequestAsTask<ProtoReadyGroupRes>(new ProtoReadyGroupReq(), System.Threading.CancellationToken.None);
+                if (!group.Succeed)
+                {
+                    _serverCommunicator.Disconnect();
+                    return Failed(ToFailedResult(group.Error));
+                }
+
                 _accounts.OnTraderUpdated(ready.Response.Trader);
+                _tradingAccountInfo.OnSignedIn(ready.Response.Trader, group.Response.Group);
                 _serverCommunicator.OnSignedIn(account);
                 _server.OnAuthenticated(account);
                 return new AuthenticationActionResult(account);

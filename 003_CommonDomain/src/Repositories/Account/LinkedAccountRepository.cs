@@ -32,6 +32,7 @@ namespace Common.Domain.Repositories.Account
         private readonly RepositoryItemsCollection<ICIdTraderAccount> _all = new RepositoryItemsCollection<ICIdTraderAccount>();
         private readonly FilteredRepositoryItemsCollection<ICIdTraderAccount>[] _filtered;
         private readonly FilteredRepositoryItemsCollection<ICIdTraderAccount> _visible, _loginable, _available;
+        private readonly Dictionary<long, decimal> _usdRates = new Dictionary<long, decimal>();
 
         public LinkedAccountRepository(CIdCommunicator communicator, CIdMainConnectionStatusProvider cId, ServerCommunicator server)
         {
@@ -75,6 +76,8 @@ namespace Common.Domain.Repositories.Account
                 cancellationToken ?? PublicCancellationToken.None);
             if (!result.Succeed)
                 return;
+            foreach (var account in result.Response.CtidTraderAccount)
+                KeepUsdRate(account);
             var accounts = result.Response.CtidTraderAccount.Select(ToAccount).ToList();
             _all.RemoveRange(_all.Where(a => accounts.All(n => n.CtidTraderAccountId != a.CtidTraderAccountId)).ToList());
             foreach (var account in accounts)
@@ -106,6 +109,7 @@ namespace Common.Domain.Repositories.Account
 
         private void OnAccountUpdateEvent(ProtoCHTraderAccountUpdateEvent updateEvent)
         {
+            KeepUsdRate(updateEvent.CtidTraderAccount);
             var account = ToAccount(updateEvent.CtidTraderAccount);
             if (updateEvent.Action == ProtoCHTraderAccountUpdateAction.UNLINK_TRADER_ACCOUNT)
             {
@@ -116,6 +120,15 @@ namespace Common.Domain.Repositories.Account
             }
 
             AddOrUpdate(account);
+        }
+
+        /// <summary>USD for one unit of the account's deposit currency, as the hub's last balance in USD gave it; null while unknown.</summary>
+        public decimal? UsdRate(ICIdTraderAccount account) => _usdRates.TryGetValue(account.CtidTraderAccountId, out var rate) ? rate : (decimal?) null;
+
+        private void KeepUsdRate(ProtoCHCtidTraderAccount account)
+        {
+            if (account.ShouldSerializeBalanceInUsd() && account.Balance != 0)
+                _usdRates[account.CtidTraderAccountId] = (decimal) account.BalanceInUsd / account.Balance;
         }
 
         /// <summary>The trading server's trader record: the balance of the account with its login.</summary>
