@@ -17,6 +17,7 @@ using Core.Container.Build;
 using Core.Container.Registry;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.Accounts.Selector;
 using Mobile.ViewModels.Controls.BalanceLine;
 using Xunit;
 
@@ -96,21 +97,24 @@ namespace App.Tests.Accounts
         }
 
         [Fact]
-        public async Task Logging_in_to_another_account_leaves_the_first_and_shows_the_seconds_balance()
+        public async Task Picking_another_account_in_the_account_selector_leaves_the_first_and_shows_the_seconds_balance()
         {
             _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
             var live = _hub.AddAccount("ann@example.com", "LiveBroker", "EUR", 250m, 30, true);
             var balance = await _main.ExecuteAsync(() => new BalancePageViewModel(_container.Resolve<ICurrentTraderAccountProvider>()));
+            var selector = await _main.ExecuteAsync(() => new LinkedAccountsSelectorViewModel(_container.Resolve<IVisibleLinkedAccountRepository>(), _manager,
+                _container.Resolve<ICIdLoggedInUserService>(), null, null));
             var disconnected = 0;
             _manager.Server.Disconnected += _ => disconnected++;
             await _manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
             await Until(() => _manager.Server.State == ConnectionState.Authenticated);
-            var second = Resolve<ILoginableLinkedAccountRepository>().FindTraderAccount(live.Login);
+            var accounts = selector.Accounts.OfType<ILinkedAccountViewModel>().ToList();
+            Assert.Equal(accounts[0], selector.CurrentAccount);
 
-            var result = await _manager.LoginToServer(second);
+            await _main.ExecuteAsync(() => selector.CurrentAccount = accounts.Single(a => a.Account.TraderLogin == live.Login));
 
-            Assert.True(result.Succeed);
-            Assert.Same(second, _manager.Server.CurrentTraderAccount);
+            await Until(() => _manager.Server.CurrentTraderAccount?.TraderLogin == live.Login && _manager.Server.State == ConnectionState.Authenticated);
+            Assert.Same(accounts[1], selector.CurrentAccount);
             Assert.Equal(1, disconnected);
             Assert.Equal(Money(250m, "EUR"), balance.Balance);
         }
