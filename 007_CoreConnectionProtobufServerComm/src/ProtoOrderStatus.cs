@@ -8,5 +8,11 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract]
     public enum ProtoOrderStatus
     {
+        // Values below chosen by this program (the ship names none); the trading stand-in uses the same.
+        ORDER_STATUS_ACCEPTED = 1,
+        ORDER_STATUS_FILLED = 2,
+        ORDER_STATUS_REJECTED = 3,
+        ORDER_STATUS_EXPIRED = 4,
+        ORDER_STATUS_CANCELLED = 5
     }
 }

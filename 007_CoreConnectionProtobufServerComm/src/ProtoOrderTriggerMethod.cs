@@ -8,6 +8,10 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract]
     public enum ProtoOrderTriggerMethod
     {
-        TRADE = 1
+        TRADE = 1,
+        // Values below chosen by this program (the ship names none); the trading stand-in uses the same.
+        OPPOSITE = 2,
+        DOUBLE_TRADE = 3,
+        DOUBLE_OPPOSITE = 4
     }
 }

@@ -8,6 +8,8 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract]
     public enum ProtoPositionStatus
     {
-        POSITION_STATUS_OPEN = 1
+        POSITION_STATUS_OPEN = 1,
+        // Values below chosen by this program (the ship names none); the trading stand-in uses the same.
+        POSITION_STATUS_CLOSED = 2
     }
 }

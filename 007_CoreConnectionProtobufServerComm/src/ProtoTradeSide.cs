@@ -8,6 +8,8 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract]
     public enum ProtoTradeSide
     {
-        BUY = 1
+        BUY = 1,
+        // Values below chosen by this program (the ship names none); the trading stand-in uses the same.
+        SELL = 2
     }
 }

@@ -1,0 +1,48 @@
+using System;
+using Common.Domain.Trading.Commands;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+
+namespace Common.Domain.Trading
+{
+	/// <summary>Executes trade commands and reports each one's start and outcome; a failure of a notified command is logged with its reason.</summary>
+	[Export(InstanceKind.Single, typeof(ITradingCommandService))]
+	public class TradingCommandService : ITradingCommandService
+	{
+		private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(TradingCommandService));
+
+		public event Action<ITradeCommand, TradeOperationResult> CommandExecuted;
+
+		public event Action<ITradeCommand> CommandExecuting;
+
+		public void ExecuteCommandWithNotification(ITradeCommand tradeCommand) => Execute(tradeCommand, true);
+
+		public void ExecuteCommandSilently(ITradeCommand tradeCommand) => Execute(tradeCommand, false);
+
+		private void Execute(ITradeCommand command, bool notify)
+		{
+			void OnDone(ITradeCommand done)
+			{
+				Unsubscribe();
+				CommandExecuted.Raise(done, TradeOperationResult.Successful);
+			}
+			void OnError(ITradeCommand failed, OrderErrorEventArgs args)
+			{
+				Unsubscribe();
+				if (notify)
+					_logger.Error($"{failed.GetType().Name} on {failed.SymbolName} failed: {args.ErrorCode} {args.ErrorMessage}");
+				CommandExecuted.Raise(failed, TradeOperationResult.Error);
+			}
+			void Unsubscribe()
+			{
+				command.Done -= OnDone;
+				command.Error -= OnError;
+			}
+			command.Done += OnDone;
+			command.Error += OnError;
+			CommandExecuting.Raise(command);
+			command.Execute();
+		}
+	}
+}
