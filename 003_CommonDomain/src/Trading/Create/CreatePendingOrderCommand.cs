@@ -75,7 +75,7 @@ namespace Common.Domain.Trading.Create
 
 		public IStopLoss StopLoss { get; }
 
-		protected override ErrorCode? Validate() => SizeValidation.Validate(Size) ?? (Price <= 0 ? ErrorCode.TradeBadStops : null);
+		protected override ErrorCode? Validate() => SizeValidation.Validate(Size) ?? (Price <= 0 ? Trading.ErrorCode.TradeBadStops : null);
 
 		protected override object CreateRequest()
 		{
