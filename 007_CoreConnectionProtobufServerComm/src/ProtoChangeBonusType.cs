@@ -8,5 +8,8 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract]
     public enum ProtoChangeBonusType
     {
+        // Values chosen by this program (the ship names none); the trading stand-in uses the same.
+        BONUS_DEPOSIT = 1,
+        BONUS_WITHDRAW = 2
     }
 }

@@ -15,6 +15,7 @@ namespace Core.Connection.Protobuf.Server.Common
         // Values below chosen by this program (the ship names none); the trading stand-in uses the same.
         ORDER_FILLED = 5,
         ORDER_REPLACED = 6,
-        ORDER_PARTIAL_FILL = 7
+        ORDER_PARTIAL_FILL = 7,
+        DEPOSIT_WITHDRAW = 8
     }
 }

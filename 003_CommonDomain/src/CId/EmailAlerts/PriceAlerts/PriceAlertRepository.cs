@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
+using Common.Domain.Connection;
 using Common.Domain.Repositories.Collections;
 using Common.Domain.Symbols;
+using Core.Connection.Protobuf.CId.Messages;
+using Core.Connection.Protobuf.Common;
 using Core.Container.Attributes;
 
 namespace Common.Domain.CId.EmailAlerts.PriceAlerts;
@@ -18,19 +21,55 @@ public interface IPriceAlertRepository
     void CancelAll(string symbolName = null);
 }
 
-/// <summary>Keeps the alerts in memory; each new alert gets the next id.</summary>
+/// <summary>
+/// The signed-in trader account's price alerts, kept by the hub: listed when the trading connection signs in to an
+/// account, created and cancelled through the hub, and changed by its update events (a triggered alert leaves the list).
+/// </summary>
 [Export(typeof(IPriceAlertRepository), InstanceKind.Single)]
 public class PriceAlertRepository : IPriceAlertRepository
 {
     private readonly RepositoryItemsCollection<IPriceAlert> _items = new();
-    private long _lastId;
+    private readonly CIdCommunicator _communicator;
+    private readonly IServerCommunicator _serverCommunicator;
+
+    public PriceAlertRepository(CIdCommunicator communicator, IServerCommunicator serverCommunicator)
+    {
+        _communicator = communicator;
+        _serverCommunicator = serverCommunicator;
+        _serverCommunicator.CurrentTraderAccountChanged += Load;
+        _communicator.RegisterCallback<ProtoCHPriceAlertUpdateEvent>((updateEvent, _) => OnUpdate(updateEvent.Action, updateEvent.PriceAlert));
+        Load();
+    }
 
     public IRepositoryItems<IPriceAlert> Items => _items;
 
+    private long? AccountId => _serverCommunicator.CurrentTraderAccount?.CtidTraderAccountId;
+
+    private void Load()
+    {
+        _items.Clear();
+        var accountId = AccountId;
+        if (accountId == null)
+            return;
+        _communicator.SendRequestAsPromise(new ProtoCHNotificationsListReq { CtidTraderAccountId = accountId.Value }).Completed += result =>
+        {
+            if (result.Succeed && result.Response is ProtoCHNotificationsListRes list && AccountId == accountId)
+                _items.AddRange(list.PriceAlert.Select(ToDomain).ToList());
+        };
+    }
+
+    /// <summary>Asks the hub for the alert; it joins Items once the hub has given it its id. The alert returned is the one asked for.</summary>
     public IPriceAlert Create(string symbolName, ConditionType conditionType, decimal price, QuoteType quoteType, string alertMessage, bool showAlert)
     {
-        var alert = new CIdPriceAlert(DateTime.UtcNow, ++_lastId, alertMessage, conditionType, symbolName, price, quoteType, showAlert);
-        _items.Add(alert);
+        var alert = new CIdPriceAlert(DateTime.UtcNow, 0, alertMessage, conditionType, symbolName, price, quoteType, showAlert);
+        Send(ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_CREATED, new ProtoCHPriceAlert
+        {
+            SymbolName = symbolName, Price = (double) price, AlertMessage = alertMessage ?? string.Empty, ShowAlert = showAlert,
+            QuoteType = quoteType == QuoteType.Ask ? ProtoQuoteType.ASK : ProtoQuoteType.BID,
+            Condition = conditionType == ConditionType.GreaterOrEqual
+                ? ProtoCHPriceAlertConditionType.PRICE_CONDITION_GREATER_OR_EQUAL
+                : ProtoCHPriceAlertConditionType.PRICE_CONDITION_LESS_OR_EQUAL
+        });
         return alert;
     }
 
@@ -38,9 +77,48 @@ public class PriceAlertRepository : IPriceAlertRepository
     {
         var alert = _items.FirstOrDefault(a => a.Id == id);
         if (alert != null)
-            _items.Remove(alert);
+            Send(ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_DELETED, new ProtoCHPriceAlert { Id = id, SymbolName = alert.SymbolName });
     }
 
     /// <summary>Cancels every alert, or those of one symbol.</summary>
-    public void CancelAll(string symbolName = null) => _items.RemoveRange(_items.Where(a => symbolName == null || a.SymbolName == symbolName).ToList());
+    public void CancelAll(string symbolName = null)
+    {
+        foreach (var alert in _items.Where(a => symbolName == null || a.SymbolName == symbolName).ToList())
+            Cancel(alert.Id);
+    }
+
+    private void Send(ProtoCHNotificationSubscriptionUpdateAction action, ProtoCHPriceAlert alert)
+    {
+        var accountId = AccountId;
+        if (accountId == null)
+            return;
+        _communicator.SendRequestAsPromise(new ProtoCHCrudPriceAlertReq { CtidTraderAccountId = accountId.Value, Action = action, PriceAlert = alert })
+            .Completed += result =>
+            {
+                if (result.Succeed && result.Response is ProtoCHCrudPriceAlertRes response)
+                    OnUpdate(action, response.PriceAlert);
+            };
+    }
+
+    private void OnUpdate(ProtoCHNotificationSubscriptionUpdateAction action, ProtoCHPriceAlert alert)
+    {
+        if (alert == null)
+            return;
+        var known = _items.FirstOrDefault(a => a.Id == alert.Id);
+        if (action == ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_DELETED
+            || action == ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_TRIGGERED)
+        {
+            if (known != null)
+                _items.Remove(known);
+        }
+        else if (known is CIdPriceAlert existing)
+            existing.UpdateFrom(ToDomain(alert));
+        else if (known == null)
+            _items.Add(ToDomain(alert));
+    }
+
+    private static IPriceAlert ToDomain(ProtoCHPriceAlert alert) => new CIdPriceAlert(
+        alert.UtcLastUpdateTimestamp > 0 ? DateTimeOffset.FromUnixTimeMilliseconds(alert.UtcLastUpdateTimestamp).UtcDateTime : DateTime.UtcNow,
+        alert.Id, alert.AlertMessage, alert.Condition == ProtoCHPriceAlertConditionType.PRICE_CONDITION_GREATER_OR_EQUAL ? ConditionType.GreaterOrEqual : ConditionType.LessOrEqual,
+        alert.SymbolName, (decimal) alert.Price, alert.QuoteType == ProtoQuoteType.ASK ? QuoteType.Ask : QuoteType.Bid, alert.ShowAlert);
 }

@@ -8,6 +8,8 @@ namespace Core.Connection.Protobuf.Common
     [ProtoContract]
     public enum ProtoQuoteType
     {
-        BID = 1
+        BID = 1,
+        // Values below chosen by this program (the ship names none); the stand-in uses the same.
+        ASK = 2
     }
 }

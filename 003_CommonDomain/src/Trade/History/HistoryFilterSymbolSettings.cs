@@ -1,7 +1,6 @@
 using System;
-using Common.Domain.Trade.History;
 
-namespace Mobile.ViewModels.Apps.TradeApp.History
+namespace Common.Domain.Trade.History
 {
     /// <summary>A history filter as the history screens change it (a copy of the current one with one change).</summary>
     public sealed class HistoryFilterSymbolSettings : IHistoryFilterSymbolSettings
