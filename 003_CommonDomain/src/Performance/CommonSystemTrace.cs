@@ -21,6 +21,11 @@ namespace Common.Domain.Performance
 			return Core.Framework.Extension.Disposables.EmptyDisposable.Instance;
 		}
 
+		/// <summary>The section's name is built only while a platform trace is set.</summary>
+		[NotNull]
+		public static IDisposable Measure([NotNull] Func<string> sectionName, SystemTraceLoggingMode loggingMode = SystemTraceLoggingMode.Method) =>
+			_platformSpecificSystemTrace != null ? Measure(sectionName(), loggingMode) : Core.Framework.Extension.Disposables.EmptyDisposable.Instance;
+
 		public static void Initialize(IPlatformSpecificSystemTrace platformSpecificSystemTrace)
 		{
 			_platformSpecificSystemTrace = platformSpecificSystemTrace;

@@ -13,6 +13,8 @@ namespace Common.Domain.Performance
         /// </summary>
         None = 0,
         LogStart = 1,
-        LogEnd = 2
+        LogEnd = 2,
+        /// <summary>A method's section: its start and its end are logged.</summary>
+        Method = LogStart | LogEnd
     }
 }

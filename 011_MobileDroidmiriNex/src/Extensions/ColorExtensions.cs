@@ -9,6 +9,10 @@ namespace Mobile.Droid.miriNex.Extensions
 {
     public static class ColorExtensions
     {
+        /// <summary>The theme's error colour (colorError), as the size field's error line shows it.</summary>
+        public static Color GetErrorColorDependingOnApi(this Android.Content.Context context) =>
+            new Color(MaterialColors.GetColor(context, Resource.Attribute.colorError, 0));
+
         public static Color ToAndroidColor(this Argb argb)
         {
             // Android's Color constructor takes alpha last, while Argb.From and the reverse

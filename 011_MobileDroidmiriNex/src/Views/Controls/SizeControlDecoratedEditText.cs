@@ -16,6 +16,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.TestTools.Performance;
 using InputTypes = Android.Text.InputTypes;
+using SystemTrace = Common.Domain.Performance.CommonSystemTrace;
 
 namespace Mobile.Droid.miriNex.Views.Controls
 {

@@ -196,7 +196,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 				}
 				else
 				{
-					_adapter.SetPlainTextItemView<SizeControlItem>(item => item.DisplayValue);
+					_adapter.SetPlainTextItemView<SizeControlItem, decimal>(item => item.DisplayValue);
 				}
 			}
 		}
@@ -306,13 +306,13 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 			return BindMode.Manual;
 		}
 
-		protected override void CreateBindings(MvxFluentBindingDescriptionSet<NewSizeControl, ISizeViewModel> bindingSet)
+		protected override void CreateBindings(BindingDescriptionSet<NewSizeControl, ISizeViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
 
 			// The units label is wrapped in brackets by the format, for example a "lots" label is
 			// shown as "(lots)".
-			bindingSet.BindProperty(EditText, v => v.Text, vm => vm.SizeValuesViewModel.Value, DecimalToStringConverter.Instance).BindProperty(this, v => v.ItemsSource, vm => vm.SizeValuesViewModel.PredefinedValues.Value).BindProperty(this, v => v.BlurTextItemsInsideEditableBindableSpinnerIfDisabled, vm => vm.IsLimitedRiskAccount, InvertedBooleanConverter.Instance).BindText(UnitsLabel, vm => vm.SizeValuesViewModel.Label, StringFormatConverter.Instance, "({0})");
+			bindingSet.BindProperty<NewSizeControl, ISizeViewModel, decimal?, SizeControlDecoratedEditText, string>(EditText, v => v.Text, vm => vm.SizeValuesViewModel.Value, DecimalToStringConverter.Instance).BindProperty(this, v => v.ItemsSource, vm => vm.SizeValuesViewModel.PredefinedValues.Value).BindProperty(this, v => v.BlurTextItemsInsideEditableBindableSpinnerIfDisabled, vm => vm.IsLimitedRiskAccount, InvertedBooleanConverter.Instance).BindText(UnitsLabel, vm => vm.SizeValuesViewModel.Label, StringFormatConverter.Instance, "({0})");
 		}
 
 		protected override void Localize()
