@@ -2,6 +2,7 @@ using System;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.TradeApp.Bonuses;
 using Mobile.ViewModels.Apps.TradeApp.History;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.Transactions;
@@ -12,16 +13,17 @@ using Mobile.ViewModels.FluidOnBoardingRibbon;
 namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
 {
     /// <summary>
-    /// The trade app: the watchlist first, then the account's positions, history, price alerts, transactions and
+    /// The trade app: the watchlist first, then the account's positions, pending orders, history, price alerts, transactions and
     /// bonuses, each a tab of its own.
     /// </summary>
     [Export(typeof(TradeAppViewModel), InstanceKind.PerDependency)]
     public class TradeAppViewModel : TabbedPageViewModelBase, IDisposable
     {
-        public TradeAppViewModel(WatchlistTabViewModel watchlistTab, MainPositionsTabViewModel positionsTab, MainHistoryTabViewModel historyTab,
+        public TradeAppViewModel(WatchlistTabViewModel watchlistTab, MainPositionsTabViewModel positionsTab, MainOrdersTabViewModel ordersTab,
+                                 MainHistoryTabViewModel historyTab,
                                  MainPriceAlertsTabViewModel priceAlertsTab, TransactionsTabViewModel transactionsTab, BonusesTabViewModel bonusesTab,
                                  IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
-            : base(new ITabViewModel[] { watchlistTab, positionsTab, historyTab, priceAlertsTab, transactionsTab, bonusesTab }, fluidOnBoardingRibbonViewModel)
+            : base(new ITabViewModel[] { watchlistTab, positionsTab, ordersTab, historyTab, priceAlertsTab, transactionsTab, bonusesTab }, fluidOnBoardingRibbonViewModel)
         {
         }
 
