@@ -103,8 +103,6 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract] public class ProtoHolidayProfileListReq : Extensible { }
     [ProtoContract] public class ProtoHolidayProfileListRes : Extensible { }
     [ProtoContract] public class ProtoLegalEntityChangedEvent : Extensible { }
-    [ProtoContract] public class ProtoLightSymbolListReq : Extensible { }
-    [ProtoContract] public class ProtoLightSymbolListRes : Extensible { }
     [ProtoContract] public class ProtoLiquidityFeedSymbolChangedEvent : Extensible { }
     [ProtoContract] public class ProtoLogRecordByIdReq : Extensible { }
     [ProtoContract] public class ProtoLogRecordByIdRes : Extensible { }
@@ -149,15 +147,11 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract] public class ProtoServerSettingsChangedEvent : Extensible { }
     [ProtoContract] public class ProtoSubscribeSentimentReq : Extensible { }
     [ProtoContract] public class ProtoSubscribeSentimentRes : Extensible { }
-    [ProtoContract] public class ProtoSubscribeSpotQuotesReq : Extensible { }
-    [ProtoContract] public class ProtoSubscribeSpotQuotesRes : Extensible { }
     [ProtoContract] public class ProtoSwapAndDividendProfileChangedEvent : Extensible { }
     [ProtoContract] public class ProtoSwapFreeProfileChangedEvent : Extensible { }
     [ProtoContract] public class ProtoSwapFreeProfileListReq : Extensible { }
     [ProtoContract] public class ProtoSwapFreeProfileListRes : Extensible { }
     [ProtoContract] public class ProtoSymbolByAutochartistAliasReq : Extensible { }
-    [ProtoContract] public class ProtoSymbolByIdReq : Extensible { }
-    [ProtoContract] public class ProtoSymbolByIdRes : Extensible { }
     [ProtoContract] public class ProtoSymbolByNameReq : Extensible { }
     [ProtoContract] public class ProtoSymbolByNameRes : Extensible { }
     [ProtoContract] public class ProtoSymbolByTradingCentralAliasReq : Extensible { }
@@ -180,8 +174,6 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract] public class ProtoTrendbarListRes : Extensible { }
     [ProtoContract] public class ProtoUnsubscribeSentimentReq : Extensible { }
     [ProtoContract] public class ProtoUnsubscribeSentimentRes : Extensible { }
-    [ProtoContract] public class ProtoUnsubscribeSpotQuotesReq : Extensible { }
-    [ProtoContract] public class ProtoUnsubscribeSpotQuotesRes : Extensible { }
     [ProtoContract] public class ProtoUpdateOrderClientTokenReq : Extensible { }
     [ProtoContract] public class ProtoUpdateOrderClientTokenRes : Extensible { }
     [ProtoContract] public class ProtoUpdatePriceStreamReq : Extensible { }

@@ -239,6 +239,10 @@ namespace Mobile.Droid.miriNex
         private static void RegisterInstancePerDependency(IContainerBuilder builder)
         {
             builder.RegisterInstancePerDependency<ScrollController, ScrollController>();
+            // The domain's root mementos come from the persistence service (one object per type).
+            foreach (var mementoType in Common.Domain.Persistence.PersistenceService.RootMementoTypes)
+                builder.RegisterInstancePerDependency(mementoType, new Core.Container.Creation.DelegateDependencyFactory(
+                    c => ((Common.Domain.Persistence.IPersistenceService) c.Resolve(typeof(Common.Domain.Persistence.IPersistenceService))).GetMementoByType(mementoType))).As(mementoType);
             builder.RegisterInstancePerDependency<ScrollListener, ScrollListener>();
             builder.RegisterInstancePerDependency<WaitForTutorialIfNeededService, WaitForTutorialIfNeededService>();
             builder.RegisterInstancePerDependency<ScrollIfNeededService, ScrollIfNeededService>();

@@ -16,6 +16,12 @@ namespace Common.Domain.Symbols
             RolloverCommission3Days = rolloverCommission3Days;
         }
 
+        /// <summary>No triple-swap or triple-commission day.</summary>
+        public SymbolSwap(decimal swapLong, decimal swapShort)
+            : this(swapLong, swapShort, null, null)
+        {
+        }
+
         public decimal Long { get; }
         public decimal Short { get; }
         /// <summary>

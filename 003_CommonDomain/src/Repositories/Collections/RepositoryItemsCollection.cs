@@ -3,10 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Application.Events;
+using Core.Container.Attributes;
 using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.Repositories.Collections
 {
+    [Export(InstanceKind.Singleton, typeof(IRepositoryItemsCollectionFactory))]
     public class RepositoryItemsCollectionFactory : IRepositoryItemsCollectionFactory
     {
         public IRepositoryItemsCollection<T> Create<T>() => new RepositoryItemsCollection<T>();
