@@ -3,6 +3,7 @@
 // the main thread's synchronization context posts to the main looper.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading;
 using Android.Content;
 using Android.OS;
@@ -33,6 +34,8 @@ namespace Android.App
 		readonly List<IActivityLifecycleCallbacks> callbacks = new();
 		internal static Application Host { get; private set; }
 
+		/// <summary>The runtime starts the app in the device's locale; a host without one (the invariant culture) stands for an en-US device.</summary>
+		static Application() { if (CultureInfo.CurrentUICulture.Name.Length == 0) CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US"); }
 		public Application() : base(null) { Host = this; }
 		protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Host = this; }
 

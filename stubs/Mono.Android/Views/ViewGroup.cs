@@ -23,6 +23,7 @@ namespace Android.Views
 		public virtual void AddView(View child) => AddView(child, -1, child.LayoutParameters);
 		public virtual void AddView(View child, int index, LayoutParams @params)
 		{
+			CheckThread();
 			if (child.Parent != null) throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
 			child.LayoutParameters = @params ?? child.LayoutParameters ?? new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
 			children.Insert(index < 0 || index > children.Count ? children.Count : index, child);
@@ -39,6 +40,7 @@ namespace Android.Views
 		public int IndexOfChild(View child) => children.IndexOf(child);
 		public virtual void RemoveView(View child)
 		{
+			CheckThread();
 			if (!children.Remove(child)) return;
 			child.Parent = null; child.DispatchAttached(false);
 			ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, child));
@@ -48,15 +50,23 @@ namespace Android.Views
 		/// <summary>Child changes are not animated here; the transition is only kept.</summary>
 		public Android.Animation.LayoutTransition LayoutTransition { get; set; }
 		/// <summary>Moves the child to the top of the drawing order (the end of the list).</summary>
-		public virtual void BringChildToFront(View child) { if (children.Remove(child)) children.Add(child); }
+		public virtual void BringChildToFront(View child) { CheckThread(); if (children.Remove(child)) children.Add(child); }
 		public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters);
 		public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
 		public virtual void RemoveAllViews()
 		{
+			CheckThread();
 			var removed = children.ToArray();
 			foreach (var child in children) { child.Parent = null; child.DispatchAttached(false); }
 			children.Clear();
 			foreach (var child in removed) ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, child));
+		}
+
+		/// <summary>As Android's view root: a view tree shown in a window is changed on the UI thread (the main looper's) only.</summary>
+		void CheckThread()
+		{
+			if (IsAttachedToWindow && Android.OS.Looper.MainLooper.Thread is { } ui && ui != System.Threading.Thread.CurrentThread)
+				throw new CalledFromWrongThreadException("Only the original thread that created a view hierarchy can touch its views.");
 		}
 
 		internal override void DispatchAttached(bool attached)
@@ -133,4 +143,7 @@ namespace Android.Views
 			public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
 		}
 	}
+
+	/// <summary>Android's ViewRootImpl.CalledFromWrongThreadException: a view tree in a window was changed off the UI thread.</summary>
+	public sealed class CalledFromWrongThreadException : Java.Lang.RuntimeException { public CalledFromWrongThreadException(string message) : base(message) { } }
 }
