@@ -62,7 +62,7 @@ namespace Mobile.LocalizedStrings
         public static string BecomeStrategyProviderToEarnMoreByBroadcastingYourTradingStrategies => "Become strategy provider to earn more by broadcasting your trading strategies";
         public static string Bid => "Bid";
         public static string Bid_0 => "Bid {0}";
-        public static string BlotterAppName => "Blotter app name";
+        public static string BlotterAppName => "Blotter";
         public static string BoundByEULA => "Bound by EULA";
         public static string Breakout => "Breakout";
         public static string Buy => "Buy";
@@ -115,7 +115,7 @@ namespace Mobile.LocalizedStrings
         public static string Chart_MarketSentiment => "Market sentiment";
         public static string Chart_Monthly => "Monthly";
         public static string Chart_Weekly => "Weekly";
-        public static string ChatAppName => "Chat app name";
+        public static string ChatAppName => "Chat";
         public static string Clarity => "Clarity";
         public static string ClientBuys => "Client buys";
         public static string ClientSells => "Client sells";
@@ -143,7 +143,7 @@ namespace Mobile.LocalizedStrings
         public static string Converted => "Converted";
         public static string Copiers => "Copiers";
         public static string Copy => "Copy";
-        public static string CopyAppName => "Copy app name";
+        public static string CopyAppName => "Copy";
         public static string CopyTradingAccount => "Copy trading account";
         public static string Copy_AddFunds_AmountToAdd => "Amount to add";
         public static string Copy_AddFunds_AvailableFundsTemplate => "Available funds {0}";
@@ -198,7 +198,7 @@ namespace Mobile.LocalizedStrings
         public static string Default => "Default";
         public static string DeleteAccount => "Delete account";
         public static string Demo => "Demo";
-        public static string DepositAppName => "Deposit app name";
+        public static string DepositAppName => "Deposit";
         public static string DepositAsNoun => "Deposit as noun";
         public static string DepositAsVerb => "Deposit as verb";
         public static string DepthOfMarketStandard => "Depth of market standard";
@@ -569,7 +569,7 @@ namespace Mobile.LocalizedStrings
         public static string TotalFee => "Total fee";
         public static string TotalLiveInvestedFunds => "Total live invested funds";
         public static string TotalPipsWon => "Total pips won";
-        public static string TradeAppName => "Trade app name";
+        public static string TradeAppName => "Trade";
         public static string TradeStatistic_AverageTradeDuration => "Average trade duration";
         public static string TradeStatistics => "Trade statistics";
         public static string TradeWatch_TradeCommandBuyStopLimit => "Trade command buy stop limit";

@@ -9,6 +9,7 @@ using Mobile.Droid.ViewModels.Main;
 using Mobile.Droid.ViewModels.Main.Progress;
 using Mobile.Droid.ViewModels.Menu;
 using Mobile.Droid.ViewModels.Navigation.BackStack;
+using Mobile.Droid.ViewModels.Settings;
 using Mobile.ViewModels.Dialogs.ColorPicker;
 using Mobile.Droid.ViewModels.TestTools.Flags;
 using Mobile.Droid.ViewModels.TestTools.Performance.Sampling;
@@ -27,6 +28,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterSingleInstance<DrawerViewModel, IDrawerViewModel>();
             builder.RegisterSingleInstance<ScreenOrientationViewModel, IScreenOrientationViewModel>();
             builder.RegisterSingleInstance<DroidMenuViewModel, IDroidMenuViewModel, IMainMenuVisibilityService>();
+            builder.RegisterSingleInstance<SettingsViewModelFactory, ISettingsViewModelFactory>();
             builder.RegisterSingleInstance<BackStackSynchronizationServiceFactory, IBackStackSynchronizationServiceFactory>();
             builder.RegisterSingleInstance<DroidColorSelectionService, IColorSelectionService>();
             builder.RegisterInstancePerDependencyAsSelf<ReproduceIssuesViewModel>();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.AppleHiddenEmailPage;
 using Mobile.ViewModels.Apps.Automate;
@@ -573,17 +574,14 @@ namespace Mobile.Droid.miriNex.Navigation
             // miss the out value is null and the method throws before returning it.
             Type fragmentType;
 
-            // The lookup matches the exact Type object passed in, with no walk up the inheritance
-            // chain and no check of implemented interfaces. A subclass of a registered view model
-            // does not resolve to its parent's screen; it needs its own entry. Some keys are
-            // interfaces, such as ISelectLanguageDialogViewModel, IForgotPasswordDialogViewModel,
-            // ICreateCrossBrokerAccountViewModel, ITestToolsViewModel and
-            // IDrawingLevelsListViewModel. Those entries are found only when the caller passes the
-            // interface type itself. Passing the concrete class that implements the interface
-            // misses the entry and reaches the throw below. A null viewModelType never reaches the
+            // The lookup matches the exact Type object passed in, then the interfaces it implements:
+            // some keys are interfaces (ISelectLanguageDialogViewModel, IForgotPasswordDialogViewModel,
+            // ICreateCrossBrokerAccountViewModel, ITestToolsViewModel, IDrawingLevelsListViewModel)
+            // while the back stack holds the class of the object navigated to. A subclass of a
+            // registered class still needs its own entry. A null viewModelType never reaches the
             // throw: Dictionary.TryGetValue rejects a null key with ArgumentNullException, so
             // callers must hand in a real Type.
-            if (!_map.TryGetValue(viewModelType, out fragmentType))
+            if (!_map.TryGetValue(viewModelType, out fragmentType) && !viewModelType.GetInterfaces().Any(i => _map.TryGetValue(i, out fragmentType)))
             {
                 // The message names the requested type through its ToString form, which gives the
                 // namespace-qualified name. It also names this class as the place to add the

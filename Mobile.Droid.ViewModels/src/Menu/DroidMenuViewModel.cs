@@ -1,29 +1,61 @@
+using System;
 using System.Collections;
-using System.Collections.ObjectModel;
+using System.Collections.Generic;
 using System.ComponentModel;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Localization;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Accounts;
+using Mobile.ViewModels.Apps.Invite.InviteTabs;
 using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Apps.Menu.Items;
 using Mobile.ViewModels.Controls.BalanceLine;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.TestTools;
 using Mobile.Droid.ViewModels.Main;
+using Mobile.Droid.ViewModels.Settings;
 
 namespace Mobile.Droid.ViewModels.Menu
 {
     /// <summary>
     /// The main menu's view model; it holds the menu's open state for the drawer and the services
-    /// that open or close the menu.
+    /// that open or close the menu. A tap on an item closes the menu and opens the item's screen.
     /// </summary>
     public class DroidMenuViewModel : IDroidMenuViewModel, IMainMenuVisibilityService
     {
+        private readonly INavigationService _navigationService;
         private bool _isOpened;
 
-        public DroidMenuViewModel(IBalanceLineViewModel balanceLineViewModel)
+        public DroidMenuViewModel(
+            IBalanceLineViewModel balanceLineViewModel,
+            INavigationHeaderViewModel navigationHeaderViewModel,
+            INavigationService navigationService,
+            IBuildConfiguration buildConfiguration,
+            ICurrentCultureService currentCultureService,
+            ICulturesRepository culturesRepository,
+            ISettingsViewModelFactory settingsViewModelFactory,
+            Func<TradingAccountsViewModel> tradingAccounts,
+            Func<InviteAppViewModel> inviteApp,
+            Func<ITestToolsViewModel> testTools)
         {
             BalanceLineViewModel = balanceLineViewModel;
+            NavigationHeaderViewModel = navigationHeaderViewModel;
+            _navigationService = navigationService;
+            var items = new List<object>
+            {
+                new MenuItemViewModel(MobileStrings.MainMenu_Accounts, MenuIconType.Accounts, () => Open(tradingAccounts())),
+                new MenuItemViewModel(MobileStrings.MainMenu_ReferAFriend, MenuIconType.ReferAFriend, () => Open(inviteApp())),
+                new MenuSeparatorViewModel(),
+                new SettingsMenuItemViewModel(MobileStrings.MainMenu_Settings, currentCultureService, culturesRepository, () => Open(settingsViewModelFactory.Create()))
+            };
+            if (buildConfiguration.ShowTestTools)
+                items.Add(new MenuItemViewModel(MobileStrings.MainMenu_TestTools, null, () => Open(testTools())));
+            MenuItems = items;
         }
 
-        // The menu's items come from the apps and settings the signed-in account offers; none are listed yet.
-        public IEnumerable MenuItems { get; } = new ObservableCollection<object>();
+        public IEnumerable MenuItems { get; }
 
-        public INavigationHeaderViewModel NavigationHeaderViewModel => null;
+        public INavigationHeaderViewModel NavigationHeaderViewModel { get; }
 
         public IBalanceLineViewModel BalanceLineViewModel { get; }
 
@@ -39,6 +71,12 @@ namespace Mobile.Droid.ViewModels.Menu
                 _isOpened = value;
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsOpened)));
             }
+        }
+
+        private void Open(object viewModel)
+        {
+            IsOpened = false;
+            _navigationService.Navigate(viewModel);
         }
     }
 }

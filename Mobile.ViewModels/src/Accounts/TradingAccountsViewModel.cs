@@ -1,4 +1,5 @@
 using System;
+using Core.Container.Attributes;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -173,6 +174,7 @@ namespace Mobile.ViewModels.Accounts
     /// The hub user's trading accounts from all brokers: own accounts first, then those shared by
     /// others, each group under its header. The list is rebuilt when the repository changes.
     /// </summary>
+    [Export(typeof(TradingAccountsViewModel), InstanceKind.PerDependency)]
     public sealed class TradingAccountsViewModel : NotifyPropertyChangedBase, INavigatableViewModel
     {
         private readonly IAccountsFromAllBrokersRepository _repository;

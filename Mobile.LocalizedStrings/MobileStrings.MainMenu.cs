@@ -1,0 +1,11 @@
+namespace Mobile.LocalizedStrings
+{
+    /// <summary>Strings of the main menu (drawer).</summary>
+    public static partial class MobileStrings
+    {
+        public static string MainMenu_Accounts => "Accounts";
+        public static string MainMenu_ReferAFriend => "Refer a friend";
+        public static string MainMenu_Settings => "Settings";
+        public static string MainMenu_TestTools => "Test tools";
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using Common.Domain.Application.Configuration;
+using Core.Binding.Core;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.CreateAccount;
+using Mobile.ViewModels.Services.Browser;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Apps.Menu
+{
+    /// <summary>
+    /// The head of the main menu: the logo opens the hub's troubleshooting page, the create-account
+    /// button opens the account form of the brokers the hub offers.
+    /// </summary>
+    [Export(typeof(INavigationHeaderViewModel))]
+    public class NavigationHeaderViewModel : NotifyPropertyChangedBase, INavigationHeaderViewModel
+    {
+        public NavigationHeaderViewModel(IBuildConfiguration buildConfiguration, IBrowserService browserService,
+            INavigationService navigationService, Func<ICreateCrossBrokerAccountViewModel> createAccount)
+        {
+            TroubleshootingClickCommand = new MobileCommand(() => browserService.OpenInternalBrowser(buildConfiguration.CBraltarTroubleshootingUrl));
+            OpenAccountCommand = new MobileCommand(() => navigationService.Navigate(createAccount()));
+        }
+
+        // The signed-in CId and its linked accounts (helper conn's part).
+        public ILinkedAccountsSelectorViewModel LinkedAccountsSelectorViewModel => null;
+
+        public ICurrentCIdDetailsViewModel CurrentCIdDetailsViewModel => null;
+
+        public IMobileCommand TroubleshootingClickCommand { get; }
+
+        public IMobileCommand OpenAccountCommand { get; }
+
+        public IMobileCommand ShowManageAccountsCommand => null;
+    }
+}
