@@ -1,0 +1,78 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using App.Tests.ViewModels.Account;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Localization;
+using Common.Domain.User;
+using Core.Framework.Extension.Time;
+using Mobile.Droid.miriNex.Navigation;
+using Mobile.Droid.ViewModels.Menu;
+using Mobile.Droid.ViewModels.Settings;
+using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Apps.Menu.Items;
+using Mobile.ViewModels.Apps.Menu.Items.Settings;
+using Mobile.ViewModels.CreateAccount;
+using Mobile.ViewModels.Services.Browser;
+using Mobile.ViewModels.Settings;
+using Xunit;
+
+namespace App.Tests.MainScreen
+{
+    /// <summary>The drawer: its rows open their screens; the settings it opens are in force.</summary>
+    [Collection("Process-wide state")]
+    public class DrawerTests
+    {
+        [Fact]
+        public void The_settings_row_closes_the_drawer_opens_settings_and_a_language_chosen_there_is_applied_and_flagged_in_the_row()
+        {
+            var before = (CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture);
+            try
+            {
+                var navigation = new RecordingNavigationService();
+                var cultures = new CulturesRepository();
+                var culture = new CurrentCultureService();
+                var build = Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1"));
+                var settings = new SettingsViewModelFactory(new SettingsAndDialogTests.MemoryStorage(), culture, new LanguageRepository(cultures),
+                    Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero })), build, Fake<ICurrentTraderAccountProvider>.Create());
+                var menu = new DroidMenuViewModel(null, null, navigation, build, culture, cultures, settings, null, null, null) { IsOpened = true };
+                var row = menu.MenuItems.OfType<ISettingsMenuItemViewModel>().Single();
+                Assert.Equal(new[] { "Accounts", "Refer a friend" }, menu.MenuItems.OfType<IMenuItemViewModelBase>().Select(i => i.Title));
+                culture.ChangeCurrentCultureNameWithoutApplying("xx-YY");
+                Assert.Equal("en-US", row.CultureName);
+
+                row.Command.Execute();
+
+                Assert.False(menu.IsOpened);
+                var general = Assert.IsType<SettingsViewModel>(navigation.Navigated.Single()).TabViewModelCollection.OfType<GeneralSettingsTabViewModel>().Single();
+                var flagChanged = false;
+                row.PropertyChanged += (_, e) => flagChanged |= e.PropertyName == nameof(row.CultureName);
+                general.SelectedLanguage = general.Languages.Single(l => l.CultureName == "de-DE");
+                Assert.Equal("de-DE", CultureInfo.CurrentUICulture.Name);
+                Assert.True(flagChanged);
+                Assert.Equal("de-DE", row.CultureName);
+            }
+            finally
+            {
+                (CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture) = before;
+            }
+        }
+
+        [Fact]
+        public void The_headers_logo_opens_the_troubleshooting_page_and_open_account_opens_the_account_form_whose_screen_the_map_finds_by_its_interface()
+        {
+            var navigation = new RecordingNavigationService();
+            var browser = Fake<IBrowserService>.Create(out var browserCalls);
+            var form = Fake<ICreateCrossBrokerAccountViewModel>.Create();
+            var header = new NavigationHeaderViewModel(Fake<IBuildConfiguration>.Create(("get_CBraltarTroubleshootingUrl", _ => "https://hub/troubleshooting/")),
+                browser, navigation, () => form);
+
+            header.TroubleshootingClickCommand.Execute();
+            header.OpenAccountCommand.Execute();
+
+            Assert.Equal(("OpenInternalBrowser", "https://hub/troubleshooting/"), (browserCalls.Calls.Single().Name, (string)browserCalls.Calls.Single().Args[0]));
+            Assert.Same(form, navigation.Navigated.Single());
+            Assert.Equal(typeof(Mobile.Droid.miriNex.Views.Account.CreateCrossBrokerAccountView), ViewModelToFragmentTypeMap.GetFragmentTypeForViewModel(typeof(CreateCrossBrokerAccountViewModel)));
+        }
+    }
+}
