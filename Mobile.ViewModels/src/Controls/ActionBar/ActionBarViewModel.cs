@@ -1,6 +1,10 @@
+using System.ComponentModel;
+using System.Linq;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Controls.SymbolSelector;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 
@@ -8,31 +12,54 @@ namespace Mobile.ViewModels.Controls.ActionBar
 {
     /// <summary>
     /// The action bar is shown over the pages; with no page on the back stack (the start's busy
-    /// screen) there is nothing to show.
+    /// screen) there is nothing to show. A page whose tab is an order form shows the form's symbol
+    /// selector in the bar.
     /// </summary>
     [Export(typeof(IActionBarViewModel))]
     public class ActionBarViewModel : NotifyPropertyChangedBase, IActionBarViewModel
     {
         private readonly IUIThreadBackStack _backStack;
+        private INotifyPropertyChanged _topPage;
 
         public ActionBarViewModel(IUIThreadBackStack backStack)
         {
             _backStack = backStack;
-            _backStack.Changed += () => RaisePropertyChanged(nameof(State));
+            _backStack.Changed += OnBackStackChanged;
         }
 
         public ActionBarState State => _backStack.BackStack.Count == 0 ? ActionBarState.None : ActionBarState.Visible;
 
-        // The pages that put accounts, a symbol selector or toolbar buttons in the bar are not in the build yet:
-        // the bar shows its plain title.
-        public TitleViewType TitleViewType => TitleViewType.PlainText;
+        public TitleViewType TitleViewType => SymbolSelectorViewModel != null ? TitleViewType.SymbolSelector : TitleViewType.PlainText;
 
         public string PlainTitle => null;
 
         public ILinkedAccountsSelectorViewModel TraderAccountsSelectorViewModel => null;
 
-        public SymbolSelectorViewModel SymbolSelectorViewModel => null;
+        public SymbolSelectorViewModel SymbolSelectorViewModel => ((_topPage as ITabbedPageViewModel)?.SelectedTabViewModel as INewOrderTabViewModel)?.SymbolSelectorViewModel;
 
         public ITopRightButtonsViewModel TopRightButtonsViewModel => null;
+
+        private void OnBackStackChanged()
+        {
+            if (_topPage != null)
+                _topPage.PropertyChanged -= OnTopPagePropertyChanged;
+            _topPage = _backStack.BackStack.LastOrDefault()?.ViewModel as INotifyPropertyChanged;
+            if (_topPage != null)
+                _topPage.PropertyChanged += OnTopPagePropertyChanged;
+            RaisePropertyChanged(nameof(State));
+            RaiseTitleChanged();
+        }
+
+        private void OnTopPagePropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(ITabbedPageViewModel.SelectedTabViewModel))
+                RaiseTitleChanged();
+        }
+
+        private void RaiseTitleChanged()
+        {
+            RaisePropertyChanged(nameof(SymbolSelectorViewModel));
+            RaisePropertyChanged(nameof(TitleViewType));
+        }
     }
 }
