@@ -18,7 +18,7 @@ namespace App.Tests.MainScreen
         public void An_order_forms_tab_on_top_puts_its_symbol_selector_in_the_bar_until_another_tab_or_page_is_shown()
         {
             var backStack = new UIThreadBackStack();
-            var bar = new ActionBarViewModel(backStack);
+            var bar = new ActionBarViewModel(backStack, null, Fake<Common.Domain.User.ICurrentTraderAccountProvider>.Create());
             var selector = new SymbolSelectorViewModel(Fake<ISymbol>.Create(("get_Name", _ => "EURUSD")), null, null);
             var orderTab = Fake<INewOrderTabViewModel>.Create(("get_SymbolSelectorViewModel", _ => selector));
             ITabViewModel selected = orderTab;

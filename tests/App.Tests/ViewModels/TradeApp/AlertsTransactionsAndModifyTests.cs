@@ -42,7 +42,7 @@ namespace App.Tests.ViewModels.TradeApp
         [Fact]
         public void A_new_alert_starts_at_the_symbols_price_is_set_and_a_symbols_tab_cancels_only_its_alerts()
         {
-            var repository = new PriceAlertRepository();
+            var repository = new MemoryPriceAlerts();
             repository.Create("GBPUSD", ConditionType.GreaterOrEqual, 1.3m, QuoteType.Bid, null, true);
             var promise = ProxyFake.Of<IPromise<GetSymbolModelPromiseResult>>();
             var symbols = ProxyFake.Of<ISymbolRepository>();
@@ -78,13 +78,29 @@ namespace App.Tests.ViewModels.TradeApp
         [Fact]
         public void Alerts_of_an_account_shared_with_the_user_cannot_be_cancelled()
         {
-            var repository = new PriceAlertRepository();
+            var repository = new MemoryPriceAlerts();
             repository.Create("GBPUSD", ConditionType.GreaterOrEqual, 1.3m, QuoteType.Bid, null, true);
             var tab = new MainPriceAlertsTabViewModel(new PriceAlertsTabServices(repository, Account("friend@example.com")));
 
             Assert.NotNull(tab.TabInfoMessage);
             Assert.False(tab.ListViewModel.CancelAllCommand.CanExecute());
             Assert.False(tab.ListViewModel.Items[0].CancelPriceAlertCommand.CanExecute());
+        }
+
+        // The view models' side of the alerts: the repository (now hub-backed) as a list in memory.
+        private sealed class MemoryPriceAlerts : IPriceAlertRepository
+        {
+            private readonly RepositoryItemsCollection<IPriceAlert> _items = new RepositoryItemsCollection<IPriceAlert>();
+            private long _lastId;
+            public IRepositoryItems<IPriceAlert> Items => _items;
+            public IPriceAlert Create(string symbolName, ConditionType conditionType, decimal price, QuoteType quoteType, string alertMessage, bool showAlert)
+            {
+                var alert = new CIdPriceAlert(DateTime.UtcNow, ++_lastId, alertMessage, conditionType, symbolName, price, quoteType, showAlert);
+                _items.Add(alert);
+                return alert;
+            }
+            public void Cancel(long id) => _items.RemoveRange(_items.Where(a => a.Id == id).ToList());
+            public void CancelAll(string symbolName = null) => _items.RemoveRange(_items.Where(a => symbolName == null || a.SymbolName == symbolName).ToList());
         }
 
         private static ITransaction Transaction(long id, TransactionType type, ChangeBalanceType change, decimal amount)
