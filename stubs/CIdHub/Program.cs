@@ -1,6 +1,7 @@
 // Stand-in for the identity hub server: runs HubServer until the process is stopped (Ctrl+C).
 // Options: --port <port> (default 443, the app's hub port), --address <loopback address> (default 127.0.0.1), --user <e-mail>:<password> (repeatable: users who can sign in),
-// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user).
+// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user),
+// --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; a default list without it).
 using System;
 using System.Linq;
 
@@ -19,6 +20,8 @@ namespace CIdHub
                     Console.WriteLine($"user {user[0]}: id {server.AddUser(user[0], user[1])}");
                 if (args[i] == "--account" && server.AddAccount(args[i + 1]) is var account)
                     Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
+                if (args[i] == "--symbol" && args[i + 1].Split(':') is { Length: 4 } symbol)
+                    Console.WriteLine($"symbol {symbol[0]}: id {server.AddSymbol(symbol[0], double.Parse(symbol[1], System.Globalization.CultureInfo.InvariantCulture), int.Parse(symbol[2]), symbol[3])}");
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");

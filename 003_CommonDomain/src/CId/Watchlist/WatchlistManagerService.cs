@@ -86,20 +86,40 @@ namespace Common.Domain.CId.Watchlist
             m.Symbols = symbols.ToArray();
         });
 
-        /// <summary>Applies the edit to the model, saves the watchlist and takes the version the hub gives it.</summary>
+        /// <summary>Applies the edit to the model and saves the watchlist.</summary>
         private void Change(IDynamicWatchlistModel model, Action<DynamicWatchlistModel> edit)
         {
             if (!(model is DynamicWatchlistModel dynamic))
                 return;
             edit(dynamic);
             _repository.RaiseUpdated(dynamic);
-            _service.UpdateWatchList(new CIdCloudWatchlist(dynamic.Key, dynamic.Version, dynamic.Id, dynamic.Name, dynamic.BrokerName, Items(dynamic.Symbols)))
+            Save(dynamic);
+        }
+
+        /// <summary>
+        /// One save of a watchlist at a time, over the version the last one gave: edits made while a save is under way
+        /// go out together after it.
+        /// </summary>
+        private void Save(DynamicWatchlistModel model)
+        {
+            if (!_saving.Add(model.Key))
+            {
+                _dirty.Add(model.Key);
+                return;
+            }
+            _service.UpdateWatchList(new CIdCloudWatchlist(model.Key, model.Version, model.Id, model.Name, model.BrokerName, Items(model.Symbols)))
                 .Completed += result =>
                 {
+                    _saving.Remove(model.Key);
                     if (result.Succeed)
-                        dynamic.Version = result.Result.Version;
+                        model.Version = result.Result.Version;
+                    if (_dirty.Remove(model.Key))
+                        Save(model);
                 };
         }
+
+        private readonly HashSet<string> _saving = new HashSet<string>();
+        private readonly HashSet<string> _dirty = new HashSet<string>();
 
         private void SaveOrder(CIdCloudWatchlistOrder order) => _service.UpdateWatchListOrder(order).Completed += result =>
         {

@@ -16,3 +16,12 @@ namespace Common.Domain.Symbols.Quotes
             new SubscriptionWithEvent<TSubscriptionKey>(subscriptionKey, subscribedEvent);
     }
 }
+
+namespace Common.Domain.Symbols.Quotes
+{
+    /// <summary>The spot quotes' subscriptions (SpotQuoteSubscriptionManager): the factory closed over their key, for the container.</summary>
+    [Core.Container.Attributes.Export(Core.Container.Attributes.InstanceKind.Singleton, typeof(ISubscriptionFactory<SymbolSubscriptionKey>))]
+    public class SymbolSubscriptionFactory : SubscriptionFactory<SymbolSubscriptionKey>
+    {
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using App.Tests.ViewModels.Account;
+using CIdHub;
+using Common.Domain.Application.Configuration;
+using Common.Domain.CId.Watchlist;
+using Common.Domain.Connection;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Watchlist;
+using Core.Container;
+using Core.Container.Attributes;
+using Core.Container.Build;
+using Core.Container.Registry;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Implementation.Threading;
+using Core.Framework.Extension.Threading;
+using Xunit;
+
+namespace App.Tests.Market
+{
+    /// <summary>Symbols, quotes and watchlists through the program's classes, against the hub stand-in (which also stands for the trading server).</summary>
+    public class MarketDataTests : IDisposable
+    {
+        private sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
+
+        private readonly HubServer _hub = new HubServer(0);
+        private readonly MainThread _main = new MainThread();
+
+        public MarketDataTests()
+        {
+            _hub.AddUser("ann@example.com", "secret");
+            _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+        }
+
+        public void Dispose()
+        {
+            _hub.Dispose();
+            _main.Dispose();
+        }
+
+        /// <summary>An app's container (as the app builds it from the [Export] classes), signed in to the stand-in's first account.</summary>
+        private async Task<IContainer> SignedIn()
+        {
+            var container = await _main.ExecuteAsync(() =>
+            {
+                var exported = new[] { typeof(ConnectionManager), typeof(Dispatcher) }.SelectMany(t => t.Assembly.GetTypes()).Where(t => t.IsDefined(typeof(ExportAttribute), false));
+                var builder = new ContainerBuilder { CompileTimeRegistrations = new ExportedTypesRegistrations(exported) };
+                builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
+                builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
+                builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
+                builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),
+                    ("get_CIdWebSocketPort", _ => _hub.Port), ("get_ServerWebSocketPort", _ => _hub.Port))).As<IBuildConfiguration>();
+                builder.RegisterInstance(Fake<Core.Framework.Extension.Application.Configuration.IShowDevelopmentFeatures>.Create())
+                    .As<Core.Framework.Extension.Application.Configuration.IShowDevelopmentFeatures>();
+                var host = new ProxyInfo(IPAddress.Loopback.ToString(), null, "hub", "hub", true);
+                builder.RegisterInstance(Fake<IProxyListsBuildConfiguration>.Create(("get_NewBPAConfiguration", _ => new ProxyConfiguration(DateTime.UtcNow, new IProxyInfo[] { host }))))
+                    .As<IProxyListsBuildConfiguration>();
+                foreach (var mementoType in Common.Domain.Persistence.PersistenceService.RootMementoTypes)
+                    builder.RegisterInstancePerDependency(mementoType, new Core.Container.Creation.DelegateDependencyFactory(
+                        c => ((Common.Domain.Persistence.IPersistenceService) c.Resolve(typeof(Common.Domain.Persistence.IPersistenceService))).GetMementoByType(mementoType))).As(mementoType);
+                return builder.Build();
+            });
+            var manager = await _main.ExecuteAsync(() => container.Resolve<IConnectionManager>());
+            await manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
+            await Until(() => manager.Server.State == ConnectionState.Authenticated);
+            return container;
+        }
+
+        private Task<T> Resolve<T>(IContainer container) where T : class => _main.ExecuteAsync(() => container.Resolve<T>());
+
+        private async Task Until(Func<bool> done)
+        {
+            for (var i = 0; i < 1000 && !await _main.ExecuteAsync(done); i++)
+                await Task.Delay(10);
+            Assert.True(await _main.ExecuteAsync(done));
+        }
+
+        private async Task<ISymbol[]> Symbols(IContainer container, params string[] names)
+        {
+            var repository = await Resolve<ISymbolRepository>(container);
+            var found = new TaskCompletionSource<ISymbol[]>();
+            await _main.ExecuteAsync(() => repository.GetSeveralSymbolModelsByNames(names, PublicCancellationToken.None).Completed +=
+                result => found.SetResult(result.SymbolModels.ToArray()));
+            return await found.Task;
+        }
+
+        [Fact]
+        public async Task After_signing_in_the_current_watchlist_is_the_popular_markets_and_its_subscribed_prices_move()
+        {
+            var container = await SignedIn();
+            var current = await Resolve<ICurrentWatchlistRepository>(container);
+            await Until(() => current.IsReady && current.Current?.Symbols.Length > 0);
+            Assert.Equal(PopularMarketsWatchlistModel.PopularMarketsKey, current.Current.Key);
+            Assert.Equal(new[] { "EURUSD", "GBPUSD", "USDJPY", "XAUUSD" }, current.Current.Symbols);
+
+            var symbols = await Symbols(container, current.Current.Symbols);
+            var manager = await Resolve<ISpotQuoteSubscriptionManager>(container);
+            await _main.ExecuteAsync(() => manager.SubscribeToSymbols(symbols));
+            await Until(() => symbols.All(s => s.IsReady));
+            var first = await _main.ExecuteAsync(() => symbols.Select(s => s.Bid).ToArray());
+            Assert.All(symbols, s => Assert.Equal(_hub.SpotPrice(s.Id).Ask - _hub.SpotPrice(s.Id).Bid, (double) (s.Ask.Value.Value - s.Bid.Value.Value), 6));
+            await Until(() => symbols.Select(s => s.Bid).Where((bid, i) => bid != first[i]).Any());
+        }
+
+        [Fact]
+        public async Task A_symbol_stays_subscribed_while_one_subscription_holds_it_and_its_prices_stop_after_the_last()
+        {
+            var container = await SignedIn();
+            var symbols = await Symbols(container, "EURUSD", "XAUUSD");
+            var manager = await Resolve<ISpotQuoteSubscriptionManager>(container);
+            var subscribed = await Resolve<IIsSymbolSubscribedProvider>(container);
+            var both = await _main.ExecuteAsync(() => manager.SubscribeToSymbols(symbols));
+            var gold = await _main.ExecuteAsync(() => manager.SubscribeToSymbols(symbols.Skip(1)));
+            await Until(() => subscribed.IsSubscribed(symbols[0].Id) && subscribed.IsSubscribed(symbols[1].Id) && symbols.All(s => s.IsReady));
+
+            await _main.ExecuteAsync(() => both.Unsubscribe());
+
+            Assert.False(await _main.ExecuteAsync(() => subscribed.IsSubscribed(symbols[0].Id)));
+            Assert.True(await _main.ExecuteAsync(() => subscribed.IsSubscribed(symbols[1].Id)));
+            var euro = await _main.ExecuteAsync(() => symbols[0].Bid);
+            var changes = 0;
+            await _main.ExecuteAsync(() => symbols[1].QuotesChanged += _ => changes++);
+            await Until(() => changes >= 2);
+            Assert.Equal(euro, await _main.ExecuteAsync(() => symbols[0].Bid));
+        }
+
+        [Fact]
+        public async Task A_watchlist_made_and_edited_is_kept_in_the_cloud_and_the_next_sign_in_finds_it()
+        {
+            var first = await SignedIn();
+            var watchlists = await Resolve<IWatchlistManagerService>(first);
+            await Until(() => watchlists.IsReady);
+            var created = new TaskCompletionSource<IDynamicWatchlistModel>();
+            await _main.ExecuteAsync(() => watchlists.CreateWatchlist("Mine", "", new[] { "EURUSD", "GBPUSD" }).Completed += r => created.SetResult(r.Value));
+            var mine = await created.Task;
+            await _main.ExecuteAsync(() =>
+            {
+                watchlists.AddSymbolToWatchlist(mine, "XAUUSD");
+                watchlists.MoveSymbolInWatchlistBefore(mine, "XAUUSD", "EURUSD");
+                watchlists.RemoveSymbolFromWatchlist(mine, "GBPUSD");
+                watchlists.RenameWatchlist(mine, "Metals first");
+            });
+            Assert.Equal(new[] { "XAUUSD", "EURUSD" }, await _main.ExecuteAsync(() => mine.Symbols));
+
+            // Another sign-in (the app on another device) reads them from the cloud.
+            var next = await SignedIn();
+            var cloud = await Resolve<ICloudWatchlistRepository>(next);
+            await Until(() => cloud.IsReady && cloud.Watchlists.Count == 1 && cloud.Watchlists.Single().Name == "Metals first"
+                && cloud.Watchlists.Single().Symbols.SequenceEqual(new[] { "XAUUSD", "EURUSD" }));
+        }
+    }
+}
