@@ -7355,6 +7355,11 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f0820c8
 			public const int symbol_protection_take_profit_control_pips_text_input_layout = 2131239112;
 			
+			// market: the watchlist tab's recycler and progress bar (numeric ids the code holds)
+			public const int watchlist_tab_recycler_view = 2131233480;
+			
+			public const int watchlist_tab_progress_bar = 2131233481;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -37,6 +37,9 @@ namespace CIdHub
         {
             /// <summary>The symbols whose spot events this connection takes.</summary>
             public readonly HashSet<long> SpotSubscriptions = new HashSet<long>();
+
+            /// <summary>The symbols whose depth this connection takes, with the entry ids it last got.</summary>
+            public readonly Dictionary<long, ulong[]> DepthSubscriptions = new Dictionary<long, ulong[]>();
         }
 
         private readonly List<MarketSymbol> _market = new List<MarketSymbol>();
@@ -114,6 +117,8 @@ namespace CIdHub
                     symbol.Points.Add((now, NextPrice(symbol, symbol.Bid)));
                     foreach (var session in Sessions.Where(s => s.Account != null && s.SpotSubscriptions.Contains(symbol.Id)))
                         session.Push(Spot(symbol));
+                    foreach (var session in Sessions.Where(s => s.Account != null && s.DepthSubscriptions.ContainsKey(symbol.Id)))
+                        session.Push(Depth(session, symbol));
                 }
             }
         }
@@ -219,6 +224,60 @@ namespace CIdHub
             var events = symbols.Select(Spot).ToList();
             ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(20); foreach (var spot in events) session.Push(spot); });
             return new ProtoSubscribeSpotQuotesRes();
+        }
+
+        /// <summary>
+        /// The symbol's depth: five levels a side around the current bid and ask, one step apart, sizes growing away from
+        /// the price; it replaces the entries this connection got before (their ids are deleted). Sizes in hundredths.
+        /// </summary>
+        private static ProtoDepthEvent Depth(Session session, MarketSymbol symbol)
+        {
+            var depth = new ProtoDepthEvent { SymbolId = (ulong) symbol.Id, DeletedQuotes = session.DepthSubscriptions[symbol.Id] };
+            var baseId = (ulong) symbol.Points.Count * 10;
+            for (var level = 0; level < 5; level++)
+            {
+                var size = (ulong) ((level + 1) * 100000 * 100);
+                depth.NewQuotes.Add(new ProtoDepthQuote { Id = baseId + (ulong) level, Bid = Wire(symbol.Bid - level * symbol.Step), Size = size });
+                depth.NewQuotes.Add(new ProtoDepthQuote { Id = baseId + 5 + (ulong) level, Ask = Wire(symbol.Ask + level * symbol.Step), Size = size });
+            }
+            session.DepthSubscriptions[symbol.Id] = depth.NewQuotes.Select(q => q.Id).ToArray();
+            return depth;
+        }
+
+        /// <summary>Subscribes to the symbols' depth; the current depth follows at once.</summary>
+        private IHasPayloadType Handle(Session session, ProtoSubscribeDepthQuotesReq request)
+        {
+            if (session.Account == null)
+                return NotSignedIn();
+            var symbols = (request.SymbolId ?? Array.Empty<long>()).Select(id => Market.FirstOrDefault(s => s.Id == id)).Where(s => s != null).ToList();
+            foreach (var symbol in symbols)
+                session.DepthSubscriptions[symbol.Id] = session.DepthSubscriptions.GetValueOrDefault(symbol.Id) ?? Array.Empty<ulong>();
+            var events = symbols.Select(s => Depth(session, s)).ToList();
+            ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(20); foreach (var depth in events) session.Push(depth); });
+            return new ProtoSubscribeDepthQuotesRes();
+        }
+
+        private IHasPayloadType Handle(Session session, ProtoUnsubscribeDepthQuotesReq request)
+        {
+            foreach (var id in request.SymbolId ?? Array.Empty<long>())
+                session.DepthSubscriptions.Remove(id);
+            return new ProtoUnsubscribeDepthQuotesRes();
+        }
+
+        /// <summary>The symbol's description: its name, asset class and price digits, written out as HTML.</summary>
+        private IHasPayloadType Handle(Session session, ProtoGetSymbolDescriptionReq request)
+        {
+            if (session.Account == null)
+                return NotSignedIn();
+            var symbol = Market.FirstOrDefault(s => s.Id == request.SymbolId);
+            return new ProtoGetSymbolDescriptionRes
+            {
+                SymbolDescription = symbol == null ? null : new ProtoSymbolDescription
+                {
+                    SymbolId = symbol.Id,
+                    LongDescription = $"<p><b>{symbol.Name}</b>: {Description(symbol)}, {AssetClassNames[symbol.AssetClassId - 1]}, quoted with {symbol.Digits} digits.</p>"
+                }
+            };
         }
 
         private IHasPayloadType Handle(Session session, ProtoUnsubscribeSpotQuotesReq request)

@@ -1,3 +1,4 @@
+using Core.Container.Attributes;
 using System;
 using System.Linq;
 using Common.Domain.CId.Watchlist;
@@ -22,6 +23,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     /// Copies a read-only (popular markets) watchlist under a new name into the user's watchlists, which can then
     /// be edited; the copy becomes the current watchlist once created.
     /// </summary>
+    [Export(typeof(IDuplicatePopularMarketWatchlistViewModel), InstanceKind.PerDependency)]
     public class DuplicatePopularMarketWatchlistViewModel : NotifyPropertyChangedBase, IDuplicatePopularMarketWatchlistViewModel
     {
         private readonly IWatchlistModel _source;
