@@ -3,6 +3,7 @@
 // --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>[:<bonus>]] (repeatable, after its user: a trader account
 // of the user), --usd-rate <currency>=<USD for one unit> (repeatable, before the accounts: their balance in USD), --margin-call / --stop-out <percent>
 // (the groups' levels, default 100 and 50).
+// --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; a default list without it).
 using System;
 using System.Linq;
 
@@ -27,6 +28,8 @@ namespace CIdHub
                     server.MarginStopout = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
                 if (args[i] == "--account" && server.AddAccount(args[i + 1]) is var account)
                     Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
+                if (args[i] == "--symbol" && args[i + 1].Split(':') is { Length: 4 } symbol)
+                    Console.WriteLine($"symbol {symbol[0]}: id {server.AddSymbol(symbol[0], double.Parse(symbol[1], System.Globalization.CultureInfo.InvariantCulture), int.Parse(symbol[2]), symbol[3])}");
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");
