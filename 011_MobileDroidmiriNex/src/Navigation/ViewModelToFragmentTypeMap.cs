@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.AppleHiddenEmailPage;
 using Mobile.ViewModels.Apps.Automate;
@@ -574,16 +575,16 @@ namespace Mobile.Droid.miriNex.Navigation
             Type fragmentType;
 
             // The lookup matches the exact Type object passed in, with no walk up the inheritance
-            // chain and no check of implemented interfaces. A subclass of a registered view model
-            // does not resolve to its parent's screen; it needs its own entry. Some keys are
-            // interfaces, such as ISelectLanguageDialogViewModel, IForgotPasswordDialogViewModel,
+            // chain. A subclass of a registered view model does not resolve to its parent's screen;
+            // it needs its own entry. Some keys are interfaces, such as
+            // ISelectLanguageDialogViewModel, IForgotPasswordDialogViewModel,
             // ICreateCrossBrokerAccountViewModel, ITestToolsViewModel and
-            // IDrawingLevelsListViewModel. Those entries are found only when the caller passes the
-            // interface type itself. Passing the concrete class that implements the interface
-            // misses the entry and reaches the throw below. A null viewModelType never reaches the
-            // throw: Dictionary.TryGetValue rejects a null key with ArgumentNullException, so
-            // callers must hand in a real Type.
-            if (!_map.TryGetValue(viewModelType, out fragmentType))
+            // IDrawingLevelsListViewModel: the back stack passes the view model's class, so a class
+            // without its own entry is found through the interfaces it implements. A null
+            // viewModelType never reaches the throw: Dictionary.TryGetValue rejects a null key with
+            // ArgumentNullException, so callers must hand in a real Type.
+            if (!_map.TryGetValue(viewModelType, out fragmentType)
+                && (fragmentType = viewModelType.GetInterfaces().Select(i => _map.TryGetValue(i, out var t) ? t : null).FirstOrDefault(t => t != null)) == null)
             {
                 // The message names the requested type through its ToString form, which gives the
                 // namespace-qualified name. It also names this class as the place to add the

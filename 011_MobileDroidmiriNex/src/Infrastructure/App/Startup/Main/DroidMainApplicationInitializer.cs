@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Common.Domain.Localization;
 using Core.Container;
 using Common.Domain.Application.Configuration;
 using Mobile.Infrastructure.Analytic.CustomInAppEvents.EventHandlers;
@@ -35,7 +38,23 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
         protected override void InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized()
         {
             base.InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized();
+            ApplyAppCulture();
             Resolve<ISaveCurrentCultureToDroidSharedPreferencesMonitor>();
+        }
+
+        /// <summary>
+        /// The app's language: the one saved at the last run, else the device's when the app offers it, else the first
+        /// one the app offers.
+        /// </summary>
+        private void ApplyAppCulture()
+        {
+            var languages = Resolve<ILanguageRepository>();
+            if (!languages.TryGetLanguageByCultureName(Resolve<IDroidCachedCultureUIThreadService>().LanguageCode, out var language)
+                && !languages.TryGetLanguageByCode(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out language))
+                language = languages.SupportedLanguages.First();
+            var currentCultureService = Resolve<ICurrentCultureService>();
+            currentCultureService.ChangeCurrentCultureNameWithoutApplying(language.CultureName);
+            currentCultureService.ApplyCurrentCulture();
         }
 
         /// <summary>
