@@ -15,7 +15,7 @@ namespace CIdHub
     public sealed partial class HubServer
     {
         /// <summary>A trader account of a user on a broker's trading server.</summary>
-        public sealed class TraderAccount
+        public sealed partial class TraderAccount
         {
             public long Id, Login, TraderId, GroupId;
             public User Owner;
@@ -113,6 +113,7 @@ namespace CIdHub
                 BrokerTitle = account.BrokerName, DepositCurrency = account.Currency, Leverage = account.Leverage, LeverageInCents = account.Leverage * 100,
                 Balance = account.Balance, MoneyDigits = (uint) account.MoneyDigits, DepositCurrencyDigits = (uint) account.MoneyDigits, AccountName = account.Name,
                 TraderId = account.TraderId, UserId = account.Owner.Id, AccountAccessRights = account.AccessRights, Environment = account.Live ? "live" : "demo",
+                IsHidden = account.Hidden, SharedWith = account.SharedWith == null ? null : Nickname(account.SharedWith),
                 TraderRegistrationTimestamp = new DateTimeOffset(account.Registered).ToUnixTimeMilliseconds(),
                 UtcCreateTimestamp = new DateTimeOffset(account.Registered).ToUnixTimeMilliseconds(),
                 AccountStatus = ProtoCHCtidTraderAccountStatus.CTID_TRADER_ACCOUNT_STATUS_ACTIVE, Online = Sessions.Any(s => s.Account == account)

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
@@ -8,30 +7,42 @@ using Core.Container.Attributes;
 namespace Common.Domain.Localization
 {
     /// <summary>
-    /// The languages the app offers: the cultures that the app has a flag for (011 CountryFlags), English first.
+    /// The cultures the app is offered in (those the app has a flag for); English is the fallback.
     /// </summary>
-    [Export(InstanceKind.Singleton, typeof(ILanguageRepository))]
-    public sealed class LanguageRepository : ILanguageRepository
+    [Export(typeof(ICulturesRepository))]
+    public sealed class CulturesRepository : ICulturesRepository
     {
-        private static readonly string[] CultureNames =
+        public IEnumerable<string> SupportedCultures { get; } = new[]
         {
             "en-US", "ru-RU", "pt-PT", "es-ES", "fr-FR", "it-IT", "el-GR", "tr-TR", "de-DE", "hu-HU", "pl-PL", "ko-KR",
-            "zh-Hans", "ja-JP", "vi-VN", "ar-SA", "cs-CZ", "sl-SI", "sk-SK", "sr-Latn-RS", "th-TH", "id-ID", "ms-MY"
+            "zh-Hans", "ja-JP", "vi-VN", "ar-SA", "cs-CZ", "sl-SI", "sk-SK", "sr-Latn-RS", "th-TH", "id-ID", "ms-MY", "sah-RU"
         };
 
-        private readonly List<ILanguage> _languages = CultureNames.Select(name => (ILanguage)new Language(name)).ToList();
+        public string DefaultCulture => "en-US";
+    }
+
+    /// <summary>The supported cultures as languages, found by culture name or two-letter code.</summary>
+    [Export(typeof(ILanguageRepository))]
+    public sealed class LanguageRepository : ILanguageRepository
+    {
+        private readonly IReadOnlyList<ILanguage> _languages;
+
+        public LanguageRepository(ICulturesRepository culturesRepository)
+        {
+            _languages = culturesRepository.SupportedCultures.Select(name => (ILanguage)new Language(name)).ToList();
+        }
 
         public IEnumerable<ILanguage> SupportedLanguages => _languages;
 
         public bool TryGetLanguageByCode(string twoLetterCode, [NotNullWhen(true)] out ILanguage? language)
         {
-            language = _languages.FirstOrDefault(l => string.Equals(l.TwoLetterCode, twoLetterCode, StringComparison.OrdinalIgnoreCase));
+            language = _languages.FirstOrDefault(l => l.TwoLetterCode == twoLetterCode);
             return language != null;
         }
 
         public bool TryGetLanguageByCultureName(string cultureName, [NotNullWhen(true)] out ILanguage? language)
         {
-            language = _languages.FirstOrDefault(l => string.Equals(l.CultureName, cultureName, StringComparison.OrdinalIgnoreCase));
+            language = _languages.FirstOrDefault(l => l.CultureName == cultureName);
             return language != null;
         }
 

@@ -574,17 +574,14 @@ namespace Mobile.Droid.miriNex.Navigation
             // miss the out value is null and the method throws before returning it.
             Type fragmentType;
 
-            // The lookup matches the exact Type object passed in, with no walk up the inheritance
-            // chain. A subclass of a registered view model does not resolve to its parent's screen;
-            // it needs its own entry. Some keys are interfaces, such as
-            // ISelectLanguageDialogViewModel, IForgotPasswordDialogViewModel,
-            // ICreateCrossBrokerAccountViewModel, ITestToolsViewModel and
-            // IDrawingLevelsListViewModel: the back stack passes the view model's class, so a class
-            // without its own entry is found through the interfaces it implements. A null
-            // viewModelType never reaches the throw: Dictionary.TryGetValue rejects a null key with
-            // ArgumentNullException, so callers must hand in a real Type.
-            if (!_map.TryGetValue(viewModelType, out fragmentType)
-                && (fragmentType = viewModelType.GetInterfaces().Select(i => _map.TryGetValue(i, out var t) ? t : null).FirstOrDefault(t => t != null)) == null)
+            // The lookup matches the exact Type object passed in, then the interfaces it implements:
+            // some keys are interfaces (ISelectLanguageDialogViewModel, IForgotPasswordDialogViewModel,
+            // ICreateCrossBrokerAccountViewModel, ITestToolsViewModel, IDrawingLevelsListViewModel)
+            // while the back stack holds the class of the object navigated to. A subclass of a
+            // registered class still needs its own entry. A null viewModelType never reaches the
+            // throw: Dictionary.TryGetValue rejects a null key with ArgumentNullException, so
+            // callers must hand in a real Type.
+            if (!_map.TryGetValue(viewModelType, out fragmentType) && !viewModelType.GetInterfaces().Any(i => _map.TryGetValue(i, out fragmentType)))
             {
                 // The message names the requested type through its ToString form, which gives the
                 // namespace-qualified name. It also names this class as the place to add the

@@ -1,4 +1,5 @@
 using System;
+using Core.Container.Attributes;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -92,6 +93,7 @@ namespace Mobile.ViewModels.Accounts
             RevokeAccountCommand = new MobileCommand(async () => Show(await _managementService.RevokeAccess(_account)), () => IsRevokeAccessButtonVisible);
             DeclineAccountCommand = new MobileCommand(async () => Show(await _managementService.DeclineAccess(_account)), () => IsDeclineAccessButtonVisible);
             ConfirmationRequiredCommand = DeclineAccountCommand;
+            _account.Updated += OnAccountUpdated;
         }
 
         public ValidationErrors Errors { get; } = new ValidationErrors();
@@ -162,6 +164,16 @@ namespace Mobile.ViewModels.Accounts
                 Show(result);
         }
 
+        /// <summary>The hub's change of the account (its name, hidden or shared) shows at once.</summary>
+        private void OnAccountUpdated()
+        {
+            _accountName = _account.AccountName;
+            _isHidden = _account.IsHidden;
+            RaisePropertyChanged(string.Empty);
+            foreach (var command in new[] { ShareAccountCommand, RevokeAccountCommand, DeclineAccountCommand, ToggleIsHiddenCommand })
+                ((MobileCommand)command).RaiseCanExecuteChanged();
+        }
+
         private void Show(CIdAuthenticationResult result)
         {
             if (!result.Succeed)
@@ -173,6 +185,7 @@ namespace Mobile.ViewModels.Accounts
     /// The hub user's trading accounts from all brokers: own accounts first, then those shared by
     /// others, each group under its header. The list is rebuilt when the repository changes.
     /// </summary>
+    [Export(typeof(TradingAccountsViewModel), InstanceKind.PerDependency)]
     public sealed class TradingAccountsViewModel : NotifyPropertyChangedBase, INavigatableViewModel
     {
         private readonly IAccountsFromAllBrokersRepository _repository;

@@ -125,7 +125,8 @@ namespace Mobile.ViewModels.CreateAccount
             AdvancedAccountSettingsViewModel = advancedAccountSettingsViewModel;
             Currencies = accountCreationService.GetCurrencies(brokerName, isLive) ?? Array.Empty<string>();
             _currency = Currencies.FirstOrDefault();
-            _createAccountCommand = new MobileCommand(CreateAccount, () => !_isCreating && !string.IsNullOrEmpty(Currency) && CanCreate());
+            // Without a currency (the user has no account at the broker yet) the hub opens the account in its default one.
+            _createAccountCommand = new MobileCommand(CreateAccount, () => !_isCreating && CanCreate());
             advancedAccountSettingsViewModel.PropertyChanged += (_, _) => RaisePropertyChanged(nameof(Summary));
         }
 

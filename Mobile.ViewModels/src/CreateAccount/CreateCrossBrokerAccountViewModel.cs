@@ -1,4 +1,5 @@
 using System;
+using Core.Container.Attributes;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -87,6 +88,7 @@ namespace Mobile.ViewModels.CreateAccount
     /// accounts there (in the app's browser); one without opens them in the app, as it does demo
     /// accounts.
     /// </summary>
+    [Export(typeof(ICreateCrossBrokerAccountViewModel), InstanceKind.PerDependency)]
     public sealed class CreateCrossBrokerAccountViewModel : NotifyPropertyChangedBase, ICreateCrossBrokerAccountViewModel
     {
         private readonly IBrokerConfigurationRepository _brokerConfigurations;

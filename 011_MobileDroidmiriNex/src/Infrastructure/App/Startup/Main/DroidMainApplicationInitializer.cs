@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using Common.Domain.Localization;
 using Core.Container;
 using Common.Domain.Application.Configuration;
@@ -43,17 +42,17 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
         }
 
         /// <summary>
-        /// The app's language: the one saved at the last run, else the device's when the app offers it, else the first
-        /// one the app offers.
+        /// The app's language: the one saved at the last run, else the device's when the app offers it, else the
+        /// default one.
         /// </summary>
         private void ApplyAppCulture()
         {
             var languages = Resolve<ILanguageRepository>();
-            if (!languages.TryGetLanguageByCultureName(Resolve<IDroidCachedCultureUIThreadService>().LanguageCode, out var language)
-                && !languages.TryGetLanguageByCode(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out language))
-                language = languages.SupportedLanguages.First();
+            var cultureName = languages.TryGetLanguageByCultureName(Resolve<IDroidCachedCultureUIThreadService>().LanguageCode, out var language)
+                || languages.TryGetLanguageByCode(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out language)
+                ? language.CultureName : Resolve<ICulturesRepository>().DefaultCulture;
             var currentCultureService = Resolve<ICurrentCultureService>();
-            currentCultureService.ChangeCurrentCultureNameWithoutApplying(language.CultureName);
+            currentCultureService.ChangeCurrentCultureNameWithoutApplying(cultureName);
             currentCultureService.ApplyCurrentCulture();
         }
 
