@@ -72,6 +72,8 @@ namespace App.Tests.Start
             var store = preferences.GetSharedPreferences(CultureSharedPreferencesKeys.PreferencesName, FileCreationMode.Private);
             try
             {
+                // The app's start (another test of this process) saves the language it applied.
+                store.Edit().Clear().Commit();
                 Assert.False(new DroidCachedCultureUIThreadService(preferences).HasValue);
 
                 store.Edit().PutString(CultureSharedPreferencesKeys.LanguageCode, "ar").Commit();
