@@ -7355,6 +7355,18 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f0820c8
 			public const int symbol_protection_take_profit_control_pips_text_input_layout = 2131239112;
 			
+			// aapt resource value: 0x7f0800d8 (BaseFullScreenTabbedFragment's ViewPager2Id)
+			public const int tabbed_page_view_pager = 2131230936;
+			
+			// aapt resource value: 0x7f0800d9 (BaseFullScreenTabbedFragment's RibbonViewId)
+			public const int tabbed_page_ribbon = 2131230937;
+			
+			// aapt resource value: 0x7f0800da (BaseFullScreenTabbedFragment's ProgressBarId)
+			public const int tabbed_page_progress_bar = 2131230938;
+			
+			// aapt resource value: 0x7f0800db (BaseFullScreenTabbedFragment's TabLayoutId)
+			public const int tabbed_page_tabs_line = 2131230939;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
