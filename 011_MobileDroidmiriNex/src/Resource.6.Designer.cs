@@ -7360,6 +7360,18 @@ namespace Mobile.Droid.miriNex {
 			
 			public const int watchlist_tab_progress_bar = 2131233481;
 			
+			// aapt resource value: 0x7f0800d8 (BaseFullScreenTabbedFragment's ViewPager2Id)
+			public const int tabbed_page_view_pager = 2131230936;
+			
+			// aapt resource value: 0x7f0800d9 (BaseFullScreenTabbedFragment's RibbonViewId)
+			public const int tabbed_page_ribbon = 2131230937;
+			
+			// aapt resource value: 0x7f0800da (BaseFullScreenTabbedFragment's ProgressBarId)
+			public const int tabbed_page_progress_bar = 2131230938;
+			
+			// aapt resource value: 0x7f0800db (BaseFullScreenTabbedFragment's TabLayoutId)
+			public const int tabbed_page_tabs_line = 2131230939;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
