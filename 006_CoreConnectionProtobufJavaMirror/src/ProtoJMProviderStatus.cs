@@ -8,6 +8,8 @@ namespace Core.Connection.Protobuf.JavaMirror.Messages
     [ProtoContract]
     public enum ProtoJMProviderStatus
     {
-        PROVIDER_STARTED = 1
+        PROVIDER_STARTED = 1,
+        // Chosen (the ship names only PROVIDER_STARTED).
+        PROVIDER_STOPPED = 2
     }
 }

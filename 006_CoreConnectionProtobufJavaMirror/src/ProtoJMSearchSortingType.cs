@@ -8,6 +8,10 @@ namespace Core.Connection.Protobuf.JavaMirror.Messages
     [ProtoContract]
     public enum ProtoJMSearchSortingType
     {
-        ROI_FROM_MAX = 1
+        ROI_FROM_MAX = 1,
+        // Chosen (the ship names only ROI_FROM_MAX): the other sortings of the app's StrategyProvidersSortingType.
+        COPIERS_FROM_MAX = 2,
+        FUNDS_FROM_MAX = 3,
+        RANK_FROM_MAX = 4
     }
 }

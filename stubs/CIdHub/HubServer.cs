@@ -54,7 +54,7 @@ namespace CIdHub
             .Where(m => m.Name == "Handle" && m.GetParameters().Length == 2 && m.GetParameters()[0].ParameterType == typeof(Session))
             .ToDictionary(m => m.GetParameters()[1].ParameterType);
         private readonly ProtobufMessageSerializer _serializer = new ProtobufMessageSerializer(new ProtobufTypesMap(new IProtobufTypesMapModule[]
-            { new CIDMessagesMapModule(), new CommonMessagesMapModule(), new CSMessagesMapModule() }));
+            { new CIDMessagesMapModule(), new CommonMessagesMapModule(), new CSMessagesMapModule(), new Core.Connection.Protobuf.JavaMirror.Messages.JMMessagesMapModule() }));
         private readonly TcpListener _listener;
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
 

@@ -1,6 +1,7 @@
 // Stand-in for the identity hub server: runs HubServer until the process is stopped (Ctrl+C).
 // Options: --port <port> (default 443, the app's hub port), --address <loopback address> (default 127.0.0.1), --user <e-mail>:<password> (repeatable: users who can sign in),
-// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user).
+// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user),
+// --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy), --rate <FROM>/<TO>=<rate> (repeatable).
 using System;
 using System.Linq;
 
@@ -19,6 +20,10 @@ namespace CIdHub
                     Console.WriteLine($"user {user[0]}: id {server.AddUser(user[0], user[1])}");
                 if (args[i] == "--account" && server.AddAccount(args[i + 1]) is var account)
                     Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
+                if (args[i] == "--provider" && server.AddProvider(args[i + 1]) is var provider)
+                    Console.WriteLine($"strategy {provider.Name}: id {provider.Id}, all-time ROI {provider.Roi(provider.Created):P2}");
+                if (args[i] == "--rate")
+                    server.AddRate(args[i + 1]);
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");
