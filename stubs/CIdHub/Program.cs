@@ -1,6 +1,8 @@
 // Stand-in for the identity hub server: runs HubServer until the process is stopped (Ctrl+C).
 // Options: --port <port> (default 443, the app's hub port), --address <loopback address> (default 127.0.0.1), --user <e-mail>:<password> (repeatable: users who can sign in),
-// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user).
+// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user),
+// --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
+// The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
 using System;
 using System.Linq;
 
@@ -17,11 +19,29 @@ namespace CIdHub
             {
                 if (args[i] == "--user" && args[i + 1].Split(':', 2) is { Length: 2 } user)
                     Console.WriteLine($"user {user[0]}: id {server.AddUser(user[0], user[1])}");
+                if (args[i] == "--manager" && args[i + 1].Split(':', 2) is { Length: 2 } manager)
+                    Console.WriteLine($"manager {manager[0]}: id {server.AddManager(manager[0], manager[1])}");
                 if (args[i] == "--account" && server.AddAccount(args[i + 1]) is var account)
                     Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");
+            for (string line; (line = Console.ReadLine()) != null;)
+            {
+                var words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                try
+                {
+                    if (words.Length == 3 && words[0] == "say")
+                        Console.WriteLine($"chat message {server.SendBrokerMessage(words[1], words[2])} to {words[1]}");
+                    else if (words.Length == 3 && words[0] == "send" && words[2].Split(' ', 2) is var file)
+                        Console.WriteLine($"chat message {server.SendBrokerMessage(words[1], file.Length > 1 ? file[1] : "", System.IO.Path.GetFileName(file[0]), System.IO.File.ReadAllBytes(file[0]))} to {words[1]}");
+                }
+                catch (Exception exception) when (exception is ArgumentException || exception is System.IO.IOException)
+                {
+                    Console.WriteLine(exception.Message);
+                }
+            }
+
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }

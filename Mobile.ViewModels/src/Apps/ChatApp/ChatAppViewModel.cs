@@ -59,8 +59,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
         private readonly IAllChatMessageRepository _repository;
         private readonly ISendChatMessageService _sendService;
         private readonly string _brokerName;
-        private readonly IChatAttachmentStorage _attachmentStorage;
-        private readonly IAttachmentPreviewService _attachmentPreviewService;
+        private readonly ChatAttachmentServices _attachmentServices;
         private readonly MobileCommand _sendMessageCommand;
         private string _draftMessage;
         private bool _isSendingMessage;
@@ -70,11 +69,10 @@ namespace Mobile.ViewModels.Apps.ChatApp
 
         public ChatAppViewModel(IAllChatMessageRepository repository, ISendChatMessageService sendService, IBuildConfiguration buildConfiguration,
             INavigationService navigationService, IFactory<IChatAttachmentSourcePickerViewModel> attachmentSourcePickerFactory,
-            IChatAttachmentStorage attachmentStorage, IAttachmentPreviewService attachmentPreviewService)
+            ChatAttachmentServices attachmentServices)
         {
             _repository = repository;
-            _attachmentStorage = attachmentStorage;
-            _attachmentPreviewService = attachmentPreviewService;
+            _attachmentServices = attachmentServices;
             _sendService = sendService;
             _brokerName = buildConfiguration.OriginalBrokerName;
             LoadingStatusViewModel = new LoadingStatusViewModel(repository);
@@ -177,7 +175,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
             Messages.Clear();
             foreach (var message in _repository.Messages.OrderByDescending(message => message.UtcCreateTimestamp))
                 Messages.Add(ChatMessageViewModel.Create(message, _brokerName,
-                    attachment => ChatMessageAttachmentViewModel.ForMessage(attachment, _attachmentStorage, _attachmentPreviewService)));
+                    attachment => ChatMessageAttachmentViewModel.ForMessage(attachment, _attachmentServices)));
         }
     }
 }

@@ -19,6 +19,12 @@ namespace App.Tests.ViewModels.Tools
         private static IChatMessage Message(ChatMessageSender sender, int minute)
             => Fake.Of<IChatMessage>(("Sender", sender), ("UtcCreateTimestamp", new DateTime(2026, 1, 1, 10, minute, 0, DateTimeKind.Utc)));
 
+        private static ChatAttachmentServices Services(IChatAttachmentStorage storage, IAttachmentPreviewService preview)
+        {
+            var status = new ChatAttachmentStatusProvider(storage);
+            return new ChatAttachmentServices(storage, preview, status, status, Fake.Of<IChatDownloadAttachmentService>());
+        }
+
         [Fact]
         public void A_message_is_sent_when_it_has_text_or_a_file_and_then_the_draft_clears_and_the_list_scrolls_to_it()
         {
@@ -26,7 +32,7 @@ namespace App.Tests.ViewModels.Tools
             var sendService = Fake.Of<ISendChatMessageService>(("IsReady", true), ("SendAsync", Task.FromResult(true)), ("SendWithAttachmentAsync", Task.FromResult(true)));
             var chat = new ChatAppViewModel(Fake.Of<IAllChatMessageRepository>(("Messages", messages)), sendService,
                 Fake.Of<IBuildConfiguration>(("OriginalBrokerName", "Broker")), new RecordingServices(), Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(),
-                Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>());
+                Services(Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>()));
 
             Assert.Equal("Broker", Assert.IsAssignableFrom<IBrokerChatMessageViewModel>(chat.Messages[0]).BrokerName);
             Assert.IsAssignableFrom<ITraderChatMessageViewModel>(chat.Messages[1]);
@@ -55,7 +61,7 @@ namespace App.Tests.ViewModels.Tools
             var messages = new RepositoryItemsCollection<IChatMessage>(new[] { Message(ChatMessageSender.Trader, 1), Message(ChatMessageSender.Broker, 2) });
             var repository = Fake.Of<IAllChatMessageRepository>(("Messages", messages));
             var chat = new ChatAppViewModel(repository, Fake.Of<ISendChatMessageService>(), Fake.Of<IBuildConfiguration>(), new RecordingServices(),
-                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(), Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>());
+                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(), Services(Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>()));
             int Loads() => Fake.Get(repository).Calls.Count(c => c.Name == "StartLoadingMore");
 
             chat.LastShownItemIndex = 0;
@@ -73,7 +79,7 @@ namespace App.Tests.ViewModels.Tools
             Fake.Get(storage).Answers["FileExists"] = args => (string)args[0] == "kept.pdf";
             var preview = Fake.Of<IAttachmentPreviewService>(("PreviewAsync", Task.CompletedTask));
             IChatMessageAttachmentViewModel For(string name) => ChatMessageAttachmentViewModel.ForMessage(
-                Fake.Of<IChatMessageAttachment>(("Name", name), ("Size", 10L)), storage, preview);
+                Fake.Of<IChatMessageAttachment>(("Name", name), ("Size", 10L)), Services(storage, preview));
 
             var kept = For("kept.pdf");
             Assert.Equal(AttachmentStatus.Downloaded, kept.Status.Value);
@@ -81,7 +87,7 @@ namespace App.Tests.ViewModels.Tools
             Assert.Equal("/files/kept.pdf", Fake.Get(preview).Calls.Single(c => c.Name == "PreviewAsync").Args[0]);
 
             var remote = For("remote.pdf");
-            Assert.Equal((AttachmentStatus.Working, null), (remote.Status.Value, remote.AttachmentCommand));
+            Assert.Equal(AttachmentStatus.Working, remote.Status.Value);
         }
     }
 }

@@ -6,14 +6,14 @@ namespace Common.Domain.Chat.Attachments.Extensions
     {
         /// <summary>
         /// None (nothing running) and any unlisted value return null, so no status is reported; in-progress
-        /// downloads report as Uploading.
+        /// downloads report as Downloading.
         /// </summary>
-        public static AttachmentStatus? ToAttachmentStatus(this AttachmentDownloadingStatus uploadingStatus)
+        public static AttachmentStatus? ToAttachmentStatus(this AttachmentDownloadingStatus downloadingStatus)
         {
-            switch (uploadingStatus)
+            switch (downloadingStatus)
             {
                 case AttachmentDownloadingStatus.InProgress:
-                    return AttachmentStatus.Uploading;
+                    return AttachmentStatus.Downloading;
                 case AttachmentDownloadingStatus.Failed:
                     return AttachmentStatus.Failed;
                 case AttachmentDownloadingStatus.None:
