@@ -1,16 +1,12 @@
 // Stand-in for the identity hub server: runs HubServer until the process is stopped (Ctrl+C).
 // Options: --port <port> (default 443, the app's hub port), --address <loopback address> (default 127.0.0.1), --user <e-mail>:<password> (repeatable: users who can sign in),
-<<<<<<< HEAD
 // --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>[:<bonus>]] (repeatable, after its user: a trader account
 // of the user), --usd-rate <currency>=<USD for one unit> (repeatable, before the accounts: their balance in USD), --margin-call / --stop-out <percent>
 // (the groups' levels, default 100 and 50).
 // --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; a default list without it).
 // --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy), --rate <FROM>/<TO>=<rate> (repeatable).
-=======
-// --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>] (repeatable, after its user: a trader account of the user),
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
->>>>>>> chat
 using System;
 using System.Linq;
 
@@ -27,17 +23,14 @@ namespace CIdHub
             {
                 if (args[i] == "--user" && args[i + 1].Split(':', 2) is { Length: 2 } user)
                     Console.WriteLine($"user {user[0]}: id {server.AddUser(user[0], user[1])}");
-<<<<<<< HEAD
                 if (args[i] == "--usd-rate" && args[i + 1].Split('=', 2) is { Length: 2 } rate)
                     server.UsdRates[rate[0]] = decimal.Parse(rate[1], System.Globalization.CultureInfo.InvariantCulture);
                 if (args[i] == "--margin-call")
                     server.MarginCall = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
                 if (args[i] == "--stop-out")
                     server.MarginStopout = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
-=======
                 if (args[i] == "--manager" && args[i + 1].Split(':', 2) is { Length: 2 } manager)
                     Console.WriteLine($"manager {manager[0]}: id {server.AddManager(manager[0], manager[1])}");
->>>>>>> chat
                 if (args[i] == "--account" && server.AddAccount(args[i + 1]) is var account)
                     Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
                 if (args[i] == "--symbol" && args[i + 1].Split(':') is { Length: 4 } symbol)
