@@ -11,20 +11,22 @@ namespace Common.Domain.Account
 {
     /// <summary>
     /// The trading server's record of the account signed in to (the ready account and its group),
-    /// kept up to date by the server's trader updates; ready while signed in.
+    /// kept up to date by the server's trader updates; ready while signed in. One object, which the
+    /// services that take an ITradingAccountInfo share: each sign-in sets it anew.
     /// </summary>
+    [Export(InstanceKind.Singleton, typeof(ITradingAccountInfo), typeof(TradingAccountInfo))]
     public sealed class TradingAccountInfo : ITradingAccountInfo
     {
         private readonly Event<IUpdatedEventListener> _updatedEvent = new Event<IUpdatedEventListener>();
 
-        internal TradingAccountInfo(ProtoTrader trader, ProtoGroup group)
+        internal void SignIn(ProtoTrader trader, ProtoGroup group)
         {
             Login = trader.Login;
             MarginStopout = group != null && group.ShouldSerializeMarginStopout() ? (decimal) group.MarginStopout : (decimal?) null;
             Update(trader);
         }
 
-        public long Login { get; }
+        public long Login { get; private set; }
         public AccountType TraderAccountType { get; private set; }
         public TotalMarginCalculationType TotalMarginCalculationType { get; private set; }
         public bool IsLimitedRisk { get; private set; }
@@ -32,7 +34,7 @@ namespace Common.Domain.Account
         /// <summary>The bonus the broker and the introducing broker gave, in the deposit currency.</summary>
         public decimal TotalBonus { get; private set; }
         /// <summary>The group's stop-out margin level, in percent; null when the group names none.</summary>
-        public decimal? MarginStopout { get; }
+        public decimal? MarginStopout { get; private set; }
         public IEvent<IUpdatedEventListener> UpdatedEvent => _updatedEvent;
 
         internal void Update(ProtoTrader trader)
@@ -49,24 +51,25 @@ namespace Common.Domain.Account
     [Export(InstanceKind.Singleton, typeof(ITradingAccountInfoRepository), typeof(TradingAccountInfoRepository))]
     public class TradingAccountInfoRepository : ReadyStatusProviderBase, ITradingAccountInfoRepository
     {
-        private TradingAccountInfo _info;
+        private readonly TradingAccountInfo _info;
 
-        public TradingAccountInfoRepository(ServerCommunicator communicator)
+        public TradingAccountInfoRepository(ServerCommunicator communicator, TradingAccountInfo info)
         {
+            _info = info;
             communicator.NotReady += () => IsReady = false;
             communicator.RegisterCallback<ProtoTraderUpdatedEvent>((e, _) =>
             {
-                if (_info != null && e.Trader?.Login == _info.Login)
+                if (IsReady && e.Trader?.Login == _info.Login)
                     _info.Update(e.Trader);
             });
         }
 
-        public ITradingAccountInfo TradingAccountInfo => _info;
+        public ITradingAccountInfo TradingAccountInfo => IsReady ? _info : null;
 
         /// <summary>The trading server's ready account and group after a sign-in.</summary>
         internal void OnSignedIn(ProtoTrader trader, ProtoGroup group)
         {
-            _info = new TradingAccountInfo(trader, group);
+            _info.SignIn(trader, group);
             IsReady = true;
         }
     }
