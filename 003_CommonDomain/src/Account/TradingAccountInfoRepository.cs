@@ -11,20 +11,31 @@ namespace Common.Domain.Account
 {
     /// <summary>
     /// The trading server's record of the account signed in to (the ready account and its group),
-    /// kept up to date by the server's trader updates; ready while signed in.
+    /// taken at each sign-in and kept up to date by the server's trader updates; UpdatedEvent tells of
+    /// either.
     /// </summary>
+    [Export(InstanceKind.Singleton, typeof(ITradingAccountInfo), typeof(TradingAccountInfo))]
     public sealed class TradingAccountInfo : ITradingAccountInfo
     {
         private readonly Event<IUpdatedEventListener> _updatedEvent = new Event<IUpdatedEventListener>();
 
-        internal TradingAccountInfo(ProtoTrader trader, ProtoGroup group)
+        public TradingAccountInfo(ServerCommunicator communicator)
+        {
+            communicator.RegisterCallback<ProtoTraderUpdatedEvent>((e, _) =>
+            {
+                if (e.Trader != null && e.Trader.Login == Login)
+                    Update(e.Trader);
+            });
+        }
+
+        internal void OnSignedIn(ProtoTrader trader, ProtoGroup group)
         {
             Login = trader.Login;
             MarginStopout = group != null && group.ShouldSerializeMarginStopout() ? (decimal) group.MarginStopout : (decimal?) null;
             Update(trader);
         }
 
-        public long Login { get; }
+        public long Login { get; private set; }
         public AccountType TraderAccountType { get; private set; }
         public TotalMarginCalculationType TotalMarginCalculationType { get; private set; }
         public bool IsLimitedRisk { get; private set; }
@@ -32,10 +43,10 @@ namespace Common.Domain.Account
         /// <summary>The bonus the broker and the introducing broker gave, in the deposit currency.</summary>
         public decimal TotalBonus { get; private set; }
         /// <summary>The group's stop-out margin level, in percent; null when the group names none.</summary>
-        public decimal? MarginStopout { get; }
+        public decimal? MarginStopout { get; private set; }
         public IEvent<IUpdatedEventListener> UpdatedEvent => _updatedEvent;
 
-        internal void Update(ProtoTrader trader)
+        private void Update(ProtoTrader trader)
         {
             TraderAccountType = (AccountType) trader.AccountType;
             TotalMarginCalculationType = (TotalMarginCalculationType) trader.TotalMarginCalculationType;
@@ -46,19 +57,16 @@ namespace Common.Domain.Account
         }
     }
 
+    /// <summary>The info of the account signed in to; ready from the sign-in until the trading connection closes.</summary>
     [Export(InstanceKind.Singleton, typeof(ITradingAccountInfoRepository), typeof(TradingAccountInfoRepository))]
     public class TradingAccountInfoRepository : ReadyStatusProviderBase, ITradingAccountInfoRepository
     {
-        private TradingAccountInfo _info;
+        private readonly TradingAccountInfo _info;
 
-        public TradingAccountInfoRepository(ServerCommunicator communicator)
+        public TradingAccountInfoRepository(ServerCommunicator communicator, TradingAccountInfo info)
         {
+            _info = info;
             communicator.NotReady += () => IsReady = false;
-            communicator.RegisterCallback<ProtoTraderUpdatedEvent>((e, _) =>
-            {
-                if (_info != null && e.Trader?.Login == _info.Login)
-                    _info.Update(e.Trader);
-            });
         }
 
         public ITradingAccountInfo TradingAccountInfo => _info;
@@ -66,7 +74,7 @@ namespace Common.Domain.Account
         /// <summary>The trading server's ready account and group after a sign-in.</summary>
         internal void OnSignedIn(ProtoTrader trader, ProtoGroup group)
         {
-            _info = new TradingAccountInfo(trader, group);
+            _info.OnSignedIn(trader, group);
             IsReady = true;
         }
     }

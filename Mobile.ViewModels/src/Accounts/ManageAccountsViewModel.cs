@@ -1,16 +1,12 @@
 using Common.Domain.Connection;
 using Core.Binding.Core;
+using Mobile.ViewModels.Apps.Menu;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Browser;
 
 namespace Mobile.ViewModels.Accounts
 {
-    public interface ICurrentCIdDetailsViewModel : System.ComponentModel.INotifyPropertyChanged
-    {
-        string UserName { get; }
-    }
-
     public interface IManageAccountsViewModel : INavigatableViewModel
     {
         ICurrentCIdDetailsViewModel CurrentCIdDetailsViewModel { get; }
@@ -19,7 +15,10 @@ namespace Mobile.ViewModels.Accounts
         IMobileCommand ManageSessionsCommand { get; }
     }
 
-    /// <summary>The signed-in hub user's name: the nickname, else the email; follows profile updates.</summary>
+    /// <summary>
+    /// The signed-in hub user: the name (the nickname, else the email), the user's id and, as the
+    /// menu head's text, the email; follows profile updates.
+    /// </summary>
     public sealed class CurrentCIdDetailsViewModel : NotifyPropertyChangedBase, ICurrentCIdDetailsViewModel
     {
         private readonly ICIdLoggedInUserService _user;
@@ -27,10 +26,14 @@ namespace Mobile.ViewModels.Accounts
         public CurrentCIdDetailsViewModel(ICIdLoggedInUserService user)
         {
             _user = user;
-            _user.ProfileUpdated += () => RaisePropertyChanged(nameof(UserName));
+            _user.ProfileUpdated += () => RaisePropertyChanged(string.Empty);
         }
 
         public string UserName => string.IsNullOrEmpty(_user.LoggedInUser?.Nickname) ? _user.LoggedInUser?.Email : _user.LoggedInUser.Nickname;
+
+        public string CTraderId => _user.LoggedInUser?.UserId.ToString(System.Globalization.CultureInfo.InvariantCulture);
+
+        public string NavigationHeaderText => _user.LoggedInUser?.Email;
     }
 
     /// <summary>The hub account screen: the user's name and the hub pages for the profile, credentials and sessions.</summary>

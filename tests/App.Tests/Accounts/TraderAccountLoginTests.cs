@@ -4,6 +4,7 @@ using System.Net;
 using System.Threading.Tasks;
 using App.Tests.ViewModels.Account;
 using CIdHub;
+using Common.Domain.Account;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
@@ -64,6 +65,9 @@ namespace App.Tests.Accounts
 
         private T Resolve<T>() where T : class => _main.ExecuteAsync(() => _container.Resolve<T>()).Result;
 
+        private Task<BalancePageViewModel> BalancePage() =>
+            _main.ExecuteAsync(() => new BalancePageViewModel(_container.Resolve<ICurrentTraderAccountProvider>(), _container.Resolve<AccountCalculatedInfoProvider>()));
+
         private static async Task Until(Func<bool> done)
         {
             for (var i = 0; i < 1000 && !done(); i++)
@@ -76,9 +80,9 @@ namespace App.Tests.Accounts
         [Fact]
         public async Task Signing_in_logs_in_to_the_first_account_and_the_balance_page_shows_its_balance_and_its_changes()
         {
-            var demo = _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+            var demo = _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false, bonus: 100m);
             _hub.AddAccount("ann@example.com", "LiveBroker", "EUR", 250m, 30, true);
-            var balance = await _main.ExecuteAsync(() => new BalancePageViewModel(_container.Resolve<ICurrentTraderAccountProvider>()));
+            var balance = await BalancePage();
             AuthenticatedArgs authenticated = null;
             _manager.Server.Authenticated += args => authenticated = args;
 
@@ -90,6 +94,8 @@ namespace App.Tests.Accounts
             var communicator = Resolve<IServerCommunicator>();
             Assert.True(await _main.ExecuteAsync(() => communicator.IsReady));
             Assert.Equal(Money(10000m, "USD"), balance.Balance);
+            Assert.Equal(Money(100m, "USD"), balance.Credit);
+            Assert.Equal(Money(10100m, "USD"), balance.Equity);
 
             demo.Balance = 1234567;
             _hub.AccountChanged(demo);
@@ -101,7 +107,7 @@ namespace App.Tests.Accounts
         {
             _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
             var live = _hub.AddAccount("ann@example.com", "LiveBroker", "EUR", 250m, 30, true);
-            var balance = await _main.ExecuteAsync(() => new BalancePageViewModel(_container.Resolve<ICurrentTraderAccountProvider>()));
+            var balance = await BalancePage();
             var selector = await _main.ExecuteAsync(() => new LinkedAccountsSelectorViewModel(_container.Resolve<IVisibleLinkedAccountRepository>(), _manager,
                 _container.Resolve<ICIdLoggedInUserService>(), null, null));
             var disconnected = 0;

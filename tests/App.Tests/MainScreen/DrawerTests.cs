@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using App.Tests.ViewModels.Account;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Connection;
 using Common.Domain.Localization;
 using Common.Domain.User;
 using Core.Framework.Extension.Time;
@@ -65,7 +66,7 @@ namespace App.Tests.MainScreen
             var browser = Fake<IBrowserService>.Create(out var browserCalls);
             var form = Fake<ICreateCrossBrokerAccountViewModel>.Create();
             var header = new NavigationHeaderViewModel(Fake<IBuildConfiguration>.Create(("get_CBraltarTroubleshootingUrl", _ => "https://hub/troubleshooting/")),
-                browser, navigation, () => form);
+                browser, navigation, () => form, null, Fake<ICIdLoggedInUserService>.Create());
 
             header.TroubleshootingClickCommand.Execute();
             header.OpenAccountCommand.Execute();

@@ -126,23 +126,5 @@ namespace App.Tests.Start
             public event Action CurrentTraderAccountChanged;
             public void SignIn(ICIdTraderAccount account) { CurrentTraderAccount = account; CurrentTraderAccountChanged?.Invoke(); }
         }
-
-        [Fact]
-        public void Balance_page_shows_the_signed_in_accounts_balance_in_its_deposit_currency_and_follows_its_updates()
-        {
-            var current = new CurrentAccount();
-            var page = new BalancePageViewModel(current);
-            var changes = 0;
-            page.PropertyChanged += (_, e) => changes += e.PropertyName == nameof(page.Balance) ? 1 : 0;
-            Assert.Equal(string.Empty, page.Balance);
-
-            var account = new CIdTraderAccount(1, 2, "a", "p", "demo", 1234.5m, true, "b", "B", "EUR", 2, 100, false, DateTime.UtcNow,
-                default, default, default, false, false, null, null, false, false, false, false, null, false);
-            current.SignIn(account);
-            Assert.Equal(1234.5m.ToString("N2") + " EUR", page.Balance);
-            account.UpdateBalance(10m);
-            Assert.Equal(10m.ToString("N2") + " EUR", page.Balance);
-            Assert.Equal(2, changes);
-        }
     }
 }

@@ -1,85 +1,110 @@
 using System;
 using System.Globalization;
+using Common.Domain.Account;
+using Common.Domain.Assets.DepositAsset;
 using Common.Domain.CId.Account;
 using Common.Domain.Trading.Positions;
 using Common.Domain.User;
 using Core.Container.Attributes;
+using Core.Container;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Controls.BalanceLine
 {
     /// <summary>
-    /// The balance page: the balance of the trader account the connection is signed in to, in its
-    /// deposit currency. The figures that need the trading server's account calculations (equity,
-    /// profits, credit) have no source in the build and stay empty.
+    /// A page of the balance strip over the figures of the trader account the connection is signed in
+    /// to: any change of the account or its figures shows as a change of every property. Amounts are
+    /// formatted with the deposit currency's digits; empty while no account is signed in or a figure
+    /// is not known.
     /// </summary>
+    public abstract class AccountFiguresPageViewModel : NotifyPropertyChangedBase
+    {
+        protected AccountFiguresPageViewModel(ICurrentTraderAccountProvider currentTraderAccountProvider, AccountCalculatedInfoProvider figures)
+        {
+            CurrentTraderAccountProvider = currentTraderAccountProvider;
+            Figures = figures;
+            Figures.Updated += RaiseAllChanged;
+            CurrentTraderAccountProvider.CurrentTraderAccountChanged += RaiseAllChanged;
+        }
+
+        protected ICurrentTraderAccountProvider CurrentTraderAccountProvider { get; }
+        protected AccountCalculatedInfoProvider Figures { get; }
+        protected ICIdTraderAccount Account => CurrentTraderAccountProvider.CurrentTraderAccount;
+
+        protected void RaiseAllChanged() => RaisePropertyChanged(string.Empty);
+
+        protected string Money(decimal? amount, string currency = null) =>
+            Account == null || amount == null
+                ? string.Empty
+                : amount.Value.ToString("N" + Account.DepositCurrencyDigits, CultureInfo.CurrentCulture) + " " + (currency ?? Account.DepositCurrency);
+
+        protected static string Percent(decimal? value) => value == null ? string.Empty : value.Value.ToString("N2", CultureInfo.CurrentCulture) + "%";
+
+        protected static ProfitSign Sign(decimal? value) => value > 0 ? ProfitSign.Positive : value < 0 ? ProfitSign.Negative : ProfitSign.Zero;
+    }
+
+    /// <summary>The balance page: balance, equity and the open positions' profits in the deposit currency; the bonus as credit when there is one.</summary>
     [Export(typeof(IBalancePageViewModel), InstanceKind.PerDependency)]
-    public class BalancePageViewModel : NotifyPropertyChangedBase, IBalancePageViewModel, ICreditPageElementViewModel
+    public class BalancePageViewModel : AccountFiguresPageViewModel, IBalancePageViewModel, ICreditPageElementViewModel
     {
-        private readonly ICurrentTraderAccountProvider _currentTraderAccountProvider;
-        private ICIdTraderAccount _account;
-
-        public BalancePageViewModel(ICurrentTraderAccountProvider currentTraderAccountProvider)
+        public BalancePageViewModel(ICurrentTraderAccountProvider currentTraderAccountProvider, AccountCalculatedInfoProvider figures)
+            : base(currentTraderAccountProvider, figures)
         {
-            _currentTraderAccountProvider = currentTraderAccountProvider;
-            _currentTraderAccountProvider.CurrentTraderAccountChanged += OnAccountChanged;
-            OnAccountChanged();
         }
 
-        // A balance update of the account itself (INotifyUpdated) shows like a change of account.
-        private void OnAccountChanged()
-        {
-            if (_account != null)
-                _account.Updated -= OnBalanceUpdated;
-            _account = _currentTraderAccountProvider.CurrentTraderAccount;
-            if (_account != null)
-                _account.Updated += OnBalanceUpdated;
-            OnBalanceUpdated();
-        }
-
-        private void OnBalanceUpdated() => RaisePropertyChanged(nameof(Balance));
-
-        public string Balance
-        {
-            get
-            {
-                var account = _account;
-                return account?.Balance == null
-                    ? string.Empty
-                    : account.Balance.Value.ToString("N" + account.DepositCurrencyDigits, CultureInfo.CurrentCulture) + " " + account.DepositCurrency;
-            }
-        }
-
-        public string Equity => string.Empty;
-        public string NetProfit => string.Empty;
-        public ProfitSign NetProfitSign => ProfitSign.Zero;
-        public string GrossProfit => string.Empty;
-        public ProfitSign GrossProfitSign => ProfitSign.Zero;
+        public string Balance => Money(Account?.Balance);
+        public string Equity => Money(Figures.Equity);
+        public string NetProfit => Money(Figures.NetProfit);
+        public ProfitSign NetProfitSign => Sign(Figures.NetProfit);
+        public string GrossProfit => Money(Figures.GrossProfit);
+        public ProfitSign GrossProfitSign => Sign(Figures.GrossProfit);
         public ICreditPageElementViewModel CreditPageElementViewModelForAndroid => this;
-        public string Credit => string.Empty;
-        public bool IsCreditVisible => false;
+        public string Credit => Money(Figures.TotalBonus);
+        public bool IsCreditVisible => Account != null && Figures.TotalBonus != 0;
     }
 
-    /// <summary>The balance page in USD: its figures need the trading server's account calculations, which the build has not.</summary>
+    /// <summary>The balance page in USD: the balance page's figures converted at the deposit currency's USD rate (empty while it is not known).</summary>
     [Export(typeof(IBalanceInUsdPageViewModel), InstanceKind.PerDependency)]
-    public class BalanceInUsdPageViewModel : NotifyPropertyChangedBase, IBalanceInUsdPageViewModel
+    public class BalanceInUsdPageViewModel : AccountFiguresPageViewModel, IBalanceInUsdPageViewModel, IDisposable
     {
-        public string Balance => string.Empty;
-        public string Equity => string.Empty;
-        public string NetProfit => string.Empty;
-        public ProfitSign NetProfitSign => ProfitSign.Zero;
-        public string GrossProfit => string.Empty;
-        public ProfitSign GrossProfitSign => ProfitSign.Zero;
+        private readonly IFluidOnBoardingDepositToUsdExchangerDecorator _toUsd;
+
+        public BalanceInUsdPageViewModel(ICurrentTraderAccountProvider currentTraderAccountProvider, AccountCalculatedInfoProvider figures,
+            IFactory<IFluidOnBoardingDepositToUsdExchangerDecorator> toUsdFactory) : base(currentTraderAccountProvider, figures)
+        {
+            _toUsd = toUsdFactory.Create();
+            _toUsd.Changed += RaiseAllChanged;
+        }
+
+        private decimal? Usd(decimal? amount) => amount != null && _toUsd.CanExchange ? _toUsd.Exchange(amount.Value) : (decimal?) null;
+
+        public string Balance => Money(Usd(Account?.Balance), "USD");
+        public string Equity => Money(Usd(Figures.Equity), "USD");
+        public string NetProfit => Money(Usd(Figures.NetProfit), "USD");
+        public ProfitSign NetProfitSign => Sign(Figures.NetProfit);
+        public string GrossProfit => Money(Usd(Figures.GrossProfit), "USD");
+        public ProfitSign GrossProfitSign => Sign(Figures.GrossProfit);
+
+        public void Dispose() => _toUsd.Dispose();
     }
 
-    /// <summary>The free margin page: its figures need the trading server's account calculations, which the build has not.</summary>
+    /// <summary>The free margin page: free and used margin, the margin level and the group's stop-out level.</summary>
     [Export(typeof(IFreeMarginPageViewModel), InstanceKind.PerDependency)]
-    public class FreeMarginPageViewModel : NotifyPropertyChangedBase, IFreeMarginPageViewModel
+    public class FreeMarginPageViewModel : AccountFiguresPageViewModel, IFreeMarginPageViewModel
     {
-        public string FreeMargin => string.Empty;
-        public string MarginUsed => string.Empty;
-        public string MarginLevel => string.Empty;
-        public string MarginStopoutLevel => string.Empty;
+        private readonly TradingAccountInfoRepository _tradingAccountInfo;
+
+        public FreeMarginPageViewModel(ICurrentTraderAccountProvider currentTraderAccountProvider, AccountCalculatedInfoProvider figures,
+            TradingAccountInfoRepository tradingAccountInfo) : base(currentTraderAccountProvider, figures)
+        {
+            _tradingAccountInfo = tradingAccountInfo;
+        }
+
+        public string FreeMargin => Money(Figures.FreeMargin);
+        public string MarginUsed => Money(Figures.UsedMargin);
+        public string MarginLevel => Account == null ? string.Empty : Percent(Figures.MarginLevel);
+        public string MarginStopoutLevel =>
+            Account == null || !_tradingAccountInfo.IsReady ? string.Empty : Percent((_tradingAccountInfo.TradingAccountInfo as TradingAccountInfo)?.MarginStopout);
     }
 
     /// <summary>The trading sessions page: the local time; the sessions need a symbol from the trading server.</summary>
