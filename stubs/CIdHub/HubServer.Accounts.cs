@@ -1,7 +1,7 @@
 // Stand-in for the identity hub's trader accounts (part of the hub stand-in, see HubServer.cs): each user's trader
 // accounts (broker, deposit currency, balance, leverage, demo or live) added from the command line (--account) or by
 // AddAccount; the hub answers the account list and an account's auth token for the trading server (HubServer.Trading.cs)
-// and pushes an account update event to the owner's hub connections when an account changes (AccountChanged).
+// and pushes an account update event to the owner's hub connections when an account is added or changes (AccountChanged).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -56,6 +56,7 @@ namespace CIdHub
                 };
                 _accounts.Add(account);
                 owner.Accounts.Add(account);
+                Push(account, ProtoCHTraderAccountUpdateAction.LINK_TRADER_ACCOUNT);
                 return account;
             }
         }
@@ -104,9 +105,15 @@ namespace CIdHub
             {
                 foreach (var session in Sessions.Where(s => s.Account == account).ToList())
                     session.Push(new ProtoTraderUpdatedEvent { Trader = ToTrader(account) });
-                foreach (var session in Sessions.Where(s => s.User == account.Owner).ToList())
-                    session.Push(new ProtoCHTraderAccountUpdateEvent { Action = ProtoCHTraderAccountUpdateAction.UPDATE_TRADER_ACCOUNT, CtidTraderAccount = ToCtidAccount(account) });
+                Push(account, ProtoCHTraderAccountUpdateAction.UPDATE_TRADER_ACCOUNT);
             }
+        }
+
+        /// <summary>The hub's account update event to the owner's hub connections.</summary>
+        private void Push(TraderAccount account, ProtoCHTraderAccountUpdateAction action)
+        {
+            foreach (var session in Sessions.Where(s => s.User == account.Owner).ToList())
+                session.Push(new ProtoCHTraderAccountUpdateEvent { Action = action, CtidTraderAccount = ToCtidAccount(account) });
         }
 
         private ProtoCHCtidTraderAccount ToCtidAccount(TraderAccount account)

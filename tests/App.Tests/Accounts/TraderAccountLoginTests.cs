@@ -126,6 +126,21 @@ namespace App.Tests.Accounts
         }
 
         [Fact]
+        public async Task An_account_that_the_hub_links_while_signed_in_joins_the_account_selector()
+        {
+            _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+            var selector = await _main.ExecuteAsync(() => new LinkedAccountsSelectorViewModel(_container.Resolve<IVisibleLinkedAccountRepository>(), _manager,
+                _container.Resolve<ICIdLoggedInUserService>(), null, null));
+            await _manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
+            await Until(() => _manager.Server.State == ConnectionState.Authenticated);
+
+            var linked = _hub.AddAccount("ann@example.com", "LiveBroker", "EUR", 250m, 30, true);
+
+            await Until(() => selector.Accounts.OfType<ILinkedAccountViewModel>().Any(a => a.Account.TraderLogin == linked.Login));
+            Assert.Equal(5000001, ((ILinkedAccountViewModel) selector.CurrentAccount).Account.TraderLogin);
+        }
+
+        [Fact]
         public async Task A_login_that_the_trading_server_refuses_reports_the_reason_and_leaves_no_account()
         {
             var account = _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
