@@ -116,6 +116,7 @@ namespace Mobile.ViewModels.Accounts
             RevokeAccountCommand = new MobileCommand(async () => Show(await _managementService.RevokeAccess(_account)), () => IsRevokeAccessButtonVisible);
             DeclineAccountCommand = new MobileCommand(async () => Show(await _managementService.DeclineAccess(_account)), () => IsDeclineAccessButtonVisible);
             ConfirmationRequiredCommand = DeclineAccountCommand;
+            _account.Updated += OnAccountUpdated;
         }
 
         public ValidationErrors Errors { get; } = new ValidationErrors();
@@ -184,6 +185,16 @@ namespace Mobile.ViewModels.Accounts
                 IsHidden = hide;
             else
                 Show(result);
+        }
+
+        /// <summary>The hub's change of the account (its name, hidden or shared) shows at once.</summary>
+        private void OnAccountUpdated()
+        {
+            _accountName = _account.AccountName;
+            _isHidden = _account.IsHidden;
+            RaisePropertyChanged(string.Empty);
+            foreach (var command in new[] { ShareAccountCommand, RevokeAccountCommand, DeclineAccountCommand, ToggleIsHiddenCommand })
+                ((MobileCommand)command).RaiseCanExecuteChanged();
         }
 
         private void Show(CIdAuthenticationResult result)
