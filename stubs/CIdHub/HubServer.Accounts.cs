@@ -51,7 +51,7 @@ namespace CIdHub
                 var account = new TraderAccount
                 {
                     Id = 2000000 + n, Login = 5000000 + n, TraderId = 3000000 + n, GroupId = live ? 2 : 1, Owner = owner, BrokerName = brokerName,
-                    Currency = currency, Name = string.Empty, Balance = (long) Math.Round(balance * 100), Leverage = leverage,
+                    Currency = currency, Name = $"{(live ? "Live" : "Demo")} {5000000 + n}", Balance = (long) Math.Round(balance * 100), Leverage = leverage,
                     Live = live, AccessRights = accessRights, Registered = DateTime.UtcNow, Bonus = (long) Math.Round(bonus * 100)
                 };
                 _accounts.Add(account);
