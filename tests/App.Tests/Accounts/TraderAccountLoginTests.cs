@@ -109,7 +109,7 @@ namespace App.Tests.Accounts
             var live = _hub.AddAccount("ann@example.com", "LiveBroker", "EUR", 250m, 30, true);
             var balance = await BalancePage();
             var selector = await _main.ExecuteAsync(() => new LinkedAccountsSelectorViewModel(_container.Resolve<IVisibleLinkedAccountRepository>(), _manager,
-                _container.Resolve<ICIdLoggedInUserService>(), null, null));
+                _container.Resolve<ICIdLoggedInUserService>(), null, null, _main));
             var disconnected = 0;
             _manager.Server.Disconnected += _ => disconnected++;
             await _manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
@@ -117,7 +117,7 @@ namespace App.Tests.Accounts
             var accounts = selector.Accounts.OfType<ILinkedAccountViewModel>().ToList();
             Assert.Equal(accounts[0], selector.CurrentAccount);
 
-            await _main.ExecuteAsync(() => selector.CurrentAccount = accounts.Single(a => a.Account.TraderLogin == live.Login));
+            selector.CurrentAccount = accounts.Single(a => a.Account.TraderLogin == live.Login);
 
             await Until(() => _manager.Server.CurrentTraderAccount?.TraderLogin == live.Login && _manager.Server.State == ConnectionState.Authenticated);
             Assert.Same(accounts[1], selector.CurrentAccount);
@@ -130,7 +130,7 @@ namespace App.Tests.Accounts
         {
             _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
             var selector = await _main.ExecuteAsync(() => new LinkedAccountsSelectorViewModel(_container.Resolve<IVisibleLinkedAccountRepository>(), _manager,
-                _container.Resolve<ICIdLoggedInUserService>(), null, null));
+                _container.Resolve<ICIdLoggedInUserService>(), null, null, _main));
             await _manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
             await Until(() => _manager.Server.State == ConnectionState.Authenticated);
 

@@ -6,6 +6,7 @@ using Common.Domain.CId.Account;
 using Common.Domain.Connection;
 using Common.Domain.Repositories.Account;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.Menu;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation;
@@ -25,11 +26,14 @@ namespace Mobile.ViewModels.Accounts.Selector
         private readonly ICIdLoggedInUserService _loggedInUserService;
         private readonly INavigationService _navigationService;
         private readonly Func<TradingAccountsViewModel> _tradingAccounts;
+        private readonly IMainThreadDispatcher _mainThread;
         private IReadOnlyList<object> _accounts = Array.Empty<object>();
 
         public LinkedAccountsSelectorViewModel(IVisibleLinkedAccountRepository repository, IConnectionManager connectionManager,
-            ICIdLoggedInUserService loggedInUserService, INavigationService navigationService, Func<TradingAccountsViewModel> tradingAccounts)
+            ICIdLoggedInUserService loggedInUserService, INavigationService navigationService, Func<TradingAccountsViewModel> tradingAccounts,
+            IMainThreadDispatcher mainThread)
         {
+            _mainThread = mainThread;
             _repository = repository;
             _connectionManager = connectionManager;
             _loggedInUserService = loggedInUserService;
@@ -48,8 +52,9 @@ namespace Mobile.ViewModels.Accounts.Selector
             get => Find(_connectionManager.Server.CurrentTraderAccount);
             set
             {
+                // The view sets it on the UI thread; the sign-in (and its promise) belongs to the main thread.
                 if (value is ILinkedAccountViewModel { IsUnavailable: false } item && item.Account != _connectionManager.Server.CurrentTraderAccount)
-                    _connectionManager.LoginToServer(item.Account);
+                    _mainThread.ExecuteAsync(() => _connectionManager.LoginToServer(item.Account));
             }
         }
 
