@@ -159,12 +159,19 @@ namespace Android.Host
 		View Find(string name) => Windows().SelectMany(Tree).Where(v => IdName(v) == name || v is TextView t && t.Text == name).OrderBy(v => !v.IsShown).FirstOrDefault();
 
 		/// <summary>A finger's tap in the view's middle, through its touch dispatch as the screen sends it: a view not shown gets none.</summary>
+		/// A touch that the view does not take goes up to the first parent that takes it (a text in a list row taps the row).
 		static void Tap(View view)
 		{
 			if (!view.IsShown) return;
 			var time = SystemClock.UptimeMillis();
-			view.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, view.Width / 2f, view.Height / 2f, 0));
-			view.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Up, view.Width / 2f, view.Height / 2f, 0));
+			bool Touch(View v, MotionEventActions action)
+			{
+				var e = MotionEvent.Obtain(time, time, action, view.Width / 2f, view.Height / 2f, 0);
+				return v == view ? v.DispatchTouchEvent(e) : v.DispatchTouchEventToSelf(e);
+			}
+			var target = view;
+			while (target != null && !Touch(target, MotionEventActions.Down)) target = target.Parent as View;
+			if (target != null) Touch(target, MotionEventActions.Up);
 		}
 
 		/// <summary>The keyboard's text: the field (the view, or the first field in it) is tapped and, once it has the focus,

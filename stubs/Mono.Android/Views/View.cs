@@ -294,7 +294,10 @@ namespace Android.Views
 			clickHandlers?.Invoke(this, EventArgs.Empty);
 			return true;
 		}
-		public virtual bool DispatchTouchEvent(MotionEvent e)
+		public virtual bool DispatchTouchEvent(MotionEvent e) => DispatchTouchEventToSelf(e);
+		/// <summary>This view's own part of a touch (its listener, handlers, OnTouchEvent), without its children: what a parent
+		/// gets of a touch that no child under it took.</summary>
+		public bool DispatchTouchEventToSelf(MotionEvent e)
 		{
 			if (touchListener != null && Enabled && touchListener.OnTouch(this, e)) return true;
 			if (Touch != null) { var args = new TouchEventArgs(true, e); Touch(this, args); if (args.Handled) return true; }
