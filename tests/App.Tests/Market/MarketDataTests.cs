@@ -8,7 +8,9 @@ using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Connection;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.MarketDepth;
 using Common.Domain.Symbols.Quotes;
+using Common.Domain.SymbolDescription;
 using Common.Domain.Watchlist;
 using Core.Container;
 using Core.Container.Attributes;
@@ -150,6 +152,38 @@ namespace App.Tests.Market
             var cloud = await Resolve<ICloudWatchlistRepository>(next);
             await Until(() => cloud.IsReady && cloud.Watchlists.Count == 1 && cloud.Watchlists.Single().Name == "Metals first"
                 && cloud.Watchlists.Single().Symbols.SequenceEqual(new[] { "XAUUSD", "EURUSD" }));
+        }
+
+        [Fact]
+        public async Task The_market_depth_of_a_subscribed_symbol_has_levels_on_both_sides_of_its_prices_and_follows_them()
+        {
+            var container = await SignedIn();
+            var gold = (await Symbols(container, "XAUUSD")).Single();
+            var depth = await Resolve<IMarketDepthRepository>(container);
+            var subscriptions = await Resolve<IMarketDepthSubscriptionManager>(container);
+            var quotes = await Resolve<ISpotQuoteSubscriptionManager>(container);
+            var (bids, asks) = await _main.ExecuteAsync(() =>
+                (depth.GetMarketDepthForSymbol(gold, MarketDepthQuoteType.Bid), depth.GetMarketDepthForSymbol(gold, MarketDepthQuoteType.Ask)));
+            await _main.ExecuteAsync(() => { quotes.SubscribeToSymbols(new[] { gold }); return subscriptions.Subscribe(gold); });
+            await Until(() => gold.IsReady && bids.MarketDepthItems.Count() == 5 && asks.MarketDepthItems.Count() == 5);
+
+            // The best bid and ask of the depth are the symbol's prices; the depth's levels stay five a side as prices move.
+            await Until(() => bids.MarketDepthItems.Max(i => i.Price.Value) == gold.Bid.Value.Value && asks.MarketDepthItems.Min(i => i.Price.Value) == gold.Ask.Value.Value);
+            Assert.True(await _main.ExecuteAsync(() => bids.MarketDepthItems.All(b => b.Price.Value < asks.MarketDepthItems.Min(a => a.Price.Value))));
+        }
+
+        [Fact]
+        public async Task A_symbols_description_comes_from_the_server()
+        {
+            var container = await SignedIn();
+            var euro = (await Symbols(container, "EURUSD")).Single();
+            var descriptions = await Resolve<ISymbolDescriptionRepository>(container);
+            var result = new TaskCompletionSource<SymbolDescriptionResult>();
+            await _main.ExecuteAsync(() => descriptions.GetAsync(euro.Id, default).Completed += r => result.SetResult(r));
+
+            var description = (await result.Task).SymbolDescription;
+            Assert.Equal(euro.Id, description.SymbolId);
+            Assert.Contains("EUR vs USD", description.DescriptionHtml);
         }
     }
 }
