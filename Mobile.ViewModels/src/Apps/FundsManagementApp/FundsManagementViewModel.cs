@@ -3,7 +3,9 @@ using System.Threading.Tasks;
 using Common.Domain.Account;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
+using Common.Domain.FundsManagement;
 using Common.Domain.User;
+using Core.Container.Attributes;
 using Core.Binding.Core;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.FundsManagementApp.Deposit;
@@ -17,17 +19,16 @@ using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.FundsManagementApp
 {
-    /// <summary>Moves demo money into or out of a demo account; answers with the server's result.</summary>
-    public interface IDemoFundsService
-    {
-        Task<CIdAuthenticationResult> Deposit(ICIdTraderAccount account, decimal amount, string comment);
-        Task<CIdAuthenticationResult> Withdraw(ICIdTraderAccount account, decimal amount, string comment);
-    }
-
-    /// <summary>The funds app: deposit and withdrawal tabs for the current account.</summary>
+    /// <summary>
+    /// The funds app: deposit and withdrawal tabs for the current account. A live account's tabs show the broker's
+    /// pages, whose addresses the build's embedded deposit and withdrawal settings would give (this build has none).
+    /// </summary>
+    [Export(typeof(FundsManagementViewModel))]
+    [InstancePerDependency]
     public sealed class FundsManagementViewModel : TabbedPageViewModelBase
     {
-        public FundsManagementViewModel(DepositTabViewModel deposit, WithdrawalTabViewModel withdrawal) : base(new ITabViewModel[] { deposit, withdrawal })
+        public FundsManagementViewModel(ICurrentTraderAccountProvider accountProvider, IDemoFundsService fundsService)
+            : base(new ITabViewModel[] { new DepositTabViewModel(accountProvider, fundsService, null), new WithdrawalTabViewModel(accountProvider, fundsService, null) })
         {
         }
 

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using Common.Domain.Account;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
+using Common.Domain.FundsManagement;
 using Common.Domain.User;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
