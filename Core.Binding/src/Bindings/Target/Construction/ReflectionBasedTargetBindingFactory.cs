@@ -8,12 +8,12 @@ namespace Core.Binding.Bindings.Target.Construction
         public IMvxTargetBinding CreateBinding(object target, string targetPropertyName)
         {
             var propertyInfo = target.GetType().GetProperty(targetPropertyName, BindingFlags.Public | BindingFlags.Instance);
-            // A view's event binds to a command that runs each time it is raised.
-            if (propertyInfo == null && target.GetType().GetEvent(targetPropertyName, BindingFlags.Public | BindingFlags.Instance) is EventInfo eventInfo
-                && eventInfo.EventHandlerType == typeof(EventHandler))
-                return new MvxEventCommandTargetBinding(target, eventInfo);
-            return CreatePropertyBinding(target, propertyInfo
-                ?? throw new InvalidOperationException($"{target.GetType().FullName} has no public property {targetPropertyName} to bind"));
+            if (propertyInfo != null)
+                return CreatePropertyBinding(target, propertyInfo);
+            // An event of the view (TouchedOutside) runs the bound command when it is raised.
+            var eventInfo = target.GetType().GetEvent(targetPropertyName, BindingFlags.Public | BindingFlags.Instance)
+                ?? throw new InvalidOperationException($"{target.GetType().FullName} has no public property or event {targetPropertyName} to bind");
+            return new MvxEventNameTargetBinding(target, eventInfo);
         }
 
         protected virtual IMvxTargetBinding CreatePropertyBinding(object target, PropertyInfo targetPropertyInfo)
