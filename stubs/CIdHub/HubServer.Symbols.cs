@@ -1,6 +1,6 @@
 // Stand-in for the trading server's market data (part of the hub stand-in, see HubServer.cs): asset classes, symbol
-// categories, assets and symbols from the command line (--symbol NAME:PRICE:DIGITS:CLASS, repeatable; a default list
-// otherwise), spot prices that move by a seeded random walk (one step a second, pushed as ProtoSpotEvent to the
+// categories, assets and symbols from the command line (--symbol NAME:PRICE:DIGITS:CLASS, repeatable; else the same
+// lines from the file symbols.txt beside the program), spot prices that move by a seeded random walk (one step a second, pushed as ProtoSpotEvent to the
 // connections subscribed to the symbol), and bars computed from the same walk (two days of one-minute history before
 // the start, then the live steps). Prices on the wire are whole hundred-thousandths (QuotesUpdatingService.PriceScale).
 using System;
@@ -77,19 +77,17 @@ namespace CIdHub
         private static double NextPrice(MarketSymbol symbol, double bid) =>
             Math.Max(symbol.Step, Math.Round(bid + (symbol.Walk.Next(3) - 1) * symbol.Step, symbol.Digits));
 
-        /// <summary>The symbols, with the default list when none was added.</summary>
+        /// <summary>The symbols, those of symbols.txt when none was added.</summary>
         private List<MarketSymbol> Market
         {
             get
             {
                 if (_market.Count == 0)
                 {
-                    AddMarketSymbol("EURUSD", 1.08500, 5, 1);
-                    AddMarketSymbol("GBPUSD", 1.26400, 5, 1);
-                    AddMarketSymbol("USDJPY", 151.200, 3, 1);
-                    AddMarketSymbol("XAUUSD", 2350.00, 2, 2);
-                    AddMarketSymbol("US500", 5200.0, 1, 3);
-                    AddMarketSymbol("BTCUSD", 64000.00, 2, 4);
+                    foreach (var line in System.IO.File.ReadAllLines(System.IO.Path.Combine(AppContext.BaseDirectory, "symbols.txt")))
+                        if (line.Split(':') is { Length: 4 } f)
+                            AddMarketSymbol(f[0], double.Parse(f[1], System.Globalization.CultureInfo.InvariantCulture), int.Parse(f[2]),
+                                Math.Max(1, Array.IndexOf(AssetClassNames, f[3]) + 1));
                 }
                 _ticker ??= new Timer(_ => Tick(), null, 1000, 1000);
                 return _market;
