@@ -1,4 +1,6 @@
+using Common.Domain.Application.Configuration;
 using Core.Binding.Core;
+using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Browser;
@@ -28,9 +30,23 @@ namespace Mobile.ViewModels.Accounts
     /// The hub profile screen: each item opens the hub's page for it in the app's browser. The
     /// credentials item is there only for users who sign in with a password.
     /// </summary>
+    [Export(typeof(IManageProfileViewModel), InstanceKind.PerDependency)]
     public sealed class ManageProfileViewModel : NotifyPropertyChangedBase, IManageProfileViewModel
     {
-        public ManageProfileViewModel(ManageProfileLinks links, bool hasPassword, IBrowserService browserService)
+        /// <summary>The identity site's pages (the build's SSOUrl); the paths are this build's choice.</summary>
+        public ManageProfileViewModel(IBuildConfiguration buildConfiguration, IBrowserService browserService)
+            : this(new ManageProfileLinks
+            {
+                ProfileUrl = buildConfiguration.SSOUrl + "/profile",
+                CredentialsUrl = buildConfiguration.SSOUrl + "/credentials",
+                SessionsUrl = buildConfiguration.SSOUrl + "/sessions",
+                DeleteAccountUrl = buildConfiguration.SSOUrl + "/delete",
+                NotificationsUrl = buildConfiguration.SSOUrl + "/notifications"
+            }, true, browserService)
+        {
+        }
+
+        internal ManageProfileViewModel(ManageProfileLinks links, bool hasPassword, IBrowserService browserService)
         {
             MobileCommand Open(string url, bool allowed = true) =>
                 new MobileCommand(() => browserService.OpenInternalBrowser(url), () => allowed && !string.IsNullOrEmpty(url));

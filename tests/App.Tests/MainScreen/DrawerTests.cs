@@ -65,7 +65,7 @@ namespace App.Tests.MainScreen
             var browser = Fake<IBrowserService>.Create(out var browserCalls);
             var form = Fake<ICreateCrossBrokerAccountViewModel>.Create();
             var header = new NavigationHeaderViewModel(Fake<IBuildConfiguration>.Create(("get_CBraltarTroubleshootingUrl", _ => "https://hub/troubleshooting/")),
-                browser, navigation, () => form);
+                browser, navigation, () => form, () => null);
 
             header.TroubleshootingClickCommand.Execute();
             header.OpenAccountCommand.Execute();

@@ -45,7 +45,8 @@ namespace App.Tests.Start
                 Fake<IFacebookTokenProvider>.Create(), Fake<IBrowserService>.Create(), navigation, () => null, _ => null);
             // The trade app's tabs are not what this test is about: an empty one stands for it.
             TradeAppViewModel NewTradeApp() => (TradeAppViewModel)RuntimeHelpers.GetUninitializedObject(typeof(TradeAppViewModel));
-            var handler = new ApplicationStartupHandler(connection, navigation, NewLogin, NewTradeApp);
+            var handler = new ApplicationStartupHandler(connection, navigation, NewLogin, NewTradeApp, Fake<Common.Domain.Repositories.Account.IAccountsFromAllBrokersRepository>.Create(),
+                Fake<Common.Domain.Parameters.IBrokerConfigurationRepository>.Create(), Fake<IBrowserService>.Create());
             navigation.Navigate(new object());
 
             handler.Start();

@@ -18,8 +18,9 @@ namespace Mobile.ViewModels.Apps.Menu
     public class NavigationHeaderViewModel : NotifyPropertyChangedBase, INavigationHeaderViewModel
     {
         public NavigationHeaderViewModel(IBuildConfiguration buildConfiguration, IBrowserService browserService,
-            INavigationService navigationService, Func<ICreateCrossBrokerAccountViewModel> createAccount)
+            INavigationService navigationService, Func<ICreateCrossBrokerAccountViewModel> createAccount, Func<Accounts.IManageProfileViewModel> manageProfile)
         {
+            ShowManageAccountsCommand = new MobileCommand(() => navigationService.Navigate(manageProfile()));
             TroubleshootingClickCommand = new MobileCommand(() => browserService.OpenInternalBrowser(buildConfiguration.CBraltarTroubleshootingUrl));
             OpenAccountCommand = new MobileCommand(() => navigationService.Navigate(createAccount()));
         }
@@ -33,6 +34,6 @@ namespace Mobile.ViewModels.Apps.Menu
 
         public IMobileCommand OpenAccountCommand { get; }
 
-        public IMobileCommand ShowManageAccountsCommand => null;
+        public IMobileCommand ShowManageAccountsCommand { get; }
     }
 }

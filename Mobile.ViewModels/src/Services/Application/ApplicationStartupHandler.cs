@@ -1,10 +1,15 @@
 using System;
+using System.Linq;
 using Common.Domain.CId;
 using Common.Domain.Connection;
+using Common.Domain.Parameters;
+using Common.Domain.Repositories.Account;
 using Core.Container.Attributes;
 using Mobile.Infrastructure.Bootstrapper;
 using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.CId;
+using Mobile.ViewModels.Dialogs.CreateFirstAccountInBrowserDialog;
+using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Services.Application
@@ -12,7 +17,8 @@ namespace Mobile.ViewModels.Services.Application
     /// <summary>
     /// The first navigation, made once: the trade app when the identity hub connection is signed
     /// in, else the sign-in screen. From then on signing in shows the trade app and signing out the
-    /// sign-in screen, each as the only page.
+    /// sign-in screen, each as the only page. A signed-in user without trading accounts is offered to open the
+    /// first one at the broker (or to sign in with another id).
     /// </summary>
     [Export(typeof(IApplicationStartupHandler))]
     public class ApplicationStartupHandler : IApplicationStartupHandler
@@ -21,13 +27,22 @@ namespace Mobile.ViewModels.Services.Application
         private readonly NavigationService _navigationService;
         private readonly Func<CIdLoginViewModel> _loginViewModelFactory;
         private readonly Func<TradeAppViewModel> _tradeAppViewModelFactory;
+        private readonly IAccountsFromAllBrokersRepository _accounts;
+        private readonly IBrokerConfigurationRepository _brokerConfigurations;
+        private readonly IBrowserService _browserService;
 
         public ApplicationStartupHandler(
             IConnectionManager connectionManager,
             NavigationService navigationService,
             Func<CIdLoginViewModel> loginViewModelFactory,
-            Func<TradeAppViewModel> tradeAppViewModelFactory)
+            Func<TradeAppViewModel> tradeAppViewModelFactory,
+            IAccountsFromAllBrokersRepository accounts,
+            IBrokerConfigurationRepository brokerConfigurations,
+            IBrowserService browserService)
         {
+            _accounts = accounts;
+            _brokerConfigurations = brokerConfigurations;
+            _browserService = browserService;
             _connectionManager = connectionManager;
             _navigationService = navigationService;
             _loginViewModelFactory = loginViewModelFactory;
@@ -45,6 +60,7 @@ namespace Mobile.ViewModels.Services.Application
             IsStarted = true;
             _connectionManager.CId.LoggedIn += _ => ShowTradeApp();
             _connectionManager.CId.SignedOut += ShowSignIn;
+            _accounts.IsReadyChanged += OfferFirstAccount;
             if (IsSignedIn)
                 ShowTradeApp();
             else
@@ -55,6 +71,14 @@ namespace Mobile.ViewModels.Services.Application
         public void Start(string launchUri) => Start();
 
         private void ShowTradeApp() => _navigationService.NavigateAsRoot(_tradeAppViewModelFactory());
+
+        private void OfferFirstAccount()
+        {
+            if (!IsSignedIn || !_accounts.IsReady || _accounts.AllLinkedAccounts.Any())
+                return;
+            var url = _brokerConfigurations.CurrentBrokerConfiguration?.AccountCreationUrl;
+            _navigationService.Navigate(new CreateFirstAccountInBrowserDialogViewModel(url, url, false, _browserService, _connectionManager, _navigationService));
+        }
 
         private void ShowSignIn() => _navigationService.NavigateAsRoot(_loginViewModelFactory());
     }
