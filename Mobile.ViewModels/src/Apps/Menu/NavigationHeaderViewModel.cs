@@ -22,10 +22,12 @@ namespace Mobile.ViewModels.Apps.Menu
     {
         public NavigationHeaderViewModel(IBuildConfiguration buildConfiguration, IBrowserService browserService,
             INavigationService navigationService, Func<ICreateCrossBrokerAccountViewModel> createAccount,
-            ILinkedAccountsSelectorViewModel linkedAccountsSelectorViewModel, ICIdLoggedInUserService loggedInUserService)
+            ILinkedAccountsSelectorViewModel linkedAccountsSelectorViewModel, ICIdLoggedInUserService loggedInUserService,
+            Func<IManageProfileViewModel> manageProfile)
         {
             LinkedAccountsSelectorViewModel = linkedAccountsSelectorViewModel;
             CurrentCIdDetailsViewModel = new CurrentCIdDetailsViewModel(loggedInUserService);
+            ShowManageAccountsCommand = new MobileCommand(() => navigationService.Navigate(manageProfile()));
             TroubleshootingClickCommand = new MobileCommand(() => browserService.OpenInternalBrowser(buildConfiguration.CBraltarTroubleshootingUrl));
             OpenAccountCommand = new MobileCommand(() => navigationService.Navigate(createAccount()));
         }
@@ -38,6 +40,6 @@ namespace Mobile.ViewModels.Apps.Menu
 
         public IMobileCommand OpenAccountCommand { get; }
 
-        public IMobileCommand ShowManageAccountsCommand => null;
+        public IMobileCommand ShowManageAccountsCommand { get; }
     }
 }
