@@ -26,6 +26,8 @@ namespace CIdHub
             public bool Live;
             public ProtoCHTraderAccountAccessRights AccessRights;
             public DateTime Registered;
+            /// <summary>The account a copy's own sub-account belongs to (HubServer.Copy.cs); null for the user's own accounts.</summary>
+            public TraderAccount Parent;
         }
 
         public sealed partial class User
@@ -119,6 +121,11 @@ namespace CIdHub
             };
             if (account.Currency == "USD")
                 ctid.BalanceInUsd = account.Balance;
+            if (account.Parent != null)
+            {
+                ctid.IsSubaccount = ctid.IsHidden = true;
+                ctid.SubaccountOf = account.Parent.TraderId;
+            }
             return ctid;
         }
     }

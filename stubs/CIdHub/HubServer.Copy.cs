@@ -47,15 +47,20 @@ namespace CIdHub
             public decimal Roi(DateTime from) => DailyRois().Where(d => d.Day >= from).Aggregate(1m, (p, d) => p * (1 + d.Rate)) - 1;
         }
 
-        /// <summary>A user's copy of a provider, funded from the user's trader account Parent.</summary>
+        /// <summary>
+        /// A user's copy of a provider: its own sub-account Own (hidden, of the trader account Parent that funds it) holds
+        /// the copy's funds, its equity.
+        /// </summary>
         public sealed class Copy
         {
-            public long Id, Login;
+            public long Id;
             public User Owner;
-            public TraderAccount Parent;
+            public TraderAccount Parent, Own;
             public Provider Provider;
-            /// <summary>Cents in the parent account's currency: the copy's funds (its equity) and its equity stop loss (0: none).</summary>
-            public long Funds, EquityStopLoss;
+            /// <summary>Cents in the parent account's currency: the equity stop loss (0: none).</summary>
+            public long EquityStopLoss;
+            public long Login => Own.Login;
+            public long Funds { get => Own.Balance; set => Own.Balance = value; }
             public bool Stopped;
             public DateTime Started;
         }
@@ -236,12 +241,13 @@ namespace CIdHub
             return message;
         }
 
-        /// <summary>Tells the copy's change to its owner's hub connections, and the parent account's balance to the account's connections.</summary>
+        /// <summary>Tells the copy's change to its owner's hub connections, and both accounts' balances (AccountChanged).</summary>
         private void CopyChanged(Copy copy, IHasPayloadType copyEvent)
         {
+            AccountChanged(copy.Own);
+            AccountChanged(copy.Parent);
             foreach (var session in Sessions.Where(s => s.User == copy.Owner).ToList())
                 session.Push(copyEvent);
-            AccountChanged(copy.Parent);
         }
 
         private IHasPayloadType Handle(Session session, ProtoJMFollowerListReq request)
@@ -274,9 +280,11 @@ namespace CIdHub
                 return Error(ProtoJMErrorCodes.NotEnoughMoney, "Not enough money on the trading account");
             if (request.ShouldSerializeAccountSlEquityThreshold() && request.AccountSlEquityThreshold >= request.Deposit)
                 return Error(ProtoJMErrorCodes.EquityStopLossOutOfRange, "The equity stop loss must be below the investment");
+            var own = AddAccount(session.User.Email, parent.BrokerName, parent.Currency, 0, parent.Leverage, parent.Live);
+            own.Parent = parent;
             var copy = new Copy
             {
-                Id = 9000001 + _copies.Count, Login = 6000001 + _copies.Count, Owner = session.User, Parent = parent, Provider = provider, Funds = request.Deposit,
+                Id = 9000001 + _copies.Count, Owner = session.User, Parent = parent, Own = own, Provider = provider, Funds = request.Deposit,
                 EquityStopLoss = request.ShouldSerializeAccountSlEquityThreshold() ? request.AccountSlEquityThreshold : 0, Started = DateTime.UtcNow
             };
             _copies.Add(copy);
