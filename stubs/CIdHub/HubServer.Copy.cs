@@ -3,7 +3,7 @@
 // computed; each user's copies (followers) of a provider, funded from one of the user's trader accounts
 // (HubServer.Accounts.cs): starting, adding and removing funds and stopping move money between that account and the copy
 // (the account's change is pushed by AccountChanged), and the equity stop loss is kept per copy; favourites per user;
-// conversion rates between currencies from --rate options. The 006 JM messages answered are listed by the Handle methods.
+// conversion rates between currencies through the accounts' USD rates (--usd-rate). The 006 JM messages answered are listed by the Handle methods.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -73,7 +73,6 @@ namespace CIdHub
 
         private readonly List<Provider> _providers = new List<Provider>();
         private readonly List<Copy> _copies = new List<Copy>();
-        private readonly Dictionary<(string, string), decimal> _rates = new Dictionary<(string, string), decimal>();
 
         /// <summary>
         /// Adds the provider a --provider option names: name:currency:start balance:min investment:demo|live:day results
@@ -100,24 +99,15 @@ namespace CIdHub
             }
         }
 
-        /// <summary>Adds the rate a --rate option names: FROM/TO=rate, for example EUR/USD=1.08 (the inverse is known too).</summary>
-        public void AddRate(string option)
-        {
-            var pair = option.Split('=');
-            var currencies = pair[0].Split('/');
-            var rate = decimal.Parse(pair[1], CultureInfo.InvariantCulture);
-            lock (_lock)
-            {
-                _rates[(currencies[0], currencies[1])] = rate;
-                _rates[(currencies[1], currencies[0])] = 1 / rate;
-            }
-        }
-
         private static long Cents(decimal amount) => (long) Math.Round(amount * 100, MidpointRounding.AwayFromZero);
 
         private static long Scaled(decimal rate) => (long) Math.Round(rate * ProtoJMRoiScale.PerRate);
 
-        private decimal? Rate(string from, string to) => from == to ? 1m : _rates.TryGetValue((from, to), out var rate) ? rate : null;
+        /// <summary>The rate between two currencies through their USD rates (UsdRates, --usd-rate; USD is 1).</summary>
+        private decimal? Rate(string from, string to) =>
+            from == to ? 1m : UsdRate(from) is decimal f && UsdRate(to) is decimal t ? f / t : null;
+
+        private decimal? UsdRate(string currency) => currency == "USD" ? 1m : UsdRates.TryGetValue(currency, out var rate) ? rate : null;
 
         private static DateTime PeriodStart(ProtoTimeFrameRoi period, DateTime created) => period switch
         {

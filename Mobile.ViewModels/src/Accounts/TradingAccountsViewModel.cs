@@ -1,4 +1,5 @@
 using System;
+using Core.Container.Attributes;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -62,6 +63,29 @@ namespace Mobile.ViewModels.Accounts
     {
         public AccountSharingStatusGroupViewModel(string title) => Title = title;
         public string Title { get; }
+
+        /// <summary>Own accounts under their header, then those shared with the user under theirs; a group with no account has no header.</summary>
+        public static IReadOnlyList<object> Group<T>(IEnumerable<T> accounts, Func<T, bool> isSharedWithMe)
+        {
+            var list = accounts.ToList();
+            var items = new List<object>();
+            void AddGroup(string title, IEnumerable<T> group)
+            {
+                var members = group.ToList();
+                if (members.Count == 0)
+                    return;
+                items.Add(new AccountSharingStatusGroupViewModel(title));
+                items.AddRange(members.Cast<object>());
+            }
+
+            AddGroup(MobileStrings.Account, list.Where(a => !isSharedWithMe(a)));
+            AddGroup(MobileStrings.SharedAccess_ShareAccess, list.Where(isSharedWithMe));
+            return items;
+        }
+
+        /// <summary>An account that another user shares with me names me as its partner.</summary>
+        public static bool IsSharedWithMe(ICIdTraderAccount account, string userNickname) =>
+            !string.IsNullOrEmpty(account.SharedWith) && account.SharedWith == userNickname;
     }
 
     /// <summary>
@@ -92,6 +116,7 @@ namespace Mobile.ViewModels.Accounts
             RevokeAccountCommand = new MobileCommand(async () => Show(await _managementService.RevokeAccess(_account)), () => IsRevokeAccessButtonVisible);
             DeclineAccountCommand = new MobileCommand(async () => Show(await _managementService.DeclineAccess(_account)), () => IsDeclineAccessButtonVisible);
             ConfirmationRequiredCommand = DeclineAccountCommand;
+            _account.Updated += OnAccountUpdated;
         }
 
         public ValidationErrors Errors { get; } = new ValidationErrors();
@@ -162,6 +187,16 @@ namespace Mobile.ViewModels.Accounts
                 Show(result);
         }
 
+        /// <summary>The hub's change of the account (its name, hidden or shared) shows at once.</summary>
+        private void OnAccountUpdated()
+        {
+            _accountName = _account.AccountName;
+            _isHidden = _account.IsHidden;
+            RaisePropertyChanged(string.Empty);
+            foreach (var command in new[] { ShareAccountCommand, RevokeAccountCommand, DeclineAccountCommand, ToggleIsHiddenCommand })
+                ((MobileCommand)command).RaiseCanExecuteChanged();
+        }
+
         private void Show(CIdAuthenticationResult result)
         {
             if (!result.Succeed)
@@ -173,6 +208,7 @@ namespace Mobile.ViewModels.Accounts
     /// The hub user's trading accounts from all brokers: own accounts first, then those shared by
     /// others, each group under its header. The list is rebuilt when the repository changes.
     /// </summary>
+    [Export(typeof(TradingAccountsViewModel), InstanceKind.PerDependency)]
     public sealed class TradingAccountsViewModel : NotifyPropertyChangedBase, INavigatableViewModel
     {
         private readonly IAccountsFromAllBrokersRepository _repository;
@@ -207,25 +243,8 @@ namespace Mobile.ViewModels.Accounts
         {
             var userNickname = _loggedInUserService.LoggedInUser?.Nickname;
             var accounts = _repository.AllLinkedAccounts.Where(a => a.AccountStatus != Common.Domain.Account.AccountStatus.Deleted)
-                .Select(a => new TradingAccountViewModel(a, IsSharedWithMe(a, userNickname), _managementService, _navigationService))
-                .ToList();
-            var items = new List<object>();
-            void AddGroup(string title, IEnumerable<TradingAccountViewModel> group)
-            {
-                var list = group.ToList();
-                if (list.Count == 0)
-                    return;
-                items.Add(new AccountSharingStatusGroupViewModel(title));
-                items.AddRange(list);
-            }
-
-            AddGroup(MobileStrings.Account, accounts.Where(a => !a.IsSharedWithMe));
-            AddGroup(MobileStrings.SharedAccess_ShareAccess, accounts.Where(a => a.IsSharedWithMe));
-            Accounts = items;
+                .Select(a => new TradingAccountViewModel(a, AccountSharingStatusGroupViewModel.IsSharedWithMe(a, userNickname), _managementService, _navigationService));
+            Accounts = AccountSharingStatusGroupViewModel.Group(accounts, a => a.IsSharedWithMe);
         }
-
-        /// <summary>An account that another user shares with me names me as its partner.</summary>
-        private static bool IsSharedWithMe(ICIdTraderAccount account, string userNickname) =>
-            !string.IsNullOrEmpty(account.SharedWith) && account.SharedWith == userNickname;
     }
 }

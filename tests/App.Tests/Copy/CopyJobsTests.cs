@@ -46,7 +46,7 @@ namespace App.Tests.Copy
         {
             _hub.AddUser("ann@example.com", "secret");
             _account = _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
-            _hub.AddRate("EUR/USD=1.25");
+            _hub.UsdRates["EUR"] = 1.25m;
             // 10000 EUR: +500 (5%), -1050 (-10% of 10500), +1890 (20% of 9450): all-time 1.05 * 0.9 * 1.2 - 1 = 13.4%.
             _hub.AddProvider("Alpha:EUR:10000:400:demo:500,-1050,1890");
             _hub.AddProvider("Beta:USD:5000:0:live:-100");

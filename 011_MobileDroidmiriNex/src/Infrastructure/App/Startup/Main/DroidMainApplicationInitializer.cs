@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Globalization;
+using Common.Domain.Localization;
 using Core.Container;
 using Common.Domain.Application.Configuration;
 using Mobile.Infrastructure.Analytic.CustomInAppEvents.EventHandlers;
@@ -35,7 +37,23 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
         protected override void InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized()
         {
             base.InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized();
+            ApplyAppCulture();
             Resolve<ISaveCurrentCultureToDroidSharedPreferencesMonitor>();
+        }
+
+        /// <summary>
+        /// The app's language: the one saved at the last run, else the device's when the app offers it, else the
+        /// default one.
+        /// </summary>
+        private void ApplyAppCulture()
+        {
+            var languages = Resolve<ILanguageRepository>();
+            var cultureName = languages.TryGetLanguageByCultureName(Resolve<IDroidCachedCultureUIThreadService>().LanguageCode, out var language)
+                || languages.TryGetLanguageByCode(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out language)
+                ? language.CultureName : Resolve<ICulturesRepository>().DefaultCulture;
+            var currentCultureService = Resolve<ICurrentCultureService>();
+            currentCultureService.ChangeCurrentCultureNameWithoutApplying(cultureName);
+            currentCultureService.ApplyCurrentCulture();
         }
 
         /// <summary>
