@@ -168,6 +168,8 @@ namespace App.Tests.Copy
             var funds = Resolve<IFollowerFundsManagementService>();
 
             // Alpha's minimum is 400 EUR, 500 USD at 1.25.
+            var minInvestment = Resolve<Common.Domain.Copy.Conversions.IMinInvestmentService>();
+            Assert.Equal(500m, await OnMain(() => minInvestment.CalculateMinInvestment(account, alpha, PublicCancellationToken.None)));
             var below = await OnMain(() => copying.StartCopyingAsync(alpha, 499m, 0m, account, PublicCancellationToken.None));
             Assert.False(below.Succeed);
             Assert.Equal(Core.Connection.Protobuf.JavaMirror.Messages.ProtoJMErrorCodes.MinInvestment, below.Error.ErrorCode);
