@@ -11,15 +11,24 @@ namespace Common.Domain.Account
 {
     /// <summary>
     /// The trading server's record of the account signed in to (the ready account and its group),
-    /// kept up to date by the server's trader updates; ready while signed in. One object, which the
-    /// services that take an ITradingAccountInfo share: each sign-in sets it anew.
+    /// taken at each sign-in and kept up to date by the server's trader updates; UpdatedEvent tells of
+    /// either.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(ITradingAccountInfo), typeof(TradingAccountInfo))]
     public sealed class TradingAccountInfo : ITradingAccountInfo
     {
         private readonly Event<IUpdatedEventListener> _updatedEvent = new Event<IUpdatedEventListener>();
 
-        internal void SignIn(ProtoTrader trader, ProtoGroup group)
+        public TradingAccountInfo(ServerCommunicator communicator)
+        {
+            communicator.RegisterCallback<ProtoTraderUpdatedEvent>((e, _) =>
+            {
+                if (e.Trader != null && e.Trader.Login == Login)
+                    Update(e.Trader);
+            });
+        }
+
+        internal void OnSignedIn(ProtoTrader trader, ProtoGroup group)
         {
             Login = trader.Login;
             MarginStopout = group != null && group.ShouldSerializeMarginStopout() ? (decimal) group.MarginStopout : (decimal?) null;
@@ -37,7 +46,7 @@ namespace Common.Domain.Account
         public decimal? MarginStopout { get; private set; }
         public IEvent<IUpdatedEventListener> UpdatedEvent => _updatedEvent;
 
-        internal void Update(ProtoTrader trader)
+        private void Update(ProtoTrader trader)
         {
             TraderAccountType = (AccountType) trader.AccountType;
             TotalMarginCalculationType = (TotalMarginCalculationType) trader.TotalMarginCalculationType;
@@ -48,6 +57,7 @@ namespace Common.Domain.Account
         }
     }
 
+    /// <summary>The info of the account signed in to; ready from the sign-in until the trading connection closes.</summary>
     [Export(InstanceKind.Singleton, typeof(ITradingAccountInfoRepository), typeof(TradingAccountInfoRepository))]
     public class TradingAccountInfoRepository : ReadyStatusProviderBase, ITradingAccountInfoRepository
     {
@@ -57,19 +67,14 @@ namespace Common.Domain.Account
         {
             _info = info;
             communicator.NotReady += () => IsReady = false;
-            communicator.RegisterCallback<ProtoTraderUpdatedEvent>((e, _) =>
-            {
-                if (IsReady && e.Trader?.Login == _info.Login)
-                    _info.Update(e.Trader);
-            });
         }
 
-        public ITradingAccountInfo TradingAccountInfo => IsReady ? _info : null;
+        public ITradingAccountInfo TradingAccountInfo => _info;
 
         /// <summary>The trading server's ready account and group after a sign-in.</summary>
         internal void OnSignedIn(ProtoTrader trader, ProtoGroup group)
         {
-            _info.SignIn(trader, group);
+            _info.OnSignedIn(trader, group);
             IsReady = true;
         }
     }
