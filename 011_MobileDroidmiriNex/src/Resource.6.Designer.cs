@@ -7372,6 +7372,19 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f0800db (BaseFullScreenTabbedFragment's TabLayoutId)
 			public const int tabbed_page_tabs_line = 2131230939;
 			
+			// copy: FollowerDetailsView's views (numeric ids the code holds)
+			public const int follower_details_action_menu_button = 2131232455;
+			
+			public const int follower_details_action_menu_button_placeholder = 2131232456;
+			
+			public const int follower_details_grayed_background = 2131232457;
+			
+			public const int follower_details_start_or_restart_copying_button = 2131232458;
+			
+			public const int follower_details_warning_area = 2131232459;
+			
+			public const int follower_details_warning_group = 2131232460;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
