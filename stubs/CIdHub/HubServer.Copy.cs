@@ -3,7 +3,7 @@
 // computed; each user's copies (followers) of a provider, funded from one of the user's trader accounts
 // (HubServer.Accounts.cs): starting, adding and removing funds and stopping move money between that account and the copy
 // (the account's change is pushed by AccountChanged), and the equity stop loss is kept per copy; favourites per user;
-// conversion rates between currencies from --rate options. The 006 JM messages answered are listed by the Handle methods.
+// conversion rates between currencies through the accounts' USD rates (--usd-rate). The 006 JM messages answered are listed by the Handle methods.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -47,15 +47,20 @@ namespace CIdHub
             public decimal Roi(DateTime from) => DailyRois().Where(d => d.Day >= from).Aggregate(1m, (p, d) => p * (1 + d.Rate)) - 1;
         }
 
-        /// <summary>A user's copy of a provider, funded from the user's trader account Parent.</summary>
+        /// <summary>
+        /// A user's copy of a provider: its own sub-account Own (hidden, of the trader account Parent that funds it) holds
+        /// the copy's funds, its equity.
+        /// </summary>
         public sealed class Copy
         {
-            public long Id, Login;
+            public long Id;
             public User Owner;
-            public TraderAccount Parent;
+            public TraderAccount Parent, Own;
             public Provider Provider;
-            /// <summary>Cents in the parent account's currency: the copy's funds (its equity) and its equity stop loss (0: none).</summary>
-            public long Funds, EquityStopLoss;
+            /// <summary>Cents in the parent account's currency: the equity stop loss (0: none).</summary>
+            public long EquityStopLoss;
+            public long Login => Own.Login;
+            public long Funds { get => Own.Balance; set => Own.Balance = value; }
             public bool Stopped;
             public DateTime Started;
         }
@@ -68,7 +73,6 @@ namespace CIdHub
 
         private readonly List<Provider> _providers = new List<Provider>();
         private readonly List<Copy> _copies = new List<Copy>();
-        private readonly Dictionary<(string, string), decimal> _rates = new Dictionary<(string, string), decimal>();
 
         /// <summary>
         /// Adds the provider a --provider option names: name:currency:start balance:min investment:demo|live:day results
@@ -95,24 +99,15 @@ namespace CIdHub
             }
         }
 
-        /// <summary>Adds the rate a --rate option names: FROM/TO=rate, for example EUR/USD=1.08 (the inverse is known too).</summary>
-        public void AddRate(string option)
-        {
-            var pair = option.Split('=');
-            var currencies = pair[0].Split('/');
-            var rate = decimal.Parse(pair[1], CultureInfo.InvariantCulture);
-            lock (_lock)
-            {
-                _rates[(currencies[0], currencies[1])] = rate;
-                _rates[(currencies[1], currencies[0])] = 1 / rate;
-            }
-        }
-
         private static long Cents(decimal amount) => (long) Math.Round(amount * 100, MidpointRounding.AwayFromZero);
 
         private static long Scaled(decimal rate) => (long) Math.Round(rate * ProtoJMRoiScale.PerRate);
 
-        private decimal? Rate(string from, string to) => from == to ? 1m : _rates.TryGetValue((from, to), out var rate) ? rate : null;
+        /// <summary>The rate between two currencies through their USD rates (UsdRates, --usd-rate; USD is 1).</summary>
+        private decimal? Rate(string from, string to) =>
+            from == to ? 1m : UsdRate(from) is decimal f && UsdRate(to) is decimal t ? f / t : null;
+
+        private decimal? UsdRate(string currency) => currency == "USD" ? 1m : UsdRates.TryGetValue(currency, out var rate) ? rate : null;
 
         private static DateTime PeriodStart(ProtoTimeFrameRoi period, DateTime created) => period switch
         {
@@ -236,12 +231,13 @@ namespace CIdHub
             return message;
         }
 
-        /// <summary>Tells the copy's change to its owner's hub connections, and the parent account's balance to the account's connections.</summary>
+        /// <summary>Tells the copy's change to its owner's hub connections, and both accounts' balances (AccountChanged).</summary>
         private void CopyChanged(Copy copy, IHasPayloadType copyEvent)
         {
+            AccountChanged(copy.Own);
+            AccountChanged(copy.Parent);
             foreach (var session in Sessions.Where(s => s.User == copy.Owner).ToList())
                 session.Push(copyEvent);
-            AccountChanged(copy.Parent);
         }
 
         private IHasPayloadType Handle(Session session, ProtoJMFollowerListReq request)
@@ -274,9 +270,11 @@ namespace CIdHub
                 return Error(ProtoJMErrorCodes.NotEnoughMoney, "Not enough money on the trading account");
             if (request.ShouldSerializeAccountSlEquityThreshold() && request.AccountSlEquityThreshold >= request.Deposit)
                 return Error(ProtoJMErrorCodes.EquityStopLossOutOfRange, "The equity stop loss must be below the investment");
+            var own = AddAccount(session.User.Email, parent.BrokerName, parent.Currency, 0, parent.Leverage, parent.Live);
+            own.Parent = parent;
             var copy = new Copy
             {
-                Id = 9000001 + _copies.Count, Login = 6000001 + _copies.Count, Owner = session.User, Parent = parent, Provider = provider, Funds = request.Deposit,
+                Id = 9000001 + _copies.Count, Owner = session.User, Parent = parent, Own = own, Provider = provider, Funds = request.Deposit,
                 EquityStopLoss = request.ShouldSerializeAccountSlEquityThreshold() ? request.AccountSlEquityThreshold : 0, Started = DateTime.UtcNow
             };
             _copies.Add(copy);
