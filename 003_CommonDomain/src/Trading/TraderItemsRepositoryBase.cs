@@ -7,6 +7,7 @@ using Common.Domain.Connection.Promises;
 using Common.Domain.Instrumentation;
 using Common.Domain.Repositories.Collections;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
@@ -16,20 +17,24 @@ namespace Common.Domain.Trading
 	/// <summary>
 	/// Items of the signed-in trader account that the trading server lists and then changes through its execution
 	/// events (positions, pending orders): loaded each time the connection becomes ready, emptied when it is lost.
-	/// Ready once the list has arrived; each item is made once its symbol is known.
+	/// Ready once the list has arrived; each item is made once its symbol is known, whose quotes are then subscribed to.
 	/// </summary>
 	public abstract class TraderItemsRepositoryBase<TItem, TProto> : ReadyStatusProviderBase where TItem : class, IDomainObjectWithId
 	{
 		protected readonly IServerCommunicator Communicator;
 		private readonly ISymbolRepository _symbolRepository;
+		private readonly IQuoteSubscriptionService _quoteSubscriptionService;
+		private readonly IQuotesUpdatingService _quotesUpdatingService;
 		private readonly IDisposable _executionSubscription;
 		private bool _isLoading;
 		private int _generation;
 
-		protected TraderItemsRepositoryBase(IServerCommunicator communicator, ISymbolRepository symbolRepository)
+		protected TraderItemsRepositoryBase(IServerCommunicator communicator, ISymbolRepository symbolRepository, IQuoteSubscriptionService quoteSubscriptionService, IQuotesUpdatingService quotesUpdatingService)
 		{
 			Communicator = communicator;
 			_symbolRepository = symbolRepository;
+			_quoteSubscriptionService = quoteSubscriptionService;
+			_quotesUpdatingService = quotesUpdatingService;
 			Communicator.Ready += Load;
 			Communicator.NotReady += Clear;
 			_executionSubscription = Communicator.RegisterCallback<ProtoExecutionEvent>((executionEvent, _) => OnExecutionEvent(executionEvent));
@@ -139,7 +144,15 @@ namespace Common.Domain.Trading
 				return;
 			}
 			_symbolRepository.GetSeveralSymbolModelsByIds(ids, PublicCancellationToken.None).Completed += result =>
-				action((result.SymbolModels ?? Array.Empty<ISymbol>()).GroupBy(s => s.Id).ToDictionary(g => g.Key, g => g.First()));
+			{
+				var symbols = (result.SymbolModels ?? Array.Empty<ISymbol>()).GroupBy(s => s.Id).ToDictionary(g => g.Key, g => g.First());
+				if (symbols.Count > 0)
+				{
+					_quotesUpdatingService.EnsureInitialized();
+					_quoteSubscriptionService.SubscribeTo(symbols.Keys.ToArray());
+				}
+				action(symbols);
+			};
 		}
 
 		private void Clear()

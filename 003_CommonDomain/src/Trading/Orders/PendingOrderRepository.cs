@@ -27,8 +27,9 @@ namespace Common.Domain.Trading.Orders
 		private readonly SimpleEvent<OrderUpdatedEventArgs> _orderUpdatedEvent = new SimpleEvent<OrderUpdatedEventArgs>();
 		private readonly Dictionary<long, Action<QuoteType>> _quoteHandlers = new Dictionary<long, Action<QuoteType>>();
 
-		public PendingOrderRepository(IServerCommunicator communicator, ISymbolRepository symbolRepository, IPipsCalculationService pipsCalculationService)
-			: base(communicator, symbolRepository)
+		public PendingOrderRepository(IServerCommunicator communicator, ISymbolRepository symbolRepository, Symbols.Quotes.IQuoteSubscriptionService quoteSubscriptionService, Symbols.Quotes.IQuotesUpdatingService quotesUpdatingService,
+			IPipsCalculationService pipsCalculationService)
+			: base(communicator, symbolRepository, quoteSubscriptionService, quotesUpdatingService)
 		{
 			_pipsCalculationService = pipsCalculationService;
 			ItemsCollection.Changed += () => ItemsChanged.Raise();

@@ -28,9 +28,9 @@ namespace Common.Domain.Trading.Positions
 		private readonly Dictionary<long, Action<QuoteType>> _quoteHandlers = new Dictionary<long, Action<QuoteType>>();
 		private readonly IDisposable _marginSubscription;
 
-		public PositionRepository(IServerCommunicator communicator, ISymbolRepository symbolRepository,
+		public PositionRepository(IServerCommunicator communicator, ISymbolRepository symbolRepository, IQuoteSubscriptionService quoteSubscriptionService, IQuotesUpdatingService quotesUpdatingService,
 			IPositionProfitsCalculationService profitsCalculationService, IPipsCalculationService pipsCalculationService)
-			: base(communicator, symbolRepository)
+			: base(communicator, symbolRepository, quoteSubscriptionService, quotesUpdatingService)
 		{
 			_profitsCalculationService = profitsCalculationService;
 			_pipsCalculationService = pipsCalculationService;
