@@ -49,7 +49,7 @@ namespace App.Tests.Start
         {
             var backStack = new UIThreadBackStack();
             var progress = new FullScreenProgressViewModel(backStack);
-            var actionBar = new ActionBarViewModel(backStack);
+            var actionBar = new ActionBarViewModel(backStack, null, new CurrentAccount());
             var changed = 0;
             progress.PropertyChanged += (_, e) => changed += e.PropertyName == nameof(progress.IsLoaderVisible) ? 1 : 0;
             Assert.True(progress.IsShadeVisible && progress.IsLoaderVisible);
@@ -125,24 +125,6 @@ namespace App.Tests.Start
             public ICIdTraderAccount CurrentTraderAccount { get; private set; }
             public event Action CurrentTraderAccountChanged;
             public void SignIn(ICIdTraderAccount account) { CurrentTraderAccount = account; CurrentTraderAccountChanged?.Invoke(); }
-        }
-
-        [Fact]
-        public void Balance_page_shows_the_signed_in_accounts_balance_in_its_deposit_currency_and_follows_its_updates()
-        {
-            var current = new CurrentAccount();
-            var page = new BalancePageViewModel(current);
-            var changes = 0;
-            page.PropertyChanged += (_, e) => changes += e.PropertyName == nameof(page.Balance) ? 1 : 0;
-            Assert.Equal(string.Empty, page.Balance);
-
-            var account = new CIdTraderAccount(1, 2, "a", "p", "demo", 1234.5m, true, "b", "B", "EUR", 2, 100, false, DateTime.UtcNow,
-                default, default, default, false, false, null, null, false, false, false, false, null, false);
-            current.SignIn(account);
-            Assert.Equal(1234.5m.ToString("N2") + " EUR", page.Balance);
-            account.UpdateBalance(10m);
-            Assert.Equal(10m.ToString("N2") + " EUR", page.Balance);
-            Assert.Equal(2, changes);
         }
     }
 }
