@@ -7367,6 +7367,15 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f0800db (BaseFullScreenTabbedFragment's TabLayoutId)
 			public const int tabbed_page_tabs_line = 2131230939;
 			
+			// aapt resource value: 0x7f080c94 (TabsLineView's scroll view)
+			public const int tabs_line_scroll_view = 2131233940;
+			
+			// aapt resource value: 0x7f080c95 (TabsLineView's selected tab underline)
+			public const int tabs_line_selected_tab_underline = 2131233941;
+			
+			// aapt resource value: 0x7f080c96 (TabsLineView's tab stack)
+			public const int tabs_line_tab_stack = 2131233942;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

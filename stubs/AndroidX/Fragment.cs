@@ -39,7 +39,7 @@ namespace AndroidX.Fragment.App
 		public FragmentManager FragmentManager { get; private set; }
 		public FragmentManager ParentFragmentManager => FragmentManager ?? throw new Java.Lang.IllegalStateException($"Fragment {this} not associated with a fragment manager.");
 		FragmentManager child;
-		public FragmentManager ChildFragmentManager => child ??= new FragmentManager(Activity);
+		public FragmentManager ChildFragmentManager => child ??= new FragmentManager(Activity) { State = CurrentState };
 		public virtual View View { get; private set; }
 		public string Tag { get; internal set; }
 		public int Id => ContainerId;
@@ -105,6 +105,8 @@ namespace AndroidX.Fragment.App
 						OnDestroy(); OnDetach();
 						Activity = null; FragmentManager = null; CurrentState = State.Initial; break;
 				}
+			// The child fragments follow their parent's lifecycle.
+			child?.DispatchState(CurrentState);
 		}
 		internal void SaveState(Bundle outState) => OnSaveInstanceState(outState);
 	}

@@ -35,7 +35,8 @@ namespace Android.Widget
 			var old = text;
 			value ??= new Java.Lang.String("");
 			BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length(), value.Length()));
-			foreach (var f in filters) value = f.FilterFormatted(value, 0, value.Length(), null, 0, 0) ?? value;
+			// As on Android, a new text is filtered as a replacement of an empty text.
+			foreach (var f in filters) value = f.FilterFormatted(value, 0, value.Length(), new Android.Text.SpannableString(""), 0, 0) ?? value;
 			text = type == BufferType.Editable && value is not IEditable ? new SpannableStringBuilder(value.ToString()) : value;
 			TextChanged?.Invoke(this, new TextChangedEventArgs(text, 0, old.Length(), text.Length()));
 			if (text is IEditable editable) AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
