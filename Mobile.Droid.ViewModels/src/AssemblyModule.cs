@@ -30,6 +30,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterSingleInstance<DroidMenuViewModel, IDroidMenuViewModel, IMainMenuVisibilityService>();
             builder.RegisterSingleInstance<SettingsViewModelFactory, ISettingsViewModelFactory>();
             builder.RegisterSingleInstance<BackStackSynchronizationServiceFactory, IBackStackSynchronizationServiceFactory>();
+            builder.RegisterSingleInstance<BackPressedUIThreadHandler, IBackPressedUIThreadHandler>();
             builder.RegisterSingleInstance<DroidColorSelectionService, IColorSelectionService>();
             builder.RegisterInstancePerDependencyAsSelf<ReproduceIssuesViewModel>();
             builder.RegisterInstancePerDependencyAsSelf<AllFlagsViewModel>();

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using App.Tests.ViewModels.Account;
@@ -43,6 +44,52 @@ namespace App.Tests.MainScreen
             backStack.Update(new IBackStackItem[] { new BackStackItem("1", new object()) });
             Assert.Null(pageChanged);
             Assert.Null(bar.SymbolSelectorViewModel);
+        }
+    }
+}
+
+namespace App.Tests.MainScreen
+{
+    using System.Threading.Tasks;
+    using Core.Framework.Extension.Implementation.Threading;
+    using Core.Framework.Extension.Threading;
+    using Mobile.Droid.ViewModels.Main;
+    using Mobile.Droid.ViewModels.Navigation;
+    using Mobile.Droid.ViewModels.Navigation.BackStack;
+    using Mobile.ViewModels.Services.Navigation;
+
+    /// <summary>The back key and the toolbar's back arrow.</summary>
+    public class BackKeyTests
+    {
+        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
+
+        private sealed class Menu : IMainMenuVisibilityService { public bool IsOpened { get; set; } }
+
+        [Fact]
+        public async Task Back_closes_the_open_menu_then_the_top_page_and_on_the_last_page_closes_the_app_unless_it_came_from_the_arrow()
+        {
+            using var ui = new UIThread();
+            var backStack = new UIThreadBackStack();
+            var navigation = new NavigationService(backStack, ui);
+            var menu = new Menu { IsOpened = true };
+            var finish = Fake<IFinishActivityService>.Create(out var finishCalls);
+            var back = new BackPressedUIThreadHandler(menu, backStack, navigation, finish);
+            navigation.Navigate("root");
+            navigation.Navigate("settings");
+            await ui.ExecuteAsync(() => { });
+
+            back.OnBackPressed(false);
+            Assert.False(menu.IsOpened);
+            Assert.Equal(2, backStack.BackStack.Count);
+
+            back.OnBackPressed(false);
+            await ui.ExecuteAsync(() => { });
+            Assert.Equal("root", backStack.BackStack.Single().ViewModel);
+
+            back.OnBackPressed(true);
+            Assert.Empty(finishCalls.Calls);
+            back.OnBackPressed(false);
+            Assert.Equal("FinishLastActivity", finishCalls.Calls.Single().Name);
         }
     }
 }
