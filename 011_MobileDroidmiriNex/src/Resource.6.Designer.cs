@@ -7376,6 +7376,42 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f080c96 (TabsLineView's tab stack)
 			public const int tabs_line_tab_stack = 2131233942;
 			
+			// aapt resource value: 0x7f0807e3 (MaintenanceModeView's hours)
+			public const int maintenance_mode_hours_text_view = 2131232739;
+			
+			// aapt resource value: 0x7f0807e5 (MaintenanceModeView's hours caption)
+			public const int maintenance_mode_hours_caption_text_view = 2131232741;
+			
+			// aapt resource value: 0x7f0807e7 (MaintenanceModeView's message)
+			public const int maintenance_mode_message_text_view = 2131232743;
+			
+			// aapt resource value: 0x7f0807e8 (MaintenanceModeView's minutes)
+			public const int maintenance_mode_minutes_text_view = 2131232744;
+			
+			// aapt resource value: 0x7f0807ea (MaintenanceModeView's minutes caption)
+			public const int maintenance_mode_minutes_caption_text_view = 2131232746;
+			
+			// aapt resource value: 0x7f0807eb (MaintenanceModeView's seconds)
+			public const int maintenance_mode_seconds_text_view = 2131232747;
+			
+			// aapt resource value: 0x7f0807ed (MaintenanceModeView's seconds caption)
+			public const int maintenance_mode_seconds_caption_text_view = 2131232749;
+			
+			// aapt resource value: 0x7f0807ee (MaintenanceModeView's thanks)
+			public const int maintenance_mode_thanks_text_view = 2131232750;
+			
+			// aapt resource value: 0x7f0807ef (MaintenanceModeView's title)
+			public const int maintenance_mode_title_text_view = 2131232751;
+			
+			// aapt resource value: 0x7f080caa (TestToolsItemRecyclerViewHolder's icon)
+			public const int test_tools_icon_image_view = 2131233962;
+			
+			// aapt resource value: 0x7f080cab (TestToolsItemRecyclerViewHolder's title)
+			public const int test_tools_title_text_view = 2131233963;
+			
+			// aapt resource value: 0x7f080cac (TestToolsView's items)
+			public const int test_tools_items = 2131233964;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
