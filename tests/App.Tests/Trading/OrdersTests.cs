@@ -68,11 +68,12 @@ namespace App.Tests.Trading
             await Until(() => manager.Server.State == ConnectionState.Authenticated && OnMain(() => Positions.IsReady && Orders.IsReady));
         }
 
-        public Task DisposeAsync()
+        public async Task DisposeAsync()
         {
+            // The app's connections see the server go while their main thread still runs.
             _hub.Dispose();
+            await Task.Delay(500);
             _main.Dispose();
-            return Task.CompletedTask;
         }
 
         private IContainer Container()
