@@ -42,7 +42,8 @@ namespace App.Tests.Host
             var (code, output, errors) = Host("type EmailOrMiriNexIdTextInputLayout ann@example.com", "type PasswordTextInputLayout secret", "tap Log in", "wait 5");
 
             Assert.True(code == 0, errors);
-            Assert.Contains("TextInputEditText \"ann@example.com\"", output);
+            // Signed in, the app leaves the sign-in screen for the main screen (the typed credentials reached the hub, below).
+            Assert.Contains("BalanceLineView #balanceLineView", output);
             Assert.Equal(new[] { "ann@example.com" }, _hub.SignedIn());
         }
 
