@@ -7430,6 +7430,48 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f080cac (TestToolsView's items)
 			public const int test_tools_items = 2131233964;
 			
+			// aapt resource value: 0x7f080751 (HistoryHeaderRecyclerViewHolder's symbol column)
+			public const int history_header_symbol = 2131232593;
+			
+			// aapt resource value: 0x7f080750 (HistoryHeaderRecyclerViewHolder's size column)
+			public const int history_header_size = 2131232592;
+			
+			// aapt resource value: 0x7f080752 (HistoryHeaderRecyclerViewHolder's side column)
+			public const int history_header_side = 2131232594;
+			
+			// aapt resource value: 0x7f08074e (HistoryHeaderRecyclerViewHolder's net P&L column)
+			public const int history_header_net_pnl = 2131232590;
+			
+			// aapt resource value: 0x7f08074f (HistoryHeaderRecyclerViewHolder's opening time column)
+			public const int history_header_opening_time = 2131232591;
+			
+			// aapt resource value: 0x7f08074d (HistoryHeaderRecyclerViewHolder's closing time column)
+			public const int history_header_closing_time = 2131232589;
+			
+			// aapt resource value: 0x7f0809a4 (PositionsRecyclerViewHolder's symbol status)
+			public const int positions_item_symbol_status = 2131233188;
+			
+			// aapt resource value: 0x7f0809a5 (PositionsRecyclerViewHolder's symbol name)
+			public const int positions_item_symbol_name = 2131233189;
+			
+			// aapt resource value: 0x7f0809a3 (PositionsRecyclerViewHolder's size)
+			public const int positions_item_size = 2131233187;
+			
+			// aapt resource value: 0x7f0809a2 (PositionsRecyclerViewHolder's side)
+			public const int positions_item_side = 2131233186;
+			
+			// aapt resource value: 0x7f0809a1 (PositionsRecyclerViewHolder's profit)
+			public const int positions_item_profit = 2131233185;
+			
+			// aapt resource value: 0x7f08099f (PositionsRecyclerViewHolder's landscape price)
+			public const int positions_item_price = 2131233183;
+			
+			// aapt resource value: 0x7f08099e (PositionsRecyclerViewHolder's landscape entry time)
+			public const int positions_item_entry_time = 2131233182;
+			
+			// aapt resource value: 0x7f08099d (PositionsRecyclerViewHolder's close button)
+			public const int positions_item_close_button = 2131233181;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
