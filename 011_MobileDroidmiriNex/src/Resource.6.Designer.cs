@@ -7472,6 +7472,9 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f08099d (PositionsRecyclerViewHolder's close button)
 			public const int positions_item_close_button = 2131233181;
 			
+			// aapt resource value: 0x7f081025 (WatchlistSelectorSelectedItemView's name)
+			public const int watchlist_selector_selected_item_text = 2131234085;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
