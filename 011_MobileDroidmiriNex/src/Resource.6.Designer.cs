@@ -7475,6 +7475,15 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f081025 (WatchlistSelectorSelectedItemView's name)
 			public const int watchlist_selector_selected_item_text = 2131234085;
 			
+			// aapt resource value: 0x7f080c90 (TableHeaderItemWithSortingIconView's content)
+			public const int table_header_item_content = 2131233936;
+			
+			// aapt resource value: 0x7f080c91 (TableHeaderItemWithSortingIconView's sorting icon)
+			public const int table_header_item_icon = 2131233937;
+			
+			// aapt resource value: 0x7f080c92 (TableHeaderItemWithSortingIconView's title)
+			public const int table_header_item_title = 2131233938;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
