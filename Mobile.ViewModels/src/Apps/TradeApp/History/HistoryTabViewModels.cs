@@ -153,11 +153,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         public IValueViewModel<decimal> RealizedPL => _realizedPL;
         public IValueViewModel<decimal> RealizedTotalPL => _realizedTotalPL;
 
-        /// <summary>The period the list covers, as "from - to" in the user's time.</summary>
+        /// <summary>The period the list covers, as "from - to" in the user's time; none until the range can be told (the server's time is known).</summary>
         public string FilterDescriptionString
         {
             get
             {
+                if (!_services.DateRangeService.IsReady)
+                    return null;
                 var (from, to) = _services.DateRangeService.CalculateRangeInUserTime(Settings);
                 return $"{from.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)} - {to.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)}";
             }
