@@ -40,8 +40,9 @@ namespace CIdHub
             public string AuthToken;
             internal Func<IHasPayloadType, Task> Sender;
 
-            /// <summary>Sends an event to this connection (no client message id).</summary>
-            public void Push(IHasPayloadType message) => Sender?.Invoke(message);
+            /// <summary>Sends an event to this connection (no client message id); to a connection that has closed, nothing.</summary>
+            public void Push(IHasPayloadType message) =>
+                Sender?.Invoke(message).ContinueWith(t => _ = t.Exception, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private readonly object _lock = new object();

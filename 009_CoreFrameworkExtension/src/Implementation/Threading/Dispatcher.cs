@@ -145,7 +145,12 @@ public class Dispatcher : IDispatcher, IDisposable
 
         public DispatcherSynchronizationContext(Dispatcher dispatcher) => _dispatcher = dispatcher;
 
-        public override void Post(SendOrPostCallback d, object state) => _dispatcher.ExecuteAsync(() => d(state));
+        /// <summary>An await that resumes after the dispatcher was disposed has no thread to run on: it is dropped.</summary>
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            try { _dispatcher.ExecuteAsync(() => d(state)); }
+            catch (ObjectDisposedException) { }
+        }
 
         public override void Send(SendOrPostCallback d, object state)
         {
