@@ -49,6 +49,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
             Resolve<IDroidMemoryCleanupUIThreadService>();
             Resolve<IHideKeyboardOnNavigationMonitor>();
             Resolve<IChartSettingsPersistenceService>();
+            Resolve<Common.Domain.PopupNotifications.TradingEventsPopupNotifier>();
 
             InitializeTutorialIfNeed();
 

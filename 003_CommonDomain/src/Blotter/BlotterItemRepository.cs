@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Application.Ready;
+using Common.Domain.Autochartist;
+using Common.Domain.Blotter.Events;
+using Common.Domain.Blotter.Events.FxStreetNews;
+using Common.Domain.Connection;
+using Common.Domain.EconomicCalendar;
+using Common.Domain.Repositories.Collections;
+using Common.Domain.Symbols;
+using Common.Domain.Trading;
+using Common.Domain.ValueSources;
+using Core.Connection.Protobuf.CId.Messages;
+using Core.Connection.Protobuf.Server.Common;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Extensions;
+
+namespace Common.Domain.Blotter
+{
+	/// <summary>
+	/// The blotter's feed, newest first, a week a page: the hub's news, economic events and chart patterns, and the signed-in
+	/// account's deals from the trading server. While the feed is loaded, the account's executions arrive as newer items that
+	/// wait until RequestUpdates (and are reported by Received). History ends at the first week that holds nothing.
+	/// The whole feed loads again when the trader account changes.
+	/// </summary>
+	[Export(InstanceKind.Singleton, typeof(IBlotterItemRepository), typeof(BlotterItemRepository))]
+	public class BlotterItemRepository : ReadyStatusProviderBase, IBlotterItemRepository
+	{
+		private static readonly TimeSpan Page = TimeSpan.FromDays(7);
+		private readonly CIdCommunicator _hub;
+		private readonly IServerCommunicator _server;
+		private readonly ISymbolRepository _symbolRepository;
+		private readonly RepositoryItemsCollection<IBlotterItem> _items = new RepositoryItemsCollection<IBlotterItem>();
+		private readonly List<IBlotterItem> _shown = new List<IBlotterItem>();
+		private readonly List<IBlotterItem> _pending = new List<IBlotterItem>();
+		private readonly VariableValueSource<bool> _hasUpdates = new VariableValueSource<bool>();
+		private readonly VariableValueSource<bool> _hasMoreHistory = new VariableValueSource<bool>(true);
+		private DateTime _oldest;
+		private int _generation;
+		private bool _isLoading;
+
+		public BlotterItemRepository(CIdCommunicator hub, IServerCommunicator server, ISymbolRepository symbolRepository)
+		{
+			_hub = hub;
+			_server = server;
+			_symbolRepository = symbolRepository;
+			_server.CurrentTraderAccountChanged += Refresh;
+			_server.RegisterCallback<ProtoExecutionEvent>((execution, _) => OnExecution(execution));
+			Refresh();
+		}
+
+		public event Action IsLoadingChanged;
+
+		/// <summary>A trade item made from an execution reported while the feed is loaded.</summary>
+		public event Action<IBlotterItem> Received;
+
+		public IRepositoryItems<IBlotterItem> Items => _items;
+
+		public IValueSource<bool> HasUpdates => _hasUpdates;
+
+		public IValueSource<bool> HasMoreHistory => _hasMoreHistory;
+
+		public bool IsLoading
+		{
+			get => _isLoading;
+			private set
+			{
+				if (_isLoading == value)
+					return;
+				_isLoading = value;
+				IsLoadingChanged.Raise();
+			}
+		}
+
+		public void RequestUpdates()
+		{
+			Add(_shown, _pending);
+			_pending.Clear();
+			_hasUpdates.SetValue(false);
+			Publish();
+		}
+
+		public void RequestMoreHistory()
+		{
+			if (!IsLoading && _hasMoreHistory.Value)
+				LoadPage(_generation, _oldest - Page, _oldest);
+		}
+
+		public void Refresh()
+		{
+			var generation = ++_generation;
+			_shown.Clear();
+			_pending.Clear();
+			_hasUpdates.SetValue(false);
+			_hasMoreHistory.SetValue(true);
+			Publish();
+			IsLoading = false;
+			// The first page also holds the coming day's economic events.
+			var now = DateTime.UtcNow;
+			LoadPage(generation, now - Page, now.AddDays(1));
+		}
+
+		/// <summary>Asks each source for the period; the page joins the feed when all have answered (a failed source gives nothing).</summary>
+		private void LoadPage(int generation, DateTime from, DateTime to)
+		{
+			IsLoading = true;
+			_oldest = from;
+			var page = new List<IBlotterItem>();
+			var outstanding = 4;
+			void Done(IEnumerable<IBlotterItem> items)
+			{
+				if (generation != _generation)
+					return;
+				page.AddRange(items.Where(i => i.UtcItemTime >= from && i.UtcItemTime < to));
+				if (--outstanding > 0)
+					return;
+				Add(_shown, page);
+				_hasMoreHistory.SetValue(page.Count > 0);
+				Publish();
+				IsLoading = false;
+				IsReady = true;
+			}
+
+			var news = new ProtoCIDGetFXStreetNewsListReq { MinPublicationDate = TradingProtoConverter.ToTimestamp(from), ReturnData = ProtoCIDFXStreetNewsReturnData.SUMMARY_AND_HTML };
+			_hub.SendRequestAsPromise(news).Completed += result =>
+				Done((result.Response as ProtoCIDGetFXStreetNewsListRes)?.FxStreetNews.Select(ToNewsItem) ?? Enumerable.Empty<IBlotterItem>());
+
+			var calendar = new ProtoCIDGetCalendarReq { FromTimestamp = TradingProtoConverter.ToTimestamp(from), ToTimestamp = TradingProtoConverter.ToTimestamp(to) };
+			_hub.SendRequestAsPromise(calendar).Completed += result =>
+				Done((result.Response as ProtoCIDGetCalendarRes)?.News.Select(n => (IBlotterItem) new EconomicCalendarBlotterItem(
+					(n.IdNews ?? string.Empty).GetHashCode(), TradingProtoConverter.ToUtcDateTime(n.Timestamp), "EconomicCalendar", new EconomicEventInfo(n)))
+					?? Enumerable.Empty<IBlotterItem>());
+
+			var account = _server.CurrentTraderAccount;
+			if (account == null)
+				Done(Enumerable.Empty<IBlotterItem>());
+			else
+				_hub.SendRequestAsPromise(new ProtoCIDGetAutochartistReq { BrokerName = account.BrokerName }).Completed += result =>
+				{
+					var patterns = (result.Response as ProtoCIDGetAutochartistRes)?.Pattern.ToList() ?? new List<ProtoCIDAutochartist>();
+					WithSymbols(_symbolRepository.GetSeveralSymbolModelsByNames(patterns.Select(p => p.Symbol).Distinct().ToList(), PublicCancellationToken.None), patterns.Count,
+						symbols => Done(patterns.Where(p => symbols.Any(s => s.Name == p.Symbol)).Select(p => (IBlotterItem) new AutochartistBlotterItem(
+							(p.ResultUid ?? string.Empty).GetHashCode(), TradingProtoConverter.ToUtcDateTime(p.PatternEndTime), "Autochartist",
+							AutochartistRepository.ToDomain(p), symbols.First(s => s.Name == p.Symbol)))));
+				};
+
+			if (!_server.IsReady || account == null)
+				Done(Enumerable.Empty<IBlotterItem>());
+			else
+				_server.SendRequestAsPromise(new ProtoDealListReq { FromTimestamp = TradingProtoConverter.ToTimestamp(from), ToTimestamp = TradingProtoConverter.ToTimestamp(to) })
+					.Completed += result =>
+				{
+					var deals = (result.Response as ProtoDealListRes)?.Deal.ToList() ?? new List<ProtoDeal>();
+					WithSymbols(_symbolRepository.GetSeveralSymbolModelsByIds(deals.Select(d => d.SymbolId).Distinct().ToList(), PublicCancellationToken.None), deals.Count,
+						symbols => Done(deals.Where(d => symbols.Any(s => s.Id == d.SymbolId))
+							.Select(d => TradeBlotterItems.FromDeal(d, null, symbols.First(s => s.Id == d.SymbolId), account))));
+				};
+		}
+
+		private static void WithSymbols(Promises.IPromise<Symbols.Promises.GetSeveralSymbolModelsPromiseResult> promise, int count, Action<IReadOnlyCollection<ISymbol>> action)
+		{
+			if (count == 0)
+			{
+				action(Array.Empty<ISymbol>());
+				return;
+			}
+			promise.Completed += result => action(result.SymbolModels ?? (IReadOnlyCollection<ISymbol>) Array.Empty<ISymbol>());
+		}
+
+		private void OnExecution(ProtoExecutionEvent execution)
+		{
+			var account = _server.CurrentTraderAccount;
+			var symbolId = execution.Deal?.SymbolId ?? execution.Order?.TradeData?.SymbolId;
+			if (symbolId == null || account == null || !IsReady)
+				return;
+			var generation = _generation;
+			_symbolRepository.GetSymbolModelById(symbolId.Value, PublicCancellationToken.None).Completed += result =>
+			{
+				if (generation != _generation || result.SymbolModel == null)
+					return;
+				var item = TradeBlotterItems.FromExecution(execution, result.SymbolModel, account);
+				if (item == null || _shown.Concat(_pending).Any(i => i.ItemType == item.ItemType && i.DynamicAndNotUniqueId == item.DynamicAndNotUniqueId))
+					return;
+				_pending.Add(item);
+				_hasUpdates.SetValue(true);
+				Received?.Invoke(item);
+			};
+		}
+
+		private static IBlotterItem ToNewsItem(ProtoCIDFXStreetNews news)
+		{
+			var withImage = !string.IsNullOrEmpty(news.ImageUrl);
+			var type = news.FeedType == ProtoCIDFXStreetNewsFeed.CRYPTO_FEED
+				? withImage ? BlotterItemType.CryptoNewsWithImage : BlotterItemType.CryptoNews
+				: withImage ? BlotterItemType.FinancialNewsWithImage : BlotterItemType.FinancialNews;
+			return new FxStreetNewsItem((news.NewsId ?? string.Empty).GetHashCode(), type, TradingProtoConverter.ToUtcDateTime(news.PublicationDate), type.ToString(),
+				news.Title, news.ImageUrl, news.Summary, news.Html);
+		}
+
+		/// <summary>Adds the items that the list does not hold yet (same kind and id), newest first.</summary>
+		private static void Add(List<IBlotterItem> list, IEnumerable<IBlotterItem> items)
+		{
+			foreach (var item in items)
+				if (!list.Any(i => i.ItemType == item.ItemType && i.DynamicAndNotUniqueId == item.DynamicAndNotUniqueId))
+					list.Add(item);
+			list.Sort((a, b) => b.UtcItemTime.CompareTo(a.UtcItemTime));
+		}
+
+		private void Publish()
+		{
+			_items.Clear();
+			_items.AddRange(_shown.ToList());
+		}
+	}
+}
