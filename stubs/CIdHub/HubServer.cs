@@ -54,7 +54,7 @@ namespace CIdHub
             .Where(m => m.Name == "Handle" && m.GetParameters().Length == 2 && m.GetParameters()[0].ParameterType == typeof(Session))
             .ToDictionary(m => m.GetParameters()[1].ParameterType);
         private readonly ProtobufMessageSerializer _serializer = new ProtobufMessageSerializer(new ProtobufTypesMap(new IProtobufTypesMapModule[]
-            { new CIDMessagesMapModule(), new CommonMessagesMapModule(), new CSMessagesMapModule(), new HubCloudMessagesMapModule() }));
+            { new CIDMessagesMapModule(), new CommonMessagesMapModule(), new CSMessagesMapModule(), new HubCloudMessagesMapModule(), new Core.Connection.Protobuf.JavaMirror.Messages.JMMessagesMapModule() }));
         private readonly TcpListener _listener;
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
 
@@ -184,7 +184,7 @@ namespace CIdHub
                         return Error("CH_EMAIL_ALREADY_EXISTS", "An account with this e-mail already exists");
                     if (string.IsNullOrEmpty(signUp.Password))
                         return Error("CH_PASSWORD_INVALID", "The password is not valid");
-                    var createdProfile = SignIn(session, Add(signUp.Email, signUp.Password), out var createdReconnectToken);
+                    var createdProfile = SignIn(session, SignedUp(Add(signUp.Email, signUp.Password)), out var createdReconnectToken);
                     return new ProtoCHCreateCtidRes { AuthToken = createdProfile.AuthToken, ReconnectToken = createdReconnectToken, Profile = createdProfile };
                 case ProtoCHAuthCtidReq login:
                     var user = _users.FirstOrDefault(u => string.Equals(u.Email, login.Login, StringComparison.OrdinalIgnoreCase) || u.Id.ToString() == login.Login);
@@ -229,7 +229,7 @@ namespace CIdHub
                 Email = user.Email,
                 Nickname = user.Email.Split('@')[0],
                 AuthToken = session.AuthToken,
-                CtidStatus = ProtoCHCtidStatus.CTID_ACTIVE,
+                CtidStatus = user.EmailUnconfirmed ? ProtoCHCtidStatus.CTID_NEW : ProtoCHCtidStatus.CTID_ACTIVE,
                 UtcCreateTimestamp = new DateTimeOffset(user.Created).ToUnixTimeMilliseconds()
             };
         }
