@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using App.Tests.Domain.Trading;
+using App.Tests.Identity;
+using Common.Domain.Blotter;
+using Common.Domain.Blotter.Events;
+using Common.Domain.Blotter.Events.FxStreetNews;
+using Common.Domain.CId.Sentiments;
+using Common.Domain.Connection;
+using Common.Domain.EconomicCalendar;
+using Common.Domain.EconomicCalendar.Repositories;
+using Common.Domain.PopupNotifications;
+using Common.Domain.Symbols;
+using Common.Domain.Time;
+using Core.Connection.Protobuf.CId.Messages;
+using Core.Connection.Protobuf.Server.Common;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.TradeApp.News;
+using Mobile.ViewModels.Apps.TradeApp.News.Details;
+using Mobile.ViewModels.Apps.TradeApp.News.Timeline;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
+using Mobile.ViewModels.Services.Navigation;
+using Xunit;
+using static App.Tests.Identity.IdentityHubClient;
+
+namespace App.Tests.Blotter
+{
+    /// <summary>The blotter's feed, the economic calendar and the sentiment through the program's classes against the hub stand-in; which trading event raises which notification.</summary>
+    public class BlotterTests : IDisposable
+    {
+        private readonly IdentityHubClient _client = new IdentityHubClient();
+
+        public BlotterTests()
+        {
+            _client.Hub.AddUser("ann@example.com", "secret");
+            _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+        }
+
+        public void Dispose() => _client.Dispose();
+
+        private async Task SignIn()
+        {
+            await _client.Manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
+            await Until(() => _client.OnMain(() => _client.Manager.Server.State == ConnectionState.Authenticated));
+        }
+
+        private async Task<ISymbol> Symbol(string name)
+        {
+            var found = new TaskCompletionSource<ISymbol>();
+            _client.OnMain(() => { _client.Resolve<ISymbolRepository>().GetSymbolModelByName(name, PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel); return 0; });
+            return await found.Task;
+        }
+
+        [Fact]
+        public async Task The_feed_shows_the_weeks_news_events_and_patterns_newest_first_and_older_weeks_until_one_is_empty()
+        {
+            var now = DateTime.UtcNow;
+            _client.Hub.AddNews("Euro firms", "EUR/USD climbs.", now.AddMinutes(-30), null, "EURUSD");
+            _client.Hub.AddCalendarEvent("CPI y/y", "USD", "US", now.AddHours(2), 3, null, 2.9, 3.1, "%");
+            _client.Hub.AddPattern("EURUSD", "Triangle", 1, now.AddMinutes(-90), 1.085);
+            _client.Hub.AddNews("Gold a week ago", "XAU/USD.", now.AddDays(-10));
+            await SignIn();
+            var blotter = _client.Resolve<IBlotterItemRepository>();
+
+            await Until(() => _client.OnMain(() => blotter.IsReady && !blotter.IsLoading && blotter.Items.Count == 3));
+            var items = _client.OnMain(() => blotter.Items.ToList());
+            Assert.Equal(new[] { BlotterItemType.EconomicCalendar, BlotterItemType.FinancialNews, BlotterItemType.Autochartist }, items.Select(i => i.ItemType));
+            Assert.Equal("CPI y/y", ((IEconomicCalendarBlotterItem) items[0]).EventInfo.Name);
+            Assert.Equal("EURUSD", ((IAutochartistBlotterItem) items[2]).SymbolModel.Name);
+
+            _client.OnMain(() => { blotter.RequestMoreHistory(); return 0; });
+            await Until(() => _client.OnMain(() => !blotter.IsLoading && blotter.Items.Count == 4));
+            Assert.Equal("Gold a week ago", _client.OnMain(() => ((IBlotterNewsItem) blotter.Items.Last()).Title));
+            Assert.True(_client.OnMain(() => blotter.HasMoreHistory.Value));
+
+            _client.OnMain(() => { blotter.RequestMoreHistory(); return 0; });
+            await Until(() => _client.OnMain(() => !blotter.IsLoading && !blotter.HasMoreHistory.Value));
+            Assert.Equal(4, _client.OnMain(() => blotter.Items.Count));
+        }
+
+        [Fact]
+        public async Task The_news_card_shows_the_symbols_most_volatile_coming_event_and_opens_its_details_and_the_timeline()
+        {
+            var now = DateTime.UtcNow;
+            _client.Hub.AddCalendarEvent("GDP q/q", "EUR", "EU", now.AddMinutes(-30), 3, 0.4, 0.3, 0.2, "%");
+            _client.Hub.AddCalendarEvent("PMI", "USD", "US", now.AddMinutes(20), 2);
+            _client.Hub.AddCalendarEvent("ECB rate", "EUR", "EU", now.AddMinutes(40), 3);
+            _client.Hub.AddCalendarEvent("Tankan", "JPY", "JP", now.AddMinutes(10), 3);
+            await SignIn();
+            var euro = await Symbol("EURUSD");
+            var navigation = Fake.Of<INavigationService>();
+            var shown = new List<object>();
+            Fake.Get(navigation).Answers["Navigate"] = a => { shown.Add(a[0]); return null; };
+            var time = _client.Resolve<IUserTimeService>();
+            var calendar = _client.Resolve<IEconomicCalendarRepository>();
+
+            var card = _client.OnMain(() => new SymbolOverviewNewsCardViewModel(euro, _client.Resolve<IMainNewsInfoProvider>(), time, navigation,
+                () => new NewsTimelineViewModel(euro, calendar, time, navigation)));
+            await Until(() => card.IsVisible);
+            Assert.Equal("ECB rate", card.MainNewsInfoViewModel.Name);
+
+            _client.OnMain(() => { card.ShowDetailsCommand.Execute(); card.MoreEventsCommand.Execute(); return 0; });
+            Assert.Equal("ECB rate", ((NewsDetailsViewModel) shown[0]).NewsInfoViewModel.Name);
+            var timeline = (NewsTimelineViewModel) shown[1];
+            await timeline.Loading;
+            Assert.Equal(new[] { "GDP q/q", "PMI", "ECB rate" }, timeline.Items.OfType<INewsInfoViewModel>().Select(n => n.Name));
+        }
+
+        [Fact]
+        public async Task A_subscribed_symbols_sentiment_follows_the_hub_and_goes_obsolete_when_the_last_subscription_ends()
+        {
+            _client.Hub.SetSentiment("EURUSD", 62);
+            await SignIn();
+            var sentiments = _client.Resolve<ILiveSentimentRepository>();
+            var euro = _client.OnMain(() => sentiments.GetSentiment("EURUSD"));
+            _client.OnMain(() => { sentiments.Subscribe("EURUSD"); sentiments.Subscribe("EURUSD"); return 0; });
+            await Until(() => _client.OnMain(() => euro.HasData && !euro.IsObsolete));
+            Assert.Equal((62m, 38m), _client.OnMain(() => (euro.BuyPercentage, euro.SellPercentage)));
+
+            _client.Hub.SetSentiment("EURUSD", 70);
+            await Until(() => _client.OnMain(() => euro.BuyPercentage == 70m));
+            _client.OnMain(() => { sentiments.Unsubscribe("EURUSD"); return 0; });
+            Assert.False(_client.OnMain(() => euro.IsObsolete));
+            _client.OnMain(() => { sentiments.Unsubscribe("EURUSD"); return 0; });
+            Assert.True(_client.OnMain(() => euro.IsObsolete));
+        }
+
+        private static ProtoExecutionEvent Filled(ProtoOrderType orderType, bool closing = false, double price = 1.1, double stopLoss = 0, double takeProfit = 0)
+        {
+            var order = new ProtoOrder { OrderId = 7, OrderType = orderType, TradeData = new ProtoTradeData { SymbolId = 1, Volume = 1000000, TradeSide = ProtoTradeSide.BUY } };
+            var deal = new ProtoDeal { DealId = 9, OrderId = 7, PositionId = 3, SymbolId = 1, Volume = 1000000, FilledVolume = 1000000, ExecutionPrice = price, TradeSide = ProtoTradeSide.BUY };
+            if (closing)
+                deal.ClosePositionDetail = new ProtoClosePositionDetail { StopLoss = stopLoss, TakeProfit = takeProfit, NetProfit = 1250, MoneyDigits = 2 };
+            return new ProtoExecutionEvent { ExecutionType = ProtoExecutionType.ORDER_FILLED, Order = order, Deal = deal };
+        }
+
+        public static IEnumerable<object[]> TradingEvents() => new[]
+        {
+            new object[] { Filled(ProtoOrderType.MARKET), BlotterItemType.MarketOrderFilled, PopupNotificationState.Success, "Order filled", "Buy 10,000 EURUSD at 1.1" },
+            new object[] { Filled(ProtoOrderType.LIMIT), BlotterItemType.PendingOrderFilled, PopupNotificationState.Success, "Pending order filled", "Buy 10,000 EURUSD at 1.1" },
+            new object[] { Filled(ProtoOrderType.MARKET, true), BlotterItemType.PositionClosed, PopupNotificationState.Information, "Position closed", "EURUSD #3 closed at 1.1, net profit 12.50" },
+            new object[] { Filled(ProtoOrderType.STOP_LOSS_TAKE_PROFIT, true, 1.09, 1.09, 1.2), BlotterItemType.PositionClosed, PopupNotificationState.Information, "Stop loss hit", "EURUSD #3 closed at 1.09, net profit 12.50" },
+            new object[] { Filled(ProtoOrderType.STOP_LOSS_TAKE_PROFIT, true, 1.2, 1.09, 1.2), BlotterItemType.PositionClosed, PopupNotificationState.Information, "Take profit hit", "EURUSD #3 closed at 1.2, net profit 12.50" },
+            new object[] { new ProtoExecutionEvent { ExecutionType = ProtoExecutionType.ORDER_REJECTED, ErrorCode = "NOT_ENOUGH_MONEY", Order = Filled(ProtoOrderType.MARKET).Order },
+                BlotterItemType.OrderRejected, PopupNotificationState.Error, "Order rejected", "EURUSD: NOT_ENOUGH_MONEY" },
+        };
+
+        [Theory]
+        [MemberData(nameof(TradingEvents))]
+        public void An_execution_becomes_its_blotter_item_and_raises_its_notification(ProtoExecutionEvent execution, BlotterItemType type, PopupNotificationState state,
+                                                                                      string caption, string description)
+        {
+            var symbol = Fake.Of<ISymbol>(("Name", "EURUSD"), ("MeasurementUnits", "EUR"), ("LotSize", 100000m));
+            var item = TradeBlotterItems.FromExecution(execution, symbol, null);
+
+            Assert.Equal(type, item.ItemType);
+            Assert.Equal((state, caption, description), TradingEventsPopupNotifier.Describe(item));
+        }
+
+        [Fact]
+        public void Only_a_triggered_price_alert_and_no_accepted_order_raises_a_notification()
+        {
+            var alert = new ProtoCHPriceAlert { SymbolName = "EURUSD", Price = 1.2, AlertMessage = "Sell now" };
+            Assert.Equal((PopupNotificationState.Information, "Price alert triggered", "EURUSD reached 1.2: Sell now"), TradingEventsPopupNotifier.Describe(
+                new ProtoCHPriceAlertUpdateEvent { Action = ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_TRIGGERED, PriceAlert = alert }));
+            Assert.Null(TradingEventsPopupNotifier.Describe(
+                new ProtoCHPriceAlertUpdateEvent { Action = ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_UPDATED, PriceAlert = alert }));
+            Assert.Null(TradeBlotterItems.FromExecution(new ProtoExecutionEvent { ExecutionType = ProtoExecutionType.ORDER_ACCEPTED, Order = Filled(ProtoOrderType.LIMIT).Order },
+                Fake.Of<ISymbol>(), null));
+        }
+    }
+}
