@@ -7378,6 +7378,359 @@ namespace Mobile.Droid.miriNex {
 			
 			private Id() {
 			}
+			// blotter: the numeric ids the code holds, named
+			public const int blotter_broker_message_news_summary_text_view = 2131231099;
+			
+			public const int blotter_broker_message_news_time_text_view = 2131231100;
+			
+			public const int blotter_broker_message_news_title_text_view = 2131231101;
+			
+			public const int blotter_broker_message_create_order_layout = 2131231104;
+			
+			public const int blotter_broker_message_create_order_summary_text_view = 2131231106;
+			
+			public const int blotter_broker_message_create_order_symbol_is_not_applicable_text_view = 2131231107;
+			
+			public const int blotter_broker_message_create_order_time_text_view = 2131231108;
+			
+			public const int blotter_broker_message_create_order_title_text_view = 2131231109;
+			
+			public const int blotter_broker_message_create_order_stub = 2131231110;
+			
+			public const int blotter_broker_message_create_order_autochartist_trade_view = 2131231113;
+			
+			public const int blotter_broker_message_create_order_with_image_image_progress_bar = 2131231117;
+			
+			public const int blotter_broker_message_create_order_with_image_image_view = 2131231118;
+			
+			public const int blotter_broker_message_create_order_with_image_layout = 2131231119;
+			
+			public const int blotter_broker_message_create_order_with_image_summary_text_view = 2131231121;
+			
+			public const int blotter_broker_message_create_order_with_image_time_text_view = 2131231122;
+			
+			public const int blotter_broker_message_create_order_with_image_title_text_view = 2131231123;
+			
+			public const int blotter_broker_message_create_order_with_image_stub = 2131231124;
+			
+			public const int blotter_copy_paid_commissions_stub = 2131231140;
+			
+			public const int blotter_copy_received_commissions_account_text_view = 2131231154;
+			
+			public const int blotter_copy_received_commissions_icon_view = 2131231155;
+			
+			public const int blotter_copy_received_commissions_time_text_view = 2131231156;
+			
+			public const int blotter_copy_received_commissions_title_text_view = 2131231157;
+			
+			public const int blotter_copy_received_commissions_stub = 2131231158;
+			
+			public const int blotter_copy_received_commissions_current_balance_text_view = 2131231159;
+			
+			public const int blotter_copy_received_commissions_current_balance_value_text_view = 2131231160;
+			
+			public const int blotter_copy_received_commissions_description_text_view = 2131231161;
+			
+			public const int blotter_copy_received_commissions_management_fee_text_view = 2131231162;
+			
+			public const int blotter_copy_received_commissions_management_fee_value_text_view = 2131231163;
+			
+			public const int blotter_copy_received_commissions_navigate_to_strategy_button = 2131231164;
+			
+			public const int blotter_copy_received_commissions_performance_fee_text_view = 2131231165;
+			
+			public const int blotter_copy_received_commissions_performance_fee_value_text_view = 2131231166;
+			
+			public const int blotter_copy_received_commissions_total_fee_text_view = 2131231167;
+			
+			public const int blotter_copy_received_commissions_total_fee_value_text_view = 2131231168;
+			
+			public const int blotter_copy_received_commissions_transaction_id_text_view = 2131231169;
+			
+			public const int blotter_copy_received_commissions_transaction_id_value_text_view = 2131231170;
+			
+			public const int blotter_copy_received_commissions_volume_fee_text_view = 2131231171;
+			
+			public const int blotter_copy_received_commissions_volume_fee_value_text_view = 2131231172;
+			
+			public const int blotter_copy_received_commissions_wallet_image_view = 2131231173;
+			
+			public const int blotter_copy_generic_blotter_roi_chart_canvas_view = 2131231175;
+			
+			public const int blotter_copy_generic_roi_text_view = 2131231176;
+			
+			public const int blotter_copy_generic_roi_value_text_view = 2131231177;
+			
+			public const int blotter_copy_generic_view = 2131231179;
+			
+			public const int blotter_copy_generic_time_text_view = 2131231180;
+			
+			public const int blotter_copy_generic_title_text_view = 2131231181;
+			
+			public const int blotter_copy_generic_stub = 2131231182;
+			
+			public const int blotter_copy_generic_account_text_view = 2131231183;
+			
+			public const int blotter_copy_generic_account_value_view = 2131231184;
+			
+			public const int blotter_copy_generic_management_fee_text_view = 2131231185;
+			
+			public const int blotter_copy_generic_management_fee_value_text_view = 2131231186;
+			
+			public const int blotter_copy_generic_minimal_investment_text_view = 2131231187;
+			
+			public const int blotter_copy_generic_minimal_investment_value_text_view = 2131231188;
+			
+			public const int blotter_copy_generic_performance_fee_text_view = 2131231189;
+			
+			public const int blotter_copy_generic_performance_fee_value_text_view = 2131231190;
+			
+			public const int blotter_copy_generic_show_details_button = 2131231191;
+			
+			public const int blotter_copy_generic_volume_fee_text_view = 2131231192;
+			
+			public const int blotter_copy_generic_volume_fee_value_text_view = 2131231193;
+			
+			public const int blotter_news_summary_text_view = 2131231221;
+			
+			public const int blotter_news_time_text_view = 2131231222;
+			
+			public const int blotter_news_title_text_view = 2131231223;
+			
+			public const int blotter_news_with_image_image_progress_bar = 2131231227;
+			
+			public const int blotter_news_with_image_image_view = 2131231228;
+			
+			public const int blotter_news_with_image_summary_text_view = 2131231231;
+			
+			public const int blotter_news_with_image_time_text_view = 2131231232;
+			
+			public const int blotter_news_with_image_title_text_view = 2131231233;
+			
+			public const int blotter_order_rejected_account_text_view = 2131231257;
+			
+			public const int blotter_order_rejected_time_text_view = 2131231259;
+			
+			public const int blotter_order_rejected_title_text_view = 2131231260;
+			
+			public const int blotter_order_rejected_stub = 2131231261;
+			
+			public const int blotter_order_rejected_main_message_text_view = 2131231263;
+			
+			public const int blotter_order_rejected_order_id_text_view = 2131231264;
+			
+			public const int blotter_order_rejected_order_id_value_text_view = 2131231265;
+			
+			public const int blotter_order_rejected_order_type_text_view = 2131231266;
+			
+			public const int blotter_order_rejected_order_type_value_text_view = 2131231267;
+			
+			public const int blotter_order_rejected_quantity_text_view = 2131231268;
+			
+			public const int blotter_order_rejected_quantity_value_text_view = 2131231269;
+			
+			public const int blotter_order_rejected_reject_reason_text_view = 2131231270;
+			
+			public const int blotter_order_rejected_reject_reason_value_text_view = 2131231271;
+			
+			public const int blotter_order_rejected_show_details_button = 2131231272;
+			
+			public const int blotter_order_rejected_symbol_text_view = 2131231275;
+			
+			public const int blotter_order_rejected_symbol_value_text_view = 2131231276;
+			
+			public const int blotter_executed_market_account_text_view = 2131231277;
+			
+			public const int blotter_executed_market_icon_view = 2131231278;
+			
+			public const int blotter_executed_market_time_text_view = 2131231279;
+			
+			public const int blotter_executed_market_title_text_view = 2131231280;
+			
+			public const int blotter_executed_market_stub = 2131231281;
+			
+			public const int blotter_executed_market_direction_text_view = 2131231282;
+			
+			public const int blotter_executed_market_direction_value_text_view = 2131231283;
+			
+			public const int blotter_executed_market_main_message_text_view = 2131231285;
+			
+			public const int blotter_executed_market_position_id_text_view = 2131231286;
+			
+			public const int blotter_executed_market_position_id_value_text_view = 2131231287;
+			
+			public const int blotter_executed_market_quantity_text_view = 2131231288;
+			
+			public const int blotter_executed_market_quantity_value_text_view = 2131231289;
+			
+			public const int blotter_executed_market_show_position_button = 2131231290;
+			
+			public const int blotter_executed_market_main_image_view = 2131231292;
+			
+			public const int blotter_executed_market_symbol_text_view = 2131231293;
+			
+			public const int blotter_executed_market_symbol_value_text_view = 2131231294;
+			
+			public const int blotter_position_closed_account_text_view = 2131231295;
+			
+			public const int blotter_position_closed_icon_view = 2131231296;
+			
+			public const int blotter_position_closed_time_text_view = 2131231297;
+			
+			public const int blotter_position_closed_title_text_view = 2131231298;
+			
+			public const int blotter_position_closed_stub = 2131231299;
+			
+			public const int blotter_position_closed_action_button = 2131231300;
+			
+			public const int blotter_position_closed_direction_text_view = 2131231301;
+			
+			public const int blotter_position_closed_direction_value_text_view = 2131231302;
+			
+			public const int blotter_position_closed_main_image_view = 2131231304;
+			
+			public const int blotter_position_closed_main_message_text_view = 2131231305;
+			
+			public const int blotter_position_closed_net_profit_text_view = 2131231306;
+			
+			public const int blotter_position_closed_net_profit_value_text_view = 2131231307;
+			
+			public const int blotter_position_closed_position_id_text_view = 2131231308;
+			
+			public const int blotter_position_closed_position_id_value_text_view = 2131231309;
+			
+			public const int blotter_position_closed_quantity_text_view = 2131231310;
+			
+			public const int blotter_position_closed_quantity_value_text_view = 2131231311;
+			
+			public const int blotter_position_closed_stop_loss_text_view = 2131231313;
+			
+			public const int blotter_position_closed_stop_loss_value_text_view = 2131231314;
+			
+			public const int blotter_position_closed_symbol_text_view = 2131231315;
+			
+			public const int blotter_position_closed_symbol_value_text_view = 2131231316;
+			
+			public const int blotter_position_closed_take_profit_text_view = 2131231317;
+			
+			public const int blotter_position_closed_take_profit_value_text_view = 2131231318;
+			
+			public const int blotter_position_modified_account_text_view = 2131231319;
+			
+			public const int blotter_position_modified_icon_view = 2131231320;
+			
+			public const int blotter_position_modified_time_text_view = 2131231321;
+			
+			public const int blotter_position_modified_title_text_view = 2131231322;
+			
+			public const int blotter_position_modified_stub = 2131231323;
+			
+			public const int blotter_position_modified_action_button = 2131231324;
+			
+			public const int blotter_position_modified_direction_text_view = 2131231325;
+			
+			public const int blotter_position_modified_direction_value_text_view = 2131231326;
+			
+			public const int blotter_position_modified_main_image_view = 2131231328;
+			
+			public const int blotter_position_modified_main_message_text_view = 2131231329;
+			
+			public const int blotter_position_modified_position_id_text_view = 2131231330;
+			
+			public const int blotter_position_modified_position_id_value_text_view = 2131231331;
+			
+			public const int blotter_position_modified_quantity_text_view = 2131231332;
+			
+			public const int blotter_position_modified_quantity_value_text_view = 2131231333;
+			
+			public const int blotter_position_modified_stop_loss_text_view = 2131231335;
+			
+			public const int blotter_position_modified_stop_loss_value_text_view = 2131231336;
+			
+			public const int blotter_position_modified_symbol_text_view = 2131231337;
+			
+			public const int blotter_position_modified_symbol_value_text_view = 2131231338;
+			
+			public const int blotter_position_modified_take_profit_text_view = 2131231339;
+			
+			public const int blotter_position_modified_take_profit_value_text_view = 2131231340;
+			
+			public const int blotter_target_view11 = 2131231344;
+			
+			public const int blotter_target_view10 = 2131231345;
+			
+			public const int blotter_target_view8 = 2131231346;
+			
+			public const int blotter_target_view6 = 2131231348;
+			
+			public const int blotter_target_view5 = 2131231349;
+			
+			public const int blotter_target_view7 = 2131231350;
+			
+			public const int blotter_target_view9 = 2131231351;
+			
+			public const int blotter_target_view4 = 2131231352;
+			
+			public const int blotter_target_view2 = 2131231353;
+			
+			public const int blotter_target_view = 2131231354;
+			
+			public const int blotter_target_view3 = 2131231355;
+			
+			public const int blotter_copy_follower_started_created_copying_investor_text_view = 2131231816;
+			
+			public const int blotter_copy_follower_started_created_copying_investor_value_view = 2131231817;
+			
+			public const int blotter_copy_follower_started_created_copying_total_live_invested_funds_text_view = 2131231818;
+			
+			public const int blotter_copy_follower_started_created_copying_total_live_invested_funds_value_text_view = 2131231819;
+			
+			public const int blotter_copy_follower_started_created_copying_navigate_to_strategy_button = 2131231820;
+			
+			public const int blotter_copy_follower_started_created_copying_environment_text_view = 2131231823;
+			
+			public const int blotter_copy_follower_started_created_copying_environment_value_text_view = 2131231824;
+			
+			public const int blotter_copy_follower_started_created_copying_investment_amount_text_view = 2131231826;
+			
+			public const int blotter_copy_follower_started_created_copying_investment_amount_value_text_view = 2131231827;
+			
+			public const int blotter_copy_follower_started_created_copying_icon_view = 2131231853;
+			
+			public const int blotter_copy_follower_started_created_copying_time_text_view = 2131231854;
+			
+			public const int blotter_copy_follower_started_created_copying_title_text_view = 2131231855;
+			
+			public const int blotter_copy_follower_started_created_copying_stub = 2131231856;
+			
+			public const int blotter_copy_follower_stopped_copying_icon_view = 2131231857;
+			
+			public const int blotter_copy_follower_stopped_copying_time_text_view = 2131231858;
+			
+			public const int blotter_copy_follower_stopped_copying_title_text_view = 2131231859;
+			
+			public const int blotter_copy_follower_stopped_copying_stub = 2131231860;
+			
+			public const int blotter_copy_follower_stopped_copying_environment_text_view = 2131231861;
+			
+			public const int blotter_copy_follower_stopped_copying_environment_value_text_view = 2131231862;
+			
+			public const int blotter_copy_follower_stopped_copying_investor_text_view = 2131231863;
+			
+			public const int blotter_copy_follower_stopped_copying_investor_value_view = 2131231864;
+			
+			public const int blotter_copy_follower_stopped_copying_navigate_to_strategy_button = 2131231865;
+			
+			public const int blotter_copy_follower_stopped_copying_total_live_invested_funds_text_view = 2131231866;
+			
+			public const int blotter_copy_follower_stopped_copying_total_live_invested_funds_value_text_view = 2131231867;
+			
+			public const int blotter_unknown_view = 2131234072;
+			
+			public const int blotter_unknown_view3 = 2131234073;
+			
+			public const int blotter_unknown_view2 = 2131234074;
+
 		}
 		
 		public partial class Integer {

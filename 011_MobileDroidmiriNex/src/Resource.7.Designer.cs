@@ -2284,6 +2284,39 @@ namespace Mobile.Droid.miriNex {
 			public const int symbol_protection_take_profit_control = 2131429100;
 			
 			public const int fragment_copy_remove_funds = 2131429200;
+			// blotter: layouts the cards inflate in their stubs (values from helper 2's range)
+			public const int payload_blotter_item_executed_market_content = 2132934657;
+			
+			public const int payload_blotter_item_deposit_content = 2132934658;
+			
+			public const int payload_blotter_item_withdrawal_content = 2132934659;
+			
+			public const int payload_blotter_item_executed_pending_content = 2132934660;
+			
+			public const int payload_blotter_item_order_rejected_content = 2132934661;
+			
+			public const int payload_blotter_item_copy_generic_content = 2132934662;
+			
+			public const int payload_blotter_item_copy_received_commissions_content = 2132934663;
+			
+			public const int payload_blotter_item_copy_paid_commissions_content = 2132934664;
+			
+			public const int payload_blotter_item_copy_following_strategy_provider_content = 2132934665;
+			
+			public const int payload_blotter_item_copy_follower_started_created_copying_content = 2132934666;
+			
+			public const int payload_blotter_item_copy_follower_stopped_copying_content = 2132934667;
+			
+			public const int payload_blotter_item_copy_follower_added_funds_content = 2132934668;
+			
+			public const int payload_blotter_item_position_modified_content = 2132934669;
+			
+			public const int payload_blotter_item_position_closed_content = 2132934670;
+			
+			public const int fragment_blotter_item_broker_message_create_order_content = 2132934671;
+			
+			public const int fragment_blotter_item_broker_message_create_order_with_image_content = 2132934672;
+
 		}
 	}
 }

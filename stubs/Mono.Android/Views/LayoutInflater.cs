@@ -17,7 +17,7 @@ namespace Android.Views
 	public class LayoutInflater : Java.Lang.Object
 	{
 		static readonly Dictionary<string, Type> viewTypes = new();
-		static readonly string[] frameworkPrefixes = { "Android.Widget.", "Android.Views." };
+		static readonly string[] frameworkPrefixes = { "Android.Widget.", "Android.Webkit.", "Android.Views." };
 
 		protected LayoutInflater(Context context) { Context = context; }
 		public Context Context { get; }
