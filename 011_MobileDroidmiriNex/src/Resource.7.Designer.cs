@@ -2316,6 +2316,8 @@ namespace Mobile.Droid.miriNex {
 			public const int fragment_blotter_item_broker_message_create_order_content = 2132934671;
 			
 			public const int fragment_blotter_item_broker_message_create_order_with_image_content = 2132934672;
+			
+			public const int broker_message_create_order_trade = 2132934673;
 
 		}
 	}
