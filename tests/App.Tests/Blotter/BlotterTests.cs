@@ -17,6 +17,15 @@ using Common.Domain.Time;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Implementation.Threading;
+using Core.Framework.Extension.Threading;
+using Common.Domain.Sizes;
+using Common.Domain.Traders;
+using Common.Domain.Trading;
+using Common.Domain.Trading.Commands;
+using Common.Domain.Trading.Parameters;
+using Common.Domain.Blotter.Events.Trade;
+using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Apps.TradeApp.News;
 using Mobile.ViewModels.Apps.TradeApp.News.Details;
 using Mobile.ViewModels.Apps.TradeApp.News.Timeline;
@@ -78,6 +87,48 @@ namespace App.Tests.Blotter
             _client.OnMain(() => { blotter.RequestMoreHistory(); return 0; });
             await Until(() => _client.OnMain(() => !blotter.IsLoading && !blotter.HasMoreHistory.Value));
             Assert.Equal(4, _client.OnMain(() => blotter.Items.Count));
+        }
+
+        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
+
+        [Fact]
+        public async Task An_order_filled_shows_a_notification_waits_as_a_new_event_of_the_feed_and_is_in_its_history_after_a_refresh()
+        {
+            await SignIn();
+            var blotter = _client.Resolve<BlotterItemRepository>();
+            using var ui = new UIThread();
+            var panel = _client.OnMain(() => new NotificationPanelViewModel(_client.Resolve<IMainThreadDispatcher>(), ui));
+            _client.OnMain(() => new TradingEventsPopupNotifier(blotter, _client.Resolve<CIdCommunicator>(), new SingleStatePopupNotificationFactory(panel)));
+            await Until(() => _client.OnMain(() => blotter.IsReady && !blotter.IsLoading));
+            var euro = await Symbol("EURUSD");
+
+            var done = new TaskCompletionSource<ITradeCommand>();
+            _client.OnMain(() =>
+            {
+                var command = _client.Resolve<ITradeCommandFactory>().CreateMarketOrderCommand(new MarketOrderParameter(MethodNames.OrderWindow, TradeSide.Buy, euro,
+                    Size.FromVolume(10000, euro.LotSize), VwapCalculationMode.LiveData));
+                command.Done += c => done.TrySetResult(c);
+                command.Error += (c, _) => done.TrySetResult(c);
+                _client.Resolve<ITradingCommandService>().ExecuteCommandWithNotification(command);
+                return 0;
+            });
+            await done.Task.WaitAsync(TimeSpan.FromSeconds(10));
+
+            await Until(() => _client.OnMain(() => blotter.HasUpdates.Value && panel.IsVisible));
+            await Until(() => panel.Notifications.Cast<object>().Any());
+            var card = (Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue.NotificationsQueueViewModel) panel.Notifications.Cast<object>().Single();
+            Assert.Equal("Order filled", card.CurrentNotification.Caption);
+            Assert.StartsWith("Buy 10,000 EURUSD at ", card.CurrentNotification.Description);
+            Assert.Equal(PopupNotificationState.Success, _client.OnMain(() => panel.State));
+            Assert.DoesNotContain(_client.OnMain(() => blotter.Items.ToList()), i => i.ItemType == BlotterItemType.MarketOrderFilled);
+            _client.OnMain(() => { blotter.RequestUpdates(); return 0; });
+            var filled = (IMarketOrderFilledBlotterItem) _client.OnMain(() => blotter.Items.First());
+            Assert.Equal(("EURUSD", TradeSide.Buy, "10,000"), (filled.EventInfo.SymbolName, filled.EventInfo.TradeSide, filled.EventInfo.Size.ToString()));
+            Assert.False(_client.OnMain(() => blotter.HasUpdates.Value));
+
+            _client.OnMain(() => { blotter.Refresh(); return 0; });
+            await Until(() => _client.OnMain(() => !blotter.IsLoading && blotter.IsReady && blotter.Items.Count > 0));
+            Assert.Equal(filled.DynamicAndNotUniqueId, _client.OnMain(() => blotter.Items.Single(i => i.ItemType == BlotterItemType.MarketOrderFilled).DynamicAndNotUniqueId));
         }
 
         [Fact]
