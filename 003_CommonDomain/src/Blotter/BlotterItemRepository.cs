@@ -123,6 +123,14 @@ namespace Common.Domain.Blotter
 				IsReady = true;
 			}
 
+			if (!_hub.IsReady)
+			{
+				// Signed out: nothing to ask (a request would open the hub connection).
+				outstanding = 1;
+				Done(Enumerable.Empty<IBlotterItem>());
+				return;
+			}
+
 			var news = new ProtoCIDGetFXStreetNewsListReq { MinPublicationDate = TradingProtoConverter.ToTimestamp(from), ReturnData = ProtoCIDFXStreetNewsReturnData.SUMMARY_AND_HTML };
 			_hub.SendRequestAsPromise(news).Completed += result =>
 				Done((result.Response as ProtoCIDGetFXStreetNewsListRes)?.FxStreetNews.Select(ToNewsItem) ?? Enumerable.Empty<IBlotterItem>());
