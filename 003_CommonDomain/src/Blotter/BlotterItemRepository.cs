@@ -16,6 +16,7 @@ using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.Blotter
 {
@@ -23,7 +24,7 @@ namespace Common.Domain.Blotter
 	/// The blotter's feed, newest first, a week a page: the hub's news, economic events and chart patterns, and the signed-in
 	/// account's deals from the trading server. While the feed is loaded, the account's executions arrive as newer items that
 	/// wait until RequestUpdates (and are reported by Received). History ends at the first week that holds nothing.
-	/// The whole feed loads again when the trader account changes.
+	/// The whole feed loads again when the trader account changes. Requests made on another thread (the list's) run on the main one.
 	/// </summary>
 	[Export(InstanceKind.Singleton, typeof(IBlotterItemRepository), typeof(BlotterItemRepository))]
 	public class BlotterItemRepository : ReadyStatusProviderBase, IBlotterItemRepository
@@ -32,6 +33,7 @@ namespace Common.Domain.Blotter
 		private readonly CIdCommunicator _hub;
 		private readonly IServerCommunicator _server;
 		private readonly ISymbolRepository _symbolRepository;
+		private readonly IMainThreadDispatcher _mainThread;
 		private readonly RepositoryItemsCollection<IBlotterItem> _items = new RepositoryItemsCollection<IBlotterItem>();
 		private readonly List<IBlotterItem> _shown = new List<IBlotterItem>();
 		private readonly List<IBlotterItem> _pending = new List<IBlotterItem>();
@@ -41,8 +43,9 @@ namespace Common.Domain.Blotter
 		private int _generation;
 		private bool _isLoading;
 
-		public BlotterItemRepository(CIdCommunicator hub, IServerCommunicator server, ISymbolRepository symbolRepository)
+		public BlotterItemRepository(CIdCommunicator hub, IServerCommunicator server, ISymbolRepository symbolRepository, IMainThreadDispatcher mainThread)
 		{
+			_mainThread = mainThread;
 			_hub = hub;
 			_server = server;
 			_symbolRepository = symbolRepository;
@@ -74,21 +77,21 @@ namespace Common.Domain.Blotter
 			}
 		}
 
-		public void RequestUpdates()
+		public void RequestUpdates() => OnMain(() =>
 		{
 			Add(_shown, _pending);
 			_pending.Clear();
 			_hasUpdates.SetValue(false);
 			Publish();
-		}
+		});
 
-		public void RequestMoreHistory()
+		public void RequestMoreHistory() => OnMain(() =>
 		{
 			if (!IsLoading && _hasMoreHistory.Value)
 				LoadPage(_generation, _oldest - Page, _oldest);
-		}
+		});
 
-		public void Refresh()
+		public void Refresh() => OnMain(() =>
 		{
 			var generation = ++_generation;
 			_shown.Clear();
@@ -100,6 +103,14 @@ namespace Common.Domain.Blotter
 			// The first page also holds the coming day's economic events.
 			var now = DateTime.UtcNow;
 			LoadPage(generation, now - Page, now.AddDays(1));
+		});
+
+		private void OnMain(Action action)
+		{
+			if (_mainThread.CheckAccess())
+				action();
+			else
+				_mainThread.ExecuteAsync(action);
 		}
 
 		/// <summary>Asks each source for the period; the page joins the feed when all have answered (a failed source gives nothing).</summary>

@@ -135,9 +135,9 @@ namespace App.Tests.Blotter
         public async Task The_news_card_shows_the_symbols_most_volatile_coming_event_and_opens_its_details_and_the_timeline()
         {
             var now = DateTime.UtcNow;
-            _client.Hub.AddCalendarEvent("GDP q/q", "EUR", "EU", now.AddMinutes(-30), 3, 0.4, 0.3, 0.2, "%");
+            _client.Hub.AddCalendarEvent("GDP q/q", "EUR", "DE", now.AddMinutes(-30), 3, 0.4, 0.3, 0.2, "%");
             _client.Hub.AddCalendarEvent("PMI", "USD", "US", now.AddMinutes(20), 2);
-            _client.Hub.AddCalendarEvent("ECB rate", "EUR", "EU", now.AddMinutes(40), 3);
+            _client.Hub.AddCalendarEvent("ECB rate", "EUR", "DE", now.AddMinutes(40), 3);
             _client.Hub.AddCalendarEvent("Tankan", "JPY", "JP", now.AddMinutes(10), 3);
             await SignIn();
             var euro = await Symbol("EURUSD");
