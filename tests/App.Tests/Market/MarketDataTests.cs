@@ -5,11 +5,15 @@ using System.Threading.Tasks;
 using App.Tests.ViewModels.Account;
 using CIdHub;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Chart.ChartSource;
+using Common.Domain.ChartFrames;
+using Common.Domain.ChartSource;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Connection;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.MarketDepth;
 using Common.Domain.Symbols.Quotes;
+using Common.Domain.TrendBars;
 using Common.Domain.SymbolDescription;
 using Common.Domain.Watchlist;
 using Core.Container;
@@ -184,6 +188,52 @@ namespace App.Tests.Market
             var description = (await result.Task).SymbolDescription;
             Assert.Equal(euro.Id, description.SymbolId);
             Assert.Contains("EUR vs USD", description.DescriptionHtml);
+        }
+
+        /// <summary>Reads a token's bars.</summary>
+        private sealed class Bars : IChartSourceCommand
+        {
+            public TrendBar[] Items = Array.Empty<TrendBar>();
+            public void Handle(TrendBarsSourceData data) => Items = data.TrendBars.ToArray();
+            public void Handle(TicksSourceData ticksSourceData) { }
+        }
+
+        [Fact]
+        public async Task Chart_bars_come_from_the_walk_and_the_live_bar_follows_the_quotes()
+        {
+            var container = await SignedIn();
+            var source = await Resolve<IChartSourceRepository>(container);
+            var hourly = await _main.ExecuteAsync(() => source.CreateToken("EURUSD", new StandardTimeFramePeriod(TimeFrame.Hour)));
+            await Until(() => hourly.IsInitialLoaded);
+            var bars = new Bars();
+            await _main.ExecuteAsync(() => hourly.InvokeCommand(bars));
+            // Two days of history: 48 or 49 hourly bars, each an hour after the one before, its prices within its high and low.
+            Assert.InRange(bars.Items.Length, 48, 50);
+            Assert.All(bars.Items.Skip(1).Zip(bars.Items), p => Assert.Equal(TimeSpan.FromHours(1), p.First.OpenDateTime.DateTime - p.Second.OpenDateTime.DateTime));
+            Assert.All(bars.Items, b => Assert.True(b.Low <= Math.Min(b.Open, b.Close) && b.High >= Math.Max(b.Open, b.Close) && b.TickVolume > 0));
+
+            // The live bar: each new bid is the last bar's close.
+            var symbol = (await Symbols(container, "EURUSD"))[0];
+            var updates = 0;
+            await _main.ExecuteAsync(() => hourly.LiveDataUpdated += (_, _) => updates++);
+            await Until(() => updates >= 2);
+            await _main.ExecuteAsync(() =>
+            {
+                hourly.InvokeCommand(bars);
+                Assert.Equal((double) symbol.Bid.Value.Value, bars.Items[^1].Close, 6);
+            });
+
+            // One-minute bars: a request gives the latest 300, older history comes on demand.
+            var minutes = await _main.ExecuteAsync(() => source.CreateToken("EURUSD", new StandardTimeFramePeriod(TimeFrame.Minute)));
+            await Until(() => minutes.IsInitialLoaded);
+            var first = await _main.ExecuteAsync(() => minutes.Count);
+            Assert.InRange(first, ChartSourceRepository.BarsPerRequest, ChartSourceRepository.BarsPerRequest + 1); // a live bar may have opened
+            var loaded = -1;
+            await _main.ExecuteAsync(() => { minutes.HistoryLoaded += n => loaded = n; minutes.LoadHistoryAsync(); });
+            await Until(() => loaded >= 0);
+            Assert.Equal(ChartSourceRepository.BarsPerRequest, loaded);
+            Assert.True(await _main.ExecuteAsync(() => minutes.Count) >= first + ChartSourceRepository.BarsPerRequest);
+            await _main.ExecuteAsync(() => { hourly.Dispose(); minutes.Dispose(); });
         }
     }
 }
