@@ -2,26 +2,30 @@ using Common.Domain.Trading.Positions;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
+using Mobile.ViewModels.Chart.FullScreenChart;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 {
-    /// <summary>What a watchlist row opens (the symbol's overview, a new order) and the open positions it counts.</summary>
+    /// <summary>What a watchlist row opens (the symbol's overview, its full-screen chart, a new order) and the open positions it counts.</summary>
     [Export(typeof(WatchlistRowServices))]
     public sealed class WatchlistRowServices
     {
         public WatchlistRowServices(INavigationService navigationService, IPositionRepository positionRepository,
-                                    ISymbolOverviewViewModelFactory symbolOverviewFactory, ICreateOrderViewModelFactory createOrderFactory)
+                                    ISymbolOverviewViewModelFactory symbolOverviewFactory, ICreateOrderViewModelFactory createOrderFactory,
+                                    IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null)
         {
             NavigationService = navigationService;
             PositionRepository = positionRepository;
             SymbolOverviewFactory = symbolOverviewFactory;
             CreateOrderFactory = createOrderFactory;
+            FullScreenChartFactory = fullScreenChartFactory;
         }
 
         public INavigationService NavigationService { get; }
         public IPositionRepository PositionRepository { get; }
         public ISymbolOverviewViewModelFactory SymbolOverviewFactory { get; }
         public ICreateOrderViewModelFactory CreateOrderFactory { get; }
+        public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
     }
 }

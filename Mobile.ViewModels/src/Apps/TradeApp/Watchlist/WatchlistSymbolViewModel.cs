@@ -74,8 +74,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             BuyCommand = new MobileCommand(() => navigation.Navigate(services.CreateOrderFactory.Create(Symbol, TradeSide.Buy)), () => IsTradeEnabled);
             SellCommand = new MobileCommand(() => navigation.Navigate(services.CreateOrderFactory.Create(Symbol, TradeSide.Sell)), () => IsTradeEnabled);
             ShowSymbolOverviewCommand = new MobileCommand(() => navigation.Navigate(services.SymbolOverviewFactory.Create(Symbol)), () => Symbol != null);
-            // No full-screen chart screen is wired to a watchlist row: the long press does nothing.
-            ShowPhoneFullScreenChartCommand = new MobileCommand(() => { }, () => false);
+            ShowPhoneFullScreenChartCommand = new MobileCommand(() => navigation.Navigate(services.FullScreenChartFactory.Create(Symbol)),
+                () => Symbol != null && services.FullScreenChartFactory != null);
             _services.PositionRepository.Positions.Changed += OnPositionsChanged;
             _wrapper.SymbolItemChanged += OnSymbolItemChanged;
             Attach(wrapper.WatchlistSymbolItem);

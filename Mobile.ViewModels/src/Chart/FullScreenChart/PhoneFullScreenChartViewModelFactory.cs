@@ -1,0 +1,53 @@
+using Common.Domain.Application.Themes;
+using Common.Domain.Chart;
+using Common.Domain.Chart.ChartSource;
+using Common.Domain.ChartFrames;
+using Common.Domain.Drawings;
+using Common.Domain.Symbols;
+using Common.Domain.TrendBars;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Chart.Options;
+using Mobile.ViewModels.Services.Navigation;
+using System.Linq;
+
+namespace Mobile.ViewModels.Chart.FullScreenChart
+{
+    public interface IPhoneFullScreenChartViewModelFactory
+    {
+        PhoneFullScreenChartViewModel Create(ISymbol symbol);
+    }
+
+    /// <summary>
+    /// The full-screen chart of a symbol: its bars from the chart source at the first favourite period (an hour when
+    /// there is none), in the app's theme, with the user's chart options and drawings.
+    /// </summary>
+    [Export(InstanceKind.Singleton, typeof(IPhoneFullScreenChartViewModelFactory))]
+    public sealed class PhoneFullScreenChartViewModelFactory : IPhoneFullScreenChartViewModelFactory
+    {
+        private readonly IChartSourceRepository _chartSourceRepository;
+        private readonly IFavoriteChartFramePeriodPersistenceService _favorites;
+        private readonly IThemeProvider _themeProvider;
+        private readonly IChartOptionsService _optionsService;
+        private readonly IMainThreadDrawingRepository _drawingRepository;
+        private readonly INavigationService _navigationService;
+
+        public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
+            IThemeProvider themeProvider, IChartOptionsService optionsService, IMainThreadDrawingRepository drawingRepository, INavigationService navigationService)
+        {
+            _chartSourceRepository = chartSourceRepository;
+            _favorites = favorites;
+            _themeProvider = themeProvider;
+            _optionsService = optionsService;
+            _drawingRepository = drawingRepository;
+            _navigationService = navigationService;
+        }
+
+        public PhoneFullScreenChartViewModel Create(ISymbol symbol)
+        {
+            var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
+            var chart = new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, ChartSize.Maximized,
+                _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options, _drawingRepository);
+            return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items);
+        }
+    }
+}
