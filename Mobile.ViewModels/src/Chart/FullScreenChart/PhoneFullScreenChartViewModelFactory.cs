@@ -15,6 +15,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     public interface IPhoneFullScreenChartViewModelFactory
     {
         PhoneFullScreenChartViewModel Create(ISymbol symbol);
+
+        /// <summary>A chart of the symbol at the period, in the size of the screen that shows it.</summary>
+        ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size);
     }
 
     /// <summary>
@@ -45,9 +48,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public PhoneFullScreenChartViewModel Create(ISymbol symbol)
         {
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
-            var chart = new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, ChartSize.Maximized,
-                _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options, _drawingRepository);
-            return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items);
+            return new PhoneFullScreenChartViewModel(CreateChart(symbol, period, ChartSize.Maximized), _navigationService, _favorites.Items);
         }
+
+        public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
+            new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options, _drawingRepository);
     }
 }

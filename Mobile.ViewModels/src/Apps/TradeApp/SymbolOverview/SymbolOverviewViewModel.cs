@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Common.Domain.Autochartist;
 using Common.Domain.CId.Sentiments;
+using Common.Domain.Chart;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.EconomicCalendar.Repositories;
 using Common.Domain.Symbols;
@@ -23,6 +24,8 @@ using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Main;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Chart.FullScreenChart;
 using Mobile.ViewModels.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
@@ -108,7 +111,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             var cards = new SymbolOverviewCards
             {
                 MainCard = new SymbolOverviewMainCardViewModel(trade),
-                Chart = new SymbolOverviewChartCardViewModel(null),
+                Chart = s.FullScreenChartFactory == null ? new SymbolOverviewChartCardViewModel(null)
+                    : new SymbolOverviewChartCardViewModel(() => s.NavigationService.Navigate(s.FullScreenChartFactory.Create(symbol)),
+                                                           period => s.FullScreenChartFactory.CreateChart(symbol, period, ChartSize.Embedded), s.FavoritePeriods, s.NavigationService),
                 Sentiments = new SymbolOverviewSentimentsCardViewModel(symbol, s.SentimentRepository),
                 MarketDepth = new SymbolOverviewMarketDepthCardViewModel(() => new MarketDepthPageViewModel(symbol, s.MarketDepthRepository, s.MarketDepthSubscriptions),
                                                                          s.MarketDepthRepository != null, s.NavigationService,
@@ -140,8 +145,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                       IUserTimeService userTimeService, ISymbolDescriptionRepository symbolDescriptionRepository,
                                       IAutochartistRepository autochartistRepository, IDynamicLeverageRepository dynamicLeverageRepository,
                                       ILiveSentimentRepository sentimentRepository, IBlotterTradeViewModelFactory blotterTradeFactory,
-                                      IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, ITradingSessionsCalculator tradingSessions)
+                                      IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, ITradingSessionsCalculator tradingSessions,
+                                      IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null, IFavoriteChartFramePeriodPersistenceService favoritePeriods = null)
         {
+            FullScreenChartFactory = fullScreenChartFactory;
+            FavoritePeriods = favoritePeriods;
             TradingSessions = tradingSessions;
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             BlotterTradeFactory = blotterTradeFactory;
@@ -162,6 +170,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             SentimentRepository = sentimentRepository;
         }
 
+        public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
+        public IFavoriteChartFramePeriodPersistenceService FavoritePeriods { get; }
         public ISymbolStatusHeavyValueSourceFactory SymbolStatusFactory { get; }
         public ITradeCommandFactory TradeCommandFactory { get; }
         public ITradingCommandService TradingCommandService { get; }

@@ -1,13 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using Common.Domain.Chart;
 using Common.Domain.ChartFrames;
 using Common.Domain.TrendBars;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.EmbeddedChart;
+using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.TradeWatch.Performance.ServerTradeStatistics;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
@@ -30,12 +34,20 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         /// <param name="showFullScreenChart">Opens the chart screen; null while no chart screen is wired (the command is then off).</param>
         /// <param name="createChart">Makes the chart of a period; null: the card shows no chart.</param>
-        public SymbolOverviewChartCardViewModel(Action showFullScreenChart, Func<ChartFramePeriod, IChartViewModel> createChart = null)
+        /// <param name="favorites">The favourite periods: a tap on the period button moves to the next of them.</param>
+        /// <param name="navigationService">A long tap on the period button opens the period selector.</param>
+        public SymbolOverviewChartCardViewModel(Action showFullScreenChart, Func<ChartFramePeriod, IChartViewModel> createChart = null,
+            IFavoriteChartFramePeriodPersistenceService favorites = null, INavigationService navigationService = null)
         {
             _createChart = createChart;
             ShowFullScreenChartCommand = new MobileCommand(() => showFullScreenChart?.Invoke(), () => showFullScreenChart != null);
-            // The period list belongs to the full-screen chart; nothing here switches the period by itself.
-            SwitchTimeFrameShortTapCommand = SwitchTimeFrameLongTapCommand = new MobileCommand(() => { }, () => false);
+            SwitchTimeFrameShortTapCommand = new MobileCommand(() =>
+            {
+                var items = favorites.Items.ToList();
+                ChartFramePeriodViewModel.ChartFramePeriod = items[(items.IndexOf(ChartFramePeriodViewModel.ChartFramePeriod) + 1) % items.Count];
+            }, () => favorites?.Items.Count > 0);
+            SwitchTimeFrameLongTapCommand = new MobileCommand(() => navigationService.Navigate(new PeriodSelectorTabbedViewModel(ChartFramePeriodViewModel, favorites, navigationService)),
+                () => favorites != null && navigationService != null);
             ChartFramePeriodViewModel.PropertyChanged += (_, e) => CreateChart();
             CreateChart();
         }
