@@ -2,7 +2,6 @@ using Common.Domain.Application.Themes;
 using Common.Domain.Chart;
 using Common.Domain.Chart.ChartSource;
 using Common.Domain.ChartFrames;
-using Common.Domain.Drawings;
 using Common.Domain.Symbols;
 using Common.Domain.TrendBars;
 using Core.Container.Attributes;
@@ -22,7 +21,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
     /// <summary>
     /// The full-screen chart of a symbol: its bars from the chart source at the first favourite period (an hour when
-    /// there is none), in the app's theme, with the user's chart options and drawings.
+    /// there is none), in the app's theme, with the user's chart options. No drawings yet: the drawing repository
+    /// needs IJointRepositoryItemsCollectionFactory, which has no class in the build.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IPhoneFullScreenChartViewModelFactory))]
     public sealed class PhoneFullScreenChartViewModelFactory : IPhoneFullScreenChartViewModelFactory
@@ -31,17 +31,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IFavoriteChartFramePeriodPersistenceService _favorites;
         private readonly IThemeProvider _themeProvider;
         private readonly IChartOptionsService _optionsService;
-        private readonly IMainThreadDrawingRepository _drawingRepository;
         private readonly INavigationService _navigationService;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
-            IThemeProvider themeProvider, IChartOptionsService optionsService, IMainThreadDrawingRepository drawingRepository, INavigationService navigationService)
+            IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService)
         {
             _chartSourceRepository = chartSourceRepository;
             _favorites = favorites;
             _themeProvider = themeProvider;
             _optionsService = optionsService;
-            _drawingRepository = drawingRepository;
             _navigationService = navigationService;
         }
 
@@ -52,6 +50,6 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
-            new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options, _drawingRepository);
+            new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options);
     }
 }
