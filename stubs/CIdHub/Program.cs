@@ -4,9 +4,10 @@
 // of the user), --usd-rate <currency>=<USD for one unit> (repeatable, before the accounts: their balance in USD), --margin-call / --stop-out <percent>
 // (the groups' levels, default 100 and 50).
 // --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; a default list without it).
-// --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy), --rate <FROM>/<TO>=<rate> (repeatable).
+// --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy).
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
+// --feed <file> (news, calendar events, chart patterns and sentiments: format in HubServer.Blotter.cs; stubs/CIdHub/feed.txt is one).
 using System;
 using System.Linq;
 
@@ -37,8 +38,8 @@ namespace CIdHub
                     Console.WriteLine($"symbol {symbol[0]}: id {server.AddSymbol(symbol[0], double.Parse(symbol[1], System.Globalization.CultureInfo.InvariantCulture), int.Parse(symbol[2]), symbol[3])}");
                 if (args[i] == "--provider" && server.AddProvider(args[i + 1]) is var provider)
                     Console.WriteLine($"strategy {provider.Name}: id {provider.Id}, all-time ROI {provider.Roi(provider.Created):P2}");
-                if (args[i] == "--rate")
-                    server.AddRate(args[i + 1]);
+                if (args[i] == "--feed")
+                    Console.WriteLine($"feed {args[i + 1]}: {server.LoadFeed(args[i + 1])} items");
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");

@@ -66,7 +66,7 @@ namespace App.Tests.MainScreen
             var browser = Fake<IBrowserService>.Create(out var browserCalls);
             var form = Fake<ICreateCrossBrokerAccountViewModel>.Create();
             var header = new NavigationHeaderViewModel(Fake<IBuildConfiguration>.Create(("get_CBraltarTroubleshootingUrl", _ => "https://hub/troubleshooting/")),
-                browser, navigation, () => form, null, Fake<ICIdLoggedInUserService>.Create());
+                browser, navigation, () => form, null, Fake<ICIdLoggedInUserService>.Create(), () => null);
 
             header.TroubleshootingClickCommand.Execute();
             header.OpenAccountCommand.Execute();
