@@ -184,7 +184,7 @@ namespace CIdHub
                         return Error("CH_EMAIL_ALREADY_EXISTS", "An account with this e-mail already exists");
                     if (string.IsNullOrEmpty(signUp.Password))
                         return Error("CH_PASSWORD_INVALID", "The password is not valid");
-                    var createdProfile = SignIn(session, SignedUp(Add(signUp.Email, signUp.Password)), out var createdReconnectToken);
+                    var createdProfile = SignIn(session, Referred(SignedUp(Add(signUp.Email, signUp.Password)), signUp), out var createdReconnectToken);
                     return new ProtoCHCreateCtidRes { AuthToken = createdProfile.AuthToken, ReconnectToken = createdReconnectToken, Profile = createdProfile };
                 case ProtoCHAuthCtidReq login:
                     var user = _users.FirstOrDefault(u => string.Equals(u.Email, login.Login, StringComparison.OrdinalIgnoreCase) || u.Id.ToString() == login.Login);

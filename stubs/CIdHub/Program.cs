@@ -6,6 +6,7 @@
 // --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; a default list without it).
 // --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy), --rate <FROM>/<TO>=<rate> (repeatable).
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
+// --partners <file> (after the users: the partner program's partners and referrals, see HubServer.Partner.cs).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
 using System;
 using System.Linq;
@@ -39,6 +40,8 @@ namespace CIdHub
                     Console.WriteLine($"strategy {provider.Name}: id {provider.Id}, all-time ROI {provider.Roi(provider.Created):P2}");
                 if (args[i] == "--rate")
                     server.AddRate(args[i + 1]);
+                if (args[i] == "--partners")
+                    server.LoadPartners(args[i + 1]);
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");

@@ -1,0 +1,76 @@
+// Stand-in for the hub's partner (introducing broker) program, part of the hub stand-in (see HubServer.cs). The partners come
+// from a small file (--partners <file>: a line "<e-mail>" makes that user a partner, a line "<e-mail> <partner e-mail>" makes the
+// user the partner's referral); a sign-up that names its inviter (the custom user parameter "partnerId" holding the partner's
+// user id) becomes that partner's referral too. The referral list is answered for a partner only.
+using System;
+using System.Linq;
+using Core.Connection.Protobuf.CId.Messages;
+using Core.Connection.Protobuf.Common;
+
+namespace CIdHub
+{
+    public sealed partial class HubServer
+    {
+        /// <summary>The sign-up's custom user parameter that names the inviting partner (chosen here and in the app alike).</summary>
+        public const string PartnerIdParameter = "partnerId";
+
+        public sealed partial class User
+        {
+            public bool IsPartner;
+            public User Inviter;
+            public DateTime Referred;
+        }
+
+        /// <summary>Reads the partners file (see the top of this file); the users must exist already.</summary>
+        public void LoadPartners(string path)
+        {
+            lock (_lock)
+                foreach (var words in System.IO.File.ReadAllLines(path).Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries)).Where(w => w.Length > 0))
+                {
+                    var user = FindUser(words[0]) ?? throw new ArgumentException($"No user {words[0]}");
+                    if (words.Length == 1)
+                        user.IsPartner = true;
+                    else
+                        Refer(user, FindUser(words[1]) ?? throw new ArgumentException($"No user {words[1]}"));
+                }
+        }
+
+        private User FindUser(string email) => _users.FirstOrDefault(u => string.Equals(u.Email, email, StringComparison.OrdinalIgnoreCase));
+
+        private static void Refer(User user, User partner)
+        {
+            partner.IsPartner = true;
+            user.Inviter = partner;
+            user.Referred = DateTime.UtcNow;
+        }
+
+        /// <summary>A sign-up that names a partner by its user id becomes the partner's referral.</summary>
+        private User Referred(User user, ProtoCHCreateCtidReq signUp)
+        {
+            var partnerId = signUp.CustomUserParams.FirstOrDefault(p => p.Key == PartnerIdParameter)?.Value;
+            var partner = _users.FirstOrDefault(u => u.IsPartner && u.Id.ToString() == partnerId);
+            if (partner != null)
+                Refer(user, partner);
+            return user;
+        }
+
+        private IHasPayloadType Handle(Session session, ProtoCHGetIbCtidReferralListReq request)
+        {
+            if (session.User == null)
+                return Error("CH_CLIENT_NOT_AUTHENTICATED", "Not signed in");
+            if (!session.User.IsPartner)
+                return Error("CH_ACCESS_DENIED", "The user is not a partner");
+            var response = new ProtoCHGetIbCtidReferralListRes();
+            var from = DateTimeOffset.FromUnixTimeMilliseconds(request.FromTimestamp).UtcDateTime;
+            var to = DateTimeOffset.FromUnixTimeMilliseconds(request.ToTimestamp).UtcDateTime;
+            response.Referral.AddRange(_users.Where(u => u.Inviter == session.User && u.Referred >= from && u.Referred <= to).Select(u => new ProtoCHIbCtidReferral
+            {
+                UserId = u.Id,
+                Nickname = u.Email.Split('@')[0],
+                UtcReferralTimestamp = new DateTimeOffset(u.Referred).ToUnixTimeMilliseconds(),
+                UtcLastActivityTimestamp = new DateTimeOffset(u.Referred).ToUnixTimeMilliseconds()
+            }));
+            return response;
+        }
+    }
+}
