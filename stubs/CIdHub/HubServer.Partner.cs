@@ -1,11 +1,13 @@
 // Stand-in for the hub's partner (introducing broker) program, part of the hub stand-in (see HubServer.cs). The partners come
 // from a small file (--partners <file>: a line "<e-mail>" makes that user a partner, a line "<e-mail> <partner e-mail>" makes the
 // user the partner's referral); a sign-up that names its inviter (the custom user parameter "partnerId" holding the partner's
-// user id) becomes that partner's referral too. The referral list is answered for a partner only.
+// user id) becomes that partner's referral too. The referral list is answered for a partner only. On the trading connection a
+// partner's account lists its introduced traders (the referrals' accounts at the same broker) and sets their rebates.
 using System;
 using System.Linq;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Connection.Protobuf.Common;
+using Core.Connection.Protobuf.Server.Common;
 
 namespace CIdHub
 {
@@ -71,6 +73,42 @@ namespace CIdHub
                 UtcLastActivityTimestamp = new DateTimeOffset(u.Referred).ToUnixTimeMilliseconds()
             }));
             return response;
+        }
+
+        public sealed partial class TraderAccount
+        {
+            public int RebateRate;
+        }
+
+        private System.Collections.Generic.IEnumerable<TraderAccount> Introduced(TraderAccount partner) =>
+            _accounts.Where(a => a.Owner.Inviter == partner.Owner && a.BrokerName == partner.BrokerName);
+
+        private IHasPayloadType Handle(Session session, ProtoIntroducedTraderListReq request)
+        {
+            if (session.Account == null)
+                return NotSignedIn();
+            var response = new ProtoIntroducedTraderListRes { HasMore = false };
+            var from = DateTimeOffset.FromUnixTimeMilliseconds(request.FromTime).UtcDateTime;
+            var to = DateTimeOffset.FromUnixTimeMilliseconds(request.ToTime).UtcDateTime;
+            response.Traders.AddRange(Introduced(session.Account).Where(a => a.Registered >= from && a.Registered <= to).Select(a => new ProtoIntroducedTrader
+            {
+                Login = a.Login, TraderId = a.TraderId, CreationDate = new DateTimeOffset(a.Registered).ToUnixTimeMilliseconds(), Balance = a.Balance,
+                DepositCurrency = a.Currency, MoneyDigits = (uint) a.MoneyDigits, RebateRate = a.RebateRate, IntroducingBroker = a.Owner.IsPartner
+            }));
+            return response;
+        }
+
+        private IHasPayloadType Handle(Session session, ProtoUpdateRebateRateReq request)
+        {
+            if (session.Account == null)
+                return NotSignedIn();
+            var trader = Introduced(session.Account).FirstOrDefault(a => a.TraderId == request.TraderId);
+            if (trader == null)
+                return Error(nameof(ProtoCSErrorCode.TRADER_NOT_FOUND), "Not a trader that this account introduced");
+            if (request.RebateRate < 0 || request.RebateRate > 100)
+                return Error(nameof(ProtoCSErrorCode.NOT_ENOUGH_RIGHTS), "The rebate is a percentage");
+            trader.RebateRate = request.RebateRate;
+            return new ProtoUpdateRebateRateRes();
         }
     }
 }
