@@ -2,7 +2,8 @@
 // from a small file (--partners <file>: a line "<e-mail>" makes that user a partner, a line "<e-mail> <partner e-mail>" makes the
 // user the partner's referral); a sign-up that names its inviter (the custom user parameter "partnerId" holding the partner's
 // user id) becomes that partner's referral too. The referral list is answered for a partner only. On the trading connection a
-// partner's account lists its introduced traders (the referrals' accounts at the same broker) and sets their rebates.
+// partner's account lists its introduced traders (the referrals' accounts at the same broker) and sets their rebates; a trader
+// who is not a partner asks to become one (the request is kept for the broker).
 using System;
 using System.Linq;
 using Core.Connection.Protobuf.CId.Messages;
@@ -18,7 +19,7 @@ namespace CIdHub
 
         public sealed partial class User
         {
-            public bool IsPartner;
+            public bool IsPartner, PartnerRequested;
             public User Inviter;
             public DateTime Referred;
         }
@@ -109,6 +110,17 @@ namespace CIdHub
                 return Error(nameof(ProtoCSErrorCode.NOT_ENOUGH_RIGHTS), "The rebate is a percentage");
             trader.RebateRate = request.RebateRate;
             return new ProtoUpdateRebateRateRes();
+        }
+
+        private IHasPayloadType Handle(Session session, ProtoTraderRequestIbBecomingReq request)
+        {
+            if (session.Account == null)
+                return NotSignedIn();
+            var user = session.Account.Owner;
+            if (user.IsPartner || user.PartnerRequested)
+                return Error(nameof(ProtoCSErrorCode.NOT_ENOUGH_RIGHTS), user.IsPartner ? "The trader is a partner already" : "The request was sent already");
+            user.PartnerRequested = true;
+            return new ProtoTraderRequestIbBecomingRes();
         }
     }
 }
