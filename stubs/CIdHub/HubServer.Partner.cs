@@ -1,6 +1,7 @@
 // Stand-in for the hub's partner (introducing broker) program, part of the hub stand-in (see HubServer.cs). The partners come
 // from a small file (--partners <file>: a line "<e-mail>" makes that user a partner, a line "<e-mail> <partner e-mail>" makes the
-// user the partner's referral); a sign-up that names its inviter (the custom user parameter "partnerId" holding the partner's
+// user the partner's referral, a line "deal <e-mail> <symbol id> <volume> <commission>" a deal of that user's first account with the
+// commission it paid, in whole units); a sign-up that names its inviter (the custom user parameter "partnerId" holding the partner's
 // user id) becomes that partner's referral too. The referral list is answered for a partner only. On the trading connection a
 // partner's account lists its introduced traders (the referrals' accounts at the same broker) and sets their rebates; a trader
 // who is not a partner asks to become one (the request is kept for the broker).
@@ -30,6 +31,14 @@ namespace CIdHub
             lock (_lock)
                 foreach (var words in System.IO.File.ReadAllLines(path).Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries)).Where(w => w.Length > 0))
                 {
+                    if (words[0] == "deal" && words.Length == 5)
+                    {
+                        var account = FindUser(words[1])?.Accounts.FirstOrDefault() ?? throw new ArgumentException($"No account of {words[1]}");
+                        account.Deals.Add(new PartnerDealRecord(_partnerDeals++, long.Parse(words[2]), decimal.Parse(words[3], System.Globalization.CultureInfo.InvariantCulture),
+                            decimal.Parse(words[4], System.Globalization.CultureInfo.InvariantCulture), DateTime.UtcNow));
+                        continue;
+                    }
+
                     var user = FindUser(words[0]) ?? throw new ArgumentException($"No user {words[0]}");
                     if (words.Length == 1)
                         user.IsPartner = true;
@@ -79,7 +88,13 @@ namespace CIdHub
         public sealed partial class TraderAccount
         {
             public int RebateRate;
+            public readonly System.Collections.Generic.List<PartnerDealRecord> Deals = new System.Collections.Generic.List<PartnerDealRecord>();
         }
+
+        /// <summary>A referral's deal: the volume and the commission it paid, in whole units.</summary>
+        public sealed record PartnerDealRecord(long Id, long SymbolId, decimal Volume, decimal Commission, DateTime Time);
+
+        private long _partnerDeals = 1;
 
         private System.Collections.Generic.IEnumerable<TraderAccount> Introduced(TraderAccount partner) =>
             _accounts.Where(a => a.Owner.Inviter == partner.Owner && a.BrokerName == partner.BrokerName);
@@ -121,6 +136,24 @@ namespace CIdHub
                 return Error(nameof(ProtoCSErrorCode.NOT_ENOUGH_RIGHTS), user.IsPartner ? "The trader is a partner already" : "The request was sent already");
             user.PartnerRequested = true;
             return new ProtoTraderRequestIbBecomingRes();
+        }
+
+        /// <summary>The deals of the account's referrals in the range; the partner earns the commission, less the trader's rebate (its percentage).</summary>
+        private IHasPayloadType Handle(Session session, ProtoIntroducingBrokerDealListReq request)
+        {
+            if (session.Account == null)
+                return NotSignedIn();
+            var from = DateTimeOffset.FromUnixTimeMilliseconds(request.FromTimestamp).UtcDateTime;
+            var to = DateTimeOffset.FromUnixTimeMilliseconds(request.ToTimestamp).UtcDateTime;
+            var response = new ProtoIntroducingBrokerDealListRes { HasMore = false };
+            foreach (var trader in Introduced(session.Account))
+                response.Deal.AddRange(trader.Deals.Where(d => d.Time >= from && d.Time <= to).Select(d => new ProtoIntroducingBrokerDeal
+                {
+                    DealId = d.Id, Login = trader.Login, SymbolId = d.SymbolId, FilledVolume = (long) (d.Volume * 100), MoneyDigits = 2,
+                    ExecutionTimestamp = new DateTimeOffset(d.Time).ToUnixTimeMilliseconds(), IntroducingBrokerCommission = (long) (d.Commission * 100),
+                    Rebate = -(long) (d.Commission * trader.RebateRate)
+                }));
+            return response;
         }
     }
 }

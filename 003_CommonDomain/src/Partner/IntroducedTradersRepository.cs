@@ -1,14 +1,11 @@
 using System;
 using System.Linq;
-using Common.Domain.Application.Ready;
 using Common.Domain.Connection;
 using Common.Domain.Connection.Promises;
 using Common.Domain.Promises;
-using Common.Domain.Repositories.Collections;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
-using Core.Framework.Extension.Extensions;
 
 namespace Common.Domain.Partner
 {
@@ -17,41 +14,21 @@ namespace Common.Domain.Partner
     /// Items may be requested while the trading connection is ready; each request loads the whole list again.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IIntroducedTradersRepository))]
-    public class IntroducedTradersRepository : ReadyStatusProviderBase, IIntroducedTradersRepository
+    public class IntroducedTradersRepository : ServerRangeRepository<IntroducedTrader>, IIntroducedTradersRepository
     {
         private readonly IServerCommunicator _server;
-        private readonly IServerConnectionStatusProvider _connection;
-        private readonly IRepositoryItemsCollection<IntroducedTrader> _items = new RepositoryItemsCollection<IntroducedTrader>();
-        private bool _isLoading;
 
-        public IntroducedTradersRepository(IServerCommunicator server, IServerConnectionStatusProvider connection)
+        public IntroducedTradersRepository(IServerCommunicator server, IServerConnectionStatusProvider connection) : base(connection)
         {
             _server = server;
-            _connection = connection;
-            InitializeIsReadyWithoutTriggeringEvents(connection.IsReady);
-            connection.IsReadyChanged += OnConnectionReadyChanged;
         }
 
-        public IRepositoryItems<IntroducedTrader> Items => _items;
-
-        public bool CanRequestItems => _connection.IsReady && !_isLoading;
-
-        public bool IsLoading => _isLoading;
-
-        public event Action CanRequestItemsChanged;
-
-        public event Action IsLoadingChanged;
-
-        public async void RequestItems()
+        public void RequestItems() => Load(async () =>
         {
-            SetLoading(true);
             var result = await _server.SendRequestAsTask<ProtoIntroducedTraderListRes>(
                 new ProtoIntroducedTraderListReq { FromTime = 0, ToTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }, PublicCancellationToken.None);
-            _items.Clear();
-            if (result.Succeed)
-                _items.AddRange(result.Response.Traders.Select(Convert));
-            SetLoading(false);
-        }
+            return result.Succeed ? result.Response.Traders.Select(Convert) : Enumerable.Empty<IntroducedTrader>();
+        });
 
         public IPromise<ServerResult> UpdateRebate(IntroducedTrader trader, int newRebate)
         {
@@ -69,8 +46,6 @@ namespace Common.Domain.Partner
             return promise;
         }
 
-        public void Dispose() => _connection.IsReadyChanged -= OnConnectionReadyChanged;
-
         /// <summary>Money in the trader's money digits; the USD volumes in cents (chosen: the message gives them no digits).</summary>
         private static IntroducedTrader Convert(ProtoIntroducedTrader trader)
         {
@@ -79,21 +54,6 @@ namespace Common.Domain.Partner
                 trader.LastLoginDate > 0 ? DateTimeOffset.FromUnixTimeMilliseconds(trader.LastLoginDate).UtcDateTime : (DateTime?) null,
                 trader.Balance / unit, trader.DepositCurrency, trader.RebateRate, trader.IntroducingBroker, string.Empty, string.Empty, string.Empty,
                 trader.MonthlyVolumeInUsd / 100m, trader.GroupMonthlyVolumeInUsd / 100m, trader.RankId, trader.IbBonus / unit);
-        }
-
-        private void OnConnectionReadyChanged()
-        {
-            IsReady = _connection.IsReady;
-            if (!_connection.IsReady)
-                _items.Clear();
-            CanRequestItemsChanged.Raise();
-        }
-
-        private void SetLoading(bool loading)
-        {
-            _isLoading = loading;
-            IsLoadingChanged.Raise();
-            CanRequestItemsChanged.Raise();
         }
     }
 }

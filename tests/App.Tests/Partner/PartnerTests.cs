@@ -7,6 +7,7 @@ using Common.Domain.Connection.Promises;
 using Common.Domain.Promises;
 using Common.Domain.Partner;
 using Common.Domain.User;
+using Mobile.ViewModels.PartnerProgram.PartnerCenter.History;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.Referrals;
 using Xunit;
 
@@ -25,13 +26,13 @@ namespace App.Tests.Partner
         });
 
         [Fact]
-        public async Task A_partner_gets_its_id_for_the_invite_link_and_sees_and_rewards_the_trader_it_referred()
+        public async Task A_partner_gets_its_id_for_the_invite_link_sees_and_rewards_the_trader_it_referred_and_its_share_of_the_deals()
         {
             Hub.AddUser("bob@example.com", "pw");
             Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 1000m, 100, false);
             var bobs = Hub.AddAccount("bob@example.com", "DemoBroker", "EUR", 250m, 100, false);
             var partners = Path.GetTempFileName();
-            File.WriteAllLines(partners, new[] { "ann@example.com", "bob@example.com ann@example.com" });
+            File.WriteAllLines(partners, new[] { "ann@example.com", "bob@example.com ann@example.com", "deal bob@example.com 7 2.5 10" });
             Hub.LoadPartners(partners);
             File.Delete(partners);
 
@@ -54,6 +55,13 @@ namespace App.Tests.Partner
             Assert.True(result.Succeed);
             Assert.Equal((30, 30), (bob.Rebate, bobs.RebateRate));
             Assert.False((await Completion(() => repository.UpdateRebate(bob, 130))).Succeed);
+
+            // The partner's history: bob's deal with the commission, less bob's rebate of 30 %.
+            var deals = Resolve<IPartnerDealsRepository>();
+            var history = OnMain(() => new PartnerHistoryTabViewModel(deals));
+            await Until(() => history.Deals.Count == 1);
+            var deal = deals.Items.Single();
+            Assert.Equal((bobs.Login, "7", 2.5m, 10m, -3m, 7m), (deal.Login, deal.SymbolName, deal.FilledVolume, deal.ClientPaidCommission, deal.Rebate, deal.Total));
         }
 
         [Fact]
