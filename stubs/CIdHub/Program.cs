@@ -3,9 +3,10 @@
 // --account <e-mail>:<broker>:<currency>:<balance>:<leverage>:demo|live[:<access rights>[:<bonus>]] (repeatable, after its user: a trader account
 // of the user), --usd-rate <currency>=<USD for one unit> (repeatable, before the accounts: their balance in USD), --margin-call / --stop-out <percent>
 // (the groups' levels, default 100 and 50).
-// --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; a default list without it).
+// --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; else those of symbols.txt beside the program).
 // --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy).
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
+// --partners <file> (after the users: the partner program's partners and referrals, see HubServer.Partner.cs).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
 // --feed <file> (news, calendar events, chart patterns and sentiments: format in HubServer.Blotter.cs; stubs/CIdHub/feed.txt is one).
 using System;
@@ -40,6 +41,8 @@ namespace CIdHub
                     Console.WriteLine($"strategy {provider.Name}: id {provider.Id}, all-time ROI {provider.Roi(provider.Created):P2}");
                 if (args[i] == "--feed")
                     Console.WriteLine($"feed {args[i + 1]}: {server.LoadFeed(args[i + 1])} items");
+                if (args[i] == "--partners")
+                    server.LoadPartners(args[i + 1]);
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");
