@@ -81,6 +81,27 @@ namespace Mobile.Droid.miriNex {
 			
 			// aapt resource value: 0x7f050019
 			public const int warning = 2131034137;
+			
+			// aapt resource value: 0x7f0502dc
+			public const int symbol_status_closed = 2131034844;
+			
+			// aapt resource value: 0x7f0502dd
+			public const int symbol_status_closing_only = 2131034845;
+			
+			// aapt resource value: 0x7f0502de
+			public const int symbol_status_long_only = 2131034846;
+			
+			// aapt resource value: 0x7f0502df
+			public const int symbol_status_market_break = 2131034847;
+			
+			// aapt resource value: 0x7f0502e0
+			public const int symbol_status_open = 2131034848;
+			
+			// aapt resource value: 0x7f0502e1
+			public const int symbol_status_pending_orders_available = 2131034849;
+			
+			// aapt resource value: 0x7f0502e2
+			public const int symbol_status_unknown = 2131034850;
 
 			static Color()
 			{

@@ -7842,6 +7842,10 @@ namespace Mobile.Droid.miriNex {
 			public const int blotter_unknown_view3 = 2131234073;
 			
 			public const int blotter_unknown_view2 = 2131234074;
+			
+			public const int size_control_with_header_size_control = 2131233466;
+			
+			public const int symbol_status_message_text_view = 2131233861;
 
 		}
 		

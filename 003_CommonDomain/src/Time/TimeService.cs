@@ -65,8 +65,9 @@ namespace Common.Domain.Time
 
         public DateTimeWithTimeZone? GetServerNowInTimeZone(TimeZoneInfo timeZoneInfo) => _timeService.GetServerNowInTimeZone(timeZoneInfo);
 
+        /// <summary>In the device's time zone, so of Local kind (the history's range calculator asserts it).</summary>
         public DateTime UtcToUserTime(DateTime utcDateTime) =>
-            DateTime.SpecifyKind(TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Utc), TimeZoneInfo.Local), DateTimeKind.Unspecified);
+            TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Utc), TimeZoneInfo.Local);
 
         public DateTime UserTimeToUtc(DateTime userDateTime) =>
             TimeZoneInfo.ConvertTimeToUtc(DateTime.SpecifyKind(userDateTime, DateTimeKind.Unspecified), TimeZoneInfo.Local);

@@ -2,15 +2,26 @@ using System;
 using Common.Domain.Trading.Commands;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.Trading
 {
-	/// <summary>Executes trade commands and reports each one's start and outcome; a failure of a notified command is logged with its reason.</summary>
+	/// <summary>
+	/// Executes trade commands on the main thread (their requests' promises belong to it) and reports each one's start and
+	/// outcome; a failure of a notified command is logged with its reason.
+	/// </summary>
 	[Export(InstanceKind.Single, typeof(ITradingCommandService))]
 	public class TradingCommandService : ITradingCommandService
 	{
 		private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(TradingCommandService));
+		private readonly IMainThreadDispatcher _mainThread;
+
+		public TradingCommandService(IMainThreadDispatcher mainThread)
+		{
+			_mainThread = mainThread;
+		}
 
 		public event Action<ITradeCommand, TradeOperationResult> CommandExecuted;
 
@@ -39,10 +50,13 @@ namespace Common.Domain.Trading
 				command.Done -= OnDone;
 				command.Error -= OnError;
 			}
-			command.Done += OnDone;
-			command.Error += OnError;
-			CommandExecuting.Raise(command);
-			command.Execute();
+			_mainThread.TryExecuteSyncOrSchedule(() =>
+			{
+				command.Done += OnDone;
+				command.Error += OnError;
+				CommandExecuting.Raise(command);
+				command.Execute();
+			}, PublicCancellationToken.None);
 		}
 	}
 }

@@ -6,7 +6,8 @@ using Mobile.Droid.miriNex.Extensions;
 namespace Mobile.Droid.miriNex.Converters
 {
     /// <summary>
-    /// Wraps a caller-supplied predicate; true maps to a visible state through ToViewState.
+    /// Wraps a caller-supplied predicate; true maps to a visible state through ToViewState. Without
+    /// one (a call that passes null for it) the bound value itself says whether the view shows.
     /// </summary>
     public sealed class VisibilityExpressionConverter<TSourceProperty> : ValueConverter<TSourceProperty, ViewStates>
     {
@@ -14,7 +15,7 @@ namespace Mobile.Droid.miriNex.Converters
 
         public VisibilityExpressionConverter(Func<TSourceProperty, bool> convertExpression)
         {
-            _convertExpression = convertExpression;
+            _convertExpression = convertExpression ?? (value => value is true);
         }
         
         protected override ViewStates TypedConvert(TSourceProperty value, object parameter)

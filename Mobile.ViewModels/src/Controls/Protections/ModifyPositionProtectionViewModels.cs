@@ -9,6 +9,7 @@ using Common.Domain.Trading.Protection;
 using Core.Container;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.ValueSources;
@@ -47,9 +48,9 @@ namespace Mobile.ViewModels.Controls.Protections
 
     public interface IModifyPositionStopLossViewModel : IModifyPositionProtectionViewModel
     {
-        IReadOnlyList<OrderTriggerMethod> TriggerMethods { get; }
+        IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> TriggerMethods { get; }
 
-        OrderTriggerMethod SelectedTriggerMethod { get; set; }
+        IListOptionViewModelWithValue<OrderTriggerMethod> SelectedTriggerMethod { get; set; }
 
         bool IsOrderTriggerMethodEnabled { get; }
 
@@ -200,9 +201,6 @@ namespace Mobile.ViewModels.Controls.Protections
 
     public sealed class ModifyPositionStopLossViewModel : ModifyPositionProtectionViewModelBase, IModifyPositionStopLossViewModel
     {
-        private static readonly OrderTriggerMethod[] AllTriggerMethods =
-            { OrderTriggerMethod.Trade, OrderTriggerMethod.Opposite, OrderTriggerMethod.DoubleTrade, OrderTriggerMethod.DoubleOpposite };
-
         private OrderTriggerMethod _selectedTriggerMethod;
         private bool _isTrailingStopLoss;
         private bool _isGuaranteedStopLoss;
@@ -224,12 +222,12 @@ namespace Mobile.ViewModels.Controls.Protections
         protected override decimal MinDistance =>
             _isGuaranteedStopLoss ? Position.Symbol.MinGuaranteedStopLossDistance : Position.Symbol.MinStopLossDistance;
 
-        public IReadOnlyList<OrderTriggerMethod> TriggerMethods => AllTriggerMethods;
+        public IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> TriggerMethods => TriggerMethodOptions.All;
 
-        public OrderTriggerMethod SelectedTriggerMethod
+        public IListOptionViewModelWithValue<OrderTriggerMethod> SelectedTriggerMethod
         {
-            get => _selectedTriggerMethod;
-            set => SetProperty(ref _selectedTriggerMethod, value);
+            get => TriggerMethodOptions.Of(_selectedTriggerMethod);
+            set => SetProperty(ref _selectedTriggerMethod, value?.Value ?? OrderTriggerMethod.Trade);
         }
 
         public bool IsOrderTriggerMethodEnabled => !_isTrailingStopLoss && !_isGuaranteedStopLoss;

@@ -12,6 +12,7 @@ using Common.Domain.Trading.Protection;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Limit;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Stop;
+using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Services.Navigation;
 using App.Tests.Domain.Trading;
 using Xunit;
@@ -135,7 +136,7 @@ namespace App.Tests.ViewModels.TradeApp
         {
             var tab = new NewMarketOrderTabViewModel(Symbol(), Services(_factory, _service, _navigation));
             tab.StopLossViewModel.IsEnabled = true;
-            tab.StopLossViewModel.SelectedTriggerMethod = OrderTriggerMethod.Opposite;
+            tab.StopLossViewModel.SelectedTriggerMethod = TriggerMethodOptions.Of(OrderTriggerMethod.Opposite);
             tab.StopLossViewModel.IsTrailingStopLoss = true;
 
             tab.PlaceOrderCommand.Execute();

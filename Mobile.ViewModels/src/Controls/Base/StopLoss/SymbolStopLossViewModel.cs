@@ -6,6 +6,7 @@ using Common.Domain.Sizes;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Protection;
+using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.ValueSources;
 
@@ -17,9 +18,6 @@ namespace Mobile.ViewModels.Controls.Base.StopLoss
     /// </summary>
     public class SymbolStopLossViewModel : SymbolProtectionViewModelBase, ISymbolStopLossViewModel
     {
-        private static readonly OrderTriggerMethod[] AllTriggerMethods =
-            { OrderTriggerMethod.Trade, OrderTriggerMethod.Opposite, OrderTriggerMethod.DoubleTrade, OrderTriggerMethod.DoubleOpposite };
-
         private OrderTriggerMethod _selectedTriggerMethod = OrderTriggerMethod.Trade;
         private bool _isTrailingStopLoss;
         private bool _isGuaranteedStopLoss;
@@ -47,12 +45,12 @@ namespace Mobile.ViewModels.Controls.Base.StopLoss
         protected override decimal MinDistance(ISymbol symbol) =>
             _isGuaranteedStopLoss ? symbol.MinGuaranteedStopLossDistance : symbol.MinStopLossDistance;
 
-        public IReadOnlyList<OrderTriggerMethod> TriggerMethods => AllTriggerMethods;
+        public IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> TriggerMethods => TriggerMethodOptions.All;
 
-        public OrderTriggerMethod SelectedTriggerMethod
+        public IListOptionViewModelWithValue<OrderTriggerMethod> SelectedTriggerMethod
         {
-            get => _selectedTriggerMethod;
-            set => SetProperty(ref _selectedTriggerMethod, value);
+            get => TriggerMethodOptions.Of(_selectedTriggerMethod);
+            set => SetProperty(ref _selectedTriggerMethod, value?.Value ?? OrderTriggerMethod.Trade);
         }
 
         /// <summary>A trailing or guaranteed stop loss keeps the default trigger.</summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Common.Domain.Symbols;
 using Common.Domain.Trading.Protection;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
@@ -14,9 +15,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
     /// </summary>
     public sealed class EntryPriceViewModel : NotifyPropertyChangedBase, IEntryPriceViewModel
     {
-        private static readonly OrderTriggerMethod[] AllTriggerMethods =
-            { OrderTriggerMethod.Trade, OrderTriggerMethod.Opposite, OrderTriggerMethod.DoubleTrade, OrderTriggerMethod.DoubleOpposite };
-
         private readonly Func<decimal?> _marketPrice;
         private readonly ValueViewModel<DigitsInfo> _digitsInfo = new ValueViewModel<DigitsInfo>();
         private readonly ValueViewModel<decimal?> _distance = new ValueViewModel<decimal?>();
@@ -53,12 +51,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
         public IValueViewModel<decimal?> Distance => _distance;
 
-        public IReadOnlyList<OrderTriggerMethod> TriggerMethods => AllTriggerMethods;
+        public IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> TriggerMethods => TriggerMethodOptions.All;
 
-        public OrderTriggerMethod SelectedTriggerMethod
+        public IListOptionViewModelWithValue<OrderTriggerMethod> SelectedTriggerMethod
         {
-            get => _selectedTriggerMethod;
-            set => SetProperty(ref _selectedTriggerMethod, value);
+            get => TriggerMethodOptions.Of(_selectedTriggerMethod);
+            set => SetProperty(ref _selectedTriggerMethod, value?.Value ?? OrderTriggerMethod.Trade);
         }
 
         public bool HasTriggerSide

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Common.Domain.Symbols;
 using Common.Domain.Trading.Protection;
+using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Validation;
 using Mobile.ViewModels.ValueSources;
 
@@ -20,9 +21,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
         IValueViewModel<decimal?> Distance { get; }
 
-        IReadOnlyList<OrderTriggerMethod> TriggerMethods { get; }
+        IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> TriggerMethods { get; }
 
-        OrderTriggerMethod SelectedTriggerMethod { get; set; }
+        IListOptionViewModelWithValue<OrderTriggerMethod> SelectedTriggerMethod { get; set; }
 
         /// <summary>Stop orders choose which side of the quote triggers them.</summary>
         bool HasTriggerSide { get; set; }

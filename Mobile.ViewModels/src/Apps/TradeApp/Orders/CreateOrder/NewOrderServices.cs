@@ -7,6 +7,7 @@ using Common.Domain.ValueSources;
 using Common.Domain.Watchlist;
 using Core.Container;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
@@ -18,8 +19,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         public NewOrderServices(ITradeCommandFactory tradeCommandFactory, ITradingCommandService tradingCommandService,
                                 IExpectedMarginRepository expectedMarginRepository, ICurrentWatchlistSymbolRepository watchlistSymbols,
                                 ISymbolStatusOptimizedValueSourceFactory symbolStatusFactory, IIsLimitedRiskAccountEagerValueSource isLimitedRiskAccount,
-                                IFactory<ISymbol, IStopLossStateValueSource> stopLossStateFactory, INavigationService navigationService)
+                                IFactory<ISymbol, IStopLossStateValueSource> stopLossStateFactory, INavigationService navigationService,
+                                IMainThreadDispatcher mainThread = null)
         {
+            MainThread = mainThread;
             TradeCommandFactory = tradeCommandFactory;
             TradingCommandService = tradingCommandService;
             ExpectedMarginRepository = expectedMarginRepository;
@@ -38,5 +41,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         public IIsLimitedRiskAccountEagerValueSource IsLimitedRiskAccount { get; }
         public IFactory<ISymbol, IStopLossStateValueSource> StopLossStateFactory { get; }
         public INavigationService NavigationService { get; }
+
+        /// <summary>The domain's thread: the tabs' requests go out from it (the views call them on the UI thread).</summary>
+        public IMainThreadDispatcher MainThread { get; }
     }
 }

@@ -44,7 +44,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             SymbolQuotesViewModel = new SymbolQuotesViewModel(symbol);
             SymbolSelectorViewModel = new SymbolSelectorViewModel(symbol, services.WatchlistSymbols, services.SymbolStatusFactory);
             _sizeViewModel = new SizeViewModel(symbol, services.IsLimitedRiskAccount);
-            _sizeWithExpectedMargin = new SizeWithExpectedMarginViewModel(symbol, _sizeViewModel, services.ExpectedMarginRepository, () => _tradeSide);
+            _sizeWithExpectedMargin = new SizeWithExpectedMarginViewModel(symbol, _sizeViewModel, services.ExpectedMarginRepository, () => _tradeSide,
+                services.MainThread);
             _takeProfit = new SymbolTakeProfitViewModel(symbol, () => _tradeSide, () => ProtectionBasePrice, () => _sizeViewModel.Size);
             _stopLoss = new SymbolStopLossViewModel(symbol, () => _tradeSide, () => ProtectionBasePrice, () => _sizeViewModel.Size, _stopLossState);
             _placeOrderCommand = new MobileCommand(PlaceOrder, CanPlaceOrder);

@@ -16,6 +16,7 @@ using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Modify.ChildViewModels;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols;
@@ -62,7 +63,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
             _entryPrice = new EntryPriceViewModel(symbol.DigitsInfo, () => MarketPrice) { HasTriggerSide = IsStopOrStopLimitOrder };
             _entryPrice.Price = order.EntryPrice;
             if (order.StopTriggerMethod != null)
-                _entryPrice.SelectedTriggerMethod = order.StopTriggerMethod.Value;
+                _entryPrice.SelectedTriggerMethod = TriggerMethodOptions.Of(order.StopTriggerMethod.Value);
             _expiry = new PendingOrderExpiryViewModel(timeService);
             if (order.ExpireDate != null)
             {
@@ -78,7 +79,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
             _stopLoss.IsTrailingStopLoss = order.IsStopLossTrailing;
             _stopLoss.IsGuaranteedStopLoss = order.IsGuaranteedStopLoss;
             if (order.StopLossTriggerMethod != null)
-                _stopLoss.SelectedTriggerMethod = order.StopLossTriggerMethod.Value;
+                _stopLoss.SelectedTriggerMethod = TriggerMethodOptions.Of(order.StopLossTriggerMethod.Value);
             _limitRange = order.SlippageInPips ?? 0;
             _modifyCommand = new MobileCommand(Modify, () => _runningCommand == null && _size.Size != null && _expiry.Error == null && _entryPrice.Price > 0
                                                                   && _takeProfit.IsValid && _stopLoss.IsValid);
@@ -148,7 +149,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
         {
             var takeProfit = _takeProfit.IsEnabled ? TakeProfitProtection.FromRelativeTakeProfit(_takeProfit.PipsValue) : (TakeProfitProtection?)null;
             Run(_tradeCommandFactory.ModifyOrderCommand(_order, _entryPrice.Price, _size.Size, _expiry.ExpirationDate,
-                IsStopOrStopLimitOrder ? _entryPrice.SelectedTriggerMethod : (Common.Domain.Trading.Protection.OrderTriggerMethod?)null,
+                IsStopOrStopLimitOrder ? _entryPrice.SelectedTriggerMethod.Value : (Common.Domain.Trading.Protection.OrderTriggerMethod?)null,
                 _stopLoss.ToRelativeStopLoss(), takeProfit, HasLimitRange ? _limitRange : (decimal?)null));
         }
 

@@ -3,6 +3,8 @@ using Common.Domain.Sizes;
 using Common.Domain.Symbols;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.LabelSize;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Controls.SizeControl;
@@ -19,6 +21,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
         private readonly ISizeViewModel _sizeViewModel;
         private readonly IExpectedMarginRepository _expectedMarginRepository;
         private readonly Func<TradeSide> _tradeSide;
+        private readonly IMainThreadDispatcher _mainThread;
         private readonly ValueViewModel<string> _description = new ValueViewModel<string>();
         private readonly ValueViewModel<string> _volume = new ValueViewModel<string>();
         private ISymbol _symbol;
@@ -26,8 +29,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
         private int _request;
 
         public SizeWithExpectedMarginViewModel(ISymbol symbol, ISizeViewModel sizeViewModel, IExpectedMarginRepository expectedMarginRepository,
-                                               Func<TradeSide> tradeSide)
+                                               Func<TradeSide> tradeSide, IMainThreadDispatcher mainThread = null)
         {
+            _mainThread = mainThread;
             _symbol = symbol;
             _sizeViewModel = sizeViewModel;
             _expectedMarginRepository = expectedMarginRepository;
@@ -68,13 +72,19 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
             if (size == null || _symbol == null || _expectedMarginRepository == null)
                 return;
             var request = ++_request;
-            _expectedMarginRepository.GetExpectedMarginAsync(_symbol, size).Completed += result =>
+            var symbol = _symbol;
+            // The request's promise belongs to the main thread, where its answer comes.
+            void Ask() => _expectedMarginRepository.GetExpectedMarginAsync(symbol, size).Completed += result =>
             {
                 if (request != _request || !result.Succeed)
                     return;
                 _expectedMargin = result.ExpectedMargin;
                 UpdateDescription();
             };
+            if (_mainThread == null)
+                Ask();
+            else
+                _mainThread.TryExecuteSyncOrSchedule(Ask, PublicCancellationToken.None);
         }
 
         private void UpdateDescription()

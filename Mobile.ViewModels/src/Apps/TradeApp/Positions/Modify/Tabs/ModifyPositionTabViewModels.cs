@@ -231,7 +231,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 
         /// <summary>The stop as the stop loss control sets it: its trigger, trailing and guarantee.</summary>
         private AbsoluteStopLoss StopLoss() => StopLossPrice is { } price
-            ? new AbsoluteStopLoss(price, StopLossViewModel.SelectedTriggerMethod, StopLossViewModel.IsTrailingStopLoss, StopLossViewModel.IsGuaranteedStopLoss)
+            ? new AbsoluteStopLoss(price, StopLossViewModel.SelectedTriggerMethod.Value, StopLossViewModel.IsTrailingStopLoss, StopLossViewModel.IsGuaranteedStopLoss)
             : null;
 
         private static void Set(IModifyPositionProtectionViewModel protection, decimal? price)

@@ -30,7 +30,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Stop
 
         protected override ITradeCommand CreateCommand() => Size == null ? null
             : Services.TradeCommandFactory.CreateStopPendingOrderCommand(MethodNames.OrderWindow, Symbol, Size, EntryPrice,
-                EntryPriceViewModel.SelectedTriggerMethod, TradeSide, ExpiryViewModel.ExpirationDate, null, Comment, StopLoss.ToRelativeStopLoss(),
+                EntryPriceViewModel.SelectedTriggerMethod.Value, TradeSide, ExpiryViewModel.ExpirationDate, null, Comment, StopLoss.ToRelativeStopLoss(),
                 TakeProfitPips == null ? (TakeProfitProtection?)null : TakeProfitProtection.FromRelativeTakeProfit(TakeProfitPips.Value));
     }
 }

@@ -55,7 +55,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
 
         protected override ITradeCommand CreateCommand() => Size == null ? null
             : Services.TradeCommandFactory.CreateStopLimitPendingOrderCommand(MethodNames.OrderWindow, Symbol, Size, EntryPrice,
-                EntryPriceViewModel.SelectedTriggerMethod, TradeSide, _limitRange, ExpiryViewModel.ExpirationDate, null, Comment,
+                EntryPriceViewModel.SelectedTriggerMethod.Value, TradeSide, _limitRange, ExpiryViewModel.ExpirationDate, null, Comment,
                 StopLoss.ToRelativeStopLoss(),
                 TakeProfitPips == null ? (TakeProfitProtection?)null : TakeProfitProtection.FromRelativeTakeProfit(TakeProfitPips.Value));
     }
