@@ -113,8 +113,8 @@ namespace Android.Widget
 	public class EditText : TextView
 	{
 		public EditText(Context context) : base(context) { }
-		public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-		public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
+		public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { SelectAllOnFocus = attrs?.GetAttributeValue(Android.Util.Xml.AndroidNs, "selectAllOnFocus") == "true"; }
+		public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
 		protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public override void SetText(ICharSequence value, BufferType type) { base.SetText(value, BufferType.Editable); SelectionStart = SelectionEnd = Text.Length; }
 		internal override bool DefaultFocusableInTouchMode => true;
@@ -127,6 +127,14 @@ namespace Android.Widget
 			SelectionStart = start; SelectionEnd = stop;
 		}
 		public void SelectAll() => SetSelection(0, Text.Length);
+		/// <summary>android:selectAllOnFocus: the focus selects the whole text, so what is typed next replaces it.</summary>
+		public bool SelectAllOnFocus { get; set; }
+		public void SetSelectAllOnFocus(bool selectAllOnFocus) => SelectAllOnFocus = selectAllOnFocus;
+		protected override void OnFocusChanged(bool gainFocus, [GeneratedEnum] Android.Views.FocusSearchDirection direction, Android.Graphics.Rect previouslyFocusedRect)
+		{
+			base.OnFocusChanged(gainFocus, direction, previouslyFocusedRect);
+			if (gainFocus && SelectAllOnFocus) SelectAll();
+		}
 		public bool CursorVisible { get; private set; } = true;
 		public void SetCursorVisible(bool visible) => CursorVisible = visible;
 		public bool SaveFromParentEnabled { get; set; } = true;
