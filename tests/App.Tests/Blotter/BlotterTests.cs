@@ -32,14 +32,14 @@ using Mobile.ViewModels.Apps.TradeApp.News.Timeline;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.ViewModels.Services.Navigation;
 using Xunit;
-using static App.Tests.Identity.IdentityHubClient;
+using static App.Tests.HubClient;
 
 namespace App.Tests.Blotter
 {
     /// <summary>The blotter's feed, the economic calendar and the sentiment through the program's classes against the hub stand-in; which trading event raises which notification.</summary>
     public class BlotterTests : IDisposable
     {
-        private readonly IdentityHubClient _client = new IdentityHubClient();
+        private readonly HubClient _client = new HubClient();
 
         public BlotterTests()
         {

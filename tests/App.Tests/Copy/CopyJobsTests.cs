@@ -29,62 +29,31 @@ using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
 using Xunit;
+using static App.Tests.HubClient;
 
 namespace App.Tests.Copy
 {
     /// <summary>The copy jobs through the program's own 003 classes, against the hub stand-in.</summary>
     public class CopyJobsTests : IDisposable
     {
-        private sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
-
-        private readonly HubServer _hub = new HubServer(0);
-        private readonly MainThread _main = new MainThread();
-        private readonly IContainer _container;
+        private readonly HubClient _client = new HubClient();
         private readonly HubServer.TraderAccount _account;
 
         public CopyJobsTests()
         {
-            _hub.AddUser("ann@example.com", "secret");
-            _account = _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
-            _hub.UsdRates["EUR"] = 1.25m;
+            _client.Hub.AddUser("ann@example.com", "secret");
+            _account = _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+            _client.Hub.UsdRates["EUR"] = 1.25m;
             // 10000 EUR: +500 (5%), -1050 (-10% of 10500), +1890 (20% of 9450): all-time 1.05 * 0.9 * 1.2 - 1 = 13.4%.
-            _hub.AddProvider("Alpha:EUR:10000:400:demo:500,-1050,1890");
-            _hub.AddProvider("Beta:USD:5000:0:live:-100");
-            _container = _main.ExecuteAsync(Container).Result;
+            _client.Hub.AddProvider("Alpha:EUR:10000:400:demo:500,-1050,1890");
+            _client.Hub.AddProvider("Beta:USD:5000:0:live:-100");
         }
 
-        public void Dispose()
-        {
-            _hub.Dispose();
-            _main.Dispose();
-        }
+        public void Dispose() => _client.Dispose();
 
-        private IContainer Container()
-        {
-            var exported = new[] { typeof(ConnectionManager), typeof(Dispatcher) }.SelectMany(t => t.Assembly.GetTypes()).Where(t => t.IsDefined(typeof(ExportAttribute), false));
-            var builder = new ContainerBuilder { CompileTimeRegistrations = new ExportedTypesRegistrations(exported) };
-            builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
-            builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
-            builder.RegisterModule(new Core.Connection.Protobuf.JavaMirror.AssemblyModule());
-            builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
-            builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),
-                ("get_CIdWebSocketPort", _ => _hub.Port), ("get_ServerWebSocketPort", _ => _hub.Port))).As<IBuildConfiguration>();
-            var host = new ProxyInfo(IPAddress.Loopback.ToString(), null, "hub", "hub", true);
-            builder.RegisterInstance(Fake<IProxyListsBuildConfiguration>.Create(("get_NewBPAConfiguration", _ => new ProxyConfiguration(DateTime.UtcNow, new IProxyInfo[] { host }))))
-                .As<IProxyListsBuildConfiguration>();
-            return builder.Build();
-        }
+        private T Resolve<T>() where T : class => _client.Resolve<T>();
 
-        private T Resolve<T>() where T : class => _main.ExecuteAsync(() => _container.Resolve<T>()).Result;
-
-        private Task<T> OnMain<T>(Func<Task<T>> action) => _main.ExecuteAsync(action).WaitAsync(TimeSpan.FromSeconds(20));
-
-        private static async Task Until(Func<bool> done)
-        {
-            for (var i = 0; i < 1000 && !done(); i++)
-                await Task.Delay(10);
-            Assert.True(done());
-        }
+        private Task<T> OnMain<T>(Func<Task<T>> action) => _client.Main.ExecuteAsync(action).WaitAsync(TimeSpan.FromSeconds(20));
 
         private async Task<(IFilteredStrategyProviderRepository Providers, IFollowerRepository Followers, ICIdTraderAccount Account)> SignIn()
         {
@@ -94,8 +63,8 @@ namespace App.Tests.Copy
             var manager = Resolve<IConnectionManager>();
             await manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
             await Until(() => manager.Server.State == ConnectionState.Authenticated);
-            await Until(() => _main.ExecuteAsync(() => followers.IsReady && providers.StrategyProviders.Count == 2 && parents.Accounts.Count == 1).Result);
-            return (providers, followers, _main.ExecuteAsync(() => parents.Accounts.Single()).Result);
+            await Until(() => _client.Main.ExecuteAsync(() => followers.IsReady && providers.StrategyProviders.Count == 2 && parents.Accounts.Count == 1).Result);
+            return (providers, followers, _client.Main.ExecuteAsync(() => parents.Accounts.Single()).Result);
         }
 
         private static decimal Balance(HubServer.TraderAccount account) => account.Balance / 100m;
@@ -104,24 +73,24 @@ namespace App.Tests.Copy
         public async Task The_filter_narrows_the_strategies_the_hub_finds_and_the_strategy_carries_its_roi_and_minimum()
         {
             var (providers, _, _) = await SignIn();
-            var alpha = _main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
+            var alpha = _client.Main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
             Assert.Equal(0.134m, decimal.Round(alpha.Details.ProviderAllTimeTwroi, 6));
             Assert.Equal(400m, alpha.Details.MinInvestment);
             Assert.Equal(11340m, alpha.Details.Balance);
 
             var storage = Resolve<IStrategyProvidersFilterSettingsStorage>();
-            await _main.ExecuteAsync(() => storage.ApplySettings(new ImmutableStrategyProvidersFilterSettings(StrategyProviderAccountType.All, StrategyAge.Any,
+            await _client.Main.ExecuteAsync(() => storage.ApplySettings(new ImmutableStrategyProvidersFilterSettings(StrategyProviderAccountType.All, StrategyAge.Any,
                 StrategyRoi.MoreThanTenPercents, StrategyRoiPeriod.All, StrategyFollowersAmount.FromZero, StrategyFundsInManagement.FromZero,
                 StrategyProvidersSortingType.Roi, null, 0m, 0m, 0m)));
 
-            await Until(() => _main.ExecuteAsync(() => !providers.IsLoading && providers.StrategyProviders.Select(p => p.Name).SequenceEqual(new[] { "Alpha" })).Result);
+            await Until(() => _client.Main.ExecuteAsync(() => !providers.IsLoading && providers.StrategyProviders.Select(p => p.Name).SequenceEqual(new[] { "Alpha" })).Result);
         }
 
         [Fact]
         public async Task The_roi_service_chains_the_days_returns_of_the_hub()
         {
             var (providers, _, _) = await SignIn();
-            var alpha = _main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
+            var alpha = _client.Main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
 
             var roiService = Resolve<IStrategyProviderRoiService>();
             var rois = await OnMain(() => roiService.GetRoiAsync(alpha, StrategyRoiPeriod.All, PublicCancellationToken.None));
@@ -133,14 +102,14 @@ namespace App.Tests.Copy
         public async Task Start_add_funds_equity_stop_loss_and_stop_move_money_between_the_account_and_the_copy()
         {
             var (providers, followers, account) = await SignIn();
-            var alpha = _main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
+            var alpha = _client.Main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
             var copying = Resolve<ICopyingManagementService>();
             var funds = Resolve<IFollowerFundsManagementService>();
 
             var started = await OnMain(() => copying.StartCopyingAsync(alpha, 1000m, 0m, account, PublicCancellationToken.None));
             Assert.True(started.Succeed);
-            await Until(() => _main.ExecuteAsync(() => followers.Followers.Any(f => f.Id == started.StrategyFollowerId && f.ParentAccountParameters != null)).Result);
-            var follower = _main.ExecuteAsync(() => followers.Followers.Single()).Result;
+            await Until(() => _client.Main.ExecuteAsync(() => followers.Followers.Any(f => f.Id == started.StrategyFollowerId && f.ParentAccountParameters != null)).Result);
+            var follower = _client.Main.ExecuteAsync(() => followers.Followers.Single()).Result;
             Assert.Equal(9000m, Balance(_account));
             await Until(() => account.Balance == 9000m);
 
@@ -156,14 +125,14 @@ namespace App.Tests.Copy
 
             Assert.True(await OnMain(() => copying.StopCopyingAsync(follower, PublicCancellationToken.None)));
             Assert.Equal(10000m, Balance(_account));
-            await Until(() => _main.ExecuteAsync(() => follower.FollowerStatus == FollowerStatus.Stopped && account.Balance == 10000m).Result);
+            await Until(() => _client.Main.ExecuteAsync(() => follower.FollowerStatus == FollowerStatus.Stopped && account.Balance == 10000m).Result);
         }
 
         [Fact]
         public async Task The_hub_refuses_what_the_rules_forbid_and_no_money_moves()
         {
             var (providers, followers, account) = await SignIn();
-            var alpha = _main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
+            var alpha = _client.Main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
             var copying = Resolve<ICopyingManagementService>();
             var funds = Resolve<IFollowerFundsManagementService>();
 
@@ -174,8 +143,8 @@ namespace App.Tests.Copy
             Assert.False(below.Succeed);
             Assert.Equal(Core.Connection.Protobuf.JavaMirror.Messages.ProtoJMErrorCodes.MinInvestment, below.Error.ErrorCode);
             var started = await OnMain(() => copying.StartCopyingAsync(alpha, 600m, 0m, account, PublicCancellationToken.None));
-            await Until(() => _main.ExecuteAsync(() => followers.Followers.Count == 1).Result);
-            var follower = _main.ExecuteAsync(() => followers.Followers.Single()).Result;
+            await Until(() => _client.Main.ExecuteAsync(() => followers.Followers.Count == 1).Result);
+            var follower = _client.Main.ExecuteAsync(() => followers.Followers.Single()).Result;
 
             Assert.Equal(DepositInvestmentResult.NotEnoughMoney, await OnMain(() => funds.AddFundsAsync(follower, 9400.01m, PublicCancellationToken.None)));
             Assert.Equal(WithdrawInvestmentResult.InsufficientFunds, await OnMain(() => funds.RemoveFundsAsync(follower, 600m, PublicCancellationToken.None)));

@@ -9,14 +9,14 @@ using Mobile.ViewModels.CreateAccount;
 using Mobile.ViewModels.CreateAccount.Demo;
 using Mobile.ViewModels.Dialogs.ShareAccountDialog;
 using Xunit;
-using static App.Tests.Identity.IdentityHubClient;
+using static App.Tests.HubClient;
 
 namespace App.Tests.Identity
 {
     /// <summary>The accounts list and its requests (rename, hide, share and revoke, a new demo account) against the hub stand-in.</summary>
     public class AccountManagementTests : IDisposable
     {
-        private readonly IdentityHubClient _client = new IdentityHubClient();
+        private readonly HubClient _client = new HubClient();
         private readonly RecordingNavigationService _navigation = new RecordingNavigationService();
 
         public AccountManagementTests()
@@ -85,7 +85,7 @@ namespace App.Tests.Identity
             Assert.Equal("bob", account.SharingPartnerNicknameOrEmail);
 
             // The partner, on their own device, finds the account shared with them; the owner's revoking takes it away.
-            using var partner = new IdentityHubClient(_client.Hub);
+            using var partner = new HubClient(_client.Hub);
             await partner.Manager.LoginToCIdWithCredentials("bob@example.com", "pw", true);
             var partnerAccounts = partner.Resolve<IAccountsFromAllBrokersRepository>();
             await Until(() => partnerAccounts.IsReady);

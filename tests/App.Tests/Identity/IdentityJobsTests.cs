@@ -17,7 +17,7 @@ using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
 using Mobile.ViewModels.Dialogs.SelectLanguageDialog;
 using Mobile.ViewModels.Services.Browser;
 using Xunit;
-using static App.Tests.Identity.IdentityHubClient;
+using static App.Tests.HubClient;
 
 namespace App.Tests.Identity
 {
@@ -25,7 +25,7 @@ namespace App.Tests.Identity
     /// language) through the app's view models and services against the hub stand-in.</summary>
     public class IdentityJobsTests : IDisposable
     {
-        private readonly IdentityHubClient _client = new IdentityHubClient();
+        private readonly HubClient _client = new HubClient();
 
         public void Dispose() => _client.Dispose();
 

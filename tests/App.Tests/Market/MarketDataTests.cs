@@ -24,58 +24,33 @@ using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
 using Xunit;
+using static App.Tests.HubClient;
 
 namespace App.Tests.Market
 {
     /// <summary>Symbols, quotes and watchlists through the program's classes, against the hub stand-in (which also stands for the trading server).</summary>
     public class MarketDataTests : IDisposable
     {
-        private sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
-
-        private readonly HubServer _hub = new HubServer(0);
-        private readonly MainThread _main = new MainThread();
+        private readonly HubClient _client = new HubClient();
+        private readonly MainThread _main;
 
         public MarketDataTests()
         {
-            _hub.AddUser("ann@example.com", "secret");
-            _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+            _main = _client.Main;
+            _client.Hub.AddUser("ann@example.com", "secret");
+            _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
         }
 
-        public void Dispose()
+        public void Dispose() => _client.Dispose();
+
+        /// <summary>The app's container, signed in to the stand-in's first account.</summary>
+        private async Task<HubClient> SignedIn()
         {
-            _hub.Dispose();
-            _main.Dispose();
+            await _client.SignIn();
+            return _client;
         }
 
-        /// <summary>An app's container (as the app builds it from the [Export] classes), signed in to the stand-in's first account.</summary>
-        private async Task<IContainer> SignedIn()
-        {
-            var container = await _main.ExecuteAsync(() =>
-            {
-                var exported = new[] { typeof(ConnectionManager), typeof(Dispatcher) }.SelectMany(t => t.Assembly.GetTypes()).Where(t => t.IsDefined(typeof(ExportAttribute), false));
-                var builder = new ContainerBuilder { CompileTimeRegistrations = new ExportedTypesRegistrations(exported) };
-                builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
-                builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
-                builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
-                builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),
-                    ("get_CIdWebSocketPort", _ => _hub.Port), ("get_ServerWebSocketPort", _ => _hub.Port))).As<IBuildConfiguration>();
-                builder.RegisterInstance(Fake<Core.Framework.Extension.Application.Configuration.IShowDevelopmentFeatures>.Create())
-                    .As<Core.Framework.Extension.Application.Configuration.IShowDevelopmentFeatures>();
-                var host = new ProxyInfo(IPAddress.Loopback.ToString(), null, "hub", "hub", true);
-                builder.RegisterInstance(Fake<IProxyListsBuildConfiguration>.Create(("get_NewBPAConfiguration", _ => new ProxyConfiguration(DateTime.UtcNow, new IProxyInfo[] { host }))))
-                    .As<IProxyListsBuildConfiguration>();
-                foreach (var mementoType in Common.Domain.Persistence.PersistenceService.RootMementoTypes)
-                    builder.RegisterInstancePerDependency(mementoType, new Core.Container.Creation.DelegateDependencyFactory(
-                        c => ((Common.Domain.Persistence.IPersistenceService) c.Resolve(typeof(Common.Domain.Persistence.IPersistenceService))).GetMementoByType(mementoType))).As(mementoType);
-                return builder.Build();
-            });
-            var manager = await _main.ExecuteAsync(() => container.Resolve<IConnectionManager>());
-            await manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
-            await Until(() => manager.Server.State == ConnectionState.Authenticated);
-            return container;
-        }
-
-        private Task<T> Resolve<T>(IContainer container) where T : class => _main.ExecuteAsync(() => container.Resolve<T>());
+        private Task<T> Resolve<T>(HubClient container) where T : class => _main.ExecuteAsync(() => container.Resolve<T>());
 
         private async Task Until(Func<bool> done)
         {
@@ -84,7 +59,7 @@ namespace App.Tests.Market
             Assert.True(await _main.ExecuteAsync(done));
         }
 
-        private async Task<ISymbol[]> Symbols(IContainer container, params string[] names)
+        private async Task<ISymbol[]> Symbols(HubClient container, params string[] names)
         {
             var repository = await Resolve<ISymbolRepository>(container);
             var found = new TaskCompletionSource<ISymbol[]>();
@@ -107,7 +82,7 @@ namespace App.Tests.Market
             await _main.ExecuteAsync(() => manager.SubscribeToSymbols(symbols));
             await Until(() => symbols.All(s => s.IsReady));
             var first = await _main.ExecuteAsync(() => symbols.Select(s => s.Bid).ToArray());
-            Assert.All(symbols, s => Assert.Equal(_hub.SpotPrice(s.Id).Ask - _hub.SpotPrice(s.Id).Bid, (double) (s.Ask.Value.Value - s.Bid.Value.Value), 6));
+            Assert.All(symbols, s => Assert.Equal(_client.Hub.SpotPrice(s.Id).Ask - _client.Hub.SpotPrice(s.Id).Bid, (double) (s.Ask.Value.Value - s.Bid.Value.Value), 6));
             await Until(() => symbols.Select(s => s.Bid).Where((bid, i) => bid != first[i]).Any());
         }
 

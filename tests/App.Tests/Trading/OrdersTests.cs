@@ -35,6 +35,7 @@ using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions;
 using Mobile.ViewModels.Services.Navigation;
 using Xunit;
+using static App.Tests.HubClient;
 
 namespace App.Tests.Trading
 {
@@ -44,74 +45,45 @@ namespace App.Tests.Trading
     /// </summary>
     public class OrdersTests : IAsyncLifetime
     {
-        private sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
-
         private const long EurUsd = 1;
-        private readonly HubServer _hub = new HubServer(0);
-        private readonly MainThread _main = new MainThread();
-        private readonly IContainer _container;
+        private readonly HubClient _client = new HubClient();
         private readonly HubServer.TraderAccount _account;
 
         public OrdersTests()
         {
-            _hub.AddUser("ann@example.com", "secret");
-            _account = _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
-            _container = _main.ExecuteAsync(Container).Result;
+            _client.Hub.AddUser("ann@example.com", "secret");
+            _account = _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
         }
 
         public async Task InitializeAsync()
         {
-            var manager = Resolve<IConnectionManager>();
             Positions = Resolve<IPositionRepository>();
             Orders = Resolve<IPendingOrderRepository>();
-            await manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
-            await Until(() => manager.Server.State == ConnectionState.Authenticated && OnMain(() => Positions.IsReady && Orders.IsReady));
+            await _client.SignIn();
+            await Until(() => OnMain(() => Positions.IsReady && Orders.IsReady));
         }
 
         public async Task DisposeAsync()
         {
             // The app's connections see the server go while their main thread still runs.
-            _hub.Dispose();
+            _client.Hub.Dispose();
             await Task.Delay(500);
-            _main.Dispose();
+            _client.Dispose();
         }
 
-        private IContainer Container()
-        {
-            var exported = new[] { typeof(ConnectionManager), typeof(Dispatcher), typeof(CloseFilteredPositionsViewModel) }
-                .SelectMany(t => t.Assembly.GetTypes()).Where(t => t.IsDefined(typeof(ExportAttribute), false));
-            var builder = new ContainerBuilder { CompileTimeRegistrations = new ExportedTypesRegistrations(exported) };
-            builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
-            builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
-            builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
-            builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),
-                ("get_CIdWebSocketPort", _ => _hub.Port), ("get_ServerWebSocketPort", _ => _hub.Port))).As<IBuildConfiguration>();
-            var host = new ProxyInfo(IPAddress.Loopback.ToString(), null, "hub", "hub", true);
-            builder.RegisterInstance(Fake<IProxyListsBuildConfiguration>.Create(("get_NewBPAConfiguration", _ => new ProxyConfiguration(DateTime.UtcNow, new IProxyInfo[] { host }))))
-                .As<IProxyListsBuildConfiguration>();
-            return builder.Build();
-        }
-
-        private T Resolve<T>() where T : class => _main.ExecuteAsync(() => _container.Resolve<T>()).Result;
+        private T Resolve<T>() where T : class => _client.Resolve<T>();
 
         private IPositionRepository Positions { get; set; }
 
         private IPendingOrderRepository Orders { get; set; }
 
-        private T OnMain<T>(Func<T> read) => _main.ExecuteAsync(read).Result;
-
-        private static async Task Until(Func<bool> done, int seconds = 10)
-        {
-            for (var i = 0; i < seconds * 100 && !done(); i++)
-                await Task.Delay(10);
-            Assert.True(done());
-        }
+        private T OnMain<T>(Func<T> read) => _client.OnMain(read);
 
         private ISymbol Symbol()
         {
             var found = new TaskCompletionSource<ISymbol>();
             var symbols = Resolve<ISymbolRepository>();
-            _main.ExecuteAsync(() => symbols.GetSymbolModelByName("EURUSD", PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel)).Wait();
+            _client.Main.ExecuteAsync(() => symbols.GetSymbolModelByName("EURUSD", PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel)).Wait();
             return found.Task.Result;
         }
 
@@ -119,12 +91,12 @@ namespace App.Tests.Trading
         private async Task<ITradeCommand> Execute(Func<ITradeCommandFactory, ITradeCommand> create)
         {
             var outcome = new TaskCompletionSource<ITradeCommand>();
-            await _main.ExecuteAsync(() =>
+            await _client.Main.ExecuteAsync(() =>
             {
-                var command = create(_container.Resolve<ITradeCommandFactory>());
+                var command = create(_client.Resolve<ITradeCommandFactory>());
                 command.Done += c => outcome.TrySetResult(c);
                 command.Error += (c, _) => outcome.TrySetResult(c);
-                _container.Resolve<ITradingCommandService>().ExecuteCommandWithNotification(command);
+                _client.Resolve<ITradingCommandService>().ExecuteCommandWithNotification(command);
             });
             return await outcome.Task.WaitAsync(TimeSpan.FromSeconds(10));
         }
@@ -144,12 +116,12 @@ namespace App.Tests.Trading
         public async Task A_market_buy_fills_at_the_ask_and_its_position_profit_follows_the_bid()
         {
             var symbol = Symbol();
-            var ask = _hub.Quote(EurUsd).Ask;
+            var ask = _client.Hub.Quote(EurUsd).Ask;
 
             var position = await Buy(symbol, 10000);
 
             Assert.Equal((decimal) ask, position.EntryPrice);
-            _hub.MovePrice(EurUsd, ask + 0.0050);
+            _client.Hub.MovePrice(EurUsd, ask + 0.0050);
             await Until(() => OnMain(() => position.EstimatedClosePrice) > position.EntryPrice + 0.0040m);
             var (close, profit) = OnMain(() => (position.EstimatedClosePrice.Value, position.Profits.GrossProfit));
             Assert.Equal(Math.Round((close - position.EntryPrice) * 10000, 2), profit);
@@ -163,13 +135,13 @@ namespace App.Tests.Trading
             var position = await Buy(symbol, 10000);
             var stopLoss = position.EntryPrice - 0.0030m;
             PositionClosedArgs closed = null;
-            await _main.ExecuteAsync(() => Positions.PositionClosed += args => closed = args);
+            await _client.Main.ExecuteAsync(() => Positions.PositionClosed += args => closed = args);
 
             var modify = await Execute(f => f.ModifyPositionCommand(position, AbsoluteStopLoss.TryCreateFrom(position, stopLoss), null));
 
             Assert.Equal(TradeCommandState.Complete, modify.State);
             await Until(() => OnMain(() => position.StopLoss) == stopLoss);
-            _hub.MovePrice(EurUsd, (double) stopLoss - 0.0010);
+            _client.Hub.MovePrice(EurUsd, (double) stopLoss - 0.0010);
             await Until(() => closed != null);
             Assert.Equal(PositionCloseReason.StopLoss, closed.CloseReason);
             Assert.Empty(OnMain(() => Positions.Positions.ToList()));
@@ -180,7 +152,7 @@ namespace App.Tests.Trading
         public async Task A_sell_limit_waits_above_the_market_until_cancelled_and_one_left_fills_when_the_bid_reaches_it()
         {
             var symbol = Symbol();
-            var price = (decimal) _hub.Quote(EurUsd).Bid + 0.0020m;
+            var price = (decimal) _client.Hub.Quote(EurUsd).Bid + 0.0020m;
             Task<ITradeCommand> SellLimit() => Execute(f => f.CreateLimitPendingOrderCommand(MethodNames.OrderWindow, symbol, Size.FromVolume(5000, symbol.LotSize), price, TradeSide.Sell));
 
             await SellLimit();
@@ -191,7 +163,7 @@ namespace App.Tests.Trading
             await Until(() => OnMain(() => Orders.Items.Count) == 0);
 
             await SellLimit();
-            _hub.MovePrice(EurUsd, (double) price + 0.0010);
+            _client.Hub.MovePrice(EurUsd, (double) price + 0.0010);
             await Until(() => OnMain(() => Orders.Items.Count) == 0 && OnMain(() => Positions.Positions.Count) == 1);
             var position = OnMain(() => Positions.Positions.Single());
             Assert.Equal(TradeSide.Sell, position.TradeSide);
@@ -203,7 +175,7 @@ namespace App.Tests.Trading
         {
             var symbol = Symbol();
             var position = await Buy(symbol, 10000);
-            _hub.MovePrice(EurUsd, (double) position.EntryPrice + 0.0025);
+            _client.Hub.MovePrice(EurUsd, (double) position.EntryPrice + 0.0025);
             var deals = Resolve<ILightDealRepository>();
 
             var close = await Execute(f => f.ClosePositionCommand(new ClosePositionParameter(MethodNames.OrderWindow, position)));
@@ -234,7 +206,7 @@ namespace App.Tests.Trading
         public async Task The_server_refuses_a_limit_on_the_wrong_side_protections_on_the_wrong_side_and_a_size_beyond_the_margin()
         {
             var symbol = Symbol();
-            var ask = (decimal) _hub.Quote(EurUsd).Ask;
+            var ask = (decimal) _client.Hub.Quote(EurUsd).Ask;
 
             var limit = await Execute(f => f.CreateLimitPendingOrderCommand(MethodNames.OrderWindow, symbol, Size.FromVolume(1000, symbol.LotSize), ask + 0.0050m, TradeSide.Buy));
             var stops = await Execute(f => f.CreateLimitPendingOrderCommand(MethodNames.OrderWindow, symbol, Size.FromVolume(1000, symbol.LotSize), ask - 0.0050m, TradeSide.Buy,
@@ -258,7 +230,7 @@ namespace App.Tests.Trading
             var closeService = Resolve<IClosePositionsService>();
             var filter = OnMain(() => new CloseFilteredPositionsViewModel(null, Positions, closeService, ProxyFake.Of<INavigationService>()));
 
-            await _main.ExecuteAsync(() =>
+            await _client.Main.ExecuteAsync(() =>
             {
                 filter.IsSellTradeSideSelected = false;
                 filter.ClosePositionsCommand.Execute();
@@ -272,13 +244,13 @@ namespace App.Tests.Trading
         public async Task A_price_alert_is_listed_once_the_hub_has_it_and_leaves_the_list_when_the_price_reaches_it()
         {
             var alerts = Resolve<IPriceAlertRepository>();
-            var bid = _hub.Quote(EurUsd).Bid;
+            var bid = _client.Hub.Quote(EurUsd).Bid;
 
-            await _main.ExecuteAsync(() => alerts.Create("EURUSD", ConditionType.GreaterOrEqual, (decimal) bid + 0.0040m, QuoteType.Bid, "EURUSD up", true));
+            await _client.Main.ExecuteAsync(() => alerts.Create("EURUSD", ConditionType.GreaterOrEqual, (decimal) bid + 0.0040m, QuoteType.Bid, "EURUSD up", true));
 
             await Until(() => OnMain(() => alerts.Items.Count) == 1);
             Assert.Equal((decimal) bid + 0.0040m, OnMain(() => alerts.Items.Single().Price));
-            _hub.MovePrice(EurUsd, bid + 0.0050);
+            _client.Hub.MovePrice(EurUsd, bid + 0.0050);
             await Until(() => OnMain(() => alerts.Items.Count) == 0);
         }
 
@@ -286,10 +258,10 @@ namespace App.Tests.Trading
         public async Task Transactions_hold_the_opening_deposit_and_a_bonus_shows_as_one()
         {
             var transactions = Resolve<ILazyTransactionRepository>();
-            await _main.ExecuteAsync(() => transactions.LoadTransactionsIfNeeded());
+            await _client.Main.ExecuteAsync(() => transactions.LoadTransactionsIfNeeded());
             await Until(() => OnMain(() => transactions.Transactions.Count) == 1);
 
-            _hub.AddBalanceChange(_account, 5000, Core.Connection.Protobuf.Server.Common.ProtoChangeBalanceType.BALANCE_DEPOSIT_NON_WITHDRAWABLE_BONUS, "Welcome bonus");
+            _client.Hub.AddBalanceChange(_account, 5000, Core.Connection.Protobuf.Server.Common.ProtoChangeBalanceType.BALANCE_DEPOSIT_NON_WITHDRAWABLE_BONUS, "Welcome bonus");
 
             await Until(() => OnMain(() => transactions.Transactions.Count) == 2);
             var deposit = OnMain(() => transactions.Transactions.OrderBy(t => t.TransactionTime).First());
