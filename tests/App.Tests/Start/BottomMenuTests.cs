@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using App.Tests.ViewModels.Account;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Parameters;
+using Core.BrokerConfiguration;
 using Common.Domain.Services.App;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
@@ -10,6 +12,7 @@ using Mobile.ViewModels.Apps.Blotter;
 using Mobile.ViewModels.Apps.BottomMenu;
 using Mobile.ViewModels.Apps.ChatApp;
 using Mobile.ViewModels.Apps.CopyApp;
+using Mobile.ViewModels.Apps.FundsManagementApp;
 using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
@@ -25,6 +28,10 @@ namespace App.Tests.Start
         // The apps' own contents are not what these tests are about: empty instances stand for them.
         private static T App<T>() => (T)RuntimeHelpers.GetUninitializedObject(typeof(T));
 
+        private static BottomMenuViewModel Menu(bool chatEnabled, IBrokerConfigurationRepository brokers, UIThreadBackStack backStack, NavigationService navigation) =>
+            new BottomMenuViewModel(Fake<IBuildConfiguration>.Create(("get_ChatEnabled", _ => chatEnabled)), backStack, navigation, App<TradeAppViewModel>,
+                App<CopyAppViewModel>, App<BlotterAppViewModel>, App<ChatAppViewModel>, brokers, App<FundsManagementViewModel>);
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -33,8 +40,7 @@ namespace App.Tests.Start
             using var ui = new UIThread();
             var backStack = new UIThreadBackStack();
             var navigation = new NavigationService(backStack, ui);
-            var build = Fake<IBuildConfiguration>.Create(("get_ChatEnabled", _ => chatEnabled));
-            var menu = new BottomMenuViewModel(build, backStack, navigation, App<TradeAppViewModel>, App<CopyAppViewModel>, App<BlotterAppViewModel>, App<ChatAppViewModel>);
+            var menu = Menu(chatEnabled, Fake<IBrokerConfigurationRepository>.Create(), backStack, navigation);
             var items = menu.VisibleBottomItems.Cast<IBottomMenuAppItemViewModel>().ToArray();
             Assert.Equal(chatEnabled ? new[] { AppKind.Trade, AppKind.Copy, AppKind.Blotter, AppKind.Chat } : new[] { AppKind.Trade, AppKind.Copy, AppKind.Blotter },
                 items.Select(i => i.AppKind));
@@ -53,6 +59,34 @@ namespace App.Tests.Start
             navigation.Navigate(new object());
             await ui.ExecuteAsync(() => { });
             Assert.False(menu.IsVisible);
+        }
+
+        [Fact]
+        public async Task The_funds_app_is_offered_while_the_current_brokers_configuration_enables_the_deposit_app_and_opens_as_the_only_page()
+        {
+            using var ui = new UIThread();
+            var backStack = new UIThreadBackStack();
+            var navigation = new NavigationService(backStack, ui);
+            var deposit = true;
+            System.Action changed = null;
+            var brokers = Fake<IBrokerConfigurationRepository>.Create(
+                ("get_CurrentBrokerConfiguration", _ => Fake<IBrokerConfiguration>.Create(("get_IsDepositAppEnabled", _ => deposit))),
+                ("add_CurrentBrokerConfigurationChanged", a => changed += (System.Action)a[0]));
+            var menu = Menu(false, brokers, backStack, navigation);
+            var raised = new System.Collections.Generic.List<string>();
+            menu.PropertyChanged += (_, e) => raised.Add(e.PropertyName);
+
+            var funds = menu.VisibleBottomItems.Cast<IBottomMenuAppItemViewModel>().Last();
+            Assert.Equal((AppKind.FundsManagement, "Deposit"), (funds.AppKind, funds.Caption));
+            funds.Command.Execute();
+            await ui.ExecuteAsync(() => { });
+            Assert.IsType<FundsManagementViewModel>(backStack.BackStack.Single().ViewModel);
+            Assert.True(funds.IsSelected && menu.IsVisible);
+
+            deposit = false;
+            changed();
+            Assert.Contains(nameof(menu.VisibleBottomItems), raised);
+            Assert.DoesNotContain(menu.VisibleBottomItems.Cast<IBottomMenuAppItemViewModel>(), i => i.AppKind == AppKind.FundsManagement);
         }
     }
 }

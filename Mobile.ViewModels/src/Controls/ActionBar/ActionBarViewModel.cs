@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Linq;
 using Common.Domain.User;
 using Core.Container.Attributes;
@@ -15,14 +14,15 @@ namespace Mobile.ViewModels.Controls.ActionBar
     /// The action bar is shown over the pages; with no page on the back stack (the start's busy
     /// screen) there is nothing to show. A page whose tab is an order form shows the form's symbol
     /// selector in the bar; else, while a trader account is signed in, its title is the account
-    /// selector, else the plain title.
+    /// selector, else the plain title. The icon buttons at its right are the top page's (<see cref="IMainScreenButtonsProvider"/>).
     /// </summary>
     [Export(typeof(IActionBarViewModel))]
     public class ActionBarViewModel : NotifyPropertyChangedBase, IActionBarViewModel
     {
         private readonly IUIThreadBackStack _backStack;
         private readonly ICurrentTraderAccountProvider _currentTraderAccountProvider;
-        private INotifyPropertyChanged _topPage;
+        private readonly TopPageObserver _topPage;
+        private readonly TopRightButtonsViewModel _topRightButtons = new TopRightButtonsViewModel();
 
         public ActionBarViewModel(IUIThreadBackStack backStack, ILinkedAccountsSelectorViewModel traderAccountsSelectorViewModel,
             ICurrentTraderAccountProvider currentTraderAccountProvider)
@@ -30,7 +30,8 @@ namespace Mobile.ViewModels.Controls.ActionBar
             _backStack = backStack;
             _currentTraderAccountProvider = currentTraderAccountProvider;
             TraderAccountsSelectorViewModel = traderAccountsSelectorViewModel;
-            _backStack.Changed += OnBackStackChanged;
+            _topPage = new TopPageObserver(backStack);
+            _topPage.Changed += OnTopPageChanged;
             _currentTraderAccountProvider.CurrentTraderAccountChanged += () => RaisePropertyChanged(nameof(TitleViewType));
         }
 
@@ -43,31 +44,16 @@ namespace Mobile.ViewModels.Controls.ActionBar
 
         public ILinkedAccountsSelectorViewModel TraderAccountsSelectorViewModel { get; }
 
-        public SymbolSelectorViewModel SymbolSelectorViewModel => ((_topPage as ITabbedPageViewModel)?.SelectedTabViewModel as INewOrderTabViewModel)?.SymbolSelectorViewModel;
+        public SymbolSelectorViewModel SymbolSelectorViewModel => ((_topPage.TopPage as ITabbedPageViewModel)?.SelectedTabViewModel as INewOrderTabViewModel)?.SymbolSelectorViewModel;
 
-        public ITopRightButtonsViewModel TopRightButtonsViewModel => null;
+        public ITopRightButtonsViewModel TopRightButtonsViewModel => _topRightButtons;
 
-        private void OnBackStackChanged()
+        private void OnTopPageChanged()
         {
-            if (_topPage != null)
-                _topPage.PropertyChanged -= OnTopPagePropertyChanged;
-            _topPage = _backStack.BackStack.LastOrDefault()?.ViewModel as INotifyPropertyChanged;
-            if (_topPage != null)
-                _topPage.PropertyChanged += OnTopPagePropertyChanged;
             RaisePropertyChanged(nameof(State));
-            RaiseTitleChanged();
-        }
-
-        private void OnTopPagePropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == nameof(ITabbedPageViewModel.SelectedTabViewModel))
-                RaiseTitleChanged();
-        }
-
-        private void RaiseTitleChanged()
-        {
             RaisePropertyChanged(nameof(SymbolSelectorViewModel));
             RaisePropertyChanged(nameof(TitleViewType));
+            _topRightButtons.Show((_topPage.TopPage as IMainScreenButtonsProvider)?.ToolbarItems);
         }
     }
 }

@@ -1,12 +1,14 @@
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.ActionBar;
+using Mobile.ViewModels.Services.Navigation.BackStack;
 
 namespace Mobile.ViewModels.Controls.ActionButton
 {
     /// <summary>
-    /// The floating action button: hidden until a page shows its action on it (type, caption and
-    /// command), and hidden again when the page hides it.
+    /// The floating action button: the action that the top page's selected tab shows on it (type, caption and
+    /// command, <see cref="IMainScreenButtonsProvider"/>), hidden while it shows none.
     /// </summary>
     [Export(typeof(IActionButtonViewModel), typeof(ActionButtonViewModel))]
     public class ActionButtonViewModel : NotifyPropertyChangedBase, IActionButtonViewModel
@@ -14,6 +16,14 @@ namespace Mobile.ViewModels.Controls.ActionButton
         private ActionButtonType? _buttonType;
         private string _caption;
         private IMobileCommand _command;
+        private readonly TopPageObserver _topPage;
+
+        public ActionButtonViewModel(IUIThreadBackStack backStack)
+        {
+            _topPage = new TopPageObserver(backStack);
+            _topPage.Changed += OnTopPageChanged;
+            OnTopPageChanged();
+        }
 
         public bool IsVisible => _buttonType != null;
 
@@ -32,6 +42,15 @@ namespace Mobile.ViewModels.Controls.ActionButton
             RaisePropertyChanged(nameof(Command));
             RaisePropertyChanged(nameof(ButtonType));
             RaisePropertyChanged(nameof(IsVisible));
+        }
+
+        private void OnTopPageChanged()
+        {
+            var button = (_topPage.TopPage as IMainScreenButtonsProvider)?.ActionButton;
+            if (button == null)
+                Hide();
+            else
+                Show(button.ButtonType, button.Caption, button.Command);
         }
 
         public void Hide()
