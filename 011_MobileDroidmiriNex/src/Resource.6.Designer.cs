@@ -7484,6 +7484,51 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f080c92 (TableHeaderItemWithSortingIconView's title)
 			public const int table_header_item_title = 2131233938;
 			
+			// aapt resource value: 0x7f080cfa (PartnerTransactionCollectionHeaderRecyclerViewHolder's ID column)
+			public const int partner_transactions_header_id = 2131234042;
+			
+			// aapt resource value: 0x7f080cf9 (PartnerTransactionCollectionHeaderRecyclerViewHolder's date column)
+			public const int partner_transactions_header_date = 2131234041;
+			
+			// aapt resource value: 0x7f080cfc (PartnerTransactionCollectionHeaderRecyclerViewHolder's type column)
+			public const int partner_transactions_header_type = 2131234044;
+			
+			// aapt resource value: 0x7f080cf8 (PartnerTransactionCollectionHeaderRecyclerViewHolder's amount column)
+			public const int partner_transactions_header_amount = 2131234040;
+			
+			// aapt resource value: 0x7f080cfb (PartnerTransactionCollectionHeaderRecyclerViewHolder's note column)
+			public const int partner_transactions_header_note = 2131234043;
+			
+			// aapt resource value: 0x7f080cff (PartnerTransactionCollectionRecyclerViewHolder's ID)
+			public const int partner_transactions_item_id = 2131234047;
+			
+			// aapt resource value: 0x7f080cfe (PartnerTransactionCollectionRecyclerViewHolder's date)
+			public const int partner_transactions_item_date = 2131234046;
+			
+			// aapt resource value: 0x7f080d01 (PartnerTransactionCollectionRecyclerViewHolder's type)
+			public const int partner_transactions_item_type = 2131234049;
+			
+			// aapt resource value: 0x7f080cfd (PartnerTransactionCollectionRecyclerViewHolder's amount)
+			public const int partner_transactions_item_amount = 2131234045;
+			
+			// aapt resource value: 0x7f080d00 (PartnerTransactionCollectionRecyclerViewHolder's note)
+			public const int partner_transactions_item_note = 2131234048;
+			
+			// aapt resource value: 0x7f080ab6 (SimpleShareView's link)
+			public const int simple_share_link_text_input = 2131233462;
+			
+			// aapt resource value: 0x7f080ab5 (SimpleShareView's copy button)
+			public const int simple_share_copy_button = 2131233461;
+			
+			// aapt resource value: 0x7f080ab8 (SimpleShareView's share button)
+			public const int simple_share_share_button = 2131233464;
+			
+			// aapt resource value: 0x7f080ab7 (SimpleShareView's link label)
+			public const int simple_share_link_label = 2131233463;
+			
+			// aapt resource value: 0x7f080ab9 (SimpleShareView's terms)
+			public const int simple_share_terms_label = 2131233465;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

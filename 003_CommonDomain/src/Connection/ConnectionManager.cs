@@ -6,6 +6,7 @@ using Common.Domain.CId;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
 using Common.Domain.Connection.Tasks;
+using Common.Domain.Partner;
 using Common.Domain.Promises;
 using Common.Domain.Repositories.Account;
 using Core.Connection.Protobuf.CId.Messages;
@@ -34,11 +35,14 @@ namespace Common.Domain.Connection
         private readonly LinkedAccountRepository _accounts;
         private readonly TradingAccountInfoRepository _tradingAccountInfo;
         private readonly IMainThreadDispatcher _mainThread;
+        private readonly Lazy<ICTraderIBParametersStorage> _ibParameters;
         private ICIdTraderAccount _loggingIn;
 
         public ConnectionManager(CIdCommunicator communicator, CIdMainConnectionStatusProvider cId, ServerConnectionStatusProvider server,
-            ServerCommunicator serverCommunicator, LinkedAccountRepository accounts, TradingAccountInfoRepository tradingAccountInfo, IMainThreadDispatcher mainThread)
+            ServerCommunicator serverCommunicator, LinkedAccountRepository accounts, TradingAccountInfoRepository tradingAccountInfo, IMainThreadDispatcher mainThread,
+            Lazy<ICTraderIBParametersStorage> ibParameters)
         {
+            _ibParameters = ibParameters;
             _communicator = communicator;
             _cId = cId;
             _server = server;
@@ -216,6 +220,9 @@ namespace Common.Domain.Connection
             _mainThread.ExecuteAsync(async () =>
             {
                 var request = new ProtoCHCreateCtidReq { Email = email, Password = password, OriginalClientAgent = _communicator.ClientAgent };
+                // The partner who invited the user (the referral link's id) is named to the hub; the key is chosen (the stand-in reads the same).
+                if (_ibParameters.Value.GetPartnerIdParameter() is { Length: > 0 } partnerId)
+                    request.CustomUserParams.Add(new ProtoCHCustomUserParams { Key = "partnerId", Value = partnerId });
                 var result = await Authenticate<ProtoCHCreateCtidRes>(request);
                 if (!result.Succeed)
                     return new CIdSignUpResult(result.Error);

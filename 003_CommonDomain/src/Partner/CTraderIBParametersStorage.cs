@@ -5,13 +5,15 @@ using Common.Domain.Connection.ConnectionTasks;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.Partner
 {
     /// <summary>
     /// The user's partner (introducing broker) parameters. When the hub signs the user in it asks for the user's referral
     /// list: the hub answers it for a partner only, and then the partner id is the user's ID and the nickname the profile's.
-    /// Signing out (or a refused list) clears the id, so the invite link is empty for a user who is not a partner.
+    /// Signing out (or a refused list) clears the id, so the invite link is empty for a user who is not a partner. Before
+    /// that, while no one is signed in, the id is the inviting partner's from a referral link (sent with the sign-up).
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(ICTraderIBParametersStorage))]
     public class CTraderIBParametersStorage : ICTraderIBParametersStorage
@@ -21,12 +23,17 @@ namespace Common.Domain.Partner
         private string _nickname;
         private string _partnerId;
 
-        public CTraderIBParametersStorage(ICIdCommunicator communicator, ICIdLoggedInUserService userService)
+        public CTraderIBParametersStorage(ICIdCommunicator communicator, ICIdLoggedInUserService userService, IMainThreadDispatcher mainThread)
         {
             _communicator = communicator;
             _userService = userService;
             _userService.ProfileUpdated += Update;
-            Update();
+            // The first view that asks for the storage may create it on the UI thread; the hub's requests go from the main thread.
+            _ = mainThread.ExecuteAsync(() =>
+            {
+                if (_userService.LoggedInUser != null)
+                    Update();
+            });
         }
 
         public event Action PartnerIdChanged;

@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
+using Common.Domain.Application.Configuration;
 using Common.Domain.CId;
 using Common.Domain.Connection;
 using Common.Domain.Parameters;
+using Common.Domain.Partner;
 using Common.Domain.Repositories.Account;
 using Core.Container.Attributes;
 using Mobile.Infrastructure.Bootstrapper;
@@ -30,6 +32,8 @@ namespace Mobile.ViewModels.Services.Application
         private readonly IAccountsFromAllBrokersRepository _accounts;
         private readonly IBrokerConfigurationRepository _brokerConfigurations;
         private readonly IBrowserService _browserService;
+        private readonly IBuildConfiguration _buildConfiguration;
+        private readonly ICTraderIBParametersStorage _ibParameters;
 
         public ApplicationStartupHandler(
             IConnectionManager connectionManager,
@@ -38,8 +42,12 @@ namespace Mobile.ViewModels.Services.Application
             Func<TradeAppViewModel> tradeAppViewModelFactory,
             IAccountsFromAllBrokersRepository accounts,
             IBrokerConfigurationRepository brokerConfigurations,
-            IBrowserService browserService)
+            IBrowserService browserService,
+            IBuildConfiguration buildConfiguration,
+            ICTraderIBParametersStorage ibParameters)
         {
+            _buildConfiguration = buildConfiguration;
+            _ibParameters = ibParameters;
             _accounts = accounts;
             _brokerConfigurations = brokerConfigurations;
             _browserService = browserService;
@@ -67,8 +75,17 @@ namespace Mobile.ViewModels.Services.Application
                 ShowSignIn();
         }
 
-        // No screen is named by launch links in this app: a link starts it like a plain launch.
-        public void Start(string launchUri) => Start();
+        /// <summary>
+        /// No screen is named by launch links in this app: a link starts it like a plain launch. A referral link (the
+        /// app's link host with the inviting partner's id, as the invite link gives it) keeps that id for the sign-up.
+        /// </summary>
+        public void Start(string launchUri)
+        {
+            if (Uri.TryCreate(launchUri, UriKind.Absolute, out var uri) && uri.Host == _buildConfiguration.DeeplinkHost
+                && System.Web.HttpUtility.ParseQueryString(uri.Query)["partnerId"] is { Length: > 0 } partnerId)
+                _ibParameters.SetPartnerIdParameter(partnerId);
+            Start();
+        }
 
         private void ShowTradeApp() => _navigationService.NavigateAsRoot(_tradeAppViewModelFactory());
 
