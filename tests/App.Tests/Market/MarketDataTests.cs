@@ -15,6 +15,7 @@ using Common.Domain.Symbols.MarketDepth;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.TrendBars;
 using Common.Domain.SymbolDescription;
+using Common.Domain.Trading.Positions;
 using Common.Domain.Watchlist;
 using Core.Container;
 using Core.Container.Attributes;
@@ -23,6 +24,7 @@ using Core.Container.Registry;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Xunit;
 
 namespace App.Tests.Market
@@ -57,6 +59,7 @@ namespace App.Tests.Market
                 builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
                 builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
                 builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
+                builder.RegisterSingleInstance<PrivateCancellationTokenFactory, IPrivateCancellationTokenFactory>();
                 builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),
                     ("get_CIdWebSocketPort", _ => _hub.Port), ("get_ServerWebSocketPort", _ => _hub.Port))).As<IBuildConfiguration>();
                 builder.RegisterInstance(Fake<Core.Framework.Extension.Application.Configuration.IShowDevelopmentFeatures>.Create())
@@ -109,6 +112,31 @@ namespace App.Tests.Market
             var first = await _main.ExecuteAsync(() => symbols.Select(s => s.Bid).ToArray());
             Assert.All(symbols, s => Assert.Equal(_hub.SpotPrice(s.Id).Ask - _hub.SpotPrice(s.Id).Bid, (double) (s.Ask.Value.Value - s.Bid.Value.Value), 6));
             await Until(() => symbols.Select(s => s.Bid).Where((bid, i) => bid != first[i]).Any());
+        }
+
+        [Fact]
+        public async Task A_watchlist_rows_symbol_is_subscribed_while_a_view_shows_the_row_and_the_row_tells_its_new_prices()
+        {
+            var container = await SignedIn();
+            var repository = await Resolve<ICurrentWatchlistSymbolRepository>(container);
+            await Until(() => !repository.IsLoading && repository.Items.Count() == 4 && repository.Items.All(i => i.WatchlistSymbolItem.TryGetSymbolModel() != null));
+            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container));
+            var list = await _main.ExecuteAsync(() => new WatchlistSymbolListViewModel(repository, rows));
+            var subscribed = await Resolve<IIsSymbolSubscribedProvider>(container);
+            var ids = await _main.ExecuteAsync(() => repository.Items.Select(i => i.WatchlistSymbolItem.TryGetSymbolModel().Id).ToArray());
+            Assert.DoesNotContain(ids, id => subscribed.IsSubscribed(id));
+
+            // The second row is shown: a view listens to it.
+            var second = (System.ComponentModel.INotifyPropertyChanged) list.Items[1];
+            var bids = 0;
+            System.ComponentModel.PropertyChangedEventHandler shown = (_, e) => bids += e.PropertyName == nameof(IWatchlistSymbolViewModelBase.Bid) ? 1 : 0;
+            await _main.ExecuteAsync(() => second.PropertyChanged += shown);
+            await Until(() => bids >= 2 && list.Items[1].Bid != null);
+            Assert.Equal(new[] { false, true, false, false }, await _main.ExecuteAsync(() => ids.Select(subscribed.IsSubscribed).ToArray()));
+
+            // Scrolled away: no view listens, the symbol's quotes stop.
+            await _main.ExecuteAsync(() => second.PropertyChanged -= shown);
+            Assert.False(await _main.ExecuteAsync(() => subscribed.IsSubscribed(ids[1])));
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace App.Tests.ViewModels.TradeApp
 
         private readonly RepositoryItemsCollection<IPosition> _positions = new RepositoryItemsCollection<IPosition>();
 
-        private WatchlistRowServices Rows() => new WatchlistRowServices(_navigation, ProxyFake.Of<IPositionRepository>(new { Positions = (IRepositoryItems<IPosition>)_positions }), null, null);
+        private WatchlistRowServices Rows() => new WatchlistRowServices(_navigation, ProxyFake.Of<IPositionRepository>(new { Positions = (IRepositoryItems<IPosition>)_positions }), null, null, null);
 
         private WatchlistTabViewModel Tab(IWatchlistModel current)
             => new WatchlistTabViewModel(ProxyFake.Of<ICurrentWatchlistRepository>(new { Current = current, IsReady = true }), ProxyFake.Of<IAllWatchlistRepository>(new { Items = (IResettableRepositoryItems<IWatchlistModel>)_all }),

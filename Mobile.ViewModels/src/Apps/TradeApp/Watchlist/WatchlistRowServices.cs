@@ -1,3 +1,4 @@
+using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading.Positions;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
@@ -13,12 +14,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     {
         public WatchlistRowServices(INavigationService navigationService, IPositionRepository positionRepository,
                                     ISymbolOverviewViewModelFactory symbolOverviewFactory, ICreateOrderViewModelFactory createOrderFactory,
+                                    ISpotQuoteSubscriptionManager spotQuoteSubscriptionManager,
                                     IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null)
         {
             NavigationService = navigationService;
             PositionRepository = positionRepository;
             SymbolOverviewFactory = symbolOverviewFactory;
             CreateOrderFactory = createOrderFactory;
+            SpotQuoteSubscriptionManager = spotQuoteSubscriptionManager;
             FullScreenChartFactory = fullScreenChartFactory;
         }
 
@@ -26,6 +29,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         public IPositionRepository PositionRepository { get; }
         public ISymbolOverviewViewModelFactory SymbolOverviewFactory { get; }
         public ICreateOrderViewModelFactory CreateOrderFactory { get; }
+        public ISpotQuoteSubscriptionManager SpotQuoteSubscriptionManager { get; }
         public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
     }
 }

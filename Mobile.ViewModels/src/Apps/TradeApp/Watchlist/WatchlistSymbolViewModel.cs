@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
@@ -63,6 +64,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistSymbolWrapper _wrapper;
         private readonly WatchlistRowServices _services;
         private IWatchlistSymbolItem _item;
+        private int _listeners;
+        private ISubscription _quotesSubscription;
+        private ISymbol _subscribedSymbol;
 
         public WatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, WatchlistRowServices services)
         {
@@ -94,6 +98,36 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         private void OnPositionsChanged() => RaisePropertyChanged(nameof(PositionsCount));
 
+        /// <summary>
+        /// A row that a view shows listens to the view model (the row's holder adds its handler on the main thread);
+        /// the symbol's spot quotes are subscribed while at least one listens, so only the shown symbols' prices come.
+        /// </summary>
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add
+            {
+                PropertyChanged += value;
+                _listeners++;
+                UpdateQuotesSubscription();
+            }
+            remove
+            {
+                PropertyChanged -= value;
+                _listeners = Math.Max(0, _listeners - 1);
+                UpdateQuotesSubscription();
+            }
+        }
+
+        private void UpdateQuotesSubscription()
+        {
+            var symbol = _listeners > 0 ? Symbol : null;
+            if (symbol == _subscribedSymbol)
+                return;
+            _quotesSubscription?.Unsubscribe();
+            _quotesSubscription = symbol == null ? null : _services.SpotQuoteSubscriptionManager.SubscribeToSymbol(symbol);
+            _subscribedSymbol = symbol;
+        }
+
         public IWatchlistSymbolWrapper Wrapper => _wrapper;
 
         public string SymbolName => _item?.Name;
@@ -118,35 +152,68 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             if (_item != null)
             {
                 _item.QuotesChanged -= OnQuotesChanged;
-                _item.SymbolStateChanged -= OnChanged;
-                _item.AskDirectionChanged -= OnChanged;
-                _item.BidDirectionChanged -= OnChanged;
+                _item.SymbolStateChanged -= OnSymbolStateChanged;
+                _item.AskDirectionChanged -= OnAskDirectionChanged;
+                _item.BidDirectionChanged -= OnBidDirectionChanged;
             }
             _item = item;
             if (_item != null)
             {
                 _item.QuotesChanged += OnQuotesChanged;
-                _item.SymbolStateChanged += OnChanged;
-                _item.AskDirectionChanged += OnChanged;
-                _item.BidDirectionChanged += OnChanged;
+                _item.SymbolStateChanged += OnSymbolStateChanged;
+                _item.AskDirectionChanged += OnAskDirectionChanged;
+                _item.BidDirectionChanged += OnBidDirectionChanged;
             }
         }
 
         private void OnSymbolItemChanged()
         {
             Attach(_wrapper.WatchlistSymbolItem);
-            OnChanged();
+            UpdateQuotesSubscription();
+            // The rows refresh their name and layout on a change of every property (null), their prices by name.
+            RaisePropertyChanged(null);
+            RaiseQuotesChanged(new QuoteChangedFlags { WasBidChanged = true, WasAskChanged = true, WasHighChanged = true, WasLowChanged = true });
+            OnSymbolStateChanged();
+            OnAskDirectionChanged();
+            OnBidDirectionChanged();
         }
 
-        private void OnQuotesChanged(IQuoteChangedFlags flags) => OnChanged();
+        /// <summary>The rows update each value on its own property's name.</summary>
+        private void OnQuotesChanged(IQuoteChangedFlags flags) => RaiseQuotesChanged(flags);
 
-        // Every property is read from the item, so one notification for all (null name) refreshes the row.
-        private void OnChanged() => RaisePropertyChanged(null);
+        private void RaiseQuotesChanged(IQuoteChangedFlags flags)
+        {
+            if (flags.WasBidChanged)
+                RaisePropertyChanged(nameof(Bid));
+            if (flags.WasAskChanged)
+                RaisePropertyChanged(nameof(Ask));
+            if (flags.WasHighChanged)
+                RaisePropertyChanged(nameof(High));
+            if (flags.WasLowChanged)
+                RaisePropertyChanged(nameof(Low));
+            RaisePropertyChanged(nameof(Spread));
+            // The daily change follows the bid.
+            RaisePropertyChanged(nameof(SymbolPriceDeviationInPercentage));
+            RaisePropertyChanged(nameof(SymbolPriceDeviationInPips));
+            RaisePropertyChanged(nameof(DailyDeviationText));
+        }
+
+        private void OnSymbolStateChanged()
+        {
+            RaisePropertyChanged(nameof(SymbolState));
+            RaisePropertyChanged(nameof(IsTradeEnabled));
+        }
+
+        private void OnAskDirectionChanged() => RaisePropertyChanged(nameof(AskDirection));
+
+        private void OnBidDirectionChanged() => RaisePropertyChanged(nameof(BidDirection));
 
         public void Dispose()
         {
             _services.PositionRepository.Positions.Changed -= OnPositionsChanged;
             Attach(null);
+            _listeners = 0;
+            UpdateQuotesSubscription();
             _wrapper.SymbolItemChanged -= OnSymbolItemChanged;
         }
     }
