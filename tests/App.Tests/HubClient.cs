@@ -13,6 +13,7 @@ using Core.Container.Attributes;
 using Core.Container.Build;
 using Core.Container.Creation;
 using Core.Container.Registry;
+using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Application.Configuration;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
@@ -85,6 +86,7 @@ namespace App.Tests
             builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
             builder.RegisterModule(new Core.Connection.Protobuf.JavaMirror.AssemblyModule());
             builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
+            builder.RegisterSingleInstance<PrivateCancellationTokenFactory, IPrivateCancellationTokenFactory>();
             builder.RegisterInstance<IPrecompiledBrokerConfigurationSetProvider>(new DroidPrecompiledBrokerConfigurationSetProvider()).As<IPrecompiledBrokerConfigurationSetProvider>();
             builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),
                 ("get_OriginalBrokerName", _ => "Teldalio"), ("get_CIdWebSocketPort", _ => Hub.Port), ("get_ServerWebSocketPort", _ => Hub.Port))).As<IBuildConfiguration>();
