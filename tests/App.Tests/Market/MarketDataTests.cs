@@ -36,6 +36,8 @@ namespace App.Tests.Market
 
         private readonly HubServer _hub = new HubServer(0);
         private readonly MainThread _main = new MainThread();
+        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
+        private readonly UIThread _ui = new UIThread();
 
         public MarketDataTests()
         {
@@ -47,6 +49,7 @@ namespace App.Tests.Market
         {
             _hub.Dispose();
             _main.Dispose();
+            _ui.Dispose();
         }
 
         /// <summary>An app's container (as the app builds it from the [Export] classes), signed in to the stand-in's first account.</summary>
@@ -120,8 +123,9 @@ namespace App.Tests.Market
             var container = await SignedIn();
             var repository = await Resolve<ICurrentWatchlistSymbolRepository>(container);
             await Until(() => !repository.IsLoading && repository.Items.Count() == 4 && repository.Items.All(i => i.WatchlistSymbolItem.TryGetSymbolModel() != null));
-            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container));
+            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container), _main, _ui);
             var list = await _main.ExecuteAsync(() => new WatchlistSymbolListViewModel(repository, rows));
+            await Until(() => list.Items.Count == 4);
             var subscribed = await Resolve<IIsSymbolSubscribedProvider>(container);
             var ids = await _main.ExecuteAsync(() => repository.Items.Select(i => i.WatchlistSymbolItem.TryGetSymbolModel().Id).ToArray());
             Assert.DoesNotContain(ids, id => subscribed.IsSubscribed(id));

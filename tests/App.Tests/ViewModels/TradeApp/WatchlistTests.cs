@@ -25,12 +25,22 @@ namespace App.Tests.ViewModels.TradeApp
 
         private readonly RepositoryItemsCollection<IPosition> _positions = new RepositoryItemsCollection<IPosition>();
 
-        private WatchlistRowServices Rows() => new WatchlistRowServices(_navigation, ProxyFake.Of<IPositionRepository>(new { Positions = (IRepositoryItems<IPosition>)_positions }), null, null, null);
+        /// <summary>A thread (main, UI) that runs each action at once.</summary>
+        private static T Thread<T>() where T : class, Core.Framework.Extension.Threading.IDispatcher
+        {
+            var thread = ProxyFake.Of<T>();
+            ProxyFake.Of(thread).Methods["ExecuteAsync"] = args => { ((System.Action)args[0])(); return System.Threading.Tasks.Task.CompletedTask; };
+            return thread;
+        }
+
+        private static Core.Framework.Extension.Threading.IMainThreadDispatcher MainThread() => Thread<Core.Framework.Extension.Threading.IMainThreadDispatcher>();
+
+        private WatchlistRowServices Rows() => new WatchlistRowServices(_navigation, ProxyFake.Of<IPositionRepository>(new { Positions = (IRepositoryItems<IPosition>)_positions }), null, null, null, MainThread(), Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
         private WatchlistTabViewModel Tab(IWatchlistModel current)
             => new WatchlistTabViewModel(ProxyFake.Of<ICurrentWatchlistRepository>(new { Current = current, IsReady = true }), ProxyFake.Of<IAllWatchlistRepository>(new { Items = (IResettableRepositoryItems<IWatchlistModel>)_all }),
                                          ProxyFake.Of<ICurrentWatchlistSymbolRepository>(new { Items = (IRepositoryItemsCollection<IWatchlistSymbolWrapper>)new RepositoryItemsCollection<IWatchlistSymbolWrapper>() }),
-                                         _manager, Rows(), m => null, m => ProxyFake.Of<IDuplicatePopularMarketWatchlistViewModel>(new { Name = m.Name }));
+                                         _manager, Rows(), m => null, m => ProxyFake.Of<IDuplicatePopularMarketWatchlistViewModel>(new { Name = m.Name }), m => null);
 
         [Fact]
         public void Editing_a_read_only_watchlist_asks_to_copy_it_and_a_new_watchlist_gets_the_first_free_name()
@@ -44,6 +54,7 @@ namespace App.Tests.ViewModels.TradeApp
             tab.EditSymbolsCommand.Execute();
             Assert.Equal("Popular", ((IDuplicatePopularMarketWatchlistViewModel)Assert.Single(ProxyFake.Of(_navigation).CallsOf("Navigate"))[0]).Name);
 
+            ProxyFake.Of(_manager).Methods["CreateWatchlist"] = args => ProxyFake.Of<IPromise<ValuePromiseResult<IDynamicWatchlistModel>>>();
             tab.CreateWatchlistCommand.Execute();
             Assert.Equal("Watchlist 2", Assert.Single(ProxyFake.Of(_manager).CallsOf("CreateWatchlist"))[0]);
         }
@@ -57,7 +68,7 @@ namespace App.Tests.ViewModels.TradeApp
             ProxyFake.Of(_manager).Methods["CreateWatchlist"] = args => promise;
             var current = ProxyFake.Of<ICurrentWatchlistRepository>();
             var vm = new DuplicatePopularMarketWatchlistViewModel(popular, ProxyFake.Of<IAllWatchlistRepository>(new { Items = (IResettableRepositoryItems<IWatchlistModel>)_all }),
-                                                                  current, _manager, ProxyFake.Of<IWatchlistDuplicatedNotificationService>(), _navigation);
+                                                                  current, _manager, ProxyFake.Of<IWatchlistDuplicatedNotificationService>(), _navigation, MainThread());
 
             Assert.False(vm.SubmitCommand.CanExecute());
             vm.Name = " mine ";
@@ -104,7 +115,7 @@ namespace App.Tests.ViewModels.TradeApp
             var symbols = new RepositoryItemsCollection<ILightSymbol>(new[] { Symbol(1, "EURUSD", "Euro vs US Dollar", category), Symbol(2, "GBPUSD", "Pound vs US Dollar", category) });
             var watchlist = Own("Mine", "EURUSD");
             var vm = new FindAndAddSymbolTreeViewModel(watchlist, ProxyFake.Of<ILazyLightSymbolRepository>(new { IsReady = true, EnabledSymbols = (IRepositoryItems<ILightSymbol>)symbols }),
-                                                       _manager, _navigation, ProxyFake.Of<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>(new { Symbol = "symbol" }));
+                                                       _manager, _navigation, ProxyFake.Of<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>(new { Symbol = "symbol" }), MainThread());
 
             var forex = Assert.IsType<AssetClassViewModel>(Assert.Single(vm.GroupedSymbols));
             forex.ToggleIsExpandedCommand.Execute();

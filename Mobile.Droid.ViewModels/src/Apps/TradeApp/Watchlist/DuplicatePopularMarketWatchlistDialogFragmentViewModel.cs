@@ -1,3 +1,4 @@
+using Core.Framework.Extension.Threading;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Watchlist;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
@@ -15,8 +16,8 @@ namespace Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist
     {
         public DuplicatePopularMarketWatchlistDialogFragmentViewModel(IWatchlistModel source, IAllWatchlistRepository allWatchlistRepository, ICurrentWatchlistRepository currentWatchlistRepository,
                                                                       IWatchlistManagerService watchlistManagerService, IWatchlistDuplicatedNotificationService duplicatedNotificationService,
-                                                                      INavigationService navigationService)
-            : base(source, allWatchlistRepository, currentWatchlistRepository, watchlistManagerService, duplicatedNotificationService, navigationService)
+                                                                      INavigationService navigationService, IMainThreadDispatcher mainThread)
+            : base(source, allWatchlistRepository, currentWatchlistRepository, watchlistManagerService, duplicatedNotificationService, navigationService, mainThread)
         {
         }
 

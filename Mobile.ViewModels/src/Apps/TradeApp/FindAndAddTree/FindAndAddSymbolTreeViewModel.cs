@@ -6,6 +6,7 @@ using Common.Domain.Repositories;
 using Common.Domain.Symbols;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree.Groups;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
@@ -67,19 +68,21 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
         private readonly IWatchlistManagerService _watchlistManagerService;
         private readonly INavigationService _navigationService;
         private readonly IBrokerSpecificStringsProvider _strings;
+        private readonly IMainThreadDispatcher _mainThread;
         private readonly Dictionary<string, bool> _changes = new Dictionary<string, bool>();
         private readonly UIThreadCollection<ILightSymbolViewModel> _symbols = new UIThreadCollection<ILightSymbolViewModel>();
         private List<LightSymbolViewModel> _all = new List<LightSymbolViewModel>();
         private string _filterText;
 
         public FindAndAddSymbolTreeViewModel(IWatchlistModel watchlist, ILazyLightSymbolRepository symbolRepository, IWatchlistManagerService watchlistManagerService,
-                                             INavigationService navigationService, IBrokerSpecificStringsProvider strings)
+                                             INavigationService navigationService, IBrokerSpecificStringsProvider strings, IMainThreadDispatcher mainThread)
         {
             _watchlist = (IDynamicWatchlistModel)watchlist;
             _symbolRepository = symbolRepository;
             _watchlistManagerService = watchlistManagerService;
             _navigationService = navigationService;
             _strings = strings;
+            _mainThread = mainThread;
             ApplyCommand = new MobileCommand(Apply, () => !IsLoading);
             _symbolRepository.IsReadyChanged += OnReadyChanged;
             _symbolRepository.EnabledSymbols.Changed += Rebuild;
@@ -167,14 +170,19 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
 
         private void Apply()
         {
-            foreach (var change in _changes)
-            {
-                if (change.Value)
-                    _watchlistManagerService.AddSymbolToWatchlist(_watchlist, change.Key);
-                else
-                    _watchlistManagerService.RemoveSymbolFromWatchlist(_watchlist, change.Key);
-            }
+            var changes = _changes.ToList();
             _changes.Clear();
+            // The watchlists are the main thread's; the command runs on the UI thread.
+            _mainThread.ExecuteAsync(() =>
+            {
+                foreach (var change in changes)
+                {
+                    if (change.Value)
+                        _watchlistManagerService.AddSymbolToWatchlist(_watchlist, change.Key);
+                    else
+                        _watchlistManagerService.RemoveSymbolFromWatchlist(_watchlist, change.Key);
+                }
+            });
             _navigationService.GoBack();
         }
 

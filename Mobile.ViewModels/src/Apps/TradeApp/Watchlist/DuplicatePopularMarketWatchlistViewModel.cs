@@ -4,6 +4,7 @@ using System.Linq;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Watchlist;
 using Core.Binding.Core;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -32,12 +33,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistManagerService _watchlistManagerService;
         private readonly IWatchlistDuplicatedNotificationService _duplicatedNotificationService;
         private readonly INavigationService _navigationService;
+        private readonly IMainThreadDispatcher _mainThread;
         private readonly MobileCommand _submitCommand;
         private string _name;
 
         public DuplicatePopularMarketWatchlistViewModel(IWatchlistModel source, IAllWatchlistRepository allWatchlistRepository, ICurrentWatchlistRepository currentWatchlistRepository,
                                                         IWatchlistManagerService watchlistManagerService, IWatchlistDuplicatedNotificationService duplicatedNotificationService,
-                                                        INavigationService navigationService)
+                                                        INavigationService navigationService, IMainThreadDispatcher mainThread)
         {
             _source = source;
             _allWatchlistRepository = allWatchlistRepository;
@@ -45,6 +47,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             _watchlistManagerService = watchlistManagerService;
             _duplicatedNotificationService = duplicatedNotificationService;
             _navigationService = navigationService;
+            _mainThread = mainThread;
             _name = source.Name;
             CancelCommand = new MobileCommand(navigationService.GoBack);
             _submitCommand = new MobileCommand(Submit, () => IsNameValid);
@@ -73,7 +76,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private void Submit()
         {
             var brokerName = _allWatchlistRepository.Items.OfType<IDynamicWatchlistModel>().Select(w => w.BrokerName).FirstOrDefault();
-            _watchlistManagerService.CreateWatchlist(_name.Trim(), brokerName, _source.Symbols ?? Array.Empty<string>())
+            var name = _name.Trim();
+            // The watchlists are the main thread's; a command runs on the UI thread.
+            _mainThread.ExecuteAsync(() => _watchlistManagerService.CreateWatchlist(name, brokerName, _source.Symbols ?? Array.Empty<string>())
                                     .Completed += result =>
                                     {
                                         if (result.Succeed)
@@ -81,7 +86,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                                             _currentWatchlistRepository.Current = result.Value;
                                             _duplicatedNotificationService.RaiseDuplicated();
                                         }
-                                    };
+                                    });
             _navigationService.GoBack();
         }
     }

@@ -81,7 +81,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             _rowServices = rowServices;
             // The rows come from the current watchlist's symbols, so the edited one becomes the current one.
             if (currentWatchlistRepository.Current != watchlist)
-                currentWatchlistRepository.Current = watchlist;
+                rowServices.MainThread.ExecuteAsync(() => currentWatchlistRepository.Current = watchlist);
             AddSymbolsCommand = new MobileCommand(() => rowServices.NavigationService.Navigate(findAndAddSymbolTreeViewModelFactory(watchlist)));
             _symbolRepository.Items.ItemsAdded += OnItemsAdded;
             foreach (var wrapper in _symbolRepository.Items)
@@ -103,25 +103,29 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             var symbol = Items[fromIndex].SymbolName;
             var target = Items[toIndex].SymbolName;
             if (toIndex < fromIndex)
-                _watchlistManagerService.MoveSymbolInWatchlistBefore(_watchlist, symbol, target);
+                _rowServices.MainThread.ExecuteAsync(() => _watchlistManagerService.MoveSymbolInWatchlistBefore(_watchlist, symbol, target));
             else
-                _watchlistManagerService.MoveSymbolInWatchlistAfter(_watchlist, symbol, target);
+                _rowServices.MainThread.ExecuteAsync(() => _watchlistManagerService.MoveSymbolInWatchlistAfter(_watchlist, symbol, target));
             Items.Move(fromIndex, toIndex);
         }
 
         private void OnIncluded(string symbol, bool isIncluded)
         {
             if (isIncluded)
-                _watchlistManagerService.AddSymbolToWatchlist(_watchlist, symbol);
+                _rowServices.MainThread.ExecuteAsync(() => _watchlistManagerService.AddSymbolToWatchlist(_watchlist, symbol));
             else
-                _watchlistManagerService.RemoveSymbolFromWatchlist(_watchlist, symbol);
+                _rowServices.MainThread.ExecuteAsync(() => _watchlistManagerService.RemoveSymbolFromWatchlist(_watchlist, symbol));
         }
 
         // Symbols added from the symbol tree show up as new rows; removed ones stay (unticked) until the screen closes.
         private void OnItemsAdded(System.Collections.Generic.IReadOnlyCollection<IWatchlistSymbolWrapper> added)
         {
+            // Raised on the main thread; the list the view shows changes on the UI thread.
             foreach (var wrapper in added.Where(w => Items.All(i => i.Wrapper != w)))
-                Items.Add(new EditWatchlistSymbolViewModel(wrapper, _rowServices, OnIncluded));
+            {
+                var row = new EditWatchlistSymbolViewModel(wrapper, _rowServices, OnIncluded);
+                _rowServices.UIThread.ExecuteAsync(() => Items.Add(row));
+            }
         }
 
         public void Dispose()

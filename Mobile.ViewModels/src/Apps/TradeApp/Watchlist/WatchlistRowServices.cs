@@ -1,6 +1,7 @@
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading.Positions;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Chart.FullScreenChart;
@@ -14,7 +15,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     {
         public WatchlistRowServices(INavigationService navigationService, IPositionRepository positionRepository,
                                     ISymbolOverviewViewModelFactory symbolOverviewFactory, ICreateOrderViewModelFactory createOrderFactory,
-                                    ISpotQuoteSubscriptionManager spotQuoteSubscriptionManager,
+                                    ISpotQuoteSubscriptionManager spotQuoteSubscriptionManager, IMainThreadDispatcher mainThread, IUIThreadDispatcher uiThread,
                                     IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null)
         {
             NavigationService = navigationService;
@@ -22,6 +23,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             SymbolOverviewFactory = symbolOverviewFactory;
             CreateOrderFactory = createOrderFactory;
             SpotQuoteSubscriptionManager = spotQuoteSubscriptionManager;
+            MainThread = mainThread;
+            UIThread = uiThread;
             FullScreenChartFactory = fullScreenChartFactory;
         }
 
@@ -30,6 +33,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         public ISymbolOverviewViewModelFactory SymbolOverviewFactory { get; }
         public ICreateOrderViewModelFactory CreateOrderFactory { get; }
         public ISpotQuoteSubscriptionManager SpotQuoteSubscriptionManager { get; }
+
+        /// <summary>Where the watchlists' domain calls run (a command runs on the UI thread).</summary>
+        public IMainThreadDispatcher MainThread { get; }
+
+        /// <summary>Where the lists the views show change.</summary>
+        public IUIThreadDispatcher UIThread { get; }
         public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
     }
 }

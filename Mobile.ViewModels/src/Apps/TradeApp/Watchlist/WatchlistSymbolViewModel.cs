@@ -65,6 +65,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly WatchlistRowServices _services;
         private IWatchlistSymbolItem _item;
         private int _listeners;
+        private bool _isDisposed;
         private ISubscription _quotesSubscription;
         private ISymbol _subscribedSymbol;
 
@@ -107,20 +108,20 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             add
             {
                 PropertyChanged += value;
-                _listeners++;
-                UpdateQuotesSubscription();
+                System.Threading.Interlocked.Increment(ref _listeners);
+                _services.MainThread.ExecuteAsync(UpdateQuotesSubscription);
             }
             remove
             {
                 PropertyChanged -= value;
-                _listeners = Math.Max(0, _listeners - 1);
-                UpdateQuotesSubscription();
+                System.Threading.Interlocked.Decrement(ref _listeners);
+                _services.MainThread.ExecuteAsync(UpdateQuotesSubscription);
             }
         }
 
         private void UpdateQuotesSubscription()
         {
-            var symbol = _listeners > 0 ? Symbol : null;
+            var symbol = _listeners > 0 && !_isDisposed ? Symbol : null;
             if (symbol == _subscribedSymbol)
                 return;
             _quotesSubscription?.Unsubscribe();
@@ -212,7 +213,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         {
             _services.PositionRepository.Positions.Changed -= OnPositionsChanged;
             Attach(null);
-            _listeners = 0;
+            _isDisposed = true;
             UpdateQuotesSubscription();
             _wrapper.SymbolItemChanged -= OnSymbolItemChanged;
         }

@@ -4,6 +4,8 @@ using Common.Domain.CId.Watchlist;
 using Common.Domain.Watchlist;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
@@ -57,6 +59,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     {
         private readonly ICurrentWatchlistSymbolRepository _repository;
         private readonly WatchlistRowServices _rowServices;
+        private System.Collections.Generic.List<WatchlistSymbolViewModel> _rows = new System.Collections.Generic.List<WatchlistSymbolViewModel>();
 
         public WatchlistSymbolListViewModel(ICurrentWatchlistSymbolRepository repository, WatchlistRowServices rowServices)
         {
@@ -74,13 +77,24 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         private void OnIsLoadingChanged() => RaisePropertyChanged(nameof(IsLoading));
 
+        /// <summary>
+        /// The rows in the watchlist's order, a symbol's row kept while the symbol stays; the rows listen to the domain
+        /// on the main thread (where the repository raises), the list the view shows changes on the UI thread.
+        /// </summary>
         private void Refresh()
         {
-            foreach (var item in Items)
-                item.Dispose();
-            Items.Clear();
-            foreach (var wrapper in _repository.Items)
-                Items.Add(new WatchlistSymbolViewModel(wrapper, _rowServices));
+            var rows = _repository.Items.OrderBy(w => w.WatchlistSymbolItem.SortOrder)
+                                  .Select(w => _rows.FirstOrDefault(r => r.Wrapper == w) ?? new WatchlistSymbolViewModel(w, _rowServices))
+                                  .ToList();
+            foreach (var gone in _rows.Except(rows))
+                gone.Dispose();
+            _rows = rows;
+            _rowServices.UIThread.ExecuteAsync(() =>
+            {
+                Items.Clear();
+                foreach (var row in rows)
+                    Items.Add(row);
+            });
         }
 
         public void Dispose()
@@ -88,8 +102,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             _repository.Items.Changed -= Refresh;
             _repository.SymbolsOrderChanged -= Refresh;
             _repository.IsLoadingChanged -= OnIsLoadingChanged;
-            foreach (var item in Items)
-                item.Dispose();
+            foreach (var row in _rows)
+                row.Dispose();
         }
     }
 
@@ -104,23 +118,28 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IAllWatchlistRepository _allWatchlistRepository;
         private readonly IWatchlistManagerService _watchlistManagerService;
         private readonly INavigationService _navigationService;
+        private readonly IMainThreadDispatcher _mainThread;
         private readonly Func<IWatchlistModel, EditWatchlistViewModel> _editWatchlistViewModelFactory;
         private readonly Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> _duplicateViewModelFactory;
+        private readonly Func<IWatchlistModel, FindAndAddSymbolTreeViewModel> _findAndAddSymbolTreeViewModelFactory;
         private readonly UIThreadCollection<IWatchlistViewModel> _watchlists = new UIThreadCollection<IWatchlistViewModel>();
 
         public WatchlistTabViewModel(ICurrentWatchlistRepository currentWatchlistRepository, IAllWatchlistRepository allWatchlistRepository,
                                      ICurrentWatchlistSymbolRepository currentWatchlistSymbolRepository, IWatchlistManagerService watchlistManagerService,
                                      WatchlistRowServices rowServices, Func<IWatchlistModel, EditWatchlistViewModel> editWatchlistViewModelFactory,
-                                     Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> duplicateViewModelFactory)
+                                     Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> duplicateViewModelFactory,
+                                     Func<IWatchlistModel, FindAndAddSymbolTreeViewModel> findAndAddSymbolTreeViewModelFactory)
         {
             _currentWatchlistRepository = currentWatchlistRepository;
             _allWatchlistRepository = allWatchlistRepository;
             _watchlistManagerService = watchlistManagerService;
             _navigationService = rowServices.NavigationService;
+            _mainThread = rowServices.MainThread;
             _editWatchlistViewModelFactory = editWatchlistViewModelFactory;
             _duplicateViewModelFactory = duplicateViewModelFactory;
+            _findAndAddSymbolTreeViewModelFactory = findAndAddSymbolTreeViewModelFactory;
             WatchlistSymbolList = new WatchlistSymbolListViewModel(currentWatchlistSymbolRepository, rowServices);
-            AddSymbolsCommand = new MobileCommand(EditCurrent, () => _currentWatchlistRepository.Current != null);
+            AddSymbolsCommand = new MobileCommand(AddSymbolsToCurrent, () => _currentWatchlistRepository.Current != null);
             EditSymbolsCommand = new MobileCommand(EditCurrent, () => _currentWatchlistRepository.Current != null);
             CreateWatchlistCommand = new MobileCommand(CreateWatchlist, () => WatchlistsAreReady);
 
@@ -150,7 +169,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             set
             {
                 if (value is WatchlistViewModel watchlist && watchlist.Model != _currentWatchlistRepository.Current)
-                    _currentWatchlistRepository.Current = watchlist.Model;
+                    _mainThread.ExecuteAsync(() => _currentWatchlistRepository.Current = watchlist.Model);
             }
         }
 
@@ -172,10 +191,26 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         private void EditCurrent() => Edit(_currentWatchlistRepository.Current);
 
+        /// <summary>The user's own watchlist gets its symbols from the symbol tree; a read-only one is copied first.</summary>
+        private void AddSymbolsToCurrent()
+        {
+            var current = _currentWatchlistRepository.Current;
+            if (current.IsEditable)
+                _navigationService.Navigate(_findAndAddSymbolTreeViewModelFactory(current));
+            else
+                _navigationService.Navigate(_duplicateViewModelFactory(current));
+        }
+
+        /// <summary>A new (empty) watchlist becomes the current one.</summary>
         private void CreateWatchlist()
         {
             var name = NewWatchlistName(MobileStrings.Watchlist);
-            _watchlistManagerService.CreateWatchlist(name, (_currentWatchlistRepository.Current as IDynamicWatchlistModel)?.BrokerName, Array.Empty<string>());
+            _mainThread.ExecuteAsync(() => _watchlistManagerService.CreateWatchlist(name, (_currentWatchlistRepository.Current as IDynamicWatchlistModel)?.BrokerName, Array.Empty<string>())
+                                    .Completed += result =>
+                                    {
+                                        if (result.Succeed)
+                                            _currentWatchlistRepository.Current = result.Value;
+                                    });
         }
 
         /// <summary>"{prefix} N" with the first N that no watchlist uses.</summary>
@@ -191,7 +226,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private void Remove(WatchlistViewModel watchlist)
         {
             if (watchlist.Model is IDynamicWatchlistModel dynamicModel)
-                _watchlistManagerService.RemoveWatchlist(dynamicModel);
+                _mainThread.ExecuteAsync(() => _watchlistManagerService.RemoveWatchlist(dynamicModel));
         }
 
         private void RefreshWatchlists()
