@@ -1,6 +1,6 @@
 namespace Mobile.LocalizedStrings
 {
-    /// <summary>Strings of the main menu (drawer) and the main screen's floating action button.</summary>
+    /// <summary>Strings of the main menu (drawer), the main screen's floating action button and the stop loss trigger sides.</summary>
     public static partial class MobileStrings
     {
         public static string MainMenu_Accounts => "Accounts";
@@ -9,5 +9,9 @@ namespace Mobile.LocalizedStrings
         public static string MainMenu_TestTools => "Test tools";
         public static string ActionButton_NewOrder => "New order";
         public static string ActionButton_HistoryFilter => "Filter";
+        public static string TriggerMethod_Trade => "Trade side";
+        public static string TriggerMethod_Opposite => "Opposite side";
+        public static string TriggerMethod_DoubleTrade => "Double trade side";
+        public static string TriggerMethod_DoubleOpposite => "Double opposite side";
     }
 }

@@ -38,6 +38,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterInstancePerDependency<DroidChatAttachmentSourcePickerViewModel, IDroidChatAttachmentSourcePickerViewModel, Mobile.ViewModels.Apps.ChatApp.Attachments.IChatAttachmentSourcePickerViewModel>();
             builder.RegisterInstancePerDependency<DuplicatePopularMarketWatchlistDialogFragmentViewModel, IDuplicatePopularMarketWatchlistDialogFragmentViewModel, Mobile.ViewModels.Apps.TradeApp.Watchlist.IDuplicatePopularMarketWatchlistViewModel>();
             builder.RegisterInstancePerDependency<EulaViewModel, IEulaViewModel>();
+            builder.RegisterSingleInstanceAsSelf<EulaConfirmationHandler>();
         }
     }
 }

@@ -7,6 +7,7 @@
 // --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy).
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
 // --partners <file> (after the users: the partner program's partners and referrals, see HubServer.Partner.cs).
+// --eula-pending <e-mail> (repeatable, after the users: a user who has not acknowledged the updated licence agreement, see HubServer.Agreements.cs).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
 // --feed <file> (news, calendar events, chart patterns and sentiments: format in HubServer.Blotter.cs; stubs/CIdHub/feed.txt is one).
 using System;
@@ -43,6 +44,8 @@ namespace CIdHub
                     Console.WriteLine($"feed {args[i + 1]}: {server.LoadFeed(args[i + 1])} items");
                 if (args[i] == "--partners")
                     server.LoadPartners(args[i + 1]);
+                if (args[i] == "--eula-pending")
+                    server.SetEulaPending(args[i + 1]);
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");

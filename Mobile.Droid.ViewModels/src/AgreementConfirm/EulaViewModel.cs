@@ -1,3 +1,4 @@
+using Common.Domain.CId.Agreements;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -15,13 +16,26 @@ namespace Mobile.Droid.ViewModels.AgreementConfirm
 
     /// <summary>
     /// Tells that the end user licence agreement has changed: "more details" opens the agreement (at the address
-    /// the caller gives) in the app's browser, "acknowledge" closes the dialog.
+    /// the caller gives) in the app's browser, "acknowledge" tells the identity hub and closes the dialog once it took it.
     /// </summary>
     public class EulaViewModel : NotifyPropertyChangedBase, IEulaViewModel
     {
-        public EulaViewModel(string eulaUrl, IBrowserService browserService, INavigationService navigationService)
+        private bool _isSending;
+
+        public EulaViewModel(string eulaUrl, IBrowserService browserService, INavigationService navigationService, IEulaConfirmationService confirmationService)
         {
-            AcknowledgeAndContinueCommand = new MobileCommand(navigationService.GoBack);
+            MobileCommand acknowledge = null;
+            acknowledge = new MobileCommand(async () =>
+            {
+                _isSending = true;
+                acknowledge.RaiseCanExecuteChanged();
+                var confirmed = await confirmationService.ConfirmAsync();
+                _isSending = false;
+                acknowledge.RaiseCanExecuteChanged();
+                if (confirmed)
+                    navigationService.GoBack();
+            }, () => !_isSending);
+            AcknowledgeAndContinueCommand = acknowledge;
             MoreDetailsCommand = new MobileCommand(() => browserService.OpenInternalBrowser(eulaUrl), () => !string.IsNullOrEmpty(eulaUrl));
         }
 

@@ -1,3 +1,4 @@
+using Mobile.Droid.ViewModels.AgreementConfirm;
 using Mobile.Droid.ViewModels.Main.Progress;
 using Mobile.Droid.ViewModels.Menu;
 using Mobile.ViewModels.Apps.BottomMenu;
@@ -11,7 +12,8 @@ using Mobile.ViewModels.Tutorial;
 namespace Mobile.Droid.ViewModels.Main
 {
     /// <summary>
-    /// Gathers the main screen's part view models from the main container; they live as long as it.
+    /// Gathers the main screen's part view models from the main container; they live as long as it. It also starts the
+    /// licence agreement check of each sign-in (<see cref="EulaConfirmationHandler"/>), whose dialog shows over the main screen.
     /// </summary>
     public class DroidMainPageViewModel : IDroidMainPageViewModel
     {
@@ -26,7 +28,8 @@ namespace Mobile.Droid.ViewModels.Main
             IBottomMenuViewModel bottomMenuViewModel,
             INavigationProgressViewModel navigationProgressViewModel,
             IDrawerViewModel drawerViewModel,
-            IScreenOrientationViewModel screenOrientationViewModel)
+            IScreenOrientationViewModel screenOrientationViewModel,
+            EulaConfirmationHandler eulaConfirmationHandler)
         {
             FullScreenProgressViewModel = fullScreenProgressViewModel;
             NotificationPanelViewModel = notificationPanelViewModel;

@@ -87,14 +87,16 @@ namespace Mobile.ViewModels.Settings.QuickTrade
         {
         }
 
-        public IReadOnlyList<OrderTriggerMethod> TriggerMethods { get; } = Enum.GetValues(typeof(OrderTriggerMethod)).Cast<OrderTriggerMethod>().ToList();
+        public IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> TriggerMethods => TriggerMethodOptions.All;
 
-        public OrderTriggerMethod SelectedTriggerMethod
+        public IListOptionViewModelWithValue<OrderTriggerMethod> SelectedTriggerMethod
         {
-            get => Enum.TryParse<OrderTriggerMethod>(Storage.GetString(Key + ".Trigger"), out var method) ? method : OrderTriggerMethod.Trade;
+            get => TriggerMethodOptions.Of(Enum.TryParse<OrderTriggerMethod>(Storage.GetString(Key + ".Trigger"), out var method) ? method : OrderTriggerMethod.Trade);
             set
             {
-                Storage.SetString(Key + ".Trigger", value.ToString());
+                if (value == null)
+                    return;
+                Storage.SetString(Key + ".Trigger", value.Value.ToString());
                 RaisePropertyChanged();
             }
         }

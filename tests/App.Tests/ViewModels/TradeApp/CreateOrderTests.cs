@@ -135,7 +135,7 @@ namespace App.Tests.ViewModels.TradeApp
         {
             var tab = new NewMarketOrderTabViewModel(Symbol(), Services(_factory, _service, _navigation));
             tab.StopLossViewModel.IsEnabled = true;
-            tab.StopLossViewModel.SelectedTriggerMethod = OrderTriggerMethod.Opposite;
+            tab.StopLossViewModel.SelectedTriggerMethod = Mobile.ViewModels.Controls.Base.StopLoss.TriggerMethodOptions.Of(OrderTriggerMethod.Opposite);
             tab.StopLossViewModel.IsTrailingStopLoss = true;
 
             tab.PlaceOrderCommand.Execute();

@@ -6,6 +6,7 @@ using Common.Domain.Sizes;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Protection;
+using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.ValueSources;
 
@@ -53,6 +54,18 @@ namespace Mobile.ViewModels.Controls.Base.StopLoss
         {
             get => _selectedTriggerMethod;
             set => SetProperty(ref _selectedTriggerMethod, value);
+        }
+
+        IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> IStopLossViewModel.TriggerMethods => TriggerMethodOptions.All;
+
+        IListOptionViewModelWithValue<OrderTriggerMethod> IStopLossViewModel.SelectedTriggerMethod
+        {
+            get => TriggerMethodOptions.Of(SelectedTriggerMethod);
+            set
+            {
+                if (value != null)
+                    SelectedTriggerMethod = value.Value;
+            }
         }
 
         /// <summary>A trailing or guaranteed stop loss keeps the default trigger.</summary>
