@@ -164,6 +164,9 @@ namespace Mobile.Droid.miriNex {
             // aapt resource value: 0x7f060074
             public const int sizeTiny = 2131099764;
             
+            // aapt resource value: 0x7f06005b
+            public const int bindable_spinner_arrow_width = 2131099739;
+            
             static Dimension() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

@@ -86,8 +86,10 @@ namespace AndroidX.Fragment.App
 							if (IsHidden) view.Visibility = ViewStates.Gone;
 							container?.AddView(view);
 							OnViewCreated(view, null);
+							// As on Android, only a fragment with a view (from OnCreateView) has its view state restored.
+							OnViewStateRestored(null);
 						}
-						OnViewStateRestored(null); CurrentState = State.ViewCreated; break;
+						CurrentState = State.ViewCreated; break;
 					case State.ViewCreated: OnStart(); CurrentState = State.Started; break;
 					case State.Started: OnResume(); CurrentState = State.Resumed; break;
 				}

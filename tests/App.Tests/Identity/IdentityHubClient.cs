@@ -24,7 +24,7 @@ namespace App.Tests.Identity
     /// </summary>
     public sealed class IdentityHubClient : IDisposable
     {
-        private sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
+        internal sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
 
         private readonly MainThread _main = new MainThread();
         private readonly IContainer _container;

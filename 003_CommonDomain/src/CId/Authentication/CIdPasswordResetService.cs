@@ -5,6 +5,7 @@ using Common.Domain.Parameters;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.CId.Authentication
 {
@@ -14,14 +15,17 @@ namespace Common.Domain.CId.Authentication
     {
         private readonly ICIdCommunicator _communicator;
         private readonly IBrokerConfigurationRepository _brokerConfigurationRepository;
+        private readonly IMainThreadDispatcher _mainThread;
 
-        public CIdPasswordResetService(ICIdCommunicator communicator, IBrokerConfigurationRepository brokerConfigurationRepository)
+        public CIdPasswordResetService(ICIdCommunicator communicator, IBrokerConfigurationRepository brokerConfigurationRepository, IMainThreadDispatcher mainThread)
         {
+            _mainThread = mainThread;
             _communicator = communicator;
             _brokerConfigurationRepository = brokerConfigurationRepository;
         }
 
-        public async Task<CIdAuthenticationResult> ResetPassword(string email)
+        /// <summary>Sent from the main thread, where the hub's reply completes the request (the dialog calls from the UI's).</summary>
+        public Task<CIdAuthenticationResult> ResetPassword(string email) => _mainThread.ExecuteAsync(async () =>
         {
             var request = new ProtoCIDResetCtidPasswordReq
             {
@@ -30,6 +34,6 @@ namespace Common.Domain.CId.Authentication
             };
             var result = await _communicator.SendRequestAsTask<ProtoCIDResetCtidPasswordRes>(request, PublicCancellationToken.None);
             return new CIdAuthenticationResult(result.Succeed, result.Error);
-        }
+        });
     }
 }

@@ -12,6 +12,7 @@ using Common.Domain.Repositories.Account;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.Apps.FundsManagementApp;
 using Mobile.ViewModels.CreateAccount;
@@ -20,11 +21,13 @@ namespace Mobile.ViewModels.Services.CId
 {
     internal static class CIdRequests
     {
-        public static async Task<CIdAuthenticationResult> Send<TResponse>(this ICIdCommunicator communicator, object request) where TResponse : class
-        {
-            RequestResult<TResponse> result = await communicator.SendRequestAsTask<TResponse>(request, PublicCancellationToken.None);
-            return new CIdAuthenticationResult(result.Succeed, result.Error);
-        }
+        /// <summary>Sent from the main thread, where the hub's replies complete the request (the view models call from the UI's).</summary>
+        public static Task<CIdAuthenticationResult> Send<TResponse>(this ICIdCommunicator communicator, IMainThreadDispatcher mainThread, object request) where TResponse : class =>
+            mainThread.ExecuteAsync(async () =>
+            {
+                RequestResult<TResponse> result = await communicator.SendRequestAsTask<TResponse>(request, PublicCancellationToken.None);
+                return new CIdAuthenticationResult(result.Succeed, result.Error);
+            });
     }
 
     /// <summary>The hub's requests about a trading account of the user, each answered with the hub's result.</summary>
@@ -32,21 +35,26 @@ namespace Mobile.ViewModels.Services.CId
     public sealed class TradingAccountsManagementService : ITradingAccountsManagementService
     {
         private readonly ICIdCommunicator _communicator;
+        private readonly IMainThreadDispatcher _mainThread;
 
-        public TradingAccountsManagementService(ICIdCommunicator communicator) => _communicator = communicator;
+        public TradingAccountsManagementService(ICIdCommunicator communicator, IMainThreadDispatcher mainThread)
+        {
+            _communicator = communicator;
+            _mainThread = mainThread;
+        }
 
         public Task<CIdAuthenticationResult> Rename(ICIdTraderAccount account, string name) =>
-            _communicator.Send<ProtoCIDSetCtidTraderAccountNameRes>(new ProtoCIDSetCtidTraderAccountNameReq { CtidTraderAccountId = account.CtidTraderAccountId, AccountName = name });
+            _communicator.Send<ProtoCIDSetCtidTraderAccountNameRes>(_mainThread, new ProtoCIDSetCtidTraderAccountNameReq { CtidTraderAccountId = account.CtidTraderAccountId, AccountName = name });
 
         public Task<CIdAuthenticationResult> SetHidden(ICIdTraderAccount account, bool isHidden) =>
-            _communicator.Send<ProtoCIDHideCtidTraderAccountRes>(new ProtoCIDHideCtidTraderAccountReq { CtidTraderAccountId = account.CtidTraderAccountId, IsHidden = isHidden });
+            _communicator.Send<ProtoCIDHideCtidTraderAccountRes>(_mainThread, new ProtoCIDHideCtidTraderAccountReq { CtidTraderAccountId = account.CtidTraderAccountId, IsHidden = isHidden });
 
         public Task<CIdAuthenticationResult> Share(ICIdTraderAccount account, string emailOrId) =>
-            _communicator.Send<ProtoCHShareAccountAccessRes>(new ProtoCHShareAccountAccessReq { CtidTraderAccountId = account.CtidTraderAccountId, ShareWith = emailOrId?.Trim() });
+            _communicator.Send<ProtoCHShareAccountAccessRes>(_mainThread, new ProtoCHShareAccountAccessReq { CtidTraderAccountId = account.CtidTraderAccountId, ShareWith = emailOrId?.Trim() });
 
         /// <summary>The owner ends the sharing of the account.</summary>
         public Task<CIdAuthenticationResult> RevokeAccess(ICIdTraderAccount account) =>
-            _communicator.Send<ProtoCHRevokeSharedAccountAccessRes>(new ProtoCHRevokeSharedAccountAccessReq { CtidTraderAccountId = account.CtidTraderAccountId });
+            _communicator.Send<ProtoCHRevokeSharedAccountAccessRes>(_mainThread, new ProtoCHRevokeSharedAccountAccessReq { CtidTraderAccountId = account.CtidTraderAccountId });
 
         /// <summary>The partner turns the shared account down: the hub ends the same sharing.</summary>
         public Task<CIdAuthenticationResult> DeclineAccess(ICIdTraderAccount account) => RevokeAccess(account);
@@ -62,10 +70,12 @@ namespace Mobile.ViewModels.Services.CId
     {
         private readonly ICIdCommunicator _communicator;
         private readonly IVisibleLinkedAccountRepository _accounts;
+        private readonly IMainThreadDispatcher _mainThread;
 
-        public AccountCreationService(ICIdCommunicator communicator, IVisibleLinkedAccountRepository accounts)
+        public AccountCreationService(ICIdCommunicator communicator, IVisibleLinkedAccountRepository accounts, IMainThreadDispatcher mainThread)
         {
             _communicator = communicator;
+            _mainThread = mainThread;
             _accounts = accounts;
         }
 
@@ -90,7 +100,7 @@ namespace Mobile.ViewModels.Services.CId
                     demo.DepositCurrency = request.Currency;
                 if (request.Deposit != null)
                     demo.Balance = (long)(request.Deposit.Value * 100);
-                return _communicator.Send<ProtoCHCreateDemoTraderAccountRes>(demo);
+                return _communicator.Send<ProtoCHCreateDemoTraderAccountRes>(_mainThread, demo);
             }
 
             var live = new ProtoCHVeldarixCreateTraderAccountReq
@@ -103,7 +113,7 @@ namespace Mobile.ViewModels.Services.CId
             };
             if (request.Deposit != null)
                 live.DepositAmount = request.Deposit.Value.ToString(CultureInfo.InvariantCulture);
-            return _communicator.Send<ProtoCHVeldarixCreateTraderAccountRes>(live);
+            return _communicator.Send<ProtoCHVeldarixCreateTraderAccountRes>(_mainThread, live);
         }
     }
 }

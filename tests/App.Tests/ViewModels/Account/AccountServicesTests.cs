@@ -23,7 +23,8 @@ namespace App.Tests.ViewModels.Account
                 Task.FromResult(new RequestResult<ProtoCIDSetCtidTraderAccountNameRes>(false, null, new Error("CH_ACCESS_DENIED", "Denied")))));
             var account = Fake<ICIdTraderAccount>.Create(("get_CtidTraderAccountId", _ => 42L));
 
-            var result = await new TradingAccountsManagementService(communicator).Rename(account, "Main");
+            using var main = new App.Tests.Identity.IdentityHubClient.MainThread();
+            var result = await new TradingAccountsManagementService(communicator, main).Rename(account, "Main");
 
             var request = Assert.IsType<ProtoCIDSetCtidTraderAccountNameReq>(Assert.Single(fake.Calls).Args[0]);
             Assert.Equal(42L, request.CtidTraderAccountId);
