@@ -82,11 +82,12 @@ namespace Mobile.ViewModels.CreateAccount
     }
 
     /// <summary>
-    /// Opening an account at another broker of the network. The selector lists the brokers that
-    /// take new accounts (not suspended, not left out of the cross-broker list) by their cross-broker
-    /// group, in the brokers' sorting order. A broker with an account creation page opens live
-    /// accounts there (in the app's browser); one without opens them in the app, as it does demo
-    /// accounts.
+    /// Opening an account at another broker of the network. The selector lists the brokers of the
+    /// network (not suspended, not left out of the cross-broker list) by their cross-broker group, in
+    /// the brokers' sorting order; each takes demo accounts, live ones only where account creation is
+    /// enabled (the view disables the live choice elsewhere). A broker with an account creation page
+    /// opens live accounts there (in the app's browser); one without opens them in the app, as it
+    /// does demo accounts.
     /// </summary>
     [Export(typeof(ICreateCrossBrokerAccountViewModel), InstanceKind.PerDependency)]
     public sealed class CreateCrossBrokerAccountViewModel : NotifyPropertyChangedBase, ICreateCrossBrokerAccountViewModel
@@ -194,7 +195,7 @@ namespace Mobile.ViewModels.CreateAccount
         private void UpdateBrokers()
         {
             var groups = (_brokerConfigurations.Set?.Values ?? Enumerable.Empty<IBrokerConfiguration>())
-                .Where(b => b.IsAccountCreationEnabled && !b.IsSuspended && !b.IsExcludedFromBigCrossBroker)
+                .Where(b => !b.IsSuspended && !b.IsExcludedFromBigCrossBroker)
                 .OrderBy(b => b.SortingNumber).ThenBy(b => b.Name, StringComparer.OrdinalIgnoreCase)
                 .GroupBy(b => b.CrossBrokerGroupName ?? string.Empty);
             var items = new List<IBrokerSelectorViewModel>();

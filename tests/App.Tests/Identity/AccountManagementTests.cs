@@ -3,10 +3,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using App.Tests.ViewModels.Account;
 using Common.Domain.Connection;
+using Common.Domain.Parameters;
 using Common.Domain.Repositories.Account;
 using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.CreateAccount;
-using Mobile.ViewModels.CreateAccount.Demo;
 using Mobile.ViewModels.Dialogs.ShareAccountDialog;
 using Xunit;
 using static App.Tests.Identity.IdentityHubClient;
@@ -100,12 +100,18 @@ namespace App.Tests.Identity
         }
 
         [Fact]
-        public async Task A_demo_account_opened_from_the_form_joins_the_list_and_a_deposit_that_is_not_positive_is_not_sent()
+        public async Task A_demo_account_opened_from_the_cross_broker_form_joins_the_list_and_a_deposit_that_is_not_positive_is_not_sent()
         {
             var list = await SignInAndOpenTheList("bob@example.com", "pw");
             Assert.Empty(list.Accounts);
-            var demo = _client.OnMain(() => new CreateDemoAccountViewModel("Teldalio", _client.Resolve<IAccountCreationService>(), _navigation));
-            var form = demo.FormViewModel;
+            // The form as the menu header's open-account command opens it: a broker of the build's list, demo.
+            var open = _client.OnMain(() => new CreateCrossBrokerAccountViewModel(_client.Resolve<IBrokerConfigurationRepository>(),
+                _client.Resolve<IAccountCreationService>(), null, _navigation));
+            var broker = open.Brokers.OfType<IBrokerItemSelectorViewModel>().Single(b => b.BrokerTitle == "Teldalio");
+            open.SelectedBroker = broker;
+            open.IsDemoSelected = true;
+            Assert.True(open.IsDemoAccountInAppCreationAllowed);
+            var form = open.DemoFormViewModel;
 
             form.DepositViewModel.Value = 0;
             Assert.False(form.CreateAccountCommand.CanExecute());
