@@ -1,5 +1,5 @@
 // Stand-in for the hub's market information (part of the hub stand-in, see HubServer.cs): news, economic calendar
-// events, chart patterns and the traders' buy/sell sentiment, kept in memory from a small file (--feed <file>, see
+// events, chart patterns, Trading Central technical analyses and the traders' buy/sell sentiment, kept in memory from a small file (--feed <file>, see
 // LoadFeed) or added by a test. Each answer is the part of that state the request asks for (period, currencies,
 // symbols, feed); a sentiment subscription gets the symbol's current split at once and each later change.
 // File lines (fields split by '|'; times relative to the start, so a file stays current; '#' starts a comment):
@@ -7,6 +7,7 @@
 //   event|<hours from now>|<currency>|<country>|<name>|<volatility 1-3>|<actual>|<consensus>|<previous>|<unit>   (empty figure: not known)
 //   pattern|<symbol>|<pattern>|<direction 1 up, -1 down>|<minutes from now it ended>|<price>
 //   sentiment|<symbol>|<buyers' share in percent>
+//   target|<symbol>|intraday|short|<minutes from now it was published>|<title>|<summary>|<pivot>|<first support>|<first resistance>
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -29,6 +30,7 @@ namespace CIdHub
         private readonly List<ProtoCIDNews> _calendar = new List<ProtoCIDNews>();
         private readonly List<ProtoCIDAutochartist> _patterns = new List<ProtoCIDAutochartist>();
         private readonly Dictionary<string, double> _sentiments = new Dictionary<string, double>();
+        private readonly List<ProtoCIDTradingCentral> _targets = new List<ProtoCIDTradingCentral>();
 
         /// <summary>Reads the file's news, events, patterns and sentiments (format at the top of this file); returns how many lines it took.</summary>
         public int LoadFeed(string path)
@@ -51,6 +53,10 @@ namespace CIdHub
                         break;
                     case "sentiment" when f.Length >= 3:
                         SetSentiment(f[1], Number(f[2]).Value);
+                        break;
+                    case "target" when f.Length >= 10:
+                        AddTarget(f[1], f[2] == "intraday" ? ProtoCIDAnalyticalDataTargetTerm.INTRADAY : ProtoCIDAnalyticalDataTargetTerm.SHORT_TERM,
+                            now.AddMinutes(Number(f[3]).Value), f[4], f[5], Number(f[6]).Value, Number(f[7]).Value, Number(f[8]).Value);
                         break;
                     default:
                         continue;
@@ -112,6 +118,18 @@ namespace CIdHub
                 });
         }
 
+        /// <summary>A technical analysis: its pivot, and a second support and resistance as far again from it as the first.</summary>
+        public void AddTarget(string symbol, ProtoCIDAnalyticalDataTargetTerm term, DateTime utcPublished, string title, string summary, double pivot, double support, double resistance)
+        {
+            lock (_lock)
+                _targets.Add(new ProtoCIDTradingCentral
+                {
+                    Id = _targets.Count + 1, Symbol = symbol, Type = ProtoCIDTradingCentralType.TECHNICAL_ANALYSIS, Term = term, Timestamp = Timestamp(utcPublished),
+                    Title = title, Summary = summary, Pivot = pivot, Support1 = support, Support2 = 2 * support - pivot, Resistance1 = resistance,
+                    Resistance2 = 2 * resistance - pivot, Image = string.Empty
+                });
+        }
+
         /// <summary>Sets the buyers' share of a symbol and tells the connections that follow it.</summary>
         public void SetSentiment(string symbol, double buyPercentage)
         {
@@ -155,6 +173,16 @@ namespace CIdHub
             var res = new ProtoCIDGetAutochartistRes();
             var found = _patterns.Where(p => request.Symbol.Count == 0 || request.Symbol.Contains(p.Symbol)).OrderByDescending(p => p.PatternEndTime);
             res.Pattern.AddRange(request.Count > 0 ? found.Take((int) request.Count) : found);
+            return res;
+        }
+
+        private IHasPayloadType Handle(Session session, ProtoCIDGetTradingCentralReq request)
+        {
+            if (session.User == null)
+                return Error("CH_ACCESS_DENIED", "Not signed in");
+            var res = new ProtoCIDGetTradingCentralRes();
+            res.Data.AddRange(_targets.Where(t => t.Type == request.Type && t.Term == request.Term && (request.Symbol.Count == 0 || request.Symbol.Contains(t.Symbol)))
+                .OrderByDescending(t => t.Timestamp));
             return res;
         }
 

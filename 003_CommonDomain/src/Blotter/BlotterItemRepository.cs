@@ -1,15 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Common.Domain.Application.Ready;
 using Common.Domain.Autochartist;
 using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Events.FxStreetNews;
 using Common.Domain.Connection;
+using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.Account;
+using Common.Domain.Copy.Followers.Roi;
+using Common.Domain.Copy.Roi;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.Repositories.Collections;
 using Common.Domain.Symbols;
 using Common.Domain.Trading;
+using Common.Domain.Trading.Signals;
+using Common.Domain.Trading.Signals.TradingCentral;
 using Common.Domain.ValueSources;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Connection.Protobuf.Server.Common;
@@ -21,9 +29,10 @@ using Core.Framework.Extension.Threading;
 namespace Common.Domain.Blotter
 {
 	/// <summary>
-	/// The blotter's feed, newest first, a week a page: the hub's news, economic events and chart patterns, and the signed-in
-	/// account's deals from the trading server. While the feed is loaded, the account's executions arrive as newer items that
-	/// wait until RequestUpdates (and are reported by Received). History ends at the first week that holds nothing.
+	/// The blotter's feed, newest first, a week a page: the hub's news, economic events, chart patterns and Trading Central
+	/// targets (both terms), the signed-in account's deals from the trading server, and the user's copies (when copying began).
+	/// While the feed is loaded, the account's executions, new copies and copies stopped or started again arrive as newer items
+	/// that wait until RequestUpdates (and are reported by Received). History ends at the first week that holds nothing.
 	/// The whole feed loads again when the trader account changes. Requests made on another thread (the list's) run on the main one.
 	/// </summary>
 	[Export(InstanceKind.Singleton, typeof(IBlotterItemRepository), typeof(BlotterItemRepository))]
@@ -34,6 +43,12 @@ namespace Common.Domain.Blotter
 		private readonly IServerCommunicator _server;
 		private readonly ISymbolRepository _symbolRepository;
 		private readonly IMainThreadDispatcher _mainThread;
+		private readonly ITradingCentralTargetLoader _targets;
+		private readonly IFollowerRepository _copies;
+		private readonly ICopyAccountsRepository _copyAccounts;
+		private readonly Func<IFollowerRoiService> _roiFactory;
+		private readonly Dictionary<long, FollowerStatus> _copyStatus = new Dictionary<long, FollowerStatus>();
+		private IFollowerRoiService _roi;
 		private readonly RepositoryItemsCollection<IBlotterItem> _items = new RepositoryItemsCollection<IBlotterItem>();
 		private readonly List<IBlotterItem> _shown = new List<IBlotterItem>();
 		private readonly List<IBlotterItem> _pending = new List<IBlotterItem>();
@@ -43,8 +58,16 @@ namespace Common.Domain.Blotter
 		private int _generation;
 		private bool _isLoading;
 
-		public BlotterItemRepository(CIdCommunicator hub, IServerCommunicator server, ISymbolRepository symbolRepository, IMainThreadDispatcher mainThread)
+		public BlotterItemRepository(CIdCommunicator hub, IServerCommunicator server, ISymbolRepository symbolRepository, IMainThreadDispatcher mainThread,
+			ITradingCentralTargetLoader targets, IFollowerRepository copies, ICopyAccountsRepository copyAccounts, Func<IFollowerRoiService> roiFactory)
 		{
+			_targets = targets;
+			_copies = copies;
+			_copyAccounts = copyAccounts;
+			_roiFactory = roiFactory;
+			_copies.Ready += () => OnMain(OnCopiesReady);
+			_copies.Followers.ItemsAdded += added => OnMain(() => OnCopiesAdded(added));
+			_copies.FollowerUpdated += copy => OnMain(() => OnCopyUpdated(copy));
 			_mainThread = mainThread;
 			_hub = hub;
 			_server = server;
@@ -56,7 +79,7 @@ namespace Common.Domain.Blotter
 
 		public event Action IsLoadingChanged;
 
-		/// <summary>A trade item made from an execution reported while the feed is loaded.</summary>
+		/// <summary>A newer item (an execution, a copy's event) reported while the feed is loaded.</summary>
 		public event Action<IBlotterItem> Received;
 
 		public IRepositoryItems<IBlotterItem> Items => _items;
@@ -119,7 +142,7 @@ namespace Common.Domain.Blotter
 			IsLoading = true;
 			_oldest = from;
 			var page = new List<IBlotterItem>();
-			var outstanding = 4;
+			var outstanding = 6;
 			void Done(IEnumerable<IBlotterItem> items)
 			{
 				if (generation != _generation)
@@ -165,6 +188,14 @@ namespace Common.Domain.Blotter
 							AutochartistRepository.ToDomain(p), symbols.First(s => s.Name == p.Symbol)))));
 				};
 
+			if (account == null)
+				Done(Enumerable.Empty<IBlotterItem>());
+			else
+				LoadTargets(Done);
+
+			// Copies that are not loaded yet join the feed once they are (OnCopiesReady).
+			LoadCopies(_copies.IsReady ? _copies.Followers.Where(c => c.StartCopyingUtcDateTime >= from && c.StartCopyingUtcDateTime < to).ToList() : new List<IFollower>(), Done);
+
 			if (!_server.IsReady || account == null)
 				Done(Enumerable.Empty<IBlotterItem>());
 			else
@@ -176,6 +207,86 @@ namespace Common.Domain.Blotter
 						symbols => Done(deals.Where(d => symbols.Any(s => s.Id == d.SymbolId))
 							.Select(d => TradeBlotterItems.FromDeal(d, null, symbols.First(s => s.Id == d.SymbolId), account))));
 				};
+		}
+
+		/// <summary>The targets of both terms, each with its symbol (the alias is the symbol's name) and its direction at the symbol's bid.</summary>
+		private async void LoadTargets(Action<IEnumerable<IBlotterItem>> done)
+		{
+			var data = new List<(ITradingCentralTargetData Data, TargetTerm Term)>();
+			foreach (var term in new[] { TargetTerm.Intraday, TargetTerm.ShortTerm })
+				data.AddRange((await _targets.LoadAsync(Array.Empty<string>(), term, CancellationToken.None)).Targets.Select(t => (t, term)));
+			WithSymbols(_symbolRepository.GetSeveralSymbolModelsByNames(data.Select(t => t.Data.SymbolAlias).Distinct().ToList(), PublicCancellationToken.None), data.Count,
+				symbols => done(data.Where(t => symbols.Any(s => s.Name == t.Data.SymbolAlias)).Select(t =>
+				{
+					var symbol = symbols.First(s => s.Name == t.Data.SymbolAlias);
+					return (IBlotterItem) new TargetBlotterItem((t.Data.SymbolAlias + t.Term + t.Data.UtcPublishTime.Ticks).GetHashCode(), t.Data.UtcPublishTime, "Target",
+						new TradingCentralTarget(t.Data, t.Term, symbol.Bid?.Value), symbol);
+				})));
+		}
+
+		private async void LoadCopies(List<IFollower> copies, Action<IEnumerable<IBlotterItem>> done)
+		{
+			var items = new List<IBlotterItem>();
+			foreach (var copy in copies)
+				items.Add(await CopyItem(BlotterItemType.CopyFollowingCreated, copy, copy.StartCopyingUtcDateTime));
+			done(items);
+		}
+
+		/// <summary>A copy's item with its returns since copying began.</summary>
+		private async Task<IBlotterItem> CopyItem(BlotterItemType type, IFollower copy, DateTime utcTime)
+		{
+			_roi ??= _roiFactory();
+			var rois = await _roi.GetRoiAsync(copy, StrategyRoiPeriod.All, DateTime.UtcNow, PublicCancellationToken.None);
+			var allTimeRoi = await _roi.GetAllTimeRoiAsync(copy, PublicCancellationToken.None);
+			return CopyBlotterItems.Create(type, copy, _copyAccounts.Accounts.FirstOrDefault(a => a.TraderLogin == copy.TraderLogin), utcTime,
+				rois ?? Array.Empty<Roi>(), allTimeRoi ?? 0);
+		}
+
+		/// <summary>The copies loaded after the feed's pages join them; their statuses are known from now on.</summary>
+		private void OnCopiesReady()
+		{
+			foreach (var copy in _copies.Followers)
+				_copyStatus[copy.Id] = copy.FollowerStatus;
+			if (!IsReady)
+				return;
+			var generation = _generation;
+			LoadCopies(_copies.Followers.Where(c => c.StartCopyingUtcDateTime >= _oldest).ToList(), items =>
+			{
+				if (generation != _generation)
+					return;
+				Add(_shown, items);
+				Publish();
+			});
+		}
+
+		private void OnCopiesAdded(IReadOnlyCollection<IFollower> added)
+		{
+			foreach (var copy in added.Where(c => !_copyStatus.ContainsKey(c.Id)))
+			{
+				_copyStatus[copy.Id] = copy.FollowerStatus;
+				if (_copies.IsReady)
+					Receive(CopyItem(BlotterItemType.CopyFollowingCreated, copy, copy.StartCopyingUtcDateTime));
+			}
+		}
+
+		private void OnCopyUpdated(IFollower copy)
+		{
+			var change = _copyStatus.TryGetValue(copy.Id, out var before) ? CopyBlotterItems.StatusChange(before, copy.FollowerStatus) : null;
+			_copyStatus[copy.Id] = copy.FollowerStatus;
+			if (change != null)
+				Receive(CopyItem(change.Value, copy, DateTime.UtcNow));
+		}
+
+		/// <summary>A newer item of the loaded feed: it waits for RequestUpdates unless the feed holds it already.</summary>
+		private async void Receive(Task<IBlotterItem> making)
+		{
+			var generation = _generation;
+			var item = await making;
+			if (!IsReady || generation != _generation || item == null || _shown.Concat(_pending).Any(i => i.ItemType == item.ItemType && i.DynamicAndNotUniqueId == item.DynamicAndNotUniqueId))
+				return;
+			_pending.Add(item);
+			_hasUpdates.SetValue(true);
+			Received?.Invoke(item);
 		}
 
 		private static void WithSymbols(Promises.IPromise<Symbols.Promises.GetSeveralSymbolModelsPromiseResult> promise, int count, Action<IReadOnlyCollection<ISymbol>> action)
@@ -194,18 +305,10 @@ namespace Common.Domain.Blotter
 			var symbolId = execution.Deal?.SymbolId ?? execution.Order?.TradeData?.SymbolId;
 			if (symbolId == null || account == null || !IsReady)
 				return;
-			var generation = _generation;
+			var item = new TaskCompletionSource<IBlotterItem>();
 			_symbolRepository.GetSymbolModelById(symbolId.Value, PublicCancellationToken.None).Completed += result =>
-			{
-				if (generation != _generation || result.SymbolModel == null)
-					return;
-				var item = TradeBlotterItems.FromExecution(execution, result.SymbolModel, account);
-				if (item == null || _shown.Concat(_pending).Any(i => i.ItemType == item.ItemType && i.DynamicAndNotUniqueId == item.DynamicAndNotUniqueId))
-					return;
-				_pending.Add(item);
-				_hasUpdates.SetValue(true);
-				Received?.Invoke(item);
-			};
+				item.SetResult(result.SymbolModel == null ? null : TradeBlotterItems.FromExecution(execution, result.SymbolModel, account));
+			Receive(item.Task);
 		}
 
 		private static IBlotterItem ToNewsItem(ProtoCIDFXStreetNews news)

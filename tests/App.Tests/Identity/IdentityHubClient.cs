@@ -66,6 +66,7 @@ namespace App.Tests.Identity
             var builder = new ContainerBuilder { CompileTimeRegistrations = new ExportedTypesRegistrations(exported) };
             builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
             builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
+            builder.RegisterModule(new Core.Connection.Protobuf.JavaMirror.AssemblyModule());
             builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
             builder.RegisterInstance<IPrecompiledBrokerConfigurationSetProvider>(new DroidPrecompiledBrokerConfigurationSetProvider()).As<IPrecompiledBrokerConfigurationSetProvider>();
             builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),

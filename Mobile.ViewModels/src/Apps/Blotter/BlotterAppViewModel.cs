@@ -1,5 +1,6 @@
 using System.Linq;
 using Common.Domain.Blotter;
+using Common.Domain.Blotter.Events;
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Filter;
@@ -108,7 +109,7 @@ namespace Mobile.ViewModels.Apps.Blotter
 
         private void UpdateItems()
         {
-            var shown = _repository.Items.Where(item => !_filterSettings.IsExcluded(item.ItemType)).ToList();
+            var shown = _repository.Items.Where(item => !_filterSettings.IsExcluded(item.ItemType) && !IsAliasExcluded(item)).ToList();
             var existing = new System.Collections.Generic.Dictionary<Common.Domain.Blotter.Events.IBlotterItem, IBlotterItemViewModel>();
             foreach (var viewModel in _items)
                 existing[viewModel.Item] = viewModel;
@@ -117,6 +118,15 @@ namespace Mobile.ViewModels.Apps.Blotter
                 _items.Add(existing.TryGetValue(item, out var viewModel) ? viewModel : _itemFactory.Create(item));
             UpdateState();
         }
+
+        /// <summary>A signal of a symbol whose alias the user left out of its feed (the alias is the symbol's name when the feed gives none).</summary>
+        private bool IsAliasExcluded(IBlotterItem item) => item switch
+        {
+            IAutochartistBlotterItem pattern => _filterSettings.IsAliasExcluded(BlotterItemType.Autochartist,
+                string.IsNullOrEmpty(pattern.SymbolModel.AutochartistAlias) ? pattern.SymbolModel.Name : pattern.SymbolModel.AutochartistAlias),
+            ITargetBlotterItem target => _filterSettings.IsAliasExcluded(BlotterItemType.Target, target.TradingCentralTarget.SymbolAlias),
+            _ => false
+        };
 
         private void UpdateState()
         {
