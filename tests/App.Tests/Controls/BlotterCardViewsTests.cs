@@ -40,7 +40,7 @@ namespace App.Tests.Controls
                          })
                     row.AddView(child);
                 var item = new BrokerMessageNewsItem(1, BlotterItemType.BrokerMessageNewsWithImage, DateTime.UtcNow, "news", "Rates cut", "https://news/p.bmp", "By 0.25%", "<p>By 0.25%</p>");
-                var card = new BrokerNewsItemViewModel(item, new BlotterItemContext(null, null, null, null, null, null, null));
+                var card = new BrokerNewsItemViewModel(item, new BlotterItemContext(null, null, null, null, null, null, null, null, null, null, null));
                 var holder = new BrokerMessageNewsWithImageViewHolder(row, new MvxAndroidBindingContext(new MvxSimpleLayoutInflaterHolder(LayoutInflater.From(context)), null));
 
                 holder.DataContext = card;

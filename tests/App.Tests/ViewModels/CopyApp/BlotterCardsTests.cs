@@ -32,7 +32,7 @@ namespace App.Tests.ViewModels.CopyApp
 
         private static BlotterItemContext Context(ICopyPagesNavigator navigator = null, params IFollower[] followers) =>
             new BlotterItemContext(new RecordingNavigation(), null, null,
-                Fake.Of<IFollowerRepository>(("Followers", new RepositoryItemsCollection<IFollower>(followers))), navigator, null, null);
+                Fake.Of<IFollowerRepository>(("Followers", new RepositoryItemsCollection<IFollower>(followers))), navigator, null, null, null, null, null, null);
 
         [Fact]
         public void The_blotter_shows_each_event_in_the_card_of_its_kind()

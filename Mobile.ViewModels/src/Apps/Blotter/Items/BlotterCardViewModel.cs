@@ -6,12 +6,19 @@ using Common.Domain.Blotter.Events;
 using Common.Domain.CId.Account;
 using System.Linq;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Deals;
+using Common.Domain.Trading.Deals;
+using Common.Domain.Trading.Positions;
+using Core.Binding.Core;
 using Core.Container;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Filter;
 using Mobile.ViewModels.Apps.CopyApp;
 using Mobile.ViewModels.Chart.Targets.Common.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
+using Mobile.ViewModels.Apps.TradeApp.Positions.Modify;
+using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols.AffectedSymbols;
 using Mobile.ViewModels.ValueSources;
@@ -52,12 +59,22 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         private readonly IFollowerRepository _followerRepository;
         private readonly ICopyPagesNavigator _copyPagesNavigator;
         private readonly IFactory<FilterEventsViewModel> _filterFactory;
+        private readonly IPositionRepository _positions;
+        private readonly Func<IPosition, ModifyPositionTabbedViewModel> _positionDetails;
+        private readonly ILightDealRepository _deals;
+        private readonly Func<IClosingLightDeal, DealDetailsViewModel> _dealDetails;
 
         public BlotterItemContext(INavigationService navigationService, IBlotterTradeViewModelFactory tradeViewModelFactory,
                                   IAffectedSymbolListViewModelFactory affectedSymbolListFactory, IFollowerRepository followerRepository,
                                   ICopyPagesNavigator copyPagesNavigator, IFactory<FilterEventsViewModel> filterFactory,
-                                  ITargetTradeViewModelFactory targetTradeViewModelFactory)
+                                  ITargetTradeViewModelFactory targetTradeViewModelFactory, IPositionRepository positions,
+                                  Func<IPosition, ModifyPositionTabbedViewModel> positionDetails, ILightDealRepository deals,
+                                  Func<IClosingLightDeal, DealDetailsViewModel> dealDetails)
         {
+            _positions = positions;
+            _positionDetails = positionDetails;
+            _deals = deals;
+            _dealDetails = dealDetails;
             TargetTradeViewModelFactory = targetTradeViewModelFactory;
             _filterFactory = filterFactory;
             _followerRepository = followerRepository;
@@ -77,6 +94,18 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
 
         /// <summary>The blotter's filter, where the user picks the events (and the symbols of signals) shown.</summary>
         public FilterEventsViewModel CreateFilter() => _filterFactory.Create();
+
+        /// <summary>The "Show position" button of a trade card: it opens the position while it is open; a closed one has none.</summary>
+        public PositionActionViewModel ShowPosition(long positionId)
+        {
+            var position = _positions?.Positions.FirstOrDefault(p => p.Id == positionId);
+            return new PositionActionViewModel("Show position", position == null ? (Action) null : () => NavigationService.Navigate(_positionDetails(position)));
+        }
+
+        /// <summary>Opens the details of a closing deal, once the history holds it.</summary>
+        public IMobileCommand ShowDeal(long dealId) => new MobileCommand(
+            () => NavigationService.Navigate(_dealDetails(_deals.Items.First(d => d.Id == dealId))),
+            () => _deals?.Items.Any(d => d.Id == dealId) == true);
 
         /// <summary>Opens the details of the user's investment, or of the strategy it copies; false when the user has no such investment.</summary>
         public bool CanShowInvestment(System.Func<IFollower, bool> match) => _followerRepository?.Followers.Any(match) == true;

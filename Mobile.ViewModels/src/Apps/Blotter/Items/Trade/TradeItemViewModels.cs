@@ -106,7 +106,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         public MarketOrderFilledItemViewModel(IMarketOrderFilledBlotterItem item, BlotterItemContext context)
             : base(item, context, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
         {
-            PositionActionViewModel = new PositionActionViewModel("Show position", null);
+            PositionActionViewModel = context.ShowPosition(item.EventInfo.PositionId);
         }
 
         public override string Title => "Market order filled";
@@ -121,7 +121,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         public PendingOrderFilledItemViewModel(IPendingOrderFilledBlotterItem item, BlotterItemContext context)
             : base(item, context, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
         {
-            PositionActionViewModel = new PositionActionViewModel("Show position", null);
+            PositionActionViewModel = context.ShowPosition(item.EventInfo.PositionId);
         }
 
         public override string Title => "Pending order filled";
@@ -162,7 +162,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         public PositionModifiedItemViewModel(IPositionModifiedBlotterItem item, BlotterItemContext context)
             : base(item, context, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
         {
-            PositionActionViewModel = new PositionActionViewModel("Show position", null);
+            PositionActionViewModel = context.ShowPosition(item.EventInfo.PositionId);
         }
 
         public override string Title => Data.EventInfo.PositionModifiedType switch
@@ -184,7 +184,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         public PositionClosedItemViewModel(IPositionClosedBlotterItem item, BlotterItemContext context)
             : base(item, context, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
         {
-            ActionCommand = new MobileCommand(() => { }, () => false);
+            ActionCommand = context.ShowDeal(item.EventInfo.DealId);
         }
 
         public override string Title => Data.EventInfo.PositionClosedType switch
