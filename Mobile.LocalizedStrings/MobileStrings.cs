@@ -199,8 +199,8 @@ namespace Mobile.LocalizedStrings
         public static string DeleteAccount => "Delete account";
         public static string Demo => "Demo";
         public static string DepositAppName => "Deposit";
-        public static string DepositAsNoun => "Deposit as noun";
-        public static string DepositAsVerb => "Deposit as verb";
+        public static string DepositAsNoun => "Deposit";
+        public static string DepositAsVerb => "Deposit";
         public static string DepthOfMarketStandard => "Depth of market standard";
         public static string Device => "Device";
         public static string Direction => "Direction";
@@ -611,8 +611,8 @@ namespace Mobile.LocalizedStrings
         public static string WatchlistsTab_LowPrefix => "Low prefix";
         public static string WinningTrades => "Winning trades";
         public static string WithdrawalAmount => "Withdrawal amount";
-        public static string WithdrawalAsNoun => "Withdrawal as noun";
-        public static string WithdrawalAsVerb => "Withdrawal as verb";
+        public static string WithdrawalAsNoun => "Withdrawal";
+        public static string WithdrawalAsVerb => "Withdraw";
         public static string Yes => "Yes";
         public static string YesContinue => "Yes continue";
         public static string You => "You";

@@ -156,7 +156,16 @@ namespace Android.Host
 			view is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Tree(g.GetChildAt(i))).Prepend(view) : new[] { view };
 
 		/// <summary>The view with that id (resource name) or text, the shown ones first, each in window order (topmost first).</summary>
-		View Find(string name) => Windows().SelectMany(Tree).Where(v => IdName(v) == name || v is TextView t && t.Text == name).OrderBy(v => !v.IsShown).FirstOrDefault();
+		View Find(string name) => Windows().SelectMany(Tree).Where(v => IdName(v) == name || v is TextView t && t.Text == name).OrderBy(v => !v.IsShown).ThenBy(OffPage).FirstOrDefault();
+
+		/// <summary>A view on a pager's page other than the current one: off the screen, so the last choice of a tap.</summary>
+		static bool OffPage(View view)
+		{
+			for (var v = view; v.Parent is View parent; v = parent)
+				if (parent is RecyclerView list && list.Parent is AndroidX.ViewPager2.Widget.ViewPager2 pager && list.GetChildAdapterPosition(v) != pager.CurrentItem)
+					return true;
+			return false;
+		}
 
 		/// <summary>A finger's tap in the view's middle, through its touch dispatch as the screen sends it: a view not shown gets none.</summary>
 		/// A touch that the view does not take goes up to the first parent that takes it (a text in a list row taps the row).

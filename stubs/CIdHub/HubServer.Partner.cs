@@ -62,7 +62,10 @@ namespace CIdHub
             var partnerId = signUp.CustomUserParams.FirstOrDefault(p => p.Key == PartnerIdParameter)?.Value;
             var partner = _users.FirstOrDefault(u => u.IsPartner && u.Id.ToString() == partnerId);
             if (partner != null)
+            {
                 Refer(user, partner);
+                Console.WriteLine($"referral: {user.Email} signed up invited by {partner.Email}");
+            }
             return user;
         }
 

@@ -22,10 +22,20 @@ namespace Google.Android.Material.TextField
 		public bool HintEnabled { get; set; } = true;
 		public string HelperText { get; set; }
 		/// <summary>Setting an error turns the error display on; null clears it.</summary>
-		public string Error { get => error; set { error = value; if (value != null) ErrorEnabled = true; } }
+		public string Error { get => error; set { error = value; if (value != null) ErrorEnabled = true; ShowError(); } }
 		string error;
-		public virtual bool ErrorEnabled { get => errorEnabled; set { errorEnabled = value; if (!value) error = null; } }
+		public virtual bool ErrorEnabled { get => errorEnabled; set { errorEnabled = value; if (!value) error = null; ShowError(); } }
 		bool errorEnabled;
+		global::Android.Widget.TextView errorView;
+		/// <summary>The error shows as a text under the field while it is enabled, as on Android.</summary>
+		void ShowError()
+		{
+			var shown = errorEnabled && !string.IsNullOrEmpty(error);
+			if (shown && errorView == null) AddView(errorView = new global::Android.Widget.TextView(Context));
+			if (errorView == null) return;
+			errorView.Text = shown ? error : "";
+			errorView.Visibility = shown ? ViewStates.Visible : ViewStates.Gone;
+		}
 		public global::Android.Graphics.Drawables.Drawable EndIconDrawable { get; set; }
 		public global::Android.Graphics.Drawables.Drawable StartIconDrawable { get; private set; }
 		public void SetStartIconDrawable(global::Android.Graphics.Drawables.Drawable icon) => StartIconDrawable = icon;

@@ -5,6 +5,7 @@ using Common.Domain.Connection;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.FundsManagement
 {
@@ -17,10 +18,12 @@ namespace Common.Domain.FundsManagement
     public class DemoFundsService : IDemoFundsService
     {
         private readonly IServerCommunicator _server;
+        private readonly IMainThreadDispatcher _mainThread;
 
-        public DemoFundsService(IServerCommunicator server)
+        public DemoFundsService(IServerCommunicator server, IMainThreadDispatcher mainThread)
         {
             _server = server;
+            _mainThread = mainThread;
         }
 
         public Task<CIdAuthenticationResult> Deposit(ICIdTraderAccount account, decimal amount, string comment) =>
@@ -29,7 +32,11 @@ namespace Common.Domain.FundsManagement
         public Task<CIdAuthenticationResult> Withdraw(ICIdTraderAccount account, decimal amount, string comment) =>
             ChangeBalance(account, amount, comment, ProtoChangeBalanceType.BALANCE_WITHDRAW);
 
-        private async Task<CIdAuthenticationResult> ChangeBalance(ICIdTraderAccount account, decimal amount, string comment, ProtoChangeBalanceType type)
+        // The form sends from the UI thread; the trading connection's requests go from the main thread.
+        private Task<CIdAuthenticationResult> ChangeBalance(ICIdTraderAccount account, decimal amount, string comment, ProtoChangeBalanceType type) =>
+            _mainThread.ExecuteAsync(() => Send(account, amount, comment, type));
+
+        private async Task<CIdAuthenticationResult> Send(ICIdTraderAccount account, decimal amount, string comment, ProtoChangeBalanceType type)
         {
             var cents = (long) Math.Round(amount * (decimal) Math.Pow(10, account.DepositCurrencyDigits));
             var request = new ProtoChangeBalanceByTraderReq { Amount = cents, Type = type };

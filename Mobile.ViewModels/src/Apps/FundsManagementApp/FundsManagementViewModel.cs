@@ -69,6 +69,7 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp
         private string _error;
         private bool _isSending;
         private readonly ValueViewModel<int> _assetDigitsViewModel;
+        private ICIdTraderAccount _account;
 
         protected DemoTransactionViewModelBase(ICurrentTraderAccountProvider accountProvider)
         {
@@ -78,10 +79,29 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp
             accountProvider.CurrentTraderAccountChanged += () =>
             {
                 _assetDigitsViewModel.Value = AssetDigits;
+                FollowBalance();
                 ValidateAmount();
                 RaisePropertyChanged(string.Empty);
                 _applyCommand.RaiseCanExecuteChanged();
             };
+            FollowBalance();
+        }
+
+        /// <summary>The form follows the shown account's balance (a deposit or withdrawal comes back as its update).</summary>
+        private void FollowBalance()
+        {
+            if (_account != null)
+                _account.Updated -= OnBalanceChanged;
+            _account = TraderAccount;
+            if (_account != null)
+                _account.Updated += OnBalanceChanged;
+        }
+
+        private void OnBalanceChanged()
+        {
+            ValidateAmount();
+            RaisePropertyChanged(string.Empty);
+            _applyCommand.RaiseCanExecuteChanged();
         }
 
         public ValidationErrors Errors { get; } = new ValidationErrors();
