@@ -15,6 +15,7 @@ using Common.Domain.Symbols.MarketDepth;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.TrendBars;
 using Common.Domain.SymbolDescription;
+using Common.Domain.Trading.Positions;
 using Common.Domain.Watchlist;
 using Core.Container;
 using Core.Container.Attributes;
@@ -23,59 +24,41 @@ using Core.Container.Registry;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Xunit;
+using static App.Tests.HubClient;
 
 namespace App.Tests.Market
 {
     /// <summary>Symbols, quotes and watchlists through the program's classes, against the hub stand-in (which also stands for the trading server).</summary>
     public class MarketDataTests : IDisposable
     {
-        private sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
-
-        private readonly HubServer _hub = new HubServer(0);
-        private readonly MainThread _main = new MainThread();
+        private readonly HubClient _client = new HubClient();
+        private readonly MainThread _main;
+        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
+        private readonly UIThread _ui = new UIThread();
 
         public MarketDataTests()
         {
-            _hub.AddUser("ann@example.com", "secret");
-            _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+            _main = _client.Main;
+            _client.Hub.AddUser("ann@example.com", "secret");
+            _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
         }
 
         public void Dispose()
         {
-            _hub.Dispose();
-            _main.Dispose();
+            _client.Dispose();
+            _ui.Dispose();
         }
 
-        /// <summary>An app's container (as the app builds it from the [Export] classes), signed in to the stand-in's first account.</summary>
-        private async Task<IContainer> SignedIn()
+        /// <summary>The app's container, signed in to the stand-in's first account.</summary>
+        private async Task<HubClient> SignedIn()
         {
-            var container = await _main.ExecuteAsync(() =>
-            {
-                var exported = new[] { typeof(ConnectionManager), typeof(Dispatcher) }.SelectMany(t => t.Assembly.GetTypes()).Where(t => t.IsDefined(typeof(ExportAttribute), false));
-                var builder = new ContainerBuilder { CompileTimeRegistrations = new ExportedTypesRegistrations(exported) };
-                builder.RegisterModule(new Core.Connection.Protobuf.Server.AssemblyModule());
-                builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
-                builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
-                builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),
-                    ("get_CIdWebSocketPort", _ => _hub.Port), ("get_ServerWebSocketPort", _ => _hub.Port))).As<IBuildConfiguration>();
-                builder.RegisterInstance(Fake<Core.Framework.Extension.Application.Configuration.IShowDevelopmentFeatures>.Create())
-                    .As<Core.Framework.Extension.Application.Configuration.IShowDevelopmentFeatures>();
-                var host = new ProxyInfo(IPAddress.Loopback.ToString(), null, "hub", "hub", true);
-                builder.RegisterInstance(Fake<IProxyListsBuildConfiguration>.Create(("get_NewBPAConfiguration", _ => new ProxyConfiguration(DateTime.UtcNow, new IProxyInfo[] { host }))))
-                    .As<IProxyListsBuildConfiguration>();
-                foreach (var mementoType in Common.Domain.Persistence.PersistenceService.RootMementoTypes)
-                    builder.RegisterInstancePerDependency(mementoType, new Core.Container.Creation.DelegateDependencyFactory(
-                        c => ((Common.Domain.Persistence.IPersistenceService) c.Resolve(typeof(Common.Domain.Persistence.IPersistenceService))).GetMementoByType(mementoType))).As(mementoType);
-                return builder.Build();
-            });
-            var manager = await _main.ExecuteAsync(() => container.Resolve<IConnectionManager>());
-            await manager.LoginToCIdWithCredentials("ann@example.com", "secret", false);
-            await Until(() => manager.Server.State == ConnectionState.Authenticated);
-            return container;
+            await _client.SignIn();
+            return _client;
         }
 
-        private Task<T> Resolve<T>(IContainer container) where T : class => _main.ExecuteAsync(() => container.Resolve<T>());
+        private Task<T> Resolve<T>(HubClient container) where T : class => _main.ExecuteAsync(() => container.Resolve<T>());
 
         private async Task Until(Func<bool> done)
         {
@@ -84,7 +67,7 @@ namespace App.Tests.Market
             Assert.True(await _main.ExecuteAsync(done));
         }
 
-        private async Task<ISymbol[]> Symbols(IContainer container, params string[] names)
+        private async Task<ISymbol[]> Symbols(HubClient container, params string[] names)
         {
             var repository = await Resolve<ISymbolRepository>(container);
             var found = new TaskCompletionSource<ISymbol[]>();
@@ -107,8 +90,34 @@ namespace App.Tests.Market
             await _main.ExecuteAsync(() => manager.SubscribeToSymbols(symbols));
             await Until(() => symbols.All(s => s.IsReady));
             var first = await _main.ExecuteAsync(() => symbols.Select(s => s.Bid).ToArray());
-            Assert.All(symbols, s => Assert.Equal(_hub.SpotPrice(s.Id).Ask - _hub.SpotPrice(s.Id).Bid, (double) (s.Ask.Value.Value - s.Bid.Value.Value), 6));
+            Assert.All(symbols, s => Assert.Equal(_client.Hub.SpotPrice(s.Id).Ask - _client.Hub.SpotPrice(s.Id).Bid, (double) (s.Ask.Value.Value - s.Bid.Value.Value), 6));
             await Until(() => symbols.Select(s => s.Bid).Where((bid, i) => bid != first[i]).Any());
+        }
+
+        [Fact]
+        public async Task A_watchlist_rows_symbol_is_subscribed_while_a_view_shows_the_row_and_the_row_tells_its_new_prices()
+        {
+            var container = await SignedIn();
+            var repository = await Resolve<ICurrentWatchlistSymbolRepository>(container);
+            await Until(() => !repository.IsLoading && repository.Items.Count() == 4 && repository.Items.All(i => i.WatchlistSymbolItem.TryGetSymbolModel() != null));
+            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container), _main, _ui);
+            var list = await _main.ExecuteAsync(() => new WatchlistSymbolListViewModel(repository, rows));
+            await Until(() => list.Items.Count == 4);
+            var subscribed = await Resolve<IIsSymbolSubscribedProvider>(container);
+            var ids = await _main.ExecuteAsync(() => repository.Items.Select(i => i.WatchlistSymbolItem.TryGetSymbolModel().Id).ToArray());
+            Assert.DoesNotContain(ids, id => subscribed.IsSubscribed(id));
+
+            // The second row is shown: a view listens to it.
+            var second = (System.ComponentModel.INotifyPropertyChanged) list.Items[1];
+            var bids = 0;
+            System.ComponentModel.PropertyChangedEventHandler shown = (_, e) => bids += e.PropertyName == nameof(IWatchlistSymbolViewModelBase.Bid) ? 1 : 0;
+            await _main.ExecuteAsync(() => second.PropertyChanged += shown);
+            await Until(() => bids >= 2 && list.Items[1].Bid != null);
+            Assert.Equal(new[] { false, true, false, false }, await _main.ExecuteAsync(() => ids.Select(subscribed.IsSubscribed).ToArray()));
+
+            // Scrolled away: no view listens, the symbol's quotes stop.
+            await _main.ExecuteAsync(() => second.PropertyChanged -= shown);
+            Assert.False(await _main.ExecuteAsync(() => subscribed.IsSubscribed(ids[1])));
         }
 
         [Fact]
