@@ -7891,6 +7891,18 @@ namespace Mobile.Droid.miriNex {
 			public const int size_control_with_header_size_control = 2131233466;
 			
 			public const int symbol_status_message_text_view = 2131233861;
+			
+			public const int history_filter_from_date_button = 2131232576;
+			
+			public const int history_filter_period_drop_down = 2131232577;
+			
+			public const int history_filter_reset_default_button = 2131232578;
+			
+			public const int history_filter_sort_by_drop_down = 2131232580;
+			
+			public const int history_filter_to_date_button = 2131232581;
+			
+			public const int history_filter_type_drop_down = 2131232582;
 
 		}
 		

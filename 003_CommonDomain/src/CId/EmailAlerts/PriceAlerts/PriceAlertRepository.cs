@@ -6,6 +6,8 @@ using Common.Domain.Symbols;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Connection.Protobuf.Common;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.CId.EmailAlerts.PriceAlerts;
 
@@ -23,7 +25,8 @@ public interface IPriceAlertRepository
 
 /// <summary>
 /// The signed-in trader account's price alerts, kept by the hub: listed when the trading connection signs in to an
-/// account, created and cancelled through the hub, and changed by its update events (a triggered alert leaves the list).
+/// account, created and cancelled through the hub (asked from any thread, the request goes out from the main thread, where
+/// its promise belongs), and changed by its update events (a triggered alert leaves the list).
 /// </summary>
 [Export(typeof(IPriceAlertRepository), InstanceKind.Single)]
 public class PriceAlertRepository : IPriceAlertRepository
@@ -31,9 +34,11 @@ public class PriceAlertRepository : IPriceAlertRepository
     private readonly RepositoryItemsCollection<IPriceAlert> _items = new();
     private readonly CIdCommunicator _communicator;
     private readonly IServerCommunicator _serverCommunicator;
+    private readonly IMainThreadDispatcher _mainThread;
 
-    public PriceAlertRepository(CIdCommunicator communicator, IServerCommunicator serverCommunicator)
+    public PriceAlertRepository(CIdCommunicator communicator, IServerCommunicator serverCommunicator, IMainThreadDispatcher mainThread)
     {
+        _mainThread = mainThread;
         _communicator = communicator;
         _serverCommunicator = serverCommunicator;
         _serverCommunicator.CurrentTraderAccountChanged += Load;
@@ -92,12 +97,13 @@ public class PriceAlertRepository : IPriceAlertRepository
         var accountId = AccountId;
         if (accountId == null)
             return;
-        _communicator.SendRequestAsPromise(new ProtoCHCrudPriceAlertReq { CtidTraderAccountId = accountId.Value, Action = action, PriceAlert = alert })
-            .Completed += result =>
-            {
-                if (result.Succeed && result.Response is ProtoCHCrudPriceAlertRes response)
-                    OnUpdate(action, response.PriceAlert);
-            };
+        _mainThread.TryExecuteSyncOrSchedule(() =>
+            _communicator.SendRequestAsPromise(new ProtoCHCrudPriceAlertReq { CtidTraderAccountId = accountId.Value, Action = action, PriceAlert = alert })
+                .Completed += result =>
+                {
+                    if (result.Succeed && result.Response is ProtoCHCrudPriceAlertRes response)
+                        OnUpdate(action, response.PriceAlert);
+                }, PublicCancellationToken.None);
     }
 
     private void OnUpdate(ProtoCHNotificationSubscriptionUpdateAction action, ProtoCHPriceAlert alert)

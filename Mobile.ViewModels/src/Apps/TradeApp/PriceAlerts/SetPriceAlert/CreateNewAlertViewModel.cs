@@ -5,37 +5,50 @@ using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Repositories;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.SymbolStatus;
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.SymbolSelector;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
 {
     /// <summary>
-    /// The symbols an alert can be set on, and the chosen one with its current quotes; the chosen symbol's model
-    /// is fetched from the symbol repository.
+    /// The symbols an alert can be set on, as the symbol selector lists them, and the chosen one with its current
+    /// quotes; the chosen symbol's model is fetched from the symbol repository.
     /// </summary>
     public sealed class AlertSymbolSelectorViewModel : NotifyPropertyChangedBase, IDisposable
     {
+        /// <summary>A light symbol in the selector: its name, and its model once chosen (the light list holds none).</summary>
+        private sealed class Item : ISymbolSelectorItemViewModel
+        {
+            public Item(ILightSymbol lightSymbol) => LightSymbol = lightSymbol;
+            public ILightSymbol LightSymbol { get; }
+            public ISymbol Symbol { get; set; }
+            public string Title => LightSymbol.Name;
+            public IValueViewModel<ISymbolStatus> SymbolStatus { get; } = new ValueViewModel<ISymbolStatus>(new EmptySymbolStatus(SymbolState.Unknown));
+        }
+
         private readonly ISymbolRepository _symbolRepository;
-        private ILightSymbol _selectedSymbol;
+        private ISymbolSelectorItemViewModel _selectedSymbol;
         private ISymbol _symbolModel;
 
         public AlertSymbolSelectorViewModel(ILazyLightSymbolRepository lightSymbolRepository, ISymbolRepository symbolRepository)
         {
             _symbolRepository = symbolRepository;
             lightSymbolRepository.LoadItemsIfNeeded();
-            Symbols = lightSymbolRepository.EnabledSymbols.OrderBy(s => s.SortingNumber).ToList();
+            Symbols = lightSymbolRepository.EnabledSymbols.OrderBy(s => s.SortingNumber).Select(s => (ISymbolSelectorItemViewModel)new Item(s)).ToList();
         }
 
-        public IReadOnlyList<ILightSymbol> Symbols { get; }
+        public IReadOnlyList<ISymbolSelectorItemViewModel> Symbols { get; }
 
         public event Action SymbolModelChanged;
 
-        public ILightSymbol SelectedSymbol
+        public ISymbolSelectorItemViewModel SelectedSymbol
         {
             get => _selectedSymbol;
             set
@@ -43,11 +56,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
                 if (!SetProperty(ref _selectedSymbol, value))
                     return;
                 SetSymbolModel(null);
-                if (value != null)
-                    _symbolRepository.GetSymbolModelByName(value.Name, PublicCancellationToken.None).Completed += result =>
+                if (value is Item item)
+                    _symbolRepository.GetSymbolModelByName(item.LightSymbol.Name, PublicCancellationToken.None).Completed += result =>
                     {
-                        if (result.Succeed && _selectedSymbol == value)
-                            SetSymbolModel(result.SymbolModel);
+                        if (!result.Succeed || _selectedSymbol != value)
+                            return;
+                        item.Symbol = result.SymbolModel;
+                        SetSymbolModel(result.SymbolModel);
                     };
             }
         }
@@ -162,7 +177,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
 
         private void Create()
         {
-            _repository.Create(SymbolSelectorViewModel.SelectedSymbol.Name, _conditionType, _spotPrice,
+            _repository.Create(SymbolSelectorViewModel.SelectedSymbol.Title, _conditionType, _spotPrice,
                                _spotPriceType == SpotPriceType.Bid ? QuoteType.Bid : QuoteType.Ask, _comment, _showPopup);
             _created();
         }
