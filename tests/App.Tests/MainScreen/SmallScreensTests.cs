@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-
 using App.Tests.ViewModels.Account;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Agreements;
@@ -69,7 +68,7 @@ namespace App.Tests.MainScreen
             var provider = Fake<ICurrentTraderAccountProvider>.Create();
             IStopLossViewModel stopLoss = new GenericQuickTradeSettingsTabViewModel("Quick trade", "Broker", storage, provider).StopLossViewModel;
 
-            Assert.Equal(new[] { "Trade side", "Opposite side", "Double trade side", "Double opposite side" }, stopLoss.TriggerMethods.Select(o => o.Title));
+            Assert.Equal(new[] { "Trade", "Opposite", "Double trade", "Double opposite" }, stopLoss.TriggerMethods.Select(o => o.Title));
             Assert.Equal(OrderTriggerMethod.Trade, stopLoss.SelectedTriggerMethod.Value);
             stopLoss.SelectedTriggerMethod = stopLoss.TriggerMethods[3];
 
