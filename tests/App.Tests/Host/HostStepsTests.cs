@@ -16,7 +16,10 @@ namespace App.Tests.Host
 
         public void Dispose() => _hub.Dispose();
 
-        private (int Code, string Output, string Errors) Host(params string[] steps)
+        private (int Code, string Output, string Errors) Host(params string[] steps) => Host(_hub, steps);
+
+        /// <summary>The host program's run with these steps against that stand-in: its exit code, standard output and error.</summary>
+        internal static (int Code, string Output, string Errors) Host(HubServer hub, params string[] steps)
         {
             var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
             start.ArgumentList.Add(typeof(AndroidProcess).Assembly.Location);
@@ -26,7 +29,7 @@ namespace App.Tests.Host
                 start.ArgumentList.Add(step);
             }
             start.Environment[ProxyListsBuildConfiguration.HubHostSetting] = IPAddress.Loopback.ToString();
-            start.Environment[ProxyListsBuildConfiguration.HubPortSetting] = _hub.Port.ToString();
+            start.Environment[ProxyListsBuildConfiguration.HubPortSetting] = hub.Port.ToString();
             using var host = Process.Start(start);
             var output = host.StandardOutput.ReadToEndAsync();
             var errors = host.StandardError.ReadToEnd();
