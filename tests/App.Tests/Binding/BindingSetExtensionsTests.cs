@@ -18,8 +18,9 @@ namespace App.Tests.Binding
     [Collection("Binding IoC")]
     public class BindingSetExtensionsTests
     {
-        private sealed class OrderForm : NotifyPropertyChangedBase
+        private sealed class OrderForm : NotifyPropertyChangedBase, Mobile.ViewModels.Validation.IViewModelWithValidation
         {
+            public Mobile.ViewModels.Validation.ValidationErrors Errors { get; } = new Mobile.ViewModels.Validation.ValidationErrors();
             private string _symbol;
             private bool _hasError;
             public string Symbol { get => _symbol; set => SetProperty(ref _symbol, value); }
@@ -71,6 +72,28 @@ namespace App.Tests.Binding
 
                 label.Text = "typed into a label";
                 Assert.Equal("GBPUSD", form.Symbol);
+            });
+        }
+
+        [Fact]
+        public void BindTextWithValidation_shows_the_message_the_view_model_gives_the_fields_property_until_it_is_cleared()
+        {
+            OnUIThread((screen, set) =>
+            {
+                var context = new Application();
+                var field = new Google.Android.Material.TextField.TextInputLayout(context);
+                field.AddView(new EditText(context));
+                set.BindTextWithValidation(field, vm => vm.Symbol);
+                set.Apply();
+                var form = new OrderForm();
+                screen.BindingContext.DataContext = form;
+                Assert.Null(field.Error);
+
+                form.Errors[nameof(OrderForm.Symbol)] = "Unknown symbol";
+                Assert.Equal(("Unknown symbol", true), (field.Error, field.ErrorEnabled));
+
+                form.Errors[nameof(OrderForm.Symbol)] = null;
+                Assert.Equal((null, false), (field.Error, field.ErrorEnabled));
             });
         }
 

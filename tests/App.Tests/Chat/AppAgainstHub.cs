@@ -26,8 +26,11 @@ namespace App.Tests.Chat
                     Fake<IChatAttachmentStorageLocationProvider>.Create(("get_Location", _ => AttachmentFolder)))).As<IChatAttachmentStorage>();
                 builder.RegisterInstance(preview).As<IAttachmentPreviewService>();
             });
-            Hub.AddUser("ann@example.com", "secret");
+            AnnId = Hub.AddUser("ann@example.com", "secret");
         }
+
+        /// <summary>Ann's user ID at the hub.</summary>
+        protected long AnnId { get; }
 
         protected HubServer Hub => _client.Hub;
 

@@ -34,8 +34,11 @@ namespace App.Tests.Funds
             var withdrawal = ((WithdrawalTabViewModel) funds.TabViewModelCollection[1]).WithdrawalDemoViewModel;
             Assert.Equal(EnvironmentType.Demo, ((DepositTabViewModel) funds.TabViewModelCollection[0]).EnvironmentType);
 
+            // The form tells its view of the new balance (the account's update), not only of the cleared amount.
+            var told = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            deposit.PropertyChanged += (_, e) => told.Enqueue(e.PropertyName);
             OnMain(() => { deposit.Amount = 250.5m; deposit.Comment = "top up"; deposit.ApplyCommand.Execute(); return 0; });
-            await Until(() => deposit.BalanceAmount == 1250.5m && deposit.Amount == null);
+            await Until(() => deposit.BalanceAmount == 1250.5m && deposit.Amount == null && told.Any(p => p is "" or nameof(deposit.BalanceFormatted)));
             Assert.Equal((125050L, null, "1,250.50 USD"), (account.Balance, deposit.Amount, deposit.BalanceFormatted));
 
             OnMain(() => withdrawal.Amount = 1300m);

@@ -65,6 +65,32 @@ namespace App.Tests.Partner
         }
 
         [Fact]
+        public async Task A_user_who_signs_up_with_the_id_of_a_partners_referral_link_becomes_the_partners_introduced_trader()
+        {
+            Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 1000m, 100, false);
+            var partners = Path.GetTempFileName();
+            File.WriteAllLines(partners, new[] { "ann@example.com" });
+            Hub.LoadPartners(partners);
+            File.Delete(partners);
+            var manager = Resolve<IConnectionManager>();
+
+            // The referral link's id, as the app's start keeps it, goes with the sign-up.
+            OnMain(() => { Resolve<ICTraderIBParametersStorage>().SetPartnerIdParameter(AnnId.ToString()); return 0; });
+            Assert.True((await manager.SignUpToCId("eve@example.com", "pw", false)).Succeed);
+            var eves = Hub.AddAccount("eve@example.com", "DemoBroker", "EUR", 250m, 100, false);
+            await manager.LogOutFromCId(DisconnectReason.Manually);
+
+            await SignIn();
+            await Until(() => manager.Server.State == ConnectionState.Authenticated);
+            var repository = Resolve<IIntroducedTradersRepository>();
+            var referrals = OnMain(() => new ReferralCollectionViewModel(repository));
+            await Until(() => OnMain(() => repository.CanRequestItems));
+            OnMain(() => { repository.RequestItems(); return 0; });
+            await Until(() => referrals.Referrals.Count == 1);
+            Assert.Equal((int) eves.Login, repository.Items.Single().Login);
+        }
+
+        [Fact]
         public async Task A_user_who_is_not_a_partner_has_no_partner_id_and_may_ask_once_to_become_one()
         {
             Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 1000m, 100, false);

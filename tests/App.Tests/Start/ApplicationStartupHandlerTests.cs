@@ -40,18 +40,22 @@ namespace App.Tests.Start
             var cId = Fake<ICIdMainConnectionStatusProvider>.Create(("get_Status", _ => status), ("add_SignedOut", a => signedOut = (Action)a[0]),
                 ("add_LoggedIn", a => loggedIn = (Action<CIdLoggedInEventArgs>)a[0]));
             var connection = Fake<IConnectionManager>.Create(("get_CId", _ => cId));
-            var build = Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"));
+            var build = Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_DeeplinkHost", _ => "links.example"));
             CIdLoginViewModel NewLogin() => new CIdLoginViewModel(connection, build, Fake<ISelectLanguageControlViewModel>.Create(), Fake<IGoogleTokenProvider>.Create(),
                 Fake<IFacebookTokenProvider>.Create(), Fake<IBrowserService>.Create(), navigation, () => null, _ => null);
             // The trade app's tabs are not what this test is about: an empty one stands for it.
             TradeAppViewModel NewTradeApp() => (TradeAppViewModel)RuntimeHelpers.GetUninitializedObject(typeof(TradeAppViewModel));
             var handler = new ApplicationStartupHandler(connection, navigation, NewLogin, NewTradeApp, Fake<Common.Domain.Repositories.Account.IAccountsFromAllBrokersRepository>.Create(),
-                Fake<Common.Domain.Parameters.IBrokerConfigurationRepository>.Create(), Fake<IBrowserService>.Create(), build, Fake<Common.Domain.Partner.ICTraderIBParametersStorage>.Create());
+                Fake<Common.Domain.Parameters.IBrokerConfigurationRepository>.Create(), Fake<IBrowserService>.Create(), build, Fake<Common.Domain.Partner.ICTraderIBParametersStorage>.Create(out var ibParameters));
             navigation.Navigate(new object());
 
             handler.Start();
             handler.Start("app://launch");
+            // A referral link of the app's link host keeps the inviting partner's id for the sign-up; it starts nothing more.
+            handler.Start("https://links.example/?partnerId=42&redirect=x");
+            handler.Start("https://other.example/?partnerId=7");
             await ui.ExecuteAsync(() => { });
+            Assert.Equal("42", ibParameters.Calls.Single(c => c.Name == "SetPartnerIdParameter").Args[0]);
 
             Assert.True(handler.IsStarted);
             Assert.IsType(signedIn ? typeof(TradeAppViewModel) : typeof(CIdLoginViewModel), backStack.BackStack.Single().ViewModel);
