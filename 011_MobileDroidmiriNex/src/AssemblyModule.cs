@@ -214,6 +214,7 @@ namespace Mobile.Droid.miriNex
             builder.RegisterSingleInstance<DroidChatAttachmentStorageLocationProvider, IChatAttachmentStorageLocationProvider>();
             builder.RegisterSingleInstance<MediaStoreDownloadsCollectionService, IMediaStoreDownloadsCollectionService>();
             builder.RegisterSingleInstance<ChatAttachmentStorageProvider, IChatAttachmentStorage>();
+            builder.RegisterSingleInstance<DroidChatAttachmentFilePicker, Mobile.Droid.ViewModels.Apps.ChatApp.Attachments.IChatAttachmentFilePicker>();
             builder.RegisterSingleInstance<AttachmentPreviewServiceProvider, IAttachmentPreviewService>();
             // One Connectivity object serves both IConnectivity and IConnectivityBroadcastHandler.
             // The object that handles broadcasts is then the same one consumers read connectivity

@@ -203,6 +203,7 @@ namespace Android.Provider
 {
 	public static class MediaStore
 	{
+		public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
 		public interface IMediaColumns { const string DisplayName = "_display_name"; const string MimeType = "mime_type"; }
 		public static class Downloads { public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse("content://media/external/downloads"); }
 		public static class MediaColumns

@@ -11,6 +11,7 @@ using Common.Domain.Services.Files;
 using Core.Container;
 using Mobile.ViewModels.Apps.ChatApp;
 using Mobile.ViewModels.Apps.ChatApp.Attachments;
+using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;
 using Xunit;
 
 namespace App.Tests.Chat
@@ -18,12 +19,26 @@ namespace App.Tests.Chat
     /// <summary>The chat with the broker through the app's chat classes, against the hub stand-in.</summary>
     public class ChatTests : AppAgainstHub
     {
+        private readonly RecordingServices _navigation = new RecordingServices();
+        /// <summary>What the platform's picker (another app's screen) gives: null for a cancelled pick.</summary>
+        private IFile _picked;
+
         private ChatAppViewModel Chat()
         {
             var (repository, send, attachments) = (Resolve<IAllChatMessageRepository>(), Resolve<ISendChatMessageService>(), Resolve<ChatAttachmentServices>());
+            var filePicker = Fake<IChatAttachmentFilePicker>.Create(("Pick", _ => Task.FromResult(_picked)));
+            var pickers = Fake<IFactory<IChatAttachmentSourcePickerViewModel>>.Create(("Create", _ => new DroidChatAttachmentSourcePickerViewModel(_navigation, filePicker)));
             return OnMain(() => new ChatAppViewModel(repository, send, Fake<IBuildConfiguration>.Create(("get_OriginalBrokerName", _ => "Broker")),
-                new RecordingServices(), Fake<IFactory<IChatAttachmentSourcePickerViewModel>>.Create(), attachments));
+                _navigation, pickers, attachments));
         }
+
+        /// <summary>The attach button's sheet, then a source in it.</summary>
+        private void Attach(ChatAppViewModel chat, System.Func<IDroidChatAttachmentSourcePickerViewModel, Core.Binding.Core.IMobileCommand> source) => OnMain(() =>
+        {
+            chat.ShowAttachmentSourcePickerCommand.Execute();
+            source((IDroidChatAttachmentSourcePickerViewModel) _navigation.Navigated.Last()).Execute();
+            return 0;
+        });
 
         private static IFile File(string name, byte[] data) => Fake<IFile>.Create(("get_Name", _ => name), ("get_Data", _ => data));
 
@@ -39,8 +54,14 @@ namespace App.Tests.Chat
             OnMain(() => chat.DraftMessage = "Hello");
             OnMain(() => { chat.SendMessageCommand.Execute(); return 0; });
             await Until(() => chat.Messages.Count == 2 && chat.DraftMessage == null);
+            // A cancelled pick attaches nothing; a file picked from the files is the next message's attachment.
+            Attach(chat, sheet => sheet.PickImageCommand);
+            Assert.Null(chat.AttachmentViewModel);
             var statement = Enumerable.Range(0, 70000).Select(i => (byte) i).ToArray();
-            OnMain(() => { chat.SetAttachment(File("statement.pdf", statement)); chat.SendMessageCommand.Execute(); return 0; });
+            _picked = File("statement.pdf", statement);
+            Attach(chat, sheet => sheet.PickFileCommand);
+            Assert.Equal(("statement.pdf", 2), (chat.AttachmentViewModel.Name, _navigation.BackCount));
+            OnMain(() => { chat.SendMessageCommand.Execute(); return 0; });
             await Until(() => chat.Messages.Count == 3 && chat.AttachmentViewModel == null);
 
             Assert.Equal(new[] { "broker: Welcome", "trader: Hello", "trader:  [statement.pdf, 70000 B]" }, Hub.ChatOf("ann@example.com"));

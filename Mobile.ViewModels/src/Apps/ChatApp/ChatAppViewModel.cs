@@ -77,7 +77,12 @@ namespace Mobile.ViewModels.Apps.ChatApp
             _brokerName = buildConfiguration.OriginalBrokerName;
             LoadingStatusViewModel = new LoadingStatusViewModel(repository);
             _sendMessageCommand = new MobileCommand(() => _ = SendAsync(), CanSend);
-            ShowAttachmentSourcePickerCommand = new MobileCommand(() => navigationService.Navigate(attachmentSourcePickerFactory.Create()));
+            ShowAttachmentSourcePickerCommand = new MobileCommand(() =>
+            {
+                var picker = attachmentSourcePickerFactory.Create();
+                picker.FilePicked += SetAttachment;
+                navigationService.Navigate(picker);
+            });
             DiscardAttachmentCommand = new MobileCommand(() => SetAttachment(null));
             _repository.Messages.Changed += UpdateMessages;
             _repository.Messages.Cleared += UpdateMessages;

@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Threading.Tasks;
+using Common.Domain.Services.Files;
 using Core.Binding.Core;
 using Mobile.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.ViewModels.Base;
@@ -26,26 +28,31 @@ namespace Mobile.Droid.ViewModels.Apps.ChatApp.Attachments
         IMobileCommand PickFileCommand { get; }
 
         IMobileCommand TouchedOutsideCommand { get; }
-
-        /// <summary>Raised with the source the user chose; the activity then starts picking from it.</summary>
-        event Action<ChatAttachmentSource> SourcePicked;
     }
 
-    /// <summary>The bottom sheet of attachment sources: a choice, or a touch outside, closes it.</summary>
+    /// <summary>The platform's picking of a file from a source (another app's screen); null when the user picks none.</summary>
+    public interface IChatAttachmentFilePicker
+    {
+        Task<IFile> Pick(ChatAttachmentSource source);
+    }
+
+    /// <summary>The bottom sheet of attachment sources: a choice, or a touch outside, closes it; a choice then picks the file.</summary>
     public class DroidChatAttachmentSourcePickerViewModel : NotifyPropertyChangedBase, IDroidChatAttachmentSourcePickerViewModel
     {
         private readonly INavigationService _navigationService;
+        private readonly IChatAttachmentFilePicker _filePicker;
 
-        public DroidChatAttachmentSourcePickerViewModel(INavigationService navigationService)
+        public DroidChatAttachmentSourcePickerViewModel(INavigationService navigationService, IChatAttachmentFilePicker filePicker)
         {
             _navigationService = navigationService;
+            _filePicker = filePicker;
             TakePhotoCommand = new MobileCommand(() => Pick(ChatAttachmentSource.Camera));
             PickImageCommand = new MobileCommand(() => Pick(ChatAttachmentSource.Gallery));
             PickFileCommand = new MobileCommand(() => Pick(ChatAttachmentSource.File));
             TouchedOutsideCommand = new MobileCommand(_navigationService.GoBack);
         }
 
-        public event Action<ChatAttachmentSource> SourcePicked;
+        public event Action<IFile> FilePicked;
 
         public string AnalyticScreenId => nameof(DroidChatAttachmentSourcePickerViewModel);
 
@@ -57,10 +64,12 @@ namespace Mobile.Droid.ViewModels.Apps.ChatApp.Attachments
 
         public IMobileCommand TouchedOutsideCommand { get; }
 
-        private void Pick(ChatAttachmentSource source)
+        private async void Pick(ChatAttachmentSource source)
         {
             _navigationService.GoBack();
-            SourcePicked?.Invoke(source);
+            var file = await _filePicker.Pick(source);
+            if (file != null)
+                FilePicked?.Invoke(file);
         }
     }
 }

@@ -179,5 +179,7 @@ namespace Mobile.ViewModels.Apps.ChatApp.Attachments
     /// <summary>The sheet to choose where the file to attach comes from: camera, gallery or files.</summary>
     public interface IChatAttachmentSourcePickerViewModel : INavigatableViewModel
     {
+        /// <summary>Raised with the file the user picked from the chosen source.</summary>
+        event Action<Common.Domain.Services.Files.IFile> FilePicked;
     }
 }
