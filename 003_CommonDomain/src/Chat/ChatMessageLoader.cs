@@ -9,6 +9,7 @@ using Core.Connection.Protobuf.CId.Messages;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Time;
 
 namespace Common.Domain.Chat
@@ -22,13 +23,16 @@ namespace Common.Domain.Chat
     public class ChatMessageLoader : ReadyStatusProviderBase, IChatMessageLoader
     {
         private readonly ICIdCommunicator _communicator;
+        private readonly IMainThreadDispatcher _mainThread;
         private readonly string _brokerName;
         private long _newestId;
         private bool _isLoadingMore;
 
-        public ChatMessageLoader(ICIdCommunicator communicator, ICIdMainConnectionStatusProvider cId, IBuildConfiguration buildConfiguration)
+        public ChatMessageLoader(ICIdCommunicator communicator, ICIdMainConnectionStatusProvider cId, IBuildConfiguration buildConfiguration,
+            IMainThreadDispatcher mainThread)
         {
             _communicator = communicator;
+            _mainThread = mainThread;
             _brokerName = buildConfiguration.OriginalBrokerName;
             InitializeIsReadyWithoutTriggeringEvents(cId.IsReady);
             cId.IsReadyChanged += () =>
@@ -63,8 +67,12 @@ namespace Common.Domain.Chat
         public Task<IChatMessage[]> LoadNewOnly(IPublicCancellationToken cancellationToken) =>
             Load(new ProtoCIDGetMessageHistoryReq { FromMessageId = _newestId, BrokerName = _brokerName }, cancellationToken);
 
-        /// <summary>The messages of the history reply, oldest first; null when the request failed.</summary>
-        private async Task<IChatMessage[]> Load(ProtoCIDGetMessageHistoryReq request, IPublicCancellationToken cancellationToken)
+        /// <summary>The messages of the history reply, oldest first; null when the request failed. The chat's view asks from
+        /// the UI thread; the hub's requests go from the main thread.</summary>
+        private Task<IChatMessage[]> Load(ProtoCIDGetMessageHistoryReq request, IPublicCancellationToken cancellationToken) =>
+            _mainThread.ExecuteAsync(() => Request(request, cancellationToken));
+
+        private async Task<IChatMessage[]> Request(ProtoCIDGetMessageHistoryReq request, IPublicCancellationToken cancellationToken)
         {
             var result = await _communicator.SendRequestAsTask<ProtoCIDGetMessageHistoryRes>(request, cancellationToken);
             if (!result.Succeed)

@@ -8,6 +8,7 @@ using Common.Domain.Services.Files;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.Chat
 {
@@ -24,10 +25,12 @@ namespace Common.Domain.Chat
         private readonly IChatAttachmentStatusUpdater _statusUpdater;
         private readonly IChatAttachmentStorage _storage;
         private readonly string _brokerName;
+        private readonly IMainThreadDispatcher _mainThread;
 
         public SendChatMessageService(ICIdCommunicator communicator, ICIdMainConnectionStatusProvider cId, IBuildConfiguration buildConfiguration,
-            IChatUploadAttachmentService uploadService, IChatAttachmentStatusUpdater statusUpdater, IChatAttachmentStorage storage)
+            IChatUploadAttachmentService uploadService, IChatAttachmentStatusUpdater statusUpdater, IChatAttachmentStorage storage, IMainThreadDispatcher mainThread)
         {
+            _mainThread = mainThread;
             _communicator = communicator;
             _uploadService = uploadService;
             _statusUpdater = statusUpdater;
@@ -37,10 +40,14 @@ namespace Common.Domain.Chat
             cId.IsReadyChanged += () => IsReady = cId.IsReady;
         }
 
+        // The chat's view sends from the UI thread; the hub's requests go from the main thread.
         public Task<bool> SendAsync(string message, IPublicCancellationToken cancellationToken) =>
-            Send(new ProtoCIDSendMessageToBrokerReq { Text = message ?? string.Empty, BrokerName = _brokerName }, cancellationToken);
+            _mainThread.ExecuteAsync(() => Send(new ProtoCIDSendMessageToBrokerReq { Text = message ?? string.Empty, BrokerName = _brokerName }, cancellationToken));
 
-        public async Task<bool> SendWithAttachmentAsync(string message, IFile file, IPublicCancellationToken cancellationToken)
+        public Task<bool> SendWithAttachmentAsync(string message, IFile file, IPublicCancellationToken cancellationToken) =>
+            _mainThread.ExecuteAsync(() => SendFile(message, file, cancellationToken));
+
+        private async Task<bool> SendFile(string message, IFile file, IPublicCancellationToken cancellationToken)
         {
             var data = file.Data ?? new byte[0];
             var start = await _communicator.SendRequestAsTask<ProtoCIDStartFileUploadRes>(

@@ -8,6 +8,7 @@ using Core.Connection.Protobuf.CId.Messages;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.Chat.Attachments
 {
@@ -21,18 +22,24 @@ namespace Common.Domain.Chat.Attachments
     {
         private readonly ICIdCommunicator _communicator;
         private readonly string _brokerName;
+        private readonly IMainThreadDispatcher _mainThread;
         private readonly Dictionary<long, Download> _downloads = new Dictionary<long, Download>();
 
-        public ChatDownloadAttachmentService(ICIdCommunicator communicator, IBuildConfiguration buildConfiguration)
+        public ChatDownloadAttachmentService(ICIdCommunicator communicator, IBuildConfiguration buildConfiguration, IMainThreadDispatcher mainThread)
         {
             _communicator = communicator;
+            _mainThread = mainThread;
             _brokerName = buildConfiguration.OriginalBrokerName;
             communicator.RegisterCallback<ProtoCIDFileDownloadContentEvent>((e, _) => OnContent(e));
         }
 
         public event Action<(long, int)> AttachmentDownloadProgressChanged;
 
-        public async Task<byte[]> DownloadAttachmentAsync(long fileId, long size, IPublicCancellationToken cancellationToken)
+        // A tap asks from the UI thread; the downloads are kept and asked for on the main thread.
+        public Task<byte[]> DownloadAttachmentAsync(long fileId, long size, IPublicCancellationToken cancellationToken) =>
+            _mainThread.ExecuteAsync(() => RequestDownload(fileId, size, cancellationToken));
+
+        private async Task<byte[]> RequestDownload(long fileId, long size, IPublicCancellationToken cancellationToken)
         {
             if (!_downloads.TryGetValue(fileId, out var download))
             {
