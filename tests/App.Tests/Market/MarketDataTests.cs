@@ -35,6 +35,8 @@ namespace App.Tests.Market
     {
         private readonly HubClient _client = new HubClient();
         private readonly MainThread _main;
+        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
+        private readonly UIThread _ui = new UIThread();
 
         public MarketDataTests()
         {
@@ -43,7 +45,11 @@ namespace App.Tests.Market
             _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
         }
 
-        public void Dispose() => _client.Dispose();
+        public void Dispose()
+        {
+            _client.Dispose();
+            _ui.Dispose();
+        }
 
         /// <summary>The app's container, signed in to the stand-in's first account.</summary>
         private async Task<HubClient> SignedIn()
@@ -94,8 +100,9 @@ namespace App.Tests.Market
             var container = await SignedIn();
             var repository = await Resolve<ICurrentWatchlistSymbolRepository>(container);
             await Until(() => !repository.IsLoading && repository.Items.Count() == 4 && repository.Items.All(i => i.WatchlistSymbolItem.TryGetSymbolModel() != null));
-            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container));
+            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container), _main, _ui);
             var list = await _main.ExecuteAsync(() => new WatchlistSymbolListViewModel(repository, rows));
+            await Until(() => list.Items.Count == 4);
             var subscribed = await Resolve<IIsSymbolSubscribedProvider>(container);
             var ids = await _main.ExecuteAsync(() => repository.Items.Select(i => i.WatchlistSymbolItem.TryGetSymbolModel().Id).ToArray());
             Assert.DoesNotContain(ids, id => subscribed.IsSubscribed(id));
