@@ -20,7 +20,7 @@ namespace App.Tests.ViewModels.Account
         public async Task Renaming_an_account_sends_its_hub_id_and_name_from_the_main_thread_and_answers_with_the_hub_result()
         {
             // Sent from the main thread, where the hub's reply completes the request (the caller here is another thread).
-            using var main = new App.Tests.Identity.IdentityHubClient.MainThread();
+            using var main = new HubClient.MainThread();
             var sentOnMain = false;
             var communicator = Fake<ICIdCommunicator>.Create(out var fake, ("SendRequestAsTask", args =>
             {
