@@ -157,6 +157,12 @@ namespace Mobile.Droid.miriNex {
 			
 			// aapt resource value: 0x7f0600a7
 			public const int y_axis_width = 2131099815;
+			
+			// copy: the ROI chart's Y axis's least distance between labels (a numeric id the code holds)
+			public const int roi_chart_y_axis_minimum_label_distance = 2131099733;
+			
+			// copy: the alpha of a dimmed investment row (BoolToTwoThirdsTransparentConverter's numeric id)
+			public const int two_thirds_transparent_alpha = 2131099762;
             
             // aapt resource value: 0x7f060073
             public const int sizeSmaller = 2131099763;

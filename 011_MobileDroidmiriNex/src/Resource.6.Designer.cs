@@ -7385,6 +7385,35 @@ namespace Mobile.Droid.miriNex {
 			
 			public const int follower_details_warning_group = 2131232460;
 			
+			// copy: the positions tab's and its rows' views (numeric ids the code holds)
+			public const int copy_positions_tab_recycler_view = 2131231896;
+			
+			public const int copy_positions_tab_progress_bar = 2131231897;
+			
+			public const int cid_position_item_entry_time = 2131231478;
+			
+			public const int cid_position_item_price = 2131231479;
+			
+			public const int cid_position_item_profit = 2131231480;
+			
+			public const int cid_position_item_size = 2131231481;
+			
+			public const int cid_position_item_symbol_name = 2131231482;
+			
+			public const int cid_position_item_trade_side = 2131231483;
+			
+			public const int cid_position_header_entry_time = 2131231469;
+			
+			public const int cid_position_header_price = 2131231470;
+			
+			public const int cid_position_header_profit = 2131231471;
+			
+			public const int cid_position_header_size = 2131231472;
+			
+			public const int cid_position_header_symbol_name = 2131231473;
+			
+			public const int cid_position_header_trade_side = 2131231474;
+			
 			// aapt resource value: 0x7f080c94 (TabsLineView's scroll view)
 			public const int tabs_line_scroll_view = 2131233940;
 			

@@ -2,7 +2,7 @@
 // [Application], else Android's own), calls its OnCreate, starts its launcher activity ([Activity(MainLauncher = true)],
 // else the one class marked [Activity]), runs the main looper with a frame every 16 ms (layout, global layout, pre-draw)
 // until the screen has settled (its view tree unchanged for 20 frames) or the time is up, and prints the screen's view
-// tree as text: type, id (resource name), text, visibility; open dialogs follow.
+// tree as text: type, id (resource name), text, a text field's error, visibility; open dialogs follow.
 // The launcher gets the MAIN/LAUNCHER intent, or with --uri a VIEW intent with that data (as a link that opens the app).
 // Then it takes the user's steps in order, each run on the main looper and followed by running until the screen settles
 // again; open dialogs take them first. A step that names a view not on the screen stops the run with a message.
@@ -212,6 +212,7 @@ namespace Android.Host
 			text.Append(' ', depth * 2).Append(view.GetType().Name);
 			if (id != null) text.Append(" #").Append(id);
 			if (view is TextView t && t.Text.Length > 0) text.Append(" \"").Append(t.Text.Replace("\n", "\\n")).Append('"');
+			if (view is Google.Android.Material.TextField.TextInputLayout { Error: { } error }) text.Append(" error \"").Append(error).Append('"');
 			if (view.Visibility != ViewStates.Visible) text.Append(' ').Append(view.Visibility.ToString().ToLowerInvariant());
 			text.AppendLine();
 			if (view is ViewGroup g) for (int i = 0; i < g.ChildCount; i++) Dump(g.GetChildAt(i), depth + 1, text);

@@ -169,10 +169,12 @@ namespace Common.Domain.Connection
         }
 
         public Task<RequestResult<TResponse>> SendRequestAsTask<TResponse>(object request, IPublicCancellationToken cancellationToken) where TResponse : class =>
-            _taskSender.SendRequestAsTask<TResponse>(request, cancellationToken);
+            SendRequestAsTask<TResponse>(request, cancellationToken.SystemThreadingToken);
 
+        /// <summary>The request's promise is made on the main thread, where the reply completes it (callers may be on the UI thread).</summary>
         public Task<RequestResult<TResponse>> SendRequestAsTask<TResponse>(object request, CancellationToken cancellationToken) where TResponse : class =>
-            _taskSender.SendRequestAsTask<TResponse>(request, cancellationToken);
+            MainThread.CheckAccess() ? _taskSender.SendRequestAsTask<TResponse>(request, cancellationToken)
+                : MainThread.ExecuteAsync(() => _taskSender.SendRequestAsTask<TResponse>(request, cancellationToken));
 
         /// <summary>Sends a message that gets no reply; done once written (or failed).</summary>
         protected Task Post(object message) => Send(new ServerRequest(Interlocked.Increment(ref _lastMessageId).ToString(), message));

@@ -20,8 +20,8 @@ namespace Mobile.Droid.miriNex.Converters
         protected override ViewStates TypedConvert(TSourceProperty value, object parameter)
         {
             // The predicate runs on every conversion and must handle whatever values the source
-            // yields, including null.
-            return _convertExpression(value).ToViewState();
+            // yields, including null. Without one (a caller passes null), a true value is visible.
+            return (_convertExpression?.Invoke(value) ?? value is true).ToViewState();
         }
     }
 }

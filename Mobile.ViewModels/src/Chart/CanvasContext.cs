@@ -10,7 +10,7 @@ namespace Mobile.ViewModels.Chart
 
         IRoiDateTimeTransformation DateTimeTransformation { get; set; }
 
-        /// <summary>Raised when either scale is replaced.</summary>
+        /// <summary>Raised when either scale is replaced by another.</summary>
         event Action Updated;
     }
 
@@ -24,6 +24,8 @@ namespace Mobile.ViewModels.Chart
             get => _yTransformation;
             set
             {
+                if (ReferenceEquals(_yTransformation, value))
+                    return;
                 _yTransformation = value;
                 Updated?.Invoke();
             }
@@ -34,6 +36,8 @@ namespace Mobile.ViewModels.Chart
             get => _dateTimeTransformation;
             set
             {
+                if (ReferenceEquals(_dateTimeTransformation, value))
+                    return;
                 _dateTimeTransformation = value;
                 Updated?.Invoke();
             }

@@ -18,6 +18,7 @@ namespace Core.Binding.Bindings.Source
         private readonly Func<object, object> _getter;
         private readonly List<MemberInfo[]> _paths;
         private readonly MemberInfo[] _writablePath;
+        private readonly List<MemberInfo[]> _indexedPaths;
         private readonly Action _changed;
         private readonly List<(INotifyPropertyChanged Source, PropertyChangedEventHandler Handler)> _subscriptions =
             new List<(INotifyPropertyChanged, PropertyChangedEventHandler)>();
@@ -34,6 +35,7 @@ namespace Core.Binding.Bindings.Source
             var collector = new PathCollector(parameter);
             collector.Visit(expression.Body);
             _paths = collector.Paths;
+            _indexedPaths = collector.IndexedPaths;
             _writablePath = PathCollector.TryGetPath(expression.Body, parameter, out var path) ? path : null;
         }
 
@@ -143,6 +145,23 @@ namespace Core.Binding.Bindings.Source
                     current = GetMemberValue(member, current);
                 }
             }
+
+            // An indexed object (vm.Errors[name]) tells a change of its items as "Item[]".
+            foreach (var path in _indexedPaths)
+            {
+                var current = _source;
+                foreach (var member in path)
+                {
+                    current = current == null ? null : GetMemberValue(member, current);
+                }
+
+                if (current is INotifyPropertyChanged notifying)
+                {
+                    PropertyChangedEventHandler handler = (sender, args) => OnPropertyChanged("Item[]", args.PropertyName);
+                    notifying.PropertyChanged += handler;
+                    _subscriptions.Add((notifying, handler));
+                }
+            }
         }
 
         private void Unsubscribe()
@@ -204,6 +223,18 @@ namespace Core.Binding.Bindings.Source
             }
 
             public List<MemberInfo[]> Paths { get; } = new List<MemberInfo[]>();
+
+            /// <summary>The paths to the objects that the lambda reads through an indexer.</summary>
+            public List<MemberInfo[]> IndexedPaths { get; } = new List<MemberInfo[]>();
+
+            protected override Expression VisitMethodCall(MethodCallExpression node)
+            {
+                if (node.Method.Name == "get_Item" && node.Object != null && TryGetPath(node.Object, _parameter, out var path))
+                {
+                    IndexedPaths.Add(path);
+                }
+                return base.VisitMethodCall(node);
+            }
 
             protected override Expression VisitMember(MemberExpression node)
             {

@@ -94,10 +94,19 @@ namespace Mobile.ViewModels.Apps.CopyApp
                 new CopyPositionsTabViewModel(_positionsFactory.Create(strategyProvider.Id), _navigationService),
                 new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService),
             };
-            _navigationService.Navigate(new StrategyProviderDetailsTabbedViewModel(strategyProvider, tabs, () => RelatedFollower(strategyProvider),
+            var page = new StrategyProviderDetailsTabbedViewModel(strategyProvider, tabs, () => RelatedFollower(strategyProvider),
                 () => _navigationService.Navigate(_startCopyingFactory.Create(strategyProvider)),
                 follower => _navigationService.Navigate(_pagesFactory.CreateRestartCopying(follower)),
-                _pagesFactory.CreateActionMenuItems));
+                _pagesFactory.CreateActionMenuItems);
+            // Starting, stopping or restarting the investment in this strategy changes the page's button and menu.
+            void OnFollowersChanged()
+            {
+                page.OnFollowersChanged();
+                overview.OnFollowersChanged();
+            }
+            _followerRepository.Followers.Changed += OnFollowersChanged;
+            _followerRepository.FollowerUpdated += _ => OnFollowersChanged();
+            _navigationService.Navigate(page);
         }
 
         public void ShowDetails(IFollower follower)

@@ -95,6 +95,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
                 _equityStopLossFactory.CreateMinEquityStopLossValueSourceForFollower(provider), _equityStopLossFactory.CreateMaxEquityStopLossValueSource(provider));
         }
 
+        private string EquityStopLoss(IFollower follower)
+        {
+            if (follower.EquityStopLossThreshold is not decimal threshold)
+                return null;
+            using var values = _valuesFactory.Create(follower);
+            return CopyFormat.Money(threshold, values.CurrencyDigits.Value, values.CurrencyName.Value);
+        }
+
         public IReadOnlyList<IActionMenuItemViewModel> CreateActionMenuItems(IFollower follower)
         {
             switch (follower.FollowerStatus)
@@ -104,7 +112,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
                     {
                         new AddFundsMenuItemViewModel(() => _navigationService.Navigate(CreateAddFunds(follower))),
                         new RemoveFundsMenuItemViewModel(() => _navigationService.Navigate(CreateRemoveFunds(follower))),
-                        new SetEquityStopLossMenuItemViewModel(() => _navigationService.Navigate(CreateSetEquityStopLoss(follower))),
+                        new SetEquityStopLossMenuItemViewModel(() => _navigationService.Navigate(CreateSetEquityStopLoss(follower)), EquityStopLoss(follower)),
                         new StopCopyingMenuItemViewModel(() => _navigationService.Navigate(CreateStopCopying(follower))),
                     };
                 case FollowerStatus.Stopped:

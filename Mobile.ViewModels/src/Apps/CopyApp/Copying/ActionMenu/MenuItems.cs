@@ -26,7 +26,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.ActionMenu.MenuItems
         public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
 
         public string Caption { get; }
-        public string Subtitle => null;
+        /// <summary>A line under the caption (the item's current setting), or none.</summary>
+        public virtual string Subtitle => null;
         public IMobileCommand Command { get; }
     }
 
@@ -47,7 +48,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.ActionMenu.MenuItems
 
     public sealed class SetEquityStopLossMenuItemViewModel : MenuItemViewModel, ISetEquityStopLossMenuItemViewModel
     {
-        public SetEquityStopLossMenuItemViewModel(Action execute) : base(MobileStrings.EquityStopLoss, execute) { }
+        private readonly string _equityStopLoss;
+
+        /// <summary>The subtitle shows the investment's equity stop loss when one is set.</summary>
+        public SetEquityStopLossMenuItemViewModel(Action execute, string equityStopLoss = null) : base(MobileStrings.EquityStopLoss, execute)
+        {
+            _equityStopLoss = equityStopLoss;
+        }
+
+        public override string Subtitle => _equityStopLoss;
     }
 
     public sealed class StartCopyingMenuItemViewModel : MenuItemViewModel, IStartCopyingMenuItemViewModel

@@ -55,6 +55,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         public IStrategyProviderFollowersCardViewModel FollowersCardViewModel { get; }
         public bool CanNavigateToRelatedFollower => _relatedFollower() != null;
         public IMobileCommand NavigateToRelatedFollowerCommand { get; }
+
+        /// <summary>The user's investments changed: the link follows the investment in this strategy.</summary>
+        public void OnFollowersChanged()
+        {
+            RaisePropertyChanged(nameof(CanNavigateToRelatedFollower));
+            ((MobileCommand)NavigateToRelatedFollowerCommand).RaiseCanExecuteChanged();
+        }
     }
 }
 
@@ -115,6 +122,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
         /// <summary>A started strategy can be copied unless the user copies it already (then the menu acts on that investment).</summary>
         private bool CanStartOrRestart() =>
             IsRestart || (_strategyProvider.Status == StrategyProviderStatus.Started && _relatedFollower() == null);
+
+        /// <summary>The user's investments changed: the button and the menu follow the investment in this strategy.</summary>
+        public void OnFollowersChanged()
+        {
+            RaisePropertyChanged(nameof(StartOrRestartCopyingButtonTitle));
+            RaisePropertyChanged(nameof(ActionMenuItems));
+            RaisePropertyChanged(nameof(IsActionMenuVisible));
+            ((MobileCommand)StartOrRestartCopyingCommand).RaiseCanExecuteChanged();
+        }
 
         private void StartOrRestart()
         {
