@@ -8,6 +8,8 @@ namespace Core.Connection.Protobuf.JavaMirror.Messages
     [ProtoContract]
     public enum ProtoCMTradeSide
     {
-        BUY = 1
+        BUY = 1,
+        // Chosen (the ship names only BUY): a strategy's sell positions and deals.
+        SELL = 2
     }
 }

@@ -3,7 +3,9 @@
 // computed; each user's copies (followers) of a provider, funded from one of the user's trader accounts
 // (HubServer.Accounts.cs): starting, adding and removing funds and stopping move money between that account and the copy
 // (the account's change is pushed by AccountChanged), and the equity stop loss is kept per copy; favourites per user;
-// conversion rates between currencies through the accounts' USD rates (--usd-rate). The 006 JM messages answered are listed by the Handle methods.
+// conversion rates between currencies through the accounts' USD rates (--usd-rate). A provider's trades (--provider-trade) are its open
+// positions and, closed, its closing deals (their results count in their closing days' results); its balance per day is its equity history.
+// The 006 JM messages answered are listed by the Handle methods.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,6 +30,7 @@ namespace CIdHub
             public DateTime Created;
             /// <summary>Each day's result in cents, the last one yesterday.</summary>
             public readonly List<long> DailyResults = new List<long>();
+            public readonly List<ProviderTrade> Trades = new List<ProviderTrade>();
 
             public long Balance => InitialBalance + DailyResults.Sum();
             public DateTime Day(int index) => DateTime.UtcNow.Date.AddDays(index - DailyResults.Count);
@@ -45,6 +48,24 @@ namespace CIdHub
 
             /// <summary>The chained return of the days from the date on: (1 + r1)(1 + r2)… - 1.</summary>
             public decimal Roi(DateTime from) => DailyRois().Where(d => d.Day >= from).Aggregate(1m, (p, d) => p * (1 + d.Rate)) - 1;
+        }
+
+        /// <summary>A trade of a provider's account: open (a position), or closed (a closing deal).</summary>
+        public sealed class ProviderTrade
+        {
+            public long Id;
+            public string Symbol;
+            public int Digits;
+            public bool Sell;
+            /// <summary>Hundredths of a unit.</summary>
+            public long Volume;
+            public double EntryPrice;
+            public double? ClosePrice;
+            public DateTime Opened;
+            public DateTime? Closed;
+
+            /// <summary>Cents in the provider's currency at the price: the price move times the units, reversed for a sell.</summary>
+            public long ProfitAt(double price) => Cents((decimal) (price - EntryPrice) * (Sell ? -1 : 1) * Volume / 100m);
         }
 
         /// <summary>
@@ -96,6 +117,38 @@ namespace CIdHub
                 provider.Created = provider.Day(0);
                 _providers.Add(provider);
                 return provider;
+            }
+        }
+
+        /// <summary>
+        /// Adds the trade a --provider-trade option names: provider name:symbol:buy|sell:volume:entry price:days ago opened, then for a
+        /// closed trade :close price:days ago closed (its result is added to that day's result), for example Alpha:EURUSD:buy:1000:1.08:3:1.09:1.
+        /// </summary>
+        public ProviderTrade AddProviderTrade(string option)
+        {
+            var parts = option.Split(':');
+            double Number(string text) => double.Parse(text, CultureInfo.InvariantCulture);
+            lock (_lock)
+            {
+                var provider = _providers.FirstOrDefault(p => p.Name == parts[0]);
+                if (provider == null || (parts.Length != 6 && parts.Length != 8))
+                    throw new ArgumentException($"--provider-trade {option}: provider name:symbol:buy|sell:volume:entry price:days ago opened[:close price:days ago closed]");
+                var trade = new ProviderTrade
+                {
+                    Id = 6000001 + _providers.Sum(p => p.Trades.Count), Symbol = parts[1], Sell = parts[2].Equals("sell", StringComparison.OrdinalIgnoreCase),
+                    Volume = (long) Math.Round(Number(parts[3]) * 100), EntryPrice = Number(parts[4]), Opened = DateTime.UtcNow.AddDays(-Number(parts[5])),
+                    Digits = _market.FirstOrDefault(m => m.Name == parts[1])?.Digits ?? 5
+                };
+                if (parts.Length == 8)
+                {
+                    trade.ClosePrice = Number(parts[6]);
+                    trade.Closed = DateTime.UtcNow.AddDays(-Number(parts[7]));
+                    var day = provider.DailyResults.Count - (int) Math.Ceiling(Number(parts[7]));
+                    if (day >= 0 && day < provider.DailyResults.Count)
+                        provider.DailyResults[day] += trade.ProfitAt(trade.ClosePrice.Value);
+                }
+                provider.Trades.Add(trade);
+                return trade;
             }
         }
 
@@ -367,6 +420,73 @@ namespace CIdHub
             copy.EquityStopLoss = request.ShouldSerializeAccountSlEquityThreshold() ? request.AccountSlEquityThreshold : 0;
             CopyChanged(copy, new ProtoJMUpdateFollowerEvent { LightFollower = ToMessage(copy) });
             return new ProtoJMStartFollowingRes();
+        }
+
+        private static ProtoCHSymbol SymbolOf(ProviderTrade trade) => new ProtoCHSymbol { SymbolName = trade.Symbol, Digits = trade.Digits };
+
+        /// <summary>A provider's open trades; the profit at the symbol's market price when the market has the symbol.</summary>
+        private IHasPayloadType Handle(Session session, ProtoJMProviderPositionListReq request)
+        {
+            var provider = _providers.FirstOrDefault(p => p.Id == request.StrategyProviderId);
+            if (provider == null)
+                return Error(ProtoJMErrorCodes.StrategyProviderNotFound, "The strategy does not exist");
+            var response = new ProtoJMProviderPositionListRes();
+            foreach (var trade in provider.Trades.Where(t => t.Closed == null))
+            {
+                var position = new ProtoCHPosition
+                {
+                    PositionId = trade.Id, TradeSide = trade.Sell ? ProtoCMTradeSide.SELL : ProtoCMTradeSide.BUY, Symbol = SymbolOf(trade), Volume = trade.Volume,
+                    EntryPrice = trade.EntryPrice, OpenTimestamp = Timestamp(trade.Opened), UtcLastUpdateTimestamp = Timestamp(trade.Opened), MoneyDigits = 2
+                };
+                if (_market.FirstOrDefault(m => m.Name == trade.Symbol) is { } market)
+                    position.Profit = trade.ProfitAt(trade.Sell ? market.Ask : market.Bid);
+                response.Position.Add(position);
+            }
+            return response;
+        }
+
+        /// <summary>The closing deals of the provider whose trader account the request names, from its timestamp on.</summary>
+        private IHasPayloadType Handle(Session session, ProtoJMTraderAccountDealListReq request)
+        {
+            var provider = _providers.FirstOrDefault(p => p.Login == request.TraderLogin);
+            if (provider == null)
+                return Error("CH_TRADER_ACCOUNT_NOT_FOUND", "No strategy has this trader account");
+            var response = new ProtoJMTraderAccountDealListRes();
+            foreach (var trade in provider.Trades.Where(t => t.Closed != null && Timestamp(t.Closed.Value) >= request.FromTimestamp))
+            {
+                var profit = trade.ProfitAt(trade.ClosePrice.Value);
+                response.Deal.Add(new ProtoJMDeal
+                {
+                    DealId = trade.Id, TradeSide = trade.Sell ? ProtoCMTradeSide.BUY : ProtoCMTradeSide.SELL, Symbol = SymbolOf(trade), ExecutionPrice = trade.ClosePrice.Value,
+                    FilledVolume = trade.Volume, CreateTimestamp = Timestamp(trade.Closed.Value), ExecutionTimestamp = Timestamp(trade.Closed.Value),
+                    ClosePositionDetail = new ProtoJMClosePositionDetail
+                    {
+                        PositionOpenTimestamp = Timestamp(trade.Opened), EntryPrice = trade.EntryPrice, Profit = profit, NetProfit = profit, Balance = provider.Balance
+                    }
+                });
+            }
+            return response;
+        }
+
+        /// <summary>A provider's balance at each day's end from the request's timestamp on; with no open-trade prices kept per day, equity is the balance.</summary>
+        private IHasPayloadType Handle(Session session, ProtoJMGetProviderFinancialHistoryReq request)
+        {
+            var provider = _providers.FirstOrDefault(p => p.Id == request.StrategyProviderId);
+            if (provider == null)
+                return Error(ProtoJMErrorCodes.StrategyProviderNotFound, "The strategy does not exist");
+            var response = new ProtoJMGetProviderFinancialHistoryRes();
+            var balance = provider.InitialBalance;
+            for (var i = 0; i < provider.DailyResults.Count; i++)
+            {
+                balance += provider.DailyResults[i];
+                var day = provider.Day(i);
+                if (Timestamp(day) >= request.FromTimestamp)
+                    response.FinancialHistory.Add(new ProtoJMTraderFinancialHistory
+                    {
+                        Timestamp = Timestamp(day), ToTimestamp = Timestamp(day.AddDays(1)), Balance = balance, Equity = balance, MinEquity = balance, MaxEquity = balance, MoneyDigits = 2
+                    });
+            }
+            return response;
         }
     }
 }

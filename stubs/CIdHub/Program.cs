@@ -5,6 +5,7 @@
 // (the groups' levels, default 100 and 50).
 // --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; else those of symbols.txt beside the program).
 // --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy).
+// --provider-trade <provider name>:<symbol>:buy|sell:<volume>:<entry price>:<days ago opened>[:<close price>:<days ago closed>] (after its provider).
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
 // --partners <file> (after the users: the partner program's partners and referrals, see HubServer.Partner.cs).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
@@ -39,6 +40,8 @@ namespace CIdHub
                     Console.WriteLine($"symbol {symbol[0]}: id {server.AddSymbol(symbol[0], double.Parse(symbol[1], System.Globalization.CultureInfo.InvariantCulture), int.Parse(symbol[2]), symbol[3])}");
                 if (args[i] == "--provider" && server.AddProvider(args[i + 1]) is var provider)
                     Console.WriteLine($"strategy {provider.Name}: id {provider.Id}, all-time ROI {provider.Roi(provider.Created):P2}");
+                if (args[i] == "--provider-trade" && server.AddProviderTrade(args[i + 1]) is var trade)
+                    Console.WriteLine($"strategy trade {trade.Id}: {trade.Symbol} {(trade.Closed == null ? "open" : "closed")}");
                 if (args[i] == "--feed")
                     Console.WriteLine($"feed {args[i + 1]}: {server.LoadFeed(args[i + 1])} items");
                 if (args[i] == "--partners")

@@ -49,13 +49,14 @@ namespace Mobile.ViewModels.Apps.CopyApp
         private readonly IStrategyProviderFollowersStatisticService _followersStatisticService;
         private readonly ICopyStrategyProviderPositionRepositoryFactory _positionsFactory;
         private readonly IFactory<ICopyDealsRepository> _dealsFactory;
+        private readonly StrategyProviderContext _strategyProviderContext;
 
         public CopyPagesNavigator(INavigationService navigationService, IFollowerRepository followerRepository, IFollowerPagesFactory pagesFactory,
             IStartCopyingViewModelFactory startCopyingFactory, IFollowerValuesFactory valuesFactory, IFollowerAllTimeRoiValueSourceFactory allTimeRoiFactory,
             IRoiDataSourceFactory roiDataSourceFactory, IEquityDataSourceFactory equityDataSourceFactory,
             IStrategyProviderStatisticRepository strategyProviderStatistics, IFollowerStatisticRepository followerStatistics,
             IStrategyProviderFollowersStatisticService followersStatisticService, ICopyStrategyProviderPositionRepositoryFactory positionsFactory,
-            IFactory<ICopyDealsRepository> dealsFactory)
+            IFactory<ICopyDealsRepository> dealsFactory, StrategyProviderContext strategyProviderContext)
         {
             _navigationService = navigationService;
             _followerRepository = followerRepository;
@@ -70,6 +71,7 @@ namespace Mobile.ViewModels.Apps.CopyApp
             _followersStatisticService = followersStatisticService;
             _positionsFactory = positionsFactory;
             _dealsFactory = dealsFactory;
+            _strategyProviderContext = strategyProviderContext;
         }
 
         /// <summary>The user's investment in the strategy that is not deleted, if any.</summary>
@@ -78,6 +80,8 @@ namespace Mobile.ViewModels.Apps.CopyApp
 
         public void ShowStrategyProvider(IStrategyProvider strategyProvider)
         {
+            // The page's charts, positions and deals are of this strategy.
+            _strategyProviderContext.Show(strategyProvider);
             var details = strategyProvider.Details;
             var statistic = new CopyTradeStatisticViewModel(details.DepositCurrency, details.DepositCurrencyDigits, () => details.CreationUtcTime,
                 from => _strategyProviderStatistics.GetStatisticAsync(strategyProvider, from, PublicCancellationToken.None));
@@ -111,6 +115,8 @@ namespace Mobile.ViewModels.Apps.CopyApp
 
         public void ShowDetails(IFollower follower)
         {
+            // The investment's charts and deals are those of the strategy it copies.
+            _strategyProviderContext.Show(follower.StrategyProvider);
             var values = _valuesFactory.Create(follower);
             var statistic = new CopyTradeStatisticViewModel(values.CurrencyName.Value, values.CurrencyDigits.Value, () => follower.StartCopyingUtcDateTime,
                 from => _followerStatistics.GetStatisticAsync(follower, from, PublicCancellationToken.None));

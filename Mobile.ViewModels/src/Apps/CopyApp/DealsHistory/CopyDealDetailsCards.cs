@@ -17,22 +17,26 @@ using Mobile.ViewModels.DealDetails.Volume;
 namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
 {
     /// <summary>
-    /// The deal details cards (the trade app's card views) over a strategy's closed deal. A copy deal
-    /// carries its symbol, side, filled volume, times and net result only: the rows it has no value
-    /// for stay hidden.
+    /// The deal details cards (the trade app's card views) over a strategy's closed deal: its symbol,
+    /// side, filled volume, times, prices and result with its charges, as far as the hub tells them
+    /// (a deal from the hub, CopyDeal); the rows it has no value for stay hidden.
     /// </summary>
     public sealed class CopyDealDetailsCards : NotifyPropertyChangedBase, IDealDetailsSymbolCardViewModel, IDealDetailsTimeCardViewModel,
         IDealDetailsResultsAndFeeCardViewModel, IDealDetailsVolumeCardViewModel, IDealDetailsPriceCardViewModel, IDealDetailsInfoCardViewModel
     {
         private static readonly IDealOffsetsViewModel NoOffsets = new DealOffsetsViewModel(Enumerable.Empty<IDealOffsetViewModel>());
         private readonly ICopyDeal _deal;
+        private readonly CopyDeal _details;
 
         public CopyDealDetailsCards(ICopyDeal deal)
         {
             _deal = deal;
+            _details = deal as CopyDeal;
         }
 
         private static string Time(DateTime? time) => time?.ToLocalTime().ToString("HH:mm:ss dd.MM.yyyy", CultureInfo.InvariantCulture);
+        private string Money(decimal? amount) => CopyFormat.Money(amount, _details?.MoneyDigits ?? 2);
+        private string Price(decimal? price) => price is decimal p ? _deal.Symbol?.DigitsInfo?.FormatPrice(p) ?? p.ToString(CultureInfo.InvariantCulture) : null;
 
         public string SymbolNameTitle => MobileStrings.Symbol;
         public string SymbolName => _deal.Symbol?.Name;
@@ -50,16 +54,16 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
         public bool IsMatchingTimeVisible => false;
         public bool IsClosingTimeVisible => true;
 
-        public string GrossRealizedPnL => null;
+        public string GrossRealizedPnL => Money(_details?.GrossProfit);
         public string NetRealizedPnL => (_deal.ClosePositionDetail?.NetProfit ?? _deal.NetProfit).ToString("0.00", CultureInfo.InvariantCulture);
-        public string RealizedSwapsTitle => null;
-        public string RealizedSwaps => null;
-        public string RealizedBrokerCommission => null;
-        public string RealizedPartnerCommission => null;
-        public string RealizedCopyTradingCommission => null;
+        public string RealizedSwapsTitle => MobileStrings.Swap;
+        public string RealizedSwaps => Money(_details?.Swap);
+        public string RealizedBrokerCommission => Money(_details?.Commission);
+        public string RealizedPartnerCommission => Money(_details?.IntroducingBrokerCommission);
+        public string RealizedCopyTradingCommission => Money(_details?.MirroringCommission);
         public string RealizedCurrencyConversionFee => null;
-        public bool AreSwapsVisible => false;
-        public bool AreCommissionsAndFeesVisible => false;
+        public bool AreSwapsVisible => _details?.Swap != null;
+        public bool AreCommissionsAndFeesVisible => _details?.Commission != null;
 
         public string FilledSizeTitle => MobileStrings.Quantity;
         public string OpeningSizeTitle => null;
@@ -75,9 +79,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
         public bool AreBuySellFieldsVisible => false;
         public bool IsRequestedSizeVisible => false;
 
-        public string OpeningPrice => null;
+        public string OpeningPrice => Price(_details?.EntryPrice);
         public string ClosingPriceSource => null;
-        public string ClosingPrice => null;
+        public string ClosingPrice => Price(_details?.ExecutionPrice);
         public string OppositeClosingPrice => null;
         public string SpotPrice => null;
         public string EntryPriceSource => null;
@@ -85,8 +89,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
         public string OppositeEntryPrice => null;
         public bool IsSpotPriceVisible => false;
         public bool IsEntryPriceVisible => false;
-        public bool IsClosingPriceVisible => false;
-        public bool IsOpeningPriceVisible => false;
+        public bool IsClosingPriceVisible => _details != null;
+        public bool IsOpeningPriceVisible => _details?.EntryPrice != null;
         public IMobileCommand EntryPriceClickCommand => null;
 
         public string DealID => _deal.DealId.ToString(CultureInfo.InvariantCulture);

@@ -84,7 +84,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         {
             _items.Clear();
             foreach (var deal in _repository.Items.OrderByDescending(d => d.ExecutionTime))
-                _items.Add(new CopyDealViewModel(deal, d => _navigationService.Navigate(new CopyDealDetailsPageViewModel(d))));
+                _items.Add(new CopyDealViewModel(deal, d => _navigationService.Navigate(new CopyDealDetailsPageViewModel(d, _repository))));
             _realizedPL.Value = _repository.Items.Sum(d => d.NetProfit);
         }
 
@@ -110,20 +110,23 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
         Mobile.ViewModels.DealDetails.Info.IDealDetailsInfoCardViewModel InfoCardViewModel { get; }
     }
 
-    /// <summary>A closed deal's details page.</summary>
+    /// <summary>A closed deal's details page; loading while the deals are asked for again.</summary>
     public sealed class CopyDealDetailsPageViewModel : NotifyPropertyChangedBase, ICopyDealDetailsPageViewModel
     {
         private readonly CopyDealDetailsCards _cards;
+        private readonly Common.Domain.Repositories.ILoadingStatusProvider _deals;
 
-        public CopyDealDetailsPageViewModel(ICopyDeal deal)
+        public CopyDealDetailsPageViewModel(ICopyDeal deal, Common.Domain.Repositories.ILoadingStatusProvider deals)
         {
             Deal = deal;
+            _deals = deals;
             _cards = new CopyDealDetailsCards(deal);
+            _deals.IsLoadingChanged += () => RaisePropertyChanged(nameof(IsLoading));
         }
 
         public ICopyDeal Deal { get; }
         public string AnalyticScreenId => "Copy.DealDetails";
-        public bool IsLoading => false;
+        public bool IsLoading => _deals.IsLoading;
         public Mobile.ViewModels.DealDetails.Symbol.IDealDetailsSymbolCardViewModel SymbolCardViewModel => _cards;
         public Mobile.ViewModels.DealDetails.Volume.IDealDetailsVolumeCardViewModel VolumeCardViewModel => _cards;
         public Mobile.ViewModels.DealDetails.Price.IDealDetailsPriceCardViewModel PriceCardViewModel => _cards;

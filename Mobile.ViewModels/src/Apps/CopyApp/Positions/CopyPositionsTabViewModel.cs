@@ -89,7 +89,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
         {
             _positions.Clear();
             foreach (var position in _repository.Items.OrderByDescending(p => p.OpenDateTime))
-                _positions.Add(new CIdPositionViewModel(position, p => _navigationService.Navigate(new CIdPositionDetailsPageViewModel(p))));
+                _positions.Add(new CIdPositionViewModel(position, p => _navigationService.Navigate(new CIdPositionDetailsPageViewModel(p, _repository))));
         }
 
         public void Dispose()
@@ -186,17 +186,21 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details
         ICIdPositionDetailsUnrealizedPnLViewModel UnrealizedProfitAndLossViewModel { get; }
     }
 
-    /// <summary>Details of a strategy's open position.</summary>
+    /// <summary>Details of a strategy's open position; loading while the strategy's positions are asked for again.</summary>
     public sealed class CIdPositionDetailsPageViewModel : NotifyPropertyChangedBase, ICIdPositionDetailsPageViewModel
     {
-        public CIdPositionDetailsPageViewModel(ICIdPosition position)
+        private readonly Common.Domain.Application.Ready.IReadyStatusProvider _positions;
+
+        public CIdPositionDetailsPageViewModel(ICIdPosition position, Common.Domain.Application.Ready.IReadyStatusProvider positions)
         {
+            _positions = positions;
             InfoCardViewModel = new CIdPositionDetailsInfoCardViewModel(position);
             UnrealizedProfitAndLossViewModel = new CIdPositionDetailsUnrealizedPnLViewModel(position);
+            _positions.IsReadyChanged += () => RaisePropertyChanged(nameof(IsLoading));
         }
 
         public string AnalyticScreenId => "Copy.PositionDetails";
-        public bool IsLoading => false;
+        public bool IsLoading => !_positions.IsReady;
         public ICIdPositionDetailsInfoCardViewModel InfoCardViewModel { get; }
         public ICIdPositionDetailsUnrealizedPnLViewModel UnrealizedProfitAndLossViewModel { get; }
     }
