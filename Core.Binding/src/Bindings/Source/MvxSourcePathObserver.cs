@@ -146,15 +146,12 @@ namespace Core.Binding.Bindings.Source
                 }
             }
 
-            // An indexed object (vm.Errors[name]) tells a change of its items as "Item[]".
+            // An indexer's value (e.g. vm.Errors[name]) changes when its owner raises "Item[]".
             foreach (var path in _indexedPaths)
             {
                 var current = _source;
                 foreach (var member in path)
-                {
                     current = current == null ? null : GetMemberValue(member, current);
-                }
-
                 if (current is INotifyPropertyChanged notifying)
                 {
                     PropertyChangedEventHandler handler = (sender, args) => OnPropertyChanged("Item[]", args.PropertyName);
@@ -224,15 +221,13 @@ namespace Core.Binding.Bindings.Source
 
             public List<MemberInfo[]> Paths { get; } = new List<MemberInfo[]>();
 
-            /// <summary>The paths to the objects that the lambda reads through an indexer.</summary>
+            /// <summary>The paths to objects whose indexer the expression reads.</summary>
             public List<MemberInfo[]> IndexedPaths { get; } = new List<MemberInfo[]>();
 
             protected override Expression VisitMethodCall(MethodCallExpression node)
             {
                 if (node.Method.Name == "get_Item" && node.Object != null && TryGetPath(node.Object, _parameter, out var path))
-                {
                     IndexedPaths.Add(path);
-                }
                 return base.VisitMethodCall(node);
             }
 

@@ -1,5 +1,7 @@
+using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading.Positions;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Chart.FullScreenChart;
@@ -13,12 +15,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     {
         public WatchlistRowServices(INavigationService navigationService, IPositionRepository positionRepository,
                                     ISymbolOverviewViewModelFactory symbolOverviewFactory, ICreateOrderViewModelFactory createOrderFactory,
+                                    ISpotQuoteSubscriptionManager spotQuoteSubscriptionManager, IMainThreadDispatcher mainThread, IUIThreadDispatcher uiThread,
                                     IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null)
         {
             NavigationService = navigationService;
             PositionRepository = positionRepository;
             SymbolOverviewFactory = symbolOverviewFactory;
             CreateOrderFactory = createOrderFactory;
+            SpotQuoteSubscriptionManager = spotQuoteSubscriptionManager;
+            MainThread = mainThread;
+            UIThread = uiThread;
             FullScreenChartFactory = fullScreenChartFactory;
         }
 
@@ -26,6 +32,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         public IPositionRepository PositionRepository { get; }
         public ISymbolOverviewViewModelFactory SymbolOverviewFactory { get; }
         public ICreateOrderViewModelFactory CreateOrderFactory { get; }
+        public ISpotQuoteSubscriptionManager SpotQuoteSubscriptionManager { get; }
+
+        /// <summary>Where the watchlists' domain calls run (a command runs on the UI thread).</summary>
+        public IMainThreadDispatcher MainThread { get; }
+
+        /// <summary>Where the lists the views show change.</summary>
+        public IUIThreadDispatcher UIThread { get; }
         public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
     }
 }
