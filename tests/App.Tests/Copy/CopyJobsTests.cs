@@ -99,6 +99,34 @@ namespace App.Tests.Copy
         }
 
         [Fact]
+        public async Task The_shown_strategys_detail_tabs_get_its_roi_equity_open_positions_and_closing_deals()
+        {
+            // A buy closed yesterday at +0.01 on 1000 units (+10 EUR in yesterday's result: 1.05 * 0.9 * (1 + 1900 / 9450) - 1), a sell still open.
+            _client.Hub.AddProviderTrade("Alpha:EURUSD:buy:1000:1.08:3:1.09:1");
+            _client.Hub.AddProviderTrade("Alpha:XAUUSD:sell:10:2400:1");
+            var (providers, _, _) = await SignIn();
+            var alpha = _client.Main.ExecuteAsync(() => providers.StrategyProviders.Single(p => p.Name == "Alpha")).Result;
+
+            var context = Resolve<StrategyProviderContext>();
+            var (roi, equity, positions, deals) = _client.Main.ExecuteAsync(() =>
+            {
+                context.Show(alpha);
+                return (_client.Resolve<IRoiDataSourceFactory>().Create(StrategyRoiPeriod.All), _client.Resolve<Common.Domain.Copy.Equity.IEquityDataSourceFactory>().Create(),
+                    _client.Resolve<Common.Domain.Trading.Copy.ICopyStrategyProviderPositionRepositoryFactory>().Create(alpha.Id),
+                    _client.Resolve<Common.Domain.Copy.StrategyProviders.History.ICopyDealsRepository>());
+            }).Result;
+            await Until(() => _client.Main.ExecuteAsync(() => roi.IsReady && equity.IsReady && positions.IsReady && !deals.IsLoading).Result);
+
+            Assert.Equal(13.5, Math.Round(roi.PeriodRoi.RoiValueInPercent, 4));
+            Assert.Equal(new[] { 10500.0, 9450.0, 11350.0 }, equity.Equities.Select(e => e.Balance).ToArray());
+            var position = positions.Items.Single();
+            Assert.Equal(("XAUUSD", Common.Domain.Traders.TradeSide.Sell, 10m, 2400m), (position.SymbolInfo.Name, position.TradeSide, position.Volume, position.EntryPrice));
+            var deal = (Common.Domain.Copy.StrategyProviders.History.CopyDeal) deals.Items.Single();
+            Assert.Equal(("EURUSD", Common.Domain.Traders.TradeSide.Sell, 1000m, 10m, 1.08m, 1.09m),
+                (deal.Symbol.Name, deal.TradeSide, deal.FilledVolume, deal.NetProfit, deal.EntryPrice, deal.ExecutionPrice));
+        }
+
+        [Fact]
         public async Task Start_add_funds_equity_stop_loss_and_stop_move_money_between_the_account_and_the_copy()
         {
             var (providers, followers, account) = await SignIn();
