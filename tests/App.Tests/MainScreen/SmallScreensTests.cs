@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using App.Tests.Identity;
 using App.Tests.ViewModels.Account;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Agreements;
@@ -25,8 +24,8 @@ namespace App.Tests.MainScreen
         [Fact]
         public async Task A_user_who_has_not_acknowledged_the_updated_agreement_gets_the_dialog_after_signing_in_and_acknowledging_tells_the_hub()
         {
-            using var client = new IdentityHubClient();
-            client.Hub.AddUser("ann@example.com", "pw");
+            using var client = new HubClient();
+            client.Hub.AddUser("ann@example.com", "secret");
             client.Hub.SetEulaPending("ann@example.com");
             var navigation = new RecordingNavigationService();
             var build = Fake<IBuildConfiguration>.Create(("get_AgreementNeedConfirm", _ => true), ("get_ShareTermsLink", _ => "https://terms.example/"));
@@ -34,14 +33,14 @@ namespace App.Tests.MainScreen
             var service = client.Resolve<IEulaConfirmationService>();
             client.OnMain(() => new EulaConfirmationHandler(build, client.Resolve<ICIdMainConnectionStatusProvider>(), service, browser, navigation));
 
-            Assert.True((await client.OnMain(() => client.Manager.LoginToCIdWithCredentials("ann@example.com", "pw", true))).Succeed);
-            await IdentityHubClient.Until(() => navigation.Navigated.Count == 1);
+            Assert.True((await client.OnMain(() => client.Manager.LoginToCIdWithCredentials("ann@example.com", "secret", true))).Succeed);
+            await HubClient.Until(() => navigation.Navigated.Count == 1);
             var eula = Assert.IsType<EulaViewModel>(navigation.Navigated.Single());
             eula.MoreDetailsCommand.Execute();
             Assert.Equal("https://terms.example/", browserFake.Calls.Single().Args[0]);
 
             eula.AcknowledgeAndContinueCommand.Execute();
-            await IdentityHubClient.Until(() => navigation.BackCount == 1);
+            await HubClient.Until(() => navigation.BackCount == 1);
             Assert.True(await client.OnMain(() => service.IsConfirmedAsync()));
         }
 
