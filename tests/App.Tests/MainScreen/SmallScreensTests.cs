@@ -11,6 +11,7 @@ using Common.Domain.Trading.Protection;
 using Common.Domain.User;
 using Mobile.Droid.ViewModels.AgreementConfirm;
 using Mobile.ViewModels.Controls.Base.StopLoss;
+using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Dialogs.PromptReview;
 using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Settings.QuickTrade;
@@ -68,7 +69,7 @@ namespace App.Tests.MainScreen
             var provider = Fake<ICurrentTraderAccountProvider>.Create();
             IStopLossViewModel stopLoss = new GenericQuickTradeSettingsTabViewModel("Quick trade", "Broker", storage, provider).StopLossViewModel;
 
-            Assert.Equal(new[] { "Trade side", "Opposite side", "Double trade side", "Double opposite side" }, stopLoss.TriggerMethods.Select(o => o.Title));
+            Assert.Equal(TriggerMethodOptions.All, stopLoss.TriggerMethods);
             Assert.Equal(OrderTriggerMethod.Trade, stopLoss.SelectedTriggerMethod.Value);
             stopLoss.SelectedTriggerMethod = stopLoss.TriggerMethods[3];
 

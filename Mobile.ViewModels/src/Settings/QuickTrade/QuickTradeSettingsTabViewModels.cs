@@ -94,9 +94,7 @@ namespace Mobile.ViewModels.Settings.QuickTrade
             get => TriggerMethodOptions.Of(Enum.TryParse<OrderTriggerMethod>(Storage.GetString(Key + ".Trigger"), out var method) ? method : OrderTriggerMethod.Trade);
             set
             {
-                if (value == null)
-                    return;
-                Storage.SetString(Key + ".Trigger", value.Value.ToString());
+                Storage.SetString(Key + ".Trigger", (value?.Value ?? OrderTriggerMethod.Trade).ToString());
                 RaisePropertyChanged();
             }
         }

@@ -18,9 +18,6 @@ namespace Mobile.ViewModels.Controls.Base.StopLoss
     /// </summary>
     public class SymbolStopLossViewModel : SymbolProtectionViewModelBase, ISymbolStopLossViewModel
     {
-        private static readonly OrderTriggerMethod[] AllTriggerMethods =
-            { OrderTriggerMethod.Trade, OrderTriggerMethod.Opposite, OrderTriggerMethod.DoubleTrade, OrderTriggerMethod.DoubleOpposite };
-
         private OrderTriggerMethod _selectedTriggerMethod = OrderTriggerMethod.Trade;
         private bool _isTrailingStopLoss;
         private bool _isGuaranteedStopLoss;
@@ -48,24 +45,12 @@ namespace Mobile.ViewModels.Controls.Base.StopLoss
         protected override decimal MinDistance(ISymbol symbol) =>
             _isGuaranteedStopLoss ? symbol.MinGuaranteedStopLossDistance : symbol.MinStopLossDistance;
 
-        public IReadOnlyList<OrderTriggerMethod> TriggerMethods => AllTriggerMethods;
+        public IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> TriggerMethods => TriggerMethodOptions.All;
 
-        public OrderTriggerMethod SelectedTriggerMethod
+        public IListOptionViewModelWithValue<OrderTriggerMethod> SelectedTriggerMethod
         {
-            get => _selectedTriggerMethod;
-            set => SetProperty(ref _selectedTriggerMethod, value);
-        }
-
-        IReadOnlyList<IListOptionViewModelWithValue<OrderTriggerMethod>> IStopLossViewModel.TriggerMethods => TriggerMethodOptions.All;
-
-        IListOptionViewModelWithValue<OrderTriggerMethod> IStopLossViewModel.SelectedTriggerMethod
-        {
-            get => TriggerMethodOptions.Of(SelectedTriggerMethod);
-            set
-            {
-                if (value != null)
-                    SelectedTriggerMethod = value.Value;
-            }
+            get => TriggerMethodOptions.Of(_selectedTriggerMethod);
+            set => SetProperty(ref _selectedTriggerMethod, value?.Value ?? OrderTriggerMethod.Trade);
         }
 
         /// <summary>A trailing or guaranteed stop loss keeps the default trigger.</summary>
