@@ -11,7 +11,6 @@ using Common.Domain.Trading.Protection;
 using Common.Domain.User;
 using Mobile.Droid.ViewModels.AgreementConfirm;
 using Mobile.ViewModels.Controls.Base.StopLoss;
-using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Dialogs.PromptReview;
 using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Settings.QuickTrade;
@@ -26,7 +25,7 @@ namespace App.Tests.MainScreen
         public async Task A_user_who_has_not_acknowledged_the_updated_agreement_gets_the_dialog_after_signing_in_and_acknowledging_tells_the_hub()
         {
             using var client = new HubClient();
-            client.Hub.AddUser("ann@example.com", "secret");
+            client.Hub.AddUser("ann@example.com", "pw");
             client.Hub.SetEulaPending("ann@example.com");
             var navigation = new RecordingNavigationService();
             var build = Fake<IBuildConfiguration>.Create(("get_AgreementNeedConfirm", _ => true), ("get_ShareTermsLink", _ => "https://terms.example/"));
@@ -34,7 +33,7 @@ namespace App.Tests.MainScreen
             var service = client.Resolve<IEulaConfirmationService>();
             client.OnMain(() => new EulaConfirmationHandler(build, client.Resolve<ICIdMainConnectionStatusProvider>(), service, browser, navigation));
 
-            Assert.True((await client.OnMain(() => client.Manager.LoginToCIdWithCredentials("ann@example.com", "secret", true))).Succeed);
+            Assert.True((await client.OnMain(() => client.Manager.LoginToCIdWithCredentials("ann@example.com", "pw", true))).Succeed);
             await HubClient.Until(() => navigation.Navigated.Count == 1);
             var eula = Assert.IsType<EulaViewModel>(navigation.Navigated.Single());
             eula.MoreDetailsCommand.Execute();
@@ -69,7 +68,7 @@ namespace App.Tests.MainScreen
             var provider = Fake<ICurrentTraderAccountProvider>.Create();
             IStopLossViewModel stopLoss = new GenericQuickTradeSettingsTabViewModel("Quick trade", "Broker", storage, provider).StopLossViewModel;
 
-            Assert.Equal(TriggerMethodOptions.All, stopLoss.TriggerMethods);
+            Assert.Equal(new[] { "Trade", "Opposite", "Double trade", "Double opposite" }, stopLoss.TriggerMethods.Select(o => o.Title));
             Assert.Equal(OrderTriggerMethod.Trade, stopLoss.SelectedTriggerMethod.Value);
             stopLoss.SelectedTriggerMethod = stopLoss.TriggerMethods[3];
 
