@@ -5,6 +5,9 @@ namespace Mobile.Droid.miriNex {
         
         public partial class Dimension {
 			
+			// aapt resource value: 0x7f060072 (market: the alpha BoolToTwoThirdsTransparentConverter reads; name chosen)
+			public const int HighlyTransparent = 2131099762;
+			
 			// aapt resource value: 0x7f060075
 			public const int LargeText = 2131099765;
 			

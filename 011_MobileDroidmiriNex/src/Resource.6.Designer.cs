@@ -7360,6 +7360,20 @@ namespace Mobile.Droid.miriNex {
 			
 			public const int watchlist_tab_progress_bar = 2131233481;
 			
+			// market: the symbol overview's pager, ribbon, progress bar, status message and tabs line (numeric ids the code holds)
+			public const int symbol_overview_view_pager = 2131233844;
+			
+			public const int symbol_overview_ribbon = 2131233845;
+			
+			public const int symbol_overview_progress_bar = 2131233846;
+			
+			public const int symbol_overview_status_message = 2131233847;
+			
+			public const int symbol_overview_tabs = 2131233848;
+			
+			// market: the overview main tab's regular trade card (a numeric id the code holds)
+			public const int symbol_overview_regular_trade_main_card = 2131233838;
+			
 			// aapt resource value: 0x7f0800d8 (BaseFullScreenTabbedFragment's ViewPager2Id)
 			public const int tabbed_page_view_pager = 2131230936;
 			

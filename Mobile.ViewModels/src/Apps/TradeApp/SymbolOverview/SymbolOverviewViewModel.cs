@@ -14,10 +14,13 @@ using Common.Domain.Time;
 using Common.Domain.Trading;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.News.Timeline;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
+using Mobile.ViewModels.Apps.TradeApp.Positions;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists;
@@ -36,7 +39,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 {
     /// <summary>
     /// A symbol's overview: the main tab (its trade panel and information cards) and the symbol's
-    /// orders, with the symbol's status line above the tabs.
+    /// positions, orders, history and price alerts, with the symbol's status line above the tabs.
     /// </summary>
     public sealed class SymbolOverviewViewModel : NotifyPropertyChangedBase, ITabbedPageViewModel, IDisposable
     {
@@ -129,7 +132,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                 Leverage = new SymbolOverviewLeverageCardViewModel(symbol, s.DynamicLeverageRepository),
             };
             return new SymbolOverviewViewModel(symbol, new SymbolStatusMessageViewModel(s.SymbolStatusFactory.Create(symbol)), s.FluidOnBoardingRibbonViewModel,
-                new SymbolOverviewRegularTradeMainTabViewModel(cards), s.SymbolOrdersTabFactory.Create(symbol));
+                new SymbolOverviewRegularTradeMainTabViewModel(cards), s.SymbolPositionsTabFactory(symbol), s.SymbolOrdersTabFactory.Create(symbol),
+                s.SymbolHistoryTabFactory(symbol), s.SymbolPriceAlertsTabFactory(symbol));
         }
     }
 
@@ -146,9 +150,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                       IAutochartistRepository autochartistRepository, IDynamicLeverageRepository dynamicLeverageRepository,
                                       ILiveSentimentRepository sentimentRepository, IBlotterTradeViewModelFactory blotterTradeFactory,
                                       IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, ITradingSessionsCalculator tradingSessions,
+                                      Func<ISymbol, SymbolPositionsTabViewModel> symbolPositionsTabFactory, Func<ISymbol, SymbolHistoryTabViewModel> symbolHistoryTabFactory,
+                                      Func<ISymbol, SymbolPriceAlertsTabViewModel> symbolPriceAlertsTabFactory,
                                       IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null, IFavoriteChartFramePeriodPersistenceService favoritePeriods = null)
         {
             FullScreenChartFactory = fullScreenChartFactory;
+            SymbolPositionsTabFactory = symbolPositionsTabFactory;
+            SymbolHistoryTabFactory = symbolHistoryTabFactory;
+            SymbolPriceAlertsTabFactory = symbolPriceAlertsTabFactory;
             FavoritePeriods = favoritePeriods;
             TradingSessions = tradingSessions;
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
@@ -178,6 +187,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public INavigationService NavigationService { get; }
         public ICreateOrderViewModelFactory CreateOrderFactory { get; }
         public ISymbolOrdersTabViewModelFactory SymbolOrdersTabFactory { get; }
+        public Func<ISymbol, SymbolPositionsTabViewModel> SymbolPositionsTabFactory { get; }
+        public Func<ISymbol, SymbolHistoryTabViewModel> SymbolHistoryTabFactory { get; }
+        public Func<ISymbol, SymbolPriceAlertsTabViewModel> SymbolPriceAlertsTabFactory { get; }
         public IMarketDepthRepository MarketDepthRepository { get; }
         public IMarketDepthSubscriptionManager MarketDepthSubscriptions { get; }
         public IMainNewsInfoProvider MainNewsInfoProvider { get; }

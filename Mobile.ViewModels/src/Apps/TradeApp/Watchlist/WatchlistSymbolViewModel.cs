@@ -78,7 +78,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 new ModelessConfirmationDialogFragmentViewModel(navigation, SymbolName, SymbolState.ToToolTip(), MobileStrings.OK, null)));
             BuyCommand = new MobileCommand(() => navigation.Navigate(services.CreateOrderFactory.Create(Symbol, TradeSide.Buy)), () => IsTradeEnabled);
             SellCommand = new MobileCommand(() => navigation.Navigate(services.CreateOrderFactory.Create(Symbol, TradeSide.Sell)), () => IsTradeEnabled);
-            ShowSymbolOverviewCommand = new MobileCommand(() => navigation.Navigate(services.SymbolOverviewFactory.Create(Symbol)), () => Symbol != null);
+            // The overview's cards ask the servers as they are made: it is made on the main thread (a command runs on the UI thread).
+            ShowSymbolOverviewCommand = new MobileCommand(() => services.MainThread.ExecuteAsync(() => navigation.Navigate(services.SymbolOverviewFactory.Create(Symbol))),
+                                                          () => Symbol != null);
             ShowPhoneFullScreenChartCommand = new MobileCommand(() => navigation.Navigate(services.FullScreenChartFactory.Create(Symbol)),
                 () => Symbol != null && services.FullScreenChartFactory != null);
             _services.PositionRepository.Positions.Changed += OnPositionsChanged;
