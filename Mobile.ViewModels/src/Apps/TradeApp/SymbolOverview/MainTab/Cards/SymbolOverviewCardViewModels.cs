@@ -26,9 +26,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
     /// <summary>The buyers' and sellers' shares among the traders of the symbol.</summary>
     public interface ISymbolOverviewSentimentsCardViewModel : INotifyPropertyChanged
     {
-        decimal BuyPercentage { get; }
+        /// <summary>Whole percents (the view's two-side bar takes whole numbers).</summary>
+        int BuyPercentage { get; }
 
-        decimal SellPercentage { get; }
+        int SellPercentage { get; }
 
         /// <summary>Where the card is shown: near the top while there are live sentiments, else at the bottom.</summary>
         SymbolSentimentVisibility Visibility { get; }
@@ -50,9 +51,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
                 _sentiment.Updated += OnUpdated;
         }
 
-        public decimal BuyPercentage => _sentiment?.BuyPercentage ?? 0;
+        public int BuyPercentage => (int)Math.Round(_sentiment?.BuyPercentage ?? 0);
 
-        public decimal SellPercentage => _sentiment?.SellPercentage ?? 0;
+        public int SellPercentage => (int)Math.Round(_sentiment?.SellPercentage ?? 0);
 
         public SymbolSentimentVisibility Visibility => _sentiment != null && _sentiment.HasData && !_sentiment.IsObsolete
             ? SymbolSentimentVisibility.Top : SymbolSentimentVisibility.Bottom;
