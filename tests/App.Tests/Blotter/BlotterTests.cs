@@ -25,6 +25,19 @@ using Common.Domain.Trading;
 using Common.Domain.Trading.Commands;
 using Common.Domain.Trading.Parameters;
 using Common.Domain.Blotter.Events.Trade;
+using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
+using Common.Domain.Copy.Followers.CopyingManagement;
+using Common.Domain.Copy.StrategyProviders;
+using Common.Domain.Symbols.Aliases;
+using Common.Domain.Trading.Signals;
+using Common.Domain.Trading.Signals.TradingCentral;
+using Mobile.ViewModels.Apps.Blotter;
+using Mobile.ViewModels.Apps.Blotter.Filter;
+using Mobile.ViewModels.Apps.Blotter.Filter.SymbolAliases;
+using Mobile.ViewModels.Apps.Blotter.Items;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+using Mobile.ViewModels.Controls.CheckBoxTree;
 using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Apps.TradeApp.News;
 using Mobile.ViewModels.Apps.TradeApp.News.Details;
@@ -39,10 +52,18 @@ namespace App.Tests.Blotter
     /// <summary>The blotter's feed, the economic calendar and the sentiment through the program's classes against the hub stand-in; which trading event raises which notification.</summary>
     public class BlotterTests : IDisposable
     {
-        private readonly HubClient _client = new HubClient();
+        private readonly HubClient _client;
+        private readonly List<object> _navigated = new List<object>();
 
         public BlotterTests()
         {
+            var navigation = Fake.Of<INavigationService>();
+            Fake.Get(navigation).Answers["Navigate"] = a => { lock (_navigated) _navigated.Add(a[0]); return null; };
+            _client = new HubClient(register: builder =>
+            {
+                builder.RegisterInstance(navigation).As<INavigationService>();
+                builder.RegisterInstance(Fake.Of<Common.Domain.Application.Themes.IThemeProvider>()).As<Common.Domain.Application.Themes.IThemeProvider>();
+            });
             _client.Hub.AddUser("ann@example.com", "secret");
             _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
         }
@@ -69,24 +90,99 @@ namespace App.Tests.Blotter
             _client.Hub.AddNews("Euro firms", "EUR/USD climbs.", now.AddMinutes(-30), null, "EURUSD");
             _client.Hub.AddCalendarEvent("CPI y/y", "USD", "US", now.AddHours(2), 3, null, 2.9, 3.1, "%");
             _client.Hub.AddPattern("EURUSD", "Triangle", 1, now.AddMinutes(-90), 1.085);
+            _client.Hub.AddTarget("XAUUSD", ProtoCIDAnalyticalDataTargetTerm.SHORT_TERM, now.AddMinutes(-120), "Gold: under pressure", "Below 2360.", 2360, 2330, 2390);
             _client.Hub.AddNews("Gold a week ago", "XAU/USD.", now.AddDays(-10));
             await SignIn();
             var blotter = _client.Resolve<IBlotterItemRepository>();
 
-            await Until(() => _client.OnMain(() => blotter.IsReady && !blotter.IsLoading && blotter.Items.Count == 3));
+            await Until(() => _client.OnMain(() => blotter.IsReady && !blotter.IsLoading && blotter.Items.Count == 4));
             var items = _client.OnMain(() => blotter.Items.ToList());
-            Assert.Equal(new[] { BlotterItemType.EconomicCalendar, BlotterItemType.FinancialNews, BlotterItemType.Autochartist }, items.Select(i => i.ItemType));
+            Assert.Equal(new[] { BlotterItemType.EconomicCalendar, BlotterItemType.FinancialNews, BlotterItemType.Autochartist, BlotterItemType.Target },
+                items.Select(i => i.ItemType));
             Assert.Equal("CPI y/y", ((IEconomicCalendarBlotterItem) items[0]).EventInfo.Name);
             Assert.Equal("EURUSD", ((IAutochartistBlotterItem) items[2]).SymbolModel.Name);
+            var target = (ITargetBlotterItem) items[3];
+            Assert.Equal(("XAUUSD", TargetTerm.ShortTerm, "Gold: under pressure", 2360m), (target.SymbolModel.Name, target.TradingCentralTarget.Term,
+                target.TradingCentralTarget.Story.Title, target.TradingCentralTarget.Pivot));
 
             _client.OnMain(() => { blotter.RequestMoreHistory(); return 0; });
-            await Until(() => _client.OnMain(() => !blotter.IsLoading && blotter.Items.Count == 4));
+            await Until(() => _client.OnMain(() => !blotter.IsLoading && blotter.Items.Count == 5));
             Assert.Equal("Gold a week ago", _client.OnMain(() => ((IBlotterNewsItem) blotter.Items.Last()).Title));
             Assert.True(_client.OnMain(() => blotter.HasMoreHistory.Value));
 
             _client.OnMain(() => { blotter.RequestMoreHistory(); return 0; });
             await Until(() => _client.OnMain(() => !blotter.IsLoading && !blotter.HasMoreHistory.Value));
-            Assert.Equal(4, _client.OnMain(() => blotter.Items.Count));
+            Assert.Equal(5, _client.OnMain(() => blotter.Items.Count));
+        }
+
+        [Fact]
+        public async Task The_filter_takes_an_event_type_and_the_symbol_of_a_signal_feed_out_of_the_blotter()
+        {
+            var now = DateTime.UtcNow;
+            _client.Hub.AddNews("Euro firms", "EUR/USD climbs.", now.AddMinutes(-30), null, "EURUSD");
+            _client.Hub.AddPattern("EURUSD", "Triangle", 1, now.AddMinutes(-90), 1.085);
+            _client.Hub.AddPattern("XAUUSD", "Channel Down", -1, now.AddMinutes(-150), 2350);
+            _client.Hub.AddTarget("XAUUSD", ProtoCIDAnalyticalDataTargetTerm.INTRADAY, now.AddMinutes(-120), "Gold: under pressure", "Below 2360.", 2360, 2330, 2390);
+            await SignIn();
+            var settings = new BlotterFilterSettings();
+            var blotter = _client.OnMain(() => new BlotterAppViewModel(_client.Resolve<IBlotterItemRepository>(), settings, _client.Resolve<IBlotterItemViewModelFactory>()));
+            string[] Shown() => _client.OnMain(() => blotter.Items.OfType<IBlotterCardViewModel>().Select(card => card.Title).ToArray());
+            await Until(() => Shown().Length == 4);
+            Assert.Equal(new[] { "Euro firms", "EURUSD", "XAUUSD", "XAUUSD" }, Shown());
+
+            var news = _client.OnMain(() => new FilterEventsViewModel(settings, null, null, null, null)).Groups.OfType<BlotterFilterGroupViewModel>()
+                .Single(group => group.Title == "News").Items.OfType<ISimpleCheckBoxTreeItemViewModel>().Single(item => item.Title == "Financial news");
+            _client.OnMain(() => { news.IsChecked = false; return 0; });
+            Assert.Equal(new[] { "EURUSD", "XAUUSD", "XAUUSD" }, Shown());
+
+            var aliases = _client.OnMain(() => new AutochartistSymbolAliasesViewModel(_client.Resolve<ILazySymbolAliasesRepository>(), settings));
+            await Until(() => !_client.OnMain(() => aliases.IsLoading));
+            _client.OnMain(() => { aliases.AllItemsGroupViewModel.Items.OfType<ISimpleCheckBoxTreeItemViewModel>().Single(item => item.Title == "XAUUSD").IsChecked = false; return 0; });
+            // The chart pattern of XAUUSD goes; its Trading Central target stays (the other feed's alias is still checked).
+            Assert.Equal(new[] { "EURUSD", "XAUUSD" }, Shown());
+            Assert.Equal(new[] { BlotterItemType.Autochartist, BlotterItemType.Target }, _client.OnMain(() => blotter.Items.Select(card => card.Item.ItemType).ToArray()));
+        }
+
+        [Fact]
+        public void A_target_points_up_above_its_pivot_to_the_first_resistance_and_down_below_it_to_the_first_support()
+        {
+            var data = Fake.Of<ITradingCentralTargetData>(("Pivot", 1.08m), ("SupportLevels", new[] { 1.07m, 1.06m }), ("ResistanceLevels", new[] { 1.09m, 1.1m }));
+            Assert.Equal((true, 1.09m), Direction(new TradingCentralTarget(data, TargetTerm.Intraday, 1.085m)));
+            Assert.Equal((false, 1.07m), Direction(new TradingCentralTarget(data, TargetTerm.Intraday, 1.075m)));
+            Assert.Equal(((bool?) null, (decimal?) null), Direction(new TradingCentralTarget(data, TargetTerm.Intraday, null)));
+            Assert.Equal(((bool?) null, (decimal?) null), Direction(new TradingCentralTarget(data, TargetTerm.Intraday, 1.08m)));
+
+            static (bool?, decimal?) Direction(TradingCentralTarget target) => (target.IsRising, target.TargetPrice);
+        }
+
+        [Fact]
+        public async Task A_new_copy_and_its_stop_wait_as_new_events_of_the_feed_and_the_copy_is_in_its_history_after_a_refresh()
+        {
+            _client.Hub.AddProvider("Alpha:USD:10000:0:demo:500,-1050,1890");
+            await SignIn();
+            var blotter = _client.Resolve<IBlotterItemRepository>();
+            var followers = _client.Resolve<IFollowerRepository>();
+            var parents = _client.Resolve<IParentAccountsRepository>();
+            var providers = _client.Resolve<IFilteredStrategyProviderRepository>();
+            await Until(() => _client.OnMain(() => blotter.IsReady && !blotter.IsLoading && followers.IsReady && parents.Accounts.Count == 1 && providers.StrategyProviders.Count == 1));
+            var copying = _client.Resolve<ICopyingManagementService>();
+
+            var started = await _client.Main.ExecuteAsync(() => copying.StartCopyingAsync(providers.StrategyProviders.Single(), 1000m, 0m, parents.Accounts.Single(), PublicCancellationToken.None));
+            Assert.True(started.Succeed);
+            await Until(() => _client.OnMain(() => blotter.HasUpdates.Value));
+            _client.OnMain(() => { blotter.RequestUpdates(); return 0; });
+            var created = (ICopyFollowingCreatedBlotterItem) _client.OnMain(() => blotter.Items.First());
+            Assert.Equal(("Alpha", started.StrategyFollowerId), (created.EventInfo.StrategyProviderName, created.EventInfo.FollowerId));
+
+            var follower = _client.OnMain(() => followers.Followers.Single());
+            Assert.True(await _client.Main.ExecuteAsync(() => copying.StopCopyingAsync(follower, PublicCancellationToken.None)));
+            await Until(() => _client.OnMain(() => blotter.HasUpdates.Value));
+            _client.OnMain(() => { blotter.RequestUpdates(); return 0; });
+            Assert.Equal(BlotterItemType.CopyFollowingStopped, _client.OnMain(() => blotter.Items.First().ItemType));
+
+            _client.OnMain(() => { blotter.Refresh(); return 0; });
+            await Until(() => _client.OnMain(() => !blotter.IsLoading && blotter.IsReady && blotter.Items.Count > 0));
+            Assert.Equal(created.DynamicAndNotUniqueId, _client.OnMain(() => blotter.Items.Single(i => i.ItemType == BlotterItemType.CopyFollowingCreated).DynamicAndNotUniqueId));
         }
 
         private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
@@ -125,6 +221,12 @@ namespace App.Tests.Blotter
             var filled = (IMarketOrderFilledBlotterItem) _client.OnMain(() => blotter.Items.First());
             Assert.Equal(("EURUSD", TradeSide.Buy, "10,000"), (filled.EventInfo.SymbolName, filled.EventInfo.TradeSide, filled.EventInfo.Size.ToString()));
             Assert.False(_client.OnMain(() => blotter.HasUpdates.Value));
+            // Its card opens the position it opened.
+            await Until(() => _client.OnMain(() => _client.Resolve<Common.Domain.Trading.Positions.IPositionRepository>().Positions.Any(p => p.Id == filled.EventInfo.PositionId)));
+            var filledCard = (MarketOrderFilledItemViewModel) _client.OnMain(() => _client.Resolve<IBlotterItemViewModelFactory>().Create(filled));
+            Assert.True(filledCard.PositionActionViewModel.IsVisible);
+            _client.OnMain(() => { filledCard.PositionActionViewModel.Command.Execute(); return 0; });
+            Assert.Equal(filled.EventInfo.PositionId, ((Mobile.ViewModels.Apps.TradeApp.Positions.Modify.ModifyPositionTabbedViewModel) _navigated.Single()).Position.Id);
 
             _client.OnMain(() => { blotter.Refresh(); return 0; });
             await Until(() => _client.OnMain(() => !blotter.IsLoading && blotter.IsReady && blotter.Items.Count > 0));
