@@ -1,6 +1,6 @@
 namespace Mobile.LocalizedStrings
 {
-    /// <summary>Strings of the main menu (drawer), the main screen's floating action button and the stop loss trigger sides.</summary>
+    /// <summary>Strings of the main menu (drawer) and the main screen's floating action button.</summary>
     public static partial class MobileStrings
     {
         public static string MainMenu_Accounts => "Accounts";

@@ -7360,6 +7360,20 @@ namespace Mobile.Droid.miriNex {
 			
 			public const int watchlist_tab_progress_bar = 2131233481;
 			
+			// market: the symbol overview's pager, ribbon, progress bar, status message and tabs line (numeric ids the code holds)
+			public const int symbol_overview_view_pager = 2131233844;
+			
+			public const int symbol_overview_ribbon = 2131233845;
+			
+			public const int symbol_overview_progress_bar = 2131233846;
+			
+			public const int symbol_overview_status_message = 2131233847;
+			
+			public const int symbol_overview_tabs = 2131233848;
+			
+			// market: the overview main tab's regular trade card (a numeric id the code holds)
+			public const int symbol_overview_regular_trade_main_card = 2131233838;
+			
 			// aapt resource value: 0x7f0800d8 (BaseFullScreenTabbedFragment's ViewPager2Id)
 			public const int tabbed_page_view_pager = 2131230936;
 			
@@ -7384,6 +7398,35 @@ namespace Mobile.Droid.miriNex {
 			public const int follower_details_warning_area = 2131232459;
 			
 			public const int follower_details_warning_group = 2131232460;
+			
+			// copy: the positions tab's and its rows' views (numeric ids the code holds)
+			public const int copy_positions_tab_recycler_view = 2131231896;
+			
+			public const int copy_positions_tab_progress_bar = 2131231897;
+			
+			public const int cid_position_item_entry_time = 2131231478;
+			
+			public const int cid_position_item_price = 2131231479;
+			
+			public const int cid_position_item_profit = 2131231480;
+			
+			public const int cid_position_item_size = 2131231481;
+			
+			public const int cid_position_item_symbol_name = 2131231482;
+			
+			public const int cid_position_item_trade_side = 2131231483;
+			
+			public const int cid_position_header_entry_time = 2131231469;
+			
+			public const int cid_position_header_price = 2131231470;
+			
+			public const int cid_position_header_profit = 2131231471;
+			
+			public const int cid_position_header_size = 2131231472;
+			
+			public const int cid_position_header_symbol_name = 2131231473;
+			
+			public const int cid_position_header_trade_side = 2131231474;
 			
 			// aapt resource value: 0x7f080c94 (TabsLineView's scroll view)
 			public const int tabs_line_scroll_view = 2131233940;
