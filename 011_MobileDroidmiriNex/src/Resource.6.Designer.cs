@@ -7946,6 +7946,38 @@ namespace Mobile.Droid.miriNex {
 			public const int history_filter_to_date_button = 2131232581;
 			
 			public const int history_filter_type_drop_down = 2131232582;
+			
+			public const int modify_pending_order_ask = 2131232871;
+			
+			public const int modify_pending_order_bid = 2131232872;
+			
+			public const int modify_pending_order_cancel_button = 2131232874;
+			
+			public const int modify_pending_order_change_high_low = 2131232875;
+			
+			public const int modify_pending_order_entry_price = 2131232876;
+			
+			public const int modify_pending_order_hidden_cancel_button = 2131232878;
+			
+			public const int modify_pending_order_hidden_modify_button = 2131232879;
+			
+			public const int modify_pending_order_limit_range = 2131232880;
+			
+			public const int modify_pending_order_modify_button = 2131232881;
+			
+			public const int modify_pending_order_other_content = 2131232882;
+			
+			public const int modify_pending_order_pending_order_description = 2131232883;
+			
+			public const int modify_pending_order_pending_order_expiry = 2131232884;
+			
+			public const int modify_pending_order_progress_bar = 2131232885;
+			
+			public const int modify_pending_order_size = 2131232886;
+			
+			public const int modify_pending_order_stop_loss = 2131232887;
+			
+			public const int modify_pending_order_take_profit = 2131232888;
 
 		}
 		
