@@ -24,6 +24,9 @@ using Core.Container.Registry;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Xunit;
 using static App.Tests.HubClient;
@@ -33,13 +36,20 @@ namespace App.Tests.Market
     /// <summary>Symbols, quotes and watchlists through the program's classes, against the hub stand-in (which also stands for the trading server).</summary>
     public class MarketDataTests : IDisposable
     {
-        private readonly HubClient _client = new HubClient();
+        private readonly App.Tests.ViewModels.Account.RecordingNavigationService _navigation = new App.Tests.ViewModels.Account.RecordingNavigationService();
+        private readonly HubClient _client;
         private readonly MainThread _main;
         private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
         private readonly UIThread _ui = new UIThread();
 
         public MarketDataTests()
         {
+            // The screens' navigation is the platform's: recorded here.
+            _client = new HubClient(register: builder =>
+            {
+                builder.RegisterInstance<Mobile.ViewModels.Services.Navigation.INavigationService>(_navigation).As<Mobile.ViewModels.Services.Navigation.INavigationService>();
+                builder.RegisterInstance(Fake<Common.Domain.Application.Themes.IThemeProvider>.Create()).As<Common.Domain.Application.Themes.IThemeProvider>();
+            });
             _main = _client.Main;
             _client.Hub.AddUser("ann@example.com", "secret");
             _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
@@ -118,6 +128,47 @@ namespace App.Tests.Market
             // Scrolled away: no view listens, the symbol's quotes stop.
             await _main.ExecuteAsync(() => second.PropertyChanged -= shown);
             Assert.False(await _main.ExecuteAsync(() => subscribed.IsSubscribed(ids[1])));
+        }
+
+        [Fact]
+        public async Task A_symbol_ticked_in_the_symbol_tree_joins_the_watchlist_in_the_cloud_and_its_row_shows()
+        {
+            var container = await SignedIn();
+            var watchlists = await Resolve<IWatchlistManagerService>(container);
+            await Until(() => watchlists.IsReady);
+            var created = new TaskCompletionSource<IDynamicWatchlistModel>();
+            await _main.ExecuteAsync(() => watchlists.CreateWatchlist("Mine", "", new[] { "EURUSD" }).Completed += r => created.SetResult(r.Value));
+            var mine = await created.Task;
+            var current = await Resolve<ICurrentWatchlistRepository>(container);
+            await _main.ExecuteAsync(() => current.Current = mine);
+
+            var tree = await _main.ExecuteAsync(() => new FindAndAddSymbolTreeViewModel(mine, container.Resolve<Common.Domain.Repositories.ILazyLightSymbolRepository>(), watchlists,
+                _navigation, Fake<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>.Create(("get_Symbol", _ => "symbol")), _main));
+            await Until(() => !tree.IsLoading && tree.GroupedSymbols.Count == 4);
+            tree.FilterText = "btc";
+            Assert.Equal("BTCUSD", Assert.Single(tree.Symbols).Name);
+            tree.Symbols[0].SelectCommand.Execute();
+            tree.ApplyCommand.Execute();
+            Assert.Equal(1, _navigation.BackCount);
+
+            var cloud = await Resolve<ICloudWatchlistRepository>(container);
+            var rows = await Resolve<ICurrentWatchlistSymbolRepository>(container);
+            await Until(() => cloud.Watchlists.Single().Symbols.SequenceEqual(new[] { "EURUSD", "BTCUSD" })
+                              && rows.Items.Select(r => r.WatchlistSymbolItem.Name).Contains("BTCUSD"));
+        }
+
+        [Fact]
+        public async Task A_symbols_overview_has_its_tabs_and_its_cards_show_the_servers_data()
+        {
+            var container = await SignedIn();
+            var euro = (await Symbols(container, "EURUSD")).Single();
+            var overview = await _main.ExecuteAsync(() => container.Resolve<ISymbolOverviewViewModelFactory>().Create(euro));
+
+            Assert.Equal(new[] { "Info", "Positions", "Orders", "History", "Price alerts" }, overview.TabViewModelCollection.Select(t => t.Title));
+            var main = Assert.IsAssignableFrom<SymbolOverviewMainTabViewModelBase>(overview.TabViewModelCollection[0]);
+            await Until(() => main.SymbolOverviewSymbolDescriptionCardViewModel.IsVisible);
+            Assert.Contains("EUR vs USD", main.SymbolOverviewSymbolDescriptionCardViewModel.DescriptionHtml);
+            Assert.True(main.SymbolOverviewMarketDepthCardViewModel.IsEnabledForSymbol);
         }
 
         [Fact]
