@@ -3,10 +3,17 @@ using System.Globalization;
 using Common.Domain.Account;
 using Common.Domain.Assets.DepositAsset;
 using Common.Domain.CId.Account;
+using Common.Domain.Context;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.TradingSessions;
+using Common.Domain.Time;
 using Common.Domain.Trading.Positions;
 using Common.Domain.User;
 using Core.Container.Attributes;
 using Core.Container;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Controls.BalanceLine
@@ -107,12 +114,60 @@ namespace Mobile.ViewModels.Controls.BalanceLine
             Account == null || !_tradingAccountInfo.IsReady ? string.Empty : Percent((_tradingAccountInfo.TradingAccountInfo as TradingAccountInfo)?.MarginStopout);
     }
 
-    /// <summary>The trading sessions page: the local time; the sessions need a symbol from the trading server.</summary>
+    /// <summary>
+    /// The trading sessions page: the trading session of the symbol the app shows first (the current watchlist's first, as
+    /// the symbol context picks it) - the session now open, else when the next one starts - and the user's time; both
+    /// are read again every half minute.
+    /// </summary>
     [Export(typeof(ITradingSessionsPageViewModel), InstanceKind.PerDependency)]
-    public class TradingSessionsPageViewModel : NotifyPropertyChangedBase, ITradingSessionsPageViewModel
+    public class TradingSessionsPageViewModel : NotifyPropertyChangedBase, ITradingSessionsPageViewModel, IDisposable
     {
-        public string TradingSessionsPrefix => string.Empty;
-        public string TradingSessions => string.Empty;
-        public string Time => DateTime.Now.ToString("t", CultureInfo.CurrentCulture);
+        private readonly ICurrentTradingSessionService _currentSession;
+        private readonly INextTradingSessionService _nextSession;
+        private readonly IUserTimeService _userTime;
+        private readonly System.Threading.Timer _timer;
+        private ISymbol _symbol;
+
+        public TradingSessionsPageViewModel(ISymbolContextFactoryWithoutLifetimeScope symbolContextFactory, ICurrentTradingSessionService currentSession,
+            INextTradingSessionService nextSession, IUserTimeService userTime, IMainThreadDispatcher mainThread)
+        {
+            _currentSession = currentSession;
+            _nextSession = nextSession;
+            _userTime = userTime;
+            // The symbol waits for the watchlists and symbols, which are the main thread's.
+            mainThread.ExecuteAsync(async () =>
+            {
+                _symbol = (await symbolContextFactory.CreateForSomeSymbolAsync(null, PublicCancellationToken.None)).Value;
+                RaisePropertyChanged(string.Empty);
+            });
+            _timer = new System.Threading.Timer(_ => RaisePropertyChanged(string.Empty), null, TimeSpan.FromSeconds(30), TimeSpan.FromSeconds(30));
+        }
+
+        public string TradingSessionsPrefix => _symbol == null ? string.Empty : _symbol.Name + ":";
+
+        public string TradingSessions
+        {
+            get
+            {
+                var now = _symbol == null ? null : _userTime.GetServerNowInTimeZone(_symbol.ScheduleTimeZone);
+                if (now == null)
+                    return string.Empty;
+                if (_currentSession.TryToGetCurrentTradingSessionInfo(_symbol, now.Value) is { } current)
+                    return UserTime(current.TradingTimeLimitsInterval.StartTime) + " - " + UserTime(current.TradingTimeLimitsInterval.EndTime);
+                return _nextSession.GetNextTradingSessionInfo(_symbol, now.Value) is { } next
+                    ? MobileStrings.MarketDepthView_NextSessionStartsOn + " " + UserTime(next.TradingTimeLimitsInterval.StartTime)
+                    : MobileStrings.Trading_TheMarketForThisSymbolIsClosed;
+            }
+        }
+
+        public string Time => (_userTime.UserNow ?? DateTime.Now).ToString("t", CultureInfo.CurrentCulture);
+
+        private string UserTime(DateTimeWithTimeZone time)
+        {
+            var userTime = _userTime.UtcToUserTime(time.DateTimeInUtc);
+            return userTime.ToString("ddd", CultureInfo.CurrentCulture) + " " + userTime.ToString("t", CultureInfo.CurrentCulture);
+        }
+
+        public void Dispose() => _timer.Dispose();
     }
 }
