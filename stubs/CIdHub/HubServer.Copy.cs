@@ -488,5 +488,53 @@ namespace CIdHub
             }
             return response;
         }
+
+        /// <summary>
+        /// A provider's closed trades from the request's date on, as figures per symbol and closing day, each on its side (a buy is long):
+        /// results, trades won and lost, largest ones, gross profit and loss, pips, average duration in seconds, volume in USD cents.
+        /// </summary>
+        private IHasPayloadType Handle(Session session, ProtoJMProviderStatisticsReq request)
+        {
+            var provider = _providers.FirstOrDefault(p => p.Id == request.StrategyProviderId);
+            if (provider == null)
+                return Error(ProtoJMErrorCodes.StrategyProviderNotFound, "The strategy does not exist");
+            var response = new ProtoJMProviderStatisticsRes();
+            var closed = provider.Trades.Where(t => t.Closed != null && Timestamp(t.Closed.Value) >= request.FromDate);
+            foreach (var day in closed.GroupBy(t => (t.Symbol, t.Closed.Value.Date)))
+            {
+                var figures = new ProtoJMTraderStatistics
+                {
+                    SymbolId = _market.FirstOrDefault(m => m.Name == day.Key.Symbol)?.Id ?? 0, SymbolName = day.Key.Symbol, Date = Timestamp(day.Key.Date), MoneyDigits = 2
+                };
+                foreach (var side in day.GroupBy(t => t.Sell))
+                {
+                    var profits = side.Select(t => t.ProfitAt(t.ClosePrice.Value)).ToList();
+                    long wins = profits.Count(p => p > 0), losses = profits.Count(p => p <= 0), won = profits.Where(p => p > 0).Sum(), lost = profits.Where(p => p <= 0).Sum();
+                    var pips = side.Sum(t => (t.ClosePrice.Value - t.EntryPrice) * (t.Sell ? -1 : 1) * Math.Pow(10, Math.Max(t.Digits - 1, 0)));
+                    var seconds = side.Average(t => (t.Closed.Value - t.Opened).TotalSeconds);
+                    var volume = side.Sum(t => t.Volume / 100.0 * t.ClosePrice.Value * (double) (Rate(provider.Currency, "USD") ?? 1m) * 100);
+                    if (side.Key)
+                    {
+                        (figures.WinningTradesShort, figures.LosingTradesShort, figures.PositiveNetProfitShort, figures.NegativeNetProfitShort) = (wins, losses, won, lost);
+                        (figures.GrossProfitShort, figures.GrossLossShort, figures.LargestWinningTradeShort, figures.LargestLosingTradeShort) = (won, lost, Math.Max(0, profits.Max()), Math.Min(0, profits.Min()));
+                        (figures.TotalPipsWonShort, figures.AverageTradeDurationShort, figures.UsdVolumeTradedShort) = (pips, seconds, volume);
+                    }
+                    else
+                    {
+                        (figures.WinningTradesLong, figures.LosingTradesLong, figures.PositiveNetProfitLong, figures.NegativeNetProfitLong) = (wins, losses, won, lost);
+                        (figures.GrossProfitLong, figures.GrossLossLong, figures.LargestWinningTradeLong, figures.LargestLosingTradeLong) = (won, lost, Math.Max(0, profits.Max()), Math.Min(0, profits.Min()));
+                        (figures.TotalPipsWonLong, figures.AverageTradeDurationLong, figures.UsdVolumeTradedLong) = (pips, seconds, volume);
+                    }
+                }
+                response.Statistic.Add(figures);
+            }
+            return response;
+        }
+
+        /// <summary>A copy's statistics: the copy places no trades of its own here, so it has no figures.</summary>
+        private IHasPayloadType Handle(Session session, ProtoJMTraderStatisticsReq request) =>
+            session.User?.Copies.Any(c => c.Login == request.TraderLogin) == true
+                ? new ProtoJMTraderStatisticsRes()
+                : Error(ProtoJMErrorCodes.FollowerNotFound, "The copy does not exist");
     }
 }

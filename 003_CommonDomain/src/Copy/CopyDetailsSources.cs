@@ -119,18 +119,76 @@ namespace Common.Domain.Copy.StrategyProviders
         public DigitsInfo DigitsInfo { get; }
     }
 
+    /// <summary>
+    /// A strategy's or a copy's trading statistics from the day on, summed per side from the hub's figures per symbol and day
+    /// (ProtoJMProviderStatisticsReq, ProtoJMTraderStatisticsReq): net result, trades won and lost, largest ones, averages, pips,
+    /// durations (seconds), volume, commission (money in the figures' money digits); the day figures hold no drawdown or ratio,
+    /// which stay empty.
+    /// </summary>
     [Export(InstanceKind.Singleton, typeof(IStrategyProviderStatisticRepository), typeof(Followers.IFollowerStatisticRepository))]
     public class CopyStatisticRepository : IStrategyProviderStatisticRepository, Followers.IFollowerStatisticRepository
     {
-        public Task<IAggregatedSymbolDayStatistic> GetStatisticAsync(IStrategyProvider provider, DateTime fromDate, IPublicCancellationToken cancellationToken) =>
-            Task.FromResult<IAggregatedSymbolDayStatistic>(null);
+        private readonly ICIdCommunicator _communicator;
 
-        public Task<IAggregatedSymbolDayStatistic> GetStatisticAsync(Followers.IFollower follower, DateTime fromDate, IPublicCancellationToken cancellationToken) =>
-            Task.FromResult<IAggregatedSymbolDayStatistic>(null);
+        public CopyStatisticRepository(ICIdCommunicator communicator)
+        {
+            _communicator = communicator;
+        }
 
+        public async Task<IAggregatedSymbolDayStatistic> GetStatisticAsync(IStrategyProvider provider, DateTime fromDate, IPublicCancellationToken cancellationToken)
+        {
+            var request = new ProtoJMProviderStatisticsReq { StrategyProviderId = provider.Id, FromDate = CopyMessageConverter.ToTimestamp(fromDate) };
+            var result = await _communicator.SendRequestAsTask<ProtoJMProviderStatisticsRes>(request, cancellationToken);
+            return result.Succeed ? Aggregate(result.Response.Statistic) : null;
+        }
+
+        public async Task<IAggregatedSymbolDayStatistic> GetStatisticAsync(Followers.IFollower follower, DateTime fromDate, IPublicCancellationToken cancellationToken)
+        {
+            var request = new ProtoJMTraderStatisticsReq { PlantId = follower.PlantId, TraderLogin = follower.TraderLogin, FromDate = CopyMessageConverter.ToTimestamp(fromDate) };
+            var result = await _communicator.SendRequestAsTask<ProtoJMTraderStatisticsRes>(request, cancellationToken);
+            return result.Succeed ? Aggregate(result.Response.Statistic) : null;
+        }
+
+        // The hub tells no change of statistics: they are asked again when a page opens.
         public IDisposable SubscribeToStatisticsUpdates(IStrategyProvider provider, Action callback) => new Core.Framework.Extension.Disposables.RelayDisposable(() => { });
 
         public IDisposable SubscribeToStatisticsUpdates(Followers.IFollower follower, Action callback) => new Core.Framework.Extension.Disposables.RelayDisposable(() => { });
+
+        public static IAggregatedSymbolDayStatistic Aggregate(IReadOnlyCollection<ProtoJMTraderStatistics> days)
+        {
+            decimal Money(double value, ProtoJMTraderStatistics day) => CopyMessageConverter.FromMoney((long) Math.Round(value), day.MoneyDigits);
+            AggregatedStatisticItem Sum(Func<ProtoJMTraderStatistics, decimal> side, Func<ProtoJMTraderStatistics, decimal> other)
+            {
+                decimal l = days.Sum(side), s = days.Sum(other);
+                return new AggregatedStatisticItem(l + s, l, s);
+            }
+            AggregatedStatisticItem Ratio(IAggregatedStatisticItem a, IAggregatedStatisticItem b)
+            {
+                decimal? Divide(decimal? x, decimal? y) => y is decimal d && d != 0 ? x / Math.Abs(d) : null;
+                return new AggregatedStatisticItem(Divide(a.All, b.All), Divide(a.Long, b.Long), Divide(a.Short, b.Short));
+            }
+            AggregatedStatisticItem Extreme(Func<ProtoJMTraderStatistics, decimal> side, Func<ProtoJMTraderStatistics, decimal> other, Func<decimal, decimal, decimal> pick)
+            {
+                decimal? l = days.Count == 0 ? null : days.Select(side).Aggregate(pick), s = days.Count == 0 ? null : days.Select(other).Aggregate(pick);
+                return new AggregatedStatisticItem(l is decimal a && s is decimal b ? pick(a, b) : null, l, s);
+            }
+
+            var netProfit = Sum(d => Money(d.PositiveNetProfitLong + d.NegativeNetProfitLong, d), d => Money(d.PositiveNetProfitShort + d.NegativeNetProfitShort, d));
+            var winning = Sum(d => d.WinningTradesLong, d => d.WinningTradesShort);
+            var losing = Sum(d => d.LosingTradesLong, d => d.LosingTradesShort);
+            var trades = new AggregatedStatisticItem(winning.All + losing.All, winning.Long + losing.Long, winning.Short + losing.Short);
+            var pips = Sum(d => (decimal) d.TotalPipsWonLong, d => (decimal) d.TotalPipsWonShort);
+            // A day's average duration weighs with its trades.
+            var duration = Ratio(Sum(d => (decimal) d.AverageTradeDurationLong * (d.WinningTradesLong + d.LosingTradesLong),
+                d => (decimal) d.AverageTradeDurationShort * (d.WinningTradesShort + d.LosingTradesShort)), trades);
+            return new AggregatedSymbolDayStatistic(netProfit,
+                Ratio(Sum(d => Money(d.GrossProfitLong, d), d => Money(d.GrossProfitShort, d)), Sum(d => Money(d.GrossLossLong, d), d => Money(d.GrossLossShort, d))),
+                Sum(d => Money(d.CommissionLong, d), d => Money(d.CommissionShort, d)), null, trades, winning,
+                Extreme(d => Money(d.LargestWinningTradeLong, d), d => Money(d.LargestWinningTradeShort, d), Math.Max), losing,
+                Extreme(d => Money(d.LargestLosingTradeLong, d), d => Money(d.LargestLosingTradeShort, d), Math.Min),
+                Ratio(netProfit, trades), pips, Ratio(pips, trades), duration,
+                Sum(d => Money(d.UsdVolumeTradedLong, d), d => Money(d.UsdVolumeTradedShort, d)), null, null);
+        }
     }
 }
 

@@ -99,7 +99,7 @@ namespace App.Tests.Copy
         }
 
         [Fact]
-        public async Task The_shown_strategys_detail_tabs_get_its_roi_equity_open_positions_and_closing_deals()
+        public async Task The_shown_strategys_detail_tabs_get_its_roi_equity_open_positions_closing_deals_and_statistics()
         {
             // A buy closed yesterday at +0.01 on 1000 units (+10 EUR in yesterday's result: 1.05 * 0.9 * (1 + 1900 / 9450) - 1), a sell still open.
             _client.Hub.AddProviderTrade("Alpha:EURUSD:buy:1000:1.08:3:1.09:1");
@@ -124,6 +124,8 @@ namespace App.Tests.Copy
             var deal = (Common.Domain.Copy.StrategyProviders.History.CopyDeal) deals.Items.Single();
             Assert.Equal(("EURUSD", Common.Domain.Traders.TradeSide.Sell, 1000m, 10m, 1.08m, 1.09m),
                 (deal.Symbol.Name, deal.TradeSide, deal.FilledVolume, deal.NetProfit, deal.EntryPrice, deal.ExecutionPrice));
+            var statistic = await OnMain(() => Resolve<IStrategyProviderStatisticRepository>().GetStatisticAsync(alpha, alpha.Details.CreationUtcTime, PublicCancellationToken.None));
+            Assert.Equal((10m, 1m, 1m, 0m, 100m), (statistic.NetProfit.All, statistic.TotalTrades.All, statistic.WinningTrades.Long, statistic.WinningTrades.Short, statistic.TotalPipsWon.All));
         }
 
         [Fact]
