@@ -458,6 +458,8 @@ namespace CIdHub
                 response.Deal.Add(new ProtoJMDeal
                 {
                     DealId = trade.Id, TradeSide = trade.Sell ? ProtoCMTradeSide.BUY : ProtoCMTradeSide.SELL, Symbol = SymbolOf(trade), ExecutionPrice = trade.ClosePrice.Value,
+                    // The symbol's base currency (its name's first three letters) in USD, when the rates know it.
+                    BaseToUsdConversionRate = trade.Symbol.Length >= 3 && Rate(trade.Symbol[..3], "USD") is decimal usd ? (double) usd : 0,
                     FilledVolume = trade.Volume, CreateTimestamp = Timestamp(trade.Closed.Value), ExecutionTimestamp = Timestamp(trade.Closed.Value),
                     ClosePositionDetail = new ProtoJMClosePositionDetail
                     {

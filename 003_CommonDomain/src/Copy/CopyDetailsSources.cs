@@ -380,6 +380,7 @@ namespace Common.Domain.Copy.StrategyProviders.History
             FilledVolume = deal.FilledVolume / 100m;
             ExecutionTime = CopyMessageConverter.FromTimestamp(deal.ExecutionTimestamp);
             ExecutionPrice = (decimal) deal.ExecutionPrice;
+            BaseToUsdConversionRate = (decimal) deal.BaseToUsdConversionRate;
             if (close == null)
                 return;
             ClosePositionDetail = this;
@@ -405,6 +406,7 @@ namespace Common.Domain.Copy.StrategyProviders.History
         public DateTime PositionOpenTime { get; }
 
         public decimal ExecutionPrice { get; }
+        public decimal BaseToUsdConversionRate { get; }
         public decimal? EntryPrice { get; }
         public decimal? GrossProfit { get; }
         public decimal? Commission { get; }

@@ -71,11 +71,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
         public string FilledSizeValue => _deal.FilledVolume.ToString("0.##", CultureInfo.InvariantCulture);
         public string OpeningSizeValue => null;
         public string RequestedSizeValue => null;
-        public string ClosingUsdVolume => null;
-        public string FilledUsdVolume => null;
+        public string ClosingUsdVolume => AreUsdVolumesVisible ? CopyFormat.Money(_deal.FilledVolume * _details.BaseToUsdConversionRate, 2, "USD") : null;
+        public string FilledUsdVolume => ClosingUsdVolume;
         public string ClientBuysVolume => null;
         public string ClientSellsVolume => null;
-        public bool AreUsdVolumesVisible => false;
+        public bool AreUsdVolumesVisible => _details != null && _details.BaseToUsdConversionRate != 0m;
         public bool AreBuySellFieldsVisible => false;
         public bool IsRequestedSizeVisible => false;
 
