@@ -7536,6 +7536,8 @@ namespace Mobile.Droid.miriNex {
 			private Id() {
 			}
 			// blotter: the numeric ids the code holds, named
+			public const int blotter_target_stub = 2131231356;
+			
 			public const int blotter_broker_message_news_summary_text_view = 2131231099;
 			
 			public const int blotter_broker_message_news_time_text_view = 2131231100;

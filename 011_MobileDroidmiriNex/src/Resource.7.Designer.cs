@@ -2318,6 +2318,8 @@ namespace Mobile.Droid.miriNex {
 			public const int fragment_blotter_item_broker_message_create_order_with_image_content = 2132934672;
 			
 			public const int broker_message_create_order_trade = 2132934673;
+			
+			public const int payload_blotter_item_target_content = 2133197057;
 
 		}
 	}

@@ -54,7 +54,7 @@ namespace CIdHub
                     case "sentiment" when f.Length >= 3:
                         SetSentiment(f[1], Number(f[2]).Value);
                         break;
-                    case "target" when f.Length >= 10:
+                    case "target" when f.Length >= 9:
                         AddTarget(f[1], f[2] == "intraday" ? ProtoCIDAnalyticalDataTargetTerm.INTRADAY : ProtoCIDAnalyticalDataTargetTerm.SHORT_TERM,
                             now.AddMinutes(Number(f[3]).Value), f[4], f[5], Number(f[6]).Value, Number(f[7]).Value, Number(f[8]).Value);
                         break;

@@ -73,6 +73,10 @@ namespace Core.Binding.Bindings
 
         private void UpdateTarget()
         {
+            // A combination has nothing to combine while the data context is cleared (a list row taken off the screen):
+            // the target keeps what it shows, as the views' combining actions read every part.
+            if (_combiner != null && _dataContext == null)
+                return;
             var value = GetTargetValue();
             if (Mvx.TryResolve<IMvxMainThreadDispatcher>(out var dispatcher))
             {
