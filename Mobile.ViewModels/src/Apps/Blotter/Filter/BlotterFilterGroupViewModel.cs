@@ -13,13 +13,21 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
     {
         private readonly Func<bool> _isChecked;
         private readonly Action<bool> _setChecked;
+        private bool _written;
 
         public BlotterFilterItemViewModel(string title, Func<bool> isChecked, Action<bool> setChecked, IBlotterFilterSettings settings)
         {
             Title = title;
             _isChecked = isChecked;
             _setChecked = setChecked;
-            ToggleIsCheckedCommand = new MobileCommand(() => IsChecked = !IsChecked);
+            // A tap on the row's check box writes IsChecked through its two-way binding and then runs this command: it
+            // toggles only when nothing wrote the state since it last ran.
+            ToggleIsCheckedCommand = new MobileCommand(() =>
+            {
+                if (!_written)
+                    IsChecked = !IsChecked;
+                _written = false;
+            });
             settings.Changed += () => RaisePropertyChanged(nameof(IsChecked));
         }
 
@@ -30,8 +38,10 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
             get => _isChecked();
             set
             {
-                if (value != _isChecked())
-                    _setChecked(value);
+                if (value == _isChecked())
+                    return;
+                _setChecked(value);
+                _written = true;
             }
         }
 
