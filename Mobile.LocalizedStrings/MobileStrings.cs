@@ -497,6 +497,7 @@ namespace Mobile.LocalizedStrings
         public static string Seconds => "Seconds";
         public static string SeeMore => "See more";
         public static string Select => "Select";
+        public static string HowToSetUpANewDrawing => "Draw the shape of a new drawing on the chart, or place its default shape at once?";
         public static string SelectInvestment => "Select investment";
         public static string SelectTimeFrameDialog_SelectPeriod => "Select period";
         public static string Sell => "Sell";

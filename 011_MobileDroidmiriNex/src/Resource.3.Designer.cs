@@ -164,6 +164,9 @@ namespace Mobile.Droid.miriNex {
             // aapt resource value: 0x7f060074
             public const int sizeTiny = 2131099764;
             
+            // aapt resource value: 0x7f06003a (IsExpandedToOpacityConverter's alpha of a collapsed row)
+            public const int half_transparent_alpha = 2131099706;
+            
             static Dimension() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

@@ -7484,6 +7484,57 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f080c92 (TableHeaderItemWithSortingIconView's title)
 			public const int table_header_item_title = 2131233938;
 			
+			// aapt resource value: 0x7f08037d (ChartFramePeriodFooterView's click area)
+			public const int chart_frame_period_footer_click_area = 2131231613;
+			
+			// aapt resource value: 0x7f08037e (ChartFramePeriodFooterView's image)
+			public const int chart_frame_period_footer_image = 2131231614;
+			
+			// aapt resource value: 0x7f08037f (ChartFramePeriodSheetView's periods)
+			public const int chart_frame_period_sheet_flow_layout = 2131231615;
+			
+			// aapt resource value: 0x7f0806a1 (FavoriteChartFramePeriodView's title)
+			public const int favorite_chart_frame_period_title = 2131232417;
+			
+			// aapt resource value: 0x7f080381 (ChartIndicatorSheetView's divider)
+			public const int chart_indicator_sheet_divider = 2131231617;
+			
+			// aapt resource value: 0x7f080382 (ChartIndicatorSheetView's edit button)
+			public const int chart_indicator_sheet_edit = 2131231618;
+			
+			// aapt resource value: 0x7f080383 (ChartIndicatorSheetView's recently used list)
+			public const int chart_indicator_sheet_recently_used = 2131231619;
+			
+			// aapt resource value: 0x7f080384 (ChartIndicatorSheetView's search image)
+			public const int chart_indicator_sheet_search_image = 2131231620;
+			
+			// aapt resource value: 0x7f080385 (ChartIndicatorSheetView's search text)
+			public const int chart_indicator_sheet_search_text = 2131231621;
+			
+			// aapt resource value: 0x7f080386 (ChartIndicatorSheetView's title)
+			public const int chart_indicator_sheet_title = 2131231622;
+			
+			// aapt resource value: 0x7f0803dd (ChartSymbolTradeSheetView's trade view)
+			public const int chart_symbol_trade_sheet_trade_view = 2131231709;
+			
+			// aapt resource value: 0x7f0803bb (ChartPlotTypeSheetView's area button)
+			public const int chart_plot_type_sheet_area = 2131231675;
+			
+			// aapt resource value: 0x7f0803bc (ChartPlotTypeSheetView's bars button)
+			public const int chart_plot_type_sheet_bars = 2131231676;
+			
+			// aapt resource value: 0x7f0803bd (ChartPlotTypeSheetView's candle sticks button)
+			public const int chart_plot_type_sheet_candle_sticks = 2131231677;
+			
+			// aapt resource value: 0x7f0803be (ChartPlotTypeSheetView's dots button)
+			public const int chart_plot_type_sheet_dots = 2131231678;
+			
+			// aapt resource value: 0x7f0803bf (ChartPlotTypeSheetView's line button)
+			public const int chart_plot_type_sheet_line = 2131231679;
+			
+			// aapt resource value: 0x7f08037c (ChartEditPriceAlertSheetView's price control)
+			public const int chart_edit_price_alert_sheet_price = 2131231612;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -9,6 +9,8 @@
 //   type <id> <text>     the text goes into the field (or the field inside that view) as the keyboard puts it
 //   tap <id or text>     a touch on the view: a view that is not shown, disabled or not clickable does nothing
 //   item <list id> <n>   a touch on the item at position n (from 0) of a list or recycler view
+//   hold <id or text>    a touch held on the view for 0.6 s (a long press)
+//   touch <id> <x> <y>   a tap at that point of the view, in its pixels (a chart takes its touches by position)
 //   back                 the back key: the top dialog is cancelled, else the activity's back press
 //   wait <seconds>       the app runs on for that long
 // An exception that the app's handler (AndroidEnvironment.UnhandledExceptionRaiser) lets through ends the process, as on
@@ -134,16 +136,20 @@ namespace Android.Host
 		{
 			var words = step.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
 			string failure = null;
-			TimeSpan? wait = words is ["wait", var w] && double.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) ? TimeSpan.FromSeconds(seconds) : null;
+			TimeSpan? wait = words is ["wait", var w] && double.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) ? TimeSpan.FromSeconds(seconds)
+				: words.FirstOrDefault() == "hold" ? TimeSpan.FromMilliseconds(HoldMillis + 100) : null;
 			View Named(string name) => Find(name) ?? throw new StepException($"no view \"{name}\" on the screen.");
 			Action run = (words.FirstOrDefault(), words.Length) switch
 			{
 				("type", 3) => () => TypeText(Named(words[1]), words[2]),
 				("tap", > 1) => () => Tap(Named(step.Trim().Substring(4).Trim())),
+				("hold", > 1) => () => Tap(Named(step.Trim().Substring(5).Trim()), hold: HoldMillis),
+				("touch", 3) when words[2].Split(' ') is [var tx, var ty] && float.TryParse(tx, NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
+					&& float.TryParse(ty, NumberStyles.Float, CultureInfo.InvariantCulture, out var y) => () => Tap(Named(words[1]), x, y),
 				("item", 3) when int.TryParse(words[2], out var n) => () => Tap(Item(Named(words[1]), n) ?? throw new StepException($"\"{words[1]}\" has no item {n}.")),
 				("back", 1) => () => { if (Dialog.Showing.LastOrDefault() is { } top) top.Cancel(); else Activity.OnBackPressed(); },
 				("wait", 2) when wait != null => () => { },
-				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, tap <id or text>, item <list id> <n>, back, wait <seconds>)."),
+				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, back, wait <seconds>)."),
 			};
 			new Handler(Looper.MainLooper).Post(() => { try { run(); } catch (StepException e) { failure = $"--step \"{step}\": {e.Message}"; Looper.MainLooper.Quit(); } });
 			var settled = RunUntilSettled(max + (wait ?? default), wait ?? default);
@@ -158,20 +164,24 @@ namespace Android.Host
 		/// <summary>The view with that id (resource name) or text, the shown ones first, each in window order (topmost first).</summary>
 		View Find(string name) => Windows().SelectMany(Tree).Where(v => IdName(v) == name || v is TextView t && t.Text == name).OrderBy(v => !v.IsShown).FirstOrDefault();
 
-		/// <summary>A finger's tap in the view's middle, through its touch dispatch as the screen sends it: a view not shown gets none.</summary>
+		const int HoldMillis = 600;
+
+		/// <summary>A finger's tap at a point of the view (its middle by default), through its touch dispatch as the screen sends
+		/// it: a view not shown gets none. Held, the finger lifts that much later (the looper runs on meanwhile).</summary>
 		/// A touch that the view does not take goes up to the first parent that takes it (a text in a list row taps the row).
-		static void Tap(View view)
+		static void Tap(View view, float? x = null, float? y = null, int hold = 0)
 		{
 			if (!view.IsShown) return;
 			var time = SystemClock.UptimeMillis();
 			bool Touch(View v, MotionEventActions action)
 			{
-				var e = MotionEvent.Obtain(time, time, action, view.Width / 2f, view.Height / 2f, 0);
+				var e = MotionEvent.Obtain(time, action == MotionEventActions.Up ? time + hold : time, action, x ?? view.Width / 2f, y ?? view.Height / 2f, 0);
 				return v == view ? v.DispatchTouchEvent(e) : v.DispatchTouchEventToSelf(e);
 			}
 			var target = view;
 			while (target != null && !Touch(target, MotionEventActions.Down)) target = target.Parent as View;
-			if (target != null) Touch(target, MotionEventActions.Up);
+			if (target != null && hold > 0) new Handler(Looper.MainLooper).PostDelayed(() => Touch(target, MotionEventActions.Up), hold);
+			else if (target != null) Touch(target, MotionEventActions.Up);
 		}
 
 		/// <summary>The keyboard's text: the field (the view, or the first field in it) is tapped and, once it has the focus,

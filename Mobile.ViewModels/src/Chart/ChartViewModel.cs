@@ -42,12 +42,15 @@ namespace Mobile.ViewModels.Chart
             ChartOptionsViewModel = new ChartOptionsViewModel(options);
             _chartContextViewModel = new ChartContextViewModel(ChartContext, framePeriod);
             _mainPanel = new MainPanelViewModel(ChartContext, _chartContextViewModel, ColorsViewModel, ChartOptionsViewModel, symbol, this,
-                $"{symbolName}, {framePeriod.ToShortName()}");
+                $"{symbolName}, {framePeriod.ToShortName()}", Indicators);
             _mainPanel.SizeProvider.SizeChanged += () => ChartContext.SetWidth(_mainPanel.SizeProvider.Width);
             Load();
         }
 
         public string SymbolName { get; }
+
+        /// <summary>The indicators on this chart; the price panel draws their lines.</summary>
+        public IndicatorList.ChartIndicators Indicators { get; } = new();
         public ChartContext ChartContext { get; }
         public ChartColorsViewModel ColorsViewModel { get; }
         IChartColorsViewModel IChartViewModel.ColorsViewModel => ColorsViewModel;

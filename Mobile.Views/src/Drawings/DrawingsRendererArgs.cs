@@ -71,34 +71,4 @@ namespace Mobile.Views.Drawings
         public PixelCoordinates GetAnchorPixel(IPoint anchor) =>
             new(anchor.DateTime is DateTime time ? GetX(time) : PixelCanvas.Width / 2, anchor.Price is double price ? GetY(price) : PixelCanvas.Height / 2);
     }
-
-    /// <summary>The points a drawing is held by, which show when it is selected.</summary>
-    public static class DrawingAnchors
-    {
-        /// <summary>The placed anchors: both coordinates set, or the one a horizontal or vertical line has.</summary>
-        public static IReadOnlyList<IPoint> Get(IMainThreadDrawing drawing)
-        {
-            var lineOnOneAxis = drawing is IHorizontalLine or IVerticalLine;
-            return GetAll(drawing).Where(p => p != null && (lineOnOneAxis ? p.Price.HasValue || p.DateTime.HasValue : p.Price.HasValue && p.DateTime.HasValue)).ToList();
-        }
-
-        private static IEnumerable<IPoint> GetAll(IMainThreadDrawing drawing) => drawing switch
-        {
-            IHorizontalLine line => new IPoint[] { new Point(line.Price, null) },
-            IVerticalLine line => new IPoint[] { new Point(null, line.DateTime) },
-            IMainThreadBeam beam => new[] { beam.StartPoint, beam.EndPoint },
-            IMainThreadEquidistantPriceChannel channel => new[] { channel.StartPoint, channel.EndPoint },
-            IMainThreadFibonacciRetracement fibonacci => new[] { fibonacci.StartPoint, fibonacci.EndPoint },
-            IMainThreadFibonacciArc fibonacci => new[] { fibonacci.StartPoint, fibonacci.EndPoint },
-            IMainThreadFibonacciFan fibonacci => new[] { fibonacci.StartPoint, fibonacci.EndPoint },
-            IMainThreadFibonacciTimezones fibonacci => new[] { fibonacci.StartPoint, fibonacci.EndPoint },
-            IMainThreadFibonacciExpansion fibonacci => new[] { fibonacci.APoint, fibonacci.BPoint, fibonacci.CPoint },
-            IMainThreadRectangle rectangle => new[] { rectangle.TopLeftPoint, rectangle.BottomRightPoint },
-            IMainThreadEllipse ellipse => new[] { ellipse.TopLeftPoint, ellipse.BottomRightPoint },
-            IMainThreadTriangle triangle => new[] { triangle.PointA, triangle.PointB, triangle.PointC },
-            IMainThreadPitchfork pitchfork => new[] { pitchfork.PointA, pitchfork.PointB, pitchfork.PointC },
-            IMainThreadText text => new[] { text.TopLeftPoint },
-            _ => Array.Empty<IPoint>()
-        };
-    }
 }

@@ -281,7 +281,11 @@ namespace Android.Views
 		IOnTouchListener touchListener;
 		EventHandler clickHandlers;
 		public event EventHandler Click { add { clickHandlers += value; Clickable = true; } remove => clickHandlers -= value; }
-		public event EventHandler<LongClickEventArgs> LongClick;
+		EventHandler<LongClickEventArgs> longClickHandlers;
+		/// <summary>Raised when a touch is held on the view for half a second (the lifting then clicks nothing).</summary>
+		public event EventHandler<LongClickEventArgs> LongClick { add => longClickHandlers += value; remove => longClickHandlers -= value; }
+		MotionEvent pressed;
+		bool longPressed;
 		public event EventHandler<TouchEventArgs> Touch;
 		public event EventHandler<LayoutChangeEventArgs> LayoutChange;
 		public void SetOnTouchListener(IOnTouchListener l) => touchListener = l;
@@ -294,6 +298,14 @@ namespace Android.Views
 			clickHandlers?.Invoke(this, EventArgs.Empty);
 			return true;
 		}
+		/// <summary>Runs the long-click handlers, as a touch held on the view does.</summary>
+		public virtual bool PerformLongClick()
+		{
+			if (longClickHandlers == null) return false;
+			var args = new LongClickEventArgs(true);
+			longClickHandlers(this, args);
+			return args.Handled;
+		}
 		public virtual bool DispatchTouchEvent(MotionEvent e) => DispatchTouchEventToSelf(e);
 		/// <summary>This view's own part of a touch (its listener, handlers, OnTouchEvent), without its children: what a parent
 		/// gets of a touch that no child under it took.</summary>
@@ -305,6 +317,18 @@ namespace Android.Views
 		}
 		public virtual bool OnTouchEvent(MotionEvent e)
 		{
+			if (Enabled && longClickHandlers != null && e.Action == MotionEventActions.Down)
+			{
+				pressed = e;
+				longPressed = false;
+				new Android.OS.Handler(Android.OS.Looper.MainLooper).PostDelayed(() => { if (pressed == e) longPressed = PerformLongClick(); }, 500);
+				return true;
+			}
+			if (e.Action == MotionEventActions.Up && pressed != null)
+			{
+				pressed = null;
+				if (longPressed) return true;
+			}
 			if (!Enabled || e.Action != MotionEventActions.Up) return Clickable || FocusableInTouchMode;
 			if (FocusableInTouchMode) RequestFocus();
 			if (Clickable) PerformClick();

@@ -27,13 +27,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     {
         private readonly ChartViewModel _chart;
         private readonly PlotTypeViewModel _plotType;
+        private readonly ChartDrawingToolsPanelViewModel _drawingTools;
         private ChartSheetKind _selectedSheet;
         private SelectedToolsPanel _selectedToolsPanel;
         private bool _isDistanceMeasureActive;
 
         public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
             IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
-            ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null)
+            ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null,
+            ChartDrawingToolsPanelViewModel drawingTools = null)
         {
             ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
@@ -45,18 +47,30 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var plotTypeSheet = new ChartPlotTypeSheetViewModel(_plotType, () => SelectedSheet = ChartSheetKind.None);
             PlotTypeSheetViewModel = plotTypeSheet;
             FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(chart, favoritePeriods, () => SelectedSheet = ChartSheetKind.None);
-            DrawingsSheetViewModel = new ChartDrawingsSheetViewModel();
+            _drawingTools = drawingTools;
+            DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(drawingTools == null ? null : type =>
+            {
+                SelectedSheet = ChartSheetKind.None;
+                drawingTools.AddDrawing(type);
+            });
+            if (drawingTools != null)
+                drawingTools.SelectedDrawingChanged += OnSelectedDrawingChanged;
+            var indicators = chart.Indicators;
+            IndicatorSheetViewModel = new IndicatorList.Menu.ChartIndicatorSheetViewModel(indicators,
+                () => navigationService.Navigate(new IndicatorList.AddIndicator.AddIndicatorViewModel(IndicatorList.IndicatorKinds.All, indicators, navigationService)),
+                () => navigationService.Navigate(new IndicatorList.IndicatorCollectionViewModel(indicators)));
 
             ChartFramePeriodShortTapCommand = ToggleSheet(ChartSheetKind.Periods);
             ChartFramePeriodLongTapCommand = ToggleSheet(ChartSheetKind.FramePeriod);
             PlotTypeShortTapCommand = ToggleSheet(ChartSheetKind.PlotTypes);
             PlotTypeLongTapCommand = ToggleSheet(ChartSheetKind.PlotType);
-            IndicatorShortTapCommand = ToggleSheet(ChartSheetKind.Indicators);
-            IndicatorLongTapCommand = ToggleSheet(ChartSheetKind.Indicator);
+            // The indicator and drawing tools open the sheets the chart's sheet view shows for them.
+            IndicatorShortTapCommand = ToggleSheet(ChartSheetKind.Indicator);
+            IndicatorLongTapCommand = IndicatorShortTapCommand;
             OrderShortTapCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
             OrderLongTapCommand = OrderShortTapCommand;
-            DrawingShortTapCommand = ToggleSheet(ChartSheetKind.DrawingTools);
-            DrawingLongTapCommand = ToggleSheet(ChartSheetKind.Drawings);
+            DrawingShortTapCommand = ToggleSheet(ChartSheetKind.Drawings);
+            DrawingLongTapCommand = DrawingShortTapCommand;
             SettingsShortTapCommand = ToggleSheet(ChartSheetKind.Options);
             SettingsLongTapCommand = ToggleSheet(ChartSheetKind.Settings);
             CrosshairShortTapCommand = new MobileCommand(() => SetCrosshair(true));
@@ -95,8 +109,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartMainToolsPanelViewModel ChartMainToolsPanelViewModel => this;
         public IChartCrosshairToolsPanelViewModel ChartCrosshairToolsPanelViewModel => this;
 
-        /// <summary>Drawings, orders, positions and alerts on the chart are not selectable yet, so their panels have nothing to show.</summary>
-        public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => null;
+        /// <summary>Orders, positions and alerts on the chart are not selectable yet, so their panels have nothing to show.</summary>
+        public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => _drawingTools;
         public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => null;
         public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => null;
         public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => null;
@@ -151,6 +165,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             return _isDistanceMeasureActive && prime.IsActive && measure.IsActive;
         }
 
+        /// <summary>A drawing picked on the chart shows the drawing tools in place of the main ones.</summary>
+        private void OnSelectedDrawingChanged()
+        {
+            if (SelectedToolsPanel is SelectedToolsPanel.Main or SelectedToolsPanel.Drawing)
+                SelectedToolsPanel = _drawingTools.SelectedDrawing != null ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main;
+        }
+
         /// <summary>The crosshair takes the touches (no scroll or zoom) while its panel shows.</summary>
         private void SetCrosshair(bool on)
         {
@@ -181,8 +202,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartDrawingsSheetViewModel DrawingsSheetViewModel { get; }
         public IChartOptionsSheetViewModel OptionsSheetViewModel { get; }
 
-        /// <summary>The indicator, price alert and target sheets open from the chart's selections (an indicator, an alert, a target), none of which is made here yet.</summary>
-        public IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel => null;
+        public IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel { get; }
+
+        /// <summary>The price alert and target sheets open from the chart's selections (an alert, a target), none of which is made here yet.</summary>
         public PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel => null;
         public PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel => null;
         public Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel => null;
@@ -210,7 +232,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         #endregion
 
-        public void Dispose() => _chart.Dispose();
+        public void Dispose()
+        {
+            if (_drawingTools != null)
+            {
+                _drawingTools.SelectedDrawingChanged -= OnSelectedDrawingChanged;
+                _drawingTools.Dispose();
+            }
+            _chart.Dispose();
+        }
     }
 }
 
@@ -282,14 +312,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
         }
     }
 
-    /// <summary>The drawing groups; adding a drawing waits for the drawings layer, so the add commands are off.</summary>
+    /// <summary>The drawing groups and their tools; a tool adds its drawing to the chart (off while the chart has no drawings).</summary>
     public sealed class ChartDrawingsSheetViewModel : NotifyPropertyChangedBase, IChartDrawingsSheetViewModel
     {
-        private static readonly IMobileCommand Off = new MobileCommand(() => { }, () => false);
+        private readonly Action<Common.Domain.Drawings.DrawingType> _add;
         private SelectedDrawingGroup _group;
 
-        public ChartDrawingsSheetViewModel()
+        public ChartDrawingsSheetViewModel(Action<Common.Domain.Drawings.DrawingType> add = null)
         {
+            _add = add;
             IMobileCommand Select(SelectedDrawingGroup group) => new MobileCommand(() => SelectedDrawingGroup = group);
             SelectLinesGroupCommand = Select(SelectedDrawingGroup.Lines);
             SelectFiguresGroupCommand = Select(SelectedDrawingGroup.Figures);
@@ -309,23 +340,25 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
         public IMobileCommand SelectFibonacciGroupCommand { get; }
         public IMobileCommand SelectPriceAdvisorsGroupCommand { get; }
         public IMobileCommand SelectIconsGroupCommand { get; }
-        public IMobileCommand AddArrowLineCommand => Off;
-        public IMobileCommand AddEllipseCommand => Off;
-        public IMobileCommand AddEquidistantPriceChannelCommand => Off;
-        public IMobileCommand AddFibonacciArcCommand => Off;
-        public IMobileCommand AddFibonacciExpansionCommand => Off;
-        public IMobileCommand AddFibonacciFanCommand => Off;
-        public IMobileCommand AddFibonacciRetracementCommand => Off;
-        public IMobileCommand AddFibonacciTimezonesCommand => Off;
-        public IMobileCommand AddHorizontalLineCommand => Off;
-        public IMobileCommand AddPitchforkAndrewsCommand => Off;
-        public IMobileCommand AddPitchforkModifiedSchiffCommand => Off;
-        public IMobileCommand AddPitchforkSchiffCommand => Off;
-        public IMobileCommand AddRayCommand => Off;
-        public IMobileCommand AddRectangleCommand => Off;
-        public IMobileCommand AddTextCommand => Off;
-        public IMobileCommand AddTrendLineCommand => Off;
-        public IMobileCommand AddTriangleCommand => Off;
-        public IMobileCommand AddVerticalLineCommand => Off;
+        public IMobileCommand AddArrowLineCommand => Add(Common.Domain.Drawings.DrawingType.ArrowLine);
+        public IMobileCommand AddEllipseCommand => Add(Common.Domain.Drawings.DrawingType.Ellipse);
+        public IMobileCommand AddEquidistantPriceChannelCommand => Add(Common.Domain.Drawings.DrawingType.EquidistantPriceChannel);
+        public IMobileCommand AddFibonacciArcCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciArc);
+        public IMobileCommand AddFibonacciExpansionCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciExpansion);
+        public IMobileCommand AddFibonacciFanCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciFan);
+        public IMobileCommand AddFibonacciRetracementCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciRetracement);
+        public IMobileCommand AddFibonacciTimezonesCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciTimezones);
+        public IMobileCommand AddHorizontalLineCommand => Add(Common.Domain.Drawings.DrawingType.HorizontalLine);
+        public IMobileCommand AddPitchforkAndrewsCommand => Add(Common.Domain.Drawings.DrawingType.PitchforkAndrews);
+        public IMobileCommand AddPitchforkModifiedSchiffCommand => Add(Common.Domain.Drawings.DrawingType.PitchforkModifiedSchiff);
+        public IMobileCommand AddPitchforkSchiffCommand => Add(Common.Domain.Drawings.DrawingType.PitchforkSchiff);
+        public IMobileCommand AddRayCommand => Add(Common.Domain.Drawings.DrawingType.Ray);
+        public IMobileCommand AddRectangleCommand => Add(Common.Domain.Drawings.DrawingType.Rectangle);
+        public IMobileCommand AddTextCommand => Add(Common.Domain.Drawings.DrawingType.Text);
+        public IMobileCommand AddTrendLineCommand => Add(Common.Domain.Drawings.DrawingType.TrendLine);
+        public IMobileCommand AddTriangleCommand => Add(Common.Domain.Drawings.DrawingType.Triangle);
+        public IMobileCommand AddVerticalLineCommand => Add(Common.Domain.Drawings.DrawingType.VerticalLine);
+
+        private IMobileCommand Add(Common.Domain.Drawings.DrawingType type) => new MobileCommand(() => _add?.Invoke(type), () => _add != null);
     }
 }

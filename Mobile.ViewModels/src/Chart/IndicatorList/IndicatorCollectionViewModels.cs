@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Core.Binding.Core;
+using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.IndicatorList.Parameters;
@@ -13,37 +14,55 @@ using Mobile.ViewModels.Instrumentation.Collections;
 namespace Mobile.ViewModels.Chart.IndicatorList
 {
     /// <summary>
-    /// A kind of indicator that can be put on the chart: its name, the group it is listed under and how to make a
-    /// fresh set of its parameters (number, moving average, source and colour parameter view models).
+    /// A kind of indicator that can be put on the chart: its name, the group it is listed under, how to make a
+    /// fresh set of its parameters (number, moving average, source and colour parameter view models) and how to
+    /// compute its lines from them and the chart's bars.
     /// </summary>
     public sealed class IndicatorKind
     {
-        public IndicatorKind(string name, string group, Func<IReadOnlyList<object>> createParameters)
+        private readonly Func<IReadOnlyList<object>, IUIThreadDataManager, IReadOnlyList<double[]>> _calculate;
+
+        public IndicatorKind(string name, string group, Func<IReadOnlyList<object>> createParameters,
+            Func<IReadOnlyList<object>, IUIThreadDataManager, IReadOnlyList<double[]>> calculate = null)
         {
             Name = name;
             Group = group;
             CreateParameters = createParameters;
+            _calculate = calculate;
         }
 
         public string Name { get; }
         public string Group { get; }
         public Func<IReadOnlyList<object>> CreateParameters { get; }
+
+        /// <summary>The indicator's lines (a value per bar, NaN where it has none) for these parameters and bars.</summary>
+        public IReadOnlyList<double[]> Calculate(IReadOnlyList<object> parameters, IUIThreadDataManager bars) =>
+            _calculate?.Invoke(parameters, bars) ?? Array.Empty<double[]>();
     }
 
-    /// <summary>An indicator on the chart, with its own parameters.</summary>
+    /// <summary>An indicator on the chart, with its own parameters; a change of one of them is told as Changed.</summary>
     public sealed class ChartIndicator
     {
         public ChartIndicator(IndicatorKind kind)
         {
             Kind = kind;
             Parameters = kind.CreateParameters();
+            foreach (var parameter in Parameters)
+            {
+                if (parameter is INotifyPropertyChanged notifying)
+                    notifying.PropertyChanged += (_, __) => Changed?.Invoke();
+            }
         }
 
         public IndicatorKind Kind { get; }
         public IReadOnlyList<object> Parameters { get; }
+
+        public event Action Changed;
+
+        public IReadOnlyList<double[]> Calculate(IUIThreadDataManager bars) => Kind.Calculate(Parameters, bars);
     }
 
-    /// <summary>The indicators on one chart, in the order they were added.</summary>
+    /// <summary>The indicators on one chart, in the order they were added; Changed also tells of a parameter's change.</summary>
     public sealed class ChartIndicators
     {
         private readonly List<ChartIndicator> _items = new List<ChartIndicator>();
@@ -55,6 +74,7 @@ namespace Mobile.ViewModels.Chart.IndicatorList
         public ChartIndicator Add(IndicatorKind kind)
         {
             var indicator = new ChartIndicator(kind);
+            indicator.Changed += () => Changed?.Invoke();
             _items.Add(indicator);
             Changed?.Invoke();
             return indicator;

@@ -5,6 +5,7 @@ using Common.Domain.Drawings;
 using Common.Domain.Drawings.HorizontalLine;
 using Common.Domain.Drawings.Selection;
 using Common.Domain.Drawings.VerticalLine;
+using Common.Domain.Geometry;
 using Common.Domain.Repositories.Collections;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base.MvcAbstractions;
@@ -99,14 +100,28 @@ namespace Mobile.ViewModels.Chart.Drawings
     [Export(typeof(IDrawingsControllerFactory))]
     public sealed class DrawingsControllerFactory : IDrawingsControllerFactory
     {
+        private readonly ISingleTapGestureRecognizerFactory _singleTapGestureRecognizerFactory;
+
+        public DrawingsControllerFactory()
+        {
+        }
+
+        public DrawingsControllerFactory(ISingleTapGestureRecognizerFactory singleTapGestureRecognizerFactory)
+        {
+            _singleTapGestureRecognizerFactory = singleTapGestureRecognizerFactory;
+        }
+
         public IDrawingsController Create(IDrawingsView drawingsView, IViewWithSize gridArea, IPanelContext panelContext,
             IMainThreadDrawingRepository drawingRepository, IDrawingFilter filter) =>
-            new DrawingsController(drawingsView, gridArea, panelContext, drawingRepository, filter);
+            new DrawingsController(drawingsView, gridArea, panelContext, drawingRepository, filter,
+                gridArea is IView view && drawingRepository != null ? _singleTapGestureRecognizerFactory?.Create(view) : null);
     }
 
     /// <summary>
     /// Mirrors the repository's drawings that pass the filter as rendering models of the view, and asks the view
     /// to redraw when a drawing moves, changes or is picked, and when the panel scrolls, zooms or resizes.
+    /// A drawing being set up by hand (a prototype) is placed by taps on the panel: each tap puts its next point at the
+    /// tapped bar and price, and once all its points are placed the repository makes the drawing from it.
     /// </summary>
     public sealed class DrawingsController : IDrawingsController, IPriceTransformationChangedListener, IDateTimeTransformationChangedListener
     {
@@ -117,10 +132,14 @@ namespace Mobile.ViewModels.Chart.Drawings
         private readonly IDrawingFilter _filter;
         private readonly RepositoryItemsCollection<IRenderingModel> _models = new();
         private readonly Dictionary<IMainThreadDrawing, IRenderingModel> _modelByDrawing = new();
+        private readonly ISingleTapGestureRecognizer _singleTapGestureRecognizer;
 
         public DrawingsController(IDrawingsView view, IViewWithSize gridArea, IPanelContext panelContext,
-            IMainThreadDrawingRepository repository, IDrawingFilter filter)
+            IMainThreadDrawingRepository repository, IDrawingFilter filter, ISingleTapGestureRecognizer singleTapGestureRecognizer = null)
         {
+            _singleTapGestureRecognizer = singleTapGestureRecognizer;
+            if (_singleTapGestureRecognizer != null)
+                _singleTapGestureRecognizer.SingleTap += OnSingleTap;
             _view = view;
             _gridArea = gridArea;
             _panelContext = panelContext;
@@ -154,6 +173,8 @@ namespace Mobile.ViewModels.Chart.Drawings
 
             var added = drawings.Where(d => !_modelByDrawing.ContainsKey(d)).Select(d =>
             {
+                if (d is not IMainThreadDrawingPrototype && !IsPlaced(d))
+                    PlaceByDefault(d);
                 Subscribe(d);
                 return _modelByDrawing[d] = new RenderingModel(d);
             }).ToList();
@@ -164,6 +185,74 @@ namespace Mobile.ViewModels.Chart.Drawings
         }
 
         private void OnDrawingChanged(IMainThreadDrawing drawing) => _view.RequestRedraw();
+
+        /// <summary>
+        /// A tap puts the next point of the drawing being set up by hand; with none, it drops the selection of the
+        /// picked drawings.
+        /// </summary>
+        private void OnSingleTap(PixelCoordinates pixel)
+        {
+            var prototype = _repository.Items.Where(d => d is IMainThreadDrawingPrototype).FirstOrDefault(_filter.Matches);
+            if (prototype == null)
+            {
+                foreach (var drawing in _repository.Items.Where(d => d.SelectedShape != null && d.SelectedShape is not Nothing).ToList())
+                    drawing.SetSelectedShapeFromUiThread(SelectedShape.Nothing);
+                return;
+            }
+
+            if (!Place(prototype, pixel))
+                return;
+            prototype.RaisePointsUpdatedFromUIThread();
+            if (IsPlaced(prototype))
+                _repository.CreateDrawingFromPrototype(prototype.InstanceId);
+        }
+
+        /// <summary>
+        /// A drawing added to be placed at once (not by hand) gets its points spread over the visible part of the panel:
+        /// the k-th of n at (k + 1) / (n + 1) of its width, rising from the bottom third to the top third.
+        /// </summary>
+        private void PlaceByDefault(IMainThreadDrawing drawing)
+        {
+            var count = DrawingAnchors.GetAll(drawing).Count();
+            for (var k = 0; k < count && !IsPlaced(drawing); k++)
+            {
+                var share = (k + 1f) / (count + 1);
+                if (!Place(drawing, new PixelCoordinates(_gridArea.Width * share, _gridArea.Height * (1 - share))))
+                    return;
+            }
+
+            drawing.RaisePointsUpdatedFromUIThread();
+        }
+
+        private static bool IsPlaced(IMainThreadDrawing drawing) => DrawingAnchors.Get(drawing).Count == DrawingAnchors.GetAll(drawing).Count();
+
+        /// <summary>Puts the drawing's next unset point at the bar and price of a pixel of the panel; false when there is none to put or no bars.</summary>
+        private bool Place(IMainThreadDrawing drawing, PixelCoordinates pixel)
+        {
+            var chart = _panelContext.ChartContext;
+            var bars = chart.UIThreadDataManager;
+            if (bars.RecordCount == 0)
+                return false;
+            var index = (int)Math.Round(chart.DateTimeTransformationCalculator.GetIndexByPixel(chart.DateTimeTransformation, pixel.X));
+            var time = bars.OpenTime[Math.Clamp(index, 0, bars.RecordCount - 1)].DateTime;
+            var price = _panelContext.YTransformation.GetPriceByPixel(pixel.Y);
+            switch (drawing)
+            {
+                case IHorizontalLine line:
+                    line.Price = price;
+                    return true;
+                case IVerticalLine line:
+                    line.DateTime = time;
+                    return true;
+            }
+
+            var point = DrawingAnchors.GetAll(drawing).FirstOrDefault(p => p.Price == null || p.DateTime == null);
+            if (point == null)
+                return false;
+            point.Price = price;
+            point.DateTime = time;
+            return true;
+        }
 
         private void Subscribe(IMainThreadDrawing drawing)
         {
@@ -189,6 +278,11 @@ namespace Mobile.ViewModels.Chart.Drawings
 
         public void Dispose()
         {
+            if (_singleTapGestureRecognizer != null)
+            {
+                _singleTapGestureRecognizer.SingleTap -= OnSingleTap;
+                _singleTapGestureRecognizer.Release();
+            }
             if (_repository != null)
                 _repository.Items.Changed -= Synchronize;
             _panelContext.PriceTransformationChangedEvent.RemoveListener(this);

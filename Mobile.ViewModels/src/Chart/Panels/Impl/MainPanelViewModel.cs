@@ -24,7 +24,7 @@ namespace Mobile.ViewModels.Chart.Panels
     /// symbol's quotes, the title shows the symbol, period and the last bar's prices.
     /// </summary>
     public sealed class MainPanelViewModel : PanelViewModelBase, IMainPanelViewModel, IScrollToDefaultPositionViewModel,
-        IIndicatorLineCollectionViewModel, ICloudsOfIchimokusViewModel, IUIThreadChartHangingRequestsWarningsViewModel, IChartHangingRequestsWarningsViewModel
+        ICloudsOfIchimokusViewModel, IUIThreadChartHangingRequestsWarningsViewModel, IChartHangingRequestsWarningsViewModel
     {
         public const string Id = "MainPanel";
 
@@ -32,10 +32,12 @@ namespace Mobile.ViewModels.Chart.Panels
         private readonly ISymbol _symbol;
         private readonly PriceLineViewModel _bid, _ask;
         private readonly PanelTitleCollectionViewModel _titles;
+        private readonly IndicatorLineCollectionViewModel _indicatorLines;
         private ScrollToDefaultPositionKind _scrollKind;
 
         public MainPanelViewModel(ChartContext chartContext, ChartContextViewModel chartContextViewModel, IChartColorsViewModel colorsViewModel,
-            ChartOptionsViewModel chartOptionsViewModel, ISymbol symbol, ILoadingStatusProvider loadingStatusProvider, string title)
+            ChartOptionsViewModel chartOptionsViewModel, ISymbol symbol, ILoadingStatusProvider loadingStatusProvider, string title,
+            IndicatorList.ChartIndicators indicators = null)
             : base(Id, chartContext, chartContextViewModel, colorsViewModel, chartOptionsViewModel, symbol?.DigitsInfo.Digits ?? 5)
         {
             _chartContext = chartContext;
@@ -44,6 +46,7 @@ namespace Mobile.ViewModels.Chart.Panels
             _ask = new PriceLineViewModel(PanelContext, colorsViewModel);
             _titles = new PanelTitleCollectionViewModel(title, chartContext.UIThreadDataManager, colorsViewModel, ScalePrecision);
             LoadingStatusViewModel = new LoadingStatusViewModel(loadingStatusProvider);
+            _indicatorLines = new IndicatorLineCollectionViewModel(indicators ?? new IndicatorList.ChartIndicators(), PanelContext, chartContext.UIThreadDataManager);
             ScrollToTheEndCommand = new MobileCommand(() => _chartContext.ScrollToDefaultPosition(), () => _scrollKind != ScrollToDefaultPositionKind.Top);
             ShowLimitWarningDialogCommand = new MobileCommand(() => { }, () => false);
             ShowHangingRequestsDialogCommand = new MobileCommand(() => { }, () => false);
@@ -65,11 +68,9 @@ namespace Mobile.ViewModels.Chart.Panels
         public IChartTargetViewModel BbspTarget { get; } = new ChartTargetViewModel();
         public IUIThreadChartHangingRequestsWarningsViewModel UIThreadChartHangingRequestsWarningsViewModel => this;
         public IScrollToDefaultPositionViewModel ScrollToDefaultPositionViewModel => this;
-        public override IIndicatorLineCollectionViewModel IndicatorLineCollectionViewModel => this;
+        public override IIndicatorLineCollectionViewModel IndicatorLineCollectionViewModel => _indicatorLines;
         public override IPanelTitleCollectionViewModel TitleCollectionViewModel => _titles;
 
-        /// <summary>No indicator is on the price panel until the indicator family adds its lines.</summary>
-        public IEnumerable IndicatorLines { get; } = Array.Empty<object>();
         IEnumerable ICloudsOfIchimokusViewModel.Collection { get; } = Array.Empty<object>();
 
         public IChartHangingRequestsWarningsViewModel MainThreadViewModel => this;
@@ -118,6 +119,7 @@ namespace Mobile.ViewModels.Chart.Panels
             if (_symbol != null)
                 _symbol.QuotesChanged -= OnQuotesChanged;
             _chartContext.Changed -= OnChartChanged;
+            _indicatorLines.Dispose();
             ((LoadingStatusViewModel)LoadingStatusViewModel).Dispose();
             base.Dispose();
         }
