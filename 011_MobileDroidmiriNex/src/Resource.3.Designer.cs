@@ -167,6 +167,12 @@ namespace Mobile.Droid.miriNex {
             // aapt resource value: 0x7f06003a (IsExpandedToOpacityConverter's alpha of a collapsed row)
             public const int half_transparent_alpha = 2131099706;
             
+            // aapt resource value: 0x7f06000d (XAxis's label line height)
+            public const int chart_x_axis_line_height = 2131099661;
+            
+            // aapt resource value: 0x7f06001f (a chart price label's vertical padding)
+            public const int chart_label_vertical_padding = 2131099679;
+            
             static Dimension() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

@@ -105,8 +105,12 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 6
 			public const int ComboBoxWithMultipleLayouts_useFullScreenDialog = 6;
 			
-			// aapt resource value: {  }
-			public static int[] DateTimeLineView = new int[] {};
+			// aapt resource value: { 0x7f280101 }
+			public static int[] DateTimeLineView = new int[] {
+					2133328129};
+			
+			// aapt resource value: 0
+			public const int DateTimeLineView_dateTimeLineViewForegroundColor = 0;
 			
 			// aapt resource value: { 0x7f03005a }
 			public static int[] ExpandableContainer = new int[] {

@@ -282,6 +282,9 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f03005a
 			public const int viewStubLayout = 2130903130;
 			
+			// aapt resource value: 0x7f280101 (DateTimeLineView's line colour)
+			public const int dateTimeLineViewForegroundColor = 2133328129;
+			
 			static Attribute() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -490,6 +490,8 @@ namespace Mobile.Droid.miriNex.Views
                 // Styles are applied before binding so bound values are not overwritten by style
                 // defaults.
                 ApplyStyles();
+                // A second run (see OnViewStateRestored) replaces the bindings: two would run each command twice.
+                _bindingBehavior?.Dispose();
                 _bindingBehavior = RootResolver.Instance.Resolve<IBindingBehaviorFactory>().Create<BaseDialogFragment<TViewModel>, TViewModel>(this);
                 Localize(View);
             }

@@ -30,6 +30,20 @@ namespace Mobile.Droid.miriNex.Views.Chart
 			// triggers controller creation.
 			BindingContext.DataContextChanged += OnDataContextChanged;
 		}
+
+		protected override void OnAfterInflate()
+		{
+			base.OnAfterInflate();
+			// A data context given before the layout was built (the panels get theirs at once) makes the controllers,
+			// once the child views scheduled by this inflation are built too.
+			if (DataContext != null)
+				Post(() =>
+				{
+					if (DataContext != null)
+						OnDataContextChanged(this, EventArgs.Empty);
+				});
+		}
+
 		private void OnDataContextChanged(object sender, EventArgs e)
 		{
 			// The old controllers are disposed first, so a failed or skipped creation never leaves

@@ -124,6 +124,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         private void Inflate()
         {
+            // An inflation scheduled at attach may come after InflateOnDemand has built the layout.
+            if (IsLayoutInflated) return;
             // A null inflater leaves the view uninflated, so later attaches will schedule
             // inflation again.
             LayoutInflater = LayoutInflater.From(Context);

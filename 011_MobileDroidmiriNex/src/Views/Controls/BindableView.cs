@@ -110,6 +110,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         private void Inflate()
         {
+            // An inflation scheduled at attach may come after InflateOnDemand has built the layout.
+            if (IsLayoutInflated) return;
             OnBeforeInflate();
             LayoutInflater = LayoutInflater.From(Context);
             LayoutInflater?.Inflate(LayoutId, this, true);

@@ -25,9 +25,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         BbspLongShort
     }
 
-    /// <summary>The tools panel the full-screen chart shows under the chart.</summary>
+    /// <summary>The tools panel the full-screen chart shows under the chart. None (the default) is no view model's
+    /// value: the tools panel view starts at it, so the chart's first panel (Main) is shown and the others hidden.</summary>
     public enum SelectedToolsPanel
     {
+        None,
         Main,
         Crosshair,
         Drawing,

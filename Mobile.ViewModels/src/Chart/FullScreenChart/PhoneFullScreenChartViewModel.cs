@@ -29,7 +29,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly PlotTypeViewModel _plotType;
         private readonly ChartDrawingToolsPanelViewModel _drawingTools;
         private ChartSheetKind _selectedSheet;
-        private SelectedToolsPanel _selectedToolsPanel;
+        private SelectedToolsPanel _selectedToolsPanel = SelectedToolsPanel.Main;
         private bool _isDistanceMeasureActive;
 
         public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
@@ -239,6 +239,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _drawingTools.SelectedDrawingChanged -= OnSelectedDrawingChanged;
                 _drawingTools.Dispose();
             }
+            (SymbolTradeSheetViewModel as IDisposable)?.Dispose();
             _chart.Dispose();
         }
     }

@@ -5,6 +5,7 @@ using Common.Domain.ChartFrames;
 using Common.Domain.Symbols;
 using Common.Domain.TrendBars;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Services.Navigation;
 using System;
@@ -13,7 +14,12 @@ using Common.Domain.Drawings;
 using Common.Domain.Persistence;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
 using Mobile.ViewModels.Chart.Settings;
+using Common.Domain.Symbols.SymbolStatus;
+using Common.Domain.Trading;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Dialogs.ColorPicker;
+using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Symbols.Trade;
 
 namespace Mobile.ViewModels.Chart.FullScreenChart
 {
@@ -42,12 +48,21 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IChartSettingsPersistenceService _chartSettings;
         private readonly IPersistenceService _persistenceService;
         private readonly IColorSelectionService _colorSelectionService;
+        private readonly ISymbolStatusHeavyValueSourceFactory _symbolStatusFactory;
+        private readonly ITradeCommandFactory _tradeCommandFactory;
+        private readonly ITradingCommandService _tradingCommandService;
+        private readonly ICreateOrderViewModelFactory _createOrderFactory;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
             Lazy<IMainThreadDrawingRepository> drawingRepository, IChartSettingsPersistenceService chartSettings, IPersistenceService persistenceService,
-            IColorSelectionService colorSelectionService)
+            IColorSelectionService colorSelectionService, ISymbolStatusHeavyValueSourceFactory symbolStatusFactory, ITradeCommandFactory tradeCommandFactory,
+            ITradingCommandService tradingCommandService, ICreateOrderViewModelFactory createOrderFactory)
         {
+            _symbolStatusFactory = symbolStatusFactory;
+            _tradeCommandFactory = tradeCommandFactory;
+            _tradingCommandService = tradingCommandService;
+            _createOrderFactory = createOrderFactory;
             _drawingRepository = drawingRepository;
             _chartSettings = chartSettings;
             _persistenceService = persistenceService;
@@ -64,12 +79,30 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
             var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings, _persistenceService,
                 _navigationService, _colorSelectionService);
+            var trade = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, _symbolStatusFactory.Create(symbol)), _tradeCommandFactory,
+                _tradingCommandService, _navigationService, _createOrderFactory);
             return new PhoneFullScreenChartViewModel(CreateChart(symbol, period, ChartSize.Maximized), _navigationService, _favorites.Items,
-                drawingTools: drawingTools);
+                new Sheet.ChartSymbolTradeSheetViewModel(trade), drawingTools: drawingTools);
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
             new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options,
                 _drawingRepository.Value);
+    }
+
+    namespace Sheet
+    {
+        /// <summary>The symbol's trade panel under the full-screen chart (the sheet shown when no other is).</summary>
+        public sealed class ChartSymbolTradeSheetViewModel : NotifyPropertyChangedBase, IChartSymbolTradeSheetViewModel, IDisposable
+        {
+            public ChartSymbolTradeSheetViewModel(SymbolTradeWithInfoViewModel symbolTradeWithInfoViewModel)
+            {
+                SymbolTradeWithInfoViewModel = symbolTradeWithInfoViewModel;
+            }
+
+            public ISymbolTradeWithInfoViewModel SymbolTradeWithInfoViewModel { get; }
+
+            public void Dispose() => ((SymbolTradeWithInfoViewModel)SymbolTradeWithInfoViewModel).Dispose();
+        }
     }
 }

@@ -41,6 +41,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.Crosshair
             [UsedImplicitly]
             set
             {
+                // The panel sets the colour when it binds, which may come before this view's own (scheduled) inflation.
+                InflateOnDemand();
                 _strokeColor = value;
 
                 // Assigning null leaves both lines as they are; it does not restore the theme
@@ -60,7 +62,11 @@ namespace Mobile.Droid.miriNex.Views.Chart.Crosshair
         public bool ShowDateTimeLabel
         {
             get => DateTimeLineView.ShowLabel;
-            set => DateTimeLineView.ShowLabel = value;
+            set
+            {
+                InflateOnDemand();
+                DateTimeLineView.ShowLabel = value;
+            }
         }
 
         /// <summary>
