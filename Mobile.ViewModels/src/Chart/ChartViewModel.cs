@@ -23,7 +23,7 @@ namespace Mobile.ViewModels.Chart
     /// up to date, and holds the price panel (and the indicator panels) that draw them. Changing the
     /// period loads the bars again.
     /// </summary>
-    public sealed class ChartViewModel : NotifyPropertyChangedBase, IChartViewModel, IPanelsCollectionViewModel, ILoadingStatusProvider, IChartSourceCommand, IDisposable
+    public sealed class ChartViewModel : NotifyPropertyChangedBase, IChartViewModel, IPanelsCollectionViewModel, ILoadingStatusProvider, IChartSourceCommand, IChartFramePeriodViewModel, IDisposable
     {
         private readonly IChartSourceRepository _chartSourceRepository;
         private readonly UIThreadDataManager _dataManager = new();
@@ -56,7 +56,11 @@ namespace Mobile.ViewModels.Chart
         IChartColorsViewModel IChartViewModel.ColorsViewModel => ColorsViewModel;
         public ChartOptionsViewModel ChartOptionsViewModel { get; }
         public IUIThreadDataManager DataManager => _dataManager;
-        public ChartFramePeriod ChartFramePeriod => _chartContextViewModel.ChartFramePeriod;
+        public ChartFramePeriod ChartFramePeriod
+        {
+            get => _chartContextViewModel.ChartFramePeriod;
+            set => ChangePeriod(value);
+        }
         public bool Initialized => true;
         public ISizeProvider SizeProvider { get; } = new SizeProvider();
         public IPanelsCollectionViewModel PanelsCollectionViewModel => this;

@@ -1,19 +1,23 @@
 namespace Mobile.ViewModels.Chart.FullScreenChart
 {
-    /// <summary>The sheet (bottom panel) the full-screen chart shows.</summary>
+    /// <summary>
+    /// The sheet (bottom panel) the full-screen chart shows. A tool of the main tools panel and the sheet it opens are
+    /// one kind under two names: the tools panel names the tool's (Periods, PlotTypes, Indicators, DrawingTools,
+    /// Settings), the sheet view the sheet's (FramePeriod, PlotType, Indicator, Drawings, Options).
+    /// </summary>
     public enum ChartSheetKind
     {
         None,
         FramePeriod,
-        Periods,
+        Periods = FramePeriod,
         PlotType,
-        PlotTypes,
+        PlotTypes = PlotType,
         Options,
-        Settings,
-        Indicators,
+        Settings = Options,
         Indicator,
+        Indicators = Indicator,
         Drawings,
-        DrawingTools,
+        DrawingTools = Drawings,
         DrawingDetailsSheet,
         DrawingCoordinatesSheet,
         DrawingLevelsSheet,

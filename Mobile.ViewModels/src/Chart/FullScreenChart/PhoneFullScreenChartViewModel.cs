@@ -35,7 +35,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
             IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
             ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null,
-            ChartDrawingToolsPanelViewModel drawingTools = null)
+            ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null)
         {
             ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
@@ -46,7 +46,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             HideCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
             var plotTypeSheet = new ChartPlotTypeSheetViewModel(_plotType, () => SelectedSheet = ChartSheetKind.None);
             PlotTypeSheetViewModel = plotTypeSheet;
-            FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(chart, favoritePeriods, () => SelectedSheet = ChartSheetKind.None);
+            FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(chart, favoritePeriods, () => SelectedSheet = ChartSheetKind.None, showAllPeriods);
             _drawingTools = drawingTools;
             DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(drawingTools == null ? null : type =>
             {
@@ -60,19 +60,19 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 () => navigationService.Navigate(new IndicatorList.AddIndicator.AddIndicatorViewModel(IndicatorList.IndicatorKinds.All, indicators, navigationService)),
                 () => navigationService.Navigate(new IndicatorList.IndicatorCollectionViewModel(indicators)));
 
+            // A tool's tap opens its sheet (a tap on the open sheet's tool closes it); the period's long tap opens all periods.
             ChartFramePeriodShortTapCommand = ToggleSheet(ChartSheetKind.Periods);
-            ChartFramePeriodLongTapCommand = ToggleSheet(ChartSheetKind.FramePeriod);
+            ChartFramePeriodLongTapCommand = new MobileCommand(() => showAllPeriods?.Invoke(), () => showAllPeriods != null);
             PlotTypeShortTapCommand = ToggleSheet(ChartSheetKind.PlotTypes);
-            PlotTypeLongTapCommand = ToggleSheet(ChartSheetKind.PlotType);
-            // The indicator and drawing tools open the sheets the chart's sheet view shows for them.
-            IndicatorShortTapCommand = ToggleSheet(ChartSheetKind.Indicator);
+            PlotTypeLongTapCommand = PlotTypeShortTapCommand;
+            IndicatorShortTapCommand = ToggleSheet(ChartSheetKind.Indicators);
             IndicatorLongTapCommand = IndicatorShortTapCommand;
             OrderShortTapCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
             OrderLongTapCommand = OrderShortTapCommand;
-            DrawingShortTapCommand = ToggleSheet(ChartSheetKind.Drawings);
+            DrawingShortTapCommand = ToggleSheet(ChartSheetKind.DrawingTools);
             DrawingLongTapCommand = DrawingShortTapCommand;
-            SettingsShortTapCommand = ToggleSheet(ChartSheetKind.Options);
-            SettingsLongTapCommand = ToggleSheet(ChartSheetKind.Settings);
+            SettingsShortTapCommand = ToggleSheet(ChartSheetKind.Settings);
+            SettingsLongTapCommand = SettingsShortTapCommand;
             CrosshairShortTapCommand = new MobileCommand(() => SetCrosshair(true));
             CrosshairLongTapCommand = CrosshairShortTapCommand;
             TurnOffCommand = new MobileCommand(() => SetCrosshair(false));
@@ -276,12 +276,29 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
         public IMobileCommand SetAreaCommand { get; }
     }
 
-    /// <summary>The favourite periods; picking one shows the chart in it (its bars load again) and closes the sheet.</summary>
+    /// <summary>
+    /// The favourite periods; picking one shows the chart in it (its bars load again) and closes the sheet. The footer
+    /// after them opens all periods.
+    /// </summary>
     public sealed class ChartFramePeriodSheetViewModel : NotifyPropertyChangedBase, IChartFramePeriodSheetViewModel
     {
-        public ChartFramePeriodSheetViewModel(ChartViewModel chart, IEnumerable<ChartFramePeriod> favoritePeriods, Action close)
+        public ChartFramePeriodSheetViewModel(ChartViewModel chart, IEnumerable<ChartFramePeriod> favoritePeriods, Action close, Action showAllPeriods = null)
         {
-            Items = favoritePeriods.Select(p => (object)new FavoriteChartFramePeriodViewModel(chart, p, close)).ToList();
+            var items = favoritePeriods.Select(p => (object)new FavoriteChartFramePeriodViewModel(chart, p, close)).ToList();
+            if (showAllPeriods != null)
+                items.Add(new FooterViewModel(() =>
+                {
+                    close();
+                    showAllPeriods();
+                }));
+            Items = items;
+        }
+
+        private sealed class FooterViewModel : IChartFramePeriodFooterViewModel
+        {
+            public FooterViewModel(Action click) => ClickCommand = new MobileCommand(click);
+
+            public IMobileCommand ClickCommand { get; }
         }
 
         public IEnumerable Items { get; }

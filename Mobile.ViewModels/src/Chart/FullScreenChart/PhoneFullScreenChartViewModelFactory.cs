@@ -14,6 +14,7 @@ using Common.Domain.Drawings;
 using Common.Domain.Persistence;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
 using Mobile.ViewModels.Chart.Settings;
+using Mobile.ViewModels.Chart.Settings.Period;
 using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.Trading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
@@ -81,8 +82,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _navigationService, _colorSelectionService);
             var trade = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, _symbolStatusFactory.Create(symbol)), _tradeCommandFactory,
                 _tradingCommandService, _navigationService, _createOrderFactory);
-            return new PhoneFullScreenChartViewModel(CreateChart(symbol, period, ChartSize.Maximized), _navigationService, _favorites.Items,
-                new Sheet.ChartSymbolTradeSheetViewModel(trade), drawingTools: drawingTools);
+            var chart = CreateChart(symbol, period, ChartSize.Maximized);
+            return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),
+                drawingTools: drawingTools, showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)));
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>

@@ -72,7 +72,12 @@ public class DispatcherTimer : IDispatcherTimer
     {
         if (dueTime < TimeSpan.Zero) dueTime = TimeSpan.Zero;
         _systemTimer?.Dispose();
-        _systemTimer = _systemTimersFactory.StartOnce(dueTime, () => _dispatcher.ExecuteAsync(() => OnElapsed(session), ToDispatcherPriority(Priority)));
+        // A tick due after its dispatcher was disposed (the process ending) is dropped.
+        _systemTimer = _systemTimersFactory.StartOnce(dueTime, () =>
+        {
+            try { _dispatcher.ExecuteAsync(() => OnElapsed(session), ToDispatcherPriority(Priority)); }
+            catch (ObjectDisposedException) { }
+        });
     }
 
     private void OnElapsed(ITimerSession session)

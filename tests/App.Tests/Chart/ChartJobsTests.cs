@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using App.Tests.ViewModels.Chart;
+using Common.Domain.Application.Themes;
+using Common.Domain.Chart.ChartSource;
+using Common.Domain.ChartFrames;
+using Common.Domain.Drawings;
+using Common.Domain.Drawings.Beam;
+using Common.Domain.Drawings.PlacementMode;
+using Common.Domain.Geometry;
+using Common.Domain.Persistence;
+using Common.Domain.Persistence.Drawings;
+using Common.Domain.Repositories.Collections;
+using Common.Domain.Repositories.Collections.Joint;
+using Common.Domain.TrendBars;
+using Core.Container.Build;
+using Core.Container.Registry;
+using Mobile.Droid.miriNex.Infrastructure.Chart;
+using Mobile.Indicators.Internals;
+using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.ViewModels.Base.MvcAbstractions;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Chart.Drawings;
+using Mobile.ViewModels.Chart.Drawings.DrawingsSetUpSwitcher;
+using Mobile.ViewModels.Chart.FullScreenChart;
+using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Chart.IndicatorList;
+using Mobile.ViewModels.Chart.IndicatorList.AddIndicator;
+using Mobile.ViewModels.Chart.Panels.Indicators;
+using Mobile.ViewModels.Chart.Settings;
+using Mobile.ViewModels.Chart.Settings.Parameters;
+using Xunit;
+
+namespace App.Tests.Chart
+{
+    /// <summary>The full-screen chart's indicators and drawings through the program's classes, on the stand-in's bars.</summary>
+    public class ChartJobsTests : IDisposable
+    {
+        private sealed class Settings : IPlatformSpecificSettingsStorage
+        {
+            private readonly Dictionary<string, object> _values = new();
+            public string GetString(string key) => _values.TryGetValue(key, out var v) ? (string)v : null;
+            public void SetString(string key, string value) => _values[key] = value;
+            public bool? GetBoolean(string key) => _values.TryGetValue(key, out var v) ? (bool)v : null;
+            public void SetBoolean(string key, bool value) => _values[key] = value;
+            public long? GetLong(string key) => _values.TryGetValue(key, out var v) ? (long)v : null;
+            public void SetLong(string key, long value) => _values[key] = value;
+        }
+
+        /// <summary>The main panel's grid area, as the drawings controller sees it: its size and its taps.</summary>
+        private sealed class GridArea : IDrawingsView, IViewWithSize, IView, ISingleTapGestureRecognizer, ISingleTapGestureRecognizerFactory
+        {
+            public int Width => 400;
+            public int Height => 300;
+            public event Action SizeChanged { add { } remove { } }
+            public void SetRenderingModels(IRepositoryItems<IRenderingModel> renderingModels) { }
+            public void RequestRedraw() { }
+            public event Action<PixelCoordinates> SingleTap;
+            public void Release() { }
+            public ISingleTapGestureRecognizer Create(IView view) => this;
+            public void Tap(float x, float y) => SingleTap?.Invoke(new PixelCoordinates(x, y));
+        }
+
+        private readonly HubClient _client = new HubClient(register: builder =>
+        {
+            builder.RegisterInstance<IPlatformSpecificSettingsStorage>(new Settings()).As<IPlatformSpecificSettingsStorage>();
+            builder.RegisterSingleInstance<DroidDrawingPlacementModeDetectionService, IDrawingPlacementModeDetectionService>();
+        });
+
+        public ChartJobsTests()
+        {
+            _client.Hub.AddUser("ann@example.com", "secret");
+            _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+        }
+
+        public void Dispose() => _client.Dispose();
+
+        /// <summary>The full-screen chart of EURUSD's hourly bars from the stand-in, laid out 400 x 300, as its factory joins it.</summary>
+        private async Task<(PhoneFullScreenChartViewModel Screen, ChartViewModel Chart, RecordingNavigation Navigation)> FullScreenChart(
+            IMainThreadDrawingRepository drawings = null, ChartDrawingToolsPanelViewModel tools = null, RecordingNavigation navigation = null)
+        {
+            await _client.SignIn();
+            navigation ??= new RecordingNavigation();
+            var source = _client.Resolve<IChartSourceRepository>();
+            var chart = _client.OnMain(() => new ChartViewModel(source, null, "EURUSD", new StandardTimeFramePeriod(TimeFrame.Hour), ChartSize.Maximized,
+                Theme.Dark, ChartOption.Grid, drawings));
+            await HubClient.Until(() => _client.OnMain(() => chart.DataManager.RecordCount) > 20);
+            return _client.OnMain(() =>
+            {
+                var size = (Mobile.ViewModels.Chart.Panels.SizeProvider)chart.MainPanelViewModel.SizeProvider;
+                size.SetWidthAndHeight(400, 300);
+                size.RaiseSizeChanged();
+                return (new PhoneFullScreenChartViewModel(chart, navigation, Array.Empty<ChartFramePeriod>(), drawingTools: tools), chart, navigation);
+            });
+        }
+
+        [Fact]
+        public async Task An_indicator_picked_from_the_charts_sheet_is_drawn_from_the_bars_listed_set_up_and_removed()
+        {
+            var (screen, chart, navigation) = await FullScreenChart();
+            _client.OnMain<object>(() =>
+            {
+                screen.IndicatorShortTapCommand.Execute();
+                Assert.Equal(ChartSheetKind.Indicator, screen.SelectedSheet);
+                screen.IndicatorSheetViewModel.Search.Execute();
+                var picker = Assert.IsType<AddIndicatorViewModel>(navigation.Calls.Last());
+                picker.FilterText = "moving";
+                Assert.Single(picker.FilteredIndicators).SelectCommand.Execute();
+
+                // The moving average of the closes, 14 bars by default: its last value is the mean of the last 14 closes.
+                var line = Assert.IsAssignableFrom<IIndicatorLineViewModel>(Assert.Single(chart.MainPanelViewModel.IndicatorLineCollectionViewModel.IndicatorLines.Cast<object>()));
+                var closes = chart.DataManager.Close;
+                Assert.Equal(closes.Skip(closes.Count - 14).Average(), line.DataSeries[closes.Count - 1], 9);
+                Assert.True(double.IsNaN(line.DataSeries[12]));
+                Assert.Equal(new[] { "Moving Average" }, screen.IndicatorSheetViewModel.RecentlyUsedIndicators.Select(i => i.Name));
+
+                screen.IndicatorSheetViewModel.Edit.Execute();
+                var list = Assert.IsType<IndicatorCollectionViewModel>(navigation.Calls.Last());
+                var row = Assert.IsAssignableFrom<IIndicatorItemViewModel>(Assert.Single(list.Indicators.Cast<object>()));
+                Assert.Equal("(Close, 14, Simple)", row.Parameters);
+                row.Children.OfType<NumberParameterViewModel<int>>().Single().Value = 5;
+                Assert.Equal("(Close, 5, Simple)", row.Parameters);
+                Assert.Equal(closes.Skip(closes.Count - 5).Average(), line.DataSeries[closes.Count - 1], 9);
+
+                row.RemoveCommand.Execute();
+                Assert.True(list.IsEmpty);
+                Assert.Empty(chart.MainPanelViewModel.IndicatorLineCollectionViewModel.IndicatorLines.Cast<object>());
+                return null;
+            });
+        }
+
+        [Fact]
+        public async Task A_trend_line_drawn_by_two_taps_is_kept_in_the_drawings_memento_listed_and_removed()
+        {
+            var navigation = new RecordingNavigation();
+            var repository = _client.Resolve<IMainThreadDrawingRepository>();
+            var persistence = _client.Resolve<IPersistenceService>();
+            var tools = _client.OnMain(() => new ChartDrawingToolsPanelViewModel("EURUSD", repository, _client.Resolve<IChartSettingsPersistenceService>(),
+                persistence, navigation, null));
+            var (screen, chart, _) = await FullScreenChart(repository, tools, navigation);
+            var grid = new GridArea();
+            _client.OnMain<object>(() =>
+            {
+                new DrawingsControllerFactory(grid).Create(grid, grid, chart.MainPanelViewModel.PanelContext, repository, AllDrawingsMatchFilter.Instance);
+
+                // The first drawing asks how drawings are set up; drawing the shape by hand leaves a draft on the chart.
+                screen.DrawingShortTapCommand.Execute();
+                screen.DrawingsSheetViewModel.AddTrendLineCommand.Execute();
+                Assert.Equal(ChartSheetKind.None, screen.SelectedSheet);
+                var switcher = Assert.IsType<ChartDrawingsSetUpSwitcherViewModel>(navigation.Calls.Last());
+                switcher.DrawingShapeCommand.Execute();
+                switcher.SubmitCommand.Execute();
+                Assert.IsAssignableFrom<IMainThreadDrawingPrototype>(Assert.Single(repository.Items));
+
+                // Two taps put its points at the tapped bars and prices; the second makes the drawing, picked on the chart.
+                grid.Tap(100, 200);
+                grid.Tap(300, 60);
+                var line = Assert.IsType<MainThreadTrendLine>(Assert.Single(repository.Items));
+                var context = chart.MainPanelViewModel.PanelContext;
+                Assert.Equal(context.YTransformation.GetPriceByPixel(200), line.StartPoint.Price.Value, 9);
+                Assert.True(line.StartPoint.DateTime < line.EndPoint.DateTime);
+                var kept = Assert.IsType<TrendLineMemento>(Assert.Single(persistence.GetMementoBy<AllDrawingsMemento>().Drawings));
+                Assert.Equal(("EURUSD", line.EndPoint.Price), (kept.SymbolName, kept.EndPoint.Price));
+                Assert.Equal(SelectedToolsPanel.Drawing, screen.SelectedToolsPanel);
+
+                tools.EditCommand.Execute();
+                var list = Assert.IsType<DrawingCollectionViewModel>(navigation.Calls.Last());
+                Assert.Equal("Trend Line", Assert.Single(list.Drawings).Title);
+
+                tools.RemoveCommand.Execute();
+                Assert.Empty(repository.Items);
+                Assert.Empty(persistence.GetMementoBy<AllDrawingsMemento>().Drawings);
+                Assert.True(list.IsEmpty);
+                Assert.Equal(SelectedToolsPanel.Main, screen.SelectedToolsPanel);
+
+                // Asked once: the next drawing is set up as chosen, without the question.
+                screen.DrawingsSheetViewModel.AddHorizontalLineCommand.Execute();
+                Assert.IsType<DrawingCollectionViewModel>(navigation.Calls.Last());
+                Assert.Equal(DrawingPlacementMode.ManualPlacement, _client.Resolve<IChartSettingsPersistenceService>().DrawingPlacementMode);
+                Assert.IsAssignableFrom<IMainThreadDrawingPrototype>(Assert.Single(repository.Items));
+                return null;
+            });
+        }
+
+        [Fact]
+        public void Moving_averages_and_bands_weigh_their_window_as_their_type_says()
+        {
+            var prices = new double[] { 1, 2, 3, 4, 5, 6 };
+
+            Assert.Equal(new[] { double.NaN, double.NaN, 2, 3, 4, 5 }, MovingAverages.Calculate(prices, 3, MovingAverageType.Simple));
+            // Weights 1, 2, 3 from the oldest: (1 + 4 + 9) / 6.
+            Assert.Equal(14d / 6, MovingAverages.Calculate(prices, 3, MovingAverageType.Weighted)[2], 12);
+            // Seeded by the simple average (2), then half the way (2 / (3 + 1)) to each new price.
+            Assert.Equal(new double[] { 2, 3, 4, 5 }, MovingAverages.Calculate(prices, 3, MovingAverageType.Exponential).Skip(2));
+            Assert.All(MovingAverages.Calculate(prices, 7, MovingAverageType.Simple), v => Assert.True(double.IsNaN(v)));
+
+            var (top, main, bottom) = MovingAverages.BollingerBands(prices, 3, 2, MovingAverageType.Simple);
+            // The window 2, 3, 4: mean 3, variance 2 / 3.
+            var deviation = Math.Sqrt(2d / 3);
+            Assert.Equal(new[] { 3 + 2 * deviation, 3, 3 - 2 * deviation }, new[] { top[3], main[3], bottom[3] });
+        }
+
+        [Fact]
+        public void A_joint_collection_follows_each_source_and_a_cleared_source_takes_only_its_own_items_out()
+        {
+            var finished = new RepositoryItemsCollection<string>(new[] { "line" });
+            var drafts = new RepositoryItemsCollection<string>();
+            var joint = new JointRepositoryItemsCollectionFactory(new RepositoryItemsCollectionFactory()).Create<string>(finished, drafts);
+
+            drafts.Add("draft");
+            finished.Add("ray");
+            Assert.Equal(new[] { "line", "draft", "ray" }, joint);
+            drafts.Clear();
+            Assert.Equal(new[] { "line", "ray" }, joint);
+            finished.Remove("line");
+            Assert.Equal(new[] { "ray" }, joint);
+
+            joint.Dispose();
+            finished.Add("text");
+            Assert.Equal(new[] { "ray" }, joint);
+        }
+    }
+}
