@@ -3,6 +3,7 @@ using System.Linq;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.MarketDepth;
 using Common.Domain.Symbols.Quotes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using App.Tests.Domain.Trading;
 using Xunit;
@@ -17,6 +18,14 @@ namespace App.Tests.ViewModels.TradeApp
         private static IMarketDepthItemModel Level(decimal price, decimal volume) =>
             Fake.Of<IMarketDepthItemModel>(("Price", new Quote(Digits, price)), ("Volume", volume));
 
+        /// <summary>A thread that runs each action at once.</summary>
+        private static T Now<T>() where T : class, IDispatcher
+        {
+            var thread = Fake.Of<T>();
+            Fake.Get(thread).Answers["ExecuteAsync"] = a => { ((System.Action)a[0])(); return System.Threading.Tasks.Task.CompletedTask; };
+            return thread;
+        }
+
         [Fact]
         public void The_depth_page_lays_bids_and_asks_side_by_side_best_first_and_follows_updates()
         {
@@ -27,7 +36,7 @@ namespace App.Tests.ViewModels.TradeApp
             var repository = Fake.Of<IMarketDepthRepository>();
             Fake.Get(repository).Answers["GetMarketDepthForSymbol"] = a => (MarketDepthQuoteType)a[1] == MarketDepthQuoteType.Bid ? bids : asks;
             var subscription = Fake.Of<ISubscription>();
-            var page = new MarketDepthPageViewModel(Symbol(), repository, Fake.Of<IMarketDepthSubscriptionManagerBase>(("Subscribe", subscription)));
+            var page = new MarketDepthPageViewModel(Symbol(), repository, Fake.Of<IMarketDepthSubscriptionManager>(("Subscribe", subscription)), Now<IMainThreadDispatcher>(), Now<IUIThreadDispatcher>());
 
             var rows = page.CollectionViewModel.UIThreadCollection;
             Assert.Equal(2, rows.Count);

@@ -118,7 +118,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                     : new SymbolOverviewChartCardViewModel(() => s.NavigationService.Navigate(s.FullScreenChartFactory.Create(symbol)),
                                                            period => s.FullScreenChartFactory.CreateChart(symbol, period, ChartSize.Embedded), s.FavoritePeriods, s.NavigationService),
                 Sentiments = new SymbolOverviewSentimentsCardViewModel(symbol, s.SentimentRepository),
-                MarketDepth = new SymbolOverviewMarketDepthCardViewModel(() => new MarketDepthPageViewModel(symbol, s.MarketDepthRepository, s.MarketDepthSubscriptions),
+                MarketDepth = new SymbolOverviewMarketDepthCardViewModel(() => s.MarketDepthPageFactory(symbol),
                                                                          s.MarketDepthRepository != null, s.NavigationService,
                                                                          new MarketDepthTradingAvailabilityViewModel(symbol, s.TradingSessions)),
                 News = new SymbolOverviewNewsCardViewModel(symbol, s.MainNewsInfoProvider, s.UserTimeService, s.NavigationService,
@@ -144,14 +144,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public SymbolOverviewServices(ISymbolStatusHeavyValueSourceFactory symbolStatusFactory, ITradeCommandFactory tradeCommandFactory,
                                       ITradingCommandService tradingCommandService, INavigationService navigationService,
                                       ICreateOrderViewModelFactory createOrderFactory, ISymbolOrdersTabViewModelFactory symbolOrdersTabFactory,
-                                      IMarketDepthRepository marketDepthRepository, IMarketDepthSubscriptionManager marketDepthSubscriptions,
+                                      IMarketDepthRepository marketDepthRepository,
                                       IMainNewsInfoProvider mainNewsInfoProvider, IEconomicCalendarRepository economicCalendarRepository,
                                       IUserTimeService userTimeService, ISymbolDescriptionRepository symbolDescriptionRepository,
                                       IAutochartistRepository autochartistRepository, IDynamicLeverageRepository dynamicLeverageRepository,
                                       ILiveSentimentRepository sentimentRepository, IBlotterTradeViewModelFactory blotterTradeFactory,
                                       IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, ITradingSessionsCalculator tradingSessions,
                                       Func<ISymbol, SymbolPositionsTabViewModel> symbolPositionsTabFactory, Func<ISymbol, SymbolHistoryTabViewModel> symbolHistoryTabFactory,
-                                      Func<ISymbol, SymbolPriceAlertsTabViewModel> symbolPriceAlertsTabFactory,
+                                      Func<ISymbol, SymbolPriceAlertsTabViewModel> symbolPriceAlertsTabFactory, Func<ISymbol, MarketDepthPageViewModel> marketDepthPageFactory,
                                       IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null, IFavoriteChartFramePeriodPersistenceService favoritePeriods = null)
         {
             FullScreenChartFactory = fullScreenChartFactory;
@@ -169,7 +169,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             CreateOrderFactory = createOrderFactory;
             SymbolOrdersTabFactory = symbolOrdersTabFactory;
             MarketDepthRepository = marketDepthRepository;
-            MarketDepthSubscriptions = marketDepthSubscriptions;
+            MarketDepthPageFactory = marketDepthPageFactory;
             MainNewsInfoProvider = mainNewsInfoProvider;
             EconomicCalendarRepository = economicCalendarRepository;
             UserTimeService = userTimeService;
@@ -191,7 +191,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public Func<ISymbol, SymbolHistoryTabViewModel> SymbolHistoryTabFactory { get; }
         public Func<ISymbol, SymbolPriceAlertsTabViewModel> SymbolPriceAlertsTabFactory { get; }
         public IMarketDepthRepository MarketDepthRepository { get; }
-        public IMarketDepthSubscriptionManager MarketDepthSubscriptions { get; }
+        public Func<ISymbol, MarketDepthPageViewModel> MarketDepthPageFactory { get; }
         public IMainNewsInfoProvider MainNewsInfoProvider { get; }
         public IEconomicCalendarRepository EconomicCalendarRepository { get; }
         public IUserTimeService UserTimeService { get; }

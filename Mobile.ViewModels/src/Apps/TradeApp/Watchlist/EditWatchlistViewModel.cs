@@ -71,11 +71,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistManagerService _watchlistManagerService;
         private readonly WatchlistRowServices _rowServices;
 
-        public EditWatchlistViewModel(IWatchlistModel watchlist, ICurrentWatchlistRepository currentWatchlistRepository, ICurrentWatchlistSymbolRepository symbolRepository,
+        public EditWatchlistViewModel(IDynamicWatchlistModel watchlist, ICurrentWatchlistRepository currentWatchlistRepository, ICurrentWatchlistSymbolRepository symbolRepository,
                                       IWatchlistManagerService watchlistManagerService, WatchlistRowServices rowServices,
                                       Func<IWatchlistModel, FindAndAddSymbolTreeViewModel> findAndAddSymbolTreeViewModelFactory)
         {
-            _watchlist = (IDynamicWatchlistModel)watchlist;
+            _watchlist = watchlist;
             _symbolRepository = symbolRepository;
             _watchlistManagerService = watchlistManagerService;
             _rowServices = rowServices;

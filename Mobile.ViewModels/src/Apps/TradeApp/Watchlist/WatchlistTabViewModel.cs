@@ -119,14 +119,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistManagerService _watchlistManagerService;
         private readonly INavigationService _navigationService;
         private readonly IMainThreadDispatcher _mainThread;
-        private readonly Func<IWatchlistModel, EditWatchlistViewModel> _editWatchlistViewModelFactory;
+        private readonly Func<IDynamicWatchlistModel, EditWatchlistViewModel> _editWatchlistViewModelFactory;
         private readonly Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> _duplicateViewModelFactory;
         private readonly Func<IWatchlistModel, FindAndAddSymbolTreeViewModel> _findAndAddSymbolTreeViewModelFactory;
         private readonly UIThreadCollection<IWatchlistViewModel> _watchlists = new UIThreadCollection<IWatchlistViewModel>();
 
         public WatchlistTabViewModel(ICurrentWatchlistRepository currentWatchlistRepository, IAllWatchlistRepository allWatchlistRepository,
                                      ICurrentWatchlistSymbolRepository currentWatchlistSymbolRepository, IWatchlistManagerService watchlistManagerService,
-                                     WatchlistRowServices rowServices, Func<IWatchlistModel, EditWatchlistViewModel> editWatchlistViewModelFactory,
+                                     WatchlistRowServices rowServices, Func<IDynamicWatchlistModel, EditWatchlistViewModel> editWatchlistViewModelFactory,
                                      Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> duplicateViewModelFactory,
                                      Func<IWatchlistModel, FindAndAddSymbolTreeViewModel> findAndAddSymbolTreeViewModelFactory)
         {
@@ -183,8 +183,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         /// </summary>
         private void Edit(IWatchlistModel model)
         {
-            if (model.IsEditable)
-                _navigationService.Navigate(_editWatchlistViewModelFactory(model));
+            if (model is IDynamicWatchlistModel dynamicModel && model.IsEditable)
+                _navigationService.Navigate(_editWatchlistViewModelFactory(dynamicModel));
             else
                 _navigationService.Navigate(_duplicateViewModelFactory(model));
         }
