@@ -31,7 +31,10 @@ namespace App.Tests
     {
         public sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
 
+        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
+
         private readonly MainThread _main = new MainThread();
+        private readonly UIThread _ui = new UIThread();
         private readonly IContainer _container;
 
         private readonly bool _ownsHub;
@@ -86,7 +89,12 @@ namespace App.Tests
             builder.RegisterModule(new Core.Connection.Protobuf.CId.Messages.AssemblyModule());
             builder.RegisterModule(new Core.Connection.Protobuf.JavaMirror.AssemblyModule());
             builder.RegisterInstance<IMainThreadDispatcher>(_main).As<IMainThreadDispatcher>();
+            builder.RegisterInstance<IUIThreadDispatcher>(_ui).As<IUIThreadDispatcher>();
             builder.RegisterSingleInstance<PrivateCancellationTokenFactory, IPrivateCancellationTokenFactory>();
+            builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(new SettingsAndDialogTests.MemoryStorage())
+                .As<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>();
+            builder.RegisterInstance(Fake<Mobile.ViewModels.Dialogs.ColorPicker.IColorSelectionService>.Create()).As<Mobile.ViewModels.Dialogs.ColorPicker.IColorSelectionService>();
+            builder.RegisterSingleInstance<Mobile.Droid.miriNex.Infrastructure.Chart.DroidDrawingPlacementModeDetectionService, Common.Domain.Drawings.PlacementMode.IDrawingPlacementModeDetectionService>();
             builder.RegisterInstance<IPrecompiledBrokerConfigurationSetProvider>(new DroidPrecompiledBrokerConfigurationSetProvider()).As<IPrecompiledBrokerConfigurationSetProvider>();
             builder.RegisterInstance(Fake<IBuildConfiguration>.Create(("get_ProductName", _ => "Trader"), ("get_Version", _ => "1.0"),
                 ("get_OriginalBrokerName", _ => "Teldalio"), ("get_CIdWebSocketPort", _ => Hub.Port), ("get_ServerWebSocketPort", _ => Hub.Port))).As<IBuildConfiguration>();
@@ -106,6 +114,7 @@ namespace App.Tests
             if (_ownsHub)
                 Hub.Dispose();
             _main.Dispose();
+            _ui.Dispose();
         }
     }
 }
