@@ -7414,6 +7414,35 @@ namespace Mobile.Droid.miriNex {
 			
 			public const int cid_position_header_trade_side = 2131231474;
 			
+			// copy: the restart copying page's views (numeric ids the code holds)
+			public const int restart_copying_errors_view = 2131233323;
+			
+			public const int restart_copying_account_selector = 2131233324;
+			
+			public const int restart_copying_available_funds = 2131233325;
+			
+			public const int restart_copying_equity = 2131233326;
+			
+			public const int restart_copying_info_image = 2131233327;
+			
+			public const int restart_copying_main_container = 2131233328;
+			
+			public const int restart_copying_amount = 2131233329;
+			
+			public const int restart_copying_minimal_investment_title = 2131233330;
+			
+			public const int restart_copying_minimal_investment_value = 2131233331;
+			
+			public const int restart_copying_progress_bar = 2131233333;
+			
+			public const int restart_copying_button = 2131233334;
+			
+			public const int restart_copying_title_view = 2131233335;
+			
+			public const int restart_copying_warnings_view = 2131233336;
+			
+			public const int restart_copying_warnings_recycler_view = 2131233582;
+			
 			// aapt resource value: 0x7f080c94 (TabsLineView's scroll view)
 			public const int tabs_line_scroll_view = 2131233940;
 			
