@@ -27,13 +27,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     {
         private readonly ChartViewModel _chart;
         private readonly PlotTypeViewModel _plotType;
+        private readonly ChartDrawingToolsPanelViewModel _drawingTools;
         private ChartSheetKind _selectedSheet;
-        private SelectedToolsPanel _selectedToolsPanel;
+        private SelectedToolsPanel _selectedToolsPanel = SelectedToolsPanel.Main;
         private bool _isDistanceMeasureActive;
 
         public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
             IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
-            ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null)
+            ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null,
+            ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null)
         {
             ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
@@ -44,21 +46,33 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             HideCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
             var plotTypeSheet = new ChartPlotTypeSheetViewModel(_plotType, () => SelectedSheet = ChartSheetKind.None);
             PlotTypeSheetViewModel = plotTypeSheet;
-            FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(chart, favoritePeriods, () => SelectedSheet = ChartSheetKind.None);
-            DrawingsSheetViewModel = new ChartDrawingsSheetViewModel();
+            FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(chart, favoritePeriods, () => SelectedSheet = ChartSheetKind.None, showAllPeriods);
+            _drawingTools = drawingTools;
+            DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(drawingTools == null ? null : type =>
+            {
+                SelectedSheet = ChartSheetKind.None;
+                drawingTools.AddDrawing(type);
+            });
+            if (drawingTools != null)
+                drawingTools.SelectedDrawingChanged += OnSelectedDrawingChanged;
+            var indicators = chart.Indicators;
+            IndicatorSheetViewModel = new IndicatorList.Menu.ChartIndicatorSheetViewModel(indicators,
+                () => navigationService.Navigate(new IndicatorList.AddIndicator.AddIndicatorViewModel(IndicatorList.IndicatorKinds.All, indicators, navigationService)),
+                () => navigationService.Navigate(new IndicatorList.IndicatorCollectionViewModel(indicators)));
 
+            // A tool's tap opens its sheet (a tap on the open sheet's tool closes it); the period's long tap opens all periods.
             ChartFramePeriodShortTapCommand = ToggleSheet(ChartSheetKind.Periods);
-            ChartFramePeriodLongTapCommand = ToggleSheet(ChartSheetKind.FramePeriod);
+            ChartFramePeriodLongTapCommand = new MobileCommand(() => showAllPeriods?.Invoke(), () => showAllPeriods != null);
             PlotTypeShortTapCommand = ToggleSheet(ChartSheetKind.PlotTypes);
-            PlotTypeLongTapCommand = ToggleSheet(ChartSheetKind.PlotType);
+            PlotTypeLongTapCommand = PlotTypeShortTapCommand;
             IndicatorShortTapCommand = ToggleSheet(ChartSheetKind.Indicators);
-            IndicatorLongTapCommand = ToggleSheet(ChartSheetKind.Indicator);
+            IndicatorLongTapCommand = IndicatorShortTapCommand;
             OrderShortTapCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
             OrderLongTapCommand = OrderShortTapCommand;
             DrawingShortTapCommand = ToggleSheet(ChartSheetKind.DrawingTools);
-            DrawingLongTapCommand = ToggleSheet(ChartSheetKind.Drawings);
-            SettingsShortTapCommand = ToggleSheet(ChartSheetKind.Options);
-            SettingsLongTapCommand = ToggleSheet(ChartSheetKind.Settings);
+            DrawingLongTapCommand = DrawingShortTapCommand;
+            SettingsShortTapCommand = ToggleSheet(ChartSheetKind.Settings);
+            SettingsLongTapCommand = SettingsShortTapCommand;
             CrosshairShortTapCommand = new MobileCommand(() => SetCrosshair(true));
             CrosshairLongTapCommand = CrosshairShortTapCommand;
             TurnOffCommand = new MobileCommand(() => SetCrosshair(false));
@@ -95,8 +109,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartMainToolsPanelViewModel ChartMainToolsPanelViewModel => this;
         public IChartCrosshairToolsPanelViewModel ChartCrosshairToolsPanelViewModel => this;
 
-        /// <summary>Drawings, orders, positions and alerts on the chart are not selectable yet, so their panels have nothing to show.</summary>
-        public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => null;
+        /// <summary>Orders, positions and alerts on the chart are not selectable yet, so their panels have nothing to show.</summary>
+        public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => _drawingTools;
         public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => null;
         public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => null;
         public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => null;
@@ -151,6 +165,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             return _isDistanceMeasureActive && prime.IsActive && measure.IsActive;
         }
 
+        /// <summary>A drawing picked on the chart shows the drawing tools in place of the main ones.</summary>
+        private void OnSelectedDrawingChanged()
+        {
+            if (SelectedToolsPanel is SelectedToolsPanel.Main or SelectedToolsPanel.Drawing)
+                SelectedToolsPanel = _drawingTools.SelectedDrawing != null ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main;
+        }
+
         /// <summary>The crosshair takes the touches (no scroll or zoom) while its panel shows.</summary>
         private void SetCrosshair(bool on)
         {
@@ -181,8 +202,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartDrawingsSheetViewModel DrawingsSheetViewModel { get; }
         public IChartOptionsSheetViewModel OptionsSheetViewModel { get; }
 
-        /// <summary>The indicator, price alert and target sheets open from the chart's selections (an indicator, an alert, a target), none of which is made here yet.</summary>
-        public IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel => null;
+        public IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel { get; }
+
+        /// <summary>The price alert and target sheets open from the chart's selections (an alert, a target), none of which is made here yet.</summary>
         public PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel => null;
         public PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel => null;
         public Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel => null;
@@ -210,7 +232,16 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         #endregion
 
-        public void Dispose() => _chart.Dispose();
+        public void Dispose()
+        {
+            if (_drawingTools != null)
+            {
+                _drawingTools.SelectedDrawingChanged -= OnSelectedDrawingChanged;
+                _drawingTools.Dispose();
+            }
+            (SymbolTradeSheetViewModel as IDisposable)?.Dispose();
+            _chart.Dispose();
+        }
     }
 }
 
@@ -245,12 +276,29 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
         public IMobileCommand SetAreaCommand { get; }
     }
 
-    /// <summary>The favourite periods; picking one shows the chart in it (its bars load again) and closes the sheet.</summary>
+    /// <summary>
+    /// The favourite periods; picking one shows the chart in it (its bars load again) and closes the sheet. The footer
+    /// after them opens all periods.
+    /// </summary>
     public sealed class ChartFramePeriodSheetViewModel : NotifyPropertyChangedBase, IChartFramePeriodSheetViewModel
     {
-        public ChartFramePeriodSheetViewModel(ChartViewModel chart, IEnumerable<ChartFramePeriod> favoritePeriods, Action close)
+        public ChartFramePeriodSheetViewModel(ChartViewModel chart, IEnumerable<ChartFramePeriod> favoritePeriods, Action close, Action showAllPeriods = null)
         {
-            Items = favoritePeriods.Select(p => (object)new FavoriteChartFramePeriodViewModel(chart, p, close)).ToList();
+            var items = favoritePeriods.Select(p => (object)new FavoriteChartFramePeriodViewModel(chart, p, close)).ToList();
+            if (showAllPeriods != null)
+                items.Add(new FooterViewModel(() =>
+                {
+                    close();
+                    showAllPeriods();
+                }));
+            Items = items;
+        }
+
+        private sealed class FooterViewModel : IChartFramePeriodFooterViewModel
+        {
+            public FooterViewModel(Action click) => ClickCommand = new MobileCommand(click);
+
+            public IMobileCommand ClickCommand { get; }
         }
 
         public IEnumerable Items { get; }
@@ -282,14 +330,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
         }
     }
 
-    /// <summary>The drawing groups; adding a drawing waits for the drawings layer, so the add commands are off.</summary>
+    /// <summary>The drawing groups and their tools; a tool adds its drawing to the chart (off while the chart has no drawings).</summary>
     public sealed class ChartDrawingsSheetViewModel : NotifyPropertyChangedBase, IChartDrawingsSheetViewModel
     {
-        private static readonly IMobileCommand Off = new MobileCommand(() => { }, () => false);
+        private readonly Action<Common.Domain.Drawings.DrawingType> _add;
         private SelectedDrawingGroup _group;
 
-        public ChartDrawingsSheetViewModel()
+        public ChartDrawingsSheetViewModel(Action<Common.Domain.Drawings.DrawingType> add = null)
         {
+            _add = add;
             IMobileCommand Select(SelectedDrawingGroup group) => new MobileCommand(() => SelectedDrawingGroup = group);
             SelectLinesGroupCommand = Select(SelectedDrawingGroup.Lines);
             SelectFiguresGroupCommand = Select(SelectedDrawingGroup.Figures);
@@ -309,23 +358,25 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
         public IMobileCommand SelectFibonacciGroupCommand { get; }
         public IMobileCommand SelectPriceAdvisorsGroupCommand { get; }
         public IMobileCommand SelectIconsGroupCommand { get; }
-        public IMobileCommand AddArrowLineCommand => Off;
-        public IMobileCommand AddEllipseCommand => Off;
-        public IMobileCommand AddEquidistantPriceChannelCommand => Off;
-        public IMobileCommand AddFibonacciArcCommand => Off;
-        public IMobileCommand AddFibonacciExpansionCommand => Off;
-        public IMobileCommand AddFibonacciFanCommand => Off;
-        public IMobileCommand AddFibonacciRetracementCommand => Off;
-        public IMobileCommand AddFibonacciTimezonesCommand => Off;
-        public IMobileCommand AddHorizontalLineCommand => Off;
-        public IMobileCommand AddPitchforkAndrewsCommand => Off;
-        public IMobileCommand AddPitchforkModifiedSchiffCommand => Off;
-        public IMobileCommand AddPitchforkSchiffCommand => Off;
-        public IMobileCommand AddRayCommand => Off;
-        public IMobileCommand AddRectangleCommand => Off;
-        public IMobileCommand AddTextCommand => Off;
-        public IMobileCommand AddTrendLineCommand => Off;
-        public IMobileCommand AddTriangleCommand => Off;
-        public IMobileCommand AddVerticalLineCommand => Off;
+        public IMobileCommand AddArrowLineCommand => Add(Common.Domain.Drawings.DrawingType.ArrowLine);
+        public IMobileCommand AddEllipseCommand => Add(Common.Domain.Drawings.DrawingType.Ellipse);
+        public IMobileCommand AddEquidistantPriceChannelCommand => Add(Common.Domain.Drawings.DrawingType.EquidistantPriceChannel);
+        public IMobileCommand AddFibonacciArcCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciArc);
+        public IMobileCommand AddFibonacciExpansionCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciExpansion);
+        public IMobileCommand AddFibonacciFanCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciFan);
+        public IMobileCommand AddFibonacciRetracementCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciRetracement);
+        public IMobileCommand AddFibonacciTimezonesCommand => Add(Common.Domain.Drawings.DrawingType.FibonacciTimezones);
+        public IMobileCommand AddHorizontalLineCommand => Add(Common.Domain.Drawings.DrawingType.HorizontalLine);
+        public IMobileCommand AddPitchforkAndrewsCommand => Add(Common.Domain.Drawings.DrawingType.PitchforkAndrews);
+        public IMobileCommand AddPitchforkModifiedSchiffCommand => Add(Common.Domain.Drawings.DrawingType.PitchforkModifiedSchiff);
+        public IMobileCommand AddPitchforkSchiffCommand => Add(Common.Domain.Drawings.DrawingType.PitchforkSchiff);
+        public IMobileCommand AddRayCommand => Add(Common.Domain.Drawings.DrawingType.Ray);
+        public IMobileCommand AddRectangleCommand => Add(Common.Domain.Drawings.DrawingType.Rectangle);
+        public IMobileCommand AddTextCommand => Add(Common.Domain.Drawings.DrawingType.Text);
+        public IMobileCommand AddTrendLineCommand => Add(Common.Domain.Drawings.DrawingType.TrendLine);
+        public IMobileCommand AddTriangleCommand => Add(Common.Domain.Drawings.DrawingType.Triangle);
+        public IMobileCommand AddVerticalLineCommand => Add(Common.Domain.Drawings.DrawingType.VerticalLine);
+
+        private IMobileCommand Add(Common.Domain.Drawings.DrawingType type) => new MobileCommand(() => _add?.Invoke(type), () => _add != null);
     }
 }

@@ -5,9 +5,22 @@ using Common.Domain.ChartFrames;
 using Common.Domain.Symbols;
 using Common.Domain.TrendBars;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Services.Navigation;
+using System;
 using System.Linq;
+using Common.Domain.Drawings;
+using Common.Domain.Persistence;
+using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Chart.Settings;
+using Mobile.ViewModels.Chart.Settings.Period;
+using Common.Domain.Symbols.SymbolStatus;
+using Common.Domain.Trading;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
+using Mobile.ViewModels.Dialogs.ColorPicker;
+using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Symbols.Trade;
 
 namespace Mobile.ViewModels.Chart.FullScreenChart
 {
@@ -21,8 +34,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
     /// <summary>
     /// The full-screen chart of a symbol: its bars from the chart source at the first favourite period (an hour when
-    /// there is none), in the app's theme, with the user's chart options. No drawings yet: the drawing repository
-    /// needs IJointRepositoryItemsCollectionFactory, which has no class in the build.
+    /// there is none), in the app's theme, with the user's chart options, its indicators and the drawings of the
+    /// drawing repository.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IPhoneFullScreenChartViewModelFactory))]
     public sealed class PhoneFullScreenChartViewModelFactory : IPhoneFullScreenChartViewModelFactory
@@ -32,10 +45,29 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IThemeProvider _themeProvider;
         private readonly IChartOptionsService _optionsService;
         private readonly INavigationService _navigationService;
+        private readonly Lazy<IMainThreadDrawingRepository> _drawingRepository;
+        private readonly IChartSettingsPersistenceService _chartSettings;
+        private readonly IPersistenceService _persistenceService;
+        private readonly IColorSelectionService _colorSelectionService;
+        private readonly ISymbolStatusHeavyValueSourceFactory _symbolStatusFactory;
+        private readonly ITradeCommandFactory _tradeCommandFactory;
+        private readonly ITradingCommandService _tradingCommandService;
+        private readonly ICreateOrderViewModelFactory _createOrderFactory;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
-            IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService)
+            IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
+            Lazy<IMainThreadDrawingRepository> drawingRepository, IChartSettingsPersistenceService chartSettings, IPersistenceService persistenceService,
+            IColorSelectionService colorSelectionService, ISymbolStatusHeavyValueSourceFactory symbolStatusFactory, ITradeCommandFactory tradeCommandFactory,
+            ITradingCommandService tradingCommandService, ICreateOrderViewModelFactory createOrderFactory)
         {
+            _symbolStatusFactory = symbolStatusFactory;
+            _tradeCommandFactory = tradeCommandFactory;
+            _tradingCommandService = tradingCommandService;
+            _createOrderFactory = createOrderFactory;
+            _drawingRepository = drawingRepository;
+            _chartSettings = chartSettings;
+            _persistenceService = persistenceService;
+            _colorSelectionService = colorSelectionService;
             _chartSourceRepository = chartSourceRepository;
             _favorites = favorites;
             _themeProvider = themeProvider;
@@ -46,10 +78,33 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public PhoneFullScreenChartViewModel Create(ISymbol symbol)
         {
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
-            return new PhoneFullScreenChartViewModel(CreateChart(symbol, period, ChartSize.Maximized), _navigationService, _favorites.Items);
+            var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings, _persistenceService,
+                _navigationService, _colorSelectionService);
+            var trade = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, _symbolStatusFactory.Create(symbol)), _tradeCommandFactory,
+                _tradingCommandService, _navigationService, _createOrderFactory);
+            var chart = CreateChart(symbol, period, ChartSize.Maximized);
+            return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),
+                drawingTools: drawingTools, showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)));
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
-            new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options);
+            new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options,
+                _drawingRepository.Value);
+    }
+
+    namespace Sheet
+    {
+        /// <summary>The symbol's trade panel under the full-screen chart (the sheet shown when no other is).</summary>
+        public sealed class ChartSymbolTradeSheetViewModel : NotifyPropertyChangedBase, IChartSymbolTradeSheetViewModel, IDisposable
+        {
+            public ChartSymbolTradeSheetViewModel(SymbolTradeWithInfoViewModel symbolTradeWithInfoViewModel)
+            {
+                SymbolTradeWithInfoViewModel = symbolTradeWithInfoViewModel;
+            }
+
+            public ISymbolTradeWithInfoViewModel SymbolTradeWithInfoViewModel { get; }
+
+            public void Dispose() => ((SymbolTradeWithInfoViewModel)SymbolTradeWithInfoViewModel).Dispose();
+        }
     }
 }
