@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.Account;
@@ -50,13 +51,16 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         private readonly IEquityStopLossValueSourceFactory _equityStopLossFactory;
         private readonly IFactory<IFollower, ISelectedAccountProvider, ICanRestartCopyValidator> _restartValidatorFactory;
         private readonly IFollowerRoiService _roiService;
+        private readonly IFactory<IFollower, IFollowerCurrencyDigitsValueSource> _digits;
+        private readonly IFactory<IFollower, IFollowerCurrencyNameValueSource> _currency;
 
         public FollowerPagesFactory(INavigationService navigationService, ICopyingManagementService copyingManagementService,
             IFollowerFundsManagementService fundsManagementService, ISetEquityStopLossService setEquityStopLossService,
             IFollowerRepository followerRepository, IFollowerValuesFactory valuesFactory, IFactory<ICopyAccountSelectorItemsRepository> accountItemsFactory,
             IParentAccountCheckingService parentAccountCheckingService, IAvailableToRemoveValueSourceFactory availableToRemoveFactory,
             IEquityStopLossValueSourceFactory equityStopLossFactory, IFactory<IFollower, ISelectedAccountProvider, ICanRestartCopyValidator> restartValidatorFactory,
-            IFollowerRoiService roiService)
+            IFollowerRoiService roiService, IFactory<IFollower, IFollowerCurrencyDigitsValueSource> digits,
+            IFactory<IFollower, IFollowerCurrencyNameValueSource> currency)
         {
             _navigationService = navigationService;
             _copyingManagementService = copyingManagementService;
@@ -70,6 +74,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
             _equityStopLossFactory = equityStopLossFactory;
             _restartValidatorFactory = restartValidatorFactory;
             _roiService = roiService;
+            _digits = digits;
+            _currency = currency;
         }
 
         private IRepositoryItemProvider<IFollower> Provider(IFollower follower) => new RepositoryItemProvider<IFollower>(follower.Id, _followerRepository);
@@ -99,8 +105,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         {
             if (follower.EquityStopLossThreshold is not decimal threshold)
                 return null;
-            using var values = _valuesFactory.Create(follower);
-            return CopyFormat.Money(threshold, values.CurrencyDigits.Value, values.CurrencyName.Value);
+            using var digits = _digits.Create(follower);
+            var currency = _currency.Create(follower);
+            var text = CopyFormat.Money(threshold, digits.Value, currency.Value);
+            (currency as IDisposable)?.Dispose();
+            return text;
         }
 
         public IReadOnlyList<IActionMenuItemViewModel> CreateActionMenuItems(IFollower follower)
