@@ -49,6 +49,12 @@ namespace App.Tests.Market
             {
                 builder.RegisterInstance<Mobile.ViewModels.Services.Navigation.INavigationService>(_navigation).As<Mobile.ViewModels.Services.Navigation.INavigationService>();
                 builder.RegisterInstance(Fake<Common.Domain.Application.Themes.IThemeProvider>.Create()).As<Common.Domain.Application.Themes.IThemeProvider>();
+                builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(new App.Tests.ViewModels.Account.SettingsAndDialogTests.MemoryStorage())
+                       .As<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>();
+                builder.RegisterInstance<IUIThreadDispatcher>(_ui).As<IUIThreadDispatcher>();
+                builder.RegisterInstance(Fake<Mobile.ViewModels.Dialogs.ColorPicker.IColorSelectionService>.Create()).As<Mobile.ViewModels.Dialogs.ColorPicker.IColorSelectionService>();
+                builder.RegisterSingleInstance<Mobile.Droid.miriNex.Infrastructure.Chart.DroidDrawingPlacementModeDetectionService,
+                    Common.Domain.Drawings.PlacementMode.IDrawingPlacementModeDetectionService>();
             });
             _main = _client.Main;
             _client.Hub.AddUser("ann@example.com", "secret");
@@ -105,12 +111,13 @@ namespace App.Tests.Market
         }
 
         [Fact]
-        public async Task A_watchlist_rows_symbol_is_subscribed_while_a_view_shows_the_row_and_the_row_tells_its_new_prices()
+        public async Task A_watchlist_rows_symbol_is_subscribed_while_a_view_shows_the_row_and_the_row_tells_its_new_prices_and_chart()
         {
             var container = await SignedIn();
             var repository = await Resolve<ICurrentWatchlistSymbolRepository>(container);
             await Until(() => !repository.IsLoading && repository.Items.Count() == 4 && repository.Items.All(i => i.WatchlistSymbolItem.TryGetSymbolModel() != null));
-            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container), _main, _ui);
+            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container), _main, _ui,
+                                             chartSourceRepository: await Resolve<IChartSourceRepository>(container));
             var list = await _main.ExecuteAsync(() => new WatchlistSymbolListViewModel(repository, rows));
             await Until(() => list.Items.Count == 4);
             var subscribed = await Resolve<IIsSymbolSubscribedProvider>(container);
@@ -123,6 +130,9 @@ namespace App.Tests.Market
             System.ComponentModel.PropertyChangedEventHandler shown = (_, e) => bids += e.PropertyName == nameof(IWatchlistSymbolViewModelBase.Bid) ? 1 : 0;
             await _main.ExecuteAsync(() => second.PropertyChanged += shown);
             await Until(() => bids >= 2 && list.Items[1].Bid != null);
+            // Its small chart: the day's hourly closes (the stand-in has two days of history), shown rows only.
+            await Until(() => list.Items[1].ChartViewModel.Points.Count == 24);
+            Assert.False(list.Items[0].ChartViewModel.HasData);
             Assert.Equal(new[] { false, true, false, false }, await _main.ExecuteAsync(() => ids.Select(subscribed.IsSubscribed).ToArray()));
 
             // Scrolled away: no view listens, the symbol's quotes stop.

@@ -1,7 +1,9 @@
+using Common.Domain.Chart.ChartSource;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading.Positions;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Threading;
+using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Chart.FullScreenChart;
@@ -16,7 +18,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         public WatchlistRowServices(INavigationService navigationService, IPositionRepository positionRepository,
                                     ISymbolOverviewViewModelFactory symbolOverviewFactory, ICreateOrderViewModelFactory createOrderFactory,
                                     ISpotQuoteSubscriptionManager spotQuoteSubscriptionManager, IMainThreadDispatcher mainThread, IUIThreadDispatcher uiThread,
-                                    IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null)
+                                    IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null, IChartSourceRepository chartSourceRepository = null,
+                                    IPlatformSpecificSettingsStorage settingsStorage = null)
         {
             NavigationService = navigationService;
             PositionRepository = positionRepository;
@@ -26,6 +29,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             MainThread = mainThread;
             UIThread = uiThread;
             FullScreenChartFactory = fullScreenChartFactory;
+            ChartSourceRepository = chartSourceRepository;
+            SettingsStorage = settingsStorage;
         }
 
         public INavigationService NavigationService { get; }
@@ -40,5 +45,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         /// <summary>Where the lists the views show change.</summary>
         public IUIThreadDispatcher UIThread { get; }
         public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
+
+        /// <summary>The bars of a row's small chart.</summary>
+        public IChartSourceRepository ChartSourceRepository { get; }
+
+        /// <summary>Where the small charts' timeframe is kept (the settings' spark chart period).</summary>
+        public IPlatformSpecificSettingsStorage SettingsStorage { get; }
     }
 }

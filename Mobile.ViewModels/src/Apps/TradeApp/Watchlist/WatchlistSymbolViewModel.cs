@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Common.Domain.Chart.ChartSource;
+using Common.Domain.ChartFrames;
+using Common.Domain.ChartSource;
+using Common.Domain.TrendBars;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.Trend;
@@ -10,6 +15,7 @@ using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Common.Domain.Traders;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist.Chart;
+using Mobile.ViewModels.Settings;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Dialogs;
@@ -68,6 +74,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private bool _isDisposed;
         private ISubscription _quotesSubscription;
         private ISymbol _subscribedSymbol;
+        private IChartSourceToken _chartToken;
+        private int _chartBars;
+        private readonly SparkChartViewModel _chart = new SparkChartViewModel();
 
         public WatchlistSymbolViewModel(IWatchlistSymbolWrapper wrapper, WatchlistRowServices services)
         {
@@ -93,7 +102,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         public bool IsTradeEnabled => Symbol?.IsTradingEnabled ?? false;
         public int PositionsCount => _services.PositionRepository.Positions.Count(p => p.Symbol?.Name == SymbolName);
         public string DailyDeviationText => DailyChangePercentConverter.Convert(PriceDeviationInPercentage);
-        public ISparkChartViewModel ChartViewModel { get; } = new SparkChartViewModel();
+        public ISparkChartViewModel ChartViewModel => _chart;
         public IMobileCommand BuyCommand { get; }
         public IMobileCommand SellCommand { get; }
         public IMobileCommand ShowSymbolOverviewCommand { get; }
@@ -129,6 +138,44 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             _quotesSubscription?.Unsubscribe();
             _quotesSubscription = symbol == null ? null : _services.SpotQuoteSubscriptionManager.SubscribeToSymbol(symbol);
             _subscribedSymbol = symbol;
+            UpdateChartToken(symbol);
+        }
+
+        /// <summary>
+        /// A shown row's small chart: the closes of the spark chart period's bars (a day of hourly bars, a week of
+        /// four-hour bars or a month of daily ones, as the settings choose), the last one following the quotes.
+        /// </summary>
+        private void UpdateChartToken(ISymbol symbol)
+        {
+            _chartToken?.Dispose();
+            _chartToken = null;
+            if (symbol == null || _services.ChartSourceRepository == null)
+                return;
+            var (frame, bars) = (SparkChartPeriod)(_services.SettingsStorage?.GetLong(SparkChartSettingsViewModel.StorageKey) ?? 0) switch
+            {
+                SparkChartPeriod.Week => (TimeFrame.Hour4, 42),
+                SparkChartPeriod.Month => (TimeFrame.Daily, 30),
+                _ => (TimeFrame.Hour, 24)
+            };
+            _chartBars = bars;
+            _chartToken = _services.ChartSourceRepository.CreateToken(symbol.Name, new StandardTimeFramePeriod(frame));
+            _chartToken.InitialLoaded += UpdateChart;
+            _chartToken.LiveDataUpdated += (_, _) => UpdateChart();
+        }
+
+        private void UpdateChart()
+        {
+            var closes = new BarCloses();
+            _chartToken?.InvokeCommand(closes);
+            _chart.Points = closes.Closes.Skip(Math.Max(0, closes.Closes.Count - _chartBars)).ToList();
+        }
+
+        /// <summary>Reads a chart token's bars' closes.</summary>
+        private sealed class BarCloses : IChartSourceCommand
+        {
+            public IReadOnlyList<double> Closes { get; private set; } = Array.Empty<double>();
+            public void Handle(TrendBarsSourceData data) => Closes = data.TrendBars.Select(b => b.Close).ToList();
+            public void Handle(TicksSourceData ticksSourceData) { }
         }
 
         public IWatchlistSymbolWrapper Wrapper => _wrapper;
