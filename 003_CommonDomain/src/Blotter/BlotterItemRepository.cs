@@ -242,13 +242,11 @@ namespace Common.Domain.Blotter
 				rois ?? Array.Empty<Roi>(), allTimeRoi ?? 0);
 		}
 
-		/// <summary>The copies loaded after the feed's pages join them; their statuses are known from now on.</summary>
+		/// <summary>The copies loaded after the feed's pages (or while they load) join them; their statuses are known from now on.</summary>
 		private void OnCopiesReady()
 		{
 			foreach (var copy in _copies.Followers)
 				_copyStatus[copy.Id] = copy.FollowerStatus;
-			if (!IsReady)
-				return;
 			var generation = _generation;
 			LoadCopies(_copies.Followers.Where(c => c.StartCopyingUtcDateTime >= _oldest).ToList(), items =>
 			{
