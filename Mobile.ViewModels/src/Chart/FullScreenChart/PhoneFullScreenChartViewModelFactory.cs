@@ -84,7 +84,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _tradingCommandService, _navigationService, _createOrderFactory);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);
             return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),
-                drawingTools: drawingTools, showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)));
+                new Sheet.ChartOptionsSheetViewModel(_optionsService, null), drawingTools: drawingTools, showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)));
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>

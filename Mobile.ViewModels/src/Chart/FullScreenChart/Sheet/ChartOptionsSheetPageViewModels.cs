@@ -74,7 +74,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
     {
         public ChartOptionsSheetTutorialViewModel(Action showTutorial)
         {
-            ShowTutorialCommand = new MobileCommand(showTutorial);
+            // Off without a tutorial to show (nothing in the app starts the chart tutorial yet).
+            ShowTutorialCommand = new MobileCommand(() => showTutorial(), () => showTutorial != null);
         }
 
         public IMobileCommand ShowTutorialCommand { get; }
