@@ -5,8 +5,10 @@
 // (the groups' levels, default 100 and 50).
 // --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; else those of symbols.txt beside the program).
 // --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy).
+// --provider-trade <provider name>:<symbol>:buy|sell:<volume>:<entry price>:<days ago opened>[:<close price>:<days ago closed>] (after its provider).
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
 // --partners <file> (after the users: the partner program's partners and referrals, see HubServer.Partner.cs).
+// --eula-pending <e-mail> (repeatable, after the users: a user who has not acknowledged the updated licence agreement, see HubServer.Agreements.cs).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
 // --feed <file> (news, calendar events, chart patterns and sentiments: format in HubServer.Blotter.cs; stubs/CIdHub/feed.txt is one).
 using System;
@@ -39,10 +41,14 @@ namespace CIdHub
                     Console.WriteLine($"symbol {symbol[0]}: id {server.AddSymbol(symbol[0], double.Parse(symbol[1], System.Globalization.CultureInfo.InvariantCulture), int.Parse(symbol[2]), symbol[3])}");
                 if (args[i] == "--provider" && server.AddProvider(args[i + 1]) is var provider)
                     Console.WriteLine($"strategy {provider.Name}: id {provider.Id}, all-time ROI {provider.Roi(provider.Created):P2}");
+                if (args[i] == "--provider-trade" && server.AddProviderTrade(args[i + 1]) is var trade)
+                    Console.WriteLine($"strategy trade {trade.Id}: {trade.Symbol} {(trade.Closed == null ? "open" : "closed")}");
                 if (args[i] == "--feed")
                     Console.WriteLine($"feed {args[i + 1]}: {server.LoadFeed(args[i + 1])} items");
                 if (args[i] == "--partners")
                     server.LoadPartners(args[i + 1]);
+                if (args[i] == "--eula-pending")
+                    server.SetEulaPending(args[i + 1]);
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");

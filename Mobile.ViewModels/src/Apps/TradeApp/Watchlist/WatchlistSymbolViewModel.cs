@@ -65,6 +65,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly WatchlistRowServices _services;
         private IWatchlistSymbolItem _item;
         private int _listeners;
+        private bool _isDisposed;
         private ISubscription _quotesSubscription;
         private ISymbol _subscribedSymbol;
 
@@ -77,7 +78,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 new ModelessConfirmationDialogFragmentViewModel(navigation, SymbolName, SymbolState.ToToolTip(), MobileStrings.OK, null)));
             BuyCommand = new MobileCommand(() => navigation.Navigate(services.CreateOrderFactory.Create(Symbol, TradeSide.Buy)), () => IsTradeEnabled);
             SellCommand = new MobileCommand(() => navigation.Navigate(services.CreateOrderFactory.Create(Symbol, TradeSide.Sell)), () => IsTradeEnabled);
-            ShowSymbolOverviewCommand = new MobileCommand(() => navigation.Navigate(services.SymbolOverviewFactory.Create(Symbol)), () => Symbol != null);
+            // The overview's cards ask the servers as they are made: it is made on the main thread (a command runs on the UI thread).
+            ShowSymbolOverviewCommand = new MobileCommand(() => services.MainThread.ExecuteAsync(() => navigation.Navigate(services.SymbolOverviewFactory.Create(Symbol))),
+                                                          () => Symbol != null);
             ShowPhoneFullScreenChartCommand = new MobileCommand(() => navigation.Navigate(services.FullScreenChartFactory.Create(Symbol)),
                 () => Symbol != null && services.FullScreenChartFactory != null);
             _services.PositionRepository.Positions.Changed += OnPositionsChanged;
@@ -107,20 +110,20 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             add
             {
                 PropertyChanged += value;
-                _listeners++;
-                UpdateQuotesSubscription();
+                System.Threading.Interlocked.Increment(ref _listeners);
+                _services.MainThread.ExecuteAsync(UpdateQuotesSubscription);
             }
             remove
             {
                 PropertyChanged -= value;
-                _listeners = Math.Max(0, _listeners - 1);
-                UpdateQuotesSubscription();
+                System.Threading.Interlocked.Decrement(ref _listeners);
+                _services.MainThread.ExecuteAsync(UpdateQuotesSubscription);
             }
         }
 
         private void UpdateQuotesSubscription()
         {
-            var symbol = _listeners > 0 ? Symbol : null;
+            var symbol = _listeners > 0 && !_isDisposed ? Symbol : null;
             if (symbol == _subscribedSymbol)
                 return;
             _quotesSubscription?.Unsubscribe();
@@ -212,7 +215,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         {
             _services.PositionRepository.Positions.Changed -= OnPositionsChanged;
             Attach(null);
-            _listeners = 0;
+            _isDisposed = true;
             UpdateQuotesSubscription();
             _wrapper.SymbolItemChanged -= OnSymbolItemChanged;
         }
