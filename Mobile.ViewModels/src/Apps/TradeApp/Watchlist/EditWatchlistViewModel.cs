@@ -79,13 +79,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             _symbolRepository = symbolRepository;
             _watchlistManagerService = watchlistManagerService;
             _rowServices = rowServices;
-            // The rows come from the current watchlist's symbols, so the edited one becomes the current one.
-            if (currentWatchlistRepository.Current != watchlist)
-                rowServices.MainThread.ExecuteAsync(() => currentWatchlistRepository.Current = watchlist);
             AddSymbolsCommand = new MobileCommand(() => rowServices.NavigationService.Navigate(findAndAddSymbolTreeViewModelFactory(watchlist)));
-            _symbolRepository.Items.ItemsAdded += OnItemsAdded;
-            foreach (var wrapper in _symbolRepository.Items)
-                Items.Add(new EditWatchlistSymbolViewModel(wrapper, _rowServices, OnIncluded));
+            // The watchlists are the main thread's (the screen is made by a command, on the UI thread). The rows come from the
+            // current watchlist's symbols, so the edited one becomes the current one.
+            rowServices.MainThread.ExecuteAsync(() =>
+            {
+                if (currentWatchlistRepository.Current != watchlist)
+                    currentWatchlistRepository.Current = watchlist;
+                _symbolRepository.Items.Changed += Refresh;
+                Refresh();
+            });
         }
 
         public string AnalyticScreenId => "EditWatchlist";
@@ -96,6 +99,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         public IMobileCommand AddSymbolsCommand { get; }
 
+        /// <summary>Called on the main thread (a finished drag); the rows the view shows move on the UI thread.</summary>
         public void Move(int fromIndex, int toIndex)
         {
             if (fromIndex == toIndex || fromIndex < 0 || toIndex < 0 || fromIndex >= Items.Count || toIndex >= Items.Count)
@@ -103,10 +107,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             var symbol = Items[fromIndex].SymbolName;
             var target = Items[toIndex].SymbolName;
             if (toIndex < fromIndex)
-                _rowServices.MainThread.ExecuteAsync(() => _watchlistManagerService.MoveSymbolInWatchlistBefore(_watchlist, symbol, target));
+                _watchlistManagerService.MoveSymbolInWatchlistBefore(_watchlist, symbol, target);
             else
-                _rowServices.MainThread.ExecuteAsync(() => _watchlistManagerService.MoveSymbolInWatchlistAfter(_watchlist, symbol, target));
-            Items.Move(fromIndex, toIndex);
+                _watchlistManagerService.MoveSymbolInWatchlistAfter(_watchlist, symbol, target);
+            _rowServices.UIThread.ExecuteAsync(() => Items.Move(fromIndex, toIndex));
         }
 
         private void OnIncluded(string symbol, bool isIncluded)
@@ -117,20 +121,34 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 _rowServices.MainThread.ExecuteAsync(() => _watchlistManagerService.RemoveSymbolFromWatchlist(_watchlist, symbol));
         }
 
-        // Symbols added from the symbol tree show up as new rows; removed ones stay (unticked) until the screen closes.
-        private void OnItemsAdded(System.Collections.Generic.IReadOnlyCollection<IWatchlistSymbolWrapper> added)
+        /// <summary>
+        /// The rows are the edited watchlist's symbols in its order, as the current watchlist's symbols come (the switch to
+        /// it may come after the screen opens, and symbols added from the symbol tree come later); a symbol taken out keeps
+        /// its (unticked) row until the screen closes. Runs on the main thread, where the repository raises.
+        /// </summary>
+        private void Refresh()
         {
-            // Raised on the main thread; the list the view shows changes on the UI thread.
-            foreach (var wrapper in added.Where(w => Items.All(i => i.Wrapper != w)))
+            var wrappers = _symbolRepository.Items.Where(w => _watchlist.Symbols.Contains(w.WatchlistSymbolItem.Name))
+                                            .OrderBy(w => Array.IndexOf(_watchlist.Symbols, w.WatchlistSymbolItem.Name)).ToList();
+            _rowServices.UIThread.ExecuteAsync(() =>
             {
-                var row = new EditWatchlistSymbolViewModel(wrapper, _rowServices, OnIncluded);
-                _rowServices.UIThread.ExecuteAsync(() => Items.Add(row));
-            }
+                var rows = wrappers.Select(w => Items.FirstOrDefault(r => r.Wrapper == w) ?? new EditWatchlistSymbolViewModel(w, _rowServices, OnIncluded)).ToList();
+                for (var i = 0; i < Items.Count; i++)
+                    if (!Items[i].IncludableSymbolViewModel.IsIncluded && rows.All(r => r.SymbolName != Items[i].SymbolName))
+                        rows.Insert(Math.Min(i, rows.Count), Items[i]);
+                foreach (var gone in Items.Except(rows).ToList())
+                    gone.Dispose();
+                if (rows.SequenceEqual(Items))
+                    return;
+                Items.Clear();
+                foreach (var row in rows)
+                    Items.Add(row);
+            });
         }
 
         public void Dispose()
         {
-            _symbolRepository.Items.ItemsAdded -= OnItemsAdded;
+            _rowServices.MainThread.ExecuteAsync(() => _symbolRepository.Items.Changed -= Refresh);
             foreach (var item in Items)
                 item.Dispose();
         }

@@ -119,6 +119,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistManagerService _watchlistManagerService;
         private readonly INavigationService _navigationService;
         private readonly IMainThreadDispatcher _mainThread;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly Func<IDynamicWatchlistModel, EditWatchlistViewModel> _editWatchlistViewModelFactory;
         private readonly Func<IWatchlistModel, IDuplicatePopularMarketWatchlistViewModel> _duplicateViewModelFactory;
         private readonly Func<IWatchlistModel, FindAndAddSymbolTreeViewModel> _findAndAddSymbolTreeViewModelFactory;
@@ -135,6 +136,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             _watchlistManagerService = watchlistManagerService;
             _navigationService = rowServices.NavigationService;
             _mainThread = rowServices.MainThread;
+            _uiThread = rowServices.UIThread;
             _editWatchlistViewModelFactory = editWatchlistViewModelFactory;
             _duplicateViewModelFactory = duplicateViewModelFactory;
             _findAndAddSymbolTreeViewModelFactory = findAndAddSymbolTreeViewModelFactory;
@@ -229,12 +231,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 _mainThread.ExecuteAsync(() => _watchlistManagerService.RemoveWatchlist(dynamicModel));
         }
 
+        /// <summary>The watchlists are the main thread's (where the repository raises); the selector's list changes on the UI thread.</summary>
         private void RefreshWatchlists()
         {
-            _watchlists.Clear();
-            foreach (var model in _allWatchlistRepository.Items)
-                _watchlists.Add(new WatchlistViewModel(model, w => Edit(w.Model), Remove));
-            RaisePropertyChanged(nameof(SelectedWatchlist));
+            var watchlists = _allWatchlistRepository.Items.Select(model => new WatchlistViewModel(model, w => Edit(w.Model), Remove)).ToList();
+            _uiThread.ExecuteAsync(() =>
+            {
+                _watchlists.Clear();
+                foreach (var watchlist in watchlists)
+                    _watchlists.Add(watchlist);
+                RaisePropertyChanged(nameof(SelectedWatchlist));
+            });
         }
 
         private void OnCurrentChanged()
