@@ -607,8 +607,8 @@ namespace Mobile.LocalizedStrings
         public static string Volume => "Volume";
         public static string VolumeFee => "Volume fee";
         public static string VolumeFeeShort => "Volume fee short";
-        public static string WatchlistsTab_HighPrefix => "High prefix";
-        public static string WatchlistsTab_LowPrefix => "Low prefix";
+        public static string WatchlistsTab_HighPrefix => "H";
+        public static string WatchlistsTab_LowPrefix => "L";
         public static string WinningTrades => "Winning trades";
         public static string WithdrawalAmount => "Withdrawal amount";
         public static string WithdrawalAsNoun => "Withdrawal";
