@@ -23,7 +23,7 @@ namespace Mobile.ViewModels.Chart
     /// up to date, and holds the price panel (and the indicator panels) that draw them. Changing the
     /// period loads the bars again.
     /// </summary>
-    public sealed class ChartViewModel : NotifyPropertyChangedBase, IChartViewModel, IPanelsCollectionViewModel, ILoadingStatusProvider, IChartSourceCommand, IDisposable
+    public sealed class ChartViewModel : NotifyPropertyChangedBase, IChartViewModel, IPanelsCollectionViewModel, ILoadingStatusProvider, IChartSourceCommand, IChartFramePeriodViewModel, IDisposable
     {
         private readonly IChartSourceRepository _chartSourceRepository;
         private readonly UIThreadDataManager _dataManager = new();
@@ -42,18 +42,25 @@ namespace Mobile.ViewModels.Chart
             ChartOptionsViewModel = new ChartOptionsViewModel(options);
             _chartContextViewModel = new ChartContextViewModel(ChartContext, framePeriod);
             _mainPanel = new MainPanelViewModel(ChartContext, _chartContextViewModel, ColorsViewModel, ChartOptionsViewModel, symbol, this,
-                $"{symbolName}, {framePeriod.ToShortName()}");
+                $"{symbolName}, {framePeriod.ToShortName()}", Indicators);
             _mainPanel.SizeProvider.SizeChanged += () => ChartContext.SetWidth(_mainPanel.SizeProvider.Width);
             Load();
         }
 
         public string SymbolName { get; }
+
+        /// <summary>The indicators on this chart; the price panel draws their lines.</summary>
+        public IndicatorList.ChartIndicators Indicators { get; } = new();
         public ChartContext ChartContext { get; }
         public ChartColorsViewModel ColorsViewModel { get; }
         IChartColorsViewModel IChartViewModel.ColorsViewModel => ColorsViewModel;
         public ChartOptionsViewModel ChartOptionsViewModel { get; }
         public IUIThreadDataManager DataManager => _dataManager;
-        public ChartFramePeriod ChartFramePeriod => _chartContextViewModel.ChartFramePeriod;
+        public ChartFramePeriod ChartFramePeriod
+        {
+            get => _chartContextViewModel.ChartFramePeriod;
+            set => ChangePeriod(value);
+        }
         public bool Initialized => true;
         public ISizeProvider SizeProvider { get; } = new SizeProvider();
         public IPanelsCollectionViewModel PanelsCollectionViewModel => this;
