@@ -9,7 +9,6 @@ using Common.Domain.Symbols.MarketDepth;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Watchlist;
 using Core.Framework.Extension.Cancellation;
-using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
@@ -23,13 +22,11 @@ namespace App.Tests.Market
 {
     /// <summary>
     /// A symbol's market depth and the user's watchlists (create, copy, edit, remove) through the program's view models,
-    /// against the hub stand-in (which also stands for the trading server); the screens' commands run on a UI thread.
+    /// against the hub stand-in (which also stands for the trading server); the screens' commands run on the client's UI thread.
     /// </summary>
     public class DepthAndWatchlistsTests : IDisposable
     {
-        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
-
-        private readonly UIThread _ui = new UIThread();
+        private readonly IUIThreadDispatcher _ui;
         private readonly List<object> _navigated = new List<object>();
         private readonly HubClient _client;
         private readonly List<HubClient> _devices = new List<HubClient>();
@@ -37,6 +34,7 @@ namespace App.Tests.Market
         public DepthAndWatchlistsTests()
         {
             _client = Device();
+            _ui = _client.Resolve<IUIThreadDispatcher>();
             _client.Hub.AddUser("ann@example.com", "secret");
             _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
         }
@@ -45,7 +43,6 @@ namespace App.Tests.Market
         {
             foreach (var device in _devices.AsEnumerable().Reverse())
                 device.Dispose();
-            _ui.Dispose();
         }
 
         /// <summary>The app on a device of its own: the first gets the stand-in, the others sign in to the same one.</summary>
@@ -56,7 +53,6 @@ namespace App.Tests.Market
             var device = new HubClient(_devices.FirstOrDefault()?.Hub, register: builder =>
             {
                 builder.RegisterInstance(navigation).As<INavigationService>();
-                builder.RegisterInstance<IUIThreadDispatcher>(_ui).As<IUIThreadDispatcher>();
                 builder.RegisterInstance(Fake.Of<Common.Domain.Application.Themes.IThemeProvider>()).As<Common.Domain.Application.Themes.IThemeProvider>();
             });
             _devices.Add(device);
