@@ -19,7 +19,7 @@ namespace Mobile.LocalizedStrings
         public static string AgreementConfirm_AcknowledgeAndContinue => "Acknowledge and continue";
         public static string AgreementConfirm_EndUserLicenseAgreementHasBeenUpdated => "End user license agreement has been updated";
         public static string AgreementConfirm_MoreDetails => "More details";
-        public static string AgreementConfirm_OurEulaForCTraderHasBeenUpdated => "Our eula for CT rader has been updated";
+        public static string AgreementConfirm_OurEulaForCTraderHasBeenUpdated => "Our licence agreement for the app has been updated";
         public static string AlertsSettingsTabView_AccountsNotifications => "Accounts notifications";
         public static string AlertsSettingsTabView_MarginCalls => "Margin calls";
         public static string AlertsSettingsTabView_PushNotifications => "Push notifications";
