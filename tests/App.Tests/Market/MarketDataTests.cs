@@ -39,8 +39,6 @@ namespace App.Tests.Market
         private readonly App.Tests.ViewModels.Account.RecordingNavigationService _navigation = new App.Tests.ViewModels.Account.RecordingNavigationService();
         private readonly HubClient _client;
         private readonly MainThread _main;
-        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
-        private readonly UIThread _ui = new UIThread();
 
         public MarketDataTests()
         {
@@ -49,12 +47,6 @@ namespace App.Tests.Market
             {
                 builder.RegisterInstance<Mobile.ViewModels.Services.Navigation.INavigationService>(_navigation).As<Mobile.ViewModels.Services.Navigation.INavigationService>();
                 builder.RegisterInstance(Fake<Common.Domain.Application.Themes.IThemeProvider>.Create()).As<Common.Domain.Application.Themes.IThemeProvider>();
-                builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(new App.Tests.ViewModels.Account.SettingsAndDialogTests.MemoryStorage())
-                       .As<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>();
-                builder.RegisterInstance<IUIThreadDispatcher>(_ui).As<IUIThreadDispatcher>();
-                builder.RegisterInstance(Fake<Mobile.ViewModels.Dialogs.ColorPicker.IColorSelectionService>.Create()).As<Mobile.ViewModels.Dialogs.ColorPicker.IColorSelectionService>();
-                builder.RegisterSingleInstance<Mobile.Droid.miriNex.Infrastructure.Chart.DroidDrawingPlacementModeDetectionService,
-                    Common.Domain.Drawings.PlacementMode.IDrawingPlacementModeDetectionService>();
             });
             _main = _client.Main;
             _client.Hub.AddUser("ann@example.com", "secret");
@@ -64,7 +56,6 @@ namespace App.Tests.Market
         public void Dispose()
         {
             _client.Dispose();
-            _ui.Dispose();
         }
 
         /// <summary>The app's container, signed in to the stand-in's first account.</summary>
@@ -116,7 +107,7 @@ namespace App.Tests.Market
             var container = await SignedIn();
             var repository = await Resolve<ICurrentWatchlistSymbolRepository>(container);
             await Until(() => !repository.IsLoading && repository.Items.Count() == 4 && repository.Items.All(i => i.WatchlistSymbolItem.TryGetSymbolModel() != null));
-            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container), _main, _ui,
+            var rows = new WatchlistRowServices(null, await Resolve<IPositionRepository>(container), null, null, await Resolve<ISpotQuoteSubscriptionManager>(container), _main, _client.Resolve<IUIThreadDispatcher>(),
                                              chartSourceRepository: await Resolve<IChartSourceRepository>(container));
             var list = await _main.ExecuteAsync(() => new WatchlistSymbolListViewModel(repository, rows));
             await Until(() => list.Items.Count == 4);
