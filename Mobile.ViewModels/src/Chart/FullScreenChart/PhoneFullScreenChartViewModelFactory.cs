@@ -33,7 +33,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     }
 
     /// <summary>
-    /// The full-screen chart of a symbol: its bars from the chart source at the first favourite period (an hour when
+    /// The full-screen chart of a symbol (its services are taken when a chart is made: the watchlist rows and the overview hold this
+    /// factory, and the order screen's services reach back to them): its bars from the chart source at the first favourite period (an hour when
     /// there is none), in the app's theme, with the user's chart options, its indicators and the drawings of the
     /// drawing repository.
     /// </summary>
@@ -46,19 +47,19 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IChartOptionsService _optionsService;
         private readonly INavigationService _navigationService;
         private readonly Lazy<IMainThreadDrawingRepository> _drawingRepository;
-        private readonly IChartSettingsPersistenceService _chartSettings;
+        private readonly Lazy<IChartSettingsPersistenceService> _chartSettings;
         private readonly IPersistenceService _persistenceService;
-        private readonly IColorSelectionService _colorSelectionService;
-        private readonly ISymbolStatusHeavyValueSourceFactory _symbolStatusFactory;
-        private readonly ITradeCommandFactory _tradeCommandFactory;
-        private readonly ITradingCommandService _tradingCommandService;
-        private readonly ICreateOrderViewModelFactory _createOrderFactory;
+        private readonly Lazy<IColorSelectionService> _colorSelectionService;
+        private readonly Lazy<ISymbolStatusHeavyValueSourceFactory> _symbolStatusFactory;
+        private readonly Lazy<ITradeCommandFactory> _tradeCommandFactory;
+        private readonly Lazy<ITradingCommandService> _tradingCommandService;
+        private readonly Lazy<ICreateOrderViewModelFactory> _createOrderFactory;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
-            Lazy<IMainThreadDrawingRepository> drawingRepository, IChartSettingsPersistenceService chartSettings, IPersistenceService persistenceService,
-            IColorSelectionService colorSelectionService, ISymbolStatusHeavyValueSourceFactory symbolStatusFactory, ITradeCommandFactory tradeCommandFactory,
-            ITradingCommandService tradingCommandService, ICreateOrderViewModelFactory createOrderFactory)
+            Lazy<IMainThreadDrawingRepository> drawingRepository, Lazy<IChartSettingsPersistenceService> chartSettings, IPersistenceService persistenceService,
+            Lazy<IColorSelectionService> colorSelectionService, Lazy<ISymbolStatusHeavyValueSourceFactory> symbolStatusFactory, Lazy<ITradeCommandFactory> tradeCommandFactory,
+            Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory)
         {
             _symbolStatusFactory = symbolStatusFactory;
             _tradeCommandFactory = tradeCommandFactory;
@@ -78,10 +79,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public PhoneFullScreenChartViewModel Create(ISymbol symbol)
         {
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
-            var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings, _persistenceService,
-                _navigationService, _colorSelectionService);
-            var trade = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, _symbolStatusFactory.Create(symbol)), _tradeCommandFactory,
-                _tradingCommandService, _navigationService, _createOrderFactory);
+            var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings.Value, _persistenceService,
+                _navigationService, _colorSelectionService.Value);
+            var trade = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, _symbolStatusFactory.Value.Create(symbol)), _tradeCommandFactory.Value,
+                _tradingCommandService.Value, _navigationService, _createOrderFactory.Value);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);
             return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),
                 new Sheet.ChartOptionsSheetViewModel(_optionsService, null), drawingTools: drawingTools, showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)));
@@ -89,7 +90,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
             new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options,
-                _drawingRepository.Value);
+                size == ChartSize.Maximized ? _drawingRepository.Value : null); // only the maximized chart draws drawings (MainPanelView)
     }
 
     namespace Sheet
