@@ -11,6 +11,7 @@ using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.Chart.ChartSource
 {
@@ -28,10 +29,12 @@ namespace Common.Domain.Chart.ChartSource
         private readonly IServerCommunicator _communicator;
         private readonly ISymbolRepository _symbolRepository;
         private readonly ISpotQuoteSubscriptionManager _quoteSubscriptionManager;
+        private readonly IMainThreadDispatcher _mainThreadDispatcher;
 
         public ChartSourceRepository(IServerCommunicator communicator, ISymbolRepository symbolRepository,
-            ISpotQuoteSubscriptionManager quoteSubscriptionManager)
+            ISpotQuoteSubscriptionManager quoteSubscriptionManager, IMainThreadDispatcher mainThreadDispatcher)
         {
+            _mainThreadDispatcher = mainThreadDispatcher;
             _communicator = communicator;
             _symbolRepository = symbolRepository;
             _quoteSubscriptionManager = quoteSubscriptionManager;
@@ -131,13 +134,14 @@ namespace Common.Domain.Chart.ChartSource
                     SymbolId = _symbol.Id, Period = (ProtoTrendbarPeriod) Length, Count = BarsPerRequest,
                     FromTimestamp = to.AddMinutes(-(double) Length * (BarsPerRequest + 1)).ToUnixTimeMilliseconds(), ToTimestamp = to.ToUnixTimeMilliseconds()
                 };
-                _owner._communicator.SendRequest<ProtoGetTrendbarsRes>(request, response =>
+                // Sent from the main thread, where its reply comes (a chart may ask from the UI thread).
+                _owner._mainThreadDispatcher.ExecuteAsync(() => _owner._communicator.SendRequest<ProtoGetTrendbarsRes>(request, response =>
                 {
                     if (_disposed)
                         return;
                     SetLoading(false);
                     onBars(response.Trendbar.Select(ToTrendBar).ToList());
-                }, _ => Fail(ChartSourceErrorType.Unknown));
+                }, _ => Fail(ChartSourceErrorType.Unknown)));
             }
 
             private static TrendBar ToTrendBar(ProtoTrendbar bar)
