@@ -63,6 +63,9 @@ namespace App.Tests.Blotter
             {
                 builder.RegisterInstance(navigation).As<INavigationService>();
                 builder.RegisterInstance(Fake.Of<Common.Domain.Application.Themes.IThemeProvider>()).As<Common.Domain.Application.Themes.IThemeProvider>();
+                builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(new ViewModels.Account.SettingsAndDialogTests.MemoryStorage())
+                    .As<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>();
+                builder.RegisterInstance(Fake.Of<Mobile.ViewModels.Dialogs.ColorPicker.IColorSelectionService>()).As<Mobile.ViewModels.Dialogs.ColorPicker.IColorSelectionService>();
             });
             _client.Hub.AddUser("ann@example.com", "secret");
             _client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
