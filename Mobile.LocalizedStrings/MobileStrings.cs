@@ -19,7 +19,7 @@ namespace Mobile.LocalizedStrings
         public static string AgreementConfirm_AcknowledgeAndContinue => "Acknowledge and continue";
         public static string AgreementConfirm_EndUserLicenseAgreementHasBeenUpdated => "End user license agreement has been updated";
         public static string AgreementConfirm_MoreDetails => "More details";
-        public static string AgreementConfirm_OurEulaForCTraderHasBeenUpdated => "Our eula for CT rader has been updated";
+        public static string AgreementConfirm_OurEulaForCTraderHasBeenUpdated => "Our licence agreement for the app has been updated";
         public static string AlertsSettingsTabView_AccountsNotifications => "Accounts notifications";
         public static string AlertsSettingsTabView_MarginCalls => "Margin calls";
         public static string AlertsSettingsTabView_PushNotifications => "Push notifications";
@@ -608,8 +608,8 @@ namespace Mobile.LocalizedStrings
         public static string Volume => "Volume";
         public static string VolumeFee => "Volume fee";
         public static string VolumeFeeShort => "Volume fee short";
-        public static string WatchlistsTab_HighPrefix => "High prefix";
-        public static string WatchlistsTab_LowPrefix => "Low prefix";
+        public static string WatchlistsTab_HighPrefix => "H";
+        public static string WatchlistsTab_LowPrefix => "L";
         public static string WinningTrades => "Winning trades";
         public static string WithdrawalAmount => "Withdrawal amount";
         public static string WithdrawalAsNoun => "Withdrawal";

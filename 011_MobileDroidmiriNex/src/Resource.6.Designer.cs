@@ -7428,6 +7428,35 @@ namespace Mobile.Droid.miriNex {
 			
 			public const int cid_position_header_trade_side = 2131231474;
 			
+			// copy: the restart copying page's views (numeric ids the code holds)
+			public const int restart_copying_errors_view = 2131233323;
+			
+			public const int restart_copying_account_selector = 2131233324;
+			
+			public const int restart_copying_available_funds = 2131233325;
+			
+			public const int restart_copying_equity = 2131233326;
+			
+			public const int restart_copying_info_image = 2131233327;
+			
+			public const int restart_copying_main_container = 2131233328;
+			
+			public const int restart_copying_amount = 2131233329;
+			
+			public const int restart_copying_minimal_investment_title = 2131233330;
+			
+			public const int restart_copying_minimal_investment_value = 2131233331;
+			
+			public const int restart_copying_progress_bar = 2131233333;
+			
+			public const int restart_copying_button = 2131233334;
+			
+			public const int restart_copying_title_view = 2131233335;
+			
+			public const int restart_copying_warnings_view = 2131233336;
+			
+			public const int restart_copying_warnings_recycler_view = 2131233582;
+			
 			// aapt resource value: 0x7f080c94 (TabsLineView's scroll view)
 			public const int tabs_line_scroll_view = 2131233940;
 			
@@ -7998,6 +8027,38 @@ namespace Mobile.Droid.miriNex {
 			public const int history_filter_to_date_button = 2131232581;
 			
 			public const int history_filter_type_drop_down = 2131232582;
+			
+			public const int modify_pending_order_ask = 2131232871;
+			
+			public const int modify_pending_order_bid = 2131232872;
+			
+			public const int modify_pending_order_cancel_button = 2131232874;
+			
+			public const int modify_pending_order_change_high_low = 2131232875;
+			
+			public const int modify_pending_order_entry_price = 2131232876;
+			
+			public const int modify_pending_order_hidden_cancel_button = 2131232878;
+			
+			public const int modify_pending_order_hidden_modify_button = 2131232879;
+			
+			public const int modify_pending_order_limit_range = 2131232880;
+			
+			public const int modify_pending_order_modify_button = 2131232881;
+			
+			public const int modify_pending_order_other_content = 2131232882;
+			
+			public const int modify_pending_order_pending_order_description = 2131232883;
+			
+			public const int modify_pending_order_pending_order_expiry = 2131232884;
+			
+			public const int modify_pending_order_progress_bar = 2131232885;
+			
+			public const int modify_pending_order_size = 2131232886;
+			
+			public const int modify_pending_order_stop_loss = 2131232887;
+			
+			public const int modify_pending_order_take_profit = 2131232888;
 
 		}
 		
