@@ -8059,6 +8059,22 @@ namespace Mobile.Droid.miriNex {
 			public const int modify_pending_order_stop_loss = 2131232887;
 			
 			public const int modify_pending_order_take_profit = 2131232888;
+			
+			public const int pending_order_place_order_button = 2131233907;
+			
+			public const int pending_order_price_deviation_in_percentage = 2131233908;
+			
+			public const int pending_order_price_deviation_in_pips = 2131233909;
+			
+			public const int pending_order_symbol_name = 2131233913;
+			
+			public const int quick_trade_button_clickable_area = 2131233238;
+			
+			public const int quick_trade_button_price = 2131233240;
+			
+			public const int quick_trade_button_side = 2131233241;
+			
+			public const int quick_trade_button_trend_image = 2131233242;
 
 		}
 		
