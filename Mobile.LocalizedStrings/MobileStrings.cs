@@ -82,7 +82,7 @@ namespace Mobile.LocalizedStrings
         public static string Cancel => "Cancel";
         public static string CancelAll => "Cancel all";
         public static string CancelOrder => "Cancel order";
-        public static string ChangeCTraderID => "Change CT rader ID";
+        public static string ChangeCTraderID => "Change ID";
         public static string ChangeLevels => "Change levels";
         public static string ChangeMiriNexID => "Change miri nex ID";
         public static string Channel => "Channel";
@@ -220,7 +220,7 @@ namespace Mobile.LocalizedStrings
         public static string ElronexResetPasswordView_TheResetLinkWillBeSentShortly => "The reset link will be sent shortly";
         public static string Email => "Email";
         public static string EmailMax5Sym => "Email max 5 sym";
-        public static string EndUserLicenseAgreementForCTraderInSentence => "End user license agreement for CT rader in sentence";
+        public static string EndUserLicenseAgreementForCTraderInSentence => "end user licence agreement of the app";
         public static string EnterEmailOrMiriNexId => "Enter email or miri nex id";
         public static string EntryPrice => "Entry price";
         public static string EntryPrice_0 => "Entry price {0}";
@@ -557,13 +557,13 @@ namespace Mobile.LocalizedStrings
         public static string Target_0 => "Target {0}";
         public static string TechnicalAnalysisByAutochartist => "Technical analysis by autochartist";
         public static string TextAsSubject => "Text as subject";
-        public static string TheCTraderCopyFunctionalityIsCurrentlyUnavailableForSharedAccountsItWillBecomeAvailableInOneOfTheNextReleases => "The CT rader copy functionality is currently unavailable for shared accounts it will become available in one of the next releases";
+        public static string TheCTraderCopyFunctionalityIsCurrentlyUnavailableForSharedAccountsItWillBecomeAvailableInOneOfTheNextReleases => "Copy trading is currently unavailable for shared accounts; it will become available in one of the next releases";
         public static string TheStrategyWasRemovedByProvider => "The strategy was removed by provider";
         public static string Time => "Time";
         public static string TimeSymmetry => "Time symmetry";
         public static string To => "To";
         public static string ToAccount => "To account";
-        public static string ToUsecTraderOpenTradingAccount => "To usec trader open trading account";
+        public static string ToUsecTraderOpenTradingAccount => "To use the app, open a trading account";
         public static string Tooltip => "Tooltip";
         public static string Total => "Total";
         public static string TotalBonus => "Total bonus";
