@@ -6,6 +6,7 @@ using App.Tests.ViewModels.Chart;
 using Common.Domain.Application.Themes;
 using Common.Domain.Chart.ChartSource;
 using Common.Domain.ChartFrames;
+using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.Beam;
 using Common.Domain.Drawings.PlacementMode;
@@ -14,6 +15,9 @@ using Common.Domain.Persistence;
 using Common.Domain.Persistence.Drawings;
 using Common.Domain.Repositories.Collections;
 using Common.Domain.Repositories.Collections.Joint;
+using Common.Domain.Symbols;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Common.Domain.TrendBars;
 using Core.Container.Build;
 using Core.Container.Registry;
@@ -182,6 +186,53 @@ namespace App.Tests.Chart
                 Assert.IsAssignableFrom<IMainThreadDrawingPrototype>(Assert.Single(repository.Items));
                 return null;
             });
+        }
+
+        [Fact]
+        public async Task A_horizontal_lines_alert_button_sets_a_bid_alert_at_its_price_on_the_hub_and_its_long_press_opens_the_symbols_alerts()
+        {
+            var navigation = new RecordingNavigation();
+            var repository = _client.Resolve<IMainThreadDrawingRepository>();
+            await _client.SignIn();
+            var found = new TaskCompletionSource<ISymbol>();
+            _client.OnMain(() => { _client.Resolve<ISymbolRepository>().GetSymbolModelByName("EURUSD", PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel); return 0; });
+            var symbol = await found.Task;
+            var quotes = _client.OnMain(() => _client.Resolve<Common.Domain.Symbols.Quotes.ISpotQuoteSubscriptionManager>().SubscribeToSymbols(new[] { symbol }));
+            await HubClient.Until(() => _client.OnMain(() => symbol.Bid) != null);
+            var alerts = _client.Resolve<IPriceAlertRepository>();
+            var tools = _client.OnMain(() => new ChartDrawingToolsPanelViewModel("EURUSD", repository, _client.Resolve<IChartSettingsPersistenceService>(),
+                _client.Resolve<IPersistenceService>(), navigation, null, symbol, _client.Resolve<PriceAlertsTabServices>()));
+            var (screen, chart, _) = await FullScreenChart(repository, tools, navigation);
+            var grid = new GridArea();
+            var price = _client.OnMain(() =>
+            {
+                new DrawingsControllerFactory(grid).Create(grid, grid, chart.MainPanelViewModel.PanelContext, repository, AllDrawingsMatchFilter.Instance);
+                screen.DrawingShortTapCommand.Execute();
+                screen.DrawingsSheetViewModel.AddHorizontalLineCommand.Execute();
+                var switcher = Assert.IsType<ChartDrawingsSetUpSwitcherViewModel>(navigation.Calls.Last());
+                switcher.DrawingShapeCommand.Execute();
+                switcher.SubmitCommand.Execute();
+                Assert.False(tools.CreatePriceAlertCommand.CanExecute());
+
+                // A tap places the line; a tap on it picks it.
+                grid.Tap(200, 100);
+                grid.Tap(250, 100);
+                var line = Assert.IsAssignableFrom<Common.Domain.Drawings.HorizontalLine.IHorizontalLine>(Assert.Single(repository.Items));
+                Assert.Same(line, tools.SelectedDrawing);
+                Assert.True(tools.CreatePriceAlertCommand.CanExecute());
+                tools.CreatePriceAlertCommand.Execute();
+                tools.OpenPriceAlertScreenCommand.Execute();
+                return Math.Round((decimal)line.Price.Value, symbol.DigitsInfo.Digits);
+            });
+
+            await HubClient.Until(() => _client.OnMain(() => alerts.Items.Count) == 1);
+            var alert = _client.OnMain(() => alerts.Items.Single());
+            var bid = _client.OnMain(() => symbol.Bid.Value.Value);
+            Assert.Equal(("EURUSD", price, QuoteType.Bid), (alert.SymbolName, alert.Price, alert.QuoteType));
+            Assert.Equal(bid < price ? ConditionType.GreaterOrEqual : ConditionType.LessOrEqual, alert.ConditionType);
+            Assert.True(alert.Id > 0);
+            var list = Assert.IsType<ChartPriceAlertsViewModel>(navigation.Calls.Last());
+            await HubClient.Until(() => _client.OnMain(() => list.Items.Count) == 1);
         }
 
         [Fact]

@@ -54,13 +54,16 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Lazy<ITradeCommandFactory> _tradeCommandFactory;
         private readonly Lazy<ITradingCommandService> _tradingCommandService;
         private readonly Lazy<ICreateOrderViewModelFactory> _createOrderFactory;
+        private readonly Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> _priceAlerts;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
             Lazy<IMainThreadDrawingRepository> drawingRepository, Lazy<IChartSettingsPersistenceService> chartSettings, IPersistenceService persistenceService,
             Lazy<IColorSelectionService> colorSelectionService, Lazy<ISymbolStatusHeavyValueSourceFactory> symbolStatusFactory, Lazy<ITradeCommandFactory> tradeCommandFactory,
-            Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory)
+            Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory,
+            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts)
         {
+            _priceAlerts = priceAlerts;
             _symbolStatusFactory = symbolStatusFactory;
             _tradeCommandFactory = tradeCommandFactory;
             _tradingCommandService = tradingCommandService;
@@ -80,7 +83,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         {
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
             var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings.Value, _persistenceService,
-                _navigationService, _colorSelectionService.Value);
+                _navigationService, _colorSelectionService.Value, symbol, _priceAlerts.Value);
             var trade = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, _symbolStatusFactory.Value.Create(symbol)), _tradeCommandFactory.Value,
                 _tradingCommandService.Value, _navigationService, _createOrderFactory.Value);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);

@@ -188,7 +188,7 @@ namespace Mobile.ViewModels.Chart.Drawings
 
         /// <summary>
         /// A tap puts the next point of the drawing being set up by hand; with none, it drops the selection of the
-        /// picked drawings.
+        /// picked drawings and picks a horizontal line within a touch's reach of it (a line gets no pick when it is made).
         /// </summary>
         private void OnSingleTap(PixelCoordinates pixel)
         {
@@ -197,6 +197,11 @@ namespace Mobile.ViewModels.Chart.Drawings
             {
                 foreach (var drawing in _repository.Items.Where(d => d.SelectedShape != null && d.SelectedShape is not Nothing).ToList())
                     drawing.SetSelectedShapeFromUiThread(SelectedShape.Nothing);
+                // The reach of a touch, in pixels: chosen here, the code names none.
+                const double touchReach = 24;
+                var line = _repository.Items.Where(_filter.Matches).OfType<IHorizontalLine>()
+                    .FirstOrDefault(l => l.Price != null && Math.Abs(_panelContext.YTransformation.GetPixelByPrice(l.Price.Value) - pixel.Y) <= touchReach);
+                line?.SetSelectedShapeFromUiThread(new SelectedHorizontalLine());
                 return;
             }
 

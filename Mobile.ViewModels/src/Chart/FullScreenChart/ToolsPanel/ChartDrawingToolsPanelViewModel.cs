@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Drawings;
+using Common.Domain.Drawings.HorizontalLine;
 using Common.Domain.Drawings.PlacementMode;
 using Common.Domain.Drawings.Selection;
 using Common.Domain.Persistence;
+using Common.Domain.Symbols;
 using Core.Binding.Core;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.Drawings.DrawingsSetUpSwitcher;
@@ -21,7 +25,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
     /// The drawings of the full-screen chart: a tool of the drawings sheet adds its drawing (the first time after asking
     /// how drawings are set up: drawn by hand on the chart, or placed at once), and the drawing picked on the chart
     /// (a new one is) gets the drawing tools: remove, duplicate, lock, and edit, which opens the list of the symbol's
-    /// drawings with their settings.
+    /// drawings with their settings. A drawing that stands at one price (a horizontal line) also gets the alert button:
+    /// a tap sets a bid alert at that price (in the symbol's digits), firing when the bid reaches it from where it is now, and a long press opens
+    /// the symbol's price alerts.
     /// </summary>
     public sealed class ChartDrawingToolsPanelViewModel : NotifyPropertyChangedBase, IChartDrawingToolsPanelViewModel, IDisposable
     {
@@ -32,10 +38,12 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         private readonly IPersistenceService _persistenceService;
         private readonly INavigationService _navigationService;
         private readonly HashSet<IMainThreadDrawing> _observed = new();
+        private readonly MobileCommand _createPriceAlertCommand;
         private IMainThreadDrawing _selected;
 
         public ChartDrawingToolsPanelViewModel(string symbolName, IMainThreadDrawingRepository repository, IChartSettingsPersistenceService chartSettings,
-            IPersistenceService persistenceService, INavigationService navigationService, IColorSelectionService colorSelectionService)
+            IPersistenceService persistenceService, INavigationService navigationService, IColorSelectionService colorSelectionService,
+            ISymbol symbol = null, PriceAlertsTabServices priceAlerts = null)
         {
             _symbolName = symbolName;
             _repository = repository;
@@ -51,6 +59,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             }, () => _selected != null);
             EditCommand = new MobileCommand(() => _navigationService.Navigate(
                 new DrawingCollectionViewModel(_symbolName, _repository, colorSelectionService, _navigationService)));
+            _createPriceAlertCommand = new MobileCommand(() =>
+            {
+                var price = Math.Round((decimal)AlertPrice.Value, symbol.DigitsInfo?.Digits ?? 5);
+                priceAlerts.Repository.Create(_symbolName, symbol.Bid?.Value < price ? ConditionType.GreaterOrEqual : ConditionType.LessOrEqual,
+                    price, QuoteType.Bid, null, true);
+            }, () => priceAlerts != null && symbol?.Bid != null && AlertPrice != null && !priceAlerts.IsAccountSharedWithMe);
+            OpenPriceAlertScreenCommand = new MobileCommand(() => _navigationService.Navigate(new ChartPriceAlertsViewModel(symbol, priceAlerts)),
+                () => priceAlerts != null);
             _repository.Items.Changed += OnDrawingsChanged;
             OnDrawingsChanged();
         }
@@ -87,17 +103,20 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         public bool IsDrawingLevelsVisible => false;
         public bool IsLocked => _selected?.IsLocked ?? false;
         public bool IsPriceAlertCreationSheetOpened => false;
-        public IMobileCommand CreatePriceAlertCommand => Off;
+        public IMobileCommand CreatePriceAlertCommand => _createPriceAlertCommand;
         public IMobileCommand DuplicateCommand { get; }
         public IMobileCommand EditCommand { get; }
         public IMobileCommand OpenDrawingCoordinatesSheetCommand => Off;
         public IMobileCommand OpenDrawingEditorSheetCommand => Off;
         public IMobileCommand OpenDrawingLevelsSheetCommand => Off;
-        public IMobileCommand OpenPriceAlertScreenCommand => Off;
+        public IMobileCommand OpenPriceAlertScreenCommand { get; }
         public IMobileCommand RemoveCommand { get; }
         public IMobileCommand RotateClockwiseCommand => Off;
         public IMobileCommand RotateCounterclockwiseCommand => Off;
         public IMobileCommand ToggleLockCommand { get; }
+
+        /// <summary>The price an alert from the picked drawing is set at: a placed horizontal line's.</summary>
+        private double? AlertPrice => (_selected as IHorizontalLine)?.Price;
 
         private void OnDrawingsChanged()
         {
@@ -120,6 +139,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
                 return;
             _selected = selected;
             RaisePropertyChanged(nameof(IsLocked));
+            _createPriceAlertCommand.RaiseCanExecuteChanged();
             SelectedDrawingChanged?.Invoke();
         }
 
