@@ -250,8 +250,9 @@ namespace CIdHub
             var symbols = (request.SymbolId ?? Array.Empty<long>()).Select(id => Market.FirstOrDefault(s => s.Id == id)).Where(s => s != null).ToList();
             foreach (var symbol in symbols)
                 session.DepthSubscriptions[symbol.Id] = session.DepthSubscriptions.GetValueOrDefault(symbol.Id) ?? Array.Empty<ulong>();
-            var events = symbols.Select(s => Depth(session, s)).ToList();
-            ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(20); foreach (var depth in events) session.Push(depth); });
+            // The first depth is made when it is sent, under the lock as a tick's is: made here and sent later, a tick's depth
+            // that deletes its entries could reach the connection before it, and its entries would stay.
+            ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(20); lock (_lock) foreach (var symbol in symbols.Where(s => session.DepthSubscriptions.ContainsKey(s.Id))) session.Push(Depth(session, symbol)); });
             return new ProtoSubscribeDepthQuotesRes();
         }
 

@@ -238,6 +238,28 @@ namespace App.Tests.Market
         }
 
         [Fact]
+        public async Task Depth_events_reach_the_app_in_the_order_their_deleted_entries_assume_while_subscriptions_meet_the_price_ticks()
+        {
+            var container = await SignedIn();
+            var gold = (await Symbols(container, "XAUUSD")).Single();
+            var depth = await Resolve<IMarketDepthRepository>(container);
+            var subscriptions = await Resolve<IMarketDepthSubscriptionManager>(container);
+            var (bids, asks) = await _main.ExecuteAsync(() =>
+                (depth.GetMarketDepthForSymbol(gold, MarketDepthQuoteType.Bid), depth.GetMarketDepthForSymbol(gold, MarketDepthQuoteType.Ask)));
+
+            // Each forced subscription is answered with the whole depth, which deletes the entries sent before; asked for over
+            // more than a price tick, so that a tick's depth falls among the answers.
+            for (var i = 0; i < 120; i++)
+            {
+                await _main.ExecuteAsync(() => subscriptions.Subscribe(gold.Id, true));
+                await Task.Delay(10);
+            }
+            await Task.Delay(1000);
+            Assert.Equal((5, 5, true), await _main.ExecuteAsync(() => (bids.MarketDepthItems.Count(), asks.MarketDepthItems.Count(),
+                bids.MarketDepthItems.Max(b => b.Price.Value) < asks.MarketDepthItems.Min(a => a.Price.Value))));
+        }
+
+        [Fact]
         public async Task A_symbols_description_comes_from_the_server()
         {
             var container = await SignedIn();
