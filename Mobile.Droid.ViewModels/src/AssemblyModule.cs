@@ -29,6 +29,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterSingleInstance<ScreenOrientationViewModel, IScreenOrientationViewModel>();
             builder.RegisterSingleInstance<DroidMenuViewModel, IDroidMenuViewModel, IMainMenuVisibilityService>();
             builder.RegisterSingleInstance<SettingsViewModelFactory, ISettingsViewModelFactory>();
+            builder.RegisterInstancePerDependencyAsSelf<Settings.Alerts.DroidAlertsSettingsTabViewModel>();
             builder.RegisterSingleInstance<BackStackSynchronizationServiceFactory, IBackStackSynchronizationServiceFactory>();
             builder.RegisterSingleInstance<BackPressedUIThreadHandler, IBackPressedUIThreadHandler>();
             builder.RegisterSingleInstance<DroidColorSelectionService, IColorSelectionService>();

@@ -1,5 +1,6 @@
 // Stand-in for the hub's price alerts (part of the hub stand-in, see HubServer.cs): each user's alerts in memory,
-// created, changed and deleted through ProtoCHCrudPriceAlertReq and listed through ProtoCHNotificationsListReq. The
+// created, changed and deleted through ProtoCHCrudPriceAlertReq and listed through ProtoCHNotificationsListReq (with the
+// account's e-mail alerts and margin calls, HubServer.EmailAlerts.cs). The
 // order matcher (HubServer.Orders.cs) checks them against the moving prices; an alert whose condition is met is
 // removed and its user's hub connections get a ProtoCHPriceAlertUpdateEvent with the TRIGGERED action.
 using System.Collections.Generic;
@@ -64,6 +65,7 @@ namespace CIdHub
                 return Error("CH_CLIENT_NOT_AUTHENTICATED", "Not signed in");
             var response = new ProtoCHNotificationsListRes();
             response.PriceAlert.AddRange(session.User.PriceAlerts.Where(a => a.AccountId == request.CtidTraderAccountId).Select(a => a.Alert));
+            AddEmailAlerts(session.User, request.CtidTraderAccountId, response);
             return response;
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Application.Ready;
 using Common.Domain.Connection;
+using Common.Domain.Repositories.Collections.Dictionary;
 using Common.Domain.Symbols;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
@@ -10,13 +11,14 @@ namespace Common.Domain.Repositories
 {
     /// <summary>
     /// The asset classes and symbol categories of the trading server, loaded each time the server connection gets ready
-    /// (asset classes first: each category names its class). Ready once both arrived.
+    /// (asset classes first: each category names its class). Ready once both arrived. The asset classes are the
+    /// IAssetClassRepository's (the settings' assets tab lists them).
     /// </summary>
-    [Export(InstanceKind.Singleton, typeof(ISymbolCategoryRepository), typeof(SymbolCategoryRepository))]
-    public class SymbolCategoryRepository : ReadyStatusProviderBase, ISymbolCategoryRepository
+    [Export(InstanceKind.Singleton, typeof(ISymbolCategoryRepository), typeof(IAssetClassRepository), typeof(SymbolCategoryRepository))]
+    public class SymbolCategoryRepository : ReadyStatusProviderBase, ISymbolCategoryRepository, IAssetClassRepository
     {
         private readonly IServerCommunicator _communicator;
-        private readonly Dictionary<long, IAssetClass> _assetClasses = new Dictionary<long, IAssetClass>();
+        private readonly RepositoryItemsDictionary<long, IAssetClass> _assetClasses = new RepositoryItemsDictionary<long, IAssetClass>(c => c.Id);
         private readonly Dictionary<long, ISymbolCategory> _categories = new Dictionary<long, ISymbolCategory>();
         private static readonly IAssetClass DefaultAssetClass = new AssetClass(0, "Other", 0, false);
 
@@ -29,6 +31,8 @@ namespace Common.Domain.Repositories
 
         public IReadOnlyCollection<ISymbolCategory> Categories => _categories.Values;
 
+        public IRepositoryItemsDictionary<long, IAssetClass> AssetClasses => _assetClasses;
+
         private void Load()
         {
             IsReady = false;
@@ -37,13 +41,12 @@ namespace Common.Domain.Repositories
             _communicator.SendRequest<ProtoAssetClassListRes>(new ProtoAssetClassListReq(), classes =>
             {
                 _assetClasses.Clear();
-                foreach (var assetClass in classes.AssetClass)
-                    _assetClasses[assetClass.Id] = new AssetClass(assetClass.Id, assetClass.Name, (decimal) assetClass.SortingNumber, assetClass.DefaultLots);
+                _assetClasses.AddRange(classes.AssetClass.Select(c => new AssetClass(c.Id, c.Name, (decimal) c.SortingNumber, c.DefaultLots)));
                 _communicator.SendRequest<ProtoSymbolCategoryListRes>(new ProtoSymbolCategoryListReq(), categories =>
                 {
                     _categories.Clear();
                     foreach (var category in categories.Categories)
-                        _categories[category.Id] = new SymbolCategory(category.Id, _assetClasses.GetValueOrDefault(category.AssetClassId, DefaultAssetClass),
+                        _categories[category.Id] = new SymbolCategory(category.Id, _assetClasses.GetItemOrDefault(category.AssetClassId, DefaultAssetClass),
                             category.Name, (int) category.SortingNumber, category.Expanded, category.IsDefault, category.IsDomEnabled);
                     IsReady = _communicator.IsReady;
                 });

@@ -1,11 +1,14 @@
+using System;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Localization;
 using Common.Domain.User;
 using Core.Framework.Extension.Time;
+using Mobile.Droid.ViewModels.Settings.Alerts;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Settings;
+using Mobile.ViewModels.Settings.AssetsSettings;
 using Mobile.ViewModels.Settings.QuickTrade;
 using Mobile.ViewModels.Settings.QuickTrade.Elronex;
 
@@ -18,8 +21,10 @@ namespace Mobile.Droid.ViewModels.Settings
     }
 
     /// <summary>
-    /// The settings screen: the general tab (language, time zone, spark chart, status panel) and the
-    /// quick trade tab (the broker's own form for the brokers that have one).
+    /// The settings screen: the general tab (language, time zone, spark chart, status panel), the alerts
+    /// tab (the accounts' e-mail and push alerts and margin calls, kept by the hub), the quick trade tab
+    /// (the broker's own form for the brokers that have one) and the assets tab (a trading mode per asset
+    /// class), in the order SettingsViewModel names them.
     /// </summary>
     public sealed class SettingsViewModelFactory : ISettingsViewModelFactory
     {
@@ -29,10 +34,13 @@ namespace Mobile.Droid.ViewModels.Settings
         private readonly ITimeZoneOffsetsProvider _timeZoneOffsetsProvider;
         private readonly IBuildConfiguration _buildConfiguration;
         private readonly ICurrentTraderAccountProvider _currentTraderAccountProvider;
+        private readonly Func<string, DroidAlertsSettingsTabViewModel> _alerts;
+        private readonly Func<string, AssetsSettingsTabViewModel> _assets;
 
         public SettingsViewModelFactory(IPlatformSpecificSettingsStorage storage, ICurrentCultureService currentCultureService,
             ILanguageRepository languageRepository, ITimeZoneOffsetsProvider timeZoneOffsetsProvider, IBuildConfiguration buildConfiguration,
-            ICurrentTraderAccountProvider currentTraderAccountProvider)
+            ICurrentTraderAccountProvider currentTraderAccountProvider, Func<string, DroidAlertsSettingsTabViewModel> alerts,
+            Func<string, AssetsSettingsTabViewModel> assets)
         {
             _storage = storage;
             _currentCultureService = currentCultureService;
@@ -40,6 +48,8 @@ namespace Mobile.Droid.ViewModels.Settings
             _timeZoneOffsetsProvider = timeZoneOffsetsProvider;
             _buildConfiguration = buildConfiguration;
             _currentTraderAccountProvider = currentTraderAccountProvider;
+            _alerts = alerts;
+            _assets = assets;
         }
 
         public SettingsViewModel Create()
@@ -49,7 +59,7 @@ namespace Mobile.Droid.ViewModels.Settings
             ITabViewModel quickTrade = _buildConfiguration.IsElronexBroker
                 ? new ElronexQuickTradeSettingsTabViewModel(MobileStrings.QuickTrade, brokerName, _storage, _currentTraderAccountProvider)
                 : new GenericQuickTradeSettingsTabViewModel(MobileStrings.QuickTrade, brokerName, _storage, _currentTraderAccountProvider);
-            return new SettingsViewModel(new[] { general, quickTrade });
+            return new SettingsViewModel(new[] { general, _alerts(MobileStrings.Notifications), quickTrade, _assets("Assets") });
         }
     }
 }

@@ -6,4 +6,6 @@ namespace Common.Domain.CId.EmailAlerts;
 public enum EmailAlertType
 {
     PriceAlert,
+    MarginCall,
+    AccountStatement,
 }

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Globalization;
 using System.Linq;
 using Common.Domain.CId.Account;
+using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Repositories.Account;
 using Common.Domain.Trade;
 using Mobile.Infrastructure.PlatformSpecificSettings;
@@ -22,22 +22,26 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
     }
 
     /// <summary>
-    /// An email-only alert of one trading account (the account statements); its choice is kept in
-    /// the app's settings under the account and the alert's key. Changes need a confirmed email.
+    /// An email-only alert of one trading account (the account statements), kept by the hub with the account's other
+    /// alerts. Changes need a confirmed email.
     /// </summary>
     public class EmailStatementSettingViewModel : NotifyPropertyChangedBase, IEmailAlertViewModel
     {
-        protected readonly IPlatformSpecificSettingsStorage Storage;
-        protected readonly string Key;
+        protected readonly IEmailAlertsRepository Repository;
+        protected readonly long AccountId;
+        protected readonly CIdEmailAlert Alert;
         private readonly IEmailConfirmationViewModel _emailConfirmation;
 
-        public EmailStatementSettingViewModel(string title, string key, IPlatformSpecificSettingsStorage storage, IEmailConfirmationViewModel emailConfirmation)
+        public EmailStatementSettingViewModel(string title, long accountId, CIdEmailAlert alert, IEmailAlertsRepository repository,
+            IEmailConfirmationViewModel emailConfirmation)
         {
             Title = title;
-            Key = key;
-            Storage = storage;
+            AccountId = accountId;
+            Alert = alert;
+            Repository = repository;
             _emailConfirmation = emailConfirmation;
             _emailConfirmation.PropertyChanged += (s, e) => RaisePropertyChanged(string.Empty);
+            alert.Updated += () => RaisePropertyChanged(string.Empty);
         }
 
         public string Title { get; }
@@ -48,13 +52,12 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         public bool IsEmailNotificationsEnabled
         {
-            get => Storage.GetBoolean(Key + ".Email") ?? false;
+            get => Alert.SendEmail;
             set
             {
-                if (!IsEmailNotificationsEnabledChangeable || IsEmailNotificationsEnabled == value)
+                if (!IsEmailNotificationsEnabledChangeable || Alert.SendEmail == value)
                     return;
-                Storage.SetBoolean(Key + ".Email", value);
-                RaisePropertyChanged();
+                Repository.SetAlert(AccountId, Alert, value, Alert.SendPush);
             }
         }
     }
@@ -62,45 +65,47 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
     /// <summary>An alert sent by push and/or email; push needs no confirmed email.</summary>
     public class EmailAlertViewModel : EmailStatementSettingViewModel, IPushAndEmailAlertViewModel
     {
-        public EmailAlertViewModel(string title, string key, IPlatformSpecificSettingsStorage storage, IEmailConfirmationViewModel emailConfirmation)
-            : base(title, key, storage, emailConfirmation)
+        public EmailAlertViewModel(string title, long accountId, CIdEmailAlert alert, IEmailAlertsRepository repository, IEmailConfirmationViewModel emailConfirmation)
+            : base(title, accountId, alert, repository, emailConfirmation)
         {
         }
 
         public bool IsPushNotificationsEnabled
         {
-            get => Storage.GetBoolean(Key + ".Push") ?? true;
+            get => Alert.SendPush;
             set
             {
-                if (IsPushNotificationsEnabled == value)
+                if (Alert.SendPush == value)
                     return;
-                Storage.SetBoolean(Key + ".Push", value);
-                RaisePropertyChanged();
+                Repository.SetAlert(AccountId, Alert, Alert.SendEmail, value);
             }
         }
     }
 
-    /// <summary>The margin call alert with the margin level it fires at (the broker's default levels).</summary>
+    /// <summary>The margin call alert with the margin level it fires at (one of the default levels), kept by the hub.</summary>
     public class MarginCallEmailAlertViewModel : EmailAlertViewModel, IMarginCallEmailAlertViewModel
     {
-        public MarginCallEmailAlertViewModel(string title, string key, IPlatformSpecificSettingsStorage storage, IEmailConfirmationViewModel emailConfirmation,
-            IDefaultMarginLevelsProvider marginLevels)
-            : base(title, key, storage, emailConfirmation)
+        private readonly CIdMarginCall _marginCall;
+
+        public MarginCallEmailAlertViewModel(string title, long accountId, CIdEmailAlert alert, CIdMarginCall marginCall, IEmailAlertsRepository repository,
+            IEmailConfirmationViewModel emailConfirmation, IDefaultMarginLevelsProvider marginLevels)
+            : base(title, accountId, alert, repository, emailConfirmation)
         {
+            _marginCall = marginCall;
             DefaultMarginLevels = marginLevels.DefaultMarginLevels.Select(l => new MarginLevel(l, l == marginLevels.RestrictedMarginLevel)).ToList();
+            marginCall.Updated += () => RaisePropertyChanged(nameof(SelectedMarginLevel));
         }
 
         public IReadOnlyList<MarginLevel> DefaultMarginLevels { get; }
 
         public MarginLevel SelectedMarginLevel
         {
-            get => DefaultMarginLevels.FirstOrDefault(l => l.ToString() == Storage.GetString(Key + ".Level")) ?? DefaultMarginLevels.FirstOrDefault();
+            get => DefaultMarginLevels.FirstOrDefault(l => l.Percent == _marginCall.MarginLevelThreshold) ?? DefaultMarginLevels.FirstOrDefault();
             set
             {
-                if (value == null || Equals(value, SelectedMarginLevel))
+                if (value == null || value.Percent == _marginCall.MarginLevelThreshold)
                     return;
-                Storage.SetString(Key + ".Level", value.ToString());
-                RaisePropertyChanged();
+                Repository.SetMarginLevel(AccountId, _marginCall, value.Percent);
             }
         }
     }
@@ -110,9 +115,16 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
     {
         private readonly IPlatformSpecificSettingsStorage _storage;
 
-        public DeviceCloudNotificationsSettingsViewModel(IPlatformSpecificSettingsStorage storage) => _storage = storage;
+        private readonly IDeviceNotificationsSettingsProvider _deviceSettings;
 
-        public bool IsVisible => true;
+        public DeviceCloudNotificationsSettingsViewModel(IPlatformSpecificSettingsStorage storage, IDeviceNotificationsSettingsProvider deviceSettings)
+        {
+            _storage = storage;
+            _deviceSettings = deviceSettings;
+        }
+
+        /// <summary>Only where the device has no notification channels of its own to set them.</summary>
+        public bool IsVisible => _deviceSettings.IsSettingsAvailable;
 
         public bool IsSoundEnabled
         {
@@ -147,18 +159,21 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
         }
     }
 
-    /// <summary>The alerts of the selected trading account.</summary>
+    /// <summary>
+    /// The alerts of the selected trading account, as the hub gives them: its statements, price alerts and margin call
+    /// (each not yet stored at the hub sends nothing; the margin call then stands at the restricted level).
+    /// </summary>
     public sealed class TradeAccountNotificationsSettingsViewModel : NotifyPropertyChangedBase
     {
-        private readonly IPlatformSpecificSettingsStorage _storage;
+        private readonly IEmailAlertsRepository _repository;
         private readonly IEmailConfirmationViewModel _emailConfirmation;
         private readonly IDefaultMarginLevelsProvider _marginLevels;
 
-        public TradeAccountNotificationsSettingsViewModel(TradeAccountsSelectorViewModel accounts, IPlatformSpecificSettingsStorage storage,
+        public TradeAccountNotificationsSettingsViewModel(TradeAccountsSelectorViewModel accounts, IEmailAlertsRepository repository,
             IEmailConfirmationViewModel emailConfirmation, IDefaultMarginLevelsProvider marginLevels)
         {
             TradeAccountsViewModel = accounts;
-            _storage = storage;
+            _repository = repository;
             _emailConfirmation = emailConfirmation;
             _marginLevels = marginLevels;
             accounts.PropertyChanged += (s, e) => Update();
@@ -167,26 +182,39 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         public TradeAccountsSelectorViewModel TradeAccountsViewModel { get; }
 
-        public IReadOnlyList<IEmailAlertViewModel> Alerts { get; private set; }
+        public IReadOnlyList<IEmailAlertViewModel> Alerts { get; private set; } = new IEmailAlertViewModel[0];
 
-        public IReadOnlyList<IMarginCallEmailAlertViewModel> MarginCallAlerts { get; private set; }
+        public IReadOnlyList<IMarginCallEmailAlertViewModel> MarginCallAlerts { get; private set; } = new IMarginCallEmailAlertViewModel[0];
 
         public bool ShowMarginCallsTitle => MarginCallAlerts.Count > 0;
 
         private void Update()
         {
             var account = TradeAccountsViewModel.CurrentAccount?.Account;
-            var key = "Alerts." + account?.CtidTraderAccountId.ToString(CultureInfo.InvariantCulture);
-            Alerts = account == null
-                ? new IEmailAlertViewModel[0]
-                : new IEmailAlertViewModel[]
+            Show(new IEmailAlertViewModel[0], new IMarginCallEmailAlertViewModel[0]);
+            if (account != null)
+                _repository.Load(account.CtidTraderAccountId, alerts =>
                 {
-                    new EmailStatementSettingViewModel("Account statements", key + ".Statements", _storage, _emailConfirmation),
-                    new EmailAlertViewModel("Price alerts", key + ".PriceAlerts", _storage, _emailConfirmation)
-                };
-            MarginCallAlerts = account == null
-                ? new IMarginCallEmailAlertViewModel[0]
-                : new IMarginCallEmailAlertViewModel[] { new MarginCallEmailAlertViewModel("Margin call", key + ".MarginCall", _storage, _emailConfirmation, _marginLevels) };
+                    if (TradeAccountsViewModel.CurrentAccount?.Account != account)
+                        return;
+                    var id = account.CtidTraderAccountId;
+                    Show(new IEmailAlertViewModel[]
+                        {
+                            new EmailStatementSettingViewModel("Account statements", id, alerts.Alert(EmailAlertType.AccountStatement), _repository, _emailConfirmation),
+                            new EmailAlertViewModel("Price alerts", id, alerts.Alert(EmailAlertType.PriceAlert), _repository, _emailConfirmation)
+                        },
+                        new IMarginCallEmailAlertViewModel[]
+                        {
+                            new MarginCallEmailAlertViewModel("Margin call", id, alerts.Alert(EmailAlertType.MarginCall),
+                                alerts.MarginCall(EmailAlertType.MarginCall, _marginLevels.RestrictedMarginLevel), _repository, _emailConfirmation, _marginLevels)
+                        });
+                });
+        }
+
+        private void Show(IReadOnlyList<IEmailAlertViewModel> alerts, IReadOnlyList<IMarginCallEmailAlertViewModel> marginCalls)
+        {
+            Alerts = alerts;
+            MarginCallAlerts = marginCalls;
             RaisePropertyChanged(string.Empty);
         }
     }
@@ -209,13 +237,14 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
     public sealed class DroidAlertsSettingsTabViewModel : NotifyPropertyChangedBase, IDroidAlertsSettingsTabViewModel
     {
         public DroidAlertsSettingsTabViewModel(string title, IVisibleLinkedAccountRepository accounts, IPlatformSpecificSettingsStorage storage,
-            IEmailConfirmationViewModel emailConfirmation, IDefaultMarginLevelsProvider marginLevels)
+            IEmailConfirmationViewModel emailConfirmation, IDefaultMarginLevelsProvider marginLevels, IEmailAlertsRepository alerts,
+            IDeviceNotificationsSettingsProvider deviceSettings)
         {
             Title = title;
             EmailConfirmationViewModel = emailConfirmation;
-            DeviceCloudNotificationsSettings = new DeviceCloudNotificationsSettingsViewModel(storage);
+            DeviceCloudNotificationsSettings = new DeviceCloudNotificationsSettingsViewModel(storage, deviceSettings);
             var linked = accounts.Accounts.Select(a => (ILinkedAccountViewModel)new LinkedAccountViewModel(a, false, _ => { })).ToList();
-            CurrentTradeAccountNotificationsSettings = new TradeAccountNotificationsSettingsViewModel(new TradeAccountsSelectorViewModel(linked), storage, emailConfirmation, marginLevels);
+            CurrentTradeAccountNotificationsSettings = new TradeAccountNotificationsSettingsViewModel(new TradeAccountsSelectorViewModel(linked), alerts, emailConfirmation, marginLevels);
             emailConfirmation.PropertyChanged += (s, e) => RaisePropertyChanged(string.Empty);
         }
 

@@ -3,6 +3,7 @@ using Common.Domain.Connection;
 using Common.Domain.Connection.ConnectionTasks;
 using Core.Binding.Core;
 using Core.Connection.Protobuf.CId.Messages;
+using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -22,6 +23,7 @@ namespace Mobile.ViewModels.Accounts.EmailConfirmation
     /// Whether the hub user's email is confirmed, and a command that asks the hub to send the
     /// confirmation link again (once per screen: after a success the button says it was sent).
     /// </summary>
+    [Export(typeof(IEmailConfirmationViewModel), InstanceKind.PerDependency)]
     public sealed class EmailConfirmationViewModel : NotifyPropertyChangedBase, IEmailConfirmationViewModel
     {
         private readonly ICIdLoggedInUserService _user;

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using Common.Domain.Symbols;
+using Core.Container.Attributes;
 using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Controls.ListOption;
@@ -44,17 +47,39 @@ namespace Mobile.ViewModels.Settings.AssetsSettings
         private string StorageKey => "AssetClassTradingMode." + Name;
     }
 
-    /// <summary>The assets tab of the settings: the asset classes and their trading modes.</summary>
+    /// <summary>
+    /// The assets tab of the settings: the trading server's asset classes (in their order, following the server's list) and
+    /// their trading modes, each kept in the app's settings.
+    /// </summary>
+    [Export(typeof(AssetsSettingsTabViewModel), InstanceKind.PerDependency)]
     public sealed class AssetsSettingsTabViewModel : NotifyPropertyChangedBase, ITabViewModel
     {
-        public AssetsSettingsTabViewModel(string title, IReadOnlyList<AssetClassSettingsViewModel> assets)
+        private readonly IAssetClassRepository _assetClasses;
+        private readonly IPlatformSpecificSettingsStorage _storage;
+
+        public AssetsSettingsTabViewModel(string title, IAssetClassRepository assetClasses, IPlatformSpecificSettingsStorage storage)
         {
             Title = title;
-            Assets = assets;
+            _assetClasses = assetClasses;
+            _storage = storage;
+            assetClasses.AssetClasses.Changed += Update;
+            Update();
         }
 
         public string Title { get; }
 
-        public IReadOnlyList<AssetClassSettingsViewModel> Assets { get; }
+        public IReadOnlyList<AssetClassSettingsViewModel> Assets { get; private set; }
+
+        private void Update()
+        {
+            // Chosen (nothing names them): every mode is allowed for every asset class, the regular order screen first.
+            Assets = _assetClasses.AssetClasses.OrderBy(c => c.SortingNumber).ThenBy(c => c.Name)
+                .Select(c => new AssetClassSettingsViewModel(c.Name, new IListOptionViewModelWithValue<AssetClassTradingMode>[]
+                {
+                    new ListOptionViewModelWithValue<AssetClassTradingMode>(AssetClassTradingMode.Regular, "Regular"),
+                    new ListOptionViewModelWithValue<AssetClassTradingMode>(AssetClassTradingMode.QuickTrade, MobileStrings.QuickTrade)
+                }, _storage)).ToList();
+            RaisePropertyChanged(nameof(Assets));
+        }
     }
 }
