@@ -41,8 +41,13 @@ namespace Mobile.Droid.miriNex
         int IBuildConfiguration.SocketConnectTimeoutInSeconds { get; } = 10;
         int IBuildConfiguration.SslStreamAuthenticateTimeoutInSeconds { get; } = 10;
 
+        /// <summary>
+        /// The build's "https://plist.platform.example/maintenance.json" is not read on this machine: the process setting
+        /// CID_MAINTENANCE_URL names the document (the hub stand-in's), and without it none is read, as no hub connection
+        /// opens without CID_HUB_HOST.
+        /// </summary>
         string IBuildConfiguration.MaintenanceUrl { get; } =
-            "https://plist.platform.example/maintenance.json";
+            Environment.GetEnvironmentVariable(ProxyListsBuildConfiguration.MaintenanceUrlSetting);
 
         /// <summary>
         /// Null means no proxy count is configured here.

@@ -13,6 +13,8 @@ namespace Mobile.Droid.miriNex
     {
         public const string HubHostSetting = "CID_HUB_HOST";
         public const string HubPortSetting = "CID_HUB_PORT";
+        /// <summary>The process setting that names the maintenance document (DroidBuildConfiguration's MaintenanceUrl).</summary>
+        public const string MaintenanceUrlSetting = "CID_MAINTENANCE_URL";
 
         /// <summary>The proxy host's port: the process setting CID_HUB_PORT when it names one, else the build's.</summary>
         public static int Port(int buildPort) => int.TryParse(Environment.GetEnvironmentVariable(HubPortSetting), out var port) ? port : buildPort;

@@ -3,7 +3,8 @@
 // user list: sign-up (ProtoCHCreateCtidReq), sign-in with e-mail or user id and password (ProtoCHAuthCtidReq), sign-in
 // with an auth or reconnect token (ProtoCHCtidTokenAuthReq) and sign-out (ProtoCHRevokeCtidAuthTokenReq). Any other
 // request goes to a Handle(Session, request) method of this class's other files (one file an area), else gets an error
-// reply; a handler may push events to its session or to others. Users and tokens live as long as the process.
+// reply; a handler may push events to its session or to others. Users live as long as the process, tokens too unless
+// kept in a file (LoadTokens); a plain HTTP request gets the maintenance document (HubServer.Maintenance.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,10 +65,12 @@ namespace CIdHub
         {
             _listener = new TcpListener(address ?? IPAddress.Loopback, port);
             _listener.Start();
+            Port = ((IPEndPoint) _listener.LocalEndpoint).Port;
             _ = Task.Run(Accept);
         }
 
-        public int Port => ((IPEndPoint) _listener.LocalEndpoint).Port;
+        /// <summary>The port listened on (kept after Dispose, so that a new server can take the same one).</summary>
+        public int Port { get; }
 
         /// <summary>The open connections (taken under the lock).</summary>
         private IEnumerable<Session> Sessions => _sessions;
@@ -103,7 +106,7 @@ namespace CIdHub
             {
                 var stream = client.GetStream();
                 WebSocket socket;
-                try { socket = await Handshake(stream); }
+                try { socket = await Handshake(stream, AnswerHttp); }
                 catch (Exception) { return; }
                 if (socket == null)
                     return;
@@ -152,8 +155,11 @@ namespace CIdHub
             }
         }
 
-        /// <summary>The server side of the WebSocket opening handshake (RFC 6455).</summary>
-        private static async Task<WebSocket> Handshake(NetworkStream stream)
+        /// <summary>
+        /// The server side of the WebSocket opening handshake (RFC 6455); a request of another kind gets the plain HTTP answer
+        /// that <paramref name="answerHttp"/> gives to its header (null: the WebSocket is accepted).
+        /// </summary>
+        private static async Task<WebSocket> Handshake(NetworkStream stream, Func<string, bool, string> answerHttp)
         {
             var header = new StringBuilder();
             var one = new byte[1];
@@ -166,8 +172,14 @@ namespace CIdHub
 
             var key = header.ToString().Split("\r\n").Select(l => l.Split(':', 2)).Where(p => p.Length == 2)
                 .FirstOrDefault(p => p[0].Trim().Equals("Sec-WebSocket-Key", StringComparison.OrdinalIgnoreCase))?[1].Trim();
-            if (key == null)
+            var answer = answerHttp(header.ToString(), key != null);
+            if (key == null || answer != null)
+            {
+                var reply = Encoding.UTF8.GetBytes(answer ?? "HTTP/1.1 400 Bad Request\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                await stream.WriteAsync(reply, 0, reply.Length);
                 return null;
+            }
+
             var accept = Convert.ToBase64String(SHA1.HashData(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
             var response = Encoding.ASCII.GetBytes($"HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: {accept}\r\n\r\n");
             await stream.WriteAsync(response, 0, response.Length);
@@ -208,6 +220,7 @@ namespace CIdHub
                         _reconnectTokens.Remove(token);
                     session.User = null;
                     session.AuthToken = null;
+                    SaveTokens();
                     return new ProtoCHRevokeCtidAuthTokenRes();
                 default:
                     if (request != null && _handlers.TryGetValue(request.GetType(), out var handler))
@@ -224,6 +237,7 @@ namespace CIdHub
             _authTokens[session.AuthToken] = user;
             reconnectToken = NewToken();
             _reconnectTokens[reconnectToken] = user;
+            SaveTokens();
             return new ProtoCHCtidProfile
             {
                 UserId = user.Id,
@@ -236,6 +250,36 @@ namespace CIdHub
         }
 
         private static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
+
+        private string _tokensFile;
+
+        /// <summary>
+        /// Keeps the sign-in tokens in the file (read now, written at each change; lines "auth|reconnect &lt;token&gt; &lt;e-mail&gt;"),
+        /// so that a hub started again with the same users takes the tokens it gave before (a reconnecting app's).
+        /// </summary>
+        public void LoadTokens(string path)
+        {
+            lock (_lock)
+            {
+                _tokensFile = path;
+                if (!File.Exists(path))
+                    return;
+                foreach (var words in File.ReadAllLines(path).Select(l => l.Split(' ')).Where(w => w.Length == 3))
+                {
+                    var user = _users.FirstOrDefault(u => u.Email == words[2]);
+                    if (user != null)
+                        (words[0] == "auth" ? _authTokens : _reconnectTokens)[words[1]] = user;
+                }
+            }
+        }
+
+        // Under the lock.
+        private void SaveTokens()
+        {
+            if (_tokensFile != null)
+                File.WriteAllLines(_tokensFile, _authTokens.Select(t => $"auth {t.Key} {t.Value.Email}")
+                    .Concat(_reconnectTokens.Select(t => $"reconnect {t.Key} {t.Value.Email}")));
+        }
 
         internal static ProtoErrorRes Error(string code, string description) => new ProtoErrorRes { ErrorCode = code, Description = description };
 

@@ -11,6 +11,9 @@
 // --eula-pending <e-mail> (repeatable, after the users: a user who has not acknowledged the updated licence agreement, see HubServer.Agreements.cs).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
 // --feed <file> (news, calendar events, chart patterns and sentiments: format in HubServer.Blotter.cs; stubs/CIdHub/feed.txt is one).
+// --tokens <file> (after the users: the sign-in tokens are kept in the file, so that the hub started again takes those it gave).
+// --maintenance-until <UTC time, as 2025-06-01T12:00:00Z> and --maintenance-message <text>: the platform is in maintenance from the
+// start until then (new connections refused), and GET /maintenance.json over plain HTTP on the hub's address and port tells it.
 using System;
 using System.Linq;
 
@@ -49,9 +52,18 @@ namespace CIdHub
                     server.LoadPartners(args[i + 1]);
                 if (args[i] == "--eula-pending")
                     server.SetEulaPending(args[i + 1]);
+                if (args[i] == "--tokens")
+                    server.LoadTokens(args[i + 1]);
+                if (args[i] == "--maintenance-until")
+                    server.MaintenanceUntil = DateTime.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture,
+                        System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
+                if (args[i] == "--maintenance-message")
+                    server.MaintenanceMessage = args[i + 1];
             }
 
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");
+            if (server.MaintenanceUntil != null)
+                Console.WriteLine($"in maintenance until {server.MaintenanceUntil:u}: {server.MaintenanceMessage}");
             for (string line; (line = Console.ReadLine()) != null;)
             {
                 var words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);

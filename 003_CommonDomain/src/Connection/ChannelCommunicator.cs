@@ -39,6 +39,7 @@ namespace Common.Domain.Connection
         private WebSocketChannel _channel;
         private Task<bool> _connecting;
         private long _lastMessageId;
+        private int _failedConnects;
 
         protected ChannelCommunicator(ProtobufMessageSerializer serializer, IMainThreadDispatcher mainThread, IProxyListsBuildConfiguration proxyLists,
             IBuildConfiguration buildConfiguration)
@@ -103,7 +104,9 @@ namespace Common.Domain.Connection
             }
             catch (Exception exception)
             {
-                _logger.Error($"Cannot connect to {uri}: {exception.Message}");
+                // A server out of reach is tried again (ConnectionManager): the first failure of a row is told.
+                if (Interlocked.Increment(ref _failedConnects) == 1)
+                    _logger.Warn($"Cannot connect to {uri}: {exception.Message}");
                 channel.Dispose();
                 await MainThread.ExecuteAsync(() => { _connecting = null; });
                 return false;
@@ -116,6 +119,8 @@ namespace Common.Domain.Connection
                 if (!channel.IsOpen)
                     return false;
                 _channel = channel;
+                if (Interlocked.Exchange(ref _failedConnects, 0) > 0)
+                    _logger.Info($"Connected to {uri}");
                 OnOpened();
                 return true;
             });

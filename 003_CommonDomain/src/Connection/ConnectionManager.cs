@@ -6,6 +6,7 @@ using Common.Domain.CId;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
 using Common.Domain.Connection.Tasks;
+using Common.Domain.MaintenanceMode;
 using Common.Domain.Partner;
 using Common.Domain.Promises;
 using Common.Domain.Repositories.Account;
@@ -22,8 +23,10 @@ namespace Common.Domain.Connection
     /// Signs in to, signs up at and signs out of the identity hub through its communicator and keeps
     /// the hub connection's state; signs in to a trader account at the trading server with the
     /// account's token from the hub (the first loginable account after each hub sign-in, unless one
-    /// is already signed in) and keeps that connection's state. A trading connection that is lost
-    /// is reported as a connection error. Every call runs on the main thread.
+    /// is already signed in) and keeps that connection's state. A connection that is lost is reported
+    /// as a connection error and opened again, each attempt after the wait that the reconnection delay
+    /// provider gives: the hub's with the last sign-in's tokens, then the trading server's with the
+    /// account that was signed in. Every call runs on the main thread.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IConnectionManager))]
     public class ConnectionManager : IConnectionManager
@@ -36,13 +39,22 @@ namespace Common.Domain.Connection
         private readonly TradingAccountInfoRepository _tradingAccountInfo;
         private readonly IMainThreadDispatcher _mainThread;
         private readonly Lazy<ICTraderIBParametersStorage> _ibParameters;
+        private readonly IReconnectionDelayProvider _reconnectionDelay;
         private ICIdTraderAccount _loggingIn;
+        // The last hub sign-in's tokens, and the account signed in to at the trading server: a lost connection signs in again with them.
+        private string _authToken, _reconnectToken;
+        private ICIdTraderAccount _signedInAccount;
+        // True from a lost hub (or trading) connection until it is back, or the user signs out or disconnects.
+        private bool _reconnectCId, _reconnectServer;
+        private bool _reconnectingCId, _reconnectingServer;
+        private TaskCompletionSource<bool> _maintenanceEnded = new TaskCompletionSource<bool>();
 
         public ConnectionManager(CIdCommunicator communicator, CIdMainConnectionStatusProvider cId, ServerConnectionStatusProvider server,
             ServerCommunicator serverCommunicator, LinkedAccountRepository accounts, TradingAccountInfoRepository tradingAccountInfo, IMainThreadDispatcher mainThread,
-            Lazy<ICTraderIBParametersStorage> ibParameters)
+            Lazy<ICTraderIBParametersStorage> ibParameters, IReconnectionDelayProvider reconnectionDelay, IMaintenanceModeInfoService maintenanceModeInfoService)
         {
             _ibParameters = ibParameters;
+            _reconnectionDelay = reconnectionDelay;
             _communicator = communicator;
             _cId = cId;
             _server = server;
@@ -50,13 +62,19 @@ namespace Common.Domain.Connection
             _accounts = accounts;
             _tradingAccountInfo = tradingAccountInfo;
             _mainThread = mainThread;
-            _communicator.ConnectionLost += () => OnCIdDisconnected(DisconnectReason.ConnectionError);
+            _communicator.ConnectionLost += OnCIdConnectionLost;
             _communicator.RegisterCallback<ProtoCHCtidAuthEvent>((authEvent, _) => _cId.OnAuthEvent(new CIdAuthEventArgs(authEvent.OneTimeAuthToken,
                 CIdAuthMethod.Regular, _communicator.ClientAgent, authEvent.Profile.UserId, authEvent.Profile.Email, authEvent.Profile.PreferredLanguage, false)));
             _communicator.RegisterCallback<ProtoCHCtidTokenIsNotAuthenticatedEvent>((_, _) => _cId.OnCtidIsNotAuthenticatedEvent());
             _serverCommunicator.ConnectionLost += OnServerConnectionLost;
             _cId.SignedOut += () => DisconnectFromServer(DisconnectReason.Manually);
             _accounts.Ready += LoginToFirstAccount;
+            // The end of a maintenance ends the wait before the next attempt (the end raises the event on the main thread).
+            maintenanceModeInfoService.MaintenanceModeChanged += mode =>
+            {
+                if (!mode.IsMaintenanceMode)
+                    _maintenanceEnded.TrySetResult(true);
+            };
         }
 
         public IServerConnectionStatusProvider Server => _server;
@@ -66,6 +84,7 @@ namespace Common.Domain.Connection
 
         public IPromise<AuthenticationActionResult> LoginToServer(ICIdTraderAccount cIdTraderAccount)
         {
+            _reconnectServer = false;
             var promise = new Promise<AuthenticationActionResult>();
             _mainThread.ExecuteAsync(async () => promise.RaiseCompleted(await Login(cIdTraderAccount)));
             return promise;
@@ -124,6 +143,7 @@ namespace Common.Domain.Connection
                 _accounts.OnTraderUpdated(ready.Response.Trader);
                 _tradingAccountInfo.OnSignedIn(ready.Response.Trader, group.Response.Group);
                 _serverCommunicator.OnSignedIn(account);
+                _signedInAccount = account;
                 _server.OnAuthenticated(account);
                 return new AuthenticationActionResult(account);
             }
@@ -156,13 +176,56 @@ namespace Common.Domain.Connection
                 LoginToServer(first);
         }
 
-        /// <summary>A trading connection that drops leaves the account and is reported as a connection error.</summary>
-        private void OnServerConnectionLost() => _server.OnDisconnected(DisconnectReason.ConnectionError);
+        /// <summary>A trading connection that drops leaves the account, is reported as a connection error and is opened again.</summary>
+        private void OnServerConnectionLost()
+        {
+            _server.OnDisconnected(DisconnectReason.ConnectionError);
+            _reconnectServer = _signedInAccount != null;
+            ReconnectToServer();
+        }
+
+        /// <summary>
+        /// Signs in again to the account whose trading connection was lost, while the hub is signed in (a hub sign-in
+        /// after a lost hub connection starts this again); attempts that cannot reach the server are repeated.
+        /// </summary>
+        private async void ReconnectToServer()
+        {
+            if (_reconnectingServer)
+                return;
+            _reconnectingServer = true;
+            try
+            {
+                while (_reconnectServer && _cId.Status.Value.State == CIdMainConnectionState.Authenticated && _loggingIn == null)
+                {
+                    await WaitBeforeReconnecting();
+                    if (!_reconnectServer || _cId.Status.Value.State != CIdMainConnectionState.Authenticated || _loggingIn != null)
+                        return;
+                    var result = await Login(_signedInAccount);
+                    // Signed in, or refused: either ends it; only a server out of reach is tried again.
+                    if (result.ConnectionFailedResult != ConnectionFailedResult.ConnectionFailed)
+                        _reconnectServer = false;
+                }
+            }
+            finally
+            {
+                _reconnectingServer = false;
+            }
+        }
+
+        /// <summary>The reconnection delay provider's wait (longer in maintenance), which the end of a maintenance cuts short.</summary>
+        private Task WaitBeforeReconnecting()
+        {
+            if (_maintenanceEnded.Task.IsCompleted)
+                _maintenanceEnded = new TaskCompletionSource<bool>();
+            return Task.WhenAny(Task.Delay(_reconnectionDelay.GetDelayBetweenAttempts()), _maintenanceEnded.Task);
+        }
 
         /// <summary>Leaves the account (the server is told) and closes the trading connection.</summary>
         public void DisconnectFromServer(DisconnectReason reason) =>
             _mainThread.TryExecuteSyncOrSchedule(async () =>
             {
+                _reconnectServer = false;
+                _signedInAccount = null;
                 await _serverCommunicator.LogOut();
                 _server.OnDisconnected(reason);
             }, PublicCancellationToken.None);
@@ -177,7 +240,7 @@ namespace Common.Domain.Connection
                 if (!result.Succeed)
                     return new CIdTokenAuthenticationResult(result.Error);
                 var profile = ToProfile(result.Response.Profile, true);
-                OnLoggedIn(profile, CIdLoginMethod.Token, false, true);
+                OnLoggedIn(profile, CIdLoginMethod.Token, false, true, result.Response.ReconnectToken);
                 return new CIdTokenAuthenticationResult(profile, result.Response.ReconnectToken, result.Response.AuthToken);
             });
 
@@ -199,7 +262,7 @@ namespace Common.Domain.Connection
                 var profile = ToProfile(result.Response.Profile, keepLoggedIn);
                 var loginMethod = externalTokenType == ExternalTokenType.Google ? CIdLoginMethod.Google
                     : externalTokenType == ExternalTokenType.Apple ? CIdLoginMethod.Apple : CIdLoginMethod.Facebook;
-                OnLoggedIn(profile, loginMethod, result.Response.NewlyCreated, false);
+                OnLoggedIn(profile, loginMethod, result.Response.NewlyCreated, false, null);
                 return new CIdExternalTokenAuthenticationResult(profile, result.Response.NewlyCreated);
             });
 
@@ -212,7 +275,7 @@ namespace Common.Domain.Connection
                     return new CIdCredentialsAuthenticationResult(result.Error);
                 var response = result.Response;
                 var profile = ToProfile(response.Profile, keepLoggedIn);
-                OnLoggedIn(profile, CIdLoginMethod.Email, false, false);
+                OnLoggedIn(profile, CIdLoginMethod.Email, false, false, response.ReconnectToken);
                 return new CIdCredentialsAuthenticationResult(response.AuthToken, response.OneTimeAuthToken, profile, response.ReconnectToken);
             });
 
@@ -227,7 +290,7 @@ namespace Common.Domain.Connection
                 if (!result.Succeed)
                     return new CIdSignUpResult(result.Error);
                 var profile = ToProfile(result.Response.Profile, reconnectAutomatically);
-                OnLoggedIn(profile, CIdLoginMethod.Email, true, false);
+                OnLoggedIn(profile, CIdLoginMethod.Email, true, false, result.Response.ReconnectToken);
                 return new CIdSignUpResult(result.Response.ReconnectToken, profile);
             });
 
@@ -235,6 +298,8 @@ namespace Common.Domain.Connection
         public Task LogOutFromCId(DisconnectReason reason) =>
             _mainThread.ExecuteAsync(async () =>
             {
+                _reconnectCId = false;
+                _authToken = _reconnectToken = null;
                 if (_communicator.IsReady)
                     await _communicator.SendRequestAsTask<ProtoCHRevokeCtidAuthTokenRes>(new ProtoCHRevokeCtidAuthTokenReq(), System.Threading.CancellationToken.None);
                 _communicator.Disconnect();
@@ -247,9 +312,51 @@ namespace Common.Domain.Connection
         public void DisconnectFromCId(DisconnectReason disconnectReason) =>
             _mainThread.TryExecuteSyncOrSchedule(() =>
             {
+                _reconnectCId = false;
                 _communicator.Disconnect();
                 OnCIdDisconnected(disconnectReason);
             }, PublicCancellationToken.None);
+
+        /// <summary>A hub connection that drops while signed in is reported as a connection error and opened again.</summary>
+        private void OnCIdConnectionLost()
+        {
+            _reconnectCId |= _cId.Status.Value.State == CIdMainConnectionState.Authenticated && _authToken != null;
+            OnCIdDisconnected(DisconnectReason.ConnectionError);
+            ReconnectToCId();
+        }
+
+        /// <summary>
+        /// Opens the hub connection again and signs in with the last sign-in's auth and reconnect tokens (the token sign-in that
+        /// the protocol takes them in); attempts that cannot reach the hub are repeated. Tokens that the hub refuses sign the
+        /// user out, so the sign-in screen shows.
+        /// </summary>
+        private async void ReconnectToCId()
+        {
+            if (_reconnectingCId)
+                return;
+            _reconnectingCId = true;
+            try
+            {
+                while (_reconnectCId)
+                {
+                    await WaitBeforeReconnecting();
+                    if (!_reconnectCId || _cId.Status.Value.State != CIdMainConnectionState.Disconnected || !await _communicator.Connect())
+                        continue;
+                    var result = await LoginToCId(_authToken, _reconnectToken);
+                    if (result.Succeed || !_reconnectCId || result.Error is ConnectionError)
+                        continue;
+                    _reconnectCId = false;
+                    _authToken = _reconnectToken = null;
+                    _communicator.Disconnect();
+                    _cId.OnSignedOut(DisconnectReason.ConnectionError);
+                    CanLoginToServerChanged.Raise();
+                }
+            }
+            finally
+            {
+                _reconnectingCId = false;
+            }
+        }
 
         private void OnCIdDisconnected(DisconnectReason reason)
         {
@@ -270,10 +377,18 @@ namespace Common.Domain.Connection
             return result;
         }
 
-        private void OnLoggedIn(CIdUserProfile profile, CIdLoginMethod loginMethod, bool isNewlyCreated, bool automatically)
+        private void OnLoggedIn(CIdUserProfile profile, CIdLoginMethod loginMethod, bool isNewlyCreated, bool automatically, string reconnectToken)
         {
+            _reconnectCId = false;
+            _authToken = profile.AuthToken;
+            _reconnectToken = reconnectToken;
             _cId.OnLoggedIn(profile, loginMethod, isNewlyCreated, automatically);
             CanLoginToServerChanged.Raise();
+            // The trading connection lost with the hub's comes back once the hub has (the same user again).
+            if (_cId.IsReconnected)
+                ReconnectToServer();
+            else
+                _reconnectServer = false;
         }
 
         private static CIdUserProfile ToProfile(ProtoCHCtidProfile profile, bool saveAuthToken) =>

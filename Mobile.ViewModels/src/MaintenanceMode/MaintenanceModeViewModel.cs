@@ -1,5 +1,6 @@
 using System;
 using Common.Domain.MaintenanceMode;
+using Core.Framework.Extension.Threading.Timers;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -14,10 +15,11 @@ namespace Mobile.ViewModels.MaintenanceMode
         private readonly IMaintenanceModeInfoService _maintenanceModeInfoService;
         private readonly INavigationService _navigationService;
         private readonly DateTime? _endTimeUtc;
+        private readonly IUIThreadTimer _timer;
         private TimeSpan _timeLeft;
 
         public MaintenanceModeViewModel(IMaintenanceModeInfoService maintenanceModeInfoService, INavigationService navigationService,
-            string maintenanceMessage, DateTime? endTimeUtc)
+            IUIThreadTimerFactory timerFactory, string maintenanceMessage, DateTime? endTimeUtc)
         {
             _maintenanceModeInfoService = maintenanceModeInfoService;
             _navigationService = navigationService;
@@ -25,6 +27,7 @@ namespace Mobile.ViewModels.MaintenanceMode
             MaintenanceMessage = maintenanceMessage;
             UpdateTimeLeft(DateTime.UtcNow);
             _maintenanceModeInfoService.MaintenanceModeChanged += OnMaintenanceModeChanged;
+            _timer = timerFactory.CreateUIThreadTimer(() => UpdateTimeLeft(DateTime.UtcNow), TimeSpan.FromSeconds(1), true);
         }
 
         public string AnalyticScreenId => "MaintenanceMode";
@@ -35,7 +38,7 @@ namespace Mobile.ViewModels.MaintenanceMode
         public int Minute => _timeLeft.Minutes;
         public int Second => _timeLeft.Seconds;
 
-        /// <summary>Recomputes the countdown (the screen's timer calls it every second).</summary>
+        /// <summary>Recomputes the countdown (its timer calls it every second).</summary>
         public void UpdateTimeLeft(DateTime nowUtc)
         {
             var left = _endTimeUtc.HasValue && _endTimeUtc.Value > nowUtc ? _endTimeUtc.Value - nowUtc : TimeSpan.Zero;
@@ -56,6 +59,10 @@ namespace Mobile.ViewModels.MaintenanceMode
             }
         }
 
-        public void Dispose() => _maintenanceModeInfoService.MaintenanceModeChanged -= OnMaintenanceModeChanged;
+        public void Dispose()
+        {
+            _maintenanceModeInfoService.MaintenanceModeChanged -= OnMaintenanceModeChanged;
+            _timer.Dispose();
+        }
     }
 }

@@ -46,7 +46,9 @@ namespace App.Tests.Start
             // The trade app's tabs are not what this test is about: an empty one stands for it.
             TradeAppViewModel NewTradeApp() => (TradeAppViewModel)RuntimeHelpers.GetUninitializedObject(typeof(TradeAppViewModel));
             var handler = new ApplicationStartupHandler(connection, navigation, NewLogin, NewTradeApp, Fake<Common.Domain.Repositories.Account.IAccountsFromAllBrokersRepository>.Create(),
-                Fake<Common.Domain.Parameters.IBrokerConfigurationRepository>.Create(), Fake<IBrowserService>.Create(), build, Fake<Common.Domain.Partner.ICTraderIBParametersStorage>.Create(out var ibParameters));
+                Fake<Common.Domain.Parameters.IBrokerConfigurationRepository>.Create(), Fake<IBrowserService>.Create(), build, Fake<Common.Domain.Partner.ICTraderIBParametersStorage>.Create(out var ibParameters),
+                Fake<Common.Domain.MaintenanceMode.IMaintenanceModeInfoService>.Create(("get_MaintenanceMode", _ => new Common.Domain.MaintenanceMode.MaintenanceMode(false))),
+                Fake<Core.Framework.Extension.Threading.Timers.IUIThreadTimerFactory>.Create());
             navigation.Navigate(new object());
 
             handler.Start();

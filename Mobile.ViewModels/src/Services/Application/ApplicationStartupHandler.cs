@@ -3,14 +3,17 @@ using System.Linq;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId;
 using Common.Domain.Connection;
+using Common.Domain.MaintenanceMode;
 using Common.Domain.Parameters;
 using Common.Domain.Partner;
 using Common.Domain.Repositories.Account;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading.Timers;
 using Mobile.Infrastructure.Bootstrapper;
 using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.CId;
 using Mobile.ViewModels.Dialogs.CreateFirstAccountInBrowserDialog;
+using Mobile.ViewModels.MaintenanceMode;
 using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -19,8 +22,9 @@ namespace Mobile.ViewModels.Services.Application
     /// <summary>
     /// The first navigation, made once: the trade app when the identity hub connection is signed
     /// in, else the sign-in screen. From then on signing in shows the trade app and signing out the
-    /// sign-in screen, each as the only page. A signed-in user without trading accounts is offered to open the
-    /// first one at the broker (or to sign in with another id).
+    /// sign-in screen, each as the only page; a sign-in again after a lost connection leaves the screens as they are. A signed-in
+    /// user without trading accounts is offered to open the first one at the broker (or to sign in with another id). While
+    /// the platform is in maintenance its screen shows over the others (it closes itself when maintenance ends).
     /// </summary>
     [Export(typeof(IApplicationStartupHandler))]
     public class ApplicationStartupHandler : IApplicationStartupHandler
@@ -34,6 +38,8 @@ namespace Mobile.ViewModels.Services.Application
         private readonly IBrowserService _browserService;
         private readonly IBuildConfiguration _buildConfiguration;
         private readonly ICTraderIBParametersStorage _ibParameters;
+        private readonly IMaintenanceModeInfoService _maintenanceModeInfoService;
+        private readonly IUIThreadTimerFactory _timerFactory;
 
         public ApplicationStartupHandler(
             IConnectionManager connectionManager,
@@ -44,8 +50,12 @@ namespace Mobile.ViewModels.Services.Application
             IBrokerConfigurationRepository brokerConfigurations,
             IBrowserService browserService,
             IBuildConfiguration buildConfiguration,
-            ICTraderIBParametersStorage ibParameters)
+            ICTraderIBParametersStorage ibParameters,
+            IMaintenanceModeInfoService maintenanceModeInfoService,
+            IUIThreadTimerFactory timerFactory)
         {
+            _maintenanceModeInfoService = maintenanceModeInfoService;
+            _timerFactory = timerFactory;
             _buildConfiguration = buildConfiguration;
             _ibParameters = ibParameters;
             _accounts = accounts;
@@ -66,13 +76,25 @@ namespace Mobile.ViewModels.Services.Application
             if (IsStarted)
                 return;
             IsStarted = true;
-            _connectionManager.CId.LoggedIn += _ => ShowTradeApp();
+            _connectionManager.CId.LoggedIn += _ =>
+            {
+                if (!_connectionManager.CId.IsReconnected)
+                    ShowTradeApp();
+            };
             _connectionManager.CId.SignedOut += ShowSignIn;
             _accounts.IsReadyChanged += OfferFirstAccount;
+            _maintenanceModeInfoService.MaintenanceModeChanged += ShowMaintenance;
             if (IsSignedIn)
                 ShowTradeApp();
             else
                 ShowSignIn();
+            ShowMaintenance(_maintenanceModeInfoService.MaintenanceMode);
+        }
+
+        private void ShowMaintenance(Common.Domain.MaintenanceMode.MaintenanceMode mode)
+        {
+            if (mode.IsMaintenanceMode)
+                _navigationService.Navigate(new MaintenanceModeViewModel(_maintenanceModeInfoService, _navigationService, _timerFactory, mode.Message, mode.EndTimeUtc));
         }
 
         /// <summary>
