@@ -60,17 +60,27 @@ namespace CIdHub
         private readonly TcpListener _listener;
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
 
-        /// <summary>Listens on the loopback address (127.0.0.1 unless named) at the port (0: a free one, see Port).</summary>
-        public HubServer(int port, IPAddress address = null)
+        /// <summary>
+        /// Listens on the loopback address (127.0.0.1 unless named) at the port (0: a free one, see Port); not yet when told
+        /// (Listen), so that a reconnecting app finds the command line's users and tokens.
+        /// </summary>
+        public HubServer(int port, IPAddress address = null, bool listen = true)
         {
             _listener = new TcpListener(address ?? IPAddress.Loopback, port);
+            Port = port;
+            if (listen)
+                Listen();
+        }
+
+        public void Listen()
+        {
             _listener.Start();
             Port = ((IPEndPoint) _listener.LocalEndpoint).Port;
             _ = Task.Run(Accept);
         }
 
         /// <summary>The port listened on (kept after Dispose, so that a new server can take the same one).</summary>
-        public int Port { get; }
+        public int Port { get; private set; }
 
         /// <summary>The open connections (taken under the lock).</summary>
         private IEnumerable<Session> Sessions => _sessions;

@@ -25,7 +25,7 @@ namespace CIdHub
         {
             var port = int.Parse(args.SkipWhile(a => a != "--port").Skip(1).FirstOrDefault() ?? "443");
             var address = args.SkipWhile(a => a != "--address").Skip(1).FirstOrDefault();
-            using var server = new HubServer(port, address == null ? null : System.Net.IPAddress.Parse(address));
+            using var server = new HubServer(port, address == null ? null : System.Net.IPAddress.Parse(address), false);
             for (var i = 0; i < args.Length - 1; i++)
             {
                 if (args[i] == "--user" && args[i + 1].Split(':', 2) is { Length: 2 } user)
@@ -61,6 +61,7 @@ namespace CIdHub
                     server.MaintenanceMessage = args[i + 1];
             }
 
+            server.Listen();
             Console.WriteLine($"identity hub stand-in on {address ?? "127.0.0.1"}:{server.Port}");
             if (server.MaintenanceUntil != null)
                 Console.WriteLine($"in maintenance until {server.MaintenanceUntil:u}: {server.MaintenanceMessage}");

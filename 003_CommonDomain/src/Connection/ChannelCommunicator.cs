@@ -99,7 +99,8 @@ namespace Common.Domain.Connection
                     throw new InvalidOperationException("The build's proxy list names no server address");
                 using (var timeout = new CancellationTokenSource(ConnectTimeout))
                 {
-                    await channel.ConnectAsync(uri, timeout.Token);
+                    // Not back on the main thread: what follows goes there itself, and a failed connect is seen even when it takes no more work.
+                    await channel.ConnectAsync(uri, timeout.Token).ConfigureAwait(false);
                 }
             }
             catch (Exception exception)
