@@ -39,6 +39,7 @@ namespace Common.Domain.Connection
         private WebSocketChannel _channel;
         private Task<bool> _connecting;
         private long _lastMessageId;
+        private int _failedConnects;
 
         protected ChannelCommunicator(ProtobufMessageSerializer serializer, IMainThreadDispatcher mainThread, IProxyListsBuildConfiguration proxyLists,
             IBuildConfiguration buildConfiguration)
@@ -98,12 +99,15 @@ namespace Common.Domain.Connection
                     throw new InvalidOperationException("The build's proxy list names no server address");
                 using (var timeout = new CancellationTokenSource(ConnectTimeout))
                 {
-                    await channel.ConnectAsync(uri, timeout.Token);
+                    // Not back on the main thread: what follows goes there itself, and a failed connect is seen even when it takes no more work.
+                    await channel.ConnectAsync(uri, timeout.Token).ConfigureAwait(false);
                 }
             }
             catch (Exception exception)
             {
-                _logger.Error($"Cannot connect to {uri}: {exception.Message}");
+                // A server out of reach is tried again (ConnectionManager): the first failure of a row is told.
+                if (Interlocked.Increment(ref _failedConnects) == 1)
+                    _logger.Warn($"Cannot connect to {uri}: {exception.Message}");
                 channel.Dispose();
                 await MainThread.ExecuteAsync(() => { _connecting = null; });
                 return false;
@@ -116,6 +120,8 @@ namespace Common.Domain.Connection
                 if (!channel.IsOpen)
                     return false;
                 _channel = channel;
+                if (Interlocked.Exchange(ref _failedConnects, 0) > 0)
+                    _logger.Info($"Connected to {uri}");
                 OnOpened();
                 return true;
             });
