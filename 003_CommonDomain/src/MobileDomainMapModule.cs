@@ -50,6 +50,8 @@ namespace Common.Domain
       // The container memento that holds every drawing is registered alongside the single
       // drawings, so each drawing type it can contain needs its own entry as well.
       Register<AllDrawingsMemento>(() => new AllDrawingsMementoMap());
+      // The drawings' colour, which their maps store as a reference.
+      Register<ColorMemento>(() => new ColorMementoMap());
       // The shared level memento sits apart from the per-tool level collections registered further
       // down. Fibonacci and pitchfork collections each need their own entry too.
       Register<DrawingLevelMemento>(() => new DrawingLevelMementoMap());

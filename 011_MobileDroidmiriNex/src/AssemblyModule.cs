@@ -1,5 +1,7 @@
 using Com.Appsflyer;
+using Core.Container;
 using Core.Container.Build;
+using Core.Container.Creation;
 using Core.Container.Modules;
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
@@ -9,6 +11,8 @@ using Common.Domain.Chat.Attachments;
 using Common.Domain.CId.ThirdPartyAuthentication;
 using Common.Domain.Connection;
 using Common.Domain.Drawings.PlacementMode;
+using Common.Domain.Persistence;
+using Common.Domain.Persistence.Initialization;
 using Common.Domain.Services;
 using Common.Domain.Services.Files;
 using Mobile.Droid.miriNex.CanvasImplementation;
@@ -68,6 +72,7 @@ using Mobile.Infrastructure.Application.Startup.Main.IdleState;
 using Mobile.Infrastructure.Broker;
 using Mobile.Infrastructure.Chat.Attachments;
 using Mobile.Infrastructure.Configuration;
+using Mobile.Infrastructure.FileManagement;
 using Mobile.Infrastructure.Localization;
 using Mobile.Infrastructure.Network;
 using Mobile.Infrastructure.Network.Ping;
@@ -134,6 +139,11 @@ namespace Mobile.Droid.miriNex
             builder.RegisterSingleInstance<AmplitudeAnalyticsService, IAmplitudeAnalyticsService>();
             builder.RegisterSingleInstance<DroidPrecompiledBrokerConfigurationSetProvider, IPrecompiledBrokerConfigurationSetProvider>();
             builder.RegisterSingleInstance<DroidMainApplicationInitializer, IMainApplicationInitializer>();
+            // The domain's root mementos are kept in the app's files folder (the domain's own export keeps them in memory).
+            builder.RegisterSingleInstance(typeof(PersistenceService), new DelegateDependencyFactory(c => PersistenceService.InFile(
+                    System.IO.Path.Combine(c.Resolve<IAppDataDirectoryProvider>().AppDataDirectory, "mementos.json"),
+                    c.Resolve<System.Collections.Generic.IEnumerable<Core.Mapper.Configuration.MapModule>>(), c.Resolve<IMementoFactory>())))
+                .As(typeof(IPersistenceService));
             // Registered against its own type, with no interface, so consumers must depend on the
             // concrete StartupTypeReporter. The same applies to AndroidLeakDetector and
             // UIThreadPolicyInitializer below.

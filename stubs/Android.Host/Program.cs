@@ -17,6 +17,8 @@
 // Android: it is printed and the exit code is 1.
 // Options: --application <type> --activity <type> --uri <uri> --run-for <max seconds> --step <step> (repeatable)
 // --each (print the screen after each step, not only after the last)
+// --data-dir <folder> (the app's data folder: its files, cache and shared preferences, kept for the next run on it; without
+// it each run gets a fresh temporary folder, removed at its end)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,6 +41,7 @@ namespace Android.Host
 		{
 			string Option(string name) => args.SkipWhile(a => a != name).Skip(1).FirstOrDefault();
 			var app = typeof(Mobile.Droid.miriNex.Resource).Assembly;
+			if (Option("--data-dir") is { } dataDirectory) Context.DataDirectory = System.IO.Path.GetFullPath(dataDirectory);
 			AndroidProcess process;
 			try { process = AndroidProcess.Start(app, Option("--application"), Option("--activity"), Option("--uri")); }
 			catch (ArgumentException e) { Console.Error.WriteLine(e.Message); return 1; }

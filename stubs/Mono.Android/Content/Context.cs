@@ -55,12 +55,25 @@ namespace Android.Content
 		public virtual void SendBroadcast(Intent intent) => Android.App.Application.Host.SendBroadcast(intent);
 		public virtual Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
 		public virtual string PackageName => Android.App.Application.Host?.GetType().Assembly.GetName().Name?.ToLowerInvariant();
-		/// <summary>The app's private folders, under the host's temporary folder.</summary>
+		/// <summary>The app's data folder, which holds its files, cache and shared_prefs folders, as Android keeps one per app: the
+		/// host names it (its --data-dir), else it is a fresh temporary folder of this process, removed when the process ends, so
+		/// that processes side by side share nothing.</summary>
+		public static string DataDirectory { get; internal set; } = FreshDataDirectory();
+		static string FreshDataDirectory()
+		{
+			var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-host", Guid.NewGuid().ToString("N"));
+			AppDomain.CurrentDomain.ProcessExit += (_, _) =>
+			{
+				try { if (DataDirectory == path && System.IO.Directory.Exists(path)) System.IO.Directory.Delete(path, true); }
+				catch (Exception e) when (e is System.IO.IOException || e is UnauthorizedAccessException) { }
+			};
+			return path;
+		}
 		public virtual Java.IO.File FilesDir => Java.IO.File.Dir(Path("files"));
 		public virtual Java.IO.File CacheDir => Java.IO.File.Dir(Path("cache"));
-		static string Path(string name) => System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-host", Android.App.Application.Host?.PackageName ?? "app", name);
+		internal static string Path(string name) => System.IO.Path.Combine(DataDirectory, name);
 
-		/// <summary>The preferences file of that name (null: the default one); every call with one name shares one store.</summary>
+		/// <summary>The preferences file of that name (null: the default one) in the data folder; every call with one name shares one store.</summary>
 		public virtual ISharedPreferences GetSharedPreferences(string name, [Android.Runtime.GeneratedEnum] FileCreationMode mode) => new SharedPreferences(name ?? PackageName + "_preferences");
 		public string GetString(int resId) => Resources.GetString(resId);
 	}

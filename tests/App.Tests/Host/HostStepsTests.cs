@@ -19,10 +19,18 @@ namespace App.Tests.Host
         private (int Code, string Output, string Errors) Host(params string[] steps) => Host(_hub, steps);
 
         /// <summary>The host program's run with these steps against that stand-in: its exit code, standard output and error.</summary>
-        internal static (int Code, string Output, string Errors) Host(HubServer hub, params string[] steps)
+        internal static (int Code, string Output, string Errors) Host(HubServer hub, params string[] steps) => HostOn(hub, null, steps);
+
+        /// <summary>The same, on that data folder (the host's --data-dir; null: a fresh one).</summary>
+        internal static (int Code, string Output, string Errors) HostOn(HubServer hub, string dataDirectory, params string[] steps)
         {
             var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
             start.ArgumentList.Add(typeof(AndroidProcess).Assembly.Location);
+            if (dataDirectory != null)
+            {
+                start.ArgumentList.Add("--data-dir");
+                start.ArgumentList.Add(dataDirectory);
+            }
             foreach (var step in steps)
             {
                 start.ArgumentList.Add("--step");

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using Common.Domain.Localization;
+using Common.Domain.Persistence;
 using Core.Container;
 using Common.Domain.Application.Configuration;
 using Mobile.Infrastructure.Analytic.CustomInAppEvents.EventHandlers;
@@ -37,6 +38,8 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
         protected override void InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized()
         {
             base.InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized();
+            // The saved state is read before the first service takes a root memento.
+            Resolve<IPersistenceService>().LoadAsync();
             ApplyAppCulture();
             Resolve<ISaveCurrentCultureToDroidSharedPreferencesMonitor>();
         }
