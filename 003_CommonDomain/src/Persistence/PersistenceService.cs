@@ -144,7 +144,9 @@ namespace Common.Domain.Persistence
                 return null;
             try
             {
-                return (IRootMemento) _mapper.Read(stored, type);
+                var memento = (IRootMemento) _mapper.Read(stored, type);
+                _logger.Info($"{type.Name} restored from the saved state");
+                return memento;
             }
             catch (Exception exception)
             {
