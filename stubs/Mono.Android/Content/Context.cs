@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Content.Context and ContextWrapper: the app's handle on the host
-// (resources, services, starting activities).
+// (resources, services, starting activities, its data folder).
 using System;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
