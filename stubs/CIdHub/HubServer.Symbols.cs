@@ -186,6 +186,18 @@ namespace CIdHub
             return reply;
         }
 
+        /// <summary>Symbols whose market is closed now (--closed): their one session opens an hour from now, for an hour.</summary>
+        public HashSet<string> ClosedMarkets { get; } = new HashSet<string>();
+
+        /// <summary>The hour that starts an hour from now, in seconds of the UTC week from Sunday (the schedule's form).</summary>
+        private static ProtoInterval NextHour()
+        {
+            const int week = 7 * 24 * 3600;
+            var now = DateTime.UtcNow;
+            var start = ((int)(now - now.Date.AddDays(-(int)now.DayOfWeek)).TotalSeconds + 3600) % week;
+            return new ProtoInterval { StartSecond = (uint)start, EndSecond = (uint)Math.Min(start + 3600, week - 1) };
+        }
+
         private static string Description(MarketSymbol symbol) => symbol.Name.Length == 6 ? $"{symbol.Name[..3]} vs {symbol.Name[3..]}" : symbol.Name;
 
         private IHasPayloadType Handle(Session session, ProtoSymbolByIdReq request)
@@ -206,7 +218,7 @@ namespace CIdHub
                     EnableTrading = true, EnableShortSelling = true, BaseAssetId = AssetOf(names[0]).AssetId, QuoteAssetId = AssetOf(names[1]).AssetId,
                     UtcLastUpdateTimestamp = new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeMilliseconds()
                 };
-                full.Schedule.Add(new ProtoInterval { StartSecond = 0, EndSecond = 7 * 24 * 3600 - 1 });
+                full.Schedule.Add(ClosedMarkets.Contains(symbol.Name) ? NextHour() : new ProtoInterval { StartSecond = 0, EndSecond = 7 * 24 * 3600 - 1 });
                 reply.Symbol.Add(full);
             }
             return reply;

@@ -4,6 +4,7 @@
 // of the user), --usd-rate <currency>=<USD for one unit> (repeatable, before the accounts: their balance in USD), --margin-call / --stop-out <percent>
 // (the groups' levels, default 100 and 50).
 // --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; else those of symbols.txt beside the program).
+// --closed <symbol name> (repeatable: that symbol's market is closed now; its one session opens an hour from now, for an hour).
 // --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy).
 // --provider-trade <provider name>:<symbol>:buy|sell:<volume>:<entry price>:<days ago opened>[:<close price>:<days ago closed>] (after its provider).
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
@@ -39,6 +40,8 @@ namespace CIdHub
                     Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
                 if (args[i] == "--symbol" && args[i + 1].Split(':') is { Length: 4 } symbol)
                     Console.WriteLine($"symbol {symbol[0]}: id {server.AddSymbol(symbol[0], double.Parse(symbol[1], System.Globalization.CultureInfo.InvariantCulture), int.Parse(symbol[2]), symbol[3])}");
+                if (args[i] == "--closed")
+                    server.ClosedMarkets.Add(args[i + 1]);
                 if (args[i] == "--provider" && server.AddProvider(args[i + 1]) is var provider)
                     Console.WriteLine($"strategy {provider.Name}: id {provider.Id}, all-time ROI {provider.Roi(provider.Created):P2}");
                 if (args[i] == "--provider-trade" && server.AddProviderTrade(args[i + 1]) is var trade)

@@ -65,6 +65,21 @@ namespace App.Tests.Droid
         }
 
         [Fact]
+        public void A_group_shows_and_hides_the_views_it_names_with_itself()
+        {
+            var card = LayoutInflater.From(Context).Inflate(Resource.Layout.cardview_deal_details_time, null);
+            var group = card.FindViewById<AndroidX.ConstraintLayout.Widget.Group>(Resource.Id.ExecutionTimeGroup);
+
+            group.Visibility = ViewStates.Gone;
+
+            Assert.Equal(ViewStates.Gone, card.FindViewById<View>(Resource.Id.ExecutionTimeTitleTextView).Visibility);
+            Assert.Equal(ViewStates.Gone, card.FindViewById<View>(Resource.Id.ExecutionTimeValueTextView).Visibility);
+            Assert.Equal(ViewStates.Visible, card.FindViewById<View>(Resource.Id.MatchingTimeValueTextView).Visibility);
+            group.Visibility = ViewStates.Visible;
+            Assert.Equal(ViewStates.Visible, card.FindViewById<View>(Resource.Id.ExecutionTimeValueTextView).Visibility);
+        }
+
+        [Fact]
         public void Hyperlink_underlines_the_whole_text()
         {
             var link = new HyperlinkView(Context, null) { Text = "Terms" };
