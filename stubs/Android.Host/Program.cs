@@ -7,6 +7,7 @@
 // Then it takes the user's steps in order, each run on the main looper and followed by running until the screen settles
 // again; open dialogs take them first. A step that names a view not on the screen stops the run with a message.
 //   type <id> <text>     the text goes into the field (or the field inside that view) as the keyboard puts it
+//   clear <id>           the field's text (or that of the field inside that view) is deleted, as the keyboard's delete key does
 //   tap <id or text>     a touch on the view: a view that is not shown, disabled or not clickable does nothing
 //   item <list id> <n>   a touch on the item at position n (from 0) of a list or recycler view
 //   hold <id or text>    a touch held on the view for 0.6 s (a long press)
@@ -142,6 +143,7 @@ namespace Android.Host
 			Action run = (words.FirstOrDefault(), words.Length) switch
 			{
 				("type", 3) => () => TypeText(Named(words[1]), words[2]),
+				("clear", 2) => () => TypeText(Named(words[1]), null),
 				("tap", > 1) => () => Tap(Named(step.Trim().Substring(4).Trim())),
 				("hold", > 1) => () => Tap(Named(step.Trim().Substring(5).Trim()), hold: HoldMillis),
 				("touch", 3) when words[2].Split(' ') is [var tx, var ty] && float.TryParse(tx, NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
@@ -149,7 +151,7 @@ namespace Android.Host
 				("item", 3) when int.TryParse(words[2], out var n) => () => Tap(Item(Named(words[1]), n) ?? throw new StepException($"\"{words[1]}\" has no item {n}.")),
 				("back", 1) => () => { if (Dialog.Showing.LastOrDefault() is { } top) top.Cancel(); else Activity.OnBackPressed(); },
 				("wait", 2) when wait != null => () => { },
-				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, back, wait <seconds>)."),
+				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, back, wait <seconds>)."),
 			};
 			new Handler(Looper.MainLooper).Post(() => { try { run(); } catch (StepException e) { failure = $"--step \"{step}\": {e.Message}"; Looper.MainLooper.Quit(); } });
 			var settled = RunUntilSettled(max + (wait ?? default), wait ?? default);
@@ -194,12 +196,12 @@ namespace Android.Host
 		}
 
 		/// <summary>The keyboard's text: the field (the view, or the first field in it) is tapped and, once it has the focus,
-		/// takes the text in place of its selection, its text-changed listeners called.</summary>
+		/// takes the text in place of its selection (no text: its whole text is deleted), its text-changed listeners called.</summary>
 		static void TypeText(View view, string text)
 		{
 			var field = view as EditText ?? Tree(view).OfType<EditText>().FirstOrDefault() ?? throw new StepException($"\"{IdName(view) ?? text}\" is no text field.");
 			Tap(field);
-			if (field.IsFocused) field.Text = field.Text.Remove(field.SelectionStart, field.SelectionEnd - field.SelectionStart).Insert(field.SelectionStart, text);
+			if (field.IsFocused) field.Text = text == null ? "" : field.Text.Remove(field.SelectionStart, field.SelectionEnd - field.SelectionStart).Insert(field.SelectionStart, text);
 		}
 
 		/// <summary>The view of the item at that position of the list (the view, or the first list in it).</summary>

@@ -101,7 +101,16 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             // Text that does not parse reads as zero, so an empty field reports Value 0.
             get => EditText.Text.ParseDecimalOrDefault(decimal.Zero);
-            set => SetValueWithValidation(value, true);
+            set
+            {
+                // Zero for an emptied field (its own value, handed back by a binding) leaves it empty.
+                if (value == decimal.Zero && EditText.Text == string.Empty)
+                {
+                    return;
+                }
+
+                SetValueWithValidation(value, true);
+            }
         }
 
         public string Hint
@@ -404,9 +413,15 @@ namespace Mobile.Droid.miriNex.Views.Controls
             }
 
             // An empty field is left empty so the user can clear it and retype; it is reformatted
-            // on focus loss.
+            // on focus loss. Its value (zero) is reported all the same, so the bound value does
+            // not keep the last one typed.
             if (EditText.Text == string.Empty)
             {
+                if (!_isValueChangedEventDisabled)
+                {
+                    ValueChanged.Raise(this);
+                }
+
                 return;
             }
 

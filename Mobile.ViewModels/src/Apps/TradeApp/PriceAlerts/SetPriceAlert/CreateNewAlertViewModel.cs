@@ -167,11 +167,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
 
         private decimal? CurrentPrice => (_spotPriceType == SpotPriceType.Bid ? SymbolSelectorViewModel.SymbolModel?.Bid : SymbolSelectorViewModel.SymbolModel?.Ask)?.Value;
 
+        /// <summary>The digits go first: the price field shows the new price cut to the digits it holds.</summary>
         private void OnSymbolModelChanged()
         {
-            SpotPrice = CurrentPrice ?? 0m;
             RaisePropertyChanged(nameof(Digits));
             RaisePropertyChanged(nameof(PipSize));
+            SpotPrice = CurrentPrice ?? 0m;
             _createAlertCommand.RaiseCanExecuteChanged();
         }
 
