@@ -129,6 +129,24 @@ namespace App.Tests.Copy
         }
 
         [Fact]
+        public void The_strategys_page_shows_its_positions_and_deals_in_lots_money_digits_and_price_digits_as_the_trade_app()
+        {
+            _client.Hub.AddProviderTrade("Alpha:EURUSD:buy:10000:1.08:3:1.085:1");
+            _client.Hub.AddProviderTrade("Alpha:EURUSD:buy:5000:1.08:2");
+
+            var (code, output, errors) = App.Tests.Host.HostStepsTests.Host(_client.Hub, "type EmailOrMiriNexIdTextInputLayout ann@example.com",
+                "type PasswordTextInputLayout secret", "tap Log in", "wait 8", "tap Copy", "wait 4", "tap Alpha", "wait 3");
+
+            Assert.True(code == 0, errors);
+            Assert.DoesNotContain("[ERROR]", output);
+            Assert.Contains(@"#cid_position_item_size ""0.05""", output);
+            Assert.Contains(@"#cid_position_item_price ""1.08000""", output);
+            Assert.Matches(@"#cid_position_item_profit ""-?\d+\.\d\d""", output);
+            Assert.Contains(@"#size_text_view ""0.1""", output);
+            Assert.Contains(@"#net_pl_text_view ""50.00""", output);
+        }
+
+        [Fact]
         public async Task Start_add_funds_equity_stop_loss_and_stop_move_money_between_the_account_and_the_copy()
         {
             var (providers, followers, account) = await SignIn();

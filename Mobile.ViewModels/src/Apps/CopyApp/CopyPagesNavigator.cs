@@ -6,6 +6,7 @@ using Common.Domain.Copy.Followers.Roi;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Copy.StrategyProviders;
 using Common.Domain.Copy.StrategyProviders.History;
+using Common.Domain.Symbols;
 using Common.Domain.Trading.Copy;
 using Core.Container;
 using Core.Container.Attributes;
@@ -50,13 +51,14 @@ namespace Mobile.ViewModels.Apps.CopyApp
         private readonly ICopyStrategyProviderPositionRepositoryFactory _positionsFactory;
         private readonly IFactory<ICopyDealsRepository> _dealsFactory;
         private readonly StrategyProviderContext _strategyProviderContext;
+        private readonly ISymbolRepository _symbols;
 
         public CopyPagesNavigator(INavigationService navigationService, IFollowerRepository followerRepository, IFollowerPagesFactory pagesFactory,
             IStartCopyingViewModelFactory startCopyingFactory, IFollowerValuesFactory valuesFactory, IFollowerAllTimeRoiValueSourceFactory allTimeRoiFactory,
             IRoiDataSourceFactory roiDataSourceFactory, IEquityDataSourceFactory equityDataSourceFactory,
             IStrategyProviderStatisticRepository strategyProviderStatistics, IFollowerStatisticRepository followerStatistics,
             IStrategyProviderFollowersStatisticService followersStatisticService, ICopyStrategyProviderPositionRepositoryFactory positionsFactory,
-            IFactory<ICopyDealsRepository> dealsFactory, StrategyProviderContext strategyProviderContext)
+            IFactory<ICopyDealsRepository> dealsFactory, StrategyProviderContext strategyProviderContext, ISymbolRepository symbols)
         {
             _navigationService = navigationService;
             _followerRepository = followerRepository;
@@ -72,6 +74,7 @@ namespace Mobile.ViewModels.Apps.CopyApp
             _positionsFactory = positionsFactory;
             _dealsFactory = dealsFactory;
             _strategyProviderContext = strategyProviderContext;
+            _symbols = symbols;
         }
 
         /// <summary>The user's investment in the strategy that is not deleted, if any.</summary>
@@ -95,8 +98,8 @@ namespace Mobile.ViewModels.Apps.CopyApp
             {
                 overview,
                 new StrategyProviderDescriptionTabViewModel(strategyProvider),
-                new CopyPositionsTabViewModel(_positionsFactory.Create(strategyProvider.Id), _navigationService),
-                new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService),
+                new CopyPositionsTabViewModel(_positionsFactory.Create(strategyProvider.Id), _navigationService, _symbols),
+                new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService, _symbols),
             };
             var page = new StrategyProviderDetailsTabbedViewModel(strategyProvider, tabs, () => RelatedFollower(strategyProvider),
                 () => _navigationService.Navigate(_startCopyingFactory.Create(strategyProvider)),
@@ -128,7 +131,7 @@ namespace Mobile.ViewModels.Apps.CopyApp
             var tabs = new ITabViewModel[]
             {
                 performance,
-                new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService),
+                new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService, _symbols),
             };
             _navigationService.Navigate(new FollowerDetailsViewModel(follower, _pagesFactory, tabs));
         }

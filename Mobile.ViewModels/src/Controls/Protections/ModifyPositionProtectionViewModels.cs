@@ -179,7 +179,7 @@ namespace Mobile.ViewModels.Controls.Protections
         public void Update()
         {
             var sideSign = Position.TradeSide == TradeSide.Buy ? 1 : -1;
-            _profit.Value = _isEnabled ? sideSign * (_price - Position.EntryPrice) * Position.Volume : (decimal?)null;
+            _profit.Value = _isEnabled ? Apps.TradeApp.Positions.PositionViewModel.Money(sideSign * (_price - Position.EntryPrice) * Position.Volume) : (decimal?)null;
             var close = Position.EstimatedClosePrice;
             _distance.Value = !_isEnabled || close == null || PipSize == 0 ? (decimal?)null : Math.Round(Math.Abs(_price - close.Value) / PipSize, 1);
             Errors[nameof(Price)] = IsValid ? null : $"Must be at least {MinDistance} pips beyond the current price";

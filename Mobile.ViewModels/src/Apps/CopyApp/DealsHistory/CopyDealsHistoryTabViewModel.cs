@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using Common.Domain.Copy;
 using Common.Domain.Copy.StrategyProviders.History;
+using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Core.Binding.Core;
 using Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails;
@@ -30,10 +32,10 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
 
     public sealed class CopyDealViewModel : ICopyDealViewModel, IStrategyProviderDealViewModel
     {
-        public CopyDealViewModel(ICopyDeal deal, Action<ICopyDeal> showDetails)
+        public CopyDealViewModel(ICopyDeal deal, ISymbolRepository symbols, Action<ICopyDeal> showDetails)
         {
             Deal = deal;
-            FormattedSize = new ValueViewModel<string>(deal.FilledVolume.ToString("0.##"));
+            FormattedSize = CopyFormat.Lots(symbols, deal.Symbol?.Name, deal.FilledVolume);
             OpeningTime = new ValueViewModel<DateTime?>(deal.ClosePositionDetail?.PositionOpenTime);
             ClosingTime = new ValueViewModel<DateTime?>(deal.ExecutionTime);
             ShowDetailsCommand = new MobileCommand(() => showDetails(deal));
@@ -44,7 +46,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         public string SymbolName => Deal.Symbol?.Name;
         public IValueViewModel<string> FormattedSize { get; }
         public decimal Size => Deal.FilledVolume;
-        public decimal? NetPL => Deal.NetProfit;
+        /// <summary>In the deals' money digits (the close detail names none).</summary>
+        public decimal? NetPL => CopyFormat.RoundedMoney(Deal.NetProfit, CopyMessageConverter.DefaultMoneyDigits);
         public IValueViewModel<DateTime?> OpeningTime { get; }
         public IValueViewModel<DateTime?> ClosingTime { get; }
         public IMobileCommand ShowDetailsCommand { get; }
@@ -62,14 +65,16 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
     {
         private readonly ICopyDealsRepository _repository;
         private readonly INavigationService _navigationService;
+        private readonly ISymbolRepository _symbols;
         private readonly UIThreadCollection<ICopyDealViewModel> _items = new UIThreadCollection<ICopyDealViewModel>();
         private readonly ValueViewModel<decimal> _realizedPL = new ValueViewModel<decimal>();
         private readonly LoadingStatusViewModel _loadingStatus;
 
-        public CopyDealsHistoryTabViewModel(ICopyDealsRepository repository, INavigationService navigationService)
+        public CopyDealsHistoryTabViewModel(ICopyDealsRepository repository, INavigationService navigationService, ISymbolRepository symbols)
         {
             _repository = repository;
             _navigationService = navigationService;
+            _symbols = symbols;
             _loadingStatus = new LoadingStatusViewModel(repository);
             _repository.Items.Changed += Rebuild;
             Rebuild();
@@ -84,8 +89,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         {
             _items.Clear();
             foreach (var deal in _repository.Items.OrderByDescending(d => d.ExecutionTime))
-                _items.Add(new CopyDealViewModel(deal, d => _navigationService.Navigate(new CopyDealDetailsPageViewModel(d, _repository))));
-            _realizedPL.Value = _repository.Items.Sum(d => d.NetProfit);
+                _items.Add(new CopyDealViewModel(deal, _symbols, d => _navigationService.Navigate(new CopyDealDetailsPageViewModel(d, _repository))));
+            _realizedPL.Value = CopyFormat.RoundedMoney(_repository.Items.Sum(d => d.NetProfit), CopyMessageConverter.DefaultMoneyDigits).Value;
         }
 
         public void Dispose()

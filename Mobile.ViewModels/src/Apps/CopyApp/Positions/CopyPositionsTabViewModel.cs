@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Copy;
 using Core.Binding.Core;
@@ -7,6 +8,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Positions.Details;
 using Mobile.ViewModels.Apps.CopyApp.Positions.Details.Info;
 using Mobile.ViewModels.Apps.CopyApp.Positions.Details.UnrealizedProfitAndLoss;
+using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -30,19 +32,19 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
 
     public sealed class CIdPositionViewModel : ICIdPositionViewModel
     {
-        public CIdPositionViewModel(ICIdPosition position, Action<ICIdPosition> showDetails)
+        public CIdPositionViewModel(ICIdPosition position, ISymbolRepository symbols, Action<ICIdPosition, IValueViewModel<string>> showDetails)
         {
             Position = position;
-            FormattedSize = new ValueViewModel<string>(position.Volume.ToString("0.##"));
-            ShowDetailsCommand = new MobileCommand(() => showDetails(position));
+            FormattedSize = CopyFormat.Lots(symbols, position.SymbolInfo?.Name, position.Volume);
+            ShowDetailsCommand = new MobileCommand(() => showDetails(position, FormattedSize));
         }
 
         public ICIdPosition Position { get; }
         public string SymbolName => Position.SymbolInfo?.Name;
         public TradeSide TradeSide => Position.TradeSide;
         public IValueViewModel<string> FormattedSize { get; }
-        public decimal? Profit => Position.GrossProfit;
-        public decimal EntryPrice => Position.EntryPrice;
+        public decimal? Profit => CopyFormat.RoundedMoney(Position.GrossProfit, Position.MoneyDigits);
+        public decimal EntryPrice => PositionViewModel.WithDigits(Position.EntryPrice, Position.SymbolInfo?.DigitsInfo?.Digits ?? 5);
         public DateTime OpenDateTime => Position.OpenDateTime;
         public IMobileCommand ShowDetailsCommand { get; }
     }
@@ -59,13 +61,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
     {
         private readonly ICopyStrategyProviderPositionRepository _repository;
         private readonly INavigationService _navigationService;
+        private readonly ISymbolRepository _symbols;
         private readonly UIThreadCollection<ICIdPositionViewModel> _positions = new UIThreadCollection<ICIdPositionViewModel>();
         private readonly MobileCommand _loadMoreCommand;
 
-        public CopyPositionsTabViewModel(ICopyStrategyProviderPositionRepository repository, INavigationService navigationService)
+        public CopyPositionsTabViewModel(ICopyStrategyProviderPositionRepository repository, INavigationService navigationService, ISymbolRepository symbols)
         {
             _repository = repository;
             _navigationService = navigationService;
+            _symbols = symbols;
             _loadMoreCommand = new MobileCommand(_repository.LoadMore, () => _repository.IsReady && _repository.CanLoadMore);
             _repository.Items.Changed += Rebuild;
             _repository.IsReadyChanged += OnReadyChanged;
@@ -89,7 +93,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
         {
             _positions.Clear();
             foreach (var position in _repository.Items.OrderByDescending(p => p.OpenDateTime))
-                _positions.Add(new CIdPositionViewModel(position, p => _navigationService.Navigate(new CIdPositionDetailsPageViewModel(p, _repository))));
+                _positions.Add(new CIdPositionViewModel(position, _symbols, (p, size) => _navigationService.Navigate(new CIdPositionDetailsPageViewModel(p, size, _repository))));
         }
 
         public void Dispose()
@@ -122,10 +126,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details.Info
         private const string TimeFormat = "HH:mm:ss dd.MM.yyyy";
         private readonly ICIdPosition _position;
 
-        public CIdPositionDetailsInfoCardViewModel(ICIdPosition position)
+        /// <summary>The quantity is the row's, in lots.</summary>
+        public CIdPositionDetailsInfoCardViewModel(ICIdPosition position, IValueViewModel<string> quantity)
         {
             _position = position;
-            CurrentQuantity = new ValueViewModel<string>(position.Volume.ToString("0.##"));
+            CurrentQuantity = quantity;
         }
 
         public string PositionId => _position.PositionId.ToString();
@@ -191,10 +196,10 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions.Details
     {
         private readonly Common.Domain.Application.Ready.IReadyStatusProvider _positions;
 
-        public CIdPositionDetailsPageViewModel(ICIdPosition position, Common.Domain.Application.Ready.IReadyStatusProvider positions)
+        public CIdPositionDetailsPageViewModel(ICIdPosition position, IValueViewModel<string> quantity, Common.Domain.Application.Ready.IReadyStatusProvider positions)
         {
             _positions = positions;
-            InfoCardViewModel = new CIdPositionDetailsInfoCardViewModel(position);
+            InfoCardViewModel = new CIdPositionDetailsInfoCardViewModel(position, quantity);
             UnrealizedProfitAndLossViewModel = new CIdPositionDetailsUnrealizedPnLViewModel(position);
             _positions.IsReadyChanged += () => RaisePropertyChanged(nameof(IsLoading));
         }

@@ -30,7 +30,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             Deal = deal;
             _symbolStatusSource = symbolStatus;
             SymbolStatus = new ValueSourceViewModel<ISymbolStatus>(symbolStatus);
-            FormattedSize = new ValueViewModel<string>(PositionViewModel.FormatSize(deal.ClosedSize?.Kind == Common.Domain.Sizes.DomainSizeKind.Stake ? deal.ClosedSize.Stake : deal.ClosedSize?.Volume ?? 0m));
+            // In lots, as the positions show their sizes.
+            FormattedSize = new ValueViewModel<string>(PositionViewModel.FormatSize(deal.ClosedSize?.Kind == Common.Domain.Sizes.DomainSizeKind.Stake ? deal.ClosedSize.Stake
+                : deal.ClosedSize?.LotSize > 0 ? deal.ClosedSize.Volume / deal.ClosedSize.LotSize : deal.ClosedSize?.Volume ?? 0m));
             OpeningTime = new ValueViewModel<DateTime?>(deal.PositionOpenTime);
             ClosingTime = new ValueViewModel<DateTime?>(deal.ExecutionTime);
             ShowDealDetailsCommand = new MobileCommand(() => showDetails(deal));
@@ -43,7 +45,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         /// <summary>The side of the position the deal closed (the deal itself trades the other way).</summary>
         public TradeSide Side => Deal.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
 
-        public decimal NetPL => Deal.NetProfit;
+        public decimal NetPL => PositionViewModel.Money(Deal.NetProfit);
         public IValueViewModel<DateTime?> OpeningTime { get; }
         public IValueViewModel<DateTime?> ClosingTime { get; }
         public ValueSourceViewModel<ISymbolStatus> SymbolStatus { get; }

@@ -190,8 +190,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             foreach (var deal in shown)
                 _items.Add(new DealViewModel(deal, _services.SymbolStatusFactory.Create(deal.Symbol),
                                              d => _services.NavigationService.Navigate(_services.DealDetailsViewModelFactory(d))));
-            _realizedPL.Value = shown.Sum(d => d.NetProfit);
-            _realizedTotalPL.Value = deals.Sum(d => d.NetProfit);
+            _realizedPL.Value = Positions.PositionViewModel.Money(shown.Sum(d => d.NetProfit));
+            _realizedTotalPL.Value = Positions.PositionViewModel.Money(deals.Sum(d => d.NetProfit));
             _header.Refresh();
             RaisePropertyChanged(nameof(FilterDescriptionString));
         }

@@ -88,6 +88,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         internal static string FormatMoney(decimal? value) => value?.ToString("0.00", CultureInfo.InvariantCulture) ?? "-";
 
+        /// <summary>The value rounded to the digits and holding them all (1.6 with 2 is 1.60), so that a view's decimal-to-text converter shows them.</summary>
+        internal static decimal WithDigits(decimal value, int digits) =>
+            decimal.Round(value, digits, MidpointRounding.AwayFromZero) + new decimal(0, 0, 0, false, (byte)digits);
+
+        /// <summary>Money as the rows show it (<see cref="FormatMoney"/>'s two digits).</summary>
+        internal static decimal Money(decimal value) => WithDigits(value, 2);
+
         private void OnUpdated(IPosition position)
         {
             _formattedSize.Value = FormatSize(Position.Quantity);
