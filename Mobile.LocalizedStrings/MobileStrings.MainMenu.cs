@@ -7,6 +7,7 @@ namespace Mobile.LocalizedStrings
         public static string MainMenu_ReferAFriend => "Refer a friend";
         public static string MainMenu_Settings => "Settings";
         public static string MainMenu_TestTools => "Test tools";
+        public static string MainMenu_SignOut => "Sign out";
         public static string ActionButton_NewOrder => "New order";
         public static string ActionButton_HistoryFilter => "Filter";
     }

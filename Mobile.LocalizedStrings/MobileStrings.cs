@@ -459,6 +459,7 @@ namespace Mobile.LocalizedStrings
         public static string ProfileManagement_YesAsPerBothOptionsAbove => "Yes as per both options above";
         public static string ProfileManagement_YesFromRelevantRoleInTheFinancialServicesIndustry => "Yes from relevant role in the financial services industry";
         public static string ProfileManagement_YesIHaveRelevantProfessionalQualificationOrEducation => "Yes IH ave relevant professional qualification or education";
+        public static string PromptReview_Description_0 => "You made {0} USD on this trade. Would you rate the app in the store?";
         public static string Protection_EstimatedDistanceShort_0 => "Estimated distance short {0}";
         public static string Protection_GrossProfit => "Gross profit";
         public static string Protection_GrossProfit_0 => "Gross profit {0}";

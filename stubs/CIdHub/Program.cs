@@ -9,7 +9,8 @@
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
 // --partners <file> (after the users: the partner program's partners and referrals, see HubServer.Partner.cs).
 // --eula-pending <e-mail> (repeatable, after the users: a user who has not acknowledged the updated licence agreement, see HubServer.Agreements.cs).
-// The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]".
+// The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]", and
+// "price <symbol> <bid>" (the symbol's bid moves there and its walk goes on from it: a run that needs a price reached).
 // --feed <file> (news, calendar events, chart patterns and sentiments: format in HubServer.Blotter.cs; stubs/CIdHub/feed.txt is one).
 using System;
 using System.Linq;
@@ -61,6 +62,12 @@ namespace CIdHub
                         Console.WriteLine($"chat message {server.SendBrokerMessage(words[1], words[2])} to {words[1]}");
                     else if (words.Length == 3 && words[0] == "send" && words[2].Split(' ', 2) is var file)
                         Console.WriteLine($"chat message {server.SendBrokerMessage(words[1], file.Length > 1 ? file[1] : "", System.IO.Path.GetFileName(file[0]), System.IO.File.ReadAllBytes(file[0]))} to {words[1]}");
+                    else if (words.Length == 3 && words[0] == "price" && server.SymbolIdByName(words[1]) is long symbolId
+                        && double.TryParse(words[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var bid))
+                    {
+                        server.MovePrice(symbolId, bid);
+                        Console.WriteLine($"price {words[1]}: bid {server.Quote(symbolId).Bid.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
+                    }
                 }
                 catch (Exception exception) when (exception is ArgumentException || exception is System.IO.IOException)
                 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Connection;
 using Common.Domain.Localization;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Accounts;
@@ -19,7 +20,8 @@ namespace Mobile.Droid.ViewModels.Menu
 {
     /// <summary>
     /// The main menu's view model; it holds the menu's open state for the drawer and the services
-    /// that open or close the menu. A tap on an item closes the menu and opens the item's screen.
+    /// that open or close the menu. A tap on an item closes the menu and opens the item's screen;
+    /// the last item, unless the build disables it, signs the user out of the identity hub.
     /// </summary>
     public class DroidMenuViewModel : IDroidMenuViewModel, IMainMenuVisibilityService
     {
@@ -34,6 +36,7 @@ namespace Mobile.Droid.ViewModels.Menu
             ICurrentCultureService currentCultureService,
             ICulturesRepository culturesRepository,
             ISettingsViewModelFactory settingsViewModelFactory,
+            IConnectionManager connectionManager,
             Func<TradingAccountsViewModel> tradingAccounts,
             Func<InviteAppViewModel> inviteApp,
             Func<ITestToolsViewModel> testTools)
@@ -50,6 +53,13 @@ namespace Mobile.Droid.ViewModels.Menu
             };
             if (buildConfiguration.ShowTestTools)
                 items.Add(new MenuItemViewModel(MobileStrings.MainMenu_TestTools, null, () => Open(testTools())));
+            // The icon type that MenuIconTypeToResourceIdConverter maps to the ic_sign_out drawable.
+            if (!buildConfiguration.DisableSignOutButton)
+                items.Add(new MenuItemViewModel(MobileStrings.MainMenu_SignOut, MenuIconType.CopyTroubleshooting, () =>
+                {
+                    IsOpened = false;
+                    connectionManager.LogOutFromCId(DisconnectReason.Manually);
+                }, true));
             MenuItems = items;
         }
 

@@ -29,10 +29,11 @@ namespace Mobile.Droid.ViewModels.Settings
         private readonly ITimeZoneOffsetsProvider _timeZoneOffsetsProvider;
         private readonly IBuildConfiguration _buildConfiguration;
         private readonly ICurrentTraderAccountProvider _currentTraderAccountProvider;
+        private readonly ShowStatusPanelValueSource _showStatusPanel;
 
         public SettingsViewModelFactory(IPlatformSpecificSettingsStorage storage, ICurrentCultureService currentCultureService,
             ILanguageRepository languageRepository, ITimeZoneOffsetsProvider timeZoneOffsetsProvider, IBuildConfiguration buildConfiguration,
-            ICurrentTraderAccountProvider currentTraderAccountProvider)
+            ICurrentTraderAccountProvider currentTraderAccountProvider, ShowStatusPanelValueSource showStatusPanel)
         {
             _storage = storage;
             _currentCultureService = currentCultureService;
@@ -40,11 +41,12 @@ namespace Mobile.Droid.ViewModels.Settings
             _timeZoneOffsetsProvider = timeZoneOffsetsProvider;
             _buildConfiguration = buildConfiguration;
             _currentTraderAccountProvider = currentTraderAccountProvider;
+            _showStatusPanel = showStatusPanel;
         }
 
         public SettingsViewModel Create()
         {
-            var general = new GeneralSettingsTabViewModel(_storage, _currentCultureService, _languageRepository, _timeZoneOffsetsProvider, _buildConfiguration, null);
+            var general = new GeneralSettingsTabViewModel(_storage, _currentCultureService, _languageRepository, _timeZoneOffsetsProvider, _buildConfiguration, _showStatusPanel, null);
             var brokerName = _buildConfiguration.OriginalBrokerName;
             ITabViewModel quickTrade = _buildConfiguration.IsElronexBroker
                 ? new ElronexQuickTradeSettingsTabViewModel(MobileStrings.QuickTrade, brokerName, _storage, _currentTraderAccountProvider)

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Localization;
+using Common.Domain.ValueSources;
+using Core.Container.Attributes;
 using Core.Framework.Extension.Time;
 using Core.Binding.Core;
 using Mobile.Infrastructure.PlatformSpecificSettings;
@@ -51,6 +53,25 @@ namespace Mobile.ViewModels.Settings
         }
     }
 
+    /// <summary>
+    /// The general tab's "Show balance panel" switch, kept in the app's settings; the main screen's balance strip follows it.
+    /// The platform's storage reads a flag it does not hold as false, so the switch is kept as its opposite (hidden) and a
+    /// new install shows the panel.
+    /// </summary>
+    [Export(InstanceKind.Singleton, typeof(ShowStatusPanelValueSource))]
+    public sealed class ShowStatusPanelValueSource : VariableValueSource<bool>
+    {
+        public const string HideStatusPanelKey = "HideStatusPanel";
+        private readonly IPlatformSpecificSettingsStorage _storage;
+
+        public ShowStatusPanelValueSource(IPlatformSpecificSettingsStorage storage) : base(storage.GetBoolean(HideStatusPanelKey) != true)
+        {
+            _storage = storage;
+        }
+
+        protected override void OnAfterValueChange() => _storage.SetBoolean(HideStatusPanelKey, !Value);
+    }
+
     /// <summary>A command that some builds do not offer; its button is shown only when IsVisible.</summary>
     public sealed class ContactFormCommand : IMobileCommand
     {
@@ -80,20 +101,21 @@ namespace Mobile.ViewModels.Settings
     /// </summary>
     public sealed class GeneralSettingsTabViewModel : NotifyPropertyChangedBase, ITabViewModel
     {
-        public const string ShowStatusPanelKey = "ShowStatusPanel";
         public const string TimezoneOffsetKey = "TimezoneOffsetMinutes";
 
         private readonly IPlatformSpecificSettingsStorage _storage;
         private readonly ICurrentCultureService _currentCultureService;
+        private readonly ShowStatusPanelValueSource _showStatusPanel;
         private ILanguage _selectedLanguage;
         private TimeSpan _timezoneOffset;
 
         public GeneralSettingsTabViewModel(IPlatformSpecificSettingsStorage storage, ICurrentCultureService currentCultureService,
             ILanguageRepository languageRepository, ITimeZoneOffsetsProvider timeZoneOffsetsProvider, IBuildConfiguration buildConfiguration,
-            Action showContactForm)
+            ShowStatusPanelValueSource showStatusPanel, Action showContactForm)
         {
             _storage = storage;
             _currentCultureService = currentCultureService;
+            _showStatusPanel = showStatusPanel;
             Languages = languageRepository.SupportedLanguages.ToList();
             languageRepository.TryGetLanguageByCultureName(currentCultureService.GetCurrentCultureName(), out _selectedLanguage);
             TimezoneOffsets = timeZoneOffsetsProvider.GetOffsets().ToList();
@@ -137,12 +159,12 @@ namespace Mobile.ViewModels.Settings
 
         public bool ShowStatusPanel
         {
-            get => _storage.GetBoolean(ShowStatusPanelKey) ?? true;
+            get => _showStatusPanel.Value;
             set
             {
                 if (value == ShowStatusPanel)
                     return;
-                _storage.SetBoolean(ShowStatusPanelKey, value);
+                _showStatusPanel.SetValue(value);
                 RaisePropertyChanged();
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Threading.Tasks;
 using App.Tests.ViewModels.Account;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Connection;
@@ -35,10 +36,10 @@ namespace App.Tests.MainScreen
                 var culture = new CurrentCultureService();
                 var build = Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1"));
                 var settings = new SettingsViewModelFactory(new SettingsAndDialogTests.MemoryStorage(), culture, new LanguageRepository(cultures),
-                    Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero })), build, Fake<ICurrentTraderAccountProvider>.Create());
-                var menu = new DroidMenuViewModel(null, null, navigation, build, culture, cultures, settings, null, null, null) { IsOpened = true };
+                    Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero })), build, Fake<ICurrentTraderAccountProvider>.Create(), null);
+                var menu = new DroidMenuViewModel(null, null, navigation, build, culture, cultures, settings, null, null, null, null) { IsOpened = true };
                 var row = menu.MenuItems.OfType<ISettingsMenuItemViewModel>().Single();
-                Assert.Equal(new[] { "Accounts", "Refer a friend" }, menu.MenuItems.OfType<IMenuItemViewModelBase>().Select(i => i.Title));
+                Assert.Equal(new[] { "Accounts", "Refer a friend", "Sign out" }, menu.MenuItems.OfType<IMenuItemViewModelBase>().Select(i => i.Title));
                 culture.ChangeCurrentCultureNameWithoutApplying("xx-YY");
                 Assert.Equal("en-US", row.CultureName);
 
@@ -57,6 +58,26 @@ namespace App.Tests.MainScreen
             {
                 (CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture) = before;
             }
+        }
+
+        [Fact]
+        public async Task The_sign_out_row_closes_the_drawer_and_signs_the_user_out_of_the_hub_unless_the_build_disables_it()
+        {
+            using var client = new HubClient();
+            client.Hub.AddUser("ann@example.com", "secret");
+            client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+            await client.SignIn();
+            DroidMenuViewModel Menu(bool disabled) => new DroidMenuViewModel(null, null, null, Fake<IBuildConfiguration>.Create(("get_DisableSignOutButton", _ => disabled)),
+                new CurrentCultureService(), new CulturesRepository(), null, client.Manager, null, null, null) { IsOpened = true };
+            Assert.DoesNotContain("Sign out", Menu(true).MenuItems.OfType<IMenuItemViewModelBase>().Select(i => i.Title));
+            var menu = Menu(false);
+            var signOut = menu.MenuItems.OfType<IMenuItemViewModelBase>().Last();
+            Assert.Equal(("Sign out", true), (signOut.Title, signOut.IsDangerousAction));
+
+            signOut.Command.Execute();
+
+            Assert.False(menu.IsOpened);
+            await HubClient.Until(() => client.Manager.CId.LoggedInUser == null);
         }
 
         [Fact]

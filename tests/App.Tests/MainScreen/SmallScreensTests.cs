@@ -50,7 +50,8 @@ namespace App.Tests.MainScreen
             var state = new PersistenceService();
             var navigation = new RecordingNavigationService();
             var browser = Fake<IBrowserService>.Create(out var browserFake);
-            var prompt = new PromptReviewViewModel("Rate the app", "https://store.example/app", new PromptReviewPersistenceService(state), browser, navigation);
+            var build = Fake<IBuildConfiguration>.Create(("get_MarketUrl", _ => "https://store.example/app"));
+            var prompt = new PromptReviewViewModel(new PromptReviewParameters(30.5m), build, new PromptReviewPersistenceService(state), browser, navigation);
 
             var kept = new PromptReviewPersistenceService(state);
             Assert.NotNull(kept.LastPromptReviewDialogShown);

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
+using App.Tests.ViewModels.Account;
 using Common.Domain.CId.Account;
 using Common.Domain.PopupNotifications;
 using Common.Domain.User;
@@ -15,6 +16,7 @@ using Mobile.ViewModels.Controls.Progress;
 using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue;
 using Mobile.ViewModels.Services.Navigation.BackStack;
+using Mobile.ViewModels.Settings;
 using Xunit;
 
 namespace App.Tests.Start
@@ -101,10 +103,11 @@ namespace App.Tests.Start
         }
 
         [Fact]
-        public void Balance_line_taps_go_through_the_pages_and_back_to_the_first_and_the_strip_hides_while_the_keyboard_is_shown()
+        public void Balance_line_taps_go_through_the_pages_and_back_to_the_first_and_the_strip_hides_while_the_keyboard_is_shown_or_the_balance_panel_is_off()
         {
             var keyboard = new Keyboard();
-            var line = new PhoneBalanceLineViewModel(keyboard, null, null, null, null, (IBonusesPageViewModel)null);
+            var panelSetting = new ShowStatusPanelValueSource(new SettingsAndDialogTests.MemoryStorage());
+            var line = new PhoneBalanceLineViewModel(keyboard, panelSetting, null, null, null, null, (IBonusesPageViewModel)null);
             var visibilityChanges = 0;
             line.PropertyChanged += (_, e) => visibilityChanges += e.PropertyName == nameof(line.IsVisible) ? 1 : 0;
             Assert.Equal(BalanceLineState.Balance, line.State);
@@ -118,6 +121,11 @@ namespace App.Tests.Start
             Assert.False(line.IsVisible);
             Assert.True(line.IsVisibleOnMainMenu);
             Assert.Equal(1, visibilityChanges);
+            keyboard.Toggle();
+            panelSetting.SetValue(false);
+            Assert.Equal((false, 3), (line.IsVisible, visibilityChanges));
+            panelSetting.SetValue(true);
+            Assert.True(line.IsVisible);
         }
 
         private sealed class CurrentAccount : ICurrentTraderAccountProvider

@@ -6,9 +6,11 @@ using App.Tests.ViewModels.Account;
 using App.Tests.ViewModels.TradeApp;
 using CIdHub;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Assets.DepositAsset;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Connection;
 using Common.Domain.Deals;
+using Common.Domain.PromptReview;
 using Common.Domain.Protection;
 using Common.Domain.Sizes;
 using Common.Domain.Symbols;
@@ -33,6 +35,7 @@ using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions;
+using Mobile.ViewModels.Dialogs.PromptReview;
 using Mobile.ViewModels.Services.Navigation;
 using Xunit;
 using static App.Tests.HubClient;
@@ -188,6 +191,34 @@ namespace App.Tests.Trading
             var closePrice = deal.ExecutionPrice.Value;
             Assert.Equal(Math.Round((closePrice - position.EntryPrice) * 10000, 2), deal.GrossProfit);
             Assert.Equal(1000000 + (long) (deal.GrossProfit * 100), _account.Balance);
+        }
+
+        [Fact]
+        public async Task A_position_closed_with_at_least_the_builds_review_profit_in_usd_opens_the_review_prompt_and_it_is_not_shown_again()
+        {
+            var navigation = new RecordingNavigationService();
+            var build = Fake<IBuildConfiguration>.Create(("get_PromptReviewProfit", _ => 30));
+            var shown = Resolve<IPromptReviewPersistenceService>();
+            var deals = Resolve<ILightDealRepository>();
+            OnMain(() => new PromptReviewService(build, deals, shown, Resolve<IFactory<IFluidOnBoardingDepositToUsdExchangerDecorator>>(), navigation,
+                p => new PromptReviewViewModel(p, build, shown, null, navigation)));
+            var symbol = Symbol();
+            async Task CloseAfter(double move, int closedDeals)
+            {
+                var position = await Buy(symbol, 10000);
+                _client.Hub.MovePrice(EurUsd, (double) position.EntryPrice + move);
+                await Execute(f => f.ClosePositionCommand(new ClosePositionParameter(MethodNames.OrderWindow, position)));
+                await Until(() => OnMain(() => deals.Items.Count) == closedDeals);
+            }
+
+            await CloseAfter(0.0005, 1);
+            Assert.Empty(navigation.Navigated);
+            await CloseAfter(0.0080, 2);
+            var prompt = Assert.IsType<PromptReviewViewModel>(Assert.Single(navigation.Navigated));
+            Assert.Contains(OnMain(() => deals.Items.Max(d => d.NetProfit)).ToString("N2"), prompt.Description);
+            Assert.NotNull(shown.LastPromptReviewDialogShown);
+            await CloseAfter(0.0080, 3);
+            Assert.Single(navigation.Navigated);
         }
 
         [Fact]

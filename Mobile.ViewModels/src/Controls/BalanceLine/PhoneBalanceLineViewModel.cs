@@ -3,13 +3,15 @@ using Core.Binding.Core;
 using Mobile.ViewModels.Apps.TradeApp.Bonuses;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Settings;
 
 namespace Mobile.ViewModels.Controls.BalanceLine
 {
     /// <summary>
     /// The phone's balance strip: one page at a time, a tap shows the next one and the last tap
-    /// returns to the first. On the main screen it hides while the soft keyboard is shown; the
-    /// main menu (drawn over the keyboard) always shows it.
+    /// returns to the first. On the main screen it shows while the general settings' "Show balance
+    /// panel" is on and hides while the soft keyboard is shown; the main menu (drawn over the
+    /// keyboard) always shows it.
     /// </summary>
     public class PhoneBalanceLineViewModel : NotifyPropertyChangedBase, IBalanceLineViewModel
     {
@@ -23,10 +25,12 @@ namespace Mobile.ViewModels.Controls.BalanceLine
         };
 
         private readonly IKeyboardBasedHideBalanceLineValueSource _keyboardBasedHide;
+        private readonly ShowStatusPanelValueSource _showStatusPanel;
         private int _selectedTabIndex;
 
         public PhoneBalanceLineViewModel(
             IKeyboardBasedHideBalanceLineValueSource keyboardBasedHide,
+            ShowStatusPanelValueSource showStatusPanel,
             IBalancePageViewModel balancePageViewModel,
             IBalanceInUsdPageViewModel balanceInUsdPageViewModel,
             IFreeMarginPageViewModel freeMarginPageViewModel,
@@ -34,6 +38,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
             IBonusesPageViewModel bonusesPageViewModel)
         {
             _keyboardBasedHide = keyboardBasedHide;
+            _showStatusPanel = showStatusPanel;
             BalancePageViewModel = balancePageViewModel;
             BalanceInUsdPageViewModel = balanceInUsdPageViewModel;
             FreeMarginPageViewModel = freeMarginPageViewModel;
@@ -41,9 +46,10 @@ namespace Mobile.ViewModels.Controls.BalanceLine
             BonusesPageViewModel = bonusesPageViewModel;
             SwitchToNextPageCommand = new MobileCommand(SwitchToNextPage);
             _keyboardBasedHide.Invalidated += () => RaisePropertyChanged(nameof(IsVisible));
+            _showStatusPanel.Invalidated += () => RaisePropertyChanged(nameof(IsVisible));
         }
 
-        public bool IsVisible => !_keyboardBasedHide.Value;
+        public bool IsVisible => _showStatusPanel.Value && !_keyboardBasedHide.Value;
 
         public bool IsVisibleOnMainMenu => true;
 

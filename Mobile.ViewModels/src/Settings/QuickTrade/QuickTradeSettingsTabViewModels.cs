@@ -154,7 +154,11 @@ namespace Mobile.ViewModels.Settings.QuickTrade
 
         public string BrokerName { get; }
 
-        public string AgreementHeader => MobileStrings.QuickTradeDisclaimerContent;
+        /// <summary>
+        /// The bold header that QuickTradeSettingsAgreementCombiner puts before the disclaimer, which it formats with the
+        /// broker's name itself; the strings hold no header of the disclaimer's own, so it is "Note" (a choice).
+        /// </summary>
+        public string AgreementHeader => MobileStrings.Note;
 
         /// <summary>Quick trade stays off for limited risk accounts.</summary>
         public bool IsQuickTradeModeAllowed => _currentTraderAccountProvider.CurrentTraderAccount?.IsLimitedRisk != true;

@@ -36,7 +36,7 @@ namespace App.Tests.ViewModels.Account
             new GeneralSettingsTabViewModel(storage, culture ?? Fake<ICurrentCultureService>.Create(("GetCurrentCultureName", _ => "en-US")),
                 Fake<ILanguageRepository>.Create(("get_SupportedLanguages", _ => new ILanguage[] { new Language("en-US"), new Language("de-DE") })),
                 Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero, TimeSpan.FromHours(2) })),
-                Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1")), null);
+                Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1")), new ShowStatusPanelValueSource(storage), null);
 
         [Fact]
         public void General_settings_changes_are_saved_and_read_back_by_a_new_tab()

@@ -50,6 +50,10 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
             Resolve<IHideKeyboardOnNavigationMonitor>();
             Resolve<IChartSettingsPersistenceService>();
             Resolve<Common.Domain.PopupNotifications.TradingEventsPopupNotifier>();
+            // Listens to the culture from its construction on: a language the user chooses reaches the shown views.
+            Resolve<Mobile.Infrastructure.Localization.ILanguageSwitchHandler>();
+            if (BuildConfiguration.ShowPromptReview)
+                Resolve<Mobile.ViewModels.Dialogs.PromptReview.PromptReviewService>();
 
             InitializeTutorialIfNeed();
 
