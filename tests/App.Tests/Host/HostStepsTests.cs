@@ -53,10 +53,10 @@ namespace App.Tests.Host
         [Fact]
         public void A_step_on_a_view_that_is_not_on_the_screen_stops_the_run_with_a_message()
         {
-            var (code, output, errors) = Host("tap Sign out");
+            var (code, output, errors) = Host("tap Nowhere");
 
             Assert.Equal(1, code);
-            Assert.Contains("--step \"tap Sign out\": no view \"Sign out\" on the screen.", errors);
+            Assert.Contains("--step \"tap Nowhere\": no view \"Nowhere\" on the screen.", errors);
             Assert.DoesNotContain("DroidApplication / ", output);
         }
     }

@@ -2,7 +2,9 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
+using App.Tests.Host;
 using App.Tests.ViewModels.Account;
+using CIdHub;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Connection;
 using Common.Domain.Localization;
@@ -78,6 +80,22 @@ namespace App.Tests.MainScreen
 
             Assert.False(menu.IsOpened);
             await HubClient.Until(() => client.Manager.CId.LoggedInUser == null);
+        }
+
+        [Fact]
+        public void In_settings_the_balance_panel_switch_hides_the_strip_the_quick_trade_agreement_names_the_broker_and_french_formats_the_strips_money()
+        {
+            using var hub = new HubServer(0);
+            hub.AddUser("ann@example.com", "secret");
+            hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+
+            var (code, output, errors) = HostStepsTests.Host(hub, "type EmailOrMiriNexIdTextInputLayout ann@example.com", "type PasswordTextInputLayout secret",
+                "tap Log in", "wait 8", "tap Settings", "wait 2", "tap statusPanelSwitch", "tap languageComboBox", "tap Français (France)", "wait 2");
+
+            Assert.True(code == 0, errors);
+            Assert.Contains("BalanceLineView #balanceLineView gone", output);
+            Assert.Contains($"TextView #BalanceValue \"{10000m.ToString("N2", new CultureInfo("fr-FR"))} USD\"", output);
+            Assert.Contains("TextView #QuickTradeModeAgreementTextView \"Note Quick trade disclaimer content Teldalio\"", output);
         }
 
         [Fact]

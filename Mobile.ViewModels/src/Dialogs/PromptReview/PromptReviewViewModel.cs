@@ -82,11 +82,16 @@ namespace Mobile.ViewModels.Dialogs.PromptReview
 
         private void OnPositionClosed(IClosingLightDeal deal)
         {
-            if (_persistenceService.LastPromptReviewDialogShown != null || !_toUsd.CanExchange)
+            if (!_toUsd.CanExchange)
                 return;
             var profitInUsd = _toUsd.Exchange(deal.NetProfit);
             if (profitInUsd < _buildConfiguration.PromptReviewProfit)
                 return;
+            if (_persistenceService.LastPromptReviewDialogShown is { } shown)
+            {
+                Logger.Info(string.Format(CultureInfo.InvariantCulture, "Position {0} closed with {1:0.00} USD: the review prompt was shown at {2:u}", deal.PositionId, profitInUsd, shown));
+                return;
+            }
             Logger.Info(string.Format(CultureInfo.InvariantCulture, "Position {0} closed with {1:0.00} USD: the review prompt opens", deal.PositionId, profitInUsd));
             _navigationService.Navigate(_promptFactory(new PromptReviewParameters(profitInUsd)));
         }
