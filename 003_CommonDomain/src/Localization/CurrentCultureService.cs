@@ -6,8 +6,8 @@ using Core.Container.Attributes;
 namespace Common.Domain.Localization
 {
     /// <summary>
-    /// Holds the app's culture name and applies it to the process (formatting and UI culture of every
-    /// thread), then tells the listeners; until a name is set the process keeps the device's culture.
+    /// Holds the app's culture name and applies it to the process (the default formatting and UI culture
+    /// of every thread, which none sets for itself), then tells the listeners; until a name is set the process keeps the device's culture.
     /// </summary>
     [Export(typeof(ICurrentCultureService))]
     public class CurrentCultureService : ICurrentCultureService
@@ -41,9 +41,10 @@ namespace Common.Domain.Localization
             if (_cultureName == null)
                 return;
 
+            // Only the process's default: a thread's own culture would win over it, and setting it here (at the start on the main
+            // thread, later on the UI thread) kept the main thread, where the domain raises its changes, on the culture of the start.
             var culture = CultureInfo.GetCultureInfo(_cultureName);
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = culture;
-            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture;
             _currentCultureChangedEvent.ForEachListener(listener => listener.OnCurrentCultureChanged());
         }
     }

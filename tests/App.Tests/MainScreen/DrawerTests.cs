@@ -28,14 +28,16 @@ namespace App.Tests.MainScreen
     public class DrawerTests
     {
         [Fact]
-        public void The_settings_row_closes_the_drawer_opens_settings_and_a_language_chosen_there_is_applied_and_flagged_in_the_row()
+        public async Task The_settings_row_closes_the_drawer_opens_settings_and_a_language_chosen_there_is_applied_on_every_thread_and_flagged_in_the_row()
         {
             var before = (CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture);
+            using var main = new HubClient.MainThread();
             try
             {
                 var navigation = new RecordingNavigationService();
                 var cultures = new CulturesRepository();
                 var culture = new CurrentCultureService();
+                await main.ExecuteAsync(() => culture.ApplyCulture("en-US", CultureChangeType.Automatically));
                 var build = Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1"));
                 var settings = new SettingsViewModelFactory(new SettingsAndDialogTests.MemoryStorage(), culture, new LanguageRepository(cultures),
                     Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero })), build, Fake<ICurrentTraderAccountProvider>.Create(), null);
@@ -53,6 +55,7 @@ namespace App.Tests.MainScreen
                 row.PropertyChanged += (_, e) => flagChanged |= e.PropertyName == nameof(row.CultureName);
                 general.SelectedLanguage = general.Languages.Single(l => l.CultureName == "de-DE");
                 Assert.Equal("de-DE", CultureInfo.CurrentUICulture.Name);
+                Assert.Equal("de-DE", await main.ExecuteAsync(() => CultureInfo.CurrentCulture.Name));
                 Assert.True(flagChanged);
                 Assert.Equal("de-DE", row.CultureName);
             }
