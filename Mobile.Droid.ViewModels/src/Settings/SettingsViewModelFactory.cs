@@ -36,11 +36,12 @@ namespace Mobile.Droid.ViewModels.Settings
         private readonly ICurrentTraderAccountProvider _currentTraderAccountProvider;
         private readonly Func<string, DroidAlertsSettingsTabViewModel> _alerts;
         private readonly Func<string, AssetsSettingsTabViewModel> _assets;
+        private readonly ShowStatusPanelValueSource _showStatusPanel;
 
         public SettingsViewModelFactory(IPlatformSpecificSettingsStorage storage, ICurrentCultureService currentCultureService,
             ILanguageRepository languageRepository, ITimeZoneOffsetsProvider timeZoneOffsetsProvider, IBuildConfiguration buildConfiguration,
             ICurrentTraderAccountProvider currentTraderAccountProvider, Func<string, DroidAlertsSettingsTabViewModel> alerts,
-            Func<string, AssetsSettingsTabViewModel> assets)
+            Func<string, AssetsSettingsTabViewModel> assets, ShowStatusPanelValueSource showStatusPanel)
         {
             _storage = storage;
             _currentCultureService = currentCultureService;
@@ -50,11 +51,12 @@ namespace Mobile.Droid.ViewModels.Settings
             _currentTraderAccountProvider = currentTraderAccountProvider;
             _alerts = alerts;
             _assets = assets;
+            _showStatusPanel = showStatusPanel;
         }
 
         public SettingsViewModel Create()
         {
-            var general = new GeneralSettingsTabViewModel(_storage, _currentCultureService, _languageRepository, _timeZoneOffsetsProvider, _buildConfiguration, null);
+            var general = new GeneralSettingsTabViewModel(_storage, _currentCultureService, _languageRepository, _timeZoneOffsetsProvider, _buildConfiguration, _showStatusPanel, null);
             var brokerName = _buildConfiguration.OriginalBrokerName;
             ITabViewModel quickTrade = _buildConfiguration.IsElronexBroker
                 ? new ElronexQuickTradeSettingsTabViewModel(MobileStrings.QuickTrade, brokerName, _storage, _currentTraderAccountProvider)

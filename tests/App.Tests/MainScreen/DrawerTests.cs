@@ -1,7 +1,10 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Threading.Tasks;
+using App.Tests.Host;
 using App.Tests.ViewModels.Account;
+using CIdHub;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Connection;
 using Common.Domain.Localization;
@@ -25,20 +28,22 @@ namespace App.Tests.MainScreen
     public class DrawerTests
     {
         [Fact]
-        public void The_settings_row_closes_the_drawer_opens_settings_and_a_language_chosen_there_is_applied_and_flagged_in_the_row()
+        public async Task The_settings_row_closes_the_drawer_opens_settings_and_a_language_chosen_there_is_applied_on_every_thread_and_flagged_in_the_row()
         {
             var before = (CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture);
+            using var main = new HubClient.MainThread();
             try
             {
                 var navigation = new RecordingNavigationService();
                 var cultures = new CulturesRepository();
                 var culture = new CurrentCultureService();
+                await main.ExecuteAsync(() => culture.ApplyCulture("en-US", CultureChangeType.Automatically));
                 var build = Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1"));
                 var settings = new SettingsViewModelFactory(new SettingsAndDialogTests.MemoryStorage(), culture, new LanguageRepository(cultures),
-                    Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero })), build, Fake<ICurrentTraderAccountProvider>.Create(), _ => null, _ => null);
-                var menu = new DroidMenuViewModel(null, null, navigation, build, culture, cultures, settings, null, null, null) { IsOpened = true };
+                    Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero })), build, Fake<ICurrentTraderAccountProvider>.Create(), _ => null, _ => null, null);
+                var menu = new DroidMenuViewModel(null, null, navigation, build, culture, cultures, settings, null, null, null, null) { IsOpened = true };
                 var row = menu.MenuItems.OfType<ISettingsMenuItemViewModel>().Single();
-                Assert.Equal(new[] { "Accounts", "Refer a friend" }, menu.MenuItems.OfType<IMenuItemViewModelBase>().Select(i => i.Title));
+                Assert.Equal(new[] { "Accounts", "Refer a friend", "Sign out" }, menu.MenuItems.OfType<IMenuItemViewModelBase>().Select(i => i.Title));
                 culture.ChangeCurrentCultureNameWithoutApplying("xx-YY");
                 Assert.Equal("en-US", row.CultureName);
 
@@ -50,6 +55,7 @@ namespace App.Tests.MainScreen
                 row.PropertyChanged += (_, e) => flagChanged |= e.PropertyName == nameof(row.CultureName);
                 general.SelectedLanguage = general.Languages.Single(l => l.CultureName == "de-DE");
                 Assert.Equal("de-DE", CultureInfo.CurrentUICulture.Name);
+                Assert.Equal("de-DE", await main.ExecuteAsync(() => CultureInfo.CurrentCulture.Name));
                 Assert.True(flagChanged);
                 Assert.Equal("de-DE", row.CultureName);
             }
@@ -57,6 +63,42 @@ namespace App.Tests.MainScreen
             {
                 (CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture) = before;
             }
+        }
+
+        [Fact]
+        public async Task The_sign_out_row_closes_the_drawer_and_signs_the_user_out_of_the_hub_unless_the_build_disables_it()
+        {
+            using var client = new HubClient();
+            client.Hub.AddUser("ann@example.com", "secret");
+            client.Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+            await client.SignIn();
+            DroidMenuViewModel Menu(bool disabled) => new DroidMenuViewModel(null, null, null, Fake<IBuildConfiguration>.Create(("get_DisableSignOutButton", _ => disabled)),
+                new CurrentCultureService(), new CulturesRepository(), null, client.Manager, null, null, null) { IsOpened = true };
+            Assert.DoesNotContain("Sign out", Menu(true).MenuItems.OfType<IMenuItemViewModelBase>().Select(i => i.Title));
+            var menu = Menu(false);
+            var signOut = menu.MenuItems.OfType<IMenuItemViewModelBase>().Last();
+            Assert.Equal(("Sign out", true), (signOut.Title, signOut.IsDangerousAction));
+
+            signOut.Command.Execute();
+
+            Assert.False(menu.IsOpened);
+            await HubClient.Until(() => client.Manager.CId.LoggedInUser == null);
+        }
+
+        [Fact]
+        public void In_settings_the_balance_panel_switch_hides_the_strip_the_quick_trade_agreement_names_the_broker_and_french_formats_the_strips_money()
+        {
+            using var hub = new HubServer(0);
+            hub.AddUser("ann@example.com", "secret");
+            hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+
+            var (code, output, errors) = HostStepsTests.Host(hub, "type EmailOrMiriNexIdTextInputLayout ann@example.com", "type PasswordTextInputLayout secret",
+                "tap Log in", "wait 8", "tap Settings", "wait 2", "tap statusPanelSwitch", "tap languageComboBox", "tap Français (France)", "wait 2");
+
+            Assert.True(code == 0, errors);
+            Assert.Contains("BalanceLineView #balanceLineView gone", output);
+            Assert.Contains($"TextView #BalanceValue \"{10000m.ToString("N2", new CultureInfo("fr-FR"))} USD\"", output);
+            Assert.Contains("TextView #QuickTradeModeAgreementTextView \"Note Quick trade disclaimer content Teldalio\"", output);
         }
 
         [Fact]
