@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Reflection;
 using Core.Binding.Converters;
+using Core.Binding.Extensions;
 
 namespace Core.Binding.Bindings.Source
 {
@@ -104,10 +105,10 @@ namespace Core.Binding.Bindings.Source
             switch (_writablePath[_writablePath.Length - 1])
             {
                 case PropertyInfo property when property.CanWrite:
-                    property.SetValue(owner, value);
+                    property.SetValue(owner, property.PropertyType.MakeSafeValue(value));
                     break;
                 case FieldInfo field:
-                    field.SetValue(owner, value);
+                    field.SetValue(owner, field.FieldType.MakeSafeValue(value));
                     break;
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using Core.Binding.Extensions;
 
 namespace Core.Binding.Bindings.Target
 {
@@ -29,10 +30,7 @@ namespace Core.Binding.Bindings.Target
                 return;
             }
 
-            if (value == null && TargetType.IsValueType)
-            {
-                value = Activator.CreateInstance(TargetType);
-            }
+            value = TargetType.MakeSafeValue(value);
 
             _isUpdatingTarget = true;
             try

@@ -23,6 +23,9 @@ namespace Mobile.Droid.miriNex.Views.Chart.Indicators.Parameters
         {
             base.CreateBindings(view, bindingSet);
 
+            // A whole number is shown with no digits after the dot (the control's filter allows two by default).
+            MaterialIncrementableNumericControl.MaxDigitsAfterDot = 0;
+
             // Unlike the decimal row, the value binding itself needs an int to decimal converter,
             // because the control edits decimals while the view model holds an int.
             bindingSet.BindOneWay(MaterialIncrementableNumericControl, (v, value) => v.Hint = value, vm => vm.Name)

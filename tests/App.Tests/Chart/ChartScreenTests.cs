@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using App.Tests.Host;
+using CIdHub;
+using Xunit;
+
+namespace App.Tests.Chart
+{
+    /// <summary>
+    /// The full-screen chart as the user reaches it (a watchlist row held), through the host program from the app's start against
+    /// the hub stand-in: its settings rows, drawing sheets and options, and what the chart shows after them.
+    /// </summary>
+    public class ChartScreenTests : IDisposable
+    {
+        private static readonly string[] OpenChart =
+        {
+            "type EmailOrMiriNexIdTextInputLayout ann@example.com", "type PasswordTextInputLayout secret", "tap Log in", "wait 8",
+            "hold EURUSD", "wait 2",
+        };
+
+        private readonly HubServer _hub = new HubServer(0);
+
+        public ChartScreenTests()
+        {
+            _hub.AddUser("ann@example.com", "secret");
+            _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+        }
+
+        public void Dispose() => _hub.Dispose();
+
+        /// <summary>The screen after the steps; the run ends well and logs no error (the push token's warning aside).</summary>
+        private string Run(params string[] steps)
+        {
+            var (code, output, errors) = HostStepsTests.Host(_hub, OpenChart.Concat(steps).ToArray());
+            Assert.True(code == 0, errors);
+            Assert.Empty(output.Split('\n').Where(l => Regex.IsMatch(l, @"^\S+ \[(ERROR|WARN|DEVERROR)\]") && !l.Contains("PushTokenSource")));
+            return output;
+        }
+
+        private static string[] AddIndicator(string filter) =>
+            new[] { "tap id_indicators", "tap chart_indicator_sheet_search_text", $"type indicatorFilterTextInputLayout {filter}",
+                    "item filteredIndicatorsRecyclerView 0", "wait 1", "tap chart_indicator_sheet_edit", "tap indicatorItemClickableView" };
+
+        [Fact]
+        public void A_moving_averages_period_is_stepped_up_and_its_source_picked_in_its_settings_rows()
+        {
+            var output = Run(AddIndicator("mov").Concat(new[] { "tap material_incrementable_numeric_control_increment_button", "tap Close", "tap Open" }).ToArray());
+
+            Assert.Contains(@"#indicatorItemParametersTextView ""(Open, 15, Simple)""", output);
+            Assert.Contains(@"#material_incrementable_numeric_control_text_input_edit_text ""15""", output);
+        }
+
+        [Fact]
+        public void Bollinger_bands_period_deviations_and_type_are_typed_and_picked_in_their_settings_rows()
+        {
+            var output = Run(AddIndicator("boll").Concat(new[] { "type integerParameterNumericControl 30", "type doubleParameterNumericControl 2.5",
+                                                                  "tap Simple", "tap Weighted" }).ToArray());
+
+            Assert.Contains(@"#indicatorItemParametersTextView ""(Close, 30, 2.5, Weighted)""", output);
+        }
+    }
+}
