@@ -33,6 +33,16 @@ public sealed class ChartOptionToImageIdConverter : ValueConverter<ChartOption, 
             ChartOption.IndicatorsAndDrawings => Resource.Drawable.ic_chart_menu_indicator,
             ChartOption.Deals => Resource.Drawable.ic_chart_menu_deals,
             ChartOption.Target => Resource.Drawable.ic_chart_menu_target,
+            // The options sheet's tiles (ChartOptionsSheetItemView) show the chart option icons that R holds.
+            ChartOption.BidAndAskAsLines => Resource.Drawable.ic_chart_option_ask_price,
+            ChartOption.BidAndAskAsCandles => Resource.Drawable.ic_chart_option_bid_price,
+            ChartOption.Orders => Resource.Drawable.ic_chart_option_orders,
+            ChartOption.PeriodSeparators => Resource.Drawable.ic_chart_option_period_separators,
+            ChartOption.TickVolume => Resource.Drawable.ic_chart_option_tick_volume,
+            ChartOption.Grid => Resource.Drawable.ic_chart_option_grid,
+            ChartOption.Vibration => Resource.Drawable.ic_chart_option_vibration,
+            ChartOption.ManualDrawing => Resource.Drawable.ic_chart_option_drawing_shape,
+            ChartOption.IndicatorTitles => Resource.Drawable.ic_chart_option_indicator_titles,
             _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
         };
     }

@@ -29,13 +29,16 @@ namespace Mobile.ViewModels.Chart
         private readonly UIThreadDataManager _dataManager = new();
         private readonly ChartContextViewModel _chartContextViewModel;
         private readonly MainPanelViewModel _mainPanel;
+        private readonly Options.IChartOptionsService _optionsService;
         private IChartSourceToken _token;
         private bool _hasInvalidDataError;
 
         public ChartViewModel(IChartSourceRepository chartSourceRepository, ISymbol symbol, string symbolName, ChartFramePeriod framePeriod,
-            ChartSize chartSize, Theme theme, ChartOption options, Common.Domain.Drawings.IMainThreadDrawingRepository drawingRepository = null)
+            ChartSize chartSize, Theme theme, ChartOption options, Common.Domain.Drawings.IMainThreadDrawingRepository drawingRepository = null,
+            Options.IChartOptionsService optionsService = null)
         {
             _chartSourceRepository = chartSourceRepository;
+            _optionsService = optionsService;
             SymbolName = symbolName;
             ChartContext = new ChartContext(_dataManager, chartSize, ZoomService.Create(Math.Round(8d.ToPixels())), drawingRepository, symbolName);
             ColorsViewModel = new ChartColorsViewModel(theme);
@@ -44,6 +47,8 @@ namespace Mobile.ViewModels.Chart
             _mainPanel = new MainPanelViewModel(ChartContext, _chartContextViewModel, ColorsViewModel, ChartOptionsViewModel, symbol, this,
                 $"{symbolName}, {framePeriod.ToShortName()}", Indicators);
             _mainPanel.SizeProvider.SizeChanged += () => ChartContext.SetWidth(_mainPanel.SizeProvider.Width);
+            if (optionsService != null)
+                optionsService.Changed += OnOptionsChanged;
             Load();
         }
 
@@ -102,6 +107,9 @@ namespace Mobile.ViewModels.Chart
             RaiseIsLoadingChanged();
         }
 
+        /// <summary>An open chart shows the user's options as they are changed (the options sheet, the options page).</summary>
+        private void OnOptionsChanged() => ChartOptionsViewModel.Options = _optionsService.Options;
+
         private void OnHistoryLoaded(int count) => ReadData();
 
         private void OnLiveDataUpdated(int count, bool isNewBar) => ReadData();
@@ -143,6 +151,8 @@ namespace Mobile.ViewModels.Chart
 
         public void Dispose()
         {
+            if (_optionsService != null)
+                _optionsService.Changed -= OnOptionsChanged;
             ReleaseToken();
             _mainPanel.Dispose();
         }

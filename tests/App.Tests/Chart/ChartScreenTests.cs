@@ -59,5 +59,15 @@ namespace App.Tests.Chart
 
             Assert.Contains(@"#indicatorItemParametersTextView ""(Close, 30, 2.5, Weighted)""", output);
         }
+
+        [Fact]
+        public void The_grid_switched_off_on_the_options_sheet_leaves_the_open_chart()
+        {
+            var output = Run("tap id_settings", "tap chartOptionsGridOption");
+
+            Assert.Contains(@"TextView #title_tv ""Grid""", output);
+            Assert.Contains("HorizontalGridLines #HorizontalGridLines gone", output);
+            Assert.Contains("VerticalGridLines #VerticalGridLines gone", output);
+        }
     }
 }

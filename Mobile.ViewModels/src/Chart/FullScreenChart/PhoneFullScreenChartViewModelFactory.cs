@@ -93,7 +93,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
             new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options,
-                size == ChartSize.Maximized ? _drawingRepository.Value : null); // only the maximized chart draws drawings (MainPanelView)
+                size == ChartSize.Maximized ? _drawingRepository.Value : null, _optionsService); // only the maximized chart draws drawings (MainPanelView)
     }
 
     namespace Sheet
