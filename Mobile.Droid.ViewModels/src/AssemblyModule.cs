@@ -31,7 +31,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterSingleInstance<SettingsViewModelFactory, ISettingsViewModelFactory>();
             builder.RegisterSingleInstance<BackStackSynchronizationServiceFactory, IBackStackSynchronizationServiceFactory>();
             builder.RegisterSingleInstance<BackPressedUIThreadHandler, IBackPressedUIThreadHandler>();
-            builder.RegisterSingleInstance<DroidColorSelectionService, IColorSelectionService>();
+            builder.RegisterSingleInstance<DroidColorSelectionService, DroidColorSelectionService, IColorSelectionService>(); // the colour picker pages take the service itself
             builder.RegisterInstancePerDependencyAsSelf<ReproduceIssuesViewModel>();
             builder.RegisterInstancePerDependencyAsSelf<AllFlagsViewModel>();
             builder.RegisterSingleInstance<UIThreadSamplingMonitor, IUIThreadSamplingMonitor>();

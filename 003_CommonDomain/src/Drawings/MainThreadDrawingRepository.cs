@@ -205,7 +205,8 @@ namespace Common.Domain.Drawings
             _drawingPrototypes.Add(drawingPrototype);
         }
 
-        private static void SelectDrawingFrame(IMainThreadDrawing mainThreadDrawing)
+        // Public: a tap on a drawing on the chart picks its frame as a new drawing's is (Mobile.ViewModels DrawingsController).
+        public static void SelectDrawingFrame(IMainThreadDrawing mainThreadDrawing)
         {
             // Vertical and horizontal lines get no frame selection; any other type reaches the
             // final arm and throws.

@@ -169,6 +169,12 @@ namespace App.Tests.Chart
                 Assert.Equal(("EURUSD", line.EndPoint.Price), (kept.SymbolName, kept.EndPoint.Price));
                 Assert.Equal(SelectedToolsPanel.Drawing, screen.SelectedToolsPanel);
 
+                // A tap away from it drops the pick; a tap on the line between its points picks it again.
+                grid.Tap(300, 280);
+                Assert.Equal(SelectedToolsPanel.Main, screen.SelectedToolsPanel);
+                grid.Tap(200, 130);
+                Assert.Same(line, tools.SelectedDrawing);
+
                 tools.EditCommand.Execute();
                 var list = Assert.IsType<DrawingCollectionViewModel>(navigation.Calls.Last());
                 Assert.Equal("Trend Line", Assert.Single(list.Drawings).Title);

@@ -35,7 +35,7 @@ namespace App.Tests.Chart
             var (code, output, errors) = HostStepsTests.Host(_hub, OpenChart.Concat(steps).ToArray());
             Assert.True(code == 0, errors);
             Assert.Empty(output.Split('\n').Where(l => Regex.IsMatch(l, @"^\S+ \[(ERROR|WARN|DEVERROR)\]") && !l.Contains("PushTokenSource")));
-            return output;
+            return output.Replace("\r", "");
         }
 
         private static string[] AddIndicator(string filter) =>
@@ -58,6 +58,48 @@ namespace App.Tests.Chart
                                                                   "tap Simple", "tap Weighted" }).ToArray());
 
             Assert.Contains(@"#indicatorItemParametersTextView ""(Close, 30, 2.5, Weighted)""", output);
+        }
+
+        /// <summary>A trend line drawn by hand from the drawings sheet (two touches), picked when it is made.</summary>
+        private static readonly string[] TrendLine =
+        {
+            "tap id_drawing", "tap chart_drawings_panel_view_icons_panel_trend_line_image", "tap chartDrawingsSetUpSwitcherDrawingShapeRing",
+            "tap chartDrawingsSetUpSwitcherDialogOkButton", "touch MainPanel_ActiveDragLayer 100 300", "touch MainPanel_ActiveDragLayer 400 150",
+        };
+
+        [Fact]
+        public void A_trend_line_picked_by_a_tap_gets_its_width_in_the_editor_and_its_colour_from_the_colour_picker()
+        {
+            var output = Run(TrendLine.Concat(new[] { "touch MainPanel_ActiveDragLayer 250 40", "touch MainPanel_ActiveDragLayer 250 225", "tap EditImageView",
+                "tap imbView", "tap colorIcon", "type material_incrementable_numeric_control 3", "tap button_custom", "tap color_23", "tap apply_button" }).ToArray());
+
+            Assert.Contains("FullScreenChartDrawingDetailsSheetView #FullScreenChartDrawingDetailsSheetView\n", output);
+            Assert.Contains(@"#material_incrementable_numeric_control_text_input_edit_text ""3""", output);
+            // A colour of the picker is none of the row's ready colours: Custom is underlined in it.
+            Assert.Contains("View #view_custom_underline\n", output);
+            Assert.DoesNotContain("[dialog]", output);
+        }
+
+        [Fact]
+        public void A_trend_lines_point_is_moved_by_its_coordinates_and_its_lock_hides_the_coordinates_and_rotate_buttons()
+        {
+            var output = Run(TrendLine.Concat(new[] { "tap EditCoordinatesImageView", "type parameter_value 1.2345", "tap LockImageView" }).ToArray());
+
+            Assert.Contains(@"#material_incrementable_numeric_control_text_input_edit_text ""1.23450""", output);
+            Assert.Contains("FullScreenChartDrawingCoordinatesSheetView #FullScreenChartDrawingCoordinatesSheetView gone", output);
+            Assert.Contains("ImageView #EditCoordinatesImageView gone", output);
+            Assert.Contains("ImageView #RotateClockwiseImageView gone", output);
+        }
+
+        [Fact]
+        public void A_fibonacci_retracements_level_is_changed_in_its_levels_sheet()
+        {
+            var output = Run("tap id_drawing", "tap chart_drawings_panel_view_fibonacci_click_area", "tap chart_drawings_panel_view_icons_panel_fibonacci_retracement_image",
+                "tap chartDrawingsSetUpSwitcherDrawingShapeRing", "tap chartDrawingsSetUpSwitcherDialogOkButton", "touch MainPanel_ActiveDragLayer 100 300",
+                "touch MainPanel_ActiveDragLayer 400 150", "tap EditLevelsImageView", "type percentageNumericControl 30");
+
+            Assert.Contains("FullScreenChartDrawingLevelsSheetView #FullScreenChartDrawingLevelsSheetView\n", output);
+            Assert.Contains(@"#material_incrementable_numeric_control_text_input_edit_text ""30.00""", output);
         }
 
         [Fact]

@@ -68,15 +68,13 @@ namespace Mobile.ViewModels.Chart.Drawings
                 rows.Add(new TextParameterViewModel(() => text.Text, v => text.Text = v, 100));
             if (d is IHorizontalLine line)
                 rows.Add(new PriceParameterViewModel(MobileStrings.Price, () => (decimal?)line.Price, v => line.Price = (double?)v, 5, () => !d.IsLocked));
-            var color = new DrawingColorParameterViewModel(MobileStrings.Color, () => ToArgb(d.Color),
-                a => d.SetColorIncludingLevels(Color.FromArgb(a.A, a.R, a.G, a.B)), colors);
+            var color = ColorOf(d, colors);
             if (d is IDrawingWithOpacity withOpacity)
                 rows.Add(new ColorAndOpacityRowParameterViewModel(color, new ColorRowParameterViewModel(color, Palette),
                     new SliderOpacityDrawingParameterViewModel(() => withOpacity.OpacityPercent, v => withOpacity.OpacityPercent = v, withOpacity.MaxOpacity)));
             else
                 rows.Add(color);
-            rows.Add(new DrawingNumberParameterViewModel<int>(MobileStrings.LineWidth, () => d.LineWidth, d.SetLineWidthIncludingLevels, 1, 10, 1));
-            rows.Add(new DrawingNumberParameterViewModel<int>(MobileStrings.LineDash, () => d.LineDash, d.SetLineDashIncludingLevels, 0, 10, 1));
+            rows.AddRange(LineOf(d));
             if (d is IShowPrices showPrices)
                 rows.Add(new SwitchBooleanParameterViewModel("Show prices", () => showPrices.ShowPrices, v => showPrices.ShowPrices = v));
             if (d is IDrawingWithShowAngleOption angle)
@@ -89,10 +87,21 @@ namespace Mobile.ViewModels.Chart.Drawings
             return rows;
         }
 
+        /// <summary>The drawing's colour (its levels' too), picked in the colour picker.</summary>
+        internal static DrawingColorParameterViewModel ColorOf(IMainThreadDrawing d, IColorSelectionService colors) =>
+            new(MobileStrings.Color, () => ToArgb(d.Color), a => d.SetColorIncludingLevels(Color.FromArgb(a.A, a.R, a.G, a.B)), colors);
+
+        /// <summary>The width and dash of the drawing's lines (its levels' too).</summary>
+        internal static IEnumerable<object> LineOf(IMainThreadDrawing d) => new object[]
+        {
+            new DrawingNumberParameterViewModel<int>(MobileStrings.LineWidth, () => d.LineWidth, d.SetLineWidthIncludingLevels, 1, 10, 1),
+            new DrawingNumberParameterViewModel<int>(MobileStrings.LineDash, () => d.LineDash, d.SetLineDashIncludingLevels, 0, 10, 1),
+        };
+
         private static Argb ToArgb(Color c) => Argb.From(c.A, c.R, c.G, c.B);
 
         /// <summary>The ready colours of a drawing's colour row.</summary>
-        private static readonly Argb[] Palette =
+        internal static readonly Argb[] Palette =
         {
             Argb.From(255, 255, 255, 255), Argb.From(255, 0, 0, 0), Argb.From(255, 244, 67, 54), Argb.From(255, 76, 175, 80),
             Argb.From(255, 33, 150, 243), Argb.From(255, 255, 193, 7), Argb.From(255, 156, 39, 176),

@@ -54,7 +54,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 drawingTools.AddDrawing(type);
             });
             if (drawingTools != null)
+            {
                 drawingTools.SelectedDrawingChanged += OnSelectedDrawingChanged;
+                drawingTools.ShowSheetsOn(() => SelectedSheet, kind => SelectedSheet = kind);
+                drawingTools.PropertyChanged += OnDrawingToolsPropertyChanged;
+            }
             var indicators = chart.Indicators;
             IndicatorSheetViewModel = new IndicatorList.Menu.ChartIndicatorSheetViewModel(indicators,
                 () => navigationService.Navigate(new IndicatorList.AddIndicator.AddIndicatorViewModel(IndicatorList.IndicatorKinds.All, indicators, navigationService)),
@@ -165,6 +169,17 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             return _isDistanceMeasureActive && prime.IsActive && measure.IsActive;
         }
 
+        /// <summary>The picked drawing's sheets are made by the drawing tools.</summary>
+        private void OnDrawingToolsPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(_drawingTools.DrawingDetailsSheet))
+                RaisePropertyChanged(nameof(DrawingDetailsSheetViewModel));
+            else if (e.PropertyName == nameof(_drawingTools.DrawingCoordinatesSheet))
+                RaisePropertyChanged(nameof(DrawingCoordinatesSheetViewModel));
+            else if (e.PropertyName == nameof(_drawingTools.DrawingLevelsSheet))
+                RaisePropertyChanged(nameof(DrawingLevelsSheetViewModel));
+        }
+
         /// <summary>A drawing picked on the chart shows the drawing tools in place of the main ones.</summary>
         private void OnSelectedDrawingChanged()
         {
@@ -192,7 +207,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public ChartSheetKind SelectedSheet
         {
             get => _selectedSheet;
-            set => SetProperty(ref _selectedSheet, value);
+            set
+            {
+                if (SetProperty(ref _selectedSheet, value))
+                    _drawingTools?.OnSheetChanged();
+            }
         }
 
         public IMobileCommand HideCommand { get; }
@@ -211,10 +230,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel => null;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel => null;
 
-        /// <summary>The selected drawing's sheets: drawings on the chart are not selectable yet.</summary>
-        public Sheet.DrawingDetails.IDrawingDetailsSheetViewModel DrawingDetailsSheetViewModel => null;
-        public Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheetViewModel => null;
-        public Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheetViewModel => null;
+        /// <summary>The picked drawing's sheets, opened from the drawing tools (none opens the price and time levels sheet).</summary>
+        public Sheet.DrawingDetails.IDrawingDetailsSheetViewModel DrawingDetailsSheetViewModel => _drawingTools?.DrawingDetailsSheet;
+        public Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheetViewModel => _drawingTools?.DrawingCoordinatesSheet;
+        public Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheetViewModel => _drawingTools?.DrawingLevelsSheet;
         public Sheet.DrawingDetails.IPriceTimeLevelsSheetViewModel PriceTimeLevelsSheetViewModel => null;
 
         private IMobileCommand ToggleSheet(ChartSheetKind kind) =>
@@ -237,6 +256,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             if (_drawingTools != null)
             {
                 _drawingTools.SelectedDrawingChanged -= OnSelectedDrawingChanged;
+                _drawingTools.PropertyChanged -= OnDrawingToolsPropertyChanged;
                 _drawingTools.Dispose();
             }
             (SymbolTradeSheetViewModel as IDisposable)?.Dispose();

@@ -188,7 +188,8 @@ namespace Mobile.ViewModels.Chart.Drawings
 
         /// <summary>
         /// A tap puts the next point of the drawing being set up by hand; with none, it drops the selection of the
-        /// picked drawings and picks a horizontal line within a touch's reach of it (a line gets no pick when it is made).
+        /// picked drawings and picks a horizontal line within a touch's reach of it (a line gets no pick when it is made),
+        /// else the frame of a drawing whose lines between its points pass within that reach (as a drawing is picked when made).
         /// </summary>
         private void OnSingleTap(PixelCoordinates pixel)
         {
@@ -201,7 +202,16 @@ namespace Mobile.ViewModels.Chart.Drawings
                 const double touchReach = 24;
                 var line = _repository.Items.Where(_filter.Matches).OfType<IHorizontalLine>()
                     .FirstOrDefault(l => l.Price != null && Math.Abs(_panelContext.YTransformation.GetPixelByPrice(l.Price.Value) - pixel.Y) <= touchReach);
-                line?.SetSelectedShapeFromUiThread(new SelectedHorizontalLine());
+                if (line != null)
+                {
+                    line.SetSelectedShapeFromUiThread(new SelectedHorizontalLine());
+                    return;
+                }
+
+                var picked = _repository.Items.Where(_filter.Matches).Where(d => d is not IHorizontalLine and not IVerticalLine)
+                    .FirstOrDefault(d => Distance(d, pixel) <= touchReach);
+                if (picked != null)
+                    MainThreadDrawingRepository.SelectDrawingFrame(picked);
                 return;
             }
 
@@ -227,6 +237,22 @@ namespace Mobile.ViewModels.Chart.Drawings
             }
 
             drawing.RaisePointsUpdatedFromUIThread();
+        }
+
+        /// <summary>The distance in pixels from a pixel of the panel to the lines between the drawing's points (to its point when it has one).</summary>
+        private double Distance(IMainThreadDrawing drawing, PixelCoordinates pixel)
+        {
+            var chart = _panelContext.ChartContext;
+            var points = DrawingAnchors.Get(drawing).Select(p => (X: chart.DateTimeTransformationCalculator.GetAbsolutePixelByDateTime(chart.DateTimeTransformation, p.DateTime.Value),
+                Y: _panelContext.YTransformation.GetPixelByPrice(p.Price.Value))).Where(p => p.X != null).Select(p => (X: p.X.Value, p.Y)).ToList();
+            if (points.Count == 1)
+                points.Add(points[0]);
+            return points.Zip(points.Skip(1), (a, b) =>
+            {
+                var (dx, dy) = (b.X - a.X, b.Y - a.Y);
+                var along = dx == 0 && dy == 0 ? 0 : Math.Clamp(((pixel.X - a.X) * dx + (pixel.Y - a.Y) * dy) / (dx * dx + dy * dy), 0, 1);
+                return Math.Sqrt(Math.Pow(pixel.X - a.X - along * dx, 2) + Math.Pow(pixel.Y - a.Y - along * dy, 2));
+            }).DefaultIfEmpty(double.MaxValue).Min();
         }
 
         private static bool IsPlaced(IMainThreadDrawing drawing) => DrawingAnchors.Get(drawing).Count == DrawingAnchors.GetAll(drawing).Count();

@@ -4,6 +4,7 @@ using System.Linq;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.HorizontalLine;
+using Common.Domain.Drawings.Levels;
 using Common.Domain.Drawings.PlacementMode;
 using Common.Domain.Drawings.Selection;
 using Common.Domain.Persistence;
@@ -14,6 +15,7 @@ using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.Drawings.DrawingsSetUpSwitcher;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Dialogs.ColorPicker;
@@ -24,14 +26,16 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
     /// <summary>
     /// The drawings of the full-screen chart: a tool of the drawings sheet adds its drawing (the first time after asking
     /// how drawings are set up: drawn by hand on the chart, or placed at once), and the drawing picked on the chart
-    /// (a new one is) gets the drawing tools: remove, duplicate, lock, and edit, which opens the list of the symbol's
-    /// drawings with their settings. A drawing that stands at one price (a horizontal line) also gets the alert button:
+    /// (a new one is) gets the drawing tools: remove, duplicate, lock, rotate (a drawing that turns), and the sheets of the chart
+    /// screen: the editor (a tap; its Advanced and a long press open the list of the symbol's drawings with all their settings),
+    /// the points' coordinates and the levels (a drawing that has them). A tap on the open sheet's button closes it; another
+    /// drawing picked closes it too. A locked drawing neither turns nor moves: its rotate and coordinates buttons hide and
+    /// its points' fields refuse values. A drawing that stands at one price (a horizontal line) also gets the alert button:
     /// a tap sets a bid alert at that price (in the symbol's digits), firing when the bid reaches it from where it is now, and a long press opens
     /// the symbol's price alerts.
     /// </summary>
     public sealed class ChartDrawingToolsPanelViewModel : NotifyPropertyChangedBase, IChartDrawingToolsPanelViewModel, IDisposable
     {
-        private static readonly IMobileCommand Off = new MobileCommand(() => { }, () => false);
         private readonly string _symbolName;
         private readonly IMainThreadDrawingRepository _repository;
         private readonly IChartSettingsPersistenceService _chartSettings;
@@ -39,12 +43,20 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         private readonly INavigationService _navigationService;
         private readonly HashSet<IMainThreadDrawing> _observed = new();
         private readonly MobileCommand _createPriceAlertCommand;
+        private readonly IColorSelectionService _colorSelectionService;
+        private readonly IShapePresentedInSheetPanelService _shapePresentedInSheetPanelService;
+        private readonly int _digits;
         private IMainThreadDrawing _selected;
+        private Func<ChartSheetKind> _sheet = () => ChartSheetKind.None;
+        private Action<ChartSheetKind> _showSheet = _ => { };
 
         public ChartDrawingToolsPanelViewModel(string symbolName, IMainThreadDrawingRepository repository, IChartSettingsPersistenceService chartSettings,
             IPersistenceService persistenceService, INavigationService navigationService, IColorSelectionService colorSelectionService,
-            ISymbol symbol = null, PriceAlertsTabServices priceAlerts = null)
+            ISymbol symbol = null, PriceAlertsTabServices priceAlerts = null, IShapePresentedInSheetPanelService shapePresentedInSheetPanelService = null)
         {
+            _colorSelectionService = colorSelectionService;
+            _shapePresentedInSheetPanelService = shapePresentedInSheetPanelService;
+            _digits = symbol?.DigitsInfo?.Digits ?? 5;
             _symbolName = symbolName;
             _repository = repository;
             _chartSettings = chartSettings;
@@ -55,10 +67,24 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             ToggleLockCommand = new MobileCommand(() =>
             {
                 _selected.IsLocked = !_selected.IsLocked;
-                RaisePropertyChanged(nameof(IsLocked));
+                if (_selected.IsLocked && _sheet() == ChartSheetKind.DrawingCoordinatesSheet)
+                    _showSheet(ChartSheetKind.None);
+                RaiseToolsChanged();
             }, () => _selected != null);
             EditCommand = new MobileCommand(() => _navigationService.Navigate(
                 new DrawingCollectionViewModel(_symbolName, _repository, colorSelectionService, _navigationService)));
+            OpenDrawingEditorSheetCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.DrawingDetailsSheet,
+                () => DrawingDetailsSheet = DrawingSheets.Editor(_selected, _colorSelectionService, () => EditCommand.Execute())), () => _selected != null);
+            OpenDrawingCoordinatesSheetCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.DrawingCoordinatesSheet, () =>
+            {
+                // The chart shows the point the sheet opens at picked (the first one), as the sheet's panel presents it.
+                _shapePresentedInSheetPanelService?.SetDefaultShapeIfNeeded(_selected);
+                DrawingCoordinatesSheet = DrawingSheets.Coordinates(_selected, _digits);
+            }), () => IsCoordinatesEditingEnabled);
+            OpenDrawingLevelsSheetCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.DrawingLevelsSheet,
+                () => DrawingLevelsSheet = DrawingSheets.Levels((IDrawingWithLevels)_selected)), () => IsDrawingLevelsVisible);
+            RotateClockwiseCommand = new MobileCommand(() => Rotate(RotationDirection.Clockwise), () => CanRotateClockwise);
+            RotateCounterclockwiseCommand = new MobileCommand(() => Rotate(RotationDirection.Counterclockwise), () => CanRotateCounterclockwise);
             _createPriceAlertCommand = new MobileCommand(() =>
             {
                 var price = Math.Round((decimal)AlertPrice.Value, symbol.DigitsInfo?.Digits ?? 5);
@@ -94,25 +120,44 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
                 }));
         }
 
-        public bool CanRotateClockwise => false;
-        public bool CanRotateCounterclockwise => false;
-        public bool IsCoordinatesEditingEnabled => false;
-        public bool IsDrawingCoordinatesSheetOpen => false;
-        public bool IsDrawingEditorSheetOpen => false;
-        public bool IsDrawingLevelsSheetOpen => false;
-        public bool IsDrawingLevelsVisible => false;
+        /// <summary>The screen that shows the picked drawing's sheets: its sheet, read and set.</summary>
+        public void ShowSheetsOn(Func<ChartSheetKind> sheet, Action<ChartSheetKind> showSheet)
+        {
+            _sheet = sheet;
+            _showSheet = showSheet;
+        }
+
+        /// <summary>The screen's sheet changed: the sheet buttons follow it.</summary>
+        public void OnSheetChanged()
+        {
+            RaisePropertyChanged(nameof(IsDrawingEditorSheetOpen));
+            RaisePropertyChanged(nameof(IsDrawingCoordinatesSheetOpen));
+            RaisePropertyChanged(nameof(IsDrawingLevelsSheetOpen));
+        }
+
+        public Sheet.DrawingDetails.IDrawingDetailsSheetViewModel DrawingDetailsSheet { get; private set; }
+        public Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheet { get; private set; }
+        public Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheet { get; private set; }
+
+        public bool CanRotateClockwise => _selected is IRotatable && !_selected.IsLocked;
+        public bool CanRotateCounterclockwise => CanRotateClockwise;
+        public bool IsCoordinatesEditingEnabled => _selected != null && !_selected.IsLocked;
+        public bool IsDrawingCoordinatesSheetOpen => _sheet() == ChartSheetKind.DrawingCoordinatesSheet;
+        public bool IsDrawingEditorSheetOpen => _sheet() == ChartSheetKind.DrawingDetailsSheet;
+        public bool IsDrawingLevelsSheetOpen => _sheet() == ChartSheetKind.DrawingLevelsSheet;
+        public bool IsDrawingLevelsVisible => _selected is IDrawingWithLevels;
         public bool IsLocked => _selected?.IsLocked ?? false;
         public bool IsPriceAlertCreationSheetOpened => false;
         public IMobileCommand CreatePriceAlertCommand => _createPriceAlertCommand;
         public IMobileCommand DuplicateCommand { get; }
         public IMobileCommand EditCommand { get; }
-        public IMobileCommand OpenDrawingCoordinatesSheetCommand => Off;
-        public IMobileCommand OpenDrawingEditorSheetCommand => Off;
-        public IMobileCommand OpenDrawingLevelsSheetCommand => Off;
+        public IMobileCommand OpenDrawingCoordinatesSheetCommand { get; }
+        public IMobileCommand OpenDrawingEditorSheetCommand { get; }
+        public IMobileCommand OpenDrawingLevelsSheetCommand { get; }
         public IMobileCommand OpenPriceAlertScreenCommand { get; }
         public IMobileCommand RemoveCommand { get; }
-        public IMobileCommand RotateClockwiseCommand => Off;
-        public IMobileCommand RotateCounterclockwiseCommand => Off;
+        public IMobileCommand RotateClockwiseCommand { get; }
+        public IMobileCommand RotateCounterclockwiseCommand { get; }
         public IMobileCommand ToggleLockCommand { get; }
 
         /// <summary>The price an alert from the picked drawing is set at: a placed horizontal line's.</summary>
@@ -138,9 +183,43 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             if (selected == _selected)
                 return;
             _selected = selected;
-            RaisePropertyChanged(nameof(IsLocked));
+            if (_sheet() is ChartSheetKind.DrawingDetailsSheet or ChartSheetKind.DrawingCoordinatesSheet or ChartSheetKind.DrawingLevelsSheet)
+                _showSheet(ChartSheetKind.None);
+            RaiseToolsChanged();
             _createPriceAlertCommand.RaiseCanExecuteChanged();
             SelectedDrawingChanged?.Invoke();
+        }
+
+        /// <summary>Shows the sheet made for the picked drawing, or closes it when it shows.</summary>
+        private void ToggleSheet(ChartSheetKind kind, Action create)
+        {
+            if (_sheet() == kind)
+            {
+                _showSheet(ChartSheetKind.None);
+                return;
+            }
+
+            create();
+            RaisePropertyChanged(kind switch
+            {
+                ChartSheetKind.DrawingDetailsSheet => nameof(DrawingDetailsSheet),
+                ChartSheetKind.DrawingCoordinatesSheet => nameof(DrawingCoordinatesSheet),
+                _ => nameof(DrawingLevelsSheet),
+            });
+            _showSheet(kind);
+        }
+
+        private void Rotate(RotationDirection direction) => ((IRotatable)_selected).Rotate(direction);
+
+        private void RaiseToolsChanged()
+        {
+            RaisePropertyChanged(nameof(IsLocked));
+            RaisePropertyChanged(nameof(CanRotateClockwise));
+            RaisePropertyChanged(nameof(CanRotateCounterclockwise));
+            RaisePropertyChanged(nameof(IsCoordinatesEditingEnabled));
+            RaisePropertyChanged(nameof(IsDrawingLevelsVisible));
+            foreach (var command in new[] { OpenDrawingEditorSheetCommand, OpenDrawingCoordinatesSheetCommand, OpenDrawingLevelsSheetCommand, RotateClockwiseCommand, RotateCounterclockwiseCommand })
+                ((MobileCommand)command).RaiseCanExecuteChanged();
         }
 
         private void Forget(IMainThreadDrawing drawing)

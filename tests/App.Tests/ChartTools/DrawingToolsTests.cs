@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using Common.Domain.Drawings;
+using Common.Domain.Drawings.Beam;
+using Common.Domain.Drawings.FibonacciRetracement;
+using Common.Domain.Drawings.Levels;
+using Common.Domain.Repositories.Collections;
+using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
+using Mobile.ViewModels.Chart.FullScreenChart;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
+using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Xunit;
+
+namespace App.Tests.ChartTools
+{
+    /// <summary>The picked drawing's tools and sheets: its points' coordinates, its lock and its levels.</summary>
+    public class DrawingToolsTests
+    {
+        private sealed class Repository : IMainThreadDrawingRepository
+        {
+            public readonly RepositoryItemsCollection<IMainThreadDrawing> Drawings = new();
+            public IRepositoryItems<IMainThreadDrawing> Items => Drawings;
+            public void Remove(IMainThreadDrawing drawing) => Drawings.Remove(drawing);
+            public void AddDrawing(string symbolName, DrawingType drawingType, bool addedFromChart) => throw new NotSupportedException();
+            public void DuplicateDrawing(string symbolName, string originalDrawingId) => throw new NotSupportedException();
+            public void CreateDrawingFromPrototype(string prototypeDrawingId) => throw new NotSupportedException();
+            public void DeleteDrawingPrototypes() => throw new NotSupportedException();
+        }
+
+        [Fact]
+        public void A_picked_drawings_point_moves_by_its_coordinates_until_the_drawing_is_locked()
+        {
+            var memento = new TrendLineMemento { SymbolName = "EURUSD" };
+            (memento.StartPoint.Price, memento.StartPoint.DateTime) = (1.1, new DateTime(2024, 1, 1, 10, 0, 0));
+            (memento.EndPoint.Price, memento.EndPoint.DateTime) = (1.15, new DateTime(2024, 1, 3, 10, 0, 0));
+            var line = new MainThreadTrendLine(memento, null);
+            var repository = new Repository();
+            repository.Drawings.Add(line);
+            var tools = new ChartDrawingToolsPanelViewModel("EURUSD", repository, null, null, null, null);
+            var sheet = ChartSheetKind.None;
+            tools.ShowSheetsOn(() => sheet, kind => sheet = kind);
+            Common.Domain.Drawings.MainThreadDrawingRepository.SelectDrawingFrame(line);
+            Assert.True(tools.CanRotateClockwise && tools.IsCoordinatesEditingEnabled);
+
+            // The sheet opens at the first point: its price and time move it, and the chart is told.
+            tools.OpenDrawingCoordinatesSheetCommand.Execute();
+            Assert.Equal(ChartSheetKind.DrawingCoordinatesSheet, sheet);
+            var start = tools.DrawingCoordinatesSheet.SelectedParameter.ContainedParameters;
+            var moves = 0;
+            line.PointsUpdatedFromUiThread += _ => moves++;
+            ((PriceParameterViewModel)start[0]).Value = 1.2m;
+            ((DateTimeParameterViewModel)start[1]).Date = new DateTime(2024, 1, 2);
+            Assert.Equal((1.2, new DateTime(2024, 1, 2, 10, 0, 0), 2), (line.StartPoint.Price, line.StartPoint.DateTime, moves));
+            Assert.Equal(1.2, memento.StartPoint.Price);
+
+            // Locked, it neither turns nor moves: the buttons hide, the sheet closes and a value given to its point is refused.
+            tools.ToggleLockCommand.Execute();
+            Assert.Equal(ChartSheetKind.None, sheet);
+            Assert.False(tools.CanRotateClockwise || tools.IsCoordinatesEditingEnabled || tools.OpenDrawingCoordinatesSheetCommand.CanExecute());
+            ((PriceParameterViewModel)start[0]).Value = 1.3m;
+            Assert.False(((PriceParameterViewModel)start[0]).Editable);
+            Assert.Equal((1.2, 2), (line.StartPoint.Price, moves));
+        }
+
+        [Fact]
+        public void A_level_changed_in_the_levels_sheet_moves_on_the_drawing_and_asks_for_its_save()
+        {
+            var memento = new FibonacciRetracementMemento { Levels = new[] { new DrawingLevelMemento { IsDisplayed = true, Percentage = 0.382 } } };
+            var fibonacci = new MainThreadFibonacciRetracement(memento, null);
+            var changes = 0;
+            fibonacci.SettingsChanged += _ => changes++;
+
+            var level = Assert.IsType<LevelDrawingParameterViewModel>(Assert.Single(DrawingSheets.Levels(fibonacci).Parameters));
+            level.Percentage = 0.5;
+            level.IsDisplayed = false;
+
+            Assert.Equal((0.5, false), (memento.Levels.Single().Percentage, memento.Levels.Single().IsDisplayed));
+            Assert.Equal(2, changes);
+        }
+    }
+}
