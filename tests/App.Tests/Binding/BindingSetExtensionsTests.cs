@@ -25,10 +25,19 @@ namespace App.Tests.Binding
             private bool _hasError;
             public string Symbol { get => _symbol; set => SetProperty(ref _symbol, value); }
             public bool HasError { get => _hasError; set => SetProperty(ref _hasError, value); }
+            public double Deviations { get; set; }
             public int Placed;
             public bool CanPlace = true;
             public MobileCommand PlaceCommand { get; }
             public OrderForm() { PlaceCommand = new MobileCommand(() => Placed++, () => CanPlace); }
+        }
+
+        /// <summary>A control that edits a decimal (as the numeric fields do) and tells when it changes.</summary>
+        private sealed class Stepper
+        {
+            private decimal _value;
+            public decimal Value { get => _value; set { _value = value; ValueChanged?.Invoke(this, EventArgs.Empty); } }
+            public event EventHandler ValueChanged;
         }
 
         private sealed class Screen : IMvxBindingContextOwner
@@ -50,6 +59,27 @@ namespace App.Tests.Binding
             {
                 SynchronizationContext.SetSynchronizationContext(previous);
             }
+        }
+
+        [Fact]
+        public void A_number_reaches_a_control_of_another_number_type_and_back_and_a_cleared_data_context_leaves_the_control()
+        {
+            OnUIThread((screen, set) =>
+            {
+                var stepper = new Stepper();
+                set.Bind(stepper).For(v => v.Value).To(vm => vm.Deviations);
+                set.Apply();
+                var form = new OrderForm { Deviations = 2 };
+
+                screen.BindingContext.DataContext = form;
+                Assert.Equal(2m, stepper.Value);
+                stepper.Value = 2.5m;
+                Assert.Equal(2.5, form.Deviations);
+
+                // A list row taken off the screen keeps what it shows.
+                screen.BindingContext.DataContext = null;
+                Assert.Equal(2.5m, stepper.Value);
+            });
         }
 
         [Fact]
