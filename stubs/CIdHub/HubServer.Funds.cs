@@ -1,6 +1,7 @@
 // Stand-in for the trading server's demo funds (part of the hub stand-in, see HubServer.cs): the trader's own balance change
 // (ProtoChangeBalanceByTraderReq) on the demo account its trading connection signed in to; a live account's money moves only
-// through the broker, a withdrawal takes no more than the balance. The new balance goes out as the account's change.
+// through the broker, a withdrawal takes no more than the balance. Each change is recorded in the account's balance
+// history (HubServer.Orders.cs), and the new balance goes out as the account's change.
 using Core.Connection.Protobuf.Common;
 using Core.Connection.Protobuf.Server.Common;
 
@@ -22,8 +23,7 @@ namespace CIdHub
                 return Error(nameof(ProtoCSErrorCode.CHANGE_BALANCE_BAD_AMOUNT), "Only a deposit or a withdrawal");
             if (withdraw && request.Amount > account.Balance)
                 return Error(nameof(ProtoCSErrorCode.NOT_ENOUGH_MONEY), "The amount exceeds the balance");
-            account.Balance += withdraw ? -request.Amount : request.Amount;
-            AccountChanged(account);
+            AddBalanceChange(account, withdraw ? -request.Amount : request.Amount, request.Type, request.ExternalNote);
             return new ProtoChangeBalanceByTraderRes();
         }
     }

@@ -45,7 +45,7 @@ namespace CIdHub
 
         private long NextTradingId() => ++_lastTradingId;
 
-        /// <summary>The account's book; a new book starts with the account's balance as its first deposit.</summary>
+        /// <summary>The account's book; a new book starts with the account's balance as its first deposit and its bonus as its first bonus.</summary>
         private Book BookOf(TraderAccount account)
         {
             if (_books.TryGetValue(account, out var book))
@@ -57,6 +57,14 @@ namespace CIdHub
                 Balance = account.Balance, Delta = account.Balance, Equity = account.Balance, MoneyDigits = (uint) account.MoneyDigits,
                 ChangeBalanceTimestamp = new DateTimeOffset(account.Registered).ToUnixTimeMilliseconds(), Comment = "Deposit"
             });
+            // The broker's bonus (--account's bonus) is the manager's bonus given at the opening.
+            if (account.Bonus != 0)
+                book.BonusHistory.Add(new ProtoBonusDepositWithdraw
+                {
+                    OperationType = ProtoChangeBonusType.BONUS_DEPOSIT, BonusHistoryId = NextTradingId(), TraderId = account.TraderId,
+                    ManagerBonus = account.Bonus, ManagerDelta = account.Bonus, MoneyDigits = (uint) account.MoneyDigits,
+                    ChangeBonusTimestamp = new DateTimeOffset(account.Registered).ToUnixTimeMilliseconds(), Comment = "Bonus"
+                });
             return book;
         }
 
@@ -84,8 +92,6 @@ namespace CIdHub
             ProtoPosition position = null;
             if (request.PositionId != 0 && (position = book.Positions.FirstOrDefault(p => p.PositionId == request.PositionId)) == null)
                 return Error(nameof(ProtoCSErrorCode.POSITION_NOT_FOUND), "No such open position");
-            if (position == null && market && Margin(account, request.Volume, price) > FreeMargin(account, book))
-                return Error(nameof(ProtoCSErrorCode.NOT_ENOUGH_MONEY), "Not enough money");
             var order = new ProtoOrder
             {
                 OrderId = NextTradingId(), OrderType = request.OrderType, OrderStatus = ProtoOrderStatus.ORDER_STATUS_ACCEPTED,
@@ -98,6 +104,13 @@ namespace CIdHub
                 UtcLastUpdateTimestamp = Now, MoneyDigits = (uint) account.MoneyDigits
             };
             order.TradeData.GuaranteedStopLoss = request.GuaranteedStopLoss;
+            // An order the money does not cover is taken and rejected (an ORDER_REJECTED event with its reason), as the
+            // app's trade commands, blotter and notifications read a rejection.
+            if (position == null && market && Margin(account, request.Volume, price) > FreeMargin(account, book))
+            {
+                order.OrderStatus = ProtoOrderStatus.ORDER_STATUS_REJECTED;
+                return Executed(account, ProtoExecutionType.ORDER_REJECTED, order, null, null, nameof(ProtoCSErrorCode.NOT_ENOUGH_MONEY));
+            }
             if (market)
                 return Fill(account, book, order, price, position, stopLoss, takeProfit);
             if (request.OrderType == ProtoOrderType.LIMIT)
@@ -428,10 +441,14 @@ namespace CIdHub
         }
 
         /// <summary>Sends the execution event to the account's trading connections; the same event is the request's reply.</summary>
-        private ProtoExecutionEvent Executed(TraderAccount account, ProtoExecutionType type, ProtoOrder order, ProtoPosition position, ProtoDeal deal)
+        private ProtoExecutionEvent Executed(TraderAccount account, ProtoExecutionType type, ProtoOrder order, ProtoPosition position, ProtoDeal deal,
+            string errorCode = null)
         {
             ProtoExecutionEvent Event() => new ProtoExecutionEvent
-                { ExecutionType = type, Order = order == null ? null : Clone(order), Position = position == null ? null : Clone(position), Deal = deal == null ? null : Clone(deal) };
+            {
+                ExecutionType = type, Order = order == null ? null : Clone(order), Position = position == null ? null : Clone(position), Deal = deal == null ? null : Clone(deal),
+                ErrorCode = errorCode
+            };
             foreach (var session in Sessions.Where(s => s.Account == account).ToList())
                 session.Push(Event());
             return Event();

@@ -60,16 +60,19 @@ namespace CIdHub
                 Id = _market.Count + 1, Name = name, Digits = digits, AssetClassId = assetClassId, Spread = 2 * pip, Step = 3 * pip,
                 Walk = new Random(Seed * 1000 + _market.Count)
             };
-            // Two days of history, one point a minute, walked forward to the start price's neighbourhood.
+            // Two days of history, one point a minute, walked back from the start price: the quotes start at the price given.
             var start = DateTime.UtcNow.AddDays(-2);
             start = new DateTime(start.Ticks - start.Ticks % TimeSpan.TicksPerMinute, DateTimeKind.Utc);
-            var bid = price;
+            var times = new List<DateTime>();
+            var bids = new List<double> { Math.Round(price, digits) };
             for (var time = start; time < DateTime.UtcNow; time = time.AddMinutes(1))
             {
-                symbol.Points.Add((time, bid));
-                bid = NextPrice(symbol, bid);
+                times.Add(time);
+                bids.Add(NextPrice(symbol, bids[^1]));
             }
-            symbol.Points.Add((DateTime.UtcNow, bid));
+            bids.Reverse();
+            symbol.Points.AddRange(times.Select((time, minute) => (time, bids[minute])));
+            symbol.Points.Add((DateTime.UtcNow, bids[^1]));
             _market.Add(symbol);
             return symbol;
         }
@@ -202,7 +205,8 @@ namespace CIdHub
                     SymbolId = symbol.Id, Name = symbol.Name, Digits = symbol.Digits, PipPosition = Math.Max(symbol.Digits - 1, 0), Enabled = true,
                     Description = Description(symbol), SymbolCategoryId = symbol.AssetClassId, Favorite = symbol.Id <= 4, SortingNumber = symbol.Id,
                     // Volumes in hundredths of a unit.
-                    MinVolume = lotSize / 100 * 100, MaxVolume = 10000L * lotSize * 100, StepVolume = Math.Max(lotSize / 100, 1) * 100, LotSize = lotSize * 100L,
+                    // The least volume is the step: a hundredth of a lot, at least one unit.
+                    MinVolume = Math.Max(lotSize / 100, 1) * 100, MaxVolume = 10000L * lotSize * 100, StepVolume = Math.Max(lotSize / 100, 1) * 100, LotSize = lotSize * 100L,
                     EnableTrading = true, EnableShortSelling = true, BaseAssetId = AssetOf(names[0]).AssetId, QuoteAssetId = AssetOf(names[1]).AssetId,
                     UtcLastUpdateTimestamp = new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeMilliseconds()
                 };

@@ -10,7 +10,7 @@ namespace Common.Domain.Trading
 {
 	/// <summary>
 	/// Executes trade commands on the main thread (their requests' promises belong to it) and reports each one's start and
-	/// outcome; a failure of a notified command is logged with its reason.
+	/// outcome; a failure of a notified command is logged with its reason (an error unless the server rejected the order).
 	/// </summary>
 	[Export(InstanceKind.Single, typeof(ITradingCommandService))]
 	public class TradingCommandService : ITradingCommandService
@@ -41,7 +41,10 @@ namespace Common.Domain.Trading
 			void OnError(ITradeCommand failed, OrderErrorEventArgs args)
 			{
 				Unsubscribe();
-				if (notify)
+				// A rejection reaches the user as the server's ORDER_REJECTED event (the blotter and its notification).
+				if (notify && failed.State == TradeCommandState.Rejected)
+					_logger.Info($"{failed.GetType().Name} on {failed.SymbolName} rejected: {args.ErrorCode} {args.ErrorMessage}");
+				else if (notify)
 					_logger.Error($"{failed.GetType().Name} on {failed.SymbolName} failed: {args.ErrorCode} {args.ErrorMessage}");
 				CommandExecuted.Raise(failed, TradeOperationResult.Error);
 			}

@@ -97,12 +97,20 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp
                 _account.Updated += OnBalanceChanged;
         }
 
+        /// <summary>
+        /// Redraws what the balance changes, not the form's own fields: the update comes on the main thread, and a redrawn
+        /// amount could bring back the value that Apply has just cleared on the UI thread.
+        /// </summary>
         private void OnBalanceChanged()
         {
             ValidateAmount();
-            RaisePropertyChanged(string.Empty);
+            foreach (var name in BalanceProperties)
+                RaisePropertyChanged(name);
             _applyCommand.RaiseCanExecuteChanged();
         }
+
+        /// <summary>The properties that show the balance.</summary>
+        protected virtual string[] BalanceProperties => new[] { nameof(BalanceAmount), nameof(BalanceFormatted) };
 
         public ValidationErrors Errors { get; } = new ValidationErrors();
 

@@ -5,6 +5,7 @@ using Common.Domain.Symbols;
 using Common.Domain.Symbols.AffectedSymbols;
 using Core.Binding.Core;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -13,19 +14,22 @@ using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Symbols.AffectedSymbols
 {
-    /// <summary>A symbol a broker message concerns; a tap opens its overview.</summary>
+    /// <summary>
+    /// A symbol a broker message concerns; a tap opens its overview, made on the main thread as the watchlist's are (the
+    /// symbol and the overview's cards ask the trading server, whose replies come there).
+    /// </summary>
     public sealed class AffectedSymbolItemViewModel
     {
         public AffectedSymbolItemViewModel(ILightSymbol symbol, ISymbolRepository symbolRepository, INavigationService navigationService,
-                                           ISymbolOverviewViewModelFactory symbolOverviewFactory)
+                                           ISymbolOverviewViewModelFactory symbolOverviewFactory, IMainThreadDispatcher mainThread)
         {
             Symbol = symbol;
-            ShowSymbolOverviewCommand = new MobileCommand(() =>
+            ShowSymbolOverviewCommand = new MobileCommand(() => mainThread.TryExecuteSyncOrSchedule(() =>
                 symbolRepository.GetSymbolModelByName(symbol.Name, PublicCancellationToken.None).Completed += result =>
                 {
                     if (result.Succeed && result.SymbolModel != null)
                         navigationService.Navigate(symbolOverviewFactory.Create(result.SymbolModel));
-                }, () => symbol.IsEnabled);
+                }, PublicCancellationToken.None), () => symbol.IsEnabled);
         }
 
         public ILightSymbol Symbol { get; }
@@ -48,11 +52,11 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
         private readonly UIThreadCollection<AffectedSymbolItemViewModel> _items = new UIThreadCollection<AffectedSymbolItemViewModel>();
 
         public AffectedSymbolListViewModel(string currency, IAffectedSymbolRepositoryFactory repositoryFactory, ISymbolRepository symbolRepository,
-                                           INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory)
+                                           INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory, IMainThreadDispatcher mainThread)
         {
             Currency = currency;
             _repository = repositoryFactory.Create(currency);
-            _createItem = symbol => new AffectedSymbolItemViewModel(symbol, symbolRepository, navigationService, symbolOverviewFactory);
+            _createItem = symbol => new AffectedSymbolItemViewModel(symbol, symbolRepository, navigationService, symbolOverviewFactory, mainThread);
             _repository.Items.ItemsAdded += OnItemsAdded;
             _repository.Items.ItemsRemoved += OnItemsRemoved;
             _repository.Items.Cleared += _items.Clear;
@@ -99,10 +103,13 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
         private readonly ISymbolRepository _symbolRepository;
         private readonly INavigationService _navigationService;
         private readonly ISymbolOverviewViewModelFactory _symbolOverviewFactory;
+        private readonly IMainThreadDispatcher _mainThread;
 
         public AffectedSymbolListViewModelFactory(IAffectedSymbolRepositoryFactory repositoryFactory, ISymbolRepository symbolRepository,
-                                                  INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory)
+                                                  INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory,
+                                                  IMainThreadDispatcher mainThread)
         {
+            _mainThread = mainThread;
             _repositoryFactory = repositoryFactory;
             _symbolRepository = symbolRepository;
             _navigationService = navigationService;
@@ -110,6 +117,6 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
         }
 
         public AffectedSymbolListViewModel Create(string currency) =>
-            new AffectedSymbolListViewModel(currency, _repositoryFactory, _symbolRepository, _navigationService, _symbolOverviewFactory);
+            new AffectedSymbolListViewModel(currency, _repositoryFactory, _symbolRepository, _navigationService, _symbolOverviewFactory, _mainThread);
     }
 }

@@ -28,10 +28,14 @@ namespace App.Tests.ViewModels.TradeApp
             var symbols = Fake.Of<ISymbolRepository>(("GetSymbolModelByName",
                 new Promise<GetSymbolModelPromiseResult>(GetSymbolModelPromiseResult.CreateSuccess(symbol))));
             var overview = new SymbolOverviewViewModel(symbol, null, null);
-            var overviews = Fake.Of<ISymbolOverviewViewModelFactory>(("Create", overview));
+            // The overview is made on the main thread, where its cards' requests are answered.
+            using var main = new HubClient.MainThread();
+            var madeOnMain = false;
+            var overviews = Fake.Of<ISymbolOverviewViewModelFactory>();
+            Fake.Get(overviews).Answers["Create"] = _ => { madeOnMain = main.CheckAccess(); return overview; };
             var navigation = Fake.Of<INavigationService>();
             var message = new ShowAffectedSymbolsHtmlViewModel("<p>EUR holiday</p>", "EUR",
-                new AffectedSymbolListViewModelFactory(repositories, symbols, navigation, overviews), navigation);
+                new AffectedSymbolListViewModelFactory(repositories, symbols, navigation, overviews, main), navigation);
 
             message.ShowAffectedSymbolsCommand.Execute();
 
@@ -42,8 +46,10 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.False(list.Items[1].ShowSymbolOverviewCommand.CanExecute());
 
             list.Items[0].ShowSymbolOverviewCommand.Execute();
+            main.ExecuteAsync(() => { }).Wait();
             Assert.Equal("EURUSD", LastCall(symbols, "GetSymbolModelByName")[0]);
             Assert.Same(overview, LastCall(navigation, "Navigate")[0]);
+            Assert.True(madeOnMain);
 
             items.Remove(eurusd);
             Assert.Equal(new[] { "EURJPY" }, list.Items.Select(i => i.Name));

@@ -49,7 +49,7 @@ namespace App.Tests.ViewModels.TradeApp
             ProxyFake.Of(symbols).Methods["GetSymbolModelByName"] = args => promise;
             var eurusd = new LightSymbol(1, "EURUSD", "Euro", true, false, 1, null, null, null);
             var create = new CreateNewAlertViewModel(ProxyFake.Of<ILazyLightSymbolRepository>(new { IsReady = true, EnabledSymbols = (IRepositoryItems<ILightSymbol>)new RepositoryItemsCollection<ILightSymbol>(new ILightSymbol[] { eurusd }) }),
-                                                     symbols, repository, Account(null), _navigation);
+                                                     symbols, repository, Account(null), _navigation, InlineMainThread());
             var content = create.ContentViewModel;
 
             content.SymbolSelectorViewModel.SelectedSymbol = content.SymbolSelectorViewModel.Symbols.Single();
@@ -73,6 +73,14 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.Equal("GBPUSD", Assert.Single(main.ListViewModel.Items).SymbolName);
             Assert.Empty(symbolTab.ListViewModel.Items);
             Assert.False(symbolTab.ListViewModel.IsCancelAllVisible);
+        }
+
+        /// <summary>A main thread that runs what it is given at once (the test is its only thread).</summary>
+        private static Core.Framework.Extension.Threading.IMainThreadDispatcher InlineMainThread()
+        {
+            var main = ProxyFake.Of<Core.Framework.Extension.Threading.IMainThreadDispatcher>();
+            ProxyFake.Of(main).Methods["TryExecuteSyncOrSchedule"] = args => { ((Action)args[0])(); return null; };
+            return main;
         }
 
         [Fact]

@@ -35,6 +35,8 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal
 
         protected override decimal MaxAmount => AvailableForWithdrawalAmount;
 
+        protected override string[] BalanceProperties => new[] { nameof(AvailableForWithdrawalAmount), nameof(AvailableForWithdrawalFormatted) };
+
         protected override Task<CIdAuthenticationResult> Send(ICIdTraderAccount account, decimal amount, string comment) =>
             _fundsService.Withdraw(account, amount, comment);
     }

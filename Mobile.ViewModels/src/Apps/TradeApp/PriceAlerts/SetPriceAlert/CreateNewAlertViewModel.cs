@@ -9,6 +9,7 @@ using Common.Domain.Symbols.SymbolStatus;
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SymbolSelector;
@@ -19,7 +20,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
 {
     /// <summary>
     /// The symbols an alert can be set on, as the symbol selector lists them, and the chosen one with its current
-    /// quotes; the chosen symbol's model is fetched from the symbol repository.
+    /// quotes; the chosen symbol's model is fetched from the symbol repository, asked from the main thread (where a symbol that
+    /// is not loaded yet comes from the trading server; the user chooses on the UI thread).
     /// </summary>
     public sealed class AlertSymbolSelectorViewModel : NotifyPropertyChangedBase, IDisposable
     {
@@ -34,12 +36,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
         }
 
         private readonly ISymbolRepository _symbolRepository;
+        private readonly IMainThreadDispatcher _mainThread;
         private ISymbolSelectorItemViewModel _selectedSymbol;
         private ISymbol _symbolModel;
 
-        public AlertSymbolSelectorViewModel(ILazyLightSymbolRepository lightSymbolRepository, ISymbolRepository symbolRepository)
+        public AlertSymbolSelectorViewModel(ILazyLightSymbolRepository lightSymbolRepository, ISymbolRepository symbolRepository, IMainThreadDispatcher mainThread)
         {
             _symbolRepository = symbolRepository;
+            _mainThread = mainThread;
             lightSymbolRepository.LoadItemsIfNeeded();
             Symbols = lightSymbolRepository.EnabledSymbols.OrderBy(s => s.SortingNumber).Select(s => (ISymbolSelectorItemViewModel)new Item(s)).ToList();
         }
@@ -57,13 +61,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
                     return;
                 SetSymbolModel(null);
                 if (value is Item item)
-                    _symbolRepository.GetSymbolModelByName(item.LightSymbol.Name, PublicCancellationToken.None).Completed += result =>
-                    {
-                        if (!result.Succeed || _selectedSymbol != value)
-                            return;
-                        item.Symbol = result.SymbolModel;
-                        SetSymbolModel(result.SymbolModel);
-                    };
+                    _mainThread.TryExecuteSyncOrSchedule(() =>
+                        _symbolRepository.GetSymbolModelByName(item.LightSymbol.Name, PublicCancellationToken.None).Completed += result =>
+                        {
+                            if (!result.Succeed || _selectedSymbol != value)
+                                return;
+                            item.Symbol = result.SymbolModel;
+                            SetSymbolModel(result.SymbolModel);
+                        }, PublicCancellationToken.None);
             }
         }
 
@@ -194,10 +199,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
     public class CreateNewAlertViewModel : NotifyPropertyChangedBase, INavigatableViewModel, IDisposable
     {
         public CreateNewAlertViewModel(ILazyLightSymbolRepository lightSymbolRepository, ISymbolRepository symbolRepository, IPriceAlertRepository repository,
-                                       ICurrentLinkedAccountProvider linkedAccountProvider, INavigationService navigationService)
+                                       ICurrentLinkedAccountProvider linkedAccountProvider, INavigationService navigationService, IMainThreadDispatcher mainThread)
         {
             LightSymbolRepository = lightSymbolRepository;
-            ContentViewModel = new CreateNewAlertContentViewModel(new AlertSymbolSelectorViewModel(lightSymbolRepository, symbolRepository), repository,
+            ContentViewModel = new CreateNewAlertContentViewModel(new AlertSymbolSelectorViewModel(lightSymbolRepository, symbolRepository, mainThread), repository,
                                                                   linkedAccountProvider, navigationService.GoBack);
         }
 
