@@ -49,7 +49,8 @@ namespace Common.Domain.Transactions
 			};
 			_communicator.RegisterCallback<ProtoExecutionEvent>((executionEvent, _) =>
 			{
-				if (_isLoaded && executionEvent.DepositWithdraw != null && _transactions.All(t => t.Id != executionEvent.DepositWithdraw.BalanceHistoryId))
+				// A change during the load may be missing from its reply.
+				if ((_isLoaded || _isLoading) && executionEvent.DepositWithdraw != null && _transactions.All(t => t.Id != executionEvent.DepositWithdraw.BalanceHistoryId))
 					_transactions.Add(ToTransaction(executionEvent.DepositWithdraw));
 			});
 		}
@@ -84,8 +85,8 @@ namespace Common.Domain.Transactions
 					{
 						var bonuses = (bonus.Response as ProtoBonusHistoryListRes)?.BonusDepositWithdraw ?? new List<ProtoBonusDepositWithdraw>();
 						_isLoaded = true;
-						_transactions.Clear();
-						_transactions.AddRange(changes.DepositWithdraw.Select(ToTransaction).Concat(bonuses.Select(ToTransaction)).ToList());
+						_transactions.AddRange(changes.DepositWithdraw.Select(ToTransaction).Concat(bonuses.Select(ToTransaction))
+							.Where(loaded => _transactions.All(t => t.Id != loaded.Id)).ToList());
 					}
 					SetLoading(false);
 				};

@@ -4,11 +4,16 @@ using App.Tests.Chat;
 using Common.Domain.Account;
 using Common.Domain.Connection;
 using Common.Domain.FundsManagement;
+using Common.Domain.Repositories.Account;
+using Common.Domain.Trade;
+using Common.Domain.Transactions;
 using Common.Domain.User;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.FundsManagementApp;
 using Mobile.ViewModels.Apps.FundsManagementApp.Deposit;
 using Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal;
+using Mobile.ViewModels.Apps.TradeApp.Bonuses;
+using Mobile.ViewModels.Apps.TradeApp.Transactions;
 using Xunit;
 
 namespace App.Tests.Funds
@@ -34,11 +39,12 @@ namespace App.Tests.Funds
             var withdrawal = ((WithdrawalTabViewModel) funds.TabViewModelCollection[1]).WithdrawalDemoViewModel;
             Assert.Equal(EnvironmentType.Demo, ((DepositTabViewModel) funds.TabViewModelCollection[0]).EnvironmentType);
 
-            // The form tells its view of the new balance (the account's update), not only of the cleared amount.
+            // The form tells its view of the new balance (the account's update), and redraws not the amount it cleared.
             var told = new System.Collections.Concurrent.ConcurrentQueue<string>();
             deposit.PropertyChanged += (_, e) => told.Enqueue(e.PropertyName);
             OnMain(() => { deposit.Amount = 250.5m; deposit.Comment = "top up"; deposit.ApplyCommand.Execute(); return 0; });
-            await Until(() => deposit.BalanceAmount == 1250.5m && deposit.Amount == null && told.Any(p => p is "" or nameof(deposit.BalanceFormatted)));
+            await Until(() => deposit.BalanceAmount == 1250.5m && deposit.Amount == null && told.Contains(nameof(deposit.BalanceFormatted)));
+            Assert.DoesNotContain(told, p => string.IsNullOrEmpty(p));
             Assert.Equal((125050L, null, "1,250.50 USD"), (account.Balance, deposit.Amount, deposit.BalanceFormatted));
 
             OnMain(() => withdrawal.Amount = 1300m);
@@ -48,6 +54,32 @@ namespace App.Tests.Funds
             OnMain(() => { withdrawal.Amount = 1250.5m; withdrawal.ApplyCommand.Execute(); return 0; });
             await Until(() => withdrawal.AvailableForWithdrawalAmount == 0m);
             Assert.Equal(0L, account.Balance);
+        }
+
+        [Fact]
+        public async Task Tabs_made_before_the_sign_in_list_the_deposits_and_the_bonus_and_again_after_an_account_switch()
+        {
+            var demo = Hub.AddAccount("ann@example.com", "DemoBroker", "USD", 1000m, 100, false, bonus: 50m);
+            var other = Hub.AddAccount("ann@example.com", "OtherBroker", "USD", 300m, 100, false);
+            // The trade app's tabs are made (and ask for the list) before the trading sign-in.
+            var repository = Resolve<ILazyTransactionRepository>();
+            var (transactions, bonuses) = (new TransactionsTabViewModel(repository), new BonusesTabViewModel(repository, null));
+            var (funds, manager) = await SignedInFunds();
+            var deposit = ((DepositTabViewModel) funds.TabViewModelCollection[0]).DepositDemoViewModel;
+
+            OnMain(() => { deposit.Amount = 250m; deposit.ApplyCommand.Execute(); return 0; });
+
+            await Until(() => OnMain(() => transactions.Items.Count) == 2);
+            Assert.Equal(new[] { "250.00", "1000.00" }, OnMain(() => transactions.Items.Select(i => i.AmountText).ToArray()));
+            var bonus = OnMain(() => bonuses.Items.Single());
+            Assert.Equal((50m, ChangeBalanceType.BalanceDepositNonWithdrawableBonus), (bonus.Transaction.Amount, bonus.Type));
+
+            foreach (var (account, rows) in new[] { (other, 1), (demo, 2) })
+            {
+                OnMain(() => manager.LoginToServer(Resolve<ILoginableLinkedAccountRepository>().FindTraderAccount(account.Login)));
+                await Until(() => OnMain(() => transactions.Items.Count) == rows && manager.Server.CurrentTraderAccount?.TraderLogin == account.Login);
+            }
+            Assert.Equal("1250.00", OnMain(() => transactions.DepositText));
         }
 
         [Fact]

@@ -6,9 +6,13 @@ using App.Tests.ViewModels.Account;
 using App.Tests.ViewModels.TradeApp;
 using CIdHub;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Blotter;
+using Common.Domain.Blotter.Events;
+using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Connection;
 using Common.Domain.Deals;
+using Common.Domain.PopupNotifications;
 using Common.Domain.Protection;
 using Common.Domain.Sizes;
 using Common.Domain.Symbols;
@@ -203,7 +207,7 @@ namespace App.Tests.Trading
         }
 
         [Fact]
-        public async Task The_server_refuses_a_limit_on_the_wrong_side_protections_on_the_wrong_side_and_a_size_beyond_the_margin()
+        public async Task The_server_refuses_a_limit_on_the_wrong_side_and_protections_on_the_wrong_side()
         {
             var symbol = Symbol();
             var ask = (decimal) _client.Hub.Quote(EurUsd).Ask;
@@ -211,12 +215,26 @@ namespace App.Tests.Trading
             var limit = await Execute(f => f.CreateLimitPendingOrderCommand(MethodNames.OrderWindow, symbol, Size.FromVolume(1000, symbol.LotSize), ask + 0.0050m, TradeSide.Buy));
             var stops = await Execute(f => f.CreateLimitPendingOrderCommand(MethodNames.OrderWindow, symbol, Size.FromVolume(1000, symbol.LotSize), ask - 0.0050m, TradeSide.Buy,
                 stopLoss: new AbsoluteStopLoss(ask, OrderTriggerMethod.Trade, false, false)));
-            var margin = await Market(symbol, TradeSide.Buy, 2000000);
 
             Assert.Equal(ErrorCode.TradeBadStops, limit.ErrorCode);
             Assert.Equal(ErrorCode.TradeBadStops, stops.ErrorCode);
-            Assert.Equal(ErrorCode.TradeNoMoney, margin.ErrorCode);
             Assert.Empty(OnMain(() => Orders.Items.ToList()));
+        }
+
+        [Fact]
+        public async Task An_order_the_money_does_not_cover_is_rejected_by_an_ORDER_REJECTED_event_that_the_notification_tells()
+        {
+            var blotter = Resolve<BlotterItemRepository>();
+            await Until(() => OnMain(() => blotter.IsReady && !blotter.IsLoading));
+            var received = new TaskCompletionSource<IBlotterItem>();
+            OnMain(() => { blotter.Received += item => received.TrySetResult(item); return 0; });
+
+            var order = await Market(Symbol(), TradeSide.Buy, 90000000);
+
+            Assert.Equal((TradeCommandState.Rejected, ErrorCode.TradeNoMoney), (order.State, order.ErrorCode));
+            var rejected = Assert.IsAssignableFrom<IOrderRejectedBlotterItem>(await received.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+            var notification = TradingEventsPopupNotifier.Describe(rejected).Value;
+            Assert.Equal(("Order rejected", "EURUSD: NOT_ENOUGH_MONEY"), (notification.Caption, notification.Description));
             Assert.Empty(OnMain(() => Positions.Positions.ToList()));
         }
 
@@ -252,24 +270,6 @@ namespace App.Tests.Trading
             Assert.Equal((decimal) bid + 0.0040m, OnMain(() => alerts.Items.Single().Price));
             _client.Hub.MovePrice(EurUsd, bid + 0.0050);
             await Until(() => OnMain(() => alerts.Items.Count) == 0);
-        }
-
-        [Fact]
-        public async Task Transactions_hold_the_opening_deposit_and_a_bonus_shows_as_one()
-        {
-            var transactions = Resolve<ILazyTransactionRepository>();
-            await _client.Main.ExecuteAsync(() => transactions.LoadTransactionsIfNeeded());
-            await Until(() => OnMain(() => transactions.Transactions.Count) == 1);
-
-            _client.Hub.AddBalanceChange(_account, 5000, Core.Connection.Protobuf.Server.Common.ProtoChangeBalanceType.BALANCE_DEPOSIT_NON_WITHDRAWABLE_BONUS, "Welcome bonus");
-
-            await Until(() => OnMain(() => transactions.Transactions.Count) == 2);
-            var deposit = OnMain(() => transactions.Transactions.OrderBy(t => t.TransactionTime).First());
-            Assert.Equal(ChangeBalanceType.Deposit, deposit.ChangeBalanceType);
-            Assert.Equal(10000m, deposit.Amount);
-            var bonus = OnMain(() => transactions.Transactions.Single(t => t.Id != deposit.Id));
-            Assert.Equal(ChangeBalanceType.BalanceDepositNonWithdrawableBonus, bonus.ChangeBalanceType);
-            Assert.Equal(50m, bonus.Amount);
         }
     }
 
