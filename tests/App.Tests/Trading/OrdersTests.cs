@@ -28,7 +28,6 @@ using Common.Domain.Trading.Parameters;
 using Common.Domain.Trading.Positions;
 using Common.Domain.Trading.Protection;
 using Common.Domain.Trading.TradingQueue;
-using Common.Domain.Transactions;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Container.Build;
