@@ -56,7 +56,8 @@ namespace Common.Domain.MaintenanceMode
                     return;
                 }
                 var untilEnd = mode?.EndTimeUtc - DateTime.UtcNow;
-                await Task.Delay(mode != null && mode.IsMaintenanceMode && untilEnd > TimeSpan.Zero && untilEnd < ReadInterval ? untilEnd.Value : ReadInterval);
+                // An end that passed while the answer came is read again a tenth of a second later, not at the next interval.
+                await Task.Delay(mode != null && mode.IsMaintenanceMode && untilEnd < ReadInterval ? TimeSpan.FromTicks(Math.Max(untilEnd.Value.Ticks, TimeSpan.TicksPerSecond / 10)) : ReadInterval);
             }
         }
 
