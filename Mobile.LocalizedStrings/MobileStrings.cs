@@ -219,7 +219,7 @@ namespace Mobile.LocalizedStrings
         public static string ElronexQuickTradeSettingsView_MarketOrderIncludingOrdersToClosePosition => "Market order including orders to close position";
         public static string ElronexResetPasswordView_TheResetLinkWillBeSentShortly => "The reset link will be sent shortly";
         public static string Email => "Email";
-        public static string EmailMax5Sym => "Email max 5 sym";
+        public static string EmailMax5Sym => "Email";
         public static string EndUserLicenseAgreementForCTraderInSentence => "end user licence agreement of the app";
         public static string EnterEmailOrMiriNexId => "Enter email or miri nex id";
         public static string EntryPrice => "Entry price";

@@ -20,6 +20,7 @@ using Common.Domain.Drawings.Text;
 using Common.Domain.Drawings.Triangle;
 using Common.Domain.Persistence;
 using Common.Domain.Persistence.Drawings;
+using Common.Domain.PromptReview;
 using Common.Domain.Watchlist;
 using Core.Mapper.Configuration;
 
@@ -60,6 +61,7 @@ namespace Common.Domain
       Register<LastSelectedWatchlistMemento>(() => new LastSelectedWatchlistMementoMap());
       Register<WatchlistSymbolMemento>(() => new WatchlistSymbolMementoMap());
       Register<ChartTutorialMemento>(() => new ChartTutorialMementoMap());
+      Register<PromptReviewMemento>(() => new PromptReviewMementoMap());
       Register<ArrowLineMemento>(() => new ArrowLineMementoMap());
       Register<TriangleMemento>(() => new TriangleMementoMap());
       Register<ChartDrawingsSetUpSwitcherMemento>(() => new ChartDrawingsSetUpSwitcherMementoMap());

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Common.Domain.Persistence;
 using Core.Container.Attributes;
+using Core.Mapper.Configuration;
 
 namespace Common.Domain.PromptReview
 {
@@ -11,6 +12,16 @@ namespace Common.Domain.PromptReview
         public DateTime? LastPromptReviewDialogShown { get; set; }
 
         public List<DateTime> RedirectToStoreDates { get; set; } = new List<DateTime>();
+    }
+
+    /// <summary>Stores the review prompt's state with the app's state (MobileDomainMapModule), so that it is kept across starts.</summary>
+    public class PromptReviewMementoMap : ClassMap<PromptReviewMemento>
+    {
+        public PromptReviewMementoMap()
+        {
+            Map(nameof(PromptReviewMemento.LastPromptReviewDialogShown), m => m.LastPromptReviewDialogShown, (m, value) => m.LastPromptReviewDialogShown = value);
+            Map(nameof(PromptReviewMemento.RedirectToStoreDates), m => m.RedirectToStoreDates, (m, value) => m.RedirectToStoreDates = value);
+        }
     }
 
     /// <summary>Keeps the review prompt's state in its root memento and saves the app's state on each change.</summary>

@@ -45,18 +45,23 @@ namespace App.Tests.MainScreen
         }
 
         [Fact]
-        public void The_review_prompt_records_when_it_was_shown_and_each_redirect_to_the_store_in_the_apps_state()
+        public void The_review_prompt_records_when_it_was_shown_and_each_redirect_to_the_store_in_the_apps_saved_state()
         {
-            var state = new PersistenceService();
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".json");
+            PersistenceService State() => PersistenceService.InFile(file, new Core.Mapper.Configuration.MapModule[] { new Common.Domain.MobileDomainMapModule() },
+                new Common.Domain.Persistence.Initialization.MementoFactory());
+            var state = State();
             var navigation = new RecordingNavigationService();
             var browser = Fake<IBrowserService>.Create(out var browserFake);
             var build = Fake<IBuildConfiguration>.Create(("get_MarketUrl", _ => "https://store.example/app"));
             var prompt = new PromptReviewViewModel(new PromptReviewParameters(30.5m), build, new PromptReviewPersistenceService(state), browser, navigation);
-
-            var kept = new PromptReviewPersistenceService(state);
-            Assert.NotNull(kept.LastPromptReviewDialogShown);
-            Assert.Empty(kept.RedirectToStoreDates);
             prompt.SubmitCommand.Execute();
+            state.SaveAsync().Wait();
+
+            var next = State();
+            next.LoadAsync();
+            var kept = new PromptReviewPersistenceService(next);
+            Assert.NotNull(kept.LastPromptReviewDialogShown);
             Assert.Single(kept.RedirectToStoreDates);
             Assert.Equal(("OpenExternalBrowser", "https://store.example/app"), (browserFake.Calls.Single().Name, (string)browserFake.Calls.Single().Args[0]));
             Assert.Equal(1, navigation.BackCount);
