@@ -211,7 +211,11 @@ namespace Common.Domain.Connection
             }
             catch (Exception exception)
             {
-                _logger.Error($"Cannot send {request.Request.GetType().Name}: {exception.Message}");
+                // A socket that failed or closed meanwhile is the lost connection, which Closed reports (and ConnectionManager opens again).
+                if (exception is System.Net.WebSockets.WebSocketException || exception is ObjectDisposedException)
+                    _logger.Info($"Cannot send {request.Request.GetType().Name}: the connection is lost ({exception.Message})");
+                else
+                    _logger.Error($"Cannot send {request.Request.GetType().Name}: {exception.Message}");
                 channel.Dispose();
             }
         }
