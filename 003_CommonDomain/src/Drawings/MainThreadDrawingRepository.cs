@@ -159,6 +159,7 @@ namespace Common.Domain.Drawings
             // Unsubscribing keeps a removed drawing from triggering saves and from being kept
             // alive by this repository.
             drawing.SettingsChanged -= OnDrawingSettingsChanged;
+            drawing.PointsUpdatedFromUiThread -= OnDrawingSettingsChanged;
             _finishedDrawings.Remove(drawing);
             _chartPersistencePeriodicSaveService.RequestSettingsSave();
             _drawingToMementoMap.Remove(drawing);
@@ -192,6 +193,8 @@ namespace Common.Domain.Drawings
             // and the finished collection in step.
             var drawing = _drawingFactory.Create(drawingMemento, originalDrawingId);
             drawing.SettingsChanged += OnDrawingSettingsChanged;
+            // A drawing moved on the chart's side (its coordinates sheet) is saved as a settings change is.
+            drawing.PointsUpdatedFromUiThread += OnDrawingSettingsChanged;
             // Dictionary.Add throws if the same drawing instance is added twice.
             _drawingToMementoMap.Add(drawing, drawingMemento);
             _finishedDrawings.Add(drawing);
@@ -269,6 +272,7 @@ namespace Common.Domain.Drawings
             foreach (var mainThreadDrawing in Items)
             {
                 mainThreadDrawing.SettingsChanged -= OnDrawingSettingsChanged;
+                mainThreadDrawing.PointsUpdatedFromUiThread -= OnDrawingSettingsChanged;
             }
         }
     }

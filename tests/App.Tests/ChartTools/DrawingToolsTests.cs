@@ -62,6 +62,30 @@ namespace App.Tests.ChartTools
             Assert.Equal((1.2, 2), (line.StartPoint.Price, moves));
         }
 
+        private sealed class TrendLines : IDrawingFactory, Common.Domain.Chat.IChartPersistencePeriodicSaveService
+        {
+            public int Saves;
+            public IMainThreadDrawing Create(Common.Domain.Persistence.Drawings.DrawingMemento memento, string originalDrawingId) => new MainThreadTrendLine((TrendLineMemento)memento, originalDrawingId);
+            public IMainThreadDrawing CreatePrototype(string symbolName, DrawingType drawingType) => throw new NotSupportedException();
+            public void RequestSettingsSave() => Saves++;
+        }
+
+        [Fact]
+        public void A_drawing_moved_by_its_coordinates_asks_for_its_save_as_a_settings_change_does()
+        {
+            var memento = new TrendLineMemento { SymbolName = "EURUSD" };
+            (memento.StartPoint.Price, memento.StartPoint.DateTime) = (1.1, new DateTime(2024, 1, 1, 10, 0, 0));
+            (memento.EndPoint.Price, memento.EndPoint.DateTime) = (1.15, new DateTime(2024, 1, 3, 10, 0, 0));
+            var trendLines = new TrendLines();
+            var repository = new MainThreadDrawingRepository(new Common.Domain.Persistence.Drawings.AllDrawingsMemento { Drawings = { memento } }, trendLines,
+                null, null, null, null, trendLines, new Common.Domain.Repositories.Collections.Joint.JointRepositoryItemsCollectionFactory(new RepositoryItemsCollectionFactory()));
+
+            var start = DrawingSheets.Coordinates(repository.Items.Single(), 5).SelectedParameter.ContainedParameters;
+            ((PriceParameterViewModel)start[0]).Value = 1.2m;
+
+            Assert.Equal((1.2, 1), (memento.StartPoint.Price, trendLines.Saves));
+        }
+
         [Fact]
         public void A_level_changed_in_the_levels_sheet_moves_on_the_drawing_and_asks_for_its_save()
         {

@@ -64,8 +64,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails
 
             IEnumerable<IReadOnlyList<object>> points = drawing switch
             {
-                IHorizontalLine line => new[] { new object[] { Price(() => line.Price, Move<double?>(v => line.Price = v, () => { }), digits, Editable) } },
-                IVerticalLine line => new[] { new object[] { Time(() => line.DateTime, Move<DateTime>(v => line.DateTime = v, () => { }), Editable) } },
+                IHorizontalLine line => new[] { new object[] { Price(() => line.Price, Move<double?>(v => line.Price = v, drawing.RaisePointsUpdatedFromUIThread), digits, Editable) } },
+                IVerticalLine line => new[] { new object[] { Time(() => line.DateTime, Move<DateTime>(v => line.DateTime = v, drawing.RaisePointsUpdatedFromUIThread), Editable) } },
                 _ => DrawingAnchors.GetAll(drawing).Select(p => new object[]
                 {
                     Price(() => p.Price, Move<double?>(v => p.Price = v, drawing.RaisePointsUpdatedFromUIThread), digits, Editable),
