@@ -62,6 +62,24 @@ namespace App.Tests.ChartTools
             Assert.Equal((1.2, 2), (line.StartPoint.Price, moves));
         }
 
+        [Fact]
+        public void A_drawing_locked_from_the_drawing_list_hides_the_tools_panels_rotate_and_coordinates_buttons()
+        {
+            var line = new MainThreadTrendLine(new TrendLineMemento { SymbolName = "EURUSD" }, null);
+            var repository = new Repository();
+            repository.Drawings.Add(line);
+            var tools = new ChartDrawingToolsPanelViewModel("EURUSD", repository, null, null, null, null);
+            Common.Domain.Drawings.MainThreadDrawingRepository.SelectDrawingFrame(line);
+            var changed = new System.Collections.Generic.List<string>();
+            tools.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+
+            new Mobile.ViewModels.Chart.Drawings.DrawingViewModel(line, repository).ToggleLockCommand.Execute();
+
+            Assert.True(tools.IsLocked);
+            Assert.Equal(new[] { nameof(tools.IsLocked), nameof(tools.CanRotateClockwise), nameof(tools.IsCoordinatesEditingEnabled) },
+                changed.Intersect(new[] { nameof(tools.IsLocked), nameof(tools.CanRotateClockwise), nameof(tools.IsCoordinatesEditingEnabled) }));
+        }
+
         private sealed class TrendLines : IDrawingFactory, Common.Domain.Chat.IChartPersistencePeriodicSaveService
         {
             public int Saves;

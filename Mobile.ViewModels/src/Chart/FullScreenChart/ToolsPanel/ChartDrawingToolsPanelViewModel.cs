@@ -64,13 +64,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             _navigationService = navigationService;
             RemoveCommand = new MobileCommand(() => _repository.Remove(_selected), () => _selected != null);
             DuplicateCommand = new MobileCommand(() => _repository.DuplicateDrawing(_symbolName, _selected.InstanceId), () => _selected != null);
-            ToggleLockCommand = new MobileCommand(() =>
-            {
-                _selected.IsLocked = !_selected.IsLocked;
-                if (_selected.IsLocked && _sheet() == ChartSheetKind.DrawingCoordinatesSheet)
-                    _showSheet(ChartSheetKind.None);
-                RaiseToolsChanged();
-            }, () => _selected != null);
+            ToggleLockCommand = new MobileCommand(() => _selected.IsLocked = !_selected.IsLocked, () => _selected != null);
             EditCommand = new MobileCommand(() => _navigationService.Navigate(
                 new DrawingCollectionViewModel(_symbolName, _repository, colorSelectionService, _navigationService)));
             OpenDrawingEditorSheetCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.DrawingDetailsSheet,
@@ -170,6 +164,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             {
                 drawing.SelectedShapeChangedFromMainThread += OnSelectionChanged;
                 drawing.SelectedShapeUpdatedFromUiThread += OnSelectionChanged;
+                drawing.SettingsChanged += OnSettingsChanged;
             }
 
             foreach (var drawing in _observed.Where(d => !drawings.Contains(d)).ToList())
@@ -188,6 +183,16 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             RaiseToolsChanged();
             _createPriceAlertCommand.RaiseCanExecuteChanged();
             SelectedDrawingChanged?.Invoke();
+        }
+
+        /// <summary>The picked drawing's tools follow its settings, its lock too (locked here or in the drawing list).</summary>
+        private void OnSettingsChanged(IMainThreadDrawing drawing)
+        {
+            if (drawing != _selected)
+                return;
+            if (_selected.IsLocked && _sheet() == ChartSheetKind.DrawingCoordinatesSheet)
+                _showSheet(ChartSheetKind.None);
+            RaiseToolsChanged();
         }
 
         /// <summary>Shows the sheet made for the picked drawing, or closes it when it shows.</summary>
@@ -226,6 +231,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         {
             drawing.SelectedShapeChangedFromMainThread -= OnSelectionChanged;
             drawing.SelectedShapeUpdatedFromUiThread -= OnSelectionChanged;
+            drawing.SettingsChanged -= OnSettingsChanged;
             _observed.Remove(drawing);
         }
 
