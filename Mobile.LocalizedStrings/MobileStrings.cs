@@ -319,7 +319,7 @@ namespace Mobile.LocalizedStrings
         public static string MarginUsed => "Margin used";
         public static string Market => "Market";
         public static string MarketDepthView_NextSessionStartsOn => "Next session starts on";
-        public static string MarketDepthView_YouCanSetANewPendingOrder => "You can set AN ew pending order";
+        public static string MarketDepthView_YouCanSetANewPendingOrder => "You can set a new pending order";
         public static string MarketHours => "Market hours";
         public static string MarketOrder => "Market order";
         public static string MarketRange => "Market range";

@@ -51,6 +51,27 @@ namespace App.Tests.ViewModels.TradeApp
         }
 
         [Fact]
+        public void The_tab_subscribes_the_quotes_of_its_symbol_and_of_the_one_chosen_in_its_place()
+        {
+            var subscriptions = new List<(string Symbol, Common.Domain.Symbols.Quotes.ISubscription Subscription)>();
+            var quotes = Fake.Of<Common.Domain.Symbols.Quotes.ISpotQuoteSubscriptionManager>();
+            Fake.Get(quotes).Answers["SubscribeToSymbols"] = a =>
+            {
+                subscriptions.Add((((IEnumerable<Common.Domain.Symbols.ISymbol>)a[0]).Single().Name, Fake.Of<Common.Domain.Symbols.Quotes.ISubscription>()));
+                return subscriptions[^1].Subscription;
+            };
+            var main = Fake.Of<Core.Framework.Extension.Threading.IMainThreadDispatcher>();
+            Fake.Get(main).Answers["ExecuteAsync"] = a => { ((Action)a[0])(); return System.Threading.Tasks.Task.CompletedTask; };
+            var tab = new NewMarketOrderTabViewModel(Symbol(), Services(_factory, _service, _navigation, main, quotes));
+
+            tab.SymbolSelectorViewModel.SelectedSymbol = new Mobile.ViewModels.Controls.SymbolSelector.SymbolSelectorItemViewModel(Symbol("XAUUSD"), null);
+            tab.Dispose();
+
+            Assert.Equal(new[] { "EURUSD", "XAUUSD" }, subscriptions.Select(s => s.Symbol));
+            Assert.All(subscriptions, s => Assert.Contains(Fake.Get(s.Subscription).Calls, c => c.Name == "Unsubscribe"));
+        }
+
+        [Fact]
         public void A_market_order_without_protections_and_with_the_range_on_is_a_market_range_order()
         {
             var tab = new NewMarketOrderTabViewModel(Symbol(), Services(_factory, _service, _navigation));

@@ -41,10 +41,11 @@ namespace App.Tests.ViewModels.TradeApp
             return factory;
         }
 
-        public static NewOrderServices Services(ITradeCommandFactory factory, ITradingCommandService service, INavigationService navigation) =>
+        public static NewOrderServices Services(ITradeCommandFactory factory, ITradingCommandService service, INavigationService navigation,
+                                                Core.Framework.Extension.Threading.IMainThreadDispatcher mainThread = null, ISpotQuoteSubscriptionManager quotes = null) =>
             new NewOrderServices(factory, service, null, null, null, null,
                 Fake.Of<IFactory<ISymbol, IStopLossStateValueSource>>(("Create", Fake.Of<IStopLossStateValueSource>(("Value", StopLossState.FullAccess)))),
-                navigation);
+                navigation, mainThread, quotes);
 
         public static object[] LastCall(object fake, string name) => Fake.Get(fake).Calls.FindLast(c => c.Name == name).Args;
     }

@@ -1,5 +1,6 @@
 using Common.Domain.Protection.StopLoss;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.Trade;
 using Common.Domain.Trading;
@@ -20,9 +21,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
                                 IExpectedMarginRepository expectedMarginRepository, ICurrentWatchlistSymbolRepository watchlistSymbols,
                                 ISymbolStatusOptimizedValueSourceFactory symbolStatusFactory, IIsLimitedRiskAccountEagerValueSource isLimitedRiskAccount,
                                 IFactory<ISymbol, IStopLossStateValueSource> stopLossStateFactory, INavigationService navigationService,
-                                IMainThreadDispatcher mainThread = null)
+                                IMainThreadDispatcher mainThread = null, ISpotQuoteSubscriptionManager spotQuoteSubscriptionManager = null)
         {
             MainThread = mainThread;
+            SpotQuoteSubscriptionManager = spotQuoteSubscriptionManager;
             TradeCommandFactory = tradeCommandFactory;
             TradingCommandService = tradingCommandService;
             ExpectedMarginRepository = expectedMarginRepository;
@@ -44,5 +46,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
         /// <summary>The domain's thread: the tabs' requests go out from it (the views call them on the UI thread).</summary>
         public IMainThreadDispatcher MainThread { get; }
+
+        /// <summary>The tab's symbol's quotes come while it subscribes them (a watchlist row that did may be gone).</summary>
+        public ISpotQuoteSubscriptionManager SpotQuoteSubscriptionManager { get; }
     }
 }

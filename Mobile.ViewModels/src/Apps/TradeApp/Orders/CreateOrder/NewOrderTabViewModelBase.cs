@@ -34,6 +34,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         private readonly ValueViewModel<string> _placeOrderDescription = new ValueViewModel<string>();
         private readonly MobileCommand _placeOrderCommand;
         private IStopLossStateValueSource _stopLossStateSource;
+        private Common.Domain.Symbols.Quotes.ISubscription _quotesSubscription;
         private TradeSide _tradeSide = TradeSide.Buy;
         private string _comment;
 
@@ -54,6 +55,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             SymbolSelectorViewModel.SelectedSymbolChanged += SetSymbol;
             _sizeViewModel.SizeChanged += OnInputChanged;
             FollowStopLossState();
+            SubscribeQuotes(symbol);
             OnPricesChanged();
         }
 
@@ -170,6 +172,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         {
             Symbol = symbol;
             SymbolQuotesViewModel.SetQuotes(symbol);
+            SubscribeQuotes(symbol);
             _sizeViewModel.SetSymbol(symbol);
             _sizeWithExpectedMargin.SetSymbol(symbol);
             _takeProfit.SetSymbol(symbol);
@@ -181,6 +184,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             OnSymbolChanged();
             OnPricesChanged();
         }
+
+        /// <summary>Subscribes the symbol's quotes (null: none), from the main thread, in place of the last subscription.</summary>
+        private void SubscribeQuotes(ISymbol symbol) => Services.MainThread?.ExecuteAsync(() =>
+        {
+            _quotesSubscription?.Unsubscribe();
+            _quotesSubscription = symbol == null ? null : Services.SpotQuoteSubscriptionManager?.SubscribeToSymbols(new[] { symbol });
+        });
 
         private void FollowStopLossState()
         {
@@ -201,6 +211,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         {
             SymbolQuotesViewModel.QuotesChanged -= OnPricesChanged;
             SymbolQuotesViewModel.Dispose();
+            SubscribeQuotes(null);
             SymbolSelectorViewModel.Dispose();
             _sizeWithExpectedMargin.Dispose();
             if (_stopLossStateSource != null)
