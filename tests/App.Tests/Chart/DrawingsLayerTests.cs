@@ -29,7 +29,7 @@ namespace App.Tests.Chart
 {
     public class DrawingsLayerTests
     {
-        private sealed class Repository : IMainThreadDrawingRepository
+        internal sealed class Repository : IMainThreadDrawingRepository
         {
             public readonly RepositoryItemsCollection<IMainThreadDrawing> Drawings = new();
             public IRepositoryItems<IMainThreadDrawing> Items => Drawings;

@@ -16,17 +16,6 @@ namespace App.Tests.ChartTools
     /// <summary>The picked drawing's tools and sheets: its points' coordinates, its lock and its levels.</summary>
     public class DrawingToolsTests
     {
-        private sealed class Repository : IMainThreadDrawingRepository
-        {
-            public readonly RepositoryItemsCollection<IMainThreadDrawing> Drawings = new();
-            public IRepositoryItems<IMainThreadDrawing> Items => Drawings;
-            public void Remove(IMainThreadDrawing drawing) => Drawings.Remove(drawing);
-            public void AddDrawing(string symbolName, DrawingType drawingType, bool addedFromChart) => throw new NotSupportedException();
-            public void DuplicateDrawing(string symbolName, string originalDrawingId) => throw new NotSupportedException();
-            public void CreateDrawingFromPrototype(string prototypeDrawingId) => throw new NotSupportedException();
-            public void DeleteDrawingPrototypes() => throw new NotSupportedException();
-        }
-
         [Fact]
         public void A_picked_drawings_point_moves_by_its_coordinates_until_the_drawing_is_locked()
         {
@@ -34,7 +23,7 @@ namespace App.Tests.ChartTools
             (memento.StartPoint.Price, memento.StartPoint.DateTime) = (1.1, new DateTime(2024, 1, 1, 10, 0, 0));
             (memento.EndPoint.Price, memento.EndPoint.DateTime) = (1.15, new DateTime(2024, 1, 3, 10, 0, 0));
             var line = new MainThreadTrendLine(memento, null);
-            var repository = new Repository();
+            var repository = new Chart.DrawingsLayerTests.Repository();
             repository.Drawings.Add(line);
             var tools = new ChartDrawingToolsPanelViewModel("EURUSD", repository, null, null, null, null);
             var sheet = ChartSheetKind.None;
@@ -66,7 +55,7 @@ namespace App.Tests.ChartTools
         public void A_drawing_locked_from_the_drawing_list_hides_the_tools_panels_rotate_and_coordinates_buttons()
         {
             var line = new MainThreadTrendLine(new TrendLineMemento { SymbolName = "EURUSD" }, null);
-            var repository = new Repository();
+            var repository = new Chart.DrawingsLayerTests.Repository();
             repository.Drawings.Add(line);
             var tools = new ChartDrawingToolsPanelViewModel("EURUSD", repository, null, null, null, null);
             Common.Domain.Drawings.MainThreadDrawingRepository.SelectDrawingFrame(line);
