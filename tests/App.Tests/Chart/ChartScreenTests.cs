@@ -111,5 +111,14 @@ namespace App.Tests.Chart
             Assert.Contains("HorizontalGridLines #HorizontalGridLines gone", output);
             Assert.Contains("VerticalGridLines #VerticalGridLines gone", output);
         }
+
+        [Fact]
+        public void Period_separators_and_tick_volume_switched_on_on_the_options_sheet_show_on_the_open_chart()
+        {
+            var output = Run("tap id_settings", "tap separators_sheet_option", "tap volume_sheet_option");
+
+            Assert.Contains("PeriodSeparators #PeriodSeparators\n", output);
+            Assert.Contains("TickVolumeView #TickVolumeView\n", output);
+        }
     }
 }

@@ -53,13 +53,14 @@ namespace Mobile.ViewModels.Chart.Panels
             if (_symbol != null)
                 _symbol.QuotesChanged += OnQuotesChanged;
             _chartContext.Changed += OnChartChanged;
+            chartOptionsViewModel.PropertyChanged += (_, _) => RaisePropertyChanged(nameof(ShowTickVolume));
             OnQuotesChanged(default);
             OnChartChanged();
         }
 
         public IPlotTypeViewModel PlotTypeViewModel { get; } = new PlotTypeViewModel(ChartPlotType.CandleSticks);
         public ILoadingStatusViewModel LoadingStatusViewModel { get; }
-        public bool ShowTickVolume => false;
+        public bool ShowTickVolume => ChartOptionsViewModel.Options.HasFlag(ChartOption.TickVolume);
         public IPriceLineViewModelWrapper BidLineViewModelWrapper => _bid;
         public IPriceLineViewModelWrapper AskLineViewModelWrapper => _ask;
         public ICloudsOfIchimokusViewModel CloudsOfIchimokusViewModel => this;

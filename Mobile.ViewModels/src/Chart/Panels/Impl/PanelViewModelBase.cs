@@ -37,6 +37,9 @@ namespace Mobile.ViewModels.Chart.Panels
             _chartContext.Changed += OnChartChanged;
             _panelContext.YTransformationChanged += RaiseRedrawRequired;
             SizeProvider.SizeChanged += OnChartChanged;
+            // The separators follow the chart's options (the options sheet, the options page).
+            chartOptionsViewModel.PropertyChanged += (_, _) => IsPeriodSeparatorsVisibleViewModel.Value = chartOptionsViewModel.Options.HasFlag(ChartOption.PeriodSeparators);
+            IsPeriodSeparatorsVisibleViewModel.Value = chartOptionsViewModel.Options.HasFlag(ChartOption.PeriodSeparators);
         }
 
         public event Action RedrawRequired;
@@ -50,7 +53,8 @@ namespace Mobile.ViewModels.Chart.Panels
         ISizeProvider IPanelViewModel.SizeProvider => SizeProvider;
         public int ScalePrecision { get; }
         public ICrosshairToolPanelViewModel CrosshairToolPanelViewModel { get; }
-        public IValueViewModel<bool> IsPeriodSeparatorsVisibleViewModel { get; } = new ValueViewModel<bool>(false);
+        public ValueViewModel<bool> IsPeriodSeparatorsVisibleViewModel { get; } = new();
+        IValueViewModel<bool> IPanelViewModel.IsPeriodSeparatorsVisibleViewModel => IsPeriodSeparatorsVisibleViewModel;
         public abstract IIndicatorLineCollectionViewModel IndicatorLineCollectionViewModel { get; }
         public abstract IPanelTitleCollectionViewModel TitleCollectionViewModel { get; }
 
