@@ -9,6 +9,7 @@ using AndroidX.ViewPager2.Widget;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Account.ManageAccounts;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.Help;
+using Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.CloseFilteredPositions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.ViewPager;
 using Mobile.Droid.miriNex.Views.GestureRecognizers;
@@ -77,6 +78,15 @@ namespace App.Tests.Droid
             Assert.Equal(ViewStates.Visible, card.FindViewById<View>(Resource.Id.MatchingTimeValueTextView).Visibility);
             group.Visibility = ViewStates.Visible;
             Assert.Equal(ViewStates.Visible, card.FindViewById<View>(Resource.Id.ExecutionTimeValueTextView).Visibility);
+        }
+
+        [Fact]
+        public void Close_filtered_positions_screen_holds_its_form_and_close_button()
+        {
+            var screen = LayoutInflater.From(Context).Inflate(Resource.Layout.CloseFilteredPositionsView, null);
+
+            Assert.NotNull(screen.FindViewById<CloseFilteredPositionsFormView>(Resource.Id.CloseFilteredPositionsFormView));
+            Assert.NotNull(screen.FindViewById<Button>(Resource.Id.CloseButton));
         }
 
         [Fact]
