@@ -160,6 +160,7 @@ namespace Common.Domain.Drawings
             // alive by this repository.
             drawing.SettingsChanged -= OnDrawingSettingsChanged;
             drawing.PointsUpdatedFromUiThread -= OnDrawingSettingsChanged;
+            drawing.PointsUpdatedFromMainThread -= OnDrawingSettingsChanged;
             _finishedDrawings.Remove(drawing);
             _chartPersistencePeriodicSaveService.RequestSettingsSave();
             _drawingToMementoMap.Remove(drawing);
@@ -193,8 +194,9 @@ namespace Common.Domain.Drawings
             // and the finished collection in step.
             var drawing = _drawingFactory.Create(drawingMemento, originalDrawingId);
             drawing.SettingsChanged += OnDrawingSettingsChanged;
-            // A drawing moved on the chart's side (its coordinates sheet) is saved as a settings change is.
+            // A drawing moved on the chart's side (its coordinates sheet) or turned (rotated) is saved as a settings change is.
             drawing.PointsUpdatedFromUiThread += OnDrawingSettingsChanged;
+            drawing.PointsUpdatedFromMainThread += OnDrawingSettingsChanged;
             // Dictionary.Add throws if the same drawing instance is added twice.
             _drawingToMementoMap.Add(drawing, drawingMemento);
             _finishedDrawings.Add(drawing);
@@ -273,6 +275,7 @@ namespace Common.Domain.Drawings
             {
                 mainThreadDrawing.SettingsChanged -= OnDrawingSettingsChanged;
                 mainThreadDrawing.PointsUpdatedFromUiThread -= OnDrawingSettingsChanged;
+                mainThreadDrawing.PointsUpdatedFromMainThread -= OnDrawingSettingsChanged;
             }
         }
     }

@@ -94,6 +94,34 @@ namespace App.Tests.ChartTools
         }
 
         [Fact]
+        public void A_trend_line_turned_under_its_open_coordinates_sheet_is_saved_turned_and_shown_there_and_a_typed_price_moves_it()
+        {
+            var memento = new TrendLineMemento { SymbolName = "EURUSD" };
+            (memento.StartPoint.Price, memento.StartPoint.DateTime) = (1.1, new DateTime(2024, 1, 1, 10, 0, 0));
+            (memento.EndPoint.Price, memento.EndPoint.DateTime) = (1.15, new DateTime(2024, 1, 3, 10, 0, 0));
+            var trendLines = new TrendLines();
+            var repository = new MainThreadDrawingRepository(new Common.Domain.Persistence.Drawings.AllDrawingsMemento { Drawings = { memento } }, trendLines,
+                null, null, null, null, trendLines, new Common.Domain.Repositories.Collections.Joint.JointRepositoryItemsCollectionFactory(new RepositoryItemsCollectionFactory()));
+            var line = (MainThreadTrendLine)repository.Items.Single();
+            var tools = new ChartDrawingToolsPanelViewModel("EURUSD", repository, null, null, null, null);
+            var sheet = ChartSheetKind.None;
+            tools.ShowSheetsOn(() => sheet, kind => sheet = kind);
+            MainThreadDrawingRepository.SelectDrawingFrame(line);
+            tools.OpenDrawingCoordinatesSheetCommand.Execute();
+            var changed = new System.Collections.Generic.List<string>();
+            tools.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+
+            // Clockwise the start goes to (3 Jan, 1.1) and the end to (1 Jan, 1.15): in the memento, saved, and in the sheet made again.
+            tools.RotateClockwiseCommand.Execute();
+            Assert.Equal((new DateTime(2024, 1, 3, 10, 0, 0), 1.15, new DateTime(2024, 1, 1, 10, 0, 0), 1), (memento.StartPoint.DateTime, memento.EndPoint.Price, memento.EndPoint.DateTime, trendLines.Saves));
+            Assert.Contains(nameof(tools.DrawingCoordinatesSheet), changed);
+            var start = tools.DrawingCoordinatesSheet.SelectedParameter.ContainedParameters;
+            Assert.Equal(new DateTime(2024, 1, 3), ((DateTimeParameterViewModel)start[1]).Date);
+            ((PriceParameterViewModel)start[0]).Value = 1.2m;
+            Assert.Equal((1.2, 1.2), (line.StartPoint.Price, memento.StartPoint.Price));
+        }
+
+        [Fact]
         public void A_level_changed_in_the_levels_sheet_moves_on_the_drawing_and_asks_for_its_save()
         {
             var memento = new FibonacciRetracementMemento { Levels = new[] { new DrawingLevelMemento { IsDisplayed = true, Percentage = 0.382 } } };

@@ -8,8 +8,8 @@ namespace Common.Domain.Drawings.Beam
         protected MainThreadBeamBase(TMemento memento, string originalDrawingId)
             : base(memento, originalDrawingId)
         {
-            // Wraps the memento's own point objects, so the first edits through StartPoint and
-            // EndPoint land in the memento.
+            // Wraps the memento's own point objects, so edits through StartPoint and EndPoint
+            // land in the memento.
             StartPoint = new PointWithMemento(Memento.StartPoint);
             EndPoint = new PointWithMemento(Memento.EndPoint);
         }
@@ -49,16 +49,16 @@ namespace Common.Domain.Drawings.Beam
         }
 
         /// <summary>
-        /// Swaps in the pair returned for the direction. After this call the points may no longer
-        /// be the memento-wrapping instances created in the constructor.
+        /// Moves the points to the pair returned for the direction. They stay the memento-wrapping
+        /// instances created in the constructor, so the turn lands in the memento.
         /// </summary>
         public void Rotate(RotationDirection rotationDirection)
         {
             var(point1, point2) = rotationDirection.Rotate(StartPoint, EndPoint);
-            StartPoint = point1;
-            EndPoint = point2;
+            (StartPoint.Price, StartPoint.DateTime) = (point1.Price, point1.DateTime);
+            (EndPoint.Price, EndPoint.DateTime) = (point2.Price, point2.DateTime);
 
-            // Listeners are told once, after both points are replaced, so they never see one point
+            // Listeners are told once, after both points are moved, so they never see one point
             // rotated and the other not.
             RaisePointsUpdatedFromMainThread();
         }

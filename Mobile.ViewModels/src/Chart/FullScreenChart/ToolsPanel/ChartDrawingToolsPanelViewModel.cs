@@ -214,7 +214,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             _showSheet(kind);
         }
 
-        private void Rotate(RotationDirection direction) => ((IRotatable)_selected).Rotate(direction);
+        /// <summary>Turns the picked drawing; an open coordinates sheet is made again, so its fields show the turned points.</summary>
+        private void Rotate(RotationDirection direction)
+        {
+            ((IRotatable)_selected).Rotate(direction);
+            if (!IsDrawingCoordinatesSheetOpen)
+                return;
+            DrawingCoordinatesSheet = DrawingSheets.Coordinates(_selected, _digits);
+            RaisePropertyChanged(nameof(DrawingCoordinatesSheet));
+        }
 
         private void RaiseToolsChanged()
         {
