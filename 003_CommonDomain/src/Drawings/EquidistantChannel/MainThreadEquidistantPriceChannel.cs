@@ -72,14 +72,13 @@ namespace Common.Domain.Drawings.EquidistantChannel
         }
 
         /// <summary>
-        /// Rotation swaps in new point objects and then reports a points update; the memento's
-        /// points are not assigned here.
+        /// Rotation moves the memento-wrapping points in place and then reports a points update.
         /// </summary>
         public void Rotate(RotationDirection rotationDirection)
         {
             var (newStartPoint, newEndPoint) = rotationDirection.Rotate(StartPoint, EndPoint);
-            StartPoint = newStartPoint;
-            EndPoint = newEndPoint;
+            (StartPoint.Price, StartPoint.DateTime) = (newStartPoint.Price, newStartPoint.DateTime);
+            (EndPoint.Price, EndPoint.DateTime) = (newEndPoint.Price, newEndPoint.DateTime);
             RaisePointsUpdatedFromMainThread();
         }
     }

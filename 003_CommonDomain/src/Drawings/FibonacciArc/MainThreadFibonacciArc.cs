@@ -27,8 +27,8 @@ namespace Common.Domain.Drawings.FibonacciArc
             // Both new points come from a single call and are assigned together, so the arc is
             // never left with one rotated point.
             var (newStartPoint, newEndPoint) = rotationDirection.Rotate(StartPoint, EndPoint);
-            this.StartPoint = newStartPoint;
-            this.EndPoint = newEndPoint;
+            (this.StartPoint.Price, this.StartPoint.DateTime) = (newStartPoint.Price, newStartPoint.DateTime);
+            (this.EndPoint.Price, this.EndPoint.DateTime) = (newEndPoint.Price, newEndPoint.DateTime);
 
             // Listeners are notified only after both points have been replaced.
             this.RaisePointsUpdatedFromMainThread();

@@ -30,8 +30,8 @@ public class MainThreadFibonacciFan : MainThreadDrawingWithOpacity<FibonacciFanM
     public void Rotate(RotationDirection rotationDirection) 
     {
         (IPoint startPoint, IPoint endPoint) = rotationDirection.Rotate(StartPoint, EndPoint);
-        StartPoint = startPoint;
-        EndPoint = endPoint;
+        (StartPoint.Price, StartPoint.DateTime) = (startPoint.Price, startPoint.DateTime);
+        (EndPoint.Price, EndPoint.DateTime) = (endPoint.Price, endPoint.DateTime);
         RaisePointsUpdatedFromMainThread(); 
     }
     public IPoint StartPoint { get; private set; }

@@ -41,14 +41,14 @@ namespace Common.Domain.Drawings.FibonacciRetracement
         }
 
         /// <summary>
-        /// Swaps in the rotated pair, then raises a single points-updated notification after both
+        /// Moves the points in place to the rotated pair, then raises a single points-updated notification after both
         /// points are set.
         /// </summary>
         public void Rotate(RotationDirection rotationDirection)
         {
             var (start, end) = rotationDirection.Rotate(StartPoint, EndPoint);
-            StartPoint = start;
-            EndPoint = end;
+            (StartPoint.Price, StartPoint.DateTime) = (start.Price, start.DateTime);
+            (EndPoint.Price, EndPoint.DateTime) = (end.Price, end.DateTime);
             RaisePointsUpdatedFromMainThread();
         }
         public override DrawingType DrawingType { get { return DrawingType.FibonacciRetracement; } }

@@ -21,7 +21,7 @@ namespace Common.Domain.Drawings.FibonacciTimezones
         public IPoint EndPoint { get; private set; }
 
         /// <summary>
-        /// Replaces both points with new instances from the rotation, then raises a single update
+        /// Moves both points in place to the rotation's pair, then raises a single update
         /// after both are set so listeners never see a half-rotated pair.
         /// </summary>
         public void Rotate(RotationDirection rotationDirection)
@@ -29,8 +29,8 @@ namespace Common.Domain.Drawings.FibonacciTimezones
             var (newStartPoint, newEndPoint) =
                 RotationDirectionExtensions.Rotate(rotationDirection, StartPoint, EndPoint);
 
-            StartPoint = newStartPoint;
-            EndPoint = newEndPoint;
+            (StartPoint.Price, StartPoint.DateTime) = (newStartPoint.Price, newStartPoint.DateTime);
+            (EndPoint.Price, EndPoint.DateTime) = (newEndPoint.Price, newEndPoint.DateTime);
 
             RaisePointsUpdatedFromMainThread();
         }
