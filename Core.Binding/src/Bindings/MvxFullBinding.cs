@@ -50,16 +50,16 @@ namespace Core.Binding.Bindings
             get => _dataContext;
             set
             {
-                // A data context cleared (a list row taken off the screen, kept to come back) leaves the target as it shows:
-                // the views' setters read the values they are given, as a drop-down's text does its selected item.
-                var isCleared = value == null && _dataContext != null;
+                // No data context (a list row taken off the screen, kept to come back, or a row holder bound before its row is
+                // set) leaves the target as it shows: the views' setters read the values they are given, as a drop-down's text
+                // does its selected item.
                 _dataContext = value;
                 foreach (var source in _sources)
                 {
                     source.SetSource(value);
                 }
 
-                if (_mode != BindingMode.OneWayToSource && !isCleared)
+                if (_mode != BindingMode.OneWayToSource && value != null)
                 {
                     UpdateTarget();
                 }

@@ -147,6 +147,21 @@ namespace App.Tests.Copy
         }
 
         [Fact]
+        public void An_account_with_less_leverage_than_the_strategy_opens_start_copying_with_the_leverage_warning_row()
+        {
+            // The row holder binds before its row is set (Core.Binding MvxFullBinding leaves a target while it has no data context).
+            _client.Hub.AddUser("ben@example.org", "kia0ra");
+            _client.Hub.AddAccount("ben@example.org", "DemoBroker", "USD", 9000m, 50, false);
+
+            var (code, output, errors) = App.Tests.Host.HostStepsTests.Host(_client.Hub, "type EmailOrMiriNexIdTextInputLayout ben@example.org",
+                "type PasswordTextInputLayout kia0ra", "tap Log in", "wait 8", "tap Copy", "wait 3", "tap Alpha", "wait 2", "tap startOrRestartCopyingButton", "wait 2");
+
+            Assert.True(code == 0, errors);
+            Assert.DoesNotContain("[ERROR]", output);
+            Assert.Contains(@"#warningText ""Account Leverage Should Be Equal To Strategy Provider Leverage Warning""", output);
+        }
+
+        [Fact]
         public async Task Start_add_funds_equity_stop_loss_and_stop_move_money_between_the_account_and_the_copy()
         {
             var (providers, followers, account) = await SignIn();
