@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using App.Tests.ViewModels.Account;
@@ -7,7 +8,9 @@ using Common.Domain.Application.Configuration;
 using Common.Domain.Connection;
 using Common.Domain.MaintenanceMode;
 using Core.Framework.Extension.Threading.Timers;
+using Mobile.ViewModels.Controls.ActionBar;
 using Mobile.ViewModels.MaintenanceMode;
+using Mobile.ViewModels.Services.Navigation.BackStack;
 using Xunit;
 using static App.Tests.HubClient;
 
@@ -51,6 +54,30 @@ namespace App.Tests.Connection
             else
                 await Until(() => client.OnMain(() => manager.CId.LoggedInUser == null));
             Assert.Equal(keepsTokens ? 5000001 : (long?)null, client.OnMain(() => manager.Server.CurrentTraderAccount?.TraderLogin));
+            File.Delete(tokens);
+        }
+
+        [Fact]
+        public async Task The_action_bar_shows_connecting_while_the_lost_connections_are_opened_again_and_not_when_the_user_signs_out()
+        {
+            var tokens = Path.GetTempFileName();
+            var hub = Hub(0, tokens);
+            using var client = new HubClient(hub);
+            var bar = client.OnMain(() => new ActionBarViewModel(new UIThreadBackStack(), null, client.Manager.Server, client.Manager.CId));
+            TitleViewType Title() => client.OnMain(() => bar.TitleViewType);
+            await client.SignIn();
+            Assert.Equal(TitleViewType.TradingAccounts, Title());
+
+            hub.Dispose();
+            await Until(() => Title() == TitleViewType.Connecting);
+            using var again = Hub(hub.Port, tokens);
+            await Until(() => Title() == TitleViewType.TradingAccounts);
+
+            var titles = new List<TitleViewType>();
+            client.OnMain(() => { bar.PropertyChanged += (_, _) => titles.Add(bar.TitleViewType); return 0; });
+            await client.Manager.LogOutFromCId(DisconnectReason.Manually);
+            await Until(() => Title() == TitleViewType.PlainText);
+            Assert.DoesNotContain(TitleViewType.Connecting, client.OnMain(() => titles.ToArray()));
             File.Delete(tokens);
         }
 

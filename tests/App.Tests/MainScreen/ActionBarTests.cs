@@ -2,7 +2,10 @@ using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using App.Tests.ViewModels.Account;
+using Common.Domain.CId;
+using Common.Domain.Connection;
 using Common.Domain.Symbols;
+using Common.Domain.ValueSources;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Controls.ActionBar;
@@ -15,11 +18,15 @@ namespace App.Tests.MainScreen
     /// <summary>The action bar's title follows the page on top of the back stack.</summary>
     public class ActionBarTests
     {
+        /// <summary>A bar over no connections (signed out).</summary>
+        internal static ActionBarViewModel Bar(IUIThreadBackStack backStack) => new ActionBarViewModel(backStack, null, Fake<IServerConnectionStatusProvider>.Create(),
+            Fake<ICIdMainConnectionStatusProvider>.Create(("get_Status", _ => new VariableValueSource<ICIdConnectionStatus>())));
+
         [Fact]
         public void An_order_forms_tab_on_top_puts_its_symbol_selector_in_the_bar_until_another_tab_or_page_is_shown()
         {
             var backStack = new UIThreadBackStack();
-            var bar = new ActionBarViewModel(backStack, null, Fake<Common.Domain.User.ICurrentTraderAccountProvider>.Create());
+            var bar = Bar(backStack);
             var selector = new SymbolSelectorViewModel(Fake<ISymbol>.Create(("get_Name", _ => "EURUSD")), null, null);
             var orderTab = Fake<INewOrderTabViewModel>.Create(("get_SymbolSelectorViewModel", _ => selector));
             ITabViewModel selected = orderTab;

@@ -6,7 +6,6 @@ using Common.Domain.Repositories.Collections;
 using Common.Domain.Symbols;
 using Common.Domain.Trade.History;
 using Common.Domain.Traders;
-using Common.Domain.User;
 using Common.Domain.Watchlist;
 using Mobile.ViewModels.Apps.TradeApp.Bonuses;
 using Mobile.ViewModels.Apps.TradeApp.History;
@@ -47,7 +46,7 @@ namespace App.Tests.MainScreen
                 Empty<MainHistoryTabViewModel>(), Empty<MainPriceAlertsTabViewModel>(), Empty<TransactionsTabViewModel>(), Empty<BonusesTabViewModel>(), null, buttons);
             var backStack = new UIThreadBackStack();
             var fab = new ActionButtonViewModel(backStack);
-            var bar = new ActionBarViewModel(backStack, null, Fake<ICurrentTraderAccountProvider>.Create());
+            var bar = ActionBarTests.Bar(backStack);
             IToolbarItemViewModel[] BarButtons() => bar.TopRightButtonsViewModel.TabToolbarItemViewModelUIThreadCollection.Cast<IToolbarItemViewModel>().ToArray();
             var tabs = app.TabViewModelCollection;
 

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using App.Tests.ViewModels.Account;
-using Common.Domain.CId.Account;
 using Common.Domain.PopupNotifications;
-using Common.Domain.User;
 using Common.Domain.ValueSources;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
@@ -51,7 +49,7 @@ namespace App.Tests.Start
         {
             var backStack = new UIThreadBackStack();
             var progress = new FullScreenProgressViewModel(backStack);
-            var actionBar = new ActionBarViewModel(backStack, null, new CurrentAccount());
+            var actionBar = App.Tests.MainScreen.ActionBarTests.Bar(backStack);
             var changed = 0;
             progress.PropertyChanged += (_, e) => changed += e.PropertyName == nameof(progress.IsLoaderVisible) ? 1 : 0;
             Assert.True(progress.IsShadeVisible && progress.IsLoaderVisible);
@@ -126,13 +124,6 @@ namespace App.Tests.Start
             Assert.Equal((false, 3), (line.IsVisible, visibilityChanges));
             panelSetting.SetValue(true);
             Assert.True(line.IsVisible);
-        }
-
-        private sealed class CurrentAccount : ICurrentTraderAccountProvider
-        {
-            public ICIdTraderAccount CurrentTraderAccount { get; private set; }
-            public event Action CurrentTraderAccountChanged;
-            public void SignIn(ICIdTraderAccount account) { CurrentTraderAccount = account; CurrentTraderAccountChanged?.Invoke(); }
         }
     }
 }
