@@ -77,8 +77,8 @@ namespace App.Tests.ChartTools
             public void RequestSettingsSave() => Saves++;
         }
 
-        [Fact]
-        public void A_drawing_moved_by_its_coordinates_asks_for_its_save_as_a_settings_change_does()
+        /// <summary>A repository holding one trend line from (1 Jan, 1.1) to (3 Jan, 1.15), with its memento and save counter.</summary>
+        private static (TrendLineMemento, TrendLines, MainThreadDrawingRepository) OneTrendLine()
         {
             var memento = new TrendLineMemento { SymbolName = "EURUSD" };
             (memento.StartPoint.Price, memento.StartPoint.DateTime) = (1.1, new DateTime(2024, 1, 1, 10, 0, 0));
@@ -86,6 +86,13 @@ namespace App.Tests.ChartTools
             var trendLines = new TrendLines();
             var repository = new MainThreadDrawingRepository(new Common.Domain.Persistence.Drawings.AllDrawingsMemento { Drawings = { memento } }, trendLines,
                 null, null, null, null, trendLines, new Common.Domain.Repositories.Collections.Joint.JointRepositoryItemsCollectionFactory(new RepositoryItemsCollectionFactory()));
+            return (memento, trendLines, repository);
+        }
+
+        [Fact]
+        public void A_drawing_moved_by_its_coordinates_asks_for_its_save_as_a_settings_change_does()
+        {
+            var (memento, trendLines, repository) = OneTrendLine();
 
             var start = DrawingSheets.Coordinates(repository.Items.Single(), 5).SelectedParameter.ContainedParameters;
             ((PriceParameterViewModel)start[0]).Value = 1.2m;
@@ -96,12 +103,7 @@ namespace App.Tests.ChartTools
         [Fact]
         public void A_trend_line_turned_under_its_open_coordinates_sheet_is_saved_turned_and_shown_there_and_a_typed_price_moves_it()
         {
-            var memento = new TrendLineMemento { SymbolName = "EURUSD" };
-            (memento.StartPoint.Price, memento.StartPoint.DateTime) = (1.1, new DateTime(2024, 1, 1, 10, 0, 0));
-            (memento.EndPoint.Price, memento.EndPoint.DateTime) = (1.15, new DateTime(2024, 1, 3, 10, 0, 0));
-            var trendLines = new TrendLines();
-            var repository = new MainThreadDrawingRepository(new Common.Domain.Persistence.Drawings.AllDrawingsMemento { Drawings = { memento } }, trendLines,
-                null, null, null, null, trendLines, new Common.Domain.Repositories.Collections.Joint.JointRepositoryItemsCollectionFactory(new RepositoryItemsCollectionFactory()));
+            var (memento, trendLines, repository) = OneTrendLine();
             var line = (MainThreadTrendLine)repository.Items.Single();
             var tools = new ChartDrawingToolsPanelViewModel("EURUSD", repository, null, null, null, null);
             var sheet = ChartSheetKind.None;
