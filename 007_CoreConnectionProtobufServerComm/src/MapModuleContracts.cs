@@ -10,8 +10,6 @@ namespace Core.Connection.Protobuf.Server.Common
     [ProtoContract] public class ProtoAssetChangedEvent : Extensible { }
     [ProtoContract] public class ProtoAssetClassChangedEvent : Extensible { }
     [ProtoContract] public class ProtoAssetClassDeletedEvent : Extensible { }
-    [ProtoContract] public class ProtoCalculateTradeStatisticsReq : Extensible { }
-    [ProtoContract] public class ProtoCalculateTradeStatisticsRes : Extensible { }
     [ProtoContract] public class ProtoChangeBalanceReq : Extensible { }
     [ProtoContract] public class ProtoChangeBalanceRes : Extensible { }
     [ProtoContract] public class ProtoChangeLiveTrendbarReq : Extensible { }

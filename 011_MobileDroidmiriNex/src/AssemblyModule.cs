@@ -14,6 +14,7 @@ using Common.Domain.Drawings.PlacementMode;
 using Common.Domain.Persistence;
 using Common.Domain.Persistence.Initialization;
 using Common.Domain.Services;
+using Common.Domain.Services.Email;
 using Common.Domain.Services.Files;
 using Mobile.Droid.miriNex.CanvasImplementation;
 using Mobile.Droid.miriNex.Configuration;
@@ -43,6 +44,7 @@ using Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Services;
 using Mobile.Droid.miriNex.Services.Browser;
+using Mobile.Droid.miriNex.Services.Email;
 using Mobile.Droid.miriNex.Services.FileProvider;
 using Mobile.Droid.miriNex.Services.Network;
 using Mobile.Droid.miriNex.Services.Sharing;
@@ -241,6 +243,7 @@ namespace Mobile.Droid.miriNex
             builder.RegisterSingleInstance<DroidBrokerLogoRepository, IBrokerLogoRepository>();
             builder.RegisterSingleInstance<DroidDrawingPlacementModeDetectionService, IDrawingPlacementModeDetectionService>();
             builder.RegisterSingleInstance<DroidSaveStringAsCsvFileService, ISaveStringAsCsvFile>();
+            builder.RegisterSingleInstance<DroidSendEmailService, ISendEmailService>();
         }
 
         /// <summary>

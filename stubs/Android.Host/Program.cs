@@ -12,6 +12,8 @@
 //   item <list id> <n>   a touch on the item at position n (from 0) of a list or recycler view
 //   hold <id or text>    a touch held on the view for 0.6 s (a long press)
 //   touch <id> <x> <y>   a tap at that point of the view, in its pixels (a chart takes its touches by position)
+//   link <id> <url>     a tap on a link to the url in the page of that web view (its client may take it over, as a mailto: link)
+//   script <id> <i>.<m>  the page's script in that web view calls the app's interface i, method m (window.i.m())
 //   back                 the back key: the top dialog is cancelled, else the activity's back press
 //   wait <seconds>       the app runs on for that long
 // An exception that the app's handler (AndroidEnvironment.UnhandledExceptionRaiser) lets through ends the process, as on
@@ -152,9 +154,15 @@ namespace Android.Host
 				("touch", 3) when words[2].Split(' ') is [var tx, var ty] && float.TryParse(tx, NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
 					&& float.TryParse(ty, NumberStyles.Float, CultureInfo.InvariantCulture, out var y) => () => Tap(Named(words[1]), x, y),
 				("item", 3) when int.TryParse(words[2], out var n) => () => Tap(Item(Named(words[1]), n) ?? throw new StepException($"\"{words[1]}\" has no item {n}.")),
+				("link", 3) => () => (Named(words[1]) as Android.Webkit.WebView ?? throw new StepException($"\"{words[1]}\" is no web view.")).LoadUrl(words[2]),
+				("script", 3) when words[2].Split('.') is [var name, var method] => () =>
+				{
+					if (!(Named(words[1]) is Android.Webkit.WebView web && web.CallInterface(name, method)))
+						throw new StepException($"\"{words[1]}\" has no script interface {words[2]}.");
+				},
 				("back", 1) => () => { if (Dialog.Showing.LastOrDefault() is { } top) top.Cancel(); else Activity.OnBackPressed(); },
 				("wait", 2) when wait != null => () => { },
-				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, back, wait <seconds>)."),
+				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, link <web view id> <url>, script <web view id> <interface>.<method>, back, wait <seconds>)."),
 			};
 			new Handler(Looper.MainLooper).Post(() => { try { run(); } catch (StepException e) { failure = $"--step \"{step}\": {e.Message}"; Looper.MainLooper.Quit(); } });
 			var settled = RunUntilSettled(max + (wait ?? default), wait ?? default);

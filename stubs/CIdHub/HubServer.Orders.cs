@@ -333,6 +333,57 @@ namespace CIdHub
             return response;
         }
 
+        /// <summary>
+        /// The account's statistics on a symbol: its closing deals of the range, per closing day, each on the side of the position it closed
+        /// (a sell closes a long): net results won and lost, trades won and lost, largest and extreme ones, gross profit and loss, commission,
+        /// pips, average duration in seconds (from the position's first deal), volume in USD cents (the quote currency taken as USD, as profits are).
+        /// </summary>
+        private IHasPayloadType Handle(Session session, ProtoCalculateTradeStatisticsReq request)
+        {
+            if (session.Account == null)
+                return NotSignedIn();
+            var symbol = _market.FirstOrDefault(m => m.Id == request.SymbolId);
+            if (symbol == null)
+                return Error(nameof(ProtoCSErrorCode.SYMBOL_NOT_FOUND), "No such symbol");
+            var book = BookOf(session.Account);
+            var response = new ProtoCalculateTradeStatisticsRes();
+            var closing = book.Deals.Where(d => d.SymbolId == symbol.Id && d.ClosePositionDetail != null
+                                                && d.ExecutionTimestamp >= request.FromTimestamp && d.ExecutionTimestamp <= request.ToTimestamp);
+            foreach (var day in closing.GroupBy(d => DateTimeOffset.FromUnixTimeMilliseconds(d.ExecutionTimestamp).UtcDateTime.Date))
+            {
+                var figures = new ProtoCalculateTradeStatistics
+                    { SymbolId = symbol.Id, Date = new DateTimeOffset(day.Key, TimeSpan.Zero).ToUnixTimeMilliseconds(), MoneyDigits = (uint) session.Account.MoneyDigits };
+                foreach (var side in day.GroupBy(d => d.TradeSide == ProtoTradeSide.BUY))
+                {
+                    var profits = side.Select(d => d.ClosePositionDetail.NetProfit).ToList();
+                    var gross = side.Select(d => d.ClosePositionDetail.Profit).ToList();
+                    long wins = profits.Count(p => p > 0), losses = profits.Count(p => p <= 0), won = profits.Where(p => p > 0).Sum(), lost = profits.Where(p => p < 0).Sum();
+                    var commission = side.Sum(d => (double) d.ClosePositionDetail.Commission);
+                    var pips = side.Sum(d => (d.ExecutionPrice - d.ClosePositionDetail.EntryPrice) * (side.Key ? -1 : 1) * Math.Pow(10, Math.Max(symbol.Digits - 1, 0)));
+                    var seconds = side.Average(d => (d.ExecutionTimestamp - book.Deals.Where(o => o.PositionId == d.PositionId).Min(o => o.ExecutionTimestamp)) / 1000.0);
+                    var volume = side.Sum(d => d.ClosePositionDetail.ClosedVolume / 100.0 * d.ExecutionPrice * 100);
+                    var (largestWin, largestLoss, max, min) = (Math.Max(0, profits.Max()), Math.Min(0, profits.Min()), profits.Max(), profits.Min());
+                    (long GrossProfit, long GrossLoss) g = (gross.Where(p => p > 0).Sum(), gross.Where(p => p < 0).Sum());
+                    if (side.Key)
+                    {
+                        (figures.PositiveNetProfitShort, figures.NegativeNetProfitShort, figures.WinningTradesShort, figures.LosingTradesShort) = (won, lost, wins, losses);
+                        (figures.LargestWinningTradeShort, figures.LargestLosingTradeShort, figures.MaxNetProfitShort, figures.MinNetProfitShort) = (largestWin, largestLoss, max, min);
+                        (figures.GrossProfitShort, figures.GrossLossShort, figures.CommissionShort) = (g.GrossProfit, g.GrossLoss, commission);
+                        (figures.TotalPipsWonShort, figures.AverageTradeDurationShort, figures.UsdVolumeTradedShort) = (pips, seconds, volume);
+                    }
+                    else
+                    {
+                        (figures.PositiveNetProfitLong, figures.NegativeNetProfitLong, figures.WinningTradesLong, figures.LosingTradesLong) = (won, lost, wins, losses);
+                        (figures.LargestWinningTradeLong, figures.LargestLosingTradeLong, figures.MaxNetProfitLong, figures.MinNetProfitLong) = (largestWin, largestLoss, max, min);
+                        (figures.GrossProfitLong, figures.GrossLossLong, figures.CommissionLong) = (g.GrossProfit, g.GrossLoss, commission);
+                        (figures.TotalPipsWonLong, figures.AverageTradeDurationLong, figures.UsdVolumeTradedLong) = (pips, seconds, volume);
+                    }
+                }
+                response.TradeStatistics.Add(figures);
+            }
+            return response;
+        }
+
         /// <summary>Fills a market order, or a pending order whose price was crossed: a new position, or a change of the given one.</summary>
         private IHasPayloadType Fill(TraderAccount account, Book book, ProtoOrder order, double price, ProtoPosition position, double? stopLoss, double? takeProfit)
         {

@@ -3,8 +3,8 @@ using Common.Domain.ValueSources;
 namespace Mobile.Infrastructure.Tutorial
 {
     /// <summary>
-    /// Whether the tutorial can run now. The tutorial runs through its state machine's steps, which the build does
-    /// not hold yet: until it does, the tutorial is never available.
+    /// Whether the main screen's tutorial can run now: never in this build, whose ShowTutorial is false
+    /// (011 DroidBuildConfiguration), so that neither the idle-state initializer nor the main activity starts it.
     /// </summary>
     public class UIThreadTutorialAvailabilityValueSource : ValueSource<bool>, IUIThreadTutorialAvailabilityValueSource
     {

@@ -5,8 +5,8 @@ using Mobile.ViewModels.FluidOnBoardingRibbon.Items;
 namespace Mobile.ViewModels.FluidOnBoardingRibbon
 {
     /// <summary>
-    /// The ribbon of a page: shown while there is an on-boarding step to show. The steps follow the user's account
-    /// set-up, whose services are not in the build yet: no step is shown.
+    /// The ribbon of a page: shown while there is an on-boarding step to show. No code of the program makes a step
+    /// (an IFluidOnBoardingItemViewModel), so the ribbon stays hidden.
     /// </summary>
     [Export(typeof(IFluidOnBoardingRibbonViewModel), InstanceKind.PerDependency)]
     public class FluidOnBoardingRibbonViewModel : NotifyPropertyChangedBase, IFluidOnBoardingRibbonViewModel

@@ -8,7 +8,8 @@ namespace Mobile.ViewModels.Tutorial
 {
     /// <summary>
     /// The tutorial layer is shown, and takes the touches, while the tutorial is available; it
-    /// leaves room for the balance strip while the strip is shown.
+    /// leaves room for the balance strip while the strip is shown. This build's ShowTutorial is false, so the
+    /// availability stays false and the layer hidden.
     /// </summary>
     [Export(typeof(ITutorialViewModel))]
     public class TutorialViewModel : NotifyPropertyChangedBase, ITutorialViewModel

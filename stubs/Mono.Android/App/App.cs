@@ -50,7 +50,8 @@ namespace Android.App
 		/// <summary>Creates the activity the intent names and takes it to the resumed state.</summary>
 		internal Activity StartActivity(Intent intent)
 		{
-			if (intent.Component == null) return null;
+			// Another app's activity (an implicit intent): the system's log records its start, as Android's activity manager does.
+			if (intent.Component == null) { Android.Util.Log.Info("ActivityManager", $"START u0 {{act={intent.Action} dat={intent.Data}}}"); return null; }
 			var activity = (Activity)Activator.CreateInstance(intent.Component, true);
 			activity.Launch(this, intent);
 			return activity;

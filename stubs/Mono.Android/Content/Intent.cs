@@ -11,6 +11,8 @@ namespace Android.Content
 		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
 		public const string ActionSend = "android.intent.action.SEND";
+		public const string ActionSendto = "android.intent.action.SENDTO";
+		public const string ExtraSubject = "android.intent.extra.SUBJECT";
 		public const string ActionDial = "android.intent.action.DIAL";
 		public const string ActionGetContent = "android.intent.action.GET_CONTENT";
 		public const string ActionCreateDocument = "android.intent.action.CREATE_DOCUMENT";

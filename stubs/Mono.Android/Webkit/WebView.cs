@@ -2,6 +2,7 @@
 // history, and tells its client; this host has no network or browser engine, so no page content is fetched or run.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -52,6 +53,15 @@ namespace Android.Webkit
 		public void SetWebChromeClient(WebChromeClient client) => WebChromeClient = client;
 		public void AddJavascriptInterface(Java.Lang.Object @object, string name) => interfaces[name] = @object;
 		public void RemoveJavascriptInterface(string name) => interfaces.Remove(name);
+		/// <summary>The page's script calls window.name.method(): the [JavascriptInterface] method exported under that name; false when there is none.</summary>
+		internal bool CallInterface(string name, string method)
+		{
+			var target = interfaces.GetValueOrDefault(name);
+			var call = target?.GetType().GetMethods().FirstOrDefault(m => m.GetCustomAttributes(typeof(JavascriptInterfaceAttribute), true).Length > 0
+				&& ((m.GetCustomAttributes(typeof(Java.Interop.ExportAttribute), true).FirstOrDefault() as Java.Interop.ExportAttribute)?.Name ?? m.Name) == method);
+			call?.Invoke(target, null);
+			return call != null;
+		}
 		/// <summary>Goes to the URL unless the client takes it over; the client hears the page start and finish.</summary>
 		public virtual void LoadUrl(string url)
 		{

@@ -14,6 +14,7 @@ using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
+using Mobile.ViewModels.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 using Xunit;
 using static App.Tests.HubClient;
@@ -133,6 +134,39 @@ namespace App.Tests.Market
             _client.OnMain(() => { bids.UpdateMarketDepth(new DepthEvent(Array.Empty<DepthQuote>(), new ulong[] { 3, 4 })); return 0; });
             await Until(() => OnUI(() => rows.Count == 2 && rows[1].BidViewModel.Volume == "3"));
             Assert.Equal(1m / 3, OnUI(() => rows[0].BidViewModel.RatioBetweenVolumeAndMaxVolume));
+        }
+
+        [Fact]
+        public async Task The_overviews_star_adds_the_symbol_to_the_current_watchlist_and_takes_it_out_the_popular_list_stays_and_the_status_icon_tells_its_state()
+        {
+            await _client.SignIn();
+            var tab = await Tab(_client);
+            var current = _client.Resolve<ICurrentWatchlistRepository>();
+            var gold = await Symbol("XAUUSD");
+            var overview = _client.OnMain(() => _client.Resolve<ISymbolOverviewViewModelFactory>().Create(gold));
+            var info = ((SymbolOverviewRegularTradeMainTabViewModel) overview.TabViewModelCollection[0]).SymbolOverviewMainCardViewModel.SymbolTradeHeaderViewModel.InfoViewModel;
+            bool Starred() => _client.OnMain(() => info.IsBelongsToCurrentWatchlist);
+
+            // The popular markets cannot be edited: the star stays lit and the list as it was.
+            Assert.True(Starred());
+            await Tap(() => info.ManageSymbolInWatchlistsCommand.Execute());
+            await _client.Main.ExecuteAsync(() => { });
+            Assert.True(Starred());
+            Assert.Contains("XAUUSD", _client.OnMain(() => current.Current.Symbols));
+
+            await Tap(() => tab.CreateWatchlistCommand.Execute());
+            await Until(() => _client.OnMain(() => current.Current.Name == "Watchlist 1"));
+            Assert.False(Starred());
+            await Tap(() => info.ManageSymbolInWatchlistsCommand.Execute());
+            await Until(() => Starred() && Cloud(_client, "Watchlist 1")?.SequenceEqual(new[] { "XAUUSD" }) == true);
+            await Until(() => OnUI(() => tab.WatchlistSymbolList.Items.Select(i => i.SymbolName).SequenceEqual(new[] { "XAUUSD" })));
+            await Tap(() => info.ManageSymbolInWatchlistsCommand.Execute());
+            await Until(() => !Starred() && Cloud(_client, "Watchlist 1")?.Length == 0);
+
+            await Tap(() => info.DescribeSymbolStateCommand.Execute());
+            var dialog = Navigated<ModelessConfirmationDialogFragmentViewModel>();
+            Assert.Equal(("XAUUSD", SymbolState.TradingEnabledAndMarketOpen.ToToolTip()), (dialog.Title, dialog.Content));
+            overview.Dispose();
         }
 
         private static async Task<WatchlistTabViewModel> Tab(HubClient device)

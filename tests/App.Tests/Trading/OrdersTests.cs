@@ -37,7 +37,9 @@ using Core.Container.Registry;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
+using Common.Domain.TradeStatistics;
 using Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.ViewModels.Dialogs.PromptReview;
 using Mobile.ViewModels.Services.Navigation;
 using Xunit;
@@ -85,11 +87,11 @@ namespace App.Tests.Trading
 
         private T OnMain<T>(Func<T> read) => _client.OnMain(read);
 
-        private ISymbol Symbol()
+        private ISymbol Symbol(string name = "EURUSD")
         {
             var found = new TaskCompletionSource<ISymbol>();
             var symbols = Resolve<ISymbolRepository>();
-            _client.Main.ExecuteAsync(() => symbols.GetSymbolModelByName("EURUSD", PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel)).Wait();
+            _client.Main.ExecuteAsync(() => symbols.GetSymbolModelByName(name, PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel)).Wait();
             return found.Task.Result;
         }
 
@@ -174,6 +176,32 @@ namespace App.Tests.Trading
             var position = OnMain(() => Positions.Positions.Single());
             Assert.Equal(TradeSide.Sell, position.TradeSide);
             Assert.Equal(price, position.EntryPrice);
+        }
+
+        [Fact]
+        public async Task The_overviews_trade_statistics_card_counts_the_accounts_closed_trades_on_the_symbol_and_another_symbol_shows_zeros()
+        {
+            var symbol = Symbol();
+            var won = await Buy(symbol, 10000);
+            _client.Hub.MovePrice(EurUsd, (double) won.EntryPrice + 0.0030);
+            await Execute(f => f.ClosePositionCommand(new ClosePositionParameter(MethodNames.OrderWindow, won)));
+            var lost = await Buy(symbol, 10000);
+            _client.Hub.MovePrice(EurUsd, (double) lost.EntryPrice - 0.0010);
+            await Execute(f => f.ClosePositionCommand(new ClosePositionParameter(MethodNames.OrderWindow, lost)));
+            var deals = Resolve<ILightDealRepository>();
+            await Until(() => OnMain(() => deals.Items.Count) == 2);
+            var net = OnMain(() => deals.Items.Sum(d => d.GrossProfit));
+
+            SymbolOverviewTradeStatisticsCardViewModel Card(ISymbol s) =>
+                OnMain(() => new SymbolOverviewTradeStatisticsCardViewModel(s, Resolve<ITradeStatisticsRepository>(), Resolve<IUIThreadDispatcher>()));
+            string Row(SymbolOverviewTradeStatisticsCardViewModel card, string name) => card.Items.Single(i => i.Name == name).All;
+            var card = Card(symbol);
+            await Until(() => card.Items.Count > 0);
+            Assert.Equal(("1", "1", net.ToString("N2")), (Row(card, "Winning trades"), Row(card, "Losing trades"), Row(card, "Net profit")));
+
+            var gold = Card(Symbol("XAUUSD"));
+            await Until(() => gold.Items.Count > 0);
+            Assert.Equal(("0", "0.00"), (Row(gold, "Winning trades"), Row(gold, "Net profit")));
         }
 
         [Fact]

@@ -56,14 +56,17 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Lazy<ICreateOrderViewModelFactory> _createOrderFactory;
         private readonly Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> _priceAlerts;
         private readonly Lazy<IShapePresentedInSheetPanelService> _shapePresentedInSheetPanelService;
+        private readonly Lazy<ISymbolInfoViewModelFactory> _symbolInfoFactory;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
             Lazy<IMainThreadDrawingRepository> drawingRepository, Lazy<IChartSettingsPersistenceService> chartSettings, IPersistenceService persistenceService,
             Lazy<IColorSelectionService> colorSelectionService, Lazy<ISymbolStatusHeavyValueSourceFactory> symbolStatusFactory, Lazy<ITradeCommandFactory> tradeCommandFactory,
             Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory,
-            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService)
+            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService,
+            Lazy<ISymbolInfoViewModelFactory> symbolInfoFactory)
         {
+            _symbolInfoFactory = symbolInfoFactory;
             _shapePresentedInSheetPanelService = shapePresentedInSheetPanelService;
             _priceAlerts = priceAlerts;
             _symbolStatusFactory = symbolStatusFactory;
@@ -86,7 +89,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
             var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings.Value, _persistenceService,
                 _navigationService, _colorSelectionService.Value, symbol, _priceAlerts.Value, _shapePresentedInSheetPanelService.Value);
-            var trade = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, _symbolStatusFactory.Value.Create(symbol)), _tradeCommandFactory.Value,
+            var trade = new SymbolTradeWithInfoViewModel(symbol, false, _symbolInfoFactory.Value.Create(symbol), _tradeCommandFactory.Value,
                 _tradingCommandService.Value, _navigationService, _createOrderFactory.Value);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);
             return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),

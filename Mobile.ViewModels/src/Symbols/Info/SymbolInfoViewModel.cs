@@ -4,11 +4,17 @@ using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.Symbols.Trend;
+using Common.Domain.CId.Watchlist;
 using Common.Domain.ValueSources;
 using Common.Domain.Watchlist;
 using Core.Binding.Core;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Dialogs;
+using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Symbols.Info
 {
@@ -100,6 +106,52 @@ namespace Mobile.ViewModels.Symbols.Info
                 _status.Invalidated -= OnStatusInvalidated;
                 _status.Dispose();
             }
+        }
+    }
+
+    /// <summary>Makes a symbol's info for its trade panels (overview, chart's trade sheet).</summary>
+    public interface ISymbolInfoViewModelFactory
+    {
+        SymbolInfoViewModel Create(ISymbol symbol);
+    }
+
+    /// <summary>
+    /// The star tells and toggles the symbol's place in the current watchlist (a watchlist the user cannot edit, the
+    /// popular markets, stays as it is); the status icon opens the dialog that a watchlist row's does.
+    /// </summary>
+    [Export(typeof(ISymbolInfoViewModelFactory))]
+    public sealed class SymbolInfoViewModelFactory : ISymbolInfoViewModelFactory
+    {
+        private readonly ISymbolStatusHeavyValueSourceFactory _statusFactory;
+        private readonly ICurrentWatchlistRepository _watchlists;
+        private readonly IWatchlistManagerService _manager;
+        private readonly INavigationService _navigation;
+        private readonly IMainThreadDispatcher _mainThread;
+
+        public SymbolInfoViewModelFactory(ISymbolStatusHeavyValueSourceFactory statusFactory, ICurrentWatchlistRepository watchlists,
+                                          IWatchlistManagerService manager, INavigationService navigation, IMainThreadDispatcher mainThread)
+        {
+            _mainThread = mainThread;
+            _statusFactory = statusFactory;
+            _watchlists = watchlists;
+            _manager = manager;
+            _navigation = navigation;
+        }
+
+        public SymbolInfoViewModel Create(ISymbol symbol)
+        {
+            var status = _statusFactory.Create(symbol);
+            // The watchlists are edited on the main thread, where their saves' replies come (as the edit screen does).
+            return new SymbolInfoViewModel(symbol, status, _watchlists, () => _mainThread.ExecuteAsync(() =>
+            {
+                if (!(_watchlists.Current is IDynamicWatchlistModel watchlist) || !watchlist.IsEditable)
+                    return;
+                if (watchlist.Symbols?.Contains(symbol.Name) == true)
+                    _manager.RemoveSymbolFromWatchlist(watchlist, symbol.Name);
+                else
+                    _manager.AddSymbolToWatchlist(watchlist, symbol.Name);
+            }), () => _navigation.Navigate(new ModelessConfirmationDialogFragmentViewModel(_navigation, symbol.Name,
+                (status.Value?.SymbolState ?? SymbolState.Unknown).ToToolTip(), MobileStrings.OK, null)));
         }
     }
 

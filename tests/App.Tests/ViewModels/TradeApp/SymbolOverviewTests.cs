@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Common.Domain.Autochartist;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.Traders;
 using Common.Domain.Trading;
@@ -10,6 +11,7 @@ using Common.Domain.ValueSources;
 using Mobile.ViewModels.Apps.TradeApp.Autochartists;
 using Mobile.ViewModels.Apps.TradeApp.Autochartists.Details;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols;
@@ -58,6 +60,19 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.Equal(visible, line.IsMessageVisible);
             Assert.Equal(visible, line.Message != null);
             Assert.Equal(state.ToToolTip(), visible ? line.Message : state.ToToolTip());
+        }
+
+        [Fact]
+        public void The_details_card_shows_the_inverted_rate_of_a_2_digit_and_a_5_digit_symbol_in_the_digits_that_show_it_and_none_without_prices()
+        {
+            var digits = new DigitsInfo(2, 1);
+            var gold = Fake.Of<ISymbol>(("Name", "XAUUSD"), ("DigitsInfo", digits), ("Bid", (Quote?) new Quote(digits, 2000m)), ("Ask", (Quote?) new Quote(digits, 2500m)));
+            var euro = new SymbolOverviewDetailsCardViewModel(Symbol(bid: 1.25000m, ask: 1.60000m));
+            var card = new SymbolOverviewDetailsCardViewModel(gold);
+
+            Assert.Equal((true, "0.00040000", "0.00050000"), (card.IsInvertedRateVisible, card.InvertedRate.Bid.Value, card.InvertedRate.Ask.Value));
+            Assert.Equal((true, "0.62500", "0.80000"), (euro.IsInvertedRateVisible, euro.InvertedRate.Bid.Value, euro.InvertedRate.Ask.Value));
+            Assert.False(new SymbolOverviewDetailsCardViewModel(Fake.Of<ISymbol>(("Name", "US500"), ("DigitsInfo", digits))).IsInvertedRateVisible);
         }
 
         [Fact]

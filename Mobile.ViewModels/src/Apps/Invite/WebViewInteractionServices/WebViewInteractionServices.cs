@@ -1,7 +1,9 @@
+using System;
 using System.Globalization;
 using System.Threading.Tasks;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.Apps.CopyApp;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -11,6 +13,22 @@ namespace Mobile.ViewModels.Apps.Invite.WebViewInteractionServices
     public interface INavigateToManageProfileService
     {
         void Navigate();
+    }
+
+    /// <summary>Opens the profile screen that the menu's header opens.</summary>
+    [Export(typeof(INavigateToManageProfileService))]
+    public sealed class NavigateToManageProfileService : INavigateToManageProfileService
+    {
+        private readonly INavigationService _navigationService;
+        private readonly Func<IManageProfileViewModel> _manageProfile;
+
+        public NavigateToManageProfileService(INavigationService navigationService, Func<IManageProfileViewModel> manageProfile)
+        {
+            _navigationService = navigationService;
+            _manageProfile = manageProfile;
+        }
+
+        public void Navigate() => _navigationService.Navigate(_manageProfile());
     }
 
     /// <summary>Opens a strategy's details when a partner web page asks for it by the strategy's id.</summary>

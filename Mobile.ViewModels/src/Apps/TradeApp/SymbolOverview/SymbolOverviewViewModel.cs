@@ -11,8 +11,10 @@ using Common.Domain.Symbols.MarketDepth;
 using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.SymbolDescription;
 using Common.Domain.Time;
+using Common.Domain.TradeStatistics;
 using Common.Domain.Trading;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
@@ -109,7 +111,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public SymbolOverviewViewModel Create(ISymbol symbol)
         {
             var s = _s;
-            var info = new SymbolInfoViewModel(symbol, s.SymbolStatusFactory.Create(symbol));
+            var info = s.SymbolInfoFactory.Create(symbol);
             var trade = new SymbolTradeWithInfoViewModel(symbol, false, info, s.TradeCommandFactory, s.TradingCommandService, s.NavigationService, s.CreateOrderFactory);
             var cards = new SymbolOverviewCards
             {
@@ -128,7 +130,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                                                              s.BlotterTradeFactory),
                 Details = new SymbolOverviewDetailsCardViewModel(symbol),
                 MarketHours = new SymbolOverviewMarketHoursCardViewModel(symbol, s.UserTimeService, s.UserTimeService?.ServerUtcNow ?? DateTime.UtcNow),
-                TradeStatistics = new SymbolOverviewTradeStatisticsCardViewModel(symbol.Name, null),
+                TradeStatistics = new SymbolOverviewTradeStatisticsCardViewModel(symbol, s.TradeStatisticsRepository, s.UIThread),
                 Leverage = new SymbolOverviewLeverageCardViewModel(symbol, s.DynamicLeverageRepository),
             };
             return new SymbolOverviewViewModel(symbol, new SymbolStatusMessageViewModel(s.SymbolStatusFactory.Create(symbol)), s.FluidOnBoardingRibbonViewModel,
@@ -152,8 +154,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                       IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel, ITradingSessionsCalculator tradingSessions,
                                       Func<ISymbol, SymbolPositionsTabViewModel> symbolPositionsTabFactory, Func<ISymbol, SymbolHistoryTabViewModel> symbolHistoryTabFactory,
                                       Func<ISymbol, SymbolPriceAlertsTabViewModel> symbolPriceAlertsTabFactory, Func<ISymbol, MarketDepthPageViewModel> marketDepthPageFactory,
+                                      ISymbolInfoViewModelFactory symbolInfoFactory, ITradeStatisticsRepository tradeStatisticsRepository, IUIThreadDispatcher uiThread,
                                       IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null, IFavoriteChartFramePeriodPersistenceService favoritePeriods = null)
         {
+            SymbolInfoFactory = symbolInfoFactory;
+            TradeStatisticsRepository = tradeStatisticsRepository;
+            UIThread = uiThread;
             FullScreenChartFactory = fullScreenChartFactory;
             SymbolPositionsTabFactory = symbolPositionsTabFactory;
             SymbolHistoryTabFactory = symbolHistoryTabFactory;
@@ -180,6 +186,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         }
 
         public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
+        public ISymbolInfoViewModelFactory SymbolInfoFactory { get; }
+        public ITradeStatisticsRepository TradeStatisticsRepository { get; }
+        public IUIThreadDispatcher UIThread { get; }
         public IFavoriteChartFramePeriodPersistenceService FavoritePeriods { get; }
         public ISymbolStatusHeavyValueSourceFactory SymbolStatusFactory { get; }
         public ITradeCommandFactory TradeCommandFactory { get; }

@@ -230,14 +230,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
                 rows.Add(new SymbolPropertyViewModel("3-day swaps", symbol.Swap3DaysRollover.ToString()));
             PropertiesBlock = rows;
             InvertedRate = new InvertedRateViewModel(symbol);
+            InvertedRate.Bid.PropertyChanged += (_, _) => RaisePropertyChanged(nameof(IsInvertedRateVisible));
         }
 
         public string SymbolDescription { get; }
 
         public IReadOnlyList<ISymbolPropertyViewModel> PropertiesBlock { get; }
 
-        /// <summary>No inverted rate is worked out on this card.</summary>
-        public bool IsInvertedRateVisible => false;
+        /// <summary>Shown while the symbol has prices to invert.</summary>
+        public bool IsInvertedRateVisible => InvertedRate.Bid.Value != "-" && InvertedRate.Ask.Value != "-";
 
         public InvertedRateViewModel InvertedRate { get; }
     }
@@ -268,9 +269,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
         public static string Invert(Quote? quote, int digits) =>
             quote is { } q && q.Value != 0 ? Math.Round(1 / q.Value, digits).ToString("F" + digits, System.Globalization.CultureInfo.InvariantCulture) : "-";
 
+        /// <summary>
+        /// Inverting moves the price's first figure by twice its integer places less one, so a price of 10 or more is shown with that
+        /// many more digits than the symbol's: 2000.00 inverted reads 0.00050000, 1.08000 reads 0.92593.
+        /// </summary>
+        public static int InvertedDigits(int digits, Quote? price) =>
+            price is { } q && q.Value >= 10 ? digits + 2 * (int) Math.Floor(Math.Log10((double) q.Value)) : digits;
+
         private void OnQuotesChanged(QuoteType type)
         {
-            var digits = _symbol.DigitsInfo?.Digits ?? 5;
+            var digits = InvertedDigits(_symbol.DigitsInfo?.Digits ?? 5, _symbol.Bid);
             Bid.Value = Invert(_symbol.Ask, digits);
             Ask.Value = Invert(_symbol.Bid, digits);
             BidTrendDirection.Value = Opposite(_symbol.AskDirection);

@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
+using System.Threading.Tasks;
 using Common.Domain.Chart;
 using Common.Domain.ChartFrames;
 using Common.Domain.TrendBars;
+using Common.Domain.Symbols;
+using Common.Domain.TradeStatistics;
+using Core.Framework.Extension.Threading;
 using Core.Binding.Core;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
@@ -85,16 +90,52 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
         IReadOnlyList<IServerTradeStatisticItemViewModel> Items { get; }
     }
 
+    /// <summary>The account's statistics on the symbol, asked for as the card is made: a row each, its value formatted by its type.</summary>
     public sealed class SymbolOverviewTradeStatisticsCardViewModel : NotifyPropertyChangedBase, ISymbolOverviewTradeStatisticsCardViewModel
     {
-        public SymbolOverviewTradeStatisticsCardViewModel(string name, IReadOnlyList<IServerTradeStatisticItemViewModel> items)
+        public SymbolOverviewTradeStatisticsCardViewModel(ISymbol symbol, ITradeStatisticsRepository repository, IUIThreadDispatcher uiThread)
         {
-            Name = name;
-            Items = items ?? Array.Empty<IServerTradeStatisticItemViewModel>();
+            Name = symbol.Name;
+            _ = LoadAsync(symbol, repository, uiThread);
         }
 
         public string Name { get; }
 
-        public IReadOnlyList<IServerTradeStatisticItemViewModel> Items { get; }
+        public IReadOnlyList<IServerTradeStatisticItemViewModel> Items { get; private set; } = Array.Empty<IServerTradeStatisticItemViewModel>();
+
+        private async Task LoadAsync(ISymbol symbol, ITradeStatisticsRepository repository, IUIThreadDispatcher uiThread)
+        {
+            var items = await repository.GetAsync(symbol);
+            if (items == null)
+                return;
+            // The list lays the rows out on the UI thread.
+            uiThread.ExecuteAsync(() =>
+            {
+                Items = items.Select(i => new ServerTradeStatisticItemViewModel(i.Name, Format(i))).ToList();
+                RaisePropertyChanged(nameof(Items));
+            });
+        }
+
+        public static string Format(TradeStatisticItem item)
+        {
+            var culture = CultureInfo.CurrentCulture;
+            switch (item.Type)
+            {
+                case TradeStatisticItemType.Integer:
+                    return item.All.ToString("N0", culture);
+                case TradeStatisticItemType.Percent:
+                    return item.All.ToString("N2", culture) + "%";
+                case TradeStatisticItemType.TotalTime:
+                    return TimeSpan.FromSeconds((double) item.All).ToString(item.All >= 86400 ? @"d\.hh\:mm\:ss" : @"hh\:mm\:ss", CultureInfo.InvariantCulture);
+                case TradeStatisticItemType.MoneyWithUsdSignAsPrefix:
+                    return "$" + item.All.ToString("N2", culture);
+                case TradeStatisticItemType.MoneyWithPrecisionOfDepositAsset:
+                    return item.All.ToString("N" + item.MoneyDigits, culture);
+                case TradeStatisticItemType.MoneyWithPrecision8:
+                    return item.All.ToString("N8", culture);
+                default:
+                    return item.All.ToString("N2", culture);
+            }
+        }
     }
 }
