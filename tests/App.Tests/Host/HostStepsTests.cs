@@ -59,6 +59,20 @@ namespace App.Tests.Host
         }
 
         [Fact]
+        public void A_mailto_link_in_the_invite_page_starts_the_send_to_intent_and_the_pages_manage_profile_call_opens_the_profile_screen()
+        {
+            _hub.AddUser("ann@example.com", "secret");
+            _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
+
+            var (code, output, errors) = Host("type EmailOrMiriNexIdTextInputLayout ann@example.com", "type PasswordTextInputLayout secret", "tap Log in", "wait 8",
+                "item menu_list_recycler 1", "wait 2", "link web_view mailto:support@example.com", "script web_view NavigateToManageProfileJavaScriptBridge.postMessage");
+
+            Assert.True(code == 0, errors);
+            Assert.Contains("I/ActivityManager: START u0 {act=android.intent.action.SENDTO dat=mailto:support@example.com}", errors);
+            Assert.Contains("ManageProfileItemView #ProfileItemView", output);
+        }
+
+        [Fact]
         public void A_step_on_a_view_that_is_not_on_the_screen_stops_the_run_with_a_message()
         {
             var (code, output, errors) = Host("tap Nowhere");
