@@ -184,6 +184,15 @@ namespace Mobile.Droid.miriNex {
             // aapt resource value: 0x7f06001f (a chart price label's vertical padding)
             public const int chart_label_vertical_padding = 2131099679;
             
+            // aapt resource value: 0x7f06001a (a chart label's separator's vertical margin, DrawableSeparatorFactory; name chosen)
+            public const int chart_label_separator_margin = 2131099674;
+            
+            // aapt resource value: 0x7f06001c (a chart label's small margin, MarginFactory.CreateSmall; name chosen)
+            public const int chart_label_small_margin = 2131099676;
+            
+            // aapt resource value: 0x7f06001d (a chart label's margin, MarginFactory.CreateStandard; name chosen)
+            public const int chart_label_margin = 2131099677;
+            
             static Dimension() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

@@ -39,6 +39,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterInstancePerDependency<DroidChatAttachmentSourcePickerViewModel, IDroidChatAttachmentSourcePickerViewModel, Mobile.ViewModels.Apps.ChatApp.Attachments.IChatAttachmentSourcePickerViewModel>();
             builder.RegisterInstancePerDependency<DuplicatePopularMarketWatchlistDialogFragmentViewModel, IDuplicatePopularMarketWatchlistDialogFragmentViewModel, Mobile.ViewModels.Apps.TradeApp.Watchlist.IDuplicatePopularMarketWatchlistViewModel>();
             builder.RegisterInstancePerDependency<EulaViewModel, IEulaViewModel>();
+            builder.RegisterInstancePerDependency<Chart.ChartTutorialDialogFragmentViewModel, Chart.IChartTutorialDialogFragmentViewModel, Mobile.ViewModels.Chart.FullScreenChart.IChartTutorialDialogViewModel>();
             builder.RegisterSingleInstanceAsSelf<EulaConfirmationHandler>();
         }
     }

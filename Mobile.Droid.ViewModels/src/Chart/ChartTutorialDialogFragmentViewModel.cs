@@ -5,7 +5,7 @@ using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.Droid.ViewModels.Chart
 {
-    public interface IChartTutorialDialogFragmentViewModel : IDialogViewModel
+    public interface IChartTutorialDialogFragmentViewModel : IChartTutorialDialogViewModel
     {
         IChartTutorialViewModel ChartTutorialViewModel { get; }
     }

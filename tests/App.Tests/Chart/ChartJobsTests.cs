@@ -35,6 +35,13 @@ using Mobile.ViewModels.Chart.IndicatorList.AddIndicator;
 using Mobile.ViewModels.Chart.Panels.Indicators;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Parameters;
+using Common.Domain.Trading.Signals.TradingCentral;
+using Core.Connection.Protobuf.CId.Messages;
+using Mobile.ViewModels.Chart.Targets.Common.Trade;
+using Mobile.ViewModels.Chart.Targets.TradingCentral;
+using Mobile.ViewModels.Chart.Targets.TradingCentral.Details;
+using Mobile.ViewModels.Chart.Targets.TradingCentral.Levels;
+using Mobile.ViewModels.Chart.Targets.TradingCentral.Settings;
 using Xunit;
 
 namespace App.Tests.Chart
@@ -83,7 +90,8 @@ namespace App.Tests.Chart
 
         /// <summary>The full-screen chart of EURUSD's hourly bars from the stand-in, laid out 400 x 300, as its factory joins it.</summary>
         private async Task<(PhoneFullScreenChartViewModel Screen, ChartViewModel Chart, RecordingNavigation Navigation)> FullScreenChart(
-            IMainThreadDrawingRepository drawings = null, ChartDrawingToolsPanelViewModel tools = null, RecordingNavigation navigation = null)
+            IMainThreadDrawingRepository drawings = null, ChartDrawingToolsPanelViewModel tools = null, RecordingNavigation navigation = null,
+            Func<ChartViewModel, ChartTradingCentralTarget> target = null)
         {
             await _client.SignIn();
             navigation ??= new RecordingNavigation();
@@ -96,7 +104,8 @@ namespace App.Tests.Chart
                 var size = (Mobile.ViewModels.Chart.Panels.SizeProvider)chart.MainPanelViewModel.SizeProvider;
                 size.SetWidthAndHeight(400, 300);
                 size.RaiseSizeChanged();
-                return (new PhoneFullScreenChartViewModel(chart, navigation, Array.Empty<ChartFramePeriod>(), drawingTools: tools), chart, navigation);
+                return (new PhoneFullScreenChartViewModel(chart, navigation, Array.Empty<ChartFramePeriod>(), drawingTools: tools, tradingCentralTarget: target?.Invoke(chart)),
+                    chart, navigation);
             });
         }
 
@@ -199,12 +208,7 @@ namespace App.Tests.Chart
         {
             var navigation = new RecordingNavigation();
             var repository = _client.Resolve<IMainThreadDrawingRepository>();
-            await _client.SignIn();
-            var found = new TaskCompletionSource<ISymbol>();
-            _client.OnMain(() => { _client.Resolve<ISymbolRepository>().GetSymbolModelByName("EURUSD", PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel); return 0; });
-            var symbol = await found.Task;
-            var quotes = _client.OnMain(() => _client.Resolve<Common.Domain.Symbols.Quotes.ISpotQuoteSubscriptionManager>().SubscribeToSymbols(new[] { symbol }));
-            await HubClient.Until(() => _client.OnMain(() => symbol.Bid) != null);
+            var symbol = await EurUsd();
             var alerts = _client.Resolve<IPriceAlertRepository>();
             var tools = _client.OnMain(() => new ChartDrawingToolsPanelViewModel("EURUSD", repository, _client.Resolve<IChartSettingsPersistenceService>(),
                 _client.Resolve<IPersistenceService>(), navigation, null, symbol, _client.Resolve<PriceAlertsTabServices>()));
@@ -239,6 +243,80 @@ namespace App.Tests.Chart
             Assert.True(alert.Id > 0);
             var list = Assert.IsType<ChartPriceAlertsViewModel>(navigation.Calls.Last());
             await HubClient.Until(() => _client.OnMain(() => list.Items.Count) == 1);
+        }
+
+        /// <summary>EURUSD, signed in, with its quotes subscribed.</summary>
+        private async Task<ISymbol> EurUsd()
+        {
+            await _client.SignIn();
+            var found = new TaskCompletionSource<ISymbol>();
+            _client.OnMain(() => { _client.Resolve<ISymbolRepository>().GetSymbolModelByName("EURUSD", PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel); return 0; });
+            var symbol = await found.Task;
+            _client.OnMain(() => _client.Resolve<Common.Domain.Symbols.Quotes.ISpotQuoteSubscriptionManager>().SubscribeToSymbols(new[] { symbol }));
+            await HubClient.Until(() => _client.OnMain(() => symbol.Bid) != null);
+            return symbol;
+        }
+
+        [Fact]
+        public async Task The_symbols_target_from_the_hub_shows_its_levels_while_targets_are_on_and_its_label_opens_its_sheet()
+        {
+            _client.Hub.AddTarget("EURUSD", ProtoCIDAnalyticalDataTargetTerm.INTRADAY, DateTime.UtcNow.AddMinutes(-5), "Up", "Rising", 1.0, 0.9, 2.0);
+            var symbol = await EurUsd();
+            var settings = _client.Resolve<TargetSettingsViewModel>();
+            var navigation = new RecordingNavigation();
+            var services = new ChartTradingCentralTargetServices(_client.Resolve<ITradingCentralTargetRepository>(), settings,
+                _client.Resolve<ITargetTradeViewModelFactory>(), navigation, _client.Resolve<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
+            var (screen, chart, _) = await FullScreenChart(navigation: navigation, target: c => new ChartTradingCentralTarget(c, symbol, services));
+            object[] Levels() => _client.OnMain(() => chart.MainPanelViewModel.TradingCentralTarget.MainThreadTradingCentralViewModel.Levels.Cast<object>().ToArray());
+            Assert.Empty(Levels());
+
+            // Targets on: the pivot, the nearest resistance and support, and the target (the bid is over the pivot: the first resistance).
+            _client.OnMain(() => chart.ChartOptionsViewModel.Options |= ChartOption.Target);
+            await HubClient.Until(() => Levels().Length == 4);
+            Assert.Equal(new[] { 1.0, 2.0, 0.9, 2.0 }, Levels().Cast<TradingCentralLevelWrapperViewModel>().Select(l => l.TradingCentralLevelViewModel.Price));
+            _client.OnMain(() => settings.DisplayAllSupportResistances = true);
+            Assert.Equal(6, Levels().Length);
+
+            _client.OnMain<object>(() =>
+            {
+                Levels().OfType<TradingCentralTargetLevelWrapperViewModel>().Single().ShowActionSheetCommand.Execute();
+                Assert.Equal(ChartSheetKind.TradingCentral, screen.SelectedSheet);
+                var sheet = screen.TradingCentralTargetSheetViewModel.TargetActionSheetContentViewModel;
+                Assert.Equal(("EURUSD 2.00000", "Intraday", true), (sheet.SymbolNameAndTargetPrice, sheet.TargetTermString, sheet.TradeViewModel.IsRising));
+                sheet.ShowDetailsCommand.Execute();
+                Assert.Equal("Up", Assert.IsType<TradingCentralTargetDetailsViewModel>(navigation.Calls.Last()).TargetTitle);
+                sheet.ShowSettingsCommand.Execute();
+                Assert.Same(settings, navigation.Calls.Last());
+                settings.DisplayAllSupportResistances = false;
+                chart.ChartOptionsViewModel.Options &= ~ChartOption.Target;
+                return null;
+            });
+            Assert.Empty(Levels());
+        }
+
+        [Fact]
+        public async Task Indicator_titles_list_each_indicator_with_its_parameters_and_last_values_while_they_are_on()
+        {
+            var (_, chart, _) = await FullScreenChart();
+            _client.OnMain<object>(() =>
+            {
+                var titles = chart.MainPanelViewModel.TitleCollectionViewModel;
+                chart.Indicators.Add(IndicatorKinds.All[0]);
+                var bands = chart.Indicators.Add(IndicatorKinds.All[1]);
+                Assert.Single(titles.Titles);
+
+                chart.ChartOptionsViewModel.Options |= ChartOption.IndicatorTitles;
+                bands.Parameters.OfType<NumberParameterViewModel<int>>().Single().Value = 30;
+                Assert.Equal(new[] { "EURUSD, h1", "Moving Average (Close, 14, Simple)", "Bollinger Bands (Close, 30, 2, Simple)" }, titles.Titles.Select(t => t.Title));
+                var closes = chart.DataManager.Close;
+                string Mean(int bars) => closes.Skip(closes.Count - bars).Average().ToString("F5", System.Globalization.CultureInfo.InvariantCulture);
+                Assert.Equal(Mean(14), titles.Titles[1].Values.Single().DisplayValue);
+                Assert.Equal(Mean(30), titles.Titles[2].Values[1].DisplayValue);
+
+                chart.ChartOptionsViewModel.Options &= ~ChartOption.IndicatorTitles;
+                Assert.Single(titles.Titles);
+                return null;
+            });
         }
 
         [Fact]

@@ -113,6 +113,14 @@ namespace App.Tests.Chart
         }
 
         [Fact]
+        public void The_tooltip_tile_opens_the_chart_tutorial()
+        {
+            var output = Run("tap id_settings", "tap chartOptionsTooltipOption");
+
+            Assert.Contains(@"TextView #tvTutorialTitle ""Improved chart panel""", output);
+        }
+
+        [Fact]
         public void Period_separators_and_tick_volume_switched_on_on_the_options_sheet_show_on_the_open_chart()
         {
             var output = Run("tap id_settings", "tap separators_sheet_option", "tap volume_sheet_option");

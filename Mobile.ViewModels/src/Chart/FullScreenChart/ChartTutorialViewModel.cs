@@ -45,6 +45,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         };
     }
 
+    /// <summary>The chart tutorial's dialog, made by the platform's view models; the options sheet's Tooltip tile opens it.</summary>
+    public interface IChartTutorialDialogViewModel : Dialogs.Base.IDialogViewModel
+    {
+    }
+
     public interface IChartTutorialViewModel
     {
         IUIThreadCollection<ITabViewModel> Items { get; }

@@ -28,6 +28,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly ChartViewModel _chart;
         private readonly PlotTypeViewModel _plotType;
         private readonly ChartDrawingToolsPanelViewModel _drawingTools;
+        private readonly Targets.TradingCentral.ChartTradingCentralTarget _tradingCentralTarget;
         private ChartSheetKind _selectedSheet;
         private SelectedToolsPanel _selectedToolsPanel = SelectedToolsPanel.Main;
         private bool _isDistanceMeasureActive;
@@ -35,7 +36,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
             IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
             ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null,
-            ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null)
+            ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null,
+            Targets.TradingCentral.ChartTradingCentralTarget tradingCentralTarget = null)
         {
             ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
@@ -48,6 +50,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             PlotTypeSheetViewModel = plotTypeSheet;
             FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(chart, favoritePeriods, () => SelectedSheet = ChartSheetKind.None, showAllPeriods);
             _drawingTools = drawingTools;
+            _tradingCentralTarget = tradingCentralTarget;
+            if (tradingCentralTarget != null)
+                tradingCentralTarget.SheetOpened += OnTradingCentralTargetSheetOpened;
             DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(drawingTools == null ? null : type =>
             {
                 SelectedSheet = ChartSheetKind.None;
@@ -223,10 +228,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         public IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel { get; }
 
-        /// <summary>The price alert and target sheets open from the chart's selections (an alert, a target), none of which is made here yet.</summary>
+        /// <summary>The price alert sheets open from the chart's alerts, none of which is made here yet; the target sheet from a target level's label.</summary>
         public PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel => null;
         public PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel => null;
-        public Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel => null;
+        public Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel => _tradingCentralTarget?.Sheet;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel => null;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel => null;
 
@@ -235,6 +240,12 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheetViewModel => _drawingTools?.DrawingCoordinatesSheet;
         public Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheetViewModel => _drawingTools?.DrawingLevelsSheet;
         public Sheet.DrawingDetails.IPriceTimeLevelsSheetViewModel PriceTimeLevelsSheetViewModel => null;
+
+        private void OnTradingCentralTargetSheetOpened()
+        {
+            RaisePropertyChanged(nameof(TradingCentralTargetSheetViewModel));
+            SelectedSheet = ChartSheetKind.TradingCentral;
+        }
 
         private IMobileCommand ToggleSheet(ChartSheetKind kind) =>
             new MobileCommand(() => SelectedSheet = SelectedSheet == kind ? ChartSheetKind.None : kind);
@@ -258,6 +269,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _drawingTools.SelectedDrawingChanged -= OnSelectedDrawingChanged;
                 _drawingTools.PropertyChanged -= OnDrawingToolsPropertyChanged;
                 _drawingTools.Dispose();
+            }
+            if (_tradingCentralTarget != null)
+            {
+                _tradingCentralTarget.SheetOpened -= OnTradingCentralTargetSheetOpened;
+                _tradingCentralTarget.Dispose();
             }
             (SymbolTradeSheetViewModel as IDisposable)?.Dispose();
             _chart.Dispose();

@@ -56,14 +56,19 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Lazy<ICreateOrderViewModelFactory> _createOrderFactory;
         private readonly Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> _priceAlerts;
         private readonly Lazy<IShapePresentedInSheetPanelService> _shapePresentedInSheetPanelService;
+        private readonly Lazy<Targets.TradingCentral.ChartTradingCentralTargetServices> _targets;
+        private readonly Func<IChartTutorialDialogViewModel> _tutorial;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
             Lazy<IMainThreadDrawingRepository> drawingRepository, Lazy<IChartSettingsPersistenceService> chartSettings, IPersistenceService persistenceService,
             Lazy<IColorSelectionService> colorSelectionService, Lazy<ISymbolStatusHeavyValueSourceFactory> symbolStatusFactory, Lazy<ITradeCommandFactory> tradeCommandFactory,
             Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory,
-            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService)
+            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService,
+            Lazy<Targets.TradingCentral.ChartTradingCentralTargetServices> targets, Func<IChartTutorialDialogViewModel> tutorial)
         {
+            _targets = targets;
+            _tutorial = tutorial;
             _shapePresentedInSheetPanelService = shapePresentedInSheetPanelService;
             _priceAlerts = priceAlerts;
             _symbolStatusFactory = symbolStatusFactory;
@@ -90,7 +95,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _tradingCommandService.Value, _navigationService, _createOrderFactory.Value);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);
             return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),
-                new Sheet.ChartOptionsSheetViewModel(_optionsService, null), drawingTools: drawingTools, showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)));
+                new Sheet.ChartOptionsSheetViewModel(_optionsService, () => _navigationService.Navigate(_tutorial())), drawingTools: drawingTools,
+                showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)),
+                tradingCentralTarget: new Targets.TradingCentral.ChartTradingCentralTarget(chart, symbol, _targets.Value));
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>

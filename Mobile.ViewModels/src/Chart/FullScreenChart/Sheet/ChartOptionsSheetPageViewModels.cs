@@ -74,7 +74,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
     {
         public ChartOptionsSheetTutorialViewModel(Action showTutorial)
         {
-            // Off without a tutorial to show (nothing in the app starts the chart tutorial yet).
+            // Off without a tutorial to show.
             ShowTutorialCommand = new MobileCommand(() => showTutorial(), () => showTutorial != null);
         }
 

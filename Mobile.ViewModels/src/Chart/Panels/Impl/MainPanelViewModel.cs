@@ -44,9 +44,11 @@ namespace Mobile.ViewModels.Chart.Panels
             _symbol = symbol;
             _bid = new PriceLineViewModel(PanelContext, colorsViewModel);
             _ask = new PriceLineViewModel(PanelContext, colorsViewModel);
-            _titles = new PanelTitleCollectionViewModel(title, chartContext.UIThreadDataManager, colorsViewModel, ScalePrecision);
+            indicators ??= new IndicatorList.ChartIndicators();
+            _titles = new PanelTitleCollectionViewModel(title, chartContext.UIThreadDataManager, colorsViewModel, ScalePrecision,
+                new IndicatorTitles(indicators, chartOptionsViewModel, chartContext.UIThreadDataManager, colorsViewModel, ScalePrecision));
             LoadingStatusViewModel = new LoadingStatusViewModel(loadingStatusProvider);
-            _indicatorLines = new IndicatorLineCollectionViewModel(indicators ?? new IndicatorList.ChartIndicators(), PanelContext, chartContext.UIThreadDataManager);
+            _indicatorLines = new IndicatorLineCollectionViewModel(indicators, PanelContext, chartContext.UIThreadDataManager);
             ScrollToTheEndCommand = new MobileCommand(() => _chartContext.ScrollToDefaultPosition(), () => _scrollKind != ScrollToDefaultPositionKind.Top);
             ShowLimitWarningDialogCommand = new MobileCommand(() => { }, () => false);
             ShowHangingRequestsDialogCommand = new MobileCommand(() => { }, () => false);
@@ -121,6 +123,7 @@ namespace Mobile.ViewModels.Chart.Panels
                 _symbol.QuotesChanged -= OnQuotesChanged;
             _chartContext.Changed -= OnChartChanged;
             _indicatorLines.Dispose();
+            _titles.Dispose();
             ((LoadingStatusViewModel)LoadingStatusViewModel).Dispose();
             base.Dispose();
         }
@@ -175,24 +178,27 @@ namespace Mobile.ViewModels.Chart.Panels
         }
     }
 
-    /// <summary>The price panel's title: the symbol and period, then the last bar's open, high, low and close.</summary>
-    public sealed class PanelTitleCollectionViewModel : NotifyPropertyChangedBase, IPanelTitleCollectionViewModel, IPanelTitleViewModel
+    /// <summary>The price panel's titles: the symbol and period, then the last bar's open, high, low and close; after it the indicators' titles.</summary>
+    public sealed class PanelTitleCollectionViewModel : NotifyPropertyChangedBase, IPanelTitleCollectionViewModel, IPanelTitleViewModel, IDisposable
     {
         private readonly Mobile.AlgoModel.DataManager.IUIThreadDataManager _data;
         private readonly TitleValue[] _values;
+        private readonly IndicatorTitles _indicatorTitles;
 
-        public PanelTitleCollectionViewModel(string title, Mobile.AlgoModel.DataManager.IUIThreadDataManager data, IChartColorsViewModel colorsViewModel, int digits)
+        public PanelTitleCollectionViewModel(string title, Mobile.AlgoModel.DataManager.IUIThreadDataManager data, IChartColorsViewModel colorsViewModel, int digits,
+            IndicatorTitles indicatorTitles)
         {
             Title = title;
             _data = data;
             ColorsViewModel = colorsViewModel;
             _values = new[] { "O", "H", "L", "C" }.Select(name => new TitleValue(name, digits, colorsViewModel)).ToArray();
-            Titles = new IPanelTitleViewModel[] { this };
+            _indicatorTitles = indicatorTitles;
+            indicatorTitles.Changed += OnIndicatorTitlesChanged;
             data.DataChanged += Update;
             Update();
         }
 
-        public IReadOnlyList<IPanelTitleViewModel> Titles { get; }
+        public IReadOnlyList<IPanelTitleViewModel> Titles => _indicatorTitles.Items.Prepend(this).ToList();
         public string Title { get; }
         public IReadOnlyList<IPanelTitleValueViewModel> Values => _values;
         public IChartColorsViewModel ColorsViewModel { get; }
@@ -203,6 +209,15 @@ namespace Mobile.ViewModels.Chart.Panels
             var lists = new[] { _data.Open, _data.High, _data.Low, _data.Close };
             for (var i = 0; i < _values.Length; i++)
                 _values[i].Set(last >= 0 ? lists[i][last] : null);
+        }
+
+        private void OnIndicatorTitlesChanged() => RaisePropertyChanged(nameof(Titles));
+
+        public void Dispose()
+        {
+            _data.DataChanged -= Update;
+            _indicatorTitles.Changed -= OnIndicatorTitlesChanged;
+            _indicatorTitles.Dispose();
         }
 
         private sealed class TitleValue : NotifyPropertyChangedBase, IPanelTitleValueViewModel

@@ -56,6 +56,10 @@ namespace Mobile.ViewModels.Chart.Panels.Indicators
 
         public IEnumerable IndicatorLines => _lines.Select(l => l.Line).ToList();
 
+        /// <summary>An indicator's colour, by its place on the chart (its title takes it too).</summary>
+        internal static Argb ColorOf(ChartIndicators indicators, ChartIndicator indicator) =>
+            Palette[indicators.Items.ToList().IndexOf(indicator) % Palette.Length];
+
         private void Update()
         {
             var values = _indicators.Items.SelectMany(i => i.Calculate(_bars).Select(v => (Indicator: i, Values: v))).ToList();
@@ -70,7 +74,7 @@ namespace Mobile.ViewModels.Chart.Panels.Indicators
             {
                 var series = new IndicatorDataSeries(v.Indicator.Kind.Name, ThreadKind.UI);
                 series.ReplaceData(0, v.Values);
-                var color = Palette[_indicators.Items.ToList().IndexOf(v.Indicator) % Palette.Length];
+                var color = ColorOf(_indicators, v.Indicator);
                 return (v.Indicator, new IndicatorLineViewModel(_panelContext, new IndicatorLine(new LineParameters(color, 1), false), series));
             }).ToList();
             RaisePropertyChanged(nameof(IndicatorLines));
