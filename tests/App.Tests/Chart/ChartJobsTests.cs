@@ -35,6 +35,13 @@ using Mobile.ViewModels.Chart.IndicatorList.AddIndicator;
 using Mobile.ViewModels.Chart.Panels.Indicators;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Parameters;
+using App.Tests.ViewModels.TradeApp;
+using Common.Domain.Deals;
+using Common.Domain.Sizes;
+using Common.Domain.Traders;
+using Common.Domain.Trading.Positions;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
+using Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs;
 using Xunit;
 
 namespace App.Tests.Chart
@@ -71,6 +78,8 @@ namespace App.Tests.Chart
         {
             builder.RegisterInstance<IPlatformSpecificSettingsStorage>(new Settings()).As<IPlatformSpecificSettingsStorage>();
             builder.RegisterSingleInstance<DroidDrawingPlacementModeDetectionService, IDrawingPlacementModeDetectionService>();
+            builder.RegisterInstance<Mobile.ViewModels.Services.Navigation.INavigationService>(new RecordingNavigation()).As<Mobile.ViewModels.Services.Navigation.INavigationService>();
+            builder.RegisterInstance(ProxyFake.Of<IThemeProvider>()).As<IThemeProvider>();
         });
 
         public ChartJobsTests()
@@ -239,6 +248,51 @@ namespace App.Tests.Chart
             Assert.True(alert.Id > 0);
             var list = Assert.IsType<ChartPriceAlertsViewModel>(navigation.Calls.Last());
             await HubClient.Until(() => _client.OnMain(() => list.Items.Count) == 1);
+        }
+
+        [Fact]
+        public async Task A_positions_chart_tab_shows_its_symbols_bars_and_its_period_button_loads_those_of_the_next_favourite_period()
+        {
+            await _client.SignIn();
+            var services = _client.Resolve<ModifyPositionServices>();
+            var position = ProxyFake.Of<IPosition>(new { Symbol = ProxyFake.Of<ISymbol>(new { Name = "GBPUSD", DigitsInfo = new DigitsInfo(5, 4) }) });
+            var tab = _client.OnMain(() => new ModifyPositionChartTabViewModel(position, services.FullScreenChartFactory, services.FavoritePeriods, services.NavigationService));
+            int Bars() => _client.OnMain(() => ((ChartViewModel)tab.ChartViewModel).DataManager.RecordCount);
+            await HubClient.Until(() => Bars() > 20);
+            var hourly = (ChartViewModel)tab.ChartViewModel;
+            var hourlyBars = Bars();
+
+            _client.OnMain<object>(() => { tab.SwitchTimeFrameShortTapCommand.Execute(); return null; });
+
+            Assert.NotSame(hourly, tab.ChartViewModel);
+            Assert.Equal(new StandardTimeFramePeriod(TimeFrame.Hour4), ((ChartViewModel)tab.ChartViewModel).ChartFramePeriod);
+            // The same hours in four-hour bars: fewer of them.
+            await HubClient.Until(() => Bars() > 0);
+            Assert.InRange(Bars(), 1, hourlyBars / 3);
+            Assert.True(tab.ShowFullScreenChartCommand.CanExecute());
+        }
+
+        [Fact]
+        public async Task A_closed_deals_map_card_puts_its_opening_and_closing_on_the_minute_bars_of_its_time_with_its_result_and_pips()
+        {
+            await _client.SignIn();
+            var closed = DateTime.UtcNow.AddMinutes(-10);
+            var deal = ProxyFake.Of<IClosingLightDeal>(new
+            {
+                PositionOpenTime = closed.AddMinutes(-8), ExecutionTime = closed, TradeSide = TradeSide.Sell, EntryPrice = (decimal?)1.26400m,
+                ExecutionPrice = (decimal?)1.26430m, NetProfit = 2.5m, GrossProfit = 3m, ClosedSize = Size.FromVolume(10000m, 100000m),
+                Symbol = ProxyFake.Of<ISymbol>(new { Name = "GBPUSD", DigitsInfo = new DigitsInfo(5, 4) })
+            });
+            var card = _client.OnMain(() => _client.Resolve<Func<IClosingLightDeal, DealDetailsViewModel>>()(deal)).ClosingDealCardViewModel;
+            await HubClient.Until(() => _client.OnMain(() => card.ChartViewModel.IsDataLoaded));
+
+            Assert.Equal(("2.50", "USD", "3.0", "-0.50", "00:08:00"), (card.NetPnl, card.NetPnlCurrency, card.Pips, card.Fees, card.Duration));
+            var chart = card.ChartViewModel;
+            Assert.Equal("m1", chart.TimeFrameDisplayName);
+            // Five bars on each side of the position's eight minutes.
+            Assert.InRange(chart.TrendBarsCount, 17, 19);
+            Assert.Equal(new[] { TradeSide.Buy, TradeSide.Sell }, chart.Points.Select(p => p.TradeSide));
+            Assert.True(chart.MinMax.Value.Min <= 1.264 && chart.MinMax.Value.Max >= 1.2643);
         }
 
         [Fact]

@@ -79,6 +79,8 @@ namespace Common.Domain.Chart.ChartSource
                         HasMoreHistory = bars.Count > 0;
                         IsInitialLoaded = true;
                         InitialLoaded.Raise();
+                        if (_disposed)
+                            return;
                         _symbol.QuotesChanged += OnQuotesChanged;
                         _quotes = _owner._quoteSubscriptionManager.SubscribeToSymbols(new[] { _symbol });
                     });

@@ -1,4 +1,8 @@
+using Common.Domain.Application.Configuration;
+using Common.Domain.Chart.ChartSource;
 using Common.Domain.Deals;
+using Common.Domain.Time;
+using Common.Domain.User;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 using System;
@@ -18,14 +22,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
 {
     /// <summary>
     /// A closing deal's screen, one card per aspect; a deal it closed opens its own screen when the history holds it.
-    /// A single deal has no total card, and the closing-map card needs the deal's trend bars, which no chart-data source in
-    /// the build gives: both stay hidden.
+    /// A single deal has no total card: it stays hidden. The closing-map card draws the deal on its symbol's bars from the chart source.
     /// </summary>
     [Export(typeof(DealDetailsViewModel), InstanceKind.PerDependency)]
     public class DealDetailsViewModel : NotifyPropertyChangedBase, INavigatableViewModel
     {
         public DealDetailsViewModel(IClosingLightDeal deal, ILightDealRepository deals, IPositionImpactLocalizationService impactLocalization,
-                                    INavigationService navigationService, Func<IClosingLightDeal, DealDetailsViewModel> factory)
+                                    INavigationService navigationService, Func<IClosingLightDeal, DealDetailsViewModel> factory,
+                                    IChartSourceRepository chartSource = null, ICurrentTraderAccountProvider accounts = null,
+                                    IUserTimeService userTime = null, IBuildConfiguration buildConfiguration = null)
         {
             Deal = deal;
             IClosingLightDeal Find(long id) => deals.Items.FirstOrDefault(d => d.Id == id);
@@ -36,6 +41,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
             SymbolCardViewModel = new DealDetailsSymbolCardViewModel(deal);
             TimeCardViewModel = new DealDetailsTimeCardViewModel(deal);
             ResultsAndFeeCardViewModel = new DealDetailsResultsAndFeeCardViewModel(deal);
+            if (chartSource != null)
+                ClosingDealCardViewModel = new DealDetailsClosingDealMapCardViewModel(deal, chartSource, accounts?.CurrentTraderAccount, userTime,
+                                                                                      buildConfiguration?.CTraderWebUrl);
         }
 
         public IClosingLightDeal Deal { get; }
@@ -48,6 +56,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
         public IDealDetailsPriceCardViewModel PriceCardViewModel { get; }
         public IDealDetailsInfoCardViewModel InfoCardViewModel { get; }
         public IDealDetailsTotalCardViewModel TotalCardViewModel => null;
-        public IDealDetailsClosingDealMapCardViewModel ClosingDealCardViewModel => null;
+        public IDealDetailsClosingDealMapCardViewModel ClosingDealCardViewModel { get; }
     }
 }

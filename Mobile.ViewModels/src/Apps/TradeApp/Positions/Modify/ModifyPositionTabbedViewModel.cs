@@ -20,7 +20,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
                 new ModifyPositionMainTabViewModel(position, services),
                 new ModifyPositionProtectTabViewModel(position, services),
                 new ModifyPositionDetailsTabViewModel(position, services.LightDealRepository),
-                new ModifyPositionChartTabViewModel(position),
+                new ModifyPositionChartTabViewModel(position, services.FullScreenChartFactory, services.FavoritePeriods, services.NavigationService),
             })
         {
             Position = position;

@@ -10,6 +10,10 @@ using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.EmbeddedChart;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
+using Mobile.ViewModels.Chart.FullScreenChart;
+using Mobile.ViewModels.Services.Navigation;
+using Common.Domain.Chart;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 {
@@ -40,26 +44,31 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
     }
 
     /// <summary>
-    /// The position's chart tab: the embedded chart of its symbol with the period and full-screen buttons above it.
-    /// The chart needs the symbol's trend bars, and no chart-data source (IChartSourceRepository) is in the build: the
-    /// chart stays empty and its buttons off.
+    /// The position's chart tab: the embedded chart of its symbol with the period and full-screen buttons above it, made
+    /// as the symbol overview's chart card makes its chart.
     /// </summary>
-    public class ModifyPositionChartTabViewModel : NotifyPropertyChangedBase, ITabViewModel, IEmbeddedChartViewModel
+    public class ModifyPositionChartTabViewModel : NotifyPropertyChangedBase, ITabViewModel, IEmbeddedChartViewModel, IDisposable
     {
-        public ModifyPositionChartTabViewModel(IPosition position)
+        private readonly SymbolOverviewChartCardViewModel _card;
+
+        public ModifyPositionChartTabViewModel(IPosition position, IPhoneFullScreenChartViewModelFactory charts, IFavoriteChartFramePeriodPersistenceService favorites,
+                                               INavigationService navigationService)
         {
             Position = position;
-            ShowFullScreenChartCommand = new MobileCommand(() => { }, () => ChartViewModel != null);
-            SwitchTimeFrameShortTapCommand = new MobileCommand(() => { }, () => ChartFramePeriodViewModel != null);
-            SwitchTimeFrameLongTapCommand = new MobileCommand(() => { }, () => ChartFramePeriodViewModel != null);
+            _card = charts == null ? new SymbolOverviewChartCardViewModel(null)
+                : new SymbolOverviewChartCardViewModel(() => navigationService.Navigate(charts.Create(position.Symbol)),
+                                                       period => charts.CreateChart(position.Symbol, period, ChartSize.Embedded), favorites, navigationService);
+            _card.PropertyChanged += (_, e) => RaisePropertyChanged(e.PropertyName);
         }
 
         public IPosition Position { get; }
         public string Title => MobileStrings.Chart;
-        public IChartViewModel ChartViewModel => null;
-        public IChartFramePeriodViewModel ChartFramePeriodViewModel => null;
-        public IMobileCommand ShowFullScreenChartCommand { get; }
-        public IMobileCommand SwitchTimeFrameShortTapCommand { get; }
-        public IMobileCommand SwitchTimeFrameLongTapCommand { get; }
+        public IChartViewModel ChartViewModel => _card.ChartViewModel;
+        public IChartFramePeriodViewModel ChartFramePeriodViewModel => _card.ChartFramePeriodViewModel;
+        public IMobileCommand ShowFullScreenChartCommand => _card.ShowFullScreenChartCommand;
+        public IMobileCommand SwitchTimeFrameShortTapCommand => _card.SwitchTimeFrameShortTapCommand;
+        public IMobileCommand SwitchTimeFrameLongTapCommand => _card.SwitchTimeFrameLongTapCommand;
+
+        public void Dispose() => _card.Dispose();
     }
 }

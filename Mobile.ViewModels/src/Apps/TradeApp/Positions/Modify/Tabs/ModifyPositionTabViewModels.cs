@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Common.Domain.Chart;
 using Common.Domain.Protection;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
@@ -12,6 +13,7 @@ using Common.Domain.Trading.Positions.Modification;
 using Core.Binding.Core;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.FullScreenChart;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.LabelSize;
 using Mobile.ViewModels.Controls.Protections;
@@ -58,8 +60,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
     {
         public ModifyPositionServices(ITradeCommandFactory tradeCommandFactory, ITradingCommandService tradingCommandService,
                                       IModifyPositionActionService modifyPositionActionService, INavigationService navigationService,
-                                      ILightDealRepository lightDealRepository, IModifyPositionProtectionViewModelFactory protectionFactory)
+                                      ILightDealRepository lightDealRepository, IModifyPositionProtectionViewModelFactory protectionFactory,
+                                      IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null,
+                                      IFavoriteChartFramePeriodPersistenceService favoritePeriods = null)
         {
+            FullScreenChartFactory = fullScreenChartFactory;
+            FavoritePeriods = favoritePeriods;
             ProtectionFactory = protectionFactory;
             LightDealRepository = lightDealRepository;
             TradeCommandFactory = tradeCommandFactory;
@@ -74,6 +80,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         public INavigationService NavigationService { get; }
         public ILightDealRepository LightDealRepository { get; }
         public IModifyPositionProtectionViewModelFactory ProtectionFactory { get; }
+        public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
+        public IFavoriteChartFramePeriodPersistenceService FavoritePeriods { get; }
 
         /// <summary>Runs the command (the user hears of its result) and leaves the screen.</summary>
         public void ExecuteAndClose(ITradeCommand command)
