@@ -71,12 +71,13 @@ namespace AndroidX.RecyclerView.Widget
 			base.OnLayout(changed, l, t, r, b);
 		}
 
-		/// <summary>Lays out a holder for every adapter position, bound to it; holders left over go back to the pool.</summary>
+		/// <summary>Lays out a holder for every adapter position, bound to it; holders left over go back to the pool. A change the
+		/// adapter notifies meanwhile ends the pass: the next one lays the list out from the notified state.</summary>
 		internal void Fill()
 		{
 			RecycleAll(false);
 			int count = adapter.ItemCount;
-			for (int i = 0; i < count; i++)
+			for (int i = 0; i < count && !dataChanged; i++)
 			{
 				var type = adapter.GetItemViewType(i);
 				var holder = pool.TryGetValue(type, out var stack) && stack.Count > 0 ? stack.Pop() : adapter.CreateViewHolder(this, type);

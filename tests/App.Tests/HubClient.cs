@@ -31,7 +31,7 @@ namespace App.Tests
     {
         public sealed class MainThread : Dispatcher, IMainThreadDispatcher { public MainThread() : base("Main") { } }
 
-        private sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
+        public sealed class UIThread : Dispatcher, IUIThreadDispatcher { public UIThread() : base("UI") { } }
 
         private readonly MainThread _main = new MainThread();
         private readonly UIThread _ui = new UIThread();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Common.Domain.Deals;
 using Common.Domain.Repositories.Collections;
 using Common.Domain.Sizes;
@@ -9,6 +10,7 @@ using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.Trade.History;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Deals;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
 using Mobile.ViewModels.Apps.TradeApp.History.Filter;
@@ -45,13 +47,13 @@ namespace App.Tests.ViewModels.TradeApp
             => ProxyFake.Of<IClosingLightDeal>(new { Id = id, NetProfit = netProfit, ExecutionTime = closed, PositionOpenTime = closed.AddHours(-1), TradeSide = TradeSide.Sell,
                                                 ClosedSize = Size.FromVolume(100m, 1m), Symbol = ProxyFake.Of<ISymbol>(new { Name = symbol }) });
 
-        private HistoryTabServices Services()
+        private HistoryTabServices Services(IUIThreadDispatcher uiThread = null)
         {
             var range = ProxyFake.Of<IHistoryFilterDateRangeService>();
             // The period starts on the 7th: deals closed before it are outside.
             ProxyFake.Of(range).Methods["IsWithinRange"] = args => (DateTime)args[1] >= PeriodStart;
             ProxyFake.Of(range).Methods["CalculateRangeInUserTime"] = args => (PeriodStart, PeriodStart.AddDays(7));
-            return new HistoryTabServices(DealRepository, _storage, range, ProxyFake.SymbolStatuses(), _navigation, Details);
+            return new HistoryTabServices(DealRepository, _storage, range, ProxyFake.SymbolStatuses(), _navigation, Details, uiThread ?? WatchlistTests.Thread<IUIThreadDispatcher>());
         }
 
         private ILightDealRepository DealRepository => ProxyFake.Of<ILightDealRepository>(new { Items = (IRepositoryItems<IClosingLightDeal>)_deals });
@@ -78,6 +80,22 @@ namespace App.Tests.ViewModels.TradeApp
             tab.Items[1].ShowDealDetailsCommand.Execute();
             var details = Assert.IsType<DealDetailsViewModel>(Assert.Single(ProxyFake.Of(_navigation).CallsOf("Navigate"))[0]);
             Assert.Equal("10.00", details.ResultsAndFeeCardViewModel.NetRealizedPnL);
+        }
+
+        [Fact]
+        public void Deals_that_the_repository_adds_on_another_thread_reach_the_list_on_the_UI_thread()
+        {
+            using var ui = new HubClient.UIThread();
+            var tab = new MainHistoryTabViewModel(Services(ui));
+            var onUIThread = new List<bool>();
+            tab.Items.CollectionChanged += (_, __) => onUIThread.Add(ui.CheckAccess());
+
+            Task.Run(() => _deals.AddRange(new[] { Deal(1, "EURUSD", 10m, PeriodStart.AddDays(1)), Deal(2, "GBPUSD", -4m, PeriodStart.AddDays(2)) })).Wait();
+            ui.ExecuteAsync(() => { }).Wait();
+
+            Assert.Equal(2, tab.Items.Count);
+            Assert.NotEmpty(onUIThread);
+            Assert.All(onUIThread, Assert.True);
         }
 
         [Fact]

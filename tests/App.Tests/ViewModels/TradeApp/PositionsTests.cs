@@ -30,7 +30,7 @@ namespace App.Tests.ViewModels.TradeApp
 
         private MainPositionsTabViewModel Tab() => new MainPositionsTabViewModel(
             new PositionsTabServices(_positionRepository, ProxyFake.Of<IAggregatedPositionRepository>(new { Positions = (IRepositoryItems<IAggregatedPosition>)new RepositoryItemsCollection<IAggregatedPosition>() }),
-                                     ProxyFake.Of<IAggregatedPositionStateProvider>(), _closeService, ProxyFake.SymbolStatuses(), _navigation, p => null),
+                                     ProxyFake.Of<IAggregatedPositionStateProvider>(), _closeService, ProxyFake.SymbolStatuses(), _navigation, p => null, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()),
             () => new ExtendedCloseFilteredPositionsViewModel(_positionRepository, _closeService, _navigation, null));
 
         [Fact]

@@ -26,7 +26,7 @@ namespace App.Tests.ViewModels.TradeApp
         private readonly RepositoryItemsCollection<IPosition> _positions = new RepositoryItemsCollection<IPosition>();
 
         /// <summary>A thread (main, UI) that runs each action at once.</summary>
-        private static T Thread<T>() where T : class, Core.Framework.Extension.Threading.IDispatcher
+        internal static T Thread<T>() where T : class, Core.Framework.Extension.Threading.IDispatcher
         {
             var thread = ProxyFake.Of<T>();
             ProxyFake.Of(thread).Methods["ExecuteAsync"] = args => { ((System.Action)args[0])(); return System.Threading.Tasks.Task.CompletedTask; };

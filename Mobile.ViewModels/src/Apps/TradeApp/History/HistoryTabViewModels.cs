@@ -10,6 +10,7 @@ using Common.Domain.Trading.Deals;
 using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
 using Mobile.ViewModels.Apps.TradeApp.History.Header;
@@ -92,7 +93,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
     {
         public HistoryTabServices(ILightDealRepository dealRepository, IHistoryFilterSettingsStorage settingsStorage, IHistoryFilterDateRangeService dateRangeService,
                                   ISymbolStatusOptimizedValueSourceFactory symbolStatusFactory, INavigationService navigationService,
-                                  Func<IClosingLightDeal, DealDetailsViewModel> dealDetailsViewModelFactory)
+                                  Func<IClosingLightDeal, DealDetailsViewModel> dealDetailsViewModelFactory, IUIThreadDispatcher uiThread)
         {
             DealRepository = dealRepository;
             SettingsStorage = settingsStorage;
@@ -100,6 +101,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             SymbolStatusFactory = symbolStatusFactory;
             NavigationService = navigationService;
             DealDetailsViewModelFactory = dealDetailsViewModelFactory;
+            UIThread = uiThread;
         }
 
         public ILightDealRepository DealRepository { get; }
@@ -108,6 +110,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         public ISymbolStatusOptimizedValueSourceFactory SymbolStatusFactory { get; }
         public INavigationService NavigationService { get; }
         public Func<IClosingLightDeal, DealDetailsViewModel> DealDetailsViewModelFactory { get; }
+        public IUIThreadDispatcher UIThread { get; }
     }
 
     /// <summary>
@@ -184,12 +187,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             var settings = Settings;
             var deals = _services.DealRepository.Items.Where(d => SymbolName == null || d.Symbol?.Name == SymbolName).ToList();
             var shown = Sort(deals.Where(d => _services.DateRangeService.IsWithinRange(settings, d.ExecutionTime)), settings).ToList();
-            foreach (var item in _items.OfType<IDisposable>())
-                item.Dispose();
-            _items.Clear();
-            foreach (var deal in shown)
-                _items.Add(new DealViewModel(deal, _services.SymbolStatusFactory.Create(deal.Symbol),
-                                             d => _services.NavigationService.Navigate(_services.DealDetailsViewModelFactory(d))));
+            var rows = shown.Select(deal => new DealViewModel(deal, _services.SymbolStatusFactory.Create(deal.Symbol),
+                                                              d => _services.NavigationService.Navigate(_services.DealDetailsViewModelFactory(d)))).ToList();
+            // The deals are read where the repository raises; the list the view lays out changes on the UI thread.
+            _services.UIThread.ExecuteAsync(() =>
+            {
+                foreach (var item in _items.OfType<IDisposable>())
+                    item.Dispose();
+                _items.Clear();
+                foreach (var row in rows)
+                    _items.Add(row);
+            });
             _realizedPL.Value = Positions.PositionViewModel.Money(shown.Sum(d => d.NetProfit));
             _realizedTotalPL.Value = Positions.PositionViewModel.Money(deals.Sum(d => d.NetProfit));
             _header.Refresh();

@@ -10,6 +10,7 @@ using Common.Domain.Trading.Positions.Aggregation;
 using Common.Domain.Trading.TradingQueue;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions;
 using Mobile.ViewModels.Apps.TradeApp.Positions.Modify;
@@ -42,7 +43,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
         public PositionsTabServices(IPositionRepository positionRepository, IAggregatedPositionRepository aggregatedPositionRepository,
                                     IAggregatedPositionStateProvider aggregatedPositionStateProvider, IClosePositionsService closePositionsService,
                                     ISymbolStatusOptimizedValueSourceFactory symbolStatusFactory, INavigationService navigationService,
-                                    Func<IPosition, ModifyPositionTabbedViewModel> modifyPositionViewModelFactory)
+                                    Func<IPosition, ModifyPositionTabbedViewModel> modifyPositionViewModelFactory, IUIThreadDispatcher uiThread)
         {
             PositionRepository = positionRepository;
             AggregatedPositionRepository = aggregatedPositionRepository;
@@ -51,6 +52,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
             SymbolStatusFactory = symbolStatusFactory;
             NavigationService = navigationService;
             ModifyPositionViewModelFactory = modifyPositionViewModelFactory;
+            UIThread = uiThread;
         }
 
         public IPositionRepository PositionRepository { get; }
@@ -60,6 +62,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
         public ISymbolStatusOptimizedValueSourceFactory SymbolStatusFactory { get; }
         public INavigationService NavigationService { get; }
         public Func<IPosition, ModifyPositionTabbedViewModel> ModifyPositionViewModelFactory { get; }
+        public IUIThreadDispatcher UIThread { get; }
     }
 
     /// <summary>
@@ -114,26 +117,34 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         private void ShowDetails(IPosition position) => _services.NavigationService.Navigate(_services.ModifyPositionViewModelFactory(position));
 
+        /// <summary>The positions are read where the repositories raise; the lists the view lays out change on the UI thread.</summary>
         private void Refresh()
         {
-            foreach (var row in _positions.OfType<IDisposable>())
-                row.Dispose();
-            _positions.Clear();
-            foreach (var position in _services.PositionRepository.Positions.Where(Shows).OrderByDescending(p => p.OpenTime))
-                _positions.Add(CreateRow(position));
-            RaisePropertyChanged(nameof(IsClosePositionsCommandVisible));
-            ((MobileCommand)ClosePositionsCommand).RaiseCanExecuteChanged();
+            var rows = _services.PositionRepository.Positions.Where(Shows).OrderByDescending(p => p.OpenTime).Select(CreateRow).ToList();
+            _services.UIThread.ExecuteAsync(() =>
+            {
+                foreach (var row in _positions.OfType<IDisposable>())
+                    row.Dispose();
+                _positions.Clear();
+                foreach (var row in rows)
+                    _positions.Add(row);
+                RaisePropertyChanged(nameof(IsClosePositionsCommandVisible));
+                ((MobileCommand)ClosePositionsCommand).RaiseCanExecuteChanged();
+            });
         }
 
         private void RefreshAggregated()
         {
-            foreach (var row in AggregatedPositions.OfType<IDisposable>())
-                row.Dispose();
             var rows = _services.AggregatedPositionRepository.Positions
                                 .Where(a => a.SourcePositions.Any(Shows))
                                 .Select(a => new AggregatedPositionViewModel(a, a.SourcePositions.Where(Shows).Select(CreateRow).ToList(), CloseAll))
                                 .ToList();
-            AggregatedPositions.SetRoots(rows);
+            _services.UIThread.ExecuteAsync(() =>
+            {
+                foreach (var row in AggregatedPositions.OfType<IDisposable>())
+                    row.Dispose();
+                AggregatedPositions.SetRoots(rows);
+            });
         }
 
         private void CloseAll(IAggregatedPosition aggregated)
