@@ -128,7 +128,8 @@ namespace App.Tests.Blotter
             _client.Hub.AddTarget("XAUUSD", ProtoCIDAnalyticalDataTargetTerm.INTRADAY, now.AddMinutes(-120), "Gold: under pressure", "Below 2360.", 2360, 2330, 2390);
             await SignIn();
             var settings = new BlotterFilterSettings();
-            var blotter = _client.OnMain(() => new BlotterAppViewModel(_client.Resolve<IBlotterItemRepository>(), settings, _client.Resolve<IBlotterItemViewModelFactory>()));
+            var blotter = _client.OnMain(() => new BlotterAppViewModel(_client.Resolve<IBlotterItemRepository>(), settings, _client.Resolve<IBlotterItemViewModelFactory>(),
+                ViewModels.TradeApp.WatchlistTests.Thread<IUIThreadDispatcher>()));
             string[] Shown() => _client.OnMain(() => blotter.Items.OfType<IBlotterCardViewModel>().Select(card => card.Title).ToArray());
             await Until(() => Shown().Length == 4);
             Assert.Equal(new[] { "Euro firms", "EURUSD", "XAUUSD", "XAUUSD" }, Shown());

@@ -142,7 +142,7 @@ namespace App.Tests.Chart
             var repository = _client.Resolve<IMainThreadDrawingRepository>();
             var persistence = _client.Resolve<IPersistenceService>();
             var tools = _client.OnMain(() => new ChartDrawingToolsPanelViewModel("EURUSD", repository, _client.Resolve<IChartSettingsPersistenceService>(),
-                persistence, navigation, null));
+                persistence, navigation, null, uiThread: _client.Resolve<Core.Framework.Extension.Threading.IUIThreadDispatcher>()));
             var (screen, chart, _) = await FullScreenChart(repository, tools, navigation);
             var grid = new GridArea();
             _client.OnMain<object>(() =>

@@ -29,7 +29,7 @@ namespace App.Tests.Chat
             var filePicker = Fake<IChatAttachmentFilePicker>.Create(("Pick", _ => Task.FromResult(_picked)));
             var pickers = Fake<IFactory<IChatAttachmentSourcePickerViewModel>>.Create(("Create", _ => new DroidChatAttachmentSourcePickerViewModel(_navigation, filePicker)));
             return OnMain(() => new ChatAppViewModel(repository, send, Fake<IBuildConfiguration>.Create(("get_OriginalBrokerName", _ => "Broker")),
-                _navigation, pickers, attachments));
+                _navigation, pickers, attachments, ViewModels.TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()));
         }
 
         /// <summary>The attach button's sheet, then a source in it.</summary>

@@ -63,7 +63,8 @@ namespace App.Tests.Funds
             var other = Hub.AddAccount("ann@example.com", "OtherBroker", "USD", 300m, 100, false);
             // The trade app's tabs are made (and ask for the list) before the trading sign-in.
             var repository = Resolve<ILazyTransactionRepository>();
-            var (transactions, bonuses) = (new TransactionsTabViewModel(repository), new BonusesTabViewModel(repository, null));
+            var now = ViewModels.TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>();
+            var (transactions, bonuses) = (new TransactionsTabViewModel(repository, now), new BonusesTabViewModel(repository, null, now));
             var (funds, manager) = await SignedInFunds();
             var deposit = ((DepositTabViewModel) funds.TabViewModelCollection[0]).DepositDemoViewModel;
 

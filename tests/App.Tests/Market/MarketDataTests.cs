@@ -144,7 +144,7 @@ namespace App.Tests.Market
             await _main.ExecuteAsync(() => current.Current = mine);
 
             var tree = await _main.ExecuteAsync(() => new FindAndAddSymbolTreeViewModel(mine, container.Resolve<Common.Domain.Repositories.ILazyLightSymbolRepository>(), watchlists,
-                _navigation, Fake<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>.Create(("get_Symbol", _ => "symbol")), _main));
+                _navigation, Fake<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>.Create(("get_Symbol", _ => "symbol")), _main, _client.Resolve<IUIThreadDispatcher>()));
             await Until(() => !tree.IsLoading && tree.GroupedSymbols.Count == 4);
             tree.FilterText = "btc";
             Assert.Equal("BTCUSD", Assert.Single(tree.Symbols).Name);

@@ -3,6 +3,7 @@ using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.Blotter.Filter;
 using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Base;
@@ -37,13 +38,17 @@ namespace Mobile.ViewModels.Apps.Blotter
         private readonly IBlotterItemRepository _repository;
         private readonly IBlotterFilterSettings _filterSettings;
         private readonly IBlotterItemViewModelFactory _itemFactory;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly UIThreadCollection<IBlotterItemViewModel> _items = new UIThreadCollection<IBlotterItemViewModel>();
+        private System.Collections.Generic.Dictionary<IBlotterItem, IBlotterItemViewModel> _rows = new System.Collections.Generic.Dictionary<IBlotterItem, IBlotterItemViewModel>();
         private int _lastShownItemIndex = -1;
         private bool _isRefreshing;
 
-        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings, IBlotterItemViewModelFactory itemFactory)
+        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings, IBlotterItemViewModelFactory itemFactory,
+                                   IUIThreadDispatcher uiThread)
         {
             _itemFactory = itemFactory;
+            _uiThread = uiThread;
             _repository = repository;
             _filterSettings = filterSettings;
             LoadingStatusViewModel = new LoadingStatusViewModel(repository);
@@ -107,16 +112,20 @@ namespace Mobile.ViewModels.Apps.Blotter
             }
         }
 
+        /// <summary>The events and their rows are read where the repository raises; the list the view lays out changes on the UI thread.</summary>
         private void UpdateItems()
         {
             var shown = _repository.Items.Where(item => !_filterSettings.IsExcluded(item.ItemType) && !IsAliasExcluded(item)).ToList();
-            var existing = new System.Collections.Generic.Dictionary<Common.Domain.Blotter.Events.IBlotterItem, IBlotterItemViewModel>();
-            foreach (var viewModel in _items)
-                existing[viewModel.Item] = viewModel;
-            _items.Clear();
-            foreach (var item in shown)
-                _items.Add(existing.TryGetValue(item, out var viewModel) ? viewModel : _itemFactory.Create(item));
-            UpdateState();
+            var existing = _rows;
+            _rows = shown.Distinct().ToDictionary(item => item, item => existing.TryGetValue(item, out var viewModel) ? viewModel : _itemFactory.Create(item));
+            var rows = shown.Select(item => _rows[item]).ToList();
+            _uiThread.ExecuteAsync(() =>
+            {
+                _items.Clear();
+                foreach (var row in rows)
+                    _items.Add(row);
+                UpdateState();
+            });
         }
 
         /// <summary>A signal of a symbol whose alias the user left out of its feed (the alias is the symbol's name when the feed gives none).</summary>

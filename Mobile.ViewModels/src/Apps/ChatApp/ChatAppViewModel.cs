@@ -10,6 +10,7 @@ using Core.Binding.Core;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -60,6 +61,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
         private readonly ISendChatMessageService _sendService;
         private readonly string _brokerName;
         private readonly ChatAttachmentServices _attachmentServices;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly MobileCommand _sendMessageCommand;
         private string _draftMessage;
         private bool _isSendingMessage;
@@ -69,9 +71,10 @@ namespace Mobile.ViewModels.Apps.ChatApp
 
         public ChatAppViewModel(IAllChatMessageRepository repository, ISendChatMessageService sendService, IBuildConfiguration buildConfiguration,
             INavigationService navigationService, IFactory<IChatAttachmentSourcePickerViewModel> attachmentSourcePickerFactory,
-            ChatAttachmentServices attachmentServices)
+            ChatAttachmentServices attachmentServices, IUIThreadDispatcher uiThread)
         {
             _repository = repository;
+            _uiThread = uiThread;
             _attachmentServices = attachmentServices;
             _sendService = sendService;
             _brokerName = buildConfiguration.OriginalBrokerName;
@@ -175,12 +178,18 @@ namespace Mobile.ViewModels.Apps.ChatApp
             _sendMessageCommand.RaiseCanExecuteChanged();
         }
 
+        /// <summary>The messages are read where the repository raises; the list the view lays out changes on the UI thread.</summary>
         private void UpdateMessages()
         {
-            Messages.Clear();
-            foreach (var message in _repository.Messages.OrderByDescending(message => message.UtcCreateTimestamp))
-                Messages.Add(ChatMessageViewModel.Create(message, _brokerName,
-                    attachment => ChatMessageAttachmentViewModel.ForMessage(attachment, _attachmentServices)));
+            var rows = _repository.Messages.OrderByDescending(message => message.UtcCreateTimestamp)
+                                  .Select(message => ChatMessageViewModel.Create(message, _brokerName,
+                                      attachment => ChatMessageAttachmentViewModel.ForMessage(attachment, _attachmentServices))).ToList();
+            _uiThread.ExecuteAsync(() =>
+            {
+                Messages.Clear();
+                foreach (var row in rows)
+                    Messages.Add(row);
+            });
         }
     }
 }

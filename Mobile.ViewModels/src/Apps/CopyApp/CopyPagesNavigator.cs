@@ -11,6 +11,7 @@ using Common.Domain.Trading.Copy;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.CopyApp.Copying;
 using Mobile.ViewModels.Apps.CopyApp.Copying.Details;
 using Mobile.ViewModels.Apps.CopyApp.Copying.Details.Tabs.Performance;
@@ -52,13 +53,15 @@ namespace Mobile.ViewModels.Apps.CopyApp
         private readonly IFactory<ICopyDealsRepository> _dealsFactory;
         private readonly StrategyProviderContext _strategyProviderContext;
         private readonly ISymbolRepository _symbols;
+        private readonly IUIThreadDispatcher _uiThread;
 
         public CopyPagesNavigator(INavigationService navigationService, IFollowerRepository followerRepository, IFollowerPagesFactory pagesFactory,
             IStartCopyingViewModelFactory startCopyingFactory, IFollowerValuesFactory valuesFactory, IFollowerAllTimeRoiValueSourceFactory allTimeRoiFactory,
             IRoiDataSourceFactory roiDataSourceFactory, IEquityDataSourceFactory equityDataSourceFactory,
             IStrategyProviderStatisticRepository strategyProviderStatistics, IFollowerStatisticRepository followerStatistics,
             IStrategyProviderFollowersStatisticService followersStatisticService, ICopyStrategyProviderPositionRepositoryFactory positionsFactory,
-            IFactory<ICopyDealsRepository> dealsFactory, StrategyProviderContext strategyProviderContext, ISymbolRepository symbols)
+            IFactory<ICopyDealsRepository> dealsFactory, StrategyProviderContext strategyProviderContext, ISymbolRepository symbols,
+            IUIThreadDispatcher uiThread)
         {
             _navigationService = navigationService;
             _followerRepository = followerRepository;
@@ -75,6 +78,7 @@ namespace Mobile.ViewModels.Apps.CopyApp
             _dealsFactory = dealsFactory;
             _strategyProviderContext = strategyProviderContext;
             _symbols = symbols;
+            _uiThread = uiThread;
         }
 
         /// <summary>The user's investment in the strategy that is not deleted, if any.</summary>
@@ -98,8 +102,8 @@ namespace Mobile.ViewModels.Apps.CopyApp
             {
                 overview,
                 new StrategyProviderDescriptionTabViewModel(strategyProvider),
-                new CopyPositionsTabViewModel(_positionsFactory.Create(strategyProvider.Id), _navigationService, _symbols),
-                new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService, _symbols),
+                new CopyPositionsTabViewModel(_positionsFactory.Create(strategyProvider.Id), _navigationService, _symbols, _uiThread),
+                new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService, _symbols, _uiThread),
             };
             var page = new StrategyProviderDetailsTabbedViewModel(strategyProvider, tabs, () => RelatedFollower(strategyProvider),
                 () => _navigationService.Navigate(_startCopyingFactory.Create(strategyProvider)),
@@ -131,7 +135,7 @@ namespace Mobile.ViewModels.Apps.CopyApp
             var tabs = new ITabViewModel[]
             {
                 performance,
-                new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService, _symbols),
+                new CopyDealsHistoryTabViewModel(_dealsFactory.Create(), _navigationService, _symbols, _uiThread),
             };
             _navigationService.Navigate(new FollowerDetailsViewModel(follower, _pagesFactory, tabs));
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Common.Domain.Drawings;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Dialogs.ColorPicker;
@@ -27,13 +28,15 @@ namespace Mobile.ViewModels.Chart.Drawings
         private readonly IMainThreadDrawingRepository _repository;
         private readonly IColorSelectionService _colorSelectionService;
         private readonly INavigationService _navigationService;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly ExpandableTreeItems _rows = new ExpandableTreeItems();
         private IReadOnlyList<DrawingViewModel> _drawings = new List<DrawingViewModel>();
         private int? _indexToScroll;
 
-        public DrawingCollectionViewModel(string symbolName, IMainThreadDrawingRepository repository,
+        public DrawingCollectionViewModel(string symbolName, IMainThreadDrawingRepository repository, IUIThreadDispatcher uiThread,
             IColorSelectionService colorSelectionService = null, INavigationService navigationService = null)
         {
+            _uiThread = uiThread;
             _symbolName = symbolName;
             _repository = repository;
             _colorSelectionService = colorSelectionService;
@@ -57,6 +60,7 @@ namespace Mobile.ViewModels.Chart.Drawings
 
         public bool IsEmpty => _drawings.Count == 0;
 
+        /// <summary>The drawings are read where the repository raises; the rows the view lays out change on the UI thread.</summary>
         private void Refresh()
         {
             var old = _drawings.ToDictionary(d => d.Drawing.InstanceId);
@@ -65,11 +69,14 @@ namespace Mobile.ViewModels.Chart.Drawings
                 .ToList();
             var added = items.Find(d => !old.ContainsKey(d.Drawing.InstanceId));
             _drawings = items;
-            _rows.SetRoots(items);
+            _uiThread.ExecuteAsync(() =>
+            {
+                _rows.SetRoots(items);
+                if (old.Count > 0 && added != null)
+                    IndexToScroll = _rows.IndexOf(added);
+            });
             RaisePropertyChanged(nameof(Drawings));
             RaisePropertyChanged(nameof(IsEmpty));
-            if (old.Count > 0 && added != null)
-                IndexToScroll = _rows.IndexOf(added);
         }
     }
 }

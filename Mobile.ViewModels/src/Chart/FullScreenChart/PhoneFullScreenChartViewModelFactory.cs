@@ -5,6 +5,7 @@ using Common.Domain.ChartFrames;
 using Common.Domain.Symbols;
 using Common.Domain.TrendBars;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Services.Navigation;
@@ -56,14 +57,17 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Lazy<ICreateOrderViewModelFactory> _createOrderFactory;
         private readonly Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> _priceAlerts;
         private readonly Lazy<IShapePresentedInSheetPanelService> _shapePresentedInSheetPanelService;
+        private readonly IUIThreadDispatcher _uiThread;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
             Lazy<IMainThreadDrawingRepository> drawingRepository, Lazy<IChartSettingsPersistenceService> chartSettings, IPersistenceService persistenceService,
             Lazy<IColorSelectionService> colorSelectionService, Lazy<ISymbolStatusHeavyValueSourceFactory> symbolStatusFactory, Lazy<ITradeCommandFactory> tradeCommandFactory,
             Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory,
-            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService)
+            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService,
+            IUIThreadDispatcher uiThread)
         {
+            _uiThread = uiThread;
             _shapePresentedInSheetPanelService = shapePresentedInSheetPanelService;
             _priceAlerts = priceAlerts;
             _symbolStatusFactory = symbolStatusFactory;
@@ -85,7 +89,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         {
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
             var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings.Value, _persistenceService,
-                _navigationService, _colorSelectionService.Value, symbol, _priceAlerts.Value, _shapePresentedInSheetPanelService.Value);
+                _navigationService, _colorSelectionService.Value, symbol, _priceAlerts.Value, _shapePresentedInSheetPanelService.Value, _uiThread);
             var trade = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, _symbolStatusFactory.Value.Create(symbol)), _tradeCommandFactory.Value,
                 _tradingCommandService.Value, _navigationService, _createOrderFactory.Value);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);

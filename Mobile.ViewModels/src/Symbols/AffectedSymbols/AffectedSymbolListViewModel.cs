@@ -49,17 +49,20 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
     {
         private readonly IAffectedSymbolRepository _repository;
         private readonly Func<ILightSymbol, AffectedSymbolItemViewModel> _createItem;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly UIThreadCollection<AffectedSymbolItemViewModel> _items = new UIThreadCollection<AffectedSymbolItemViewModel>();
 
         public AffectedSymbolListViewModel(string currency, IAffectedSymbolRepositoryFactory repositoryFactory, ISymbolRepository symbolRepository,
-                                           INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory, IMainThreadDispatcher mainThread)
+                                           INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory, IMainThreadDispatcher mainThread,
+                                           IUIThreadDispatcher uiThread)
         {
             Currency = currency;
+            _uiThread = uiThread;
             _repository = repositoryFactory.Create(currency);
             _createItem = symbol => new AffectedSymbolItemViewModel(symbol, symbolRepository, navigationService, symbolOverviewFactory, mainThread);
             _repository.Items.ItemsAdded += OnItemsAdded;
             _repository.Items.ItemsRemoved += OnItemsRemoved;
-            _repository.Items.Cleared += _items.Clear;
+            _repository.Items.Cleared += OnCleared;
             OnItemsAdded(_repository.Items.ToList());
         }
 
@@ -69,23 +72,26 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
 
         public IUIThreadCollection<AffectedSymbolItemViewModel> Items => _items;
 
-        private void OnItemsAdded(IReadOnlyCollection<ILightSymbol> symbols)
+        /// <summary>The repository raises off the UI thread; the list the view lays out changes on it.</summary>
+        private void OnItemsAdded(IReadOnlyCollection<ILightSymbol> symbols) => _uiThread.ExecuteAsync(() =>
         {
             foreach (var symbol in symbols.Where(s => _items.All(i => i.Symbol != s)))
                 _items.Add(_createItem(symbol));
-        }
+        });
 
-        private void OnItemsRemoved(IReadOnlyCollection<ILightSymbol> symbols)
+        private void OnItemsRemoved(IReadOnlyCollection<ILightSymbol> symbols) => _uiThread.ExecuteAsync(() =>
         {
             foreach (var item in _items.Where(i => symbols.Contains(i.Symbol)).ToList())
                 _items.Remove(item);
-        }
+        });
+
+        private void OnCleared() => _uiThread.ExecuteAsync(_items.Clear);
 
         public void Dispose()
         {
             _repository.Items.ItemsAdded -= OnItemsAdded;
             _repository.Items.ItemsRemoved -= OnItemsRemoved;
-            _repository.Items.Cleared -= _items.Clear;
+            _repository.Items.Cleared -= OnCleared;
             _repository.Dispose();
         }
     }
@@ -104,12 +110,14 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
         private readonly INavigationService _navigationService;
         private readonly ISymbolOverviewViewModelFactory _symbolOverviewFactory;
         private readonly IMainThreadDispatcher _mainThread;
+        private readonly IUIThreadDispatcher _uiThread;
 
         public AffectedSymbolListViewModelFactory(IAffectedSymbolRepositoryFactory repositoryFactory, ISymbolRepository symbolRepository,
                                                   INavigationService navigationService, ISymbolOverviewViewModelFactory symbolOverviewFactory,
-                                                  IMainThreadDispatcher mainThread)
+                                                  IMainThreadDispatcher mainThread, IUIThreadDispatcher uiThread)
         {
             _mainThread = mainThread;
+            _uiThread = uiThread;
             _repositoryFactory = repositoryFactory;
             _symbolRepository = symbolRepository;
             _navigationService = navigationService;
@@ -117,6 +125,6 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
         }
 
         public AffectedSymbolListViewModel Create(string currency) =>
-            new AffectedSymbolListViewModel(currency, _repositoryFactory, _symbolRepository, _navigationService, _symbolOverviewFactory, _mainThread);
+            new AffectedSymbolListViewModel(currency, _repositoryFactory, _symbolRepository, _navigationService, _symbolOverviewFactory, _mainThread, _uiThread);
     }
 }

@@ -28,7 +28,7 @@ namespace App.Tests.ViewModels.Chart
             var repository = new Repository();
             var mine = Line("EURUSD");
             repository.Drawings.AddRange(new IMainThreadDrawing[] { mine, Line("GBPUSD") });
-            var list = new DrawingCollectionViewModel("EURUSD", repository);
+            var list = new DrawingCollectionViewModel("EURUSD", repository, TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
             var item = Assert.Single(list.Drawings);
             Assert.Equal("Horizontal Line", item.Title);
@@ -46,7 +46,7 @@ namespace App.Tests.ViewModels.Chart
         {
             var repository = new Repository();
             repository.Drawings.Add(Line("EURUSD"));
-            var list = new DrawingCollectionViewModel("EURUSD", repository);
+            var list = new DrawingCollectionViewModel("EURUSD", repository, TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
             var first = list.Drawings[0];
             first.ToggleIsExpandedCommand.Execute();
             Assert.Null(list.IndexToScroll);

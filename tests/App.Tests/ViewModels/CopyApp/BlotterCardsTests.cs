@@ -44,7 +44,7 @@ namespace App.Tests.ViewModels.CopyApp
             var repository = Fake.Of<IBlotterItemRepository>(("Items", new RepositoryItemsCollection<IBlotterItem>(new IBlotterItem[] { deposit, closed })),
                 ("HasUpdates", Fake.Of<IValueSource<bool>>()), ("HasMoreHistory", Fake.Of<IValueSource<bool>>()));
 
-            var blotter = new BlotterAppViewModel(repository, new BlotterFilterSettings(), new BlotterItemViewModelFactory(Context()));
+            var blotter = new BlotterAppViewModel(repository, new BlotterFilterSettings(), new BlotterItemViewModelFactory(Context()), TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
             var depositCard = Assert.IsAssignableFrom<IDepositItemViewModel>(blotter.Items[0]);
             Assert.Equal(("Deposit", "Deposited 100.00 USD", "250.50 USD", "12345"), (depositCard.Title, depositCard.Description, depositCard.Balance, depositCard.Account));

@@ -42,7 +42,7 @@ namespace App.Tests.ViewModels.CopyApp
         public async Task Add_funds_sends_the_amount_and_closes_the_page()
         {
             var (funds, navigation) = (new RecordingFundsManagement(), new RecordingNavigation());
-            var vm = new AddFundsViewModel(CopyData.Follower(), funds, navigation, CopyData.Values(), new AccountItems(CopyData.Account(1, 500m)), CopyData.AnyParent());
+            var vm = new AddFundsViewModel(CopyData.Follower(), funds, navigation, CopyData.Values(), new AccountItems(CopyData.Account(1, 500m)), CopyData.AnyParent(), TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
             vm.Amount = 600m;
             Assert.NotNull(vm.Errors["Amount"]);
@@ -58,7 +58,7 @@ namespace App.Tests.ViewModels.CopyApp
         public async Task Add_funds_refused_for_lack_of_money_shows_the_warning_and_keeps_the_page()
         {
             var (funds, navigation) = (new RecordingFundsManagement { AddResult = DepositInvestmentResult.NotEnoughMoney }, new RecordingNavigation());
-            var vm = new AddFundsViewModel(CopyData.Follower(), funds, navigation, CopyData.Values(), new AccountItems(CopyData.Account(1, 500m)), CopyData.AnyParent());
+            var vm = new AddFundsViewModel(CopyData.Follower(), funds, navigation, CopyData.Values(), new AccountItems(CopyData.Account(1, 500m)), CopyData.AnyParent(), TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
             vm.Amount = 300m;
 
             await vm.AddFundsAsync();
@@ -73,7 +73,7 @@ namespace App.Tests.ViewModels.CopyApp
             var (funds, navigation) = (new RecordingFundsManagement { DeactivationRequired = true }, new RecordingNavigation());
             var available = new Variable<decimal?>(200m);
             var vm = new RemoveFundsViewModel(CopyData.Follower(equityStopLoss: 80m), funds, navigation, CopyData.Values(), available,
-                new AccountItems(CopyData.Account(1, 500m)), CopyData.AnyParent());
+                new AccountItems(CopyData.Account(1, 500m)), CopyData.AnyParent(), TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
             vm.Amount = 250m;
             Assert.False(vm.RemoveFundsCommand.CanExecute());

@@ -46,7 +46,7 @@ namespace App.Tests.ViewModels.CopyApp
             StrategyProviderStatus status = StrategyProviderStatus.Started, decimal? min = 100m)
         {
             var (service, navigation, account) = (new RecordingCopyingManagement(), new RecordingNavigation(), CopyData.Account(9001, 1000m));
-            var vm = new StartCopyingViewModel(CopyData.Strategy(min, status), service, navigation, new AccountItems(account), new Validators(), new MinInvestment(min));
+            var vm = new StartCopyingViewModel(CopyData.Strategy(min, status), service, navigation, new AccountItems(account), new Validators(), new MinInvestment(min), TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
             return (vm, service, navigation, account);
         }
 

@@ -69,7 +69,7 @@ namespace App.Tests.ViewModels.CopyApp
         private static StrategyProviderListContext Context(List<IStrategyProvider> shown) => new StrategyProviderListContext(
             Fake.Of<IFavoriteStrategyProvidersService>(new Dictionary<string, object>()),
             Fake.Of<IStrategyProviderRoiService>(new Dictionary<string, object> { ["GetRoiAsync"] = Task.FromResult<IReadOnlyList<Roi>>(Array.Empty<Roi>()) }),
-            new Storage(), Fake.Of<ICopyPagesNavigator>(new Dictionary<string, object>()));
+            new Storage(), Fake.Of<ICopyPagesNavigator>(new Dictionary<string, object>()), TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
         [Fact]
         public void The_strategies_list_is_narrowed_by_the_search_and_loads_more_at_its_end()

@@ -26,7 +26,7 @@ namespace App.Tests.ViewModels.Tools
             var repository = Fake.Of<IBlotterItemRepository>(("Items", items),
                 ("HasUpdates", Fake.Of<IValueSource<bool>>(("Value", true))),
                 ("HasMoreHistory", Fake.Of<IValueSource<bool>>(("Value", hasMoreHistory))));
-            return (new BlotterAppViewModel(repository, settings, new BlotterItemViewModelFactory(null)), repository, items);
+            return (new BlotterAppViewModel(repository, settings, new BlotterItemViewModelFactory(null), TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()), repository, items);
         }
 
         private static FilterEventsViewModel CreateFilter(IBlotterFilterSettings settings, RecordingServices services)

@@ -32,7 +32,8 @@ namespace App.Tests.ViewModels.Tools
             var sendService = Fake.Of<ISendChatMessageService>(("IsReady", true), ("SendAsync", Task.FromResult(true)), ("SendWithAttachmentAsync", Task.FromResult(true)));
             var chat = new ChatAppViewModel(Fake.Of<IAllChatMessageRepository>(("Messages", messages)), sendService,
                 Fake.Of<IBuildConfiguration>(("OriginalBrokerName", "Broker")), new RecordingServices(), Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(),
-                Services(Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>()));
+                Services(Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>()),
+                TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
             Assert.Equal("Broker", Assert.IsAssignableFrom<IBrokerChatMessageViewModel>(chat.Messages[0]).BrokerName);
             Assert.IsAssignableFrom<ITraderChatMessageViewModel>(chat.Messages[1]);
@@ -61,7 +62,8 @@ namespace App.Tests.ViewModels.Tools
             var messages = new RepositoryItemsCollection<IChatMessage>(new[] { Message(ChatMessageSender.Trader, 1), Message(ChatMessageSender.Broker, 2) });
             var repository = Fake.Of<IAllChatMessageRepository>(("Messages", messages));
             var chat = new ChatAppViewModel(repository, Fake.Of<ISendChatMessageService>(), Fake.Of<IBuildConfiguration>(), new RecordingServices(),
-                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(), Services(Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>()));
+                Fake.Of<IFactory<IChatAttachmentSourcePickerViewModel>>(), Services(Fake.Of<IChatAttachmentStorage>(), Fake.Of<IAttachmentPreviewService>()),
+                TradeApp.WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
             int Loads() => Fake.Get(repository).Calls.Count(c => c.Name == "StartLoadingMore");
 
             chat.LastShownItemIndex = 0;

@@ -35,7 +35,7 @@ namespace App.Tests.ViewModels.TradeApp
             Fake.Get(overviews).Answers["Create"] = _ => { madeOnMain = main.CheckAccess(); return overview; };
             var navigation = Fake.Of<INavigationService>();
             var message = new ShowAffectedSymbolsHtmlViewModel("<p>EUR holiday</p>", "EUR",
-                new AffectedSymbolListViewModelFactory(repositories, symbols, navigation, overviews, main), navigation);
+                new AffectedSymbolListViewModelFactory(repositories, symbols, navigation, overviews, main, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()), navigation);
 
             message.ShowAffectedSymbolsCommand.Execute();
 

@@ -66,8 +66,8 @@ namespace App.Tests.ViewModels.TradeApp
             Assert.Equal((ConditionType.LessOrEqual, 1.2m, QuoteType.Ask), (created.ConditionType, created.Price, created.QuoteType));
             Assert.Single(ProxyFake.Of(_navigation).CallsOf("GoBack"));
 
-            var main = new MainPriceAlertsTabViewModel(new PriceAlertsTabServices(repository, Account(null)));
-            var symbolTab = new SymbolPriceAlertsTabViewModel(ProxyFake.Of<ISymbol>(new { Name = "EURUSD" }), new PriceAlertsTabServices(repository, Account(null)));
+            var main = new MainPriceAlertsTabViewModel(new PriceAlertsTabServices(repository, Account(null), WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()));
+            var symbolTab = new SymbolPriceAlertsTabViewModel(ProxyFake.Of<ISymbol>(new { Name = "EURUSD" }), new PriceAlertsTabServices(repository, Account(null), WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()));
             Assert.Equal(2, main.ListViewModel.Items.Count);
             symbolTab.ListViewModel.CancelAllCommand.Execute();
             Assert.Equal("GBPUSD", Assert.Single(main.ListViewModel.Items).SymbolName);
@@ -88,7 +88,7 @@ namespace App.Tests.ViewModels.TradeApp
         {
             var repository = new MemoryPriceAlerts();
             repository.Create("GBPUSD", ConditionType.GreaterOrEqual, 1.3m, QuoteType.Bid, null, true);
-            var tab = new MainPriceAlertsTabViewModel(new PriceAlertsTabServices(repository, Account("friend@example.com")));
+            var tab = new MainPriceAlertsTabViewModel(new PriceAlertsTabServices(repository, Account("friend@example.com"), WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()));
 
             Assert.NotNull(tab.TabInfoMessage);
             Assert.False(tab.ListViewModel.CancelAllCommand.CanExecute());
@@ -125,8 +125,8 @@ namespace App.Tests.ViewModels.TradeApp
                 Transaction(4, TransactionType.ClosePosition, ChangeBalanceType.Deposit, 5m),
             });
             var repository = ProxyFake.Of<ILazyTransactionRepository>(new { Transactions = (IRepositoryItems<ITransaction>)transactions });
-            var tab = new TransactionsTabViewModel(repository);
-            var bonuses = new BonusesTabViewModel(repository, null);
+            var tab = new TransactionsTabViewModel(repository, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
+            var bonuses = new BonusesTabViewModel(repository, null, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
             Assert.Single(ProxyFake.Of(repository).CallsOf("LoadTransactionsIfNeeded").Take(1));
             Assert.Equal(new[] { -30m, 100m }, tab.Items.Select(t => t.Transaction.Amount));

@@ -44,7 +44,7 @@ namespace App.Tests.ViewModels.TradeApp
         {
             var first = Order(1, "EURUSD");
             _orders.Add(first);
-            var tab = new MainOrdersTabViewModel(_repository, _cancelService, _rows);
+            var tab = new MainOrdersTabViewModel(_repository, _cancelService, _rows, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
             var second = Order(2, "GBPUSD");
             _orders.Add(second);
 
@@ -67,7 +67,7 @@ namespace App.Tests.ViewModels.TradeApp
         {
             var eur = Order(1, "EURUSD");
             _orders.AddRange(new[] { eur, Order(2, "GBPUSD") });
-            var tab = new SymbolOrdersTabViewModelFactory(_repository, _cancelService, _rows).Create(Symbol("EURUSD"));
+            var tab = new SymbolOrdersTabViewModelFactory(_repository, _cancelService, _rows, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()).Create(Symbol("EURUSD"));
 
             Assert.Equal(new[] { eur }, tab.Items.Select(i => i.Order));
 
@@ -81,7 +81,7 @@ namespace App.Tests.ViewModels.TradeApp
         public void Cancel_all_waits_while_the_cancel_service_is_busy()
         {
             _orders.Add(Order(1, "EURUSD"));
-            var tab = new MainOrdersTabViewModel(_repository, _cancelService, _rows);
+            var tab = new MainOrdersTabViewModel(_repository, _cancelService, _rows, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
             Fake.Get(_cancelService).Answers["IsBusy"] = _ => true;
             var changed = 0;
             tab.CancelAllCommand.CanExecuteChanged += (s, e) => changed++;
@@ -97,7 +97,7 @@ namespace App.Tests.ViewModels.TradeApp
         {
             var order = Order(7, "EURUSD");
             _orders.Add(order);
-            var row = new MainOrdersTabViewModel(_repository, _cancelService, _rows).Items.Single();
+            var row = new MainOrdersTabViewModel(_repository, _cancelService, _rows, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()).Items.Single();
 
             row.CancelOrderDoubleTapCommand.Execute();
             Assert.Same(order, LastCall(_factory, "CancelOrderCommand")[0]);

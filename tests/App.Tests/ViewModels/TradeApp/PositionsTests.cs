@@ -31,7 +31,7 @@ namespace App.Tests.ViewModels.TradeApp
         private MainPositionsTabViewModel Tab() => new MainPositionsTabViewModel(
             new PositionsTabServices(_positionRepository, ProxyFake.Of<IAggregatedPositionRepository>(new { Positions = (IRepositoryItems<IAggregatedPosition>)new RepositoryItemsCollection<IAggregatedPosition>() }),
                                      ProxyFake.Of<IAggregatedPositionStateProvider>(), _closeService, ProxyFake.SymbolStatuses(), _navigation, p => null, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()),
-            () => new ExtendedCloseFilteredPositionsViewModel(_positionRepository, _closeService, _navigation, null));
+            () => new ExtendedCloseFilteredPositionsViewModel(_positionRepository, _closeService, _navigation, null, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>()));
 
         [Fact]
         public void Closing_a_position_from_its_row_sends_one_close_request_and_the_row_goes_when_the_position_does()
@@ -93,7 +93,7 @@ namespace App.Tests.ViewModels.TradeApp
         public void Closing_by_filter_over_all_symbols_leaves_out_the_symbols_taken_off_the_list()
         {
             _positions.AddRange(new[] { Position(1, "EURUSD", TradeSide.Buy, ProfitSign.Positive), Position(2, "GBPUSD", TradeSide.Buy, ProfitSign.Positive) });
-            var vm = new ExtendedCloseFilteredPositionsViewModel(_positionRepository, _closeService, _navigation, null);
+            var vm = new ExtendedCloseFilteredPositionsViewModel(_positionRepository, _closeService, _navigation, null, WatchlistTests.Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
             var gbp = vm.SymbolSearchViewModel.SelectableSymbolsList.Single(s => s.SymbolNameWithPositionsCount == "GBPUSD (1)");
 
             gbp.ToggleSelectedCommand.Execute();

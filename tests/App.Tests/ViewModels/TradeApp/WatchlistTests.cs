@@ -115,7 +115,8 @@ namespace App.Tests.ViewModels.TradeApp
             var symbols = new RepositoryItemsCollection<ILightSymbol>(new[] { Symbol(1, "EURUSD", "Euro vs US Dollar", category), Symbol(2, "GBPUSD", "Pound vs US Dollar", category) });
             var watchlist = Own("Mine", "EURUSD");
             var vm = new FindAndAddSymbolTreeViewModel(watchlist, ProxyFake.Of<ILazyLightSymbolRepository>(new { IsReady = true, EnabledSymbols = (IRepositoryItems<ILightSymbol>)symbols }),
-                                                       _manager, _navigation, ProxyFake.Of<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>(new { Symbol = "symbol" }), MainThread());
+                                                       _manager, _navigation, ProxyFake.Of<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>(new { Symbol = "symbol" }), MainThread(),
+                                                       Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
             var forex = Assert.IsType<AssetClassViewModel>(Assert.Single(vm.GroupedSymbols));
             forex.ToggleIsExpandedCommand.Execute();

@@ -7,6 +7,7 @@ using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelecto
 using Common.Domain.Copy.Followers.Equity;
 using Common.Domain.Copy.Followers.Roi;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Copying.Grouping;
 using Mobile.ViewModels.Base;
@@ -35,6 +36,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         private readonly IFollowerFormattedEquityValueSourceFactory _equityFactory;
         private readonly IFollowerAllTimeRoiValueSourceFactory _roiFactory;
         private readonly IFollowerDetailsNavigator _detailsNavigator;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly ExpandableRows _rows = new ExpandableRows();
         private readonly Dictionary<long, ExpandableParentAccountViewModel> _groups = new Dictionary<long, ExpandableParentAccountViewModel>();
         private readonly Dictionary<long, FollowerViewModel> _followers = new Dictionary<long, FollowerViewModel>();
@@ -42,7 +44,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         public CopyingTabViewModel(IFollowerRepository followerRepository, IParentAccountsRepository parentAccountsRepository,
             IParentAccountCheckingService parentAccountCheckingService, IFollowerPagesFactory pagesFactory,
             IFollowerFormattedEquityValueSourceFactory equityFactory, IFollowerAllTimeRoiValueSourceFactory roiFactory,
-            IFollowerDetailsNavigator detailsNavigator)
+            IFollowerDetailsNavigator detailsNavigator, IUIThreadDispatcher uiThread)
         {
             _followerRepository = followerRepository;
             _parentAccountsRepository = parentAccountsRepository;
@@ -51,6 +53,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
             _equityFactory = equityFactory;
             _roiFactory = roiFactory;
             _detailsNavigator = detailsNavigator;
+            _uiThread = uiThread;
             _followerRepository.Followers.Changed += Rebuild;
             _followerRepository.IsReadyChanged += OnReadyChanged;
             _parentAccountsRepository.AccountUpdated += Rebuild;
@@ -68,26 +71,39 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
             Rebuild();
         }
 
+        /// <summary>The rows are read where the repositories raise; the list the view lays out changes on the UI thread.</summary>
         private void Rebuild()
         {
-            _rows.Clear();
+            var rows = Rows();
+            _uiThread.ExecuteAsync(() =>
+            {
+                _rows.Clear();
+                foreach (var row in rows)
+                    _rows.Add(row);
+            });
+        }
+
+        private List<object> Rows()
+        {
+            var rows = new List<object>();
             if (IsLoading)
-                return;
+                return rows;
             var followers = _followerRepository.Followers.Where(f => f.FollowerStatus != FollowerStatus.Deleted).ToList();
             foreach (var broker in _parentAccountsRepository.Accounts.GroupBy(a => a.BrokerTitle ?? a.BrokerName))
             {
-                _rows.Add(new BrokerViewModel(broker.Key, null));
+                rows.Add(new BrokerViewModel(broker.Key, null));
                 foreach (var account in broker)
                 {
                     if (!_groups.TryGetValue(account.CtidTraderAccountId, out var group))
                         _groups[account.CtidTraderAccountId] = group = new ExpandableParentAccountViewModel(account, Rebuild);
-                    _rows.Add(group);
+                    rows.Add(group);
                     if (!group.IsExpanded)
                         continue;
                     foreach (var follower in followers.Where(f => _parentAccountCheckingService.CheckIfAccountIsParentForFollower(account, f)))
-                        _rows.Add(FollowerRow(follower));
+                        rows.Add(FollowerRow(follower));
                 }
             }
+            return rows;
         }
 
         private FollowerViewModel FollowerRow(IFollower follower)

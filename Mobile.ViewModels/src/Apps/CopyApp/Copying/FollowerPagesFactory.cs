@@ -12,6 +12,7 @@ using Common.Domain.Copy.Followers.Roi;
 using Common.Domain.Repositories;
 using Core.Container;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.CopyApp.Copying.ActionMenu.MenuItems;
 using Mobile.ViewModels.Apps.CopyApp.Copying.AddFunds;
 using Mobile.ViewModels.Apps.CopyApp.Copying.RemoveFunds;
@@ -53,6 +54,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         private readonly IFollowerRoiService _roiService;
         private readonly IFactory<IFollower, IFollowerCurrencyDigitsValueSource> _digits;
         private readonly IFactory<IFollower, IFollowerCurrencyNameValueSource> _currency;
+        private readonly IUIThreadDispatcher _uiThread;
 
         public FollowerPagesFactory(INavigationService navigationService, ICopyingManagementService copyingManagementService,
             IFollowerFundsManagementService fundsManagementService, ISetEquityStopLossService setEquityStopLossService,
@@ -60,8 +62,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
             IParentAccountCheckingService parentAccountCheckingService, IAvailableToRemoveValueSourceFactory availableToRemoveFactory,
             IEquityStopLossValueSourceFactory equityStopLossFactory, IFactory<IFollower, ISelectedAccountProvider, ICanRestartCopyValidator> restartValidatorFactory,
             IFollowerRoiService roiService, IFactory<IFollower, IFollowerCurrencyDigitsValueSource> digits,
-            IFactory<IFollower, IFollowerCurrencyNameValueSource> currency)
+            IFactory<IFollower, IFollowerCurrencyNameValueSource> currency, IUIThreadDispatcher uiThread)
         {
+            _uiThread = uiThread;
             _navigationService = navigationService;
             _copyingManagementService = copyingManagementService;
             _fundsManagementService = fundsManagementService;
@@ -81,18 +84,18 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying
         private IRepositoryItemProvider<IFollower> Provider(IFollower follower) => new RepositoryItemProvider<IFollower>(follower.Id, _followerRepository);
 
         public IAddFundsViewModel CreateAddFunds(IFollower follower) =>
-            new AddFundsViewModel(follower, _fundsManagementService, _navigationService, _valuesFactory.Create(follower), _accountItemsFactory.Create(), _parentAccountCheckingService);
+            new AddFundsViewModel(follower, _fundsManagementService, _navigationService, _valuesFactory.Create(follower), _accountItemsFactory.Create(), _parentAccountCheckingService, _uiThread);
 
         public IRemoveFundsViewModel CreateRemoveFunds(IFollower follower) =>
             new RemoveFundsViewModel(follower, _fundsManagementService, _navigationService, _valuesFactory.Create(follower),
-                _availableToRemoveFactory.Create(Provider(follower)), _accountItemsFactory.Create(), _parentAccountCheckingService);
+                _availableToRemoveFactory.Create(Provider(follower)), _accountItemsFactory.Create(), _parentAccountCheckingService, _uiThread);
 
         public IStopCopyingViewModel CreateStopCopying(IFollower follower) =>
             new StopCopyingViewModel(follower, _copyingManagementService, _navigationService, _valuesFactory.Create(follower), _roiService);
 
         public IRestartCopyingViewModel CreateRestartCopying(IFollower follower) =>
             new RestartCopyingViewModel(follower, _copyingManagementService, _fundsManagementService, _navigationService, _valuesFactory.Create(follower),
-                _accountItemsFactory.Create(), _parentAccountCheckingService, selected => _restartValidatorFactory.Create(follower, selected));
+                _accountItemsFactory.Create(), _parentAccountCheckingService, selected => _restartValidatorFactory.Create(follower, selected), _uiThread);
 
         public ISetEquityStopLossViewModel CreateSetEquityStopLoss(IFollower follower)
         {

@@ -5,6 +5,7 @@ using Common.Domain.Copy.StrategyProviders.History;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Core.Binding.Core;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History;
@@ -66,12 +67,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         private readonly ICopyDealsRepository _repository;
         private readonly INavigationService _navigationService;
         private readonly ISymbolRepository _symbols;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly UIThreadCollection<ICopyDealViewModel> _items = new UIThreadCollection<ICopyDealViewModel>();
         private readonly ValueViewModel<decimal> _realizedPL = new ValueViewModel<decimal>();
         private readonly LoadingStatusViewModel _loadingStatus;
 
-        public CopyDealsHistoryTabViewModel(ICopyDealsRepository repository, INavigationService navigationService, ISymbolRepository symbols)
+        public CopyDealsHistoryTabViewModel(ICopyDealsRepository repository, INavigationService navigationService, ISymbolRepository symbols, IUIThreadDispatcher uiThread)
         {
+            _uiThread = uiThread;
             _repository = repository;
             _navigationService = navigationService;
             _symbols = symbols;
@@ -85,11 +88,17 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory
         public ILoadingStatusViewModel LoadingStatusViewModel => _loadingStatus;
         public IValueViewModel<decimal> RealizedPL => _realizedPL;
 
+        /// <summary>The deals are read where the repository raises; the list the view lays out changes on the UI thread.</summary>
         private void Rebuild()
         {
-            _items.Clear();
-            foreach (var deal in _repository.Items.OrderByDescending(d => d.ExecutionTime))
-                _items.Add(new CopyDealViewModel(deal, _symbols, d => _navigationService.Navigate(new CopyDealDetailsPageViewModel(d, _repository))));
+            var rows = _repository.Items.OrderByDescending(d => d.ExecutionTime)
+                                  .Select(deal => new CopyDealViewModel(deal, _symbols, d => _navigationService.Navigate(new CopyDealDetailsPageViewModel(d, _repository)))).ToList();
+            _uiThread.ExecuteAsync(() =>
+            {
+                _items.Clear();
+                foreach (var row in rows)
+                    _items.Add(row);
+            });
             _realizedPL.Value = CopyFormat.RoundedMoney(_repository.Items.Sum(d => d.NetProfit), CopyMessageConverter.DefaultMoneyDigits).Value;
         }
 

@@ -4,6 +4,7 @@ using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Copy;
 using Core.Binding.Core;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Positions.Details;
 using Mobile.ViewModels.Apps.CopyApp.Positions.Details.Info;
@@ -62,11 +63,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
         private readonly ICopyStrategyProviderPositionRepository _repository;
         private readonly INavigationService _navigationService;
         private readonly ISymbolRepository _symbols;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly UIThreadCollection<ICIdPositionViewModel> _positions = new UIThreadCollection<ICIdPositionViewModel>();
         private readonly MobileCommand _loadMoreCommand;
 
-        public CopyPositionsTabViewModel(ICopyStrategyProviderPositionRepository repository, INavigationService navigationService, ISymbolRepository symbols)
+        public CopyPositionsTabViewModel(ICopyStrategyProviderPositionRepository repository, INavigationService navigationService, ISymbolRepository symbols,
+                                         IUIThreadDispatcher uiThread)
         {
+            _uiThread = uiThread;
             _repository = repository;
             _navigationService = navigationService;
             _symbols = symbols;
@@ -89,11 +93,17 @@ namespace Mobile.ViewModels.Apps.CopyApp.Positions
             Rebuild();
         }
 
+        /// <summary>The positions are read where the repository raises; the list the view lays out changes on the UI thread.</summary>
         private void Rebuild()
         {
-            _positions.Clear();
-            foreach (var position in _repository.Items.OrderByDescending(p => p.OpenDateTime))
-                _positions.Add(new CIdPositionViewModel(position, _symbols, (p, size) => _navigationService.Navigate(new CIdPositionDetailsPageViewModel(p, size, _repository))));
+            var rows = _repository.Items.OrderByDescending(p => p.OpenDateTime)
+                                  .Select(position => new CIdPositionViewModel(position, _symbols, (p, size) => _navigationService.Navigate(new CIdPositionDetailsPageViewModel(p, size, _repository)))).ToList();
+            _uiThread.ExecuteAsync(() =>
+            {
+                _positions.Clear();
+                foreach (var row in rows)
+                    _positions.Add(row);
+            });
         }
 
         public void Dispose()

@@ -3,6 +3,7 @@ using Common.Domain.Trade;
 using Common.Domain.Transactions;
 using Common.Domain.ValueSources;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Apps.TradeApp.Transactions;
@@ -35,7 +36,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Bonuses
     [Export(typeof(BonusesTabViewModel), InstanceKind.PerDependency)]
     public class BonusesTabViewModel : BalanceChangesTabViewModelBase<BonusViewModel>, IMainBonusesTabViewModel
     {
-        public BonusesTabViewModel(ILazyTransactionRepository repository, IBonusesPageViewModel bonusesPageViewModel) : base(repository)
+        public BonusesTabViewModel(ILazyTransactionRepository repository, IBonusesPageViewModel bonusesPageViewModel, IUIThreadDispatcher uiThread) : base(repository, uiThread)
         {
             BonusesPageViewModel = bonusesPageViewModel;
             Refresh();

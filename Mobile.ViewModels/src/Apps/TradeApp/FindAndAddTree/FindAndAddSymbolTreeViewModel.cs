@@ -69,13 +69,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
         private readonly INavigationService _navigationService;
         private readonly IBrokerSpecificStringsProvider _strings;
         private readonly IMainThreadDispatcher _mainThread;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly Dictionary<string, bool> _changes = new Dictionary<string, bool>();
         private readonly UIThreadCollection<ILightSymbolViewModel> _symbols = new UIThreadCollection<ILightSymbolViewModel>();
         private List<LightSymbolViewModel> _all = new List<LightSymbolViewModel>();
         private string _filterText;
 
         public FindAndAddSymbolTreeViewModel(IWatchlistModel watchlist, ILazyLightSymbolRepository symbolRepository, IWatchlistManagerService watchlistManagerService,
-                                             INavigationService navigationService, IBrokerSpecificStringsProvider strings, IMainThreadDispatcher mainThread)
+                                             INavigationService navigationService, IBrokerSpecificStringsProvider strings, IMainThreadDispatcher mainThread,
+                                             IUIThreadDispatcher uiThread)
         {
             _watchlist = (IDynamicWatchlistModel)watchlist;
             _symbolRepository = symbolRepository;
@@ -83,6 +85,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
             _navigationService = navigationService;
             _strings = strings;
             _mainThread = mainThread;
+            _uiThread = uiThread;
             ApplyCommand = new MobileCommand(Apply, () => !IsLoading);
             _symbolRepository.IsReadyChanged += OnReadyChanged;
             _symbolRepository.EnabledSymbols.Changed += Rebuild;
@@ -131,6 +134,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
                 _changes[symbol] = isIncluded;
         }
 
+        /// <summary>The symbols are read where the repository raises; the lists the view lays out change on the UI thread.</summary>
         private void Rebuild()
         {
             var inWatchlist = new HashSet<string>(_watchlist.Symbols ?? Array.Empty<string>());
@@ -151,9 +155,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
                                            assetClass.Children.Add(category);
                                        }
                                        return assetClass;
-                                   });
-            GroupedSymbols.SetRoots(assetClasses.ToList());
-            Filter();
+                                   }).ToList();
+            _uiThread.ExecuteAsync(() =>
+            {
+                GroupedSymbols.SetRoots(assetClasses);
+                Filter();
+            });
         }
 
         private void Filter()

@@ -1,5 +1,6 @@
 using Common.Domain.Trading.Orders;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders
 {
@@ -8,8 +9,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
     public sealed class MainOrdersTabViewModel : OrdersTabViewModelBase
     {
         public MainOrdersTabViewModel(IPendingOrderRepository pendingOrderRepository, ICancelPendingOrdersService cancelPendingOrdersService,
-                                      IOrderViewModelFactory orderViewModelFactory)
-            : base(pendingOrderRepository, cancelPendingOrdersService, orderViewModelFactory)
+                                      IOrderViewModelFactory orderViewModelFactory, IUIThreadDispatcher uiThread)
+            : base(pendingOrderRepository, cancelPendingOrdersService, orderViewModelFactory, uiThread)
         {
             Load();
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Trading.Orders;
 using Core.Binding.Core;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
@@ -19,15 +20,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
         private readonly IPendingOrderRepository _pendingOrderRepository;
         private readonly ICancelPendingOrdersService _cancelPendingOrdersService;
         private readonly IOrderViewModelFactory _orderViewModelFactory;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly UIThreadCollection<IOrderViewModel> _items = new UIThreadCollection<IOrderViewModel>();
         private readonly MobileCommand _cancelAllCommand;
 
         protected OrdersTabViewModelBase(IPendingOrderRepository pendingOrderRepository, ICancelPendingOrdersService cancelPendingOrdersService,
-                                         IOrderViewModelFactory orderViewModelFactory)
+                                         IOrderViewModelFactory orderViewModelFactory, IUIThreadDispatcher uiThread)
         {
             _pendingOrderRepository = pendingOrderRepository;
             _cancelPendingOrdersService = cancelPendingOrdersService;
             _orderViewModelFactory = orderViewModelFactory;
+            _uiThread = uiThread;
             LoadingStatusViewModel = new LoadingStatusViewModel(pendingOrderRepository);
             _cancelAllCommand = new MobileCommand(CancelAll, () => !_cancelPendingOrdersService.IsBusy && _items.Count > 0);
             _cancelPendingOrdersService.IsBusyChanged += _cancelAllCommand.RaiseCanExecuteChanged;
@@ -62,14 +65,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
                 _cancelPendingOrdersService.Cancel(orders);
         }
 
-        private void OnItemsAdded(IReadOnlyCollection<IOrder> orders)
+        /// <summary>The repository raises off the UI thread; the rows the view lays out change on it.</summary>
+        private void OnItemsAdded(IReadOnlyCollection<IOrder> orders) => _uiThread.ExecuteAsync(() =>
         {
             foreach (var order in orders.Where(o => ShowsOrder(o) && _items.All(item => item.Order != o)))
                 _items.Add(_orderViewModelFactory.Create(order));
             OnItemsChanged();
-        }
+        });
 
-        private void OnItemsRemoved(IReadOnlyCollection<IOrder> orders)
+        private void OnItemsRemoved(IReadOnlyCollection<IOrder> orders) => _uiThread.ExecuteAsync(() =>
         {
             foreach (var item in _items.Where(item => orders.Contains(item.Order)).ToList())
             {
@@ -77,15 +81,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
                 (item as IDisposable)?.Dispose();
             }
             OnItemsChanged();
-        }
+        });
 
-        private void OnCleared()
+        private void OnCleared() => _uiThread.ExecuteAsync(() =>
         {
             foreach (var item in _items.ToList())
                 (item as IDisposable)?.Dispose();
             _items.Clear();
             OnItemsChanged();
-        }
+        });
 
         private void OnItemsChanged()
         {

@@ -1,6 +1,7 @@
 using Common.Domain.Symbols;
 using Common.Domain.Trading.Orders;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders
 {
@@ -10,8 +11,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
         private readonly ISymbol _symbol;
 
         public SymbolOrdersTabViewModel(ISymbol symbol, IPendingOrderRepository pendingOrderRepository,
-                                        ICancelPendingOrdersService cancelPendingOrdersService, IOrderViewModelFactory orderViewModelFactory)
-            : base(pendingOrderRepository, cancelPendingOrdersService, orderViewModelFactory)
+                                        ICancelPendingOrdersService cancelPendingOrdersService, IOrderViewModelFactory orderViewModelFactory, IUIThreadDispatcher uiThread)
+            : base(pendingOrderRepository, cancelPendingOrdersService, orderViewModelFactory, uiThread)
         {
             _symbol = symbol;
             Load();
@@ -32,16 +33,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
         private readonly IPendingOrderRepository _pendingOrderRepository;
         private readonly ICancelPendingOrdersService _cancelPendingOrdersService;
         private readonly IOrderViewModelFactory _orderViewModelFactory;
+        private readonly IUIThreadDispatcher _uiThread;
 
         public SymbolOrdersTabViewModelFactory(IPendingOrderRepository pendingOrderRepository, ICancelPendingOrdersService cancelPendingOrdersService,
-                                               IOrderViewModelFactory orderViewModelFactory)
+                                               IOrderViewModelFactory orderViewModelFactory, IUIThreadDispatcher uiThread)
         {
             _pendingOrderRepository = pendingOrderRepository;
             _cancelPendingOrdersService = cancelPendingOrdersService;
             _orderViewModelFactory = orderViewModelFactory;
+            _uiThread = uiThread;
         }
 
         public SymbolOrdersTabViewModel Create(ISymbol symbol) =>
-            new SymbolOrdersTabViewModel(symbol, _pendingOrderRepository, _cancelPendingOrdersService, _orderViewModelFactory);
+            new SymbolOrdersTabViewModel(symbol, _pendingOrderRepository, _cancelPendingOrdersService, _orderViewModelFactory, _uiThread);
     }
 }

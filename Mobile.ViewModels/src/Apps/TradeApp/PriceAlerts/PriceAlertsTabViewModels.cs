@@ -8,6 +8,7 @@ using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
@@ -70,14 +71,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
     [Export(typeof(PriceAlertsTabServices))]
     public sealed class PriceAlertsTabServices
     {
-        public PriceAlertsTabServices(IPriceAlertRepository repository, ICurrentLinkedAccountProvider linkedAccountProvider)
+        public PriceAlertsTabServices(IPriceAlertRepository repository, ICurrentLinkedAccountProvider linkedAccountProvider, IUIThreadDispatcher uiThread)
         {
             Repository = repository;
             LinkedAccountProvider = linkedAccountProvider;
+            UIThread = uiThread;
         }
 
         public IPriceAlertRepository Repository { get; }
         public ICurrentLinkedAccountProvider LinkedAccountProvider { get; }
+        public IUIThreadDispatcher UIThread { get; }
 
         /// <summary>Alerts of an account shared with the user can be seen, not changed.</summary>
         public bool IsAccountSharedWithMe => !string.IsNullOrEmpty(LinkedAccountProvider.CurrentLinkedAccount?.Value?.SharedWith);
@@ -117,14 +120,19 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         /// <summary>An alert names its symbol only, so its row shows no trading state.</summary>
         private static readonly IValueViewModel<ISymbolStatus> UnknownSymbolStatus = new ValueViewModel<ISymbolStatus>(new EmptySymbolStatus(SymbolState.Unknown));
 
+        /// <summary>The alerts are read where the repository raises; the list the view lays out changes on the UI thread.</summary>
         private void Refresh()
         {
-            _items.Clear();
-            foreach (var alert in _services.Repository.Items.Where(a => _symbolName == null || a.SymbolName == _symbolName).OrderBy(a => a.SymbolName).ThenBy(a => a.Id))
-                _items.Add(new PriceAlertViewModel(alert, UnknownSymbolStatus,
-                                                   a => _services.Repository.Cancel(a.Id), () => CanEdit));
-            RaisePropertyChanged(nameof(IsCancelAllVisible));
-            _cancelAllCommand.RaiseCanExecuteChanged();
+            var rows = _services.Repository.Items.Where(a => _symbolName == null || a.SymbolName == _symbolName).OrderBy(a => a.SymbolName).ThenBy(a => a.Id)
+                                .Select(alert => new PriceAlertViewModel(alert, UnknownSymbolStatus, a => _services.Repository.Cancel(a.Id), () => CanEdit)).ToList();
+            _services.UIThread.ExecuteAsync(() =>
+            {
+                _items.Clear();
+                foreach (var row in rows)
+                    _items.Add(row);
+                RaisePropertyChanged(nameof(IsCancelAllVisible));
+                _cancelAllCommand.RaiseCanExecuteChanged();
+            });
         }
 
         public void Dispose()

@@ -6,6 +6,7 @@ using Common.Domain.Trade;
 using Common.Domain.Transactions;
 using Common.Domain.ValueSources;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Base;
@@ -55,11 +56,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Transactions
     public abstract class BalanceChangesTabViewModelBase<TItem> : NotifyPropertyChangedBase, ITabViewModel, IDisposable
     {
         private readonly ILazyTransactionRepository _repository;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly UIThreadCollection<TItem> _items = new UIThreadCollection<TItem>();
 
-        protected BalanceChangesTabViewModelBase(ILazyTransactionRepository repository)
+        protected BalanceChangesTabViewModelBase(ILazyTransactionRepository repository, IUIThreadDispatcher uiThread)
         {
             _repository = repository;
+            _uiThread = uiThread;
             LoadingStatusViewModel = new LoadingStatusViewModel(repository);
             _repository.Transactions.Changed += Refresh;
             _repository.LoadTransactionsIfNeeded();
@@ -75,12 +78,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.Transactions
 
         protected abstract TItem CreateItem(ITransaction transaction);
 
+        /// <summary>The rows are read where the repository raises; the list the view lays out changes on the UI thread.</summary>
         protected void Refresh()
         {
-            _items.Clear();
-            foreach (var transaction in Shown.OrderByDescending(t => t.TransactionTime))
-                _items.Add(CreateItem(transaction));
-            RaisePropertyChanged(null);
+            var rows = Shown.OrderByDescending(t => t.TransactionTime).Select(CreateItem).ToList();
+            _uiThread.ExecuteAsync(() =>
+            {
+                _items.Clear();
+                foreach (var row in rows)
+                    _items.Add(row);
+                RaisePropertyChanged(null);
+            });
         }
 
         public virtual void Dispose()
@@ -94,7 +102,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Transactions
     [Export(typeof(TransactionsTabViewModel), InstanceKind.PerDependency)]
     public class TransactionsTabViewModel : BalanceChangesTabViewModelBase<TransactionViewModel>, ITransactionsTabViewModel
     {
-        public TransactionsTabViewModel(ILazyTransactionRepository repository) : base(repository) => Refresh();
+        public TransactionsTabViewModel(ILazyTransactionRepository repository, IUIThreadDispatcher uiThread) : base(repository, uiThread) => Refresh();
 
         public override string Title => MobileStrings.Transactions;
 

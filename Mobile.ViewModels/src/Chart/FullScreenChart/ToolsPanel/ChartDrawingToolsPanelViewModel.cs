@@ -10,6 +10,7 @@ using Common.Domain.Drawings.Selection;
 using Common.Domain.Persistence;
 using Common.Domain.Symbols;
 using Core.Binding.Core;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Base;
@@ -52,7 +53,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
 
         public ChartDrawingToolsPanelViewModel(string symbolName, IMainThreadDrawingRepository repository, IChartSettingsPersistenceService chartSettings,
             IPersistenceService persistenceService, INavigationService navigationService, IColorSelectionService colorSelectionService,
-            ISymbol symbol = null, PriceAlertsTabServices priceAlerts = null, IShapePresentedInSheetPanelService shapePresentedInSheetPanelService = null)
+            ISymbol symbol = null, PriceAlertsTabServices priceAlerts = null, IShapePresentedInSheetPanelService shapePresentedInSheetPanelService = null,
+            IUIThreadDispatcher uiThread = null)
         {
             _colorSelectionService = colorSelectionService;
             _shapePresentedInSheetPanelService = shapePresentedInSheetPanelService;
@@ -66,7 +68,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             DuplicateCommand = new MobileCommand(() => _repository.DuplicateDrawing(_symbolName, _selected.InstanceId), () => _selected != null);
             ToggleLockCommand = new MobileCommand(() => _selected.IsLocked = !_selected.IsLocked, () => _selected != null);
             EditCommand = new MobileCommand(() => _navigationService.Navigate(
-                new DrawingCollectionViewModel(_symbolName, _repository, colorSelectionService, _navigationService)));
+                new DrawingCollectionViewModel(_symbolName, _repository, uiThread, colorSelectionService, _navigationService)));
             OpenDrawingEditorSheetCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.DrawingDetailsSheet,
                 () => DrawingDetailsSheet = DrawingSheets.Editor(_selected, _colorSelectionService, () => EditCommand.Execute())), () => _selected != null);
             OpenDrawingCoordinatesSheetCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.DrawingCoordinatesSheet, () =>

@@ -4,6 +4,7 @@ using Common.Domain.CId.Account;
 using Common.Domain.Copy.Followers.Account;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Core.Binding.Core;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector.Items;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -29,13 +30,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector
     {
         private readonly ICopyAccountSelectorItemsRepository _repository;
         private readonly Func<ICIdTraderAccount, bool> _preferred;
+        private readonly IUIThreadDispatcher _uiThread;
         private IParentAccountSelectorItemViewModel _selectedAccount;
 
         /// <param name="preferred">The account to select first when it is in the list (the follower's parent account).</param>
-        public AccountSelectorViewModel(ICopyAccountSelectorItemsRepository repository, Func<ICIdTraderAccount, bool> preferred = null)
+        public AccountSelectorViewModel(ICopyAccountSelectorItemsRepository repository, IUIThreadDispatcher uiThread, Func<ICIdTraderAccount, bool> preferred = null)
         {
             _repository = repository;
             _preferred = preferred;
+            _uiThread = uiThread;
             InfoTooltipCommand = new MobileCommand(() => IsInfoTooltipShown = !IsInfoTooltipShown);
             _repository.ItemsChanged += Reload;
             Reload();
@@ -69,23 +72,26 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector
         public bool IsInfoTooltipShown { get; private set; }
         public IMobileCommand InfoTooltipCommand { get; }
 
+        /// <summary>The items are read and chosen from where the repository raises; the list the view lays out changes on the UI thread.</summary>
         private void Reload()
         {
-            var collection = (UIThreadCollection<ICopyAccountSelectorItemViewModel>)AccountSelectorItems;
-            collection.Clear();
-            foreach (var item in _repository.Items)
-            {
-                collection.Add(item is BrokerAccountSelectorItem
+            var items = _repository.Items.Select(item => item is BrokerAccountSelectorItem
                     ? new BrokerAccountSelectorItemViewModel(item.Account)
-                    : (ICopyAccountSelectorItemViewModel)new ParentAccountSelectorItemViewModel(item.Account));
-            }
+                    : (ICopyAccountSelectorItemViewModel)new ParentAccountSelectorItemViewModel(item.Account)).ToList();
+            _uiThread.ExecuteAsync(() =>
+            {
+                var collection = (UIThreadCollection<ICopyAccountSelectorItemViewModel>)AccountSelectorItems;
+                collection.Clear();
+                foreach (var item in items)
+                    collection.Add(item);
+                RaisePropertyChanged(nameof(IsVisible));
+            });
 
-            var parents = collection.OfType<IParentAccountSelectorItemViewModel>().ToList();
+            var parents = items.OfType<IParentAccountSelectorItemViewModel>().ToList();
             var selectedId = _selectedAccount?.Account.CtidTraderAccountId;
             SelectedAccount = parents.FirstOrDefault(p => p.Account.CtidTraderAccountId == selectedId)
                               ?? parents.FirstOrDefault(p => _preferred != null && _preferred(p.Account))
                               ?? parents.FirstOrDefault(p => !p.IsConfirmationRequired);
-            RaisePropertyChanged(nameof(IsVisible));
         }
 
         public void Dispose()

@@ -6,6 +6,7 @@ using Common.Domain.Copy.Followers.Account;
 using Common.Domain.Copy.Followers.FundsManagement;
 using Core.Binding.Core;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
@@ -48,13 +49,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.AddFunds
         private bool _isWarningMessageVisible;
 
         public AddFundsViewModel(IFollower follower, IFollowerFundsManagementService fundsManagementService, INavigationService navigationService,
-            FollowerValues values, ICopyAccountSelectorItemsRepository accountSelectorItemsRepository, IParentAccountCheckingService parentAccountCheckingService)
+            FollowerValues values, ICopyAccountSelectorItemsRepository accountSelectorItemsRepository, IParentAccountCheckingService parentAccountCheckingService,
+            IUIThreadDispatcher uiThread)
         {
             _follower = follower;
             _fundsManagementService = fundsManagementService;
             _navigationService = navigationService;
             _values = values;
-            _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, a => parentAccountCheckingService.CheckIfAccountIsParentForFollower(a, follower));
+            _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, uiThread, a => parentAccountCheckingService.CheckIfAccountIsParentForFollower(a, follower));
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(follower.StrategyProvider);
             _addFundsCommand = new MobileCommand(() => _ = AddFundsAsync(), CanAddFunds);
             OpenAmountTooltipCommand = new MobileCommand(() => IsAmountTooltipShown = !IsAmountTooltipShown);

@@ -6,6 +6,7 @@ using Common.Domain.Copy.Followers.FundsManagement;
 using Common.Domain.ValueSources;
 using Core.Binding.Core;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
@@ -57,14 +58,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.RemoveFunds
 
         public RemoveFundsViewModel(IFollower follower, IFollowerFundsManagementService fundsManagementService, INavigationService navigationService,
             FollowerValues values, IValueSource<decimal?> availableToRemove, ICopyAccountSelectorItemsRepository accountSelectorItemsRepository,
-            IParentAccountCheckingService parentAccountCheckingService)
+            IParentAccountCheckingService parentAccountCheckingService, IUIThreadDispatcher uiThread)
         {
             _follower = follower;
             _fundsManagementService = fundsManagementService;
             _navigationService = navigationService;
             _values = values;
             _availableToRemove = new ValueSourceViewModel<decimal?>(availableToRemove, true);
-            _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, a => parentAccountCheckingService.CheckIfAccountIsParentForFollower(a, follower));
+            _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, uiThread, a => parentAccountCheckingService.CheckIfAccountIsParentForFollower(a, follower));
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(follower.StrategyProvider);
             _removeFundsCommand = new MobileCommand(() => _ = RemoveFundsAsync(), CanRemoveFunds);
             OpenPerformanceFeeTooltipCommand = new MobileCommand(() => { });

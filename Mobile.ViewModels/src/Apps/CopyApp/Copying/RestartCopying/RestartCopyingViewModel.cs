@@ -9,6 +9,7 @@ using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelecto
 using Common.Domain.Copy.Followers.FundsManagement;
 using Core.Binding.Core;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector;
 using Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying;
@@ -56,14 +57,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.RestartCopying
 
         public RestartCopyingViewModel(IFollower follower, ICopyingManagementService copyingManagementService, IFollowerFundsManagementService fundsManagementService,
             INavigationService navigationService, FollowerValues values, ICopyAccountSelectorItemsRepository accountSelectorItemsRepository,
-            IParentAccountCheckingService parentAccountCheckingService, Func<ISelectedAccountProvider, ICanRestartCopyValidator> validatorFactory)
+            IParentAccountCheckingService parentAccountCheckingService, Func<ISelectedAccountProvider, ICanRestartCopyValidator> validatorFactory,
+            IUIThreadDispatcher uiThread)
         {
             _follower = follower;
             _copyingManagementService = copyingManagementService;
             _fundsManagementService = fundsManagementService;
             _navigationService = navigationService;
             _values = values;
-            _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, a => parentAccountCheckingService.CheckIfAccountIsParentForFollower(a, follower));
+            _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, uiThread, a => parentAccountCheckingService.CheckIfAccountIsParentForFollower(a, follower));
             _errors = new StartCopyingErrorsViewModel(new RestartValidatorAdapter(validatorFactory(_accountSelector)));
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(follower.StrategyProvider);
             FeesViewModel = new StartCopyingFeesViewModel(follower.StrategyProvider.Details, new ValueViewModel<decimal?>(), () => null);

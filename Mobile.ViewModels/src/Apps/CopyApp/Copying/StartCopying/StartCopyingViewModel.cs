@@ -11,6 +11,7 @@ using Core.Binding.Core;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Copying.AccountSelector;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
@@ -62,12 +63,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
             INavigationService navigationService,
             ICopyAccountSelectorItemsRepository accountSelectorItemsRepository,
             IFactory<IStrategyProvider, ISelectedAccountProvider, ICanStartCopyValidator> validatorFactory,
-            IMinInvestmentInCurrentTraderAccountCurrencyValueSourceFactory minInvestmentFactory)
+            IMinInvestmentInCurrentTraderAccountCurrencyValueSourceFactory minInvestmentFactory,
+            IUIThreadDispatcher uiThread)
         {
             _strategyProvider = strategyProvider;
             _copyingManagementService = copyingManagementService;
             _navigationService = navigationService;
-            _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository);
+            _accountSelector = new AccountSelectorViewModel(accountSelectorItemsRepository, uiThread);
             _errors = new StartCopyingErrorsViewModel(validatorFactory.Create(strategyProvider, _accountSelector));
             _minInvestment = new ValueSourceViewModel<decimal?>(minInvestmentFactory.Create(strategyProvider, _accountSelector), true);
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(strategyProvider);
@@ -188,12 +190,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
         private readonly IFactory<ICopyAccountSelectorItemsRepository> _accountSelectorItemsRepositoryFactory;
         private readonly IFactory<IStrategyProvider, ISelectedAccountProvider, ICanStartCopyValidator> _validatorFactory;
         private readonly IMinInvestmentInCurrentTraderAccountCurrencyValueSourceFactory _minInvestmentFactory;
+        private readonly IUIThreadDispatcher _uiThread;
 
         public StartCopyingViewModelFactory(ICopyingManagementService copyingManagementService, INavigationService navigationService,
             IFactory<ICopyAccountSelectorItemsRepository> accountSelectorItemsRepositoryFactory,
             IFactory<IStrategyProvider, ISelectedAccountProvider, ICanStartCopyValidator> validatorFactory,
-            IMinInvestmentInCurrentTraderAccountCurrencyValueSourceFactory minInvestmentFactory)
+            IMinInvestmentInCurrentTraderAccountCurrencyValueSourceFactory minInvestmentFactory, IUIThreadDispatcher uiThread)
         {
+            _uiThread = uiThread;
             _copyingManagementService = copyingManagementService;
             _navigationService = navigationService;
             _accountSelectorItemsRepositoryFactory = accountSelectorItemsRepositoryFactory;
@@ -203,6 +207,6 @@ namespace Mobile.ViewModels.Apps.CopyApp.Copying.StartCopying
 
         public IStartCopyingViewModel Create(IStrategyProvider strategyProvider) =>
             new StartCopyingViewModel(strategyProvider, _copyingManagementService, _navigationService,
-                _accountSelectorItemsRepositoryFactory.Create(), _validatorFactory, _minInvestmentFactory);
+                _accountSelectorItemsRepositoryFactory.Create(), _validatorFactory, _minInvestmentFactory, _uiThread);
     }
 }

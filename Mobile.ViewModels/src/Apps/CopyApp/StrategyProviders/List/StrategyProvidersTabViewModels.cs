@@ -8,6 +8,7 @@ using Common.Domain.Copy.StrategyProviders.Filter;
 using Common.Domain.Copy.StrategyProviders.Roi;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
@@ -22,8 +23,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
     public sealed class StrategyProviderListContext
     {
         public StrategyProviderListContext(IFavoriteStrategyProvidersService favoritesService, IStrategyProviderRoiService roiService,
-            IStrategyProvidersFilterSettingsStorage filterSettingsStorage, ICopyPagesNavigator navigator)
+            IStrategyProvidersFilterSettingsStorage filterSettingsStorage, ICopyPagesNavigator navigator, IUIThreadDispatcher uiThread)
         {
+            UIThread = uiThread;
             FavoritesService = favoritesService;
             RoiService = roiService;
             FilterSettingsStorage = filterSettingsStorage;
@@ -35,6 +37,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
         public IStrategyProvidersFilterSettingsStorage FilterSettingsStorage { get; }
         public Action<IStrategyProvider> ShowDetails { get; }
         public ICopyShareService ShareService { get; set; }
+        public IUIThreadDispatcher UIThread { get; }
     }
 
     /// <summary>
@@ -76,19 +79,22 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.List
 
         protected virtual bool Shows(IStrategyProvider strategyProvider) => true;
 
+        /// <summary>The strategies are read where the repository raises; the list the view lays out changes on the UI thread.</summary>
         protected void Rebuild()
         {
-            foreach (var item in _items.OfType<IDisposable>())
-                item.Dispose();
-            _items.Clear();
             var period = _context.FilterSettingsStorage?.CurrentSettings?.RoiPeriod ?? default;
-            foreach (var strategyProvider in _repository.StrategyProviders.Where(sp => Shows(sp) && _search.Matches(sp)))
+            var rows = _repository.StrategyProviders.Where(sp => Shows(sp) && _search.Matches(sp))
+                                  .Select(strategyProvider => new StrategyProviderListItemViewModel(strategyProvider, IsFavoritesList, period, _context.FavoritesService,
+                                      _context.RoiService, _context.ShowDetails, _context.ShareService)).ToList();
+            _context.UIThread.ExecuteAsync(() =>
             {
-                _items.Add(new StrategyProviderListItemViewModel(strategyProvider, IsFavoritesList, period, _context.FavoritesService,
-                    _context.RoiService, _context.ShowDetails, _context.ShareService));
-            }
-
-            RaisePropertyChanged(nameof(IsNoStrategiesFoundTextVisible));
+                foreach (var item in _items.OfType<IDisposable>())
+                    item.Dispose();
+                _items.Clear();
+                foreach (var row in rows)
+                    _items.Add(row);
+                RaisePropertyChanged(nameof(IsNoStrategiesFoundTextVisible));
+            });
         }
 
         private void OnIsLoadingChanged()

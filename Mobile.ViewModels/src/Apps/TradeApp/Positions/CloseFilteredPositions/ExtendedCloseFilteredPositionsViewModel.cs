@@ -5,6 +5,7 @@ using Common.Domain.Trading.Positions;
 using Common.Domain.Trading.TradingQueue;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -130,13 +131,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions
         private readonly IPositionRepository _positionRepository;
 
         public ExtendedCloseFilteredPositionsViewModel(IPositionRepository positionRepository, IClosePositionsService closePositionsService, INavigationService navigationService,
-                                                       IBrokerSpecificStringsProvider strings)
+                                                       IBrokerSpecificStringsProvider strings, IUIThreadDispatcher uiThread)
             : base(null, positionRepository, closePositionsService, navigationService)
         {
             _positionRepository = positionRepository;
             _symbolSearch = new SymbolSearchViewModel(strings, Refresh);
             _symbolSearch.SetSymbols(positionRepository.Positions);
-            positionRepository.Positions.Changed += () => _symbolSearch.SetSymbols(_positionRepository.Positions);
+            // The positions are read where the repository raises; the symbol list the view lays out changes on the UI thread.
+            positionRepository.Positions.Changed += () =>
+            {
+                var positions = _positionRepository.Positions.ToList();
+                uiThread.ExecuteAsync(() => _symbolSearch.SetSymbols(positions));
+            };
         }
 
         public override string AnalyticScreenId => "ExtendedCloseFilteredPositions";
