@@ -5,6 +5,7 @@ using Common.Domain.ChartFrames;
 using Common.Domain.Symbols;
 using Common.Domain.TrendBars;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Services.Navigation;
@@ -59,6 +60,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Lazy<ISymbolInfoViewModelFactory> _symbolInfoFactory;
         private readonly Lazy<Targets.TradingCentral.ChartTradingCentralTargetServices> _targets;
         private readonly Func<IChartTutorialDialogViewModel> _tutorial;
+        private readonly IUIThreadDispatcher _uiThread;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
@@ -67,11 +69,12 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory,
             Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService,
             Lazy<ISymbolInfoViewModelFactory> symbolInfoFactory, Lazy<Targets.TradingCentral.ChartTradingCentralTargetServices> targets,
-            Func<IChartTutorialDialogViewModel> tutorial)
+            Func<IChartTutorialDialogViewModel> tutorial, IUIThreadDispatcher uiThread)
         {
             _symbolInfoFactory = symbolInfoFactory;
             _targets = targets;
             _tutorial = tutorial;
+            _uiThread = uiThread;
             _shapePresentedInSheetPanelService = shapePresentedInSheetPanelService;
             _priceAlerts = priceAlerts;
             _symbolStatusFactory = symbolStatusFactory;
@@ -93,7 +96,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         {
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
             var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings.Value, _persistenceService,
-                _navigationService, _colorSelectionService.Value, symbol, _priceAlerts.Value, _shapePresentedInSheetPanelService.Value);
+                _navigationService, _colorSelectionService.Value, symbol, _priceAlerts.Value, _shapePresentedInSheetPanelService.Value, _uiThread);
             var trade = new SymbolTradeWithInfoViewModel(symbol, false, _symbolInfoFactory.Value.Create(symbol), _tradeCommandFactory.Value,
                 _tradingCommandService.Value, _navigationService, _createOrderFactory.Value);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);

@@ -26,7 +26,7 @@ namespace App.Tests.ViewModels.TradeApp
         private readonly RepositoryItemsCollection<IPosition> _positions = new RepositoryItemsCollection<IPosition>();
 
         /// <summary>A thread (main, UI) that runs each action at once.</summary>
-        private static T Thread<T>() where T : class, Core.Framework.Extension.Threading.IDispatcher
+        internal static T Thread<T>() where T : class, Core.Framework.Extension.Threading.IDispatcher
         {
             var thread = ProxyFake.Of<T>();
             ProxyFake.Of(thread).Methods["ExecuteAsync"] = args => { ((System.Action)args[0])(); return System.Threading.Tasks.Task.CompletedTask; };
@@ -115,7 +115,8 @@ namespace App.Tests.ViewModels.TradeApp
             var symbols = new RepositoryItemsCollection<ILightSymbol>(new[] { Symbol(1, "EURUSD", "Euro vs US Dollar", category), Symbol(2, "GBPUSD", "Pound vs US Dollar", category) });
             var watchlist = Own("Mine", "EURUSD");
             var vm = new FindAndAddSymbolTreeViewModel(watchlist, ProxyFake.Of<ILazyLightSymbolRepository>(new { IsReady = true, EnabledSymbols = (IRepositoryItems<ILightSymbol>)symbols }),
-                                                       _manager, _navigation, ProxyFake.Of<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>(new { Symbol = "symbol" }), MainThread());
+                                                       _manager, _navigation, ProxyFake.Of<Mobile.ViewModels.Localization.IBrokerSpecificStringsProvider>(new { Symbol = "symbol" }), MainThread(),
+                                                       Thread<Core.Framework.Extension.Threading.IUIThreadDispatcher>());
 
             var forex = Assert.IsType<AssetClassViewModel>(Assert.Single(vm.GroupedSymbols));
             forex.ToggleIsExpandedCommand.Execute();
