@@ -11,7 +11,8 @@
 // --partners <file> (after the users: the partner program's partners and referrals, see HubServer.Partner.cs).
 // --eula-pending <e-mail> (repeatable, after the users: a user who has not acknowledged the updated licence agreement, see HubServer.Agreements.cs).
 // The console takes the broker desk's chat lines: "say <e-mail> <text>" and "send <e-mail> <file path> [<text>]", and
-// "price <symbol> <bid>" (the symbol's bid moves there and its walk goes on from it: a run that needs a price reached).
+// "price <symbol> <bid>" (the symbol's bid moves there and its walk goes on from it: a run that needs a price reached), and "account <what --account
+// takes>" (a trader account added to a user; a signed-in owner's hub connections are told of it).
 // --feed <file> (news, calendar events, chart patterns and sentiments: format in HubServer.Blotter.cs; stubs/CIdHub/feed.txt is one).
 // --tokens <file> (after the users: the sign-in tokens are kept in the file, so that the hub started again takes those it gave).
 // --maintenance-until <UTC time, as 2025-06-01T12:00:00Z> and --maintenance-message <text>: the platform is in maintenance from the
@@ -40,8 +41,8 @@ namespace CIdHub
                     server.MarginStopout = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
                 if (args[i] == "--manager" && args[i + 1].Split(':', 2) is { Length: 2 } manager)
                     Console.WriteLine($"manager {manager[0]}: id {server.AddManager(manager[0], manager[1])}");
-                if (args[i] == "--account" && server.AddAccount(args[i + 1]) is var account)
-                    Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
+                if (args[i] == "--account")
+                    PrintAccount(server.AddAccount(args[i + 1]));
                 if (args[i] == "--symbol" && args[i + 1].Split(':') is { Length: 4 } symbol)
                     Console.WriteLine($"symbol {symbol[0]}: id {server.AddSymbol(symbol[0], double.Parse(symbol[1], System.Globalization.CultureInfo.InvariantCulture), int.Parse(symbol[2]), symbol[3])}");
                 if (args[i] == "--closed")
@@ -78,6 +79,8 @@ namespace CIdHub
                         Console.WriteLine($"chat message {server.SendBrokerMessage(words[1], words[2])} to {words[1]}");
                     else if (words.Length == 3 && words[0] == "send" && words[2].Split(' ', 2) is var file)
                         Console.WriteLine($"chat message {server.SendBrokerMessage(words[1], file.Length > 1 ? file[1] : "", System.IO.Path.GetFileName(file[0]), System.IO.File.ReadAllBytes(file[0]))} to {words[1]}");
+                    else if (words.Length == 2 && words[0] == "account")
+                        PrintAccount(server.AddAccount(words[1]));
                     else if (words.Length == 3 && words[0] == "price" && server.SymbolIdByName(words[1]) is long symbolId
                         && double.TryParse(words[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var bid))
                     {
@@ -85,7 +88,7 @@ namespace CIdHub
                         Console.WriteLine($"price {words[1]}: bid {server.Quote(symbolId).Bid.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
                     }
                 }
-                catch (Exception exception) when (exception is ArgumentException || exception is System.IO.IOException)
+                catch (Exception exception) when (exception is ArgumentException || exception is FormatException || exception is System.IO.IOException)
                 {
                     Console.WriteLine(exception.Message);
                 }
@@ -93,5 +96,8 @@ namespace CIdHub
 
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
+
+        private static void PrintAccount(HubServer.TraderAccount account) =>
+            Console.WriteLine($"account {account.Owner.Email}: id {account.Id}, login {account.Login}, {account.BrokerName}, {account.Currency}, {(account.Live ? "live" : "demo")}");
     }
 }

@@ -31,7 +31,8 @@ namespace Common.Domain.Blotter
 	/// <summary>
 	/// The blotter's feed, newest first, a week a page: the hub's news, economic events, chart patterns and Trading Central
 	/// targets (both terms), the signed-in account's deals from the trading server, and the user's copies (when copying began).
-	/// While the feed is loaded, the account's executions, new copies and copies stopped or started again arrive as newer items
+	/// While the feed is loaded, the account's executions (deals, changed protections, deposits and withdrawals), trading accounts
+	/// newly linked to the user, new copies and copies stopped or started again arrive as newer items
 	/// that wait until RequestUpdates (and are reported by Received). History ends at the first week that holds nothing.
 	/// The whole feed loads again when the trader account changes. Requests made on another thread (the list's) run on the main one.
 	/// </summary>
@@ -48,6 +49,8 @@ namespace Common.Domain.Blotter
 		private readonly ICopyAccountsRepository _copyAccounts;
 		private readonly Func<IFollowerRoiService> _roiFactory;
 		private readonly Dictionary<long, FollowerStatus> _copyStatus = new Dictionary<long, FollowerStatus>();
+		/// <summary>The stop loss and take profit each position had at its last execution, to tell what a change changed.</summary>
+		private readonly Dictionary<long, (double? StopLoss, double? TakeProfit)> _protections = new Dictionary<long, (double? StopLoss, double? TakeProfit)>();
 		private IFollowerRoiService _roi;
 		private readonly RepositoryItemsCollection<IBlotterItem> _items = new RepositoryItemsCollection<IBlotterItem>();
 		private readonly List<IBlotterItem> _shown = new List<IBlotterItem>();
@@ -74,6 +77,7 @@ namespace Common.Domain.Blotter
 			_symbolRepository = symbolRepository;
 			_server.CurrentTraderAccountChanged += Refresh;
 			_server.RegisterCallback<ProtoExecutionEvent>((execution, _) => OnExecution(execution));
+			_hub.RegisterCallback<ProtoCHTraderAccountUpdateEvent>((update, _) => OnAccountUpdate(update));
 			Refresh();
 		}
 
@@ -300,13 +304,37 @@ namespace Common.Domain.Blotter
 		private void OnExecution(ProtoExecutionEvent execution)
 		{
 			var account = _server.CurrentTraderAccount;
-			var symbolId = execution.Deal?.SymbolId ?? execution.Order?.TradeData?.SymbolId;
+			var position = execution.Position;
+			(double? StopLoss, double? TakeProfit)? before = null;
+			if (position != null)
+				lock (_protections)
+				{
+					before = _protections.TryGetValue(position.PositionId, out var known) ? known : ((double?, double?)?) null;
+					_protections[position.PositionId] = (position.StopLoss > 0 ? position.StopLoss : (double?) null, position.TakeProfit > 0 ? position.TakeProfit : (double?) null);
+				}
+			if (execution.ExecutionType == ProtoExecutionType.DEPOSIT_WITHDRAW && execution.DepositWithdraw != null && account != null)
+			{
+				OnMain(() => Receive(Task.FromResult(TradeBlotterItems.FromBalanceChange(execution.DepositWithdraw, account))));
+				return;
+			}
+			var symbolId = execution.Deal?.SymbolId ?? execution.Order?.TradeData?.SymbolId ?? position?.TradeData?.SymbolId;
 			if (symbolId == null || account == null || !IsReady)
 				return;
 			var item = new TaskCompletionSource<IBlotterItem>();
 			_symbolRepository.GetSymbolModelById(symbolId.Value, PublicCancellationToken.None).Completed += result =>
-				item.SetResult(result.SymbolModel == null ? null : TradeBlotterItems.FromExecution(execution, result.SymbolModel, account));
+				item.SetResult(result.SymbolModel == null ? null : TradeBlotterItems.FromExecution(execution, result.SymbolModel, account, before));
 			Receive(item.Task);
+		}
+
+		/// <summary>A trading account newly linked to the user (a new account, a new copy's account).</summary>
+		private void OnAccountUpdate(ProtoCHTraderAccountUpdateEvent update)
+		{
+			if (update.Action != ProtoCHTraderAccountUpdateAction.LINK_TRADER_ACCOUNT || update.CtidTraderAccount == null)
+				return;
+			var account = update.CtidTraderAccount;
+			var time = account.TraderRegistrationTimestamp > 0 ? TradingProtoConverter.ToUtcDateTime(account.TraderRegistrationTimestamp) : DateTime.UtcNow;
+			OnMain(() => Receive(Task.FromResult<IBlotterItem>(new AccountCreatedItem(account.CtidTraderAccountId, time, "AccountCreated", account.TraderLogin,
+				account.Live, account.DepositCurrency, account.Leverage, (Common.Domain.Account.AccountType) account.TraderAccountType))));
 		}
 
 		private static IBlotterItem ToNewsItem(ProtoCIDFXStreetNews news)

@@ -3,6 +3,8 @@ using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.Blotter.Filter;
 using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Base;
@@ -37,12 +39,15 @@ namespace Mobile.ViewModels.Apps.Blotter
         private readonly IBlotterItemRepository _repository;
         private readonly IBlotterFilterSettings _filterSettings;
         private readonly IBlotterItemViewModelFactory _itemFactory;
+        private readonly IUIThreadDispatcher _uiThread;
         private readonly UIThreadCollection<IBlotterItemViewModel> _items = new UIThreadCollection<IBlotterItemViewModel>();
         private int _lastShownItemIndex = -1;
         private bool _isRefreshing;
 
-        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings, IBlotterItemViewModelFactory itemFactory)
+        public BlotterAppViewModel(IBlotterItemRepository repository, IBlotterFilterSettings filterSettings, IBlotterItemViewModelFactory itemFactory,
+                                   IUIThreadDispatcher uiThread = null)
         {
+            _uiThread = uiThread;
             _itemFactory = itemFactory;
             _repository = repository;
             _filterSettings = filterSettings;
@@ -107,9 +112,18 @@ namespace Mobile.ViewModels.Apps.Blotter
             }
         }
 
+        /// <summary>The repository raises on the main thread; the list changes on the UI thread.</summary>
         private void UpdateItems()
         {
             var shown = _repository.Items.Where(item => !_filterSettings.IsExcluded(item.ItemType) && !IsAliasExcluded(item)).ToList();
+            if (_uiThread == null)
+                Show(shown);
+            else
+                _uiThread.TryExecuteSyncOrSchedule(() => Show(shown), PublicCancellationToken.None);
+        }
+
+        private void Show(System.Collections.Generic.List<IBlotterItem> shown)
+        {
             var existing = new System.Collections.Generic.Dictionary<Common.Domain.Blotter.Events.IBlotterItem, IBlotterItemViewModel>();
             foreach (var viewModel in _items)
                 existing[viewModel.Item] = viewModel;

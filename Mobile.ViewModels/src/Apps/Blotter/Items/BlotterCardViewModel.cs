@@ -7,6 +7,7 @@ using Common.Domain.CId.Account;
 using System.Linq;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Deals;
+using Common.Domain.Time;
 using Common.Domain.Trading.Deals;
 using Common.Domain.Trading.Positions;
 using Core.Binding.Core;
@@ -69,8 +70,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                                   ICopyPagesNavigator copyPagesNavigator, IFactory<FilterEventsViewModel> filterFactory,
                                   ITargetTradeViewModelFactory targetTradeViewModelFactory, IPositionRepository positions,
                                   Func<IPosition, ModifyPositionTabbedViewModel> positionDetails, ILightDealRepository deals,
-                                  Func<IClosingLightDeal, DealDetailsViewModel> dealDetails)
+                                  Func<IClosingLightDeal, DealDetailsViewModel> dealDetails, IUserTimeService userTime = null)
         {
+            UserTime = userTime;
             _positions = positions;
             _positionDetails = positionDetails;
             _deals = deals;
@@ -91,6 +93,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         public IAffectedSymbolListViewModelFactory AffectedSymbolListFactory { get; }
 
         public ITargetTradeViewModelFactory TargetTradeViewModelFactory { get; }
+
+        /// <summary>The user's time zone, in which the cards show their events' times.</summary>
+        public IUserTimeService UserTime { get; }
 
         /// <summary>The blotter's filter, where the user picks the events (and the symbols of signals) shown.</summary>
         public FilterEventsViewModel CreateFilter() => _filterFactory.Create();

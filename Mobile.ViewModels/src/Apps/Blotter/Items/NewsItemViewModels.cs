@@ -114,7 +114,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar
     {
         public EconomicCalendarItemViewModel(IEconomicCalendarBlotterItem item, BlotterItemContext context) : base(item, context)
         {
-            NewsInfoViewModel = new NewsInfoViewModel(item.EventInfo, null);
+            NewsInfoViewModel = new NewsInfoViewModel(item.EventInfo, context.UserTime);
             ShowDetailsCommand = new MobileCommand(() => context.NavigationService.Navigate(new HtmlViewerViewModel(item.EventInfo.HtmlDescription)));
             ShowAffectedSymbolsCommand = new MobileCommand(() => context.NavigationService.Navigate(context.AffectedSymbolListFactory.Create(item.EventInfo.Currency)));
         }
