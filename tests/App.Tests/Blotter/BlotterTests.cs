@@ -172,9 +172,9 @@ namespace App.Tests.Blotter
 
             var started = await _client.Main.ExecuteAsync(() => copying.StartCopyingAsync(providers.StrategyProviders.Single(), 1000m, 0m, parents.Accounts.Single(), PublicCancellationToken.None));
             Assert.True(started.Succeed);
-            await Until(() => _client.OnMain(() => blotter.HasUpdates.Value));
-            _client.OnMain(() => { blotter.RequestUpdates(); return 0; });
-            var created = (ICopyFollowingCreatedBlotterItem) _client.OnMain(() => blotter.Items.First());
+            // The copy's own account also makes its account-created item.
+            await Until(() => _client.OnMain(() => { blotter.RequestUpdates(); return blotter.Items.OfType<ICopyFollowingCreatedBlotterItem>().Any(); }));
+            var created = _client.OnMain(() => blotter.Items.OfType<ICopyFollowingCreatedBlotterItem>().First());
             Assert.Equal(("Alpha", started.StrategyFollowerId), (created.EventInfo.StrategyProviderName, created.EventInfo.FollowerId));
 
             var follower = _client.OnMain(() => followers.Followers.Single());
@@ -234,6 +234,49 @@ namespace App.Tests.Blotter
             _client.OnMain(() => { blotter.Refresh(); return 0; });
             await Until(() => _client.OnMain(() => !blotter.IsLoading && blotter.IsReady && blotter.Items.Count > 0));
             Assert.Equal(filled.DynamicAndNotUniqueId, _client.OnMain(() => blotter.Items.Single(i => i.ItemType == BlotterItemType.MarketOrderFilled).DynamicAndNotUniqueId));
+        }
+
+        [Fact]
+        public async Task A_deposit_a_withdrawal_and_a_newly_linked_account_become_cards_on_the_UI_thread_and_a_refused_withdrawal_none()
+        {
+            await SignIn();
+            var repository = _client.Resolve<IBlotterItemRepository>();
+            await Until(() => _client.OnMain(() => repository.IsReady && !repository.IsLoading));
+            using var ui = new UIThread();
+            var blotter = await ui.ExecuteAsync(() => new BlotterAppViewModel(repository, new BlotterFilterSettings(), _client.Resolve<IBlotterItemViewModelFactory>(), ui));
+            var uiThread = await ui.ExecuteAsync(() => Environment.CurrentManagedThreadId);
+            var changedOn = new System.Collections.Concurrent.ConcurrentBag<int>();
+            blotter.Items.CollectionChanged += (_, _) => changedOn.Add(Environment.CurrentManagedThreadId);
+            var funds = _client.Resolve<Common.Domain.FundsManagement.IDemoFundsService>();
+            var account = _client.OnMain(() => _client.Resolve<IServerCommunicator>().CurrentTraderAccount);
+
+            Assert.True((await funds.Deposit(account, 500m, "top up")).Succeed);
+            Assert.False((await funds.Withdraw(account, 100000m, null)).Succeed);
+            Assert.True((await funds.Withdraw(account, 120m, null)).Succeed);
+            _client.Hub.AddAccount("ann@example.com", "LiveBroker", "EUR", 300m, 30, true);
+            string[] Shown() => ui.ExecuteAsync(() => blotter.Items.OfType<IBlotterCardViewModel>()
+                .Select(card => card is Mobile.ViewModels.Apps.Blotter.Items.Deposit.IDepositItemViewModel money ? money.Description : card.Title).ToArray()).Result;
+            await Until(() => { _client.OnMain(() => { repository.RequestUpdates(); return 0; }); return Shown().Length == 3; });
+            Assert.Equal(new[] { "Live account 5000002 created", "Withdrew 120.00 USD", "Deposited 500.00 USD" }, Shown());
+            Assert.All(changedOn, thread => Assert.Equal(uiThread, thread));
+        }
+
+        [Fact]
+        public void A_changed_take_profit_makes_a_take_profit_modified_item_and_the_calendar_card_shows_its_time_in_the_users_zone()
+        {
+            var position = new ProtoPosition { PositionId = 3, StopLoss = 1.05, TakeProfit = 1.2, TradeData = new ProtoTradeData { SymbolId = 1, Volume = 1000000, TradeSide = ProtoTradeSide.BUY } };
+            var modified = (IPositionModifiedBlotterItem) TradeBlotterItems.FromExecution(new ProtoExecutionEvent { ExecutionType = ProtoExecutionType.ORDER_REPLACED, Position = position },
+                Fake.Of<ISymbol>(("Name", "EURUSD")), null, (1.05, 1.15));
+            Assert.Equal((PositionModifiedType.TakeProfit, (double?) 1.2, (double?) 1.05, 3L),
+                (modified.EventInfo.PositionModifiedType, modified.EventInfo.TakeProfit, modified.EventInfo.StopLoss, modified.EventInfo.PositionId));
+
+            var time = Fake.Of<IUserTimeService>();
+            Fake.Get(time).Answers["UtcToUserTime"] = a => ((DateTime) a[0]).AddHours(9);
+            var calendar = new EconomicCalendarBlotterItem(1, new DateTime(2026, 12, 15, 1, 38, 0, DateTimeKind.Utc), "EconomicCalendar", new EconomicEventInfo(
+                new ProtoCIDNews { IdNews = "boe", Name = "BoE Rate Decision", Timestamp = new DateTimeOffset(2026, 12, 15, 1, 38, 0, TimeSpan.Zero).ToUnixTimeMilliseconds() }));
+            var card = new Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar.EconomicCalendarItemViewModel(calendar,
+                new BlotterItemContext(null, null, null, null, null, null, null, null, null, null, null, time));
+            Assert.Equal("10:38", card.NewsInfoViewModel.UserDateTimeString);
         }
 
         [Fact]
