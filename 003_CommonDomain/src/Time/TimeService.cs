@@ -1,6 +1,7 @@
 using System;
 using Common.Domain.Application.Ready;
 using Common.Domain.Connection;
+using Common.Domain.User;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
 
@@ -46,15 +47,17 @@ namespace Common.Domain.Time
         }
     }
 
-    /// <summary>The user's time: the server's clock shown in this device's time zone.</summary>
+    /// <summary>The user's time: the server's clock shown at the offset from UTC chosen in the settings.</summary>
     [Export(InstanceKind.Singleton, typeof(IUserTimeService))]
     public class UserTimeService : ReadyStatusProviderBase, IUserTimeService
     {
         private readonly ITimeService _timeService;
+        private readonly IUserTimeZoneOffsetSource _offset;
 
-        public UserTimeService(ITimeService timeService)
+        public UserTimeService(ITimeService timeService, IUserTimeZoneOffsetSource offset)
         {
             _timeService = timeService;
+            _offset = offset;
             _timeService.IsReadyChanged += () => IsReady = _timeService.IsReady;
             IsReady = _timeService.IsReady;
         }
@@ -65,14 +68,16 @@ namespace Common.Domain.Time
 
         public DateTimeWithTimeZone? GetServerNowInTimeZone(TimeZoneInfo timeZoneInfo) => _timeService.GetServerNowInTimeZone(timeZoneInfo);
 
-        /// <summary>In the device's time zone, so of Local kind (the history's range calculator asserts it).</summary>
-        public DateTime UtcToUserTime(DateTime utcDateTime) =>
-            TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Utc), TimeZoneInfo.Local);
+        /// <summary>At the chosen offset, yet of Local kind (the history's range calculator asserts it).</summary>
+        public DateTime UtcToUserTime(DateTime utcDateTime) => Shift(utcDateTime, _offset.Value, DateTimeKind.Local);
 
-        public DateTime UserTimeToUtc(DateTime userDateTime) =>
-            TimeZoneInfo.ConvertTimeToUtc(DateTime.SpecifyKind(userDateTime, DateTimeKind.Unspecified), TimeZoneInfo.Local);
+        public DateTime UserTimeToUtc(DateTime userDateTime) => Shift(userDateTime, -_offset.Value, DateTimeKind.Utc);
 
         public (DateTime userTimeUtc1, DateTime userTimeUtc2) UserTimeToUtc(DateTime userTime1, DateTime userTime2) =>
             (UserTimeToUtc(userTime1), UserTimeToUtc(userTime2));
+
+        // Clamped to DateTime's range, as a time zone conversion is.
+        private static DateTime Shift(DateTime time, TimeSpan by, DateTimeKind kind) =>
+            new DateTime(Math.Clamp(time.Ticks + by.Ticks, DateTime.MinValue.Ticks, DateTime.MaxValue.Ticks), kind);
     }
 }

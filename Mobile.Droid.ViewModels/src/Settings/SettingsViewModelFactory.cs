@@ -37,11 +37,12 @@ namespace Mobile.Droid.ViewModels.Settings
         private readonly Func<string, DroidAlertsSettingsTabViewModel> _alerts;
         private readonly Func<string, AssetsSettingsTabViewModel> _assets;
         private readonly ShowStatusPanelValueSource _showStatusPanel;
+        private readonly IUserTimeZoneOffsetSource _timezoneOffset;
 
         public SettingsViewModelFactory(IPlatformSpecificSettingsStorage storage, ICurrentCultureService currentCultureService,
             ILanguageRepository languageRepository, ITimeZoneOffsetsProvider timeZoneOffsetsProvider, IBuildConfiguration buildConfiguration,
             ICurrentTraderAccountProvider currentTraderAccountProvider, Func<string, DroidAlertsSettingsTabViewModel> alerts,
-            Func<string, AssetsSettingsTabViewModel> assets, ShowStatusPanelValueSource showStatusPanel)
+            Func<string, AssetsSettingsTabViewModel> assets, ShowStatusPanelValueSource showStatusPanel, IUserTimeZoneOffsetSource timezoneOffset)
         {
             _storage = storage;
             _currentCultureService = currentCultureService;
@@ -52,11 +53,12 @@ namespace Mobile.Droid.ViewModels.Settings
             _alerts = alerts;
             _assets = assets;
             _showStatusPanel = showStatusPanel;
+            _timezoneOffset = timezoneOffset;
         }
 
         public SettingsViewModel Create()
         {
-            var general = new GeneralSettingsTabViewModel(_storage, _currentCultureService, _languageRepository, _timeZoneOffsetsProvider, _buildConfiguration, _showStatusPanel, null);
+            var general = new GeneralSettingsTabViewModel(_storage, _currentCultureService, _languageRepository, _timeZoneOffsetsProvider, _buildConfiguration, _showStatusPanel, _timezoneOffset, null);
             var brokerName = _buildConfiguration.OriginalBrokerName;
             ITabViewModel quickTrade = _buildConfiguration.IsElronexBroker
                 ? new ElronexQuickTradeSettingsTabViewModel(MobileStrings.QuickTrade, brokerName, _storage, _currentTraderAccountProvider)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Localization;
+using Common.Domain.User;
 using Common.Domain.ValueSources;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Time;
@@ -72,6 +73,21 @@ namespace Mobile.ViewModels.Settings
         protected override void OnAfterValueChange() => _storage.SetBoolean(HideStatusPanelKey, !Value);
     }
 
+    /// <summary>The general tab's time zone offset, kept in the app's settings (UTC until one is chosen); the user's time follows it.</summary>
+    [Export(InstanceKind.Singleton, typeof(IUserTimeZoneOffsetSource))]
+    public sealed class TimezoneOffsetValueSource : VariableValueSource<TimeSpan>, IUserTimeZoneOffsetSource
+    {
+        public const string TimezoneOffsetKey = "TimezoneOffsetMinutes";
+        private readonly IPlatformSpecificSettingsStorage _storage;
+
+        public TimezoneOffsetValueSource(IPlatformSpecificSettingsStorage storage) : base(TimeSpan.FromMinutes(storage.GetLong(TimezoneOffsetKey) ?? 0))
+        {
+            _storage = storage;
+        }
+
+        protected override void OnAfterValueChange() => _storage.SetLong(TimezoneOffsetKey, (long)Value.TotalMinutes);
+    }
+
     /// <summary>A command that some builds do not offer; its button is shown only when IsVisible.</summary>
     public sealed class ContactFormCommand : IMobileCommand
     {
@@ -101,25 +117,21 @@ namespace Mobile.ViewModels.Settings
     /// </summary>
     public sealed class GeneralSettingsTabViewModel : NotifyPropertyChangedBase, ITabViewModel
     {
-        public const string TimezoneOffsetKey = "TimezoneOffsetMinutes";
-
-        private readonly IPlatformSpecificSettingsStorage _storage;
         private readonly ICurrentCultureService _currentCultureService;
         private readonly ShowStatusPanelValueSource _showStatusPanel;
+        private readonly IUserTimeZoneOffsetSource _timezoneOffset;
         private ILanguage _selectedLanguage;
-        private TimeSpan _timezoneOffset;
 
         public GeneralSettingsTabViewModel(IPlatformSpecificSettingsStorage storage, ICurrentCultureService currentCultureService,
             ILanguageRepository languageRepository, ITimeZoneOffsetsProvider timeZoneOffsetsProvider, IBuildConfiguration buildConfiguration,
-            ShowStatusPanelValueSource showStatusPanel, Action showContactForm)
+            ShowStatusPanelValueSource showStatusPanel, IUserTimeZoneOffsetSource timezoneOffset, Action showContactForm)
         {
-            _storage = storage;
             _currentCultureService = currentCultureService;
             _showStatusPanel = showStatusPanel;
             Languages = languageRepository.SupportedLanguages.ToList();
             languageRepository.TryGetLanguageByCultureName(currentCultureService.GetCurrentCultureName(), out _selectedLanguage);
             TimezoneOffsets = timeZoneOffsetsProvider.GetOffsets().ToList();
-            _timezoneOffset = TimeSpan.FromMinutes(storage.GetLong(TimezoneOffsetKey) ?? 0);
+            _timezoneOffset = timezoneOffset;
             Version = buildConfiguration.Version;
             SparkChartSettingsViewModel = new SparkChartSettingsViewModel(storage);
             ContactFormCommand = new ContactFormCommand(showContactForm);
@@ -144,12 +156,13 @@ namespace Mobile.ViewModels.Settings
 
         public TimeSpan TimezoneOffset
         {
-            get => _timezoneOffset;
+            get => _timezoneOffset.Value;
             set
             {
-                if (!SetProperty(ref _timezoneOffset, value))
+                if (value == TimezoneOffset)
                     return;
-                _storage.SetLong(TimezoneOffsetKey, (long)value.TotalMinutes);
+                _timezoneOffset.SetValue(value);
+                RaisePropertyChanged();
                 RaisePropertyChanged(nameof(UserTime));
             }
         }

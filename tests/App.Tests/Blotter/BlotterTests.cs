@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using App.Tests.Domain.Trading;
 using App.Tests.Identity;
+using App.Tests.ViewModels.Account;
 using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Events.FxStreetNews;
@@ -21,6 +22,7 @@ using Core.Framework.Extension.Implementation.Threading;
 using Core.Framework.Extension.Threading;
 using Common.Domain.Sizes;
 using Common.Domain.Traders;
+using Common.Domain.User;
 using Common.Domain.Trading;
 using Common.Domain.Trading.Commands;
 using Common.Domain.Trading.Parameters;
@@ -270,13 +272,12 @@ namespace App.Tests.Blotter
             Assert.Equal((PositionModifiedType.TakeProfit, (double?) 1.2, (double?) 1.05, 3L),
                 (modified.EventInfo.PositionModifiedType, modified.EventInfo.TakeProfit, modified.EventInfo.StopLoss, modified.EventInfo.PositionId));
 
-            var time = Fake.Of<IUserTimeService>();
-            Fake.Get(time).Answers["UtcToUserTime"] = a => ((DateTime) a[0]).AddHours(9);
+            SettingsAndDialogTests.CreateGeneral(new SettingsAndDialogTests.MemoryStorage(), offset: _client.Resolve<IUserTimeZoneOffsetSource>()).TimezoneOffset = TimeSpan.FromHours(9);
             var calendar = new EconomicCalendarBlotterItem(1, new DateTime(2026, 12, 15, 1, 38, 0, DateTimeKind.Utc), "EconomicCalendar", new EconomicEventInfo(
                 new ProtoCIDNews { IdNews = "boe", Name = "BoE Rate Decision", Timestamp = new DateTimeOffset(2026, 12, 15, 1, 38, 0, TimeSpan.Zero).ToUnixTimeMilliseconds() }));
             var card = new Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar.EconomicCalendarItemViewModel(calendar,
-                new BlotterItemContext(null, null, null, null, null, null, null, null, null, null, null, time));
-            Assert.Equal("10:38", card.NewsInfoViewModel.UserDateTimeString);
+                new BlotterItemContext(null, null, null, null, null, null, null, null, null, null, null, _client.Resolve<IUserTimeService>()));
+            Assert.Equal(("10:38", "10:38 15.12.2026"), (card.NewsInfoViewModel.UserDateTimeString, card.TimeViewModel.Value));
         }
 
         [Fact]

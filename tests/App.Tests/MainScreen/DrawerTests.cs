@@ -40,7 +40,7 @@ namespace App.Tests.MainScreen
                 await main.ExecuteAsync(() => culture.ApplyCulture("en-US", CultureChangeType.Automatically));
                 var build = Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1"));
                 var settings = new SettingsViewModelFactory(new SettingsAndDialogTests.MemoryStorage(), culture, new LanguageRepository(cultures),
-                    Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero })), build, Fake<ICurrentTraderAccountProvider>.Create(), _ => null, _ => null, null);
+                    Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero })), build, Fake<ICurrentTraderAccountProvider>.Create(), _ => null, _ => null, null, null);
                 var menu = new DroidMenuViewModel(null, null, navigation, build, culture, cultures, settings, null, null, null, null) { IsOpened = true };
                 var row = menu.MenuItems.OfType<ISettingsMenuItemViewModel>().Single();
                 Assert.Equal(new[] { "Accounts", "Refer a friend", "Sign out" }, menu.MenuItems.OfType<IMenuItemViewModelBase>().Select(i => i.Title));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Localization;
+using Common.Domain.User;
 using Core.Framework.Extension.Time;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.Dialogs;
@@ -32,11 +33,11 @@ namespace App.Tests.ViewModels.Account
             public bool RightToLeft => false;
         }
 
-        private static GeneralSettingsTabViewModel CreateGeneral(MemoryStorage storage, ICurrentCultureService culture = null) =>
+        internal static GeneralSettingsTabViewModel CreateGeneral(MemoryStorage storage, ICurrentCultureService culture = null, IUserTimeZoneOffsetSource offset = null) =>
             new GeneralSettingsTabViewModel(storage, culture ?? Fake<ICurrentCultureService>.Create(("GetCurrentCultureName", _ => "en-US")),
                 Fake<ILanguageRepository>.Create(("get_SupportedLanguages", _ => new ILanguage[] { new Language("en-US"), new Language("de-DE") })),
                 Fake<ITimeZoneOffsetsProvider>.Create(("GetOffsets", _ => new[] { TimeSpan.Zero, TimeSpan.FromHours(2) })),
-                Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1")), new ShowStatusPanelValueSource(storage), null);
+                Fake<IBuildConfiguration>.Create(("get_Version", _ => "8.1")), new ShowStatusPanelValueSource(storage), offset ?? new TimezoneOffsetValueSource(storage), null);
 
         [Fact]
         public void General_settings_changes_are_saved_and_read_back_by_a_new_tab()

@@ -131,8 +131,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
 
         public bool CanShowStrategyProvider(long strategyProviderId) => CanShowInvestment(f => f.StrategyProvider?.Id == strategyProviderId);
 
-        /// <summary>An event's time on the phone's clock.</summary>
-        public string FormatTime(DateTime utc) => DateTime.SpecifyKind(utc, DateTimeKind.Utc).ToLocalTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.InvariantCulture);
+        /// <summary>An event's time in the user's time zone (on the phone's clock without one).</summary>
+        public string FormatTime(DateTime utc) => (UserTime?.UtcToUserTime(utc) ?? DateTime.SpecifyKind(utc, DateTimeKind.Utc).ToLocalTime()).ToString("HH:mm dd.MM.yyyy", CultureInfo.InvariantCulture);
 
         public static string Amount(decimal amount, string currency, int digits) =>
             amount.ToString("N" + Math.Max(0, digits), CultureInfo.InvariantCulture) + (string.IsNullOrEmpty(currency) ? "" : " " + currency);
