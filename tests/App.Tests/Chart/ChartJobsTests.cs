@@ -33,6 +33,8 @@ using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
 using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.IndicatorList.AddIndicator;
 using Mobile.ViewModels.Chart.Panels.Indicators;
+using Mobile.ViewModels.Chart.PriceAlerts;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Parameters;
 using Xunit;
@@ -83,20 +85,22 @@ namespace App.Tests.Chart
 
         /// <summary>The full-screen chart of EURUSD's hourly bars from the stand-in, laid out 400 x 300, as its factory joins it.</summary>
         private async Task<(PhoneFullScreenChartViewModel Screen, ChartViewModel Chart, RecordingNavigation Navigation)> FullScreenChart(
-            IMainThreadDrawingRepository drawings = null, ChartDrawingToolsPanelViewModel tools = null, RecordingNavigation navigation = null)
+            IMainThreadDrawingRepository drawings = null, ChartDrawingToolsPanelViewModel tools = null, RecordingNavigation navigation = null,
+            ISymbol symbol = null, ChartOption options = ChartOption.Grid)
         {
             await _client.SignIn();
             navigation ??= new RecordingNavigation();
             var source = _client.Resolve<IChartSourceRepository>();
-            var chart = _client.OnMain(() => new ChartViewModel(source, null, "EURUSD", new StandardTimeFramePeriod(TimeFrame.Hour), ChartSize.Maximized,
-                Theme.Dark, ChartOption.Grid, drawings));
+            var chart = _client.OnMain(() => new ChartViewModel(source, symbol, symbol?.Name ?? "EURUSD", new StandardTimeFramePeriod(TimeFrame.Hour), ChartSize.Maximized,
+                Theme.Dark, options, drawings));
             await HubClient.Until(() => _client.OnMain(() => chart.DataManager.RecordCount) > 20);
             return _client.OnMain(() =>
             {
                 var size = (Mobile.ViewModels.Chart.Panels.SizeProvider)chart.MainPanelViewModel.SizeProvider;
                 size.SetWidthAndHeight(400, 300);
                 size.RaiseSizeChanged();
-                return (new PhoneFullScreenChartViewModel(chart, navigation, Array.Empty<ChartFramePeriod>(), drawingTools: tools), chart, navigation);
+                var alerts = symbol == null ? null : new ChartPriceAlertsToolsPanelViewModel(symbol, _client.Resolve<PriceAlertsTabServices>(), chart, _client.Resolve<IUIThreadDispatcher>());
+                return (new PhoneFullScreenChartViewModel(chart, navigation, Array.Empty<ChartFramePeriod>(), drawingTools: tools, priceAlerts: alerts), chart, navigation);
             });
         }
 
@@ -194,17 +198,24 @@ namespace App.Tests.Chart
             });
         }
 
+        /// <summary>The symbol, signed in, with its quotes coming.</summary>
+        private async Task<ISymbol> Quoted(string name)
+        {
+            await _client.SignIn();
+            var found = new TaskCompletionSource<ISymbol>();
+            _client.OnMain(() => { _client.Resolve<ISymbolRepository>().GetSymbolModelByName(name, PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel); return 0; });
+            var symbol = await found.Task;
+            _client.OnMain(() => _client.Resolve<Common.Domain.Symbols.Quotes.ISpotQuoteSubscriptionManager>().SubscribeToSymbols(new[] { symbol }));
+            await HubClient.Until(() => _client.OnMain(() => symbol.Bid) != null);
+            return symbol;
+        }
+
         [Fact]
-        public async Task A_horizontal_lines_alert_button_sets_a_bid_alert_at_its_price_on_the_hub_and_its_long_press_opens_the_symbols_alerts()
+        public async Task A_horizontal_lines_alert_button_opens_the_create_sheet_whose_bid_choice_sets_an_alert_at_its_price_on_the_hub_and_its_long_press_opens_the_symbols_alerts()
         {
             var navigation = new RecordingNavigation();
             var repository = _client.Resolve<IMainThreadDrawingRepository>();
-            await _client.SignIn();
-            var found = new TaskCompletionSource<ISymbol>();
-            _client.OnMain(() => { _client.Resolve<ISymbolRepository>().GetSymbolModelByName("EURUSD", PublicCancellationToken.None).Completed += r => found.SetResult(r.SymbolModel); return 0; });
-            var symbol = await found.Task;
-            var quotes = _client.OnMain(() => _client.Resolve<Common.Domain.Symbols.Quotes.ISpotQuoteSubscriptionManager>().SubscribeToSymbols(new[] { symbol }));
-            await HubClient.Until(() => _client.OnMain(() => symbol.Bid) != null);
+            var symbol = await Quoted("EURUSD");
             var alerts = _client.Resolve<IPriceAlertRepository>();
             var tools = _client.OnMain(() => new ChartDrawingToolsPanelViewModel("EURUSD", repository, _client.Resolve<IChartSettingsPersistenceService>(),
                 _client.Resolve<IPersistenceService>(), navigation, null, symbol, _client.Resolve<PriceAlertsTabServices>()));
@@ -227,8 +238,17 @@ namespace App.Tests.Chart
                 Assert.Same(line, tools.SelectedDrawing);
                 Assert.True(tools.CreatePriceAlertCommand.CanExecute());
                 tools.CreatePriceAlertCommand.Execute();
+                Assert.True(tools.IsPriceAlertCreationSheetOpened);
+                Assert.Equal(ChartSheetKind.CreatePriceAlert, screen.SelectedSheet);
+                var price = Math.Round((decimal)line.Price.Value, symbol.DigitsInfo.Digits);
+                Assert.Equal(price, screen.CreatePriceAlertSheetViewModel.Price);
+
+                // The bid choice sets the alert and closes the sheet; the line goes, as it is not to be left.
+                screen.CreatePriceAlertSheetViewModel.CreateBidPriceAlertCommand.Execute();
+                Assert.Equal(ChartSheetKind.None, screen.SelectedSheet);
+                Assert.Empty(repository.Items);
                 tools.OpenPriceAlertScreenCommand.Execute();
-                return Math.Round((decimal)line.Price.Value, symbol.DigitsInfo.Digits);
+                return price;
             });
 
             await HubClient.Until(() => _client.OnMain(() => alerts.Items.Count) == 1);
@@ -239,6 +259,58 @@ namespace App.Tests.Chart
             Assert.True(alert.Id > 0);
             var list = Assert.IsType<ChartPriceAlertsViewModel>(navigation.Calls.Last());
             await HubClient.Until(() => _client.OnMain(() => list.Items.Count) == 1);
+        }
+
+        [Fact]
+        public async Task The_symbols_alerts_are_chart_labels_whose_tools_edit_duplicate_and_remove_them_on_the_hub()
+        {
+            var symbol = await Quoted("GBPUSD");
+            var alerts = _client.Resolve<IPriceAlertRepository>();
+            _client.OnMain(() => alerts.Create("GBPUSD", ConditionType.GreaterOrEqual, 1.41m, QuoteType.Bid, null, true));
+            _client.OnMain(() => alerts.Create("GBPUSD", ConditionType.LessOrEqual, 1.12m, QuoteType.Ask, null, true));
+            _client.OnMain(() => alerts.Create("EURUSD", ConditionType.LessOrEqual, 1.01m, QuoteType.Bid, null, true));
+            await HubClient.Until(() => _client.OnMain(() => alerts.Items.Count) == 3);
+            var (screen, chart, _) = await FullScreenChart(symbol: symbol, options: ChartOption.Grid | ChartOption.Alerts);
+            var labels = chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel;
+            var ui = _client.Resolve<IUIThreadDispatcher>();
+            await HubClient.Until(() => labels.Items.Count == 2);
+            var grid = new GridArea();
+            var tools = (ChartPriceAlertsToolsPanelViewModel)screen.ChartPriceAlertsToolsPanelViewModel;
+            await ui.ExecuteAsync(() =>
+            {
+                new Mobile.ViewModels.Chart.Controllers.ChartPriceScrollableCollectionControllerFactory(grid).Create(chart.MainPanelViewModel.PanelContext, chart.MainPanelViewModel.ChartPriceScrollables, grid);
+                grid.Tap(100, (float)chart.MainPanelViewModel.PanelContext.YTransformation.GetPixelByPrice(1.41));
+                Assert.Equal((1.41, true), (tools.Picked.Price, tools.Picked.IsExpanded));
+                Assert.Equal(SelectedToolsPanel.PriceAlerts, screen.SelectedToolsPanel);
+
+                // An emptied price (the field's zero) is refused when the sheet closes; a new one moves the label and is saved.
+                tools.EditCommand.Execute();
+                Assert.Equal((ChartSheetKind.EditPriceAlert, 1.41m), (screen.SelectedSheet, screen.EditPriceAlertSheetViewModel.Price));
+                screen.EditPriceAlertSheetViewModel.Price = 0;
+                tools.EditCommand.Execute();
+                Assert.Equal(1.41, tools.Picked.Price);
+            });
+            await Task.Delay(300);
+            Assert.Equal(1.41m, _client.OnMain(() => alerts.Items.Max(a => a.Price)));
+            await ui.ExecuteAsync(() =>
+            {
+                tools.EditCommand.Execute();
+                screen.EditPriceAlertSheetViewModel.Price = 1.42m;
+                Assert.Equal(1.42, tools.Picked.Price);
+                screen.HideCommand.Execute();
+            });
+            // The hub's answer moves the repository's alert (the label follows it).
+            await HubClient.Until(() => _client.OnMain(() => alerts.Items.Count(a => a.Price == 1.42m)) == 1);
+
+            await ui.ExecuteAsync(() => tools.DuplicateCommand.Execute());
+            await HubClient.Until(() => labels.Items.Count == 3);
+            await ui.ExecuteAsync(() => tools.RemoveCommand.Execute());
+            await HubClient.Until(() => labels.Items.Count == 2 && screen.SelectedToolsPanel == SelectedToolsPanel.Main);
+            Assert.Equal(new[] { 1.12m, 1.42m }, _client.OnMain(() => alerts.Items.Where(a => a.SymbolName == "GBPUSD").Select(a => a.Price).OrderBy(p => p).ToArray()));
+
+            // Price alerts off: none on the chart.
+            await ui.ExecuteAsync(() => chart.ChartOptionsViewModel.Options = ChartOption.Grid);
+            Assert.Empty(labels.Items);
         }
 
         [Fact]

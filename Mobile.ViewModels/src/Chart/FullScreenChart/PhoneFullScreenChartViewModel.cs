@@ -28,6 +28,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly ChartViewModel _chart;
         private readonly PlotTypeViewModel _plotType;
         private readonly ChartDrawingToolsPanelViewModel _drawingTools;
+        private readonly PriceAlerts.ChartPriceAlertsToolsPanelViewModel _priceAlerts;
         private ChartSheetKind _selectedSheet;
         private SelectedToolsPanel _selectedToolsPanel = SelectedToolsPanel.Main;
         private bool _isDistanceMeasureActive;
@@ -35,7 +36,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
             IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
             ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null,
-            ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null)
+            ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null, PriceAlerts.ChartPriceAlertsToolsPanelViewModel priceAlerts = null)
         {
             ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
@@ -59,6 +60,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 drawingTools.ShowSheetsOn(() => SelectedSheet, kind => SelectedSheet = kind);
                 drawingTools.PropertyChanged += OnDrawingToolsPropertyChanged;
             }
+            _priceAlerts = priceAlerts;
+            if (priceAlerts != null)
+            {
+                priceAlerts.ShowSheetsOn(() => SelectedSheet, kind => SelectedSheet = kind);
+                priceAlerts.PropertyChanged += OnPriceAlertsPropertyChanged;
+            }
+            chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel.PropertyChanged += OnPickedLabelChanged;
             var indicators = chart.Indicators;
             IndicatorSheetViewModel = new IndicatorList.Menu.ChartIndicatorSheetViewModel(indicators,
                 () => navigationService.Navigate(new IndicatorList.AddIndicator.AddIndicatorViewModel(IndicatorList.IndicatorKinds.All, indicators, navigationService)),
@@ -113,11 +121,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartMainToolsPanelViewModel ChartMainToolsPanelViewModel => this;
         public IChartCrosshairToolsPanelViewModel ChartCrosshairToolsPanelViewModel => this;
 
-        /// <summary>Orders, positions and alerts on the chart are not selectable yet, so their panels have nothing to show.</summary>
+        /// <summary>Orders and positions on the chart are not selectable yet, so their panels have nothing to show.</summary>
         public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => _drawingTools;
         public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => null;
         public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => null;
-        public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => null;
+        public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => _priceAlerts;
 
         public ChartFramePeriod ChartFramePeriod => _chart.ChartFramePeriod;
         public ChartPlotType ChartPlotType => _plotType.PlotType;
@@ -178,6 +186,30 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 RaisePropertyChanged(nameof(DrawingCoordinatesSheetViewModel));
             else if (e.PropertyName == nameof(_drawingTools.DrawingLevelsSheet))
                 RaisePropertyChanged(nameof(DrawingLevelsSheetViewModel));
+            else if (e.PropertyName == nameof(_drawingTools.CreatePriceAlertSheet))
+                RaisePropertyChanged(nameof(CreatePriceAlertSheetViewModel));
+        }
+
+        private void OnPriceAlertsPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(_priceAlerts.EditSheet))
+                RaisePropertyChanged(nameof(EditPriceAlertSheetViewModel));
+        }
+
+        /// <summary>A label picked on the chart (a position, an order, an alert) shows its tools in place of the main or drawing ones; none picked, they come back.</summary>
+        private void OnPickedLabelChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != nameof(Trades.IChartPriceScrollableCollectionViewModel.TopItem) || SelectedToolsPanel == SelectedToolsPanel.Crosshair)
+                return;
+            SelectedToolsPanel = ((Trades.IChartPriceScrollableCollectionViewModel)sender).TopItem switch
+            {
+                Trades.Positions.IChartPositionViewModel => SelectedToolsPanel.Position,
+                Trades.PendingOrders.IChartPendingOrderViewModel => SelectedToolsPanel.Order,
+                PriceAlerts.IChartPriceAlertViewModel => SelectedToolsPanel.PriceAlerts,
+                _ when SelectedToolsPanel is SelectedToolsPanel.Order or SelectedToolsPanel.Position or SelectedToolsPanel.PriceAlerts =>
+                    _drawingTools?.SelectedDrawing != null ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main,
+                _ => SelectedToolsPanel,
+            };
         }
 
         /// <summary>A drawing picked on the chart shows the drawing tools in place of the main ones.</summary>
@@ -209,8 +241,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             get => _selectedSheet;
             set
             {
-                if (SetProperty(ref _selectedSheet, value))
-                    _drawingTools?.OnSheetChanged();
+                if (!SetProperty(ref _selectedSheet, value))
+                    return;
+                _drawingTools?.OnSheetChanged();
+                _priceAlerts?.OnSheetChanged();
             }
         }
 
@@ -223,9 +257,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         public IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel { get; }
 
-        /// <summary>The price alert and target sheets open from the chart's selections (an alert, a target), none of which is made here yet.</summary>
-        public PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel => null;
-        public PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel => null;
+        /// <summary>The price alert sheets open from the picked alert's tools (edit) and the picked horizontal line's (create).</summary>
+        public PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel => _priceAlerts?.EditSheet;
+        public PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel => _drawingTools?.CreatePriceAlertSheet;
+
+        /// <summary>The target sheets open from a picked target, none of which is made here yet.</summary>
         public Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel => null;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel => null;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel => null;
@@ -259,6 +295,12 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _drawingTools.PropertyChanged -= OnDrawingToolsPropertyChanged;
                 _drawingTools.Dispose();
             }
+            if (_priceAlerts != null)
+            {
+                _priceAlerts.PropertyChanged -= OnPriceAlertsPropertyChanged;
+                _priceAlerts.Dispose();
+            }
+            _chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel.PropertyChanged -= OnPickedLabelChanged;
             (SymbolTradeSheetViewModel as IDisposable)?.Dispose();
             _chart.Dispose();
         }

@@ -1,5 +1,7 @@
+using System;
 using Common.Domain.Symbols;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.MvcAbstractions;
 using Mobile.ViewModels.Chart.Context;
@@ -16,19 +18,27 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
         IPanelContext PanelContext { get; }
     }
 
-    /// <summary>A price alert drawn on the chart at its price: a line and a label that shows its condition when expanded.</summary>
-    public sealed class ChartPriceAlertViewModel : NotifyPropertyChangedBase, IChartPriceAlertViewModel
+    /// <summary>
+    /// A price alert drawn on the chart at its price: a line and a label that shows its condition when expanded. It follows
+    /// the alert's changes (on the UI thread); while it is being moved it stands at the price it is moved to.
+    /// </summary>
+    public sealed class ChartPriceAlertViewModel : NotifyPropertyChangedBase, IChartPriceAlertViewModel, IChartPriceScrollableViewModel, IDisposable
     {
+        private readonly IUIThreadDispatcher _uiThread;
         private bool _isExpanded;
+        private decimal? _movedPrice;
 
-        public ChartPriceAlertViewModel(IPriceAlert alert, IPanelContext panelContext)
+        public ChartPriceAlertViewModel(IPriceAlert alert, IPanelContext panelContext, IUIThreadDispatcher uiThread = null)
         {
             Alert = alert;
             PanelContext = panelContext;
+            _uiThread = uiThread;
+            if (_uiThread != null)
+                Alert.Updated += OnUpdated;
         }
 
         public IPriceAlert Alert { get; }
-        public double Price => (double)Alert.Price;
+        public double Price => (double)(_movedPrice ?? Alert.Price);
         public ConditionType ConditionType => Alert.ConditionType;
         public QuoteType QuoteType => Alert.QuoteType;
         public IPanelContext PanelContext { get; }
@@ -40,6 +50,26 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
         {
             get => _isExpanded;
             set => SetProperty(ref _isExpanded, value);
+        }
+
+        /// <summary>Draws the alert at another price until it is saved (null: back at its own).</summary>
+        public void MoveTo(decimal? price)
+        {
+            _movedPrice = price;
+            RaisePropertyChanged(nameof(Price));
+        }
+
+        private void OnUpdated() => _uiThread.ExecuteAsync(() =>
+        {
+            MoveTo(null);
+            RaisePropertyChanged(nameof(ConditionType));
+            RaisePropertyChanged(nameof(QuoteType));
+        });
+
+        public void Dispose()
+        {
+            if (_uiThread != null)
+                Alert.Updated -= OnUpdated;
         }
     }
 }

@@ -108,6 +108,7 @@ namespace App.Tests.ViewModels.TradeApp
                 return alert;
             }
             public void Cancel(long id) => _items.RemoveRange(_items.Where(a => a.Id == id).ToList());
+            public void Modify(long id, decimal price) { }
             public void CancelAll(string symbolName = null) => _items.RemoveRange(_items.Where(a => symbolName == null || a.SymbolName == symbolName).ToList());
         }
 

@@ -11,7 +11,7 @@ using Core.Framework.Extension.Threading;
 
 namespace Common.Domain.CId.EmailAlerts.PriceAlerts;
 
-/// <summary>The account's price alerts: the trade app lists, creates and cancels them.</summary>
+/// <summary>The account's price alerts: the trade app lists, creates, moves and cancels them.</summary>
 public interface IPriceAlertRepository
 {
     IRepositoryItems<IPriceAlert> Items { get; }
@@ -20,12 +20,15 @@ public interface IPriceAlertRepository
 
     void Cancel(long id);
 
+    /// <summary>Moves the alert to another price (the chart's edit sheet).</summary>
+    void Modify(long id, decimal price);
+
     void CancelAll(string symbolName = null);
 }
 
 /// <summary>
 /// The signed-in trader account's price alerts, kept by the hub: listed when the trading connection signs in to an
-/// account, created and cancelled through the hub (asked from any thread, the request goes out from the main thread, where
+/// account, created, moved and cancelled through the hub (asked from any thread, the request goes out from the main thread, where
 /// its promise belongs), and changed by its update events (a triggered alert leaves the list).
 /// </summary>
 [Export(typeof(IPriceAlertRepository), InstanceKind.Single)]
@@ -67,22 +70,34 @@ public class PriceAlertRepository : IPriceAlertRepository
     public IPriceAlert Create(string symbolName, ConditionType conditionType, decimal price, QuoteType quoteType, string alertMessage, bool showAlert)
     {
         var alert = new CIdPriceAlert(DateTime.UtcNow, 0, alertMessage, conditionType, symbolName, price, quoteType, showAlert);
-        Send(ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_CREATED, new ProtoCHPriceAlert
-        {
-            SymbolName = symbolName, Price = (double) price, AlertMessage = alertMessage ?? string.Empty, ShowAlert = showAlert,
-            QuoteType = quoteType == QuoteType.Ask ? ProtoQuoteType.ASK : ProtoQuoteType.BID,
-            Condition = conditionType == ConditionType.GreaterOrEqual
-                ? ProtoCHPriceAlertConditionType.PRICE_CONDITION_GREATER_OR_EQUAL
-                : ProtoCHPriceAlertConditionType.PRICE_CONDITION_LESS_OR_EQUAL
-        });
+        Send(ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_CREATED, ToProto(symbolName, conditionType, price, quoteType, alertMessage, showAlert));
         return alert;
     }
+
+    private static ProtoCHPriceAlert ToProto(string symbolName, ConditionType conditionType, decimal price, QuoteType quoteType, string alertMessage, bool showAlert) => new()
+    {
+        SymbolName = symbolName, Price = (double) price, AlertMessage = alertMessage ?? string.Empty, ShowAlert = showAlert,
+        QuoteType = quoteType == QuoteType.Ask ? ProtoQuoteType.ASK : ProtoQuoteType.BID,
+        Condition = conditionType == ConditionType.GreaterOrEqual
+            ? ProtoCHPriceAlertConditionType.PRICE_CONDITION_GREATER_OR_EQUAL
+            : ProtoCHPriceAlertConditionType.PRICE_CONDITION_LESS_OR_EQUAL
+    };
 
     public void Cancel(long id)
     {
         var alert = _items.FirstOrDefault(a => a.Id == id);
         if (alert != null)
             Send(ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_DELETED, new ProtoCHPriceAlert { Id = id, SymbolName = alert.SymbolName });
+    }
+
+    /// <summary>The hub keeps the alert as it is but for its price; Items follows the hub's answer.</summary>
+    public void Modify(long id, decimal price)
+    {
+        if (_items.FirstOrDefault(a => a.Id == id) is not { } alert)
+            return;
+        var proto = ToProto(alert.SymbolName, alert.ConditionType, price, alert.QuoteType, alert.AlertMessage, alert.ShowAlert);
+        proto.Id = id;
+        Send(ProtoCHNotificationSubscriptionUpdateAction.NOTIFICATION_SUBSCRIPTION_UPDATED, proto);
     }
 
     /// <summary>Cancels every alert, or those of one symbol.</summary>

@@ -16,6 +16,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.Drawings.DrawingsSetUpSwitcher;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
+using Mobile.ViewModels.Chart.PriceAlerts;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Dialogs.ColorPicker;
@@ -31,8 +32,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
     /// the points' coordinates and the levels (a drawing that has them). A tap on the open sheet's button closes it; another
     /// drawing picked closes it too. A locked drawing neither turns nor moves: its rotate and coordinates buttons hide and
     /// its points' fields refuse values. A drawing that stands at one price (a horizontal line) also gets the alert button:
-    /// a tap sets a bid alert at that price (in the symbol's digits), firing when the bid reaches it from where it is now, and a long press opens
-    /// the symbol's price alerts.
+    /// a tap opens the create-alert sheet at that price (in the symbol's digits), whose ask or bid choice sets an alert firing when
+    /// that quote reaches it from where it is now (the line is removed unless it is to be left), and a long press opens the symbol's price alerts.
     /// </summary>
     public sealed class ChartDrawingToolsPanelViewModel : NotifyPropertyChangedBase, IChartDrawingToolsPanelViewModel, IDisposable
     {
@@ -79,12 +80,20 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
                 () => DrawingLevelsSheet = DrawingSheets.Levels((IDrawingWithLevels)_selected)), () => IsDrawingLevelsVisible);
             RotateClockwiseCommand = new MobileCommand(() => Rotate(RotationDirection.Clockwise), () => CanRotateClockwise);
             RotateCounterclockwiseCommand = new MobileCommand(() => Rotate(RotationDirection.Counterclockwise), () => CanRotateCounterclockwise);
-            _createPriceAlertCommand = new MobileCommand(() =>
+            _createPriceAlertCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.CreatePriceAlert, () =>
             {
-                var price = Math.Round((decimal)AlertPrice.Value, symbol.DigitsInfo?.Digits ?? 5);
-                priceAlerts.Repository.Create(_symbolName, symbol.Bid?.Value < price ? ConditionType.GreaterOrEqual : ConditionType.LessOrEqual,
-                    price, QuoteType.Bid, null, true);
-            }, () => priceAlerts != null && symbol?.Bid != null && AlertPrice != null && !priceAlerts.IsAccountSharedWithMe);
+                var line = _selected;
+                ChartCreatePriceAlertSheetViewModel sheet = null;
+                sheet = new ChartCreatePriceAlertSheetViewModel(symbol, Math.Round((decimal)AlertPrice.Value, symbol.DigitsInfo?.Digits ?? 5),
+                    () => symbol.Ask?.Value, () => symbol.Bid?.Value, (quote, condition) =>
+                    {
+                        priceAlerts.Repository.Create(_symbolName, condition, sheet.Price, quote, null, true);
+                        _showSheet(ChartSheetKind.None);
+                        if (!sheet.LeaveHorizontalLine)
+                            _repository.Remove(line);
+                    });
+                CreatePriceAlertSheet = sheet;
+            }), () => priceAlerts != null && symbol?.Bid != null && AlertPrice != null && !priceAlerts.IsAccountSharedWithMe);
             OpenPriceAlertScreenCommand = new MobileCommand(() => _navigationService.Navigate(new ChartPriceAlertsViewModel(symbol, priceAlerts)),
                 () => priceAlerts != null);
             _repository.Items.Changed += OnDrawingsChanged;
@@ -127,11 +136,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             RaisePropertyChanged(nameof(IsDrawingEditorSheetOpen));
             RaisePropertyChanged(nameof(IsDrawingCoordinatesSheetOpen));
             RaisePropertyChanged(nameof(IsDrawingLevelsSheetOpen));
+            RaisePropertyChanged(nameof(IsPriceAlertCreationSheetOpened));
         }
 
         public Sheet.DrawingDetails.IDrawingDetailsSheetViewModel DrawingDetailsSheet { get; private set; }
         public Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheet { get; private set; }
         public Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheet { get; private set; }
+        public IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheet { get; private set; }
 
         public bool CanRotateClockwise => _selected is IRotatable && !_selected.IsLocked;
         public bool CanRotateCounterclockwise => CanRotateClockwise;
@@ -141,7 +152,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         public bool IsDrawingLevelsSheetOpen => _sheet() == ChartSheetKind.DrawingLevelsSheet;
         public bool IsDrawingLevelsVisible => _selected is IDrawingWithLevels;
         public bool IsLocked => _selected?.IsLocked ?? false;
-        public bool IsPriceAlertCreationSheetOpened => false;
+        public bool IsPriceAlertCreationSheetOpened => _sheet() == ChartSheetKind.CreatePriceAlert;
         public IMobileCommand CreatePriceAlertCommand => _createPriceAlertCommand;
         public IMobileCommand DuplicateCommand { get; }
         public IMobileCommand EditCommand { get; }
@@ -178,7 +189,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             if (selected == _selected)
                 return;
             _selected = selected;
-            if (_sheet() is ChartSheetKind.DrawingDetailsSheet or ChartSheetKind.DrawingCoordinatesSheet or ChartSheetKind.DrawingLevelsSheet)
+            if (_sheet() is ChartSheetKind.DrawingDetailsSheet or ChartSheetKind.DrawingCoordinatesSheet or ChartSheetKind.DrawingLevelsSheet or ChartSheetKind.CreatePriceAlert)
                 _showSheet(ChartSheetKind.None);
             RaiseToolsChanged();
             _createPriceAlertCommand.RaiseCanExecuteChanged();
@@ -209,6 +220,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             {
                 ChartSheetKind.DrawingDetailsSheet => nameof(DrawingDetailsSheet),
                 ChartSheetKind.DrawingCoordinatesSheet => nameof(DrawingCoordinatesSheet),
+                ChartSheetKind.CreatePriceAlert => nameof(CreatePriceAlertSheet),
                 _ => nameof(DrawingLevelsSheet),
             });
             _showSheet(kind);

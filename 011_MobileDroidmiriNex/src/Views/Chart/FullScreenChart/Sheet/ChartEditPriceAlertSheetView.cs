@@ -49,10 +49,10 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet
 			base.CreateBindings(bindingSet);
 
 			// Price is two-way so edits in the control flow back to the view model; step size and
-			// digits after the dot only follow the view model.
-			bindingSet.BindProperty(EntryPriceControl, v => v.Value, vm => vm.Price, BindingMode.TwoWay).
-				BindProperty(EntryPriceControl, v => v.StepSize, vm => vm.PriceStep, BindingMode.OneWay).
-				BindProperty(EntryPriceControl, v => v.MaxDigitsAfterDot, vm => vm.MaxDigitsAfterDot, BindingMode.OneWay);
+			// digits after the dot only follow the view model, and come first, so the price is not cut to two digits.
+			bindingSet.BindProperty(EntryPriceControl, v => v.StepSize, vm => vm.PriceStep, BindingMode.OneWay).
+				BindProperty(EntryPriceControl, v => v.MaxDigitsAfterDot, vm => vm.MaxDigitsAfterDot, BindingMode.OneWay).
+				BindProperty(EntryPriceControl, v => v.Value, vm => vm.Price, BindingMode.TwoWay);
 		}
 
 		protected override void Localize()
