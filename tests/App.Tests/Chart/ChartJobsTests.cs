@@ -302,11 +302,20 @@ namespace App.Tests.Chart
             // The hub's answer moves the repository's alert (the label follows it).
             await HubClient.Until(() => _client.OnMain(() => alerts.Items.Count(a => a.Price == 1.42m)) == 1);
 
+            // Its label dragged and let go is saved at the price it was dragged to.
+            await ui.ExecuteAsync(() =>
+            {
+                Assert.True(tools.Picked.StartDrag(new Common.Domain.Geometry.PixelCoordinates(100, (float)chart.MainPanelViewModel.PanelContext.YTransformation.GetPixelByPrice(1.42))));
+                tools.Picked.DragTo(1.430004);
+                tools.Picked.Drop();
+            });
+            await HubClient.Until(() => _client.OnMain(() => alerts.Items.Count(a => a.Price == 1.43m)) == 1);
+
             await ui.ExecuteAsync(() => tools.DuplicateCommand.Execute());
             await HubClient.Until(() => labels.Items.Count == 3);
             await ui.ExecuteAsync(() => tools.RemoveCommand.Execute());
             await HubClient.Until(() => labels.Items.Count == 2 && screen.SelectedToolsPanel == SelectedToolsPanel.Main);
-            Assert.Equal(new[] { 1.12m, 1.42m }, _client.OnMain(() => alerts.Items.Where(a => a.SymbolName == "GBPUSD").Select(a => a.Price).OrderBy(p => p).ToArray()));
+            Assert.Equal(new[] { 1.12m, 1.43m }, _client.OnMain(() => alerts.Items.Where(a => a.SymbolName == "GBPUSD").Select(a => a.Price).OrderBy(p => p).ToArray()));
 
             // Price alerts off: none on the chart.
             await ui.ExecuteAsync(() => chart.ChartOptionsViewModel.Options = ChartOption.Grid);

@@ -21,6 +21,21 @@ namespace Mobile.ViewModels.Chart.Controllers
     {
     }
 
+    /// <summary>A label of the price panel with parts that a finger drags (a trade's stop loss and take profit labels).</summary>
+    public interface IChartDraggableViewModel
+    {
+        /// <summary>Whether a part that can be dragged lies under the pixel.</summary>
+        bool IsPartAt(Common.Domain.Geometry.PixelCoordinates pixel);
+
+        /// <summary>Picks up the part under the pixel; false when there is none.</summary>
+        bool StartDrag(Common.Domain.Geometry.PixelCoordinates pixel);
+
+        void DragTo(double price);
+
+        /// <summary>The finger is lifted: the part is let go where it was dragged to.</summary>
+        void Drop();
+    }
+
     public interface IChartPriceScrollableCollectionControllerFactory
     {
         IChartPriceScrollableCollectionController Create(IPanelContext panelContext, IChartPriceScrollablesViewModel chartPriceScrollables, IViewWithSize gridArea);

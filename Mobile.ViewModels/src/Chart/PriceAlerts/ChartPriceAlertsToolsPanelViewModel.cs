@@ -19,7 +19,8 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
     /// The user's alerts on the chart's symbol, as labels of the price panel while the chart's Price alerts option is on (they
     /// follow the alerts added, moved or removed anywhere), and the tools of the alert picked on the chart: duplicate, remove,
     /// and edit, whose sheet moves the label and saves the price on the hub when it closes (a price not above zero is refused:
-    /// the alert stays as it was). An account shared with the user has its alerts shown, not changed.
+    /// the alert stays as it was), as a drag of the label does when it is let go. An account shared with the user has its alerts
+    /// shown, not changed.
     /// </summary>
     public sealed class ChartPriceAlertsToolsPanelViewModel : NotifyPropertyChangedBase, IChartPriceAlertsToolsPanelViewModel, IDisposable
     {
@@ -76,12 +77,17 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
             RaisePropertyChanged(nameof(IsEditButtonSelected));
             if (_edited == null || _sheet() == ChartSheetKind.EditPriceAlert)
                 return;
-            var (edited, price) = (_edited, EditSheet.Price);
+            var edited = _edited;
             _edited = null;
-            if (price > 0 && price != edited.Alert.Price && _shown.ContainsValue(edited))
-                _services.Repository.Modify(edited.Alert.Id, price);
+            Save(edited, EditSheet.Price);
+        }
+
+        private void Save(ChartPriceAlertViewModel label, decimal price)
+        {
+            if (price > 0 && price != label.Alert.Price && _shown.ContainsValue(label) && !_services.IsAccountSharedWithMe)
+                _services.Repository.Modify(label.Alert.Id, price);
             else
-                edited.MoveTo(null);
+                label.MoveTo(null);
         }
 
         private bool CanChange() => Picked != null && !_services.IsAccountSharedWithMe;
@@ -132,7 +138,7 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
 
             foreach (var alert in wanted.Where(a => !_shown.ContainsKey(a)))
             {
-                _shown[alert] = new ChartPriceAlertViewModel(alert, _chart.MainPanelViewModel.PanelContext, _uiThread);
+                _shown[alert] = new ChartPriceAlertViewModel(alert, _chart.MainPanelViewModel.PanelContext, _uiThread, label => Save(label, (decimal)label.Price));
                 _labels.Add(_shown[alert]);
             }
         }
