@@ -29,6 +29,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly PlotTypeViewModel _plotType;
         private readonly ChartDrawingToolsPanelViewModel _drawingTools;
         private readonly Targets.TradingCentral.ChartTradingCentralTarget _tradingCentralTarget;
+        private readonly PriceAlerts.ChartPriceAlertsToolsPanelViewModel _priceAlerts;
         private ChartSheetKind _selectedSheet;
         private SelectedToolsPanel _selectedToolsPanel = SelectedToolsPanel.Main;
         private bool _isDistanceMeasureActive;
@@ -37,7 +38,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
             ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null,
             ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null,
-            Targets.TradingCentral.ChartTradingCentralTarget tradingCentralTarget = null)
+            Targets.TradingCentral.ChartTradingCentralTarget tradingCentralTarget = null, PriceAlerts.ChartPriceAlertsToolsPanelViewModel priceAlerts = null)
         {
             ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
@@ -64,6 +65,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 drawingTools.ShowSheetsOn(() => SelectedSheet, kind => SelectedSheet = kind);
                 drawingTools.PropertyChanged += OnDrawingToolsPropertyChanged;
             }
+            _priceAlerts = priceAlerts;
+            if (priceAlerts != null)
+            {
+                priceAlerts.ShowSheetsOn(() => SelectedSheet, kind => SelectedSheet = kind);
+                priceAlerts.PropertyChanged += OnPriceAlertsPropertyChanged;
+            }
+            chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel.PropertyChanged += OnPickedLabelChanged;
             var indicators = chart.Indicators;
             IndicatorSheetViewModel = new IndicatorList.Menu.ChartIndicatorSheetViewModel(indicators,
                 () => navigationService.Navigate(new IndicatorList.AddIndicator.AddIndicatorViewModel(IndicatorList.IndicatorKinds.All, indicators, navigationService)),
@@ -118,11 +126,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartMainToolsPanelViewModel ChartMainToolsPanelViewModel => this;
         public IChartCrosshairToolsPanelViewModel ChartCrosshairToolsPanelViewModel => this;
 
-        /// <summary>Orders, positions and alerts on the chart are not selectable yet, so their panels have nothing to show.</summary>
+        /// <summary>Orders and positions on the chart are not selectable yet, so their panels have nothing to show.</summary>
         public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => _drawingTools;
         public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => null;
         public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => null;
-        public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => null;
+        public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => _priceAlerts;
 
         public ChartFramePeriod ChartFramePeriod => _chart.ChartFramePeriod;
         public ChartPlotType ChartPlotType => _plotType.PlotType;
@@ -183,6 +191,30 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 RaisePropertyChanged(nameof(DrawingCoordinatesSheetViewModel));
             else if (e.PropertyName == nameof(_drawingTools.DrawingLevelsSheet))
                 RaisePropertyChanged(nameof(DrawingLevelsSheetViewModel));
+            else if (e.PropertyName == nameof(_drawingTools.CreatePriceAlertSheet))
+                RaisePropertyChanged(nameof(CreatePriceAlertSheetViewModel));
+        }
+
+        private void OnPriceAlertsPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(_priceAlerts.EditSheet))
+                RaisePropertyChanged(nameof(EditPriceAlertSheetViewModel));
+        }
+
+        /// <summary>A label picked on the chart (a position, an order, an alert) shows its tools in place of the main or drawing ones; none picked, they come back.</summary>
+        private void OnPickedLabelChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != nameof(Trades.IChartPriceScrollableCollectionViewModel.TopItem) || SelectedToolsPanel == SelectedToolsPanel.Crosshair)
+                return;
+            SelectedToolsPanel = ((Trades.IChartPriceScrollableCollectionViewModel)sender).TopItem switch
+            {
+                Trades.Positions.IChartPositionViewModel => SelectedToolsPanel.Position,
+                Trades.PendingOrders.IChartPendingOrderViewModel => SelectedToolsPanel.Order,
+                PriceAlerts.IChartPriceAlertViewModel => SelectedToolsPanel.PriceAlerts,
+                _ when SelectedToolsPanel is SelectedToolsPanel.Order or SelectedToolsPanel.Position or SelectedToolsPanel.PriceAlerts =>
+                    _drawingTools?.SelectedDrawing != null ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main,
+                _ => SelectedToolsPanel,
+            };
         }
 
         /// <summary>A drawing picked on the chart shows the drawing tools in place of the main ones.</summary>
@@ -214,8 +246,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             get => _selectedSheet;
             set
             {
-                if (SetProperty(ref _selectedSheet, value))
-                    _drawingTools?.OnSheetChanged();
+                if (!SetProperty(ref _selectedSheet, value))
+                    return;
+                _drawingTools?.OnSheetChanged();
+                _priceAlerts?.OnSheetChanged();
             }
         }
 
@@ -228,9 +262,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         public IndicatorList.Menu.IChartIndicatorSheetViewModel IndicatorSheetViewModel { get; }
 
-        /// <summary>The price alert sheets open from the chart's alerts, none of which is made here yet; the target sheet from a target level's label.</summary>
-        public PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel => null;
-        public PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel => null;
+        /// <summary>The price alert sheets open from the picked alert's tools (edit) and the picked horizontal line's (create); the target sheet from a target level's label.</summary>
+        public PriceAlerts.IChartEditPriceAlertSheetViewModel EditPriceAlertSheetViewModel => _priceAlerts?.EditSheet;
+        public PriceAlerts.IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheetViewModel => _drawingTools?.CreatePriceAlertSheet;
         public Targets.TradingCentral.ChartSheet.ITradingCentralChartTargetSheetViewModel TradingCentralTargetSheetViewModel => _tradingCentralTarget?.Sheet;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel => null;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel => null;
@@ -275,6 +309,12 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _tradingCentralTarget.SheetOpened -= OnTradingCentralTargetSheetOpened;
                 _tradingCentralTarget.Dispose();
             }
+            if (_priceAlerts != null)
+            {
+                _priceAlerts.PropertyChanged -= OnPriceAlertsPropertyChanged;
+                _priceAlerts.Dispose();
+            }
+            _chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel.PropertyChanged -= OnPickedLabelChanged;
             (SymbolTradeSheetViewModel as IDisposable)?.Dispose();
             _chart.Dispose();
         }

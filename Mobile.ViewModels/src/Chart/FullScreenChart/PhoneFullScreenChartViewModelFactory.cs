@@ -37,7 +37,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     /// The full-screen chart of a symbol (its services are taken when a chart is made: the watchlist rows and the overview hold this
     /// factory, and the order screen's services reach back to them): its bars from the chart source at the first favourite period (an hour when
     /// there is none), in the app's theme, with the user's chart options, its indicators and the drawings of the
-    /// drawing repository.
+    /// drawing repository, and the account's price alerts on the symbol.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IPhoneFullScreenChartViewModelFactory))]
     public sealed class PhoneFullScreenChartViewModelFactory : IPhoneFullScreenChartViewModelFactory
@@ -103,7 +103,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),
                 new Sheet.ChartOptionsSheetViewModel(_optionsService, () => _navigationService.Navigate(_tutorial())), drawingTools: drawingTools,
                 showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)),
-                tradingCentralTarget: new Targets.TradingCentral.ChartTradingCentralTarget(chart, symbol, _targets.Value));
+                tradingCentralTarget: new Targets.TradingCentral.ChartTradingCentralTarget(chart, symbol, _targets.Value),
+                priceAlerts: new PriceAlerts.ChartPriceAlertsToolsPanelViewModel(symbol, _priceAlerts.Value, chart, _uiThread));
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
