@@ -12,6 +12,7 @@
 //   item <list id> <n>   a touch on the item at position n (from 0) of a list or recycler view
 //   hold <id or text>    a touch held on the view for 0.6 s (a long press)
 //   touch <id> <x> <y>   a tap at that point of the view, in its pixels (a chart takes its touches by position)
+//   drag <id> <x1> <y1> <x2> <y2>  a finger put on the view at the first point, moved to the second and lifted there
 //   back                 the back key: the top dialog is cancelled, else the activity's back press
 //   wait <seconds>       the app runs on for that long
 // An exception that the app's handler (AndroidEnvironment.UnhandledExceptionRaiser) lets through ends the process, as on
@@ -151,10 +152,12 @@ namespace Android.Host
 				("hold", > 1) => () => Tap(Named(step.Trim().Substring(5).Trim()), hold: HoldMillis),
 				("touch", 3) when words[2].Split(' ') is [var tx, var ty] && float.TryParse(tx, NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
 					&& float.TryParse(ty, NumberStyles.Float, CultureInfo.InvariantCulture, out var y) => () => Tap(Named(words[1]), x, y),
+				("drag", 3) when words[2].Split(' ') is { Length: 4 } p && p.All(v => float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out _)) =>
+					() => Drag(Named(words[1]), p.Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray()),
 				("item", 3) when int.TryParse(words[2], out var n) => () => Tap(Item(Named(words[1]), n) ?? throw new StepException($"\"{words[1]}\" has no item {n}.")),
 				("back", 1) => () => { if (Dialog.Showing.LastOrDefault() is { } top) top.Cancel(); else Activity.OnBackPressed(); },
 				("wait", 2) when wait != null => () => { },
-				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, back, wait <seconds>)."),
+				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, drag <id> <x1> <y1> <x2> <y2>, back, wait <seconds>)."),
 			};
 			new Handler(Looper.MainLooper).Post(() => { try { run(); } catch (StepException e) { failure = $"--step \"{step}\": {e.Message}"; Looper.MainLooper.Quit(); } });
 			var settled = RunUntilSettled(max + (wait ?? default), wait ?? default);
@@ -196,6 +199,24 @@ namespace Android.Host
 			while (target != null && !Touch(target, MotionEventActions.Down)) target = target.Parent as View;
 			if (target != null && hold > 0) new Handler(Looper.MainLooper).PostDelayed(() => Touch(target, MotionEventActions.Up), hold);
 			else if (target != null) Touch(target, MotionEventActions.Up);
+		}
+
+		/// <summary>A finger put on the view at (x1, y1), moved in ten steps a frame apart to (x2, y2) and lifted there, through its
+		/// touch dispatch as Tap does (the view, else the first parent that takes the touch).</summary>
+		static void Drag(View view, float[] p)
+		{
+			if (!view.IsShown) return;
+			var time = SystemClock.UptimeMillis();
+			bool Touch(View v, MotionEventActions action, float t)
+			{
+				var e = MotionEvent.Obtain(time, time + (long)(t * 160), action, p[0] + (p[2] - p[0]) * t, p[1] + (p[3] - p[1]) * t, 0);
+				return v == view ? v.DispatchTouchEvent(e) : v.DispatchTouchEventToSelf(e);
+			}
+			var target = view;
+			while (target != null && !Touch(target, MotionEventActions.Down, 0)) target = target.Parent as View;
+			if (target == null) return;
+			for (var i = 1; i <= 10; i++) Touch(target, MotionEventActions.Move, i / 10f);
+			Touch(target, MotionEventActions.Up, 1);
 		}
 
 		/// <summary>The keyboard's text: the field (the view, or the first field in it) is tapped and, once it has the focus,

@@ -11,7 +11,7 @@ using static System.String;
 namespace Mobile.Droid.miriNex.Views.GestureRecognizers
 {
     /// <summary>
-    /// Reports raw down, up and cancel positions, relative to the view. Move is ignored, and
+    /// Reports raw down, move, up and cancel positions, relative to the view, and
     /// Handled is never set.
     /// </summary>
     public class TouchGestureRecognizer : ITouchGestureRecognizer
@@ -25,6 +25,7 @@ namespace Mobile.Droid.miriNex.Views.GestureRecognizers
         }
 
         public event System.Action<PixelCoordinates> TouchDown;
+        public event System.Action<PixelCoordinates> TouchMoved;
         public event System.Action<PixelCoordinates> TouchUp;
         public event System.Action<PixelCoordinates> TouchCancelled;
 
@@ -54,6 +55,7 @@ namespace Mobile.Droid.miriNex.Views.GestureRecognizers
                 }
                 case MotionEventActions.Move:
                 {
+                    TouchMoved.Raise(pc);
                     break;
                 }
             }

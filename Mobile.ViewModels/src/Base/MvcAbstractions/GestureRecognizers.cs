@@ -19,10 +19,11 @@ namespace Mobile.ViewModels.Base.MvcAbstractions
         void Release();
     }
 
-    /// <summary>Reports touches going down, up and being cancelled on a view; Release stops listening.</summary>
+    /// <summary>Reports touches going down, moving, going up and being cancelled on a view; Release stops listening.</summary>
     public interface ITouchGestureRecognizer
     {
         event Action<PixelCoordinates> TouchDown;
+        event Action<PixelCoordinates> TouchMoved;
         event Action<PixelCoordinates> TouchUp;
         event Action<PixelCoordinates> TouchCancelled;
 

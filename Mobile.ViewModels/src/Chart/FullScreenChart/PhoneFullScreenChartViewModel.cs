@@ -28,6 +28,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly ChartViewModel _chart;
         private readonly PlotTypeViewModel _plotType;
         private readonly ChartDrawingToolsPanelViewModel _drawingTools;
+        private readonly Trades.ChartTradesViewModel _trades;
         private ChartSheetKind _selectedSheet;
         private SelectedToolsPanel _selectedToolsPanel = SelectedToolsPanel.Main;
         private bool _isDistanceMeasureActive;
@@ -35,14 +36,22 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public PhoneFullScreenChartViewModel(ChartViewModel chart, INavigationService navigationService, IEnumerable<ChartFramePeriod> favoritePeriods,
             IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
             ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null,
-            ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null)
+            ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null, Trades.ChartTradesViewModel trades = null)
         {
             ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
             _plotType = (PlotTypeViewModel)chart.MainPanelViewModel.PlotTypeViewModel;
             SymbolTradeSheetViewModel = symbolTradeSheetViewModel;
             OptionsSheetViewModel = optionsSheetViewModel;
-            BackCommand = new MobileCommand(navigationService.GoBack);
+            _trades = trades;
+            var labels = chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel;
+            BackCommand = new MobileCommand(() =>
+            {
+                if (labels.TopItem != null)
+                    labels.TopItem = null;
+                else
+                    navigationService.GoBack();
+            });
             HideCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
             var plotTypeSheet = new ChartPlotTypeSheetViewModel(_plotType, () => SelectedSheet = ChartSheetKind.None);
             PlotTypeSheetViewModel = plotTypeSheet;
@@ -59,6 +68,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 drawingTools.ShowSheetsOn(() => SelectedSheet, kind => SelectedSheet = kind);
                 drawingTools.PropertyChanged += OnDrawingToolsPropertyChanged;
             }
+            labels.PropertyChanged += OnPickedLabelChanged;
             var indicators = chart.Indicators;
             IndicatorSheetViewModel = new IndicatorList.Menu.ChartIndicatorSheetViewModel(indicators,
                 () => navigationService.Navigate(new IndicatorList.AddIndicator.AddIndicatorViewModel(IndicatorList.IndicatorKinds.All, indicators, navigationService)),
@@ -113,10 +123,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartMainToolsPanelViewModel ChartMainToolsPanelViewModel => this;
         public IChartCrosshairToolsPanelViewModel ChartCrosshairToolsPanelViewModel => this;
 
-        /// <summary>Orders, positions and alerts on the chart are not selectable yet, so their panels have nothing to show.</summary>
+        /// <summary>The tools of the drawing, order or position picked on the chart; alerts on the chart are not selectable yet, so their panel has nothing to show.</summary>
         public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => _drawingTools;
-        public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => null;
-        public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => null;
+        public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => _trades?.OrderTools;
+        public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => _trades?.PositionTools;
         public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => null;
 
         public ChartFramePeriod ChartFramePeriod => _chart.ChartFramePeriod;
@@ -178,6 +188,22 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 RaisePropertyChanged(nameof(DrawingCoordinatesSheetViewModel));
             else if (e.PropertyName == nameof(_drawingTools.DrawingLevelsSheet))
                 RaisePropertyChanged(nameof(DrawingLevelsSheetViewModel));
+        }
+
+        /// <summary>A label picked on the chart (a position, an order, an alert) shows its tools in place of the main or drawing ones; none picked, they come back.</summary>
+        private void OnPickedLabelChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != nameof(Trades.IChartPriceScrollableCollectionViewModel.TopItem) || SelectedToolsPanel == SelectedToolsPanel.Crosshair)
+                return;
+            SelectedToolsPanel = ((Trades.IChartPriceScrollableCollectionViewModel)sender).TopItem switch
+            {
+                Trades.Positions.IChartPositionViewModel => SelectedToolsPanel.Position,
+                Trades.PendingOrders.IChartPendingOrderViewModel => SelectedToolsPanel.Order,
+                PriceAlerts.IChartPriceAlertViewModel => SelectedToolsPanel.PriceAlerts,
+                _ when SelectedToolsPanel is SelectedToolsPanel.Order or SelectedToolsPanel.Position or SelectedToolsPanel.PriceAlerts =>
+                    _drawingTools?.SelectedDrawing != null ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main,
+                _ => SelectedToolsPanel,
+            };
         }
 
         /// <summary>A drawing picked on the chart shows the drawing tools in place of the main ones.</summary>
@@ -259,6 +285,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _drawingTools.PropertyChanged -= OnDrawingToolsPropertyChanged;
                 _drawingTools.Dispose();
             }
+            _chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel.PropertyChanged -= OnPickedLabelChanged;
+            _trades?.Dispose();
             (SymbolTradeSheetViewModel as IDisposable)?.Dispose();
             _chart.Dispose();
         }

@@ -36,7 +36,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     /// The full-screen chart of a symbol (its services are taken when a chart is made: the watchlist rows and the overview hold this
     /// factory, and the order screen's services reach back to them): its bars from the chart source at the first favourite period (an hour when
     /// there is none), in the app's theme, with the user's chart options, its indicators and the drawings of the
-    /// drawing repository.
+    /// drawing repository, and the account's positions and orders on the symbol.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IPhoneFullScreenChartViewModelFactory))]
     public sealed class PhoneFullScreenChartViewModelFactory : IPhoneFullScreenChartViewModelFactory
@@ -56,14 +56,17 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Lazy<ICreateOrderViewModelFactory> _createOrderFactory;
         private readonly Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> _priceAlerts;
         private readonly Lazy<IShapePresentedInSheetPanelService> _shapePresentedInSheetPanelService;
+        private readonly Lazy<Trades.ChartTradesServices> _trades;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
             Lazy<IMainThreadDrawingRepository> drawingRepository, Lazy<IChartSettingsPersistenceService> chartSettings, IPersistenceService persistenceService,
             Lazy<IColorSelectionService> colorSelectionService, Lazy<ISymbolStatusHeavyValueSourceFactory> symbolStatusFactory, Lazy<ITradeCommandFactory> tradeCommandFactory,
             Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory,
-            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService)
+            Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService,
+            Lazy<Trades.ChartTradesServices> trades)
         {
+            _trades = trades;
             _shapePresentedInSheetPanelService = shapePresentedInSheetPanelService;
             _priceAlerts = priceAlerts;
             _symbolStatusFactory = symbolStatusFactory;
@@ -90,7 +93,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _tradingCommandService.Value, _navigationService, _createOrderFactory.Value);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);
             return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),
-                new Sheet.ChartOptionsSheetViewModel(_optionsService, null), drawingTools: drawingTools, showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)));
+                new Sheet.ChartOptionsSheetViewModel(_optionsService, null), drawingTools: drawingTools, showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)),
+                trades: new Trades.ChartTradesViewModel(symbol, _trades.Value, chart));
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>

@@ -142,10 +142,10 @@ namespace Mobile.ViewModels.Chart.Panels
         }
     }
 
-    /// <summary>The labels of trades on the price panel.</summary>
+    /// <summary>The labels of trades and alerts on the price panel; their owners add and remove them on the UI thread.</summary>
     public sealed class ChartPriceScrollablesViewModel : NotifyPropertyChangedBase, IChartPriceScrollablesViewModel, IChartPriceScrollableCollectionViewModel
     {
-        private readonly List<IChartPriceScrollableViewModel> _items = new();
+        private readonly Instrumentation.Collections.UIThreadCollection<IChartPriceScrollableViewModel> _items = new();
         private IChartPriceScrollableViewModel _topItem;
 
         public IChartPriceScrollableCollectionViewModel MainThreadViewModel => this;
@@ -159,6 +159,15 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public bool IsWarningImageVisible => false;
         public IMobileCommand ShowLimitWarningDialogCommand { get; } = new MobileCommand(() => { }, () => false);
+
+        public void Add(IChartPriceScrollableViewModel item) => _items.Add(item);
+
+        /// <summary>A label that leaves the list is no longer picked.</summary>
+        public void Remove(IChartPriceScrollableViewModel item)
+        {
+            if (_items.Remove(item) && ReferenceEquals(TopItem, item))
+                TopItem = null;
+        }
     }
 
     /// <summary>A target's level lines on the chart; none until a target is shown.</summary>
