@@ -86,6 +86,27 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f06008e
 			public const int chart_y_axis_zone_width = 2131099790;
 			
+			// aapt resource value: 0x7f060010 (the close button of a trade label (CloseButtonDrawer): the chart's trade labels read it by number; name chosen)
+			public const int chart_trade_close_button_radius = 2131099664;
+			
+			// aapt resource value: 0x7f060018 (a trade label's big margin (MarginFactory.CreateBig): the chart's trade labels read it by number; name chosen)
+			public const int chart_trade_big_margin = 2131099672;
+			
+			// aapt resource value: 0x7f060019 (a trade label's invalid-state mark: the chart's trade labels read it by number; name chosen)
+			public const int chart_trade_crossed_circle_size = 2131099673;
+			
+			// aapt resource value: 0x7f06001a (a trade label's separator and grip padding: the chart's trade labels read it by number; name chosen)
+			public const int chart_trade_separator_padding = 2131099674;
+			
+			// aapt resource value: 0x7f06001c (a trade label's small margin (MarginFactory.CreateSmall): the chart's trade labels read it by number; name chosen)
+			public const int chart_trade_small_margin = 2131099676;
+			
+			// aapt resource value: 0x7f06001d (a trade label's standard margin (MarginFactory.CreateStandard): the chart's trade labels read it by number; name chosen)
+			public const int chart_trade_standard_margin = 2131099677;
+			
+			// aapt resource value: 0x7f060027 (the price axis that a trade label stays clear of: the chart's trade labels read it by number; name chosen)
+			public const int chart_trade_y_axis_width = 2131099687;
+			
 			// aapt resource value: 0x7f06008f
 			public const int content_big_margin = 2131099791;
 			
