@@ -98,6 +98,9 @@ namespace Mobile.Droid.miriNex {
 			// aapt resource value: 0x7f06001a (a trade label's separator and grip padding: the chart's trade labels read it by number; name chosen)
 			public const int chart_trade_separator_padding = 2131099674;
 			
+			// aapt resource value: 0x7f06001b (a protection label's separator: the chart's trade labels read it by number; name chosen)
+			public const int chart_trade_protection_separator_padding = 2131099675;
+			
 			// aapt resource value: 0x7f06001c (a trade label's small margin (MarginFactory.CreateSmall): the chart's trade labels read it by number; name chosen)
 			public const int chart_trade_small_margin = 2131099676;
 			

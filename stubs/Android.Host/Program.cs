@@ -1,8 +1,9 @@
 // Stand-in for the Android OS process that hosts the app: creates the app's Application (the class marked
 // [Application], else Android's own), calls its OnCreate, starts its launcher activity ([Activity(MainLauncher = true)],
-// else the one class marked [Activity]), runs the main looper with a frame every 16 ms (layout, global layout, pre-draw)
-// until the screen has settled (its view tree unchanged for 20 frames) or the time is up, and prints the screen's view
-// tree as text: type, id (resource name), text, a text field's error, visibility; open dialogs follow.
+// else the one class marked [Activity]), runs the main looper with a frame every 16 ms (layout, global layout, pre-draw,
+// then the shown views asked to redraw draw on a canvas that keeps nothing) until the screen has settled (its view tree
+// unchanged for 20 frames) or the time is up, and prints the screen's view tree as text: type, id (resource name), text,
+// a text field's error, visibility; open dialogs follow.
 // The launcher gets the MAIN/LAUNCHER intent, or with --uri a VIEW intent with that data (as a link that opens the app).
 // Then it takes the user's steps in order, each run on the main looper and followed by running until the screen settles
 // again; open dialogs take them first. A step that names a view not on the screen stops the run with a message.
@@ -112,6 +113,7 @@ namespace Android.Host
 			var start = System.Environment.TickCount64;
 			var deadline = start + (long)max.TotalMilliseconds;
 			Action frame = null;
+			var canvas = new Android.Graphics.Canvas();
 			frame = () =>
 			{
 				if (System.Environment.TickCount64 >= deadline) { Looper.MainLooper.Quit(); return; }
@@ -122,6 +124,7 @@ namespace Android.Host
 					root.Layout(0, 0, 1080, 1920);
 					root.ViewTreeObserver.DispatchOnGlobalLayout();
 					root.ViewTreeObserver.DispatchOnPreDraw();
+					foreach (var view in Tree(root).Where(v => v.IsShown).ToList()) view.DrawIfDirty(canvas);
 				}
 				if (Activity?.Window != null) { var now = DumpScreen(); same = now == last ? same + 1 : 0; last = now; }
 				if (same >= 20 && System.Environment.TickCount64 >= start + (long)least.TotalMilliseconds) { settled = true; Looper.MainLooper.Quit(); }

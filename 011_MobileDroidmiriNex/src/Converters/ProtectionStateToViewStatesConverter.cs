@@ -22,10 +22,15 @@ namespace Mobile.Droid.miriNex.Converters
 
 		public static ViewStates Convert(ProtectionViewModelState value)
 		{
-			// Any state with take profit, stop loss or a trailing stop shows the view. Every other
-			// state gives Gone.
+			// Any state with take profit, stop loss or a trailing stop shows the view, and so do the
+			// states its label draws itself in (expanded with its remove button, dragged, in error).
+			// Every other state gives Gone.
 			switch (value)
 			{
+				case ProtectionViewModelState.Expanded:
+				case ProtectionViewModelState.Dragging:
+				case ProtectionViewModelState.DraggingWithProtectionExceedsMarginTmp:
+				case ProtectionViewModelState.Error:
 				case ProtectionViewModelState.TakeProfitIsSet:
 				case ProtectionViewModelState.StopLossIsSet:
 				case ProtectionViewModelState.TakeProfitAndStopLossIsSet:

@@ -90,6 +90,12 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         private void Inflate()
         {
+            // The inflate scheduled on attach and one asked on demand may both be queued: the later one finds the layout made.
+            if (IsLayoutInflated)
+            {
+                return;
+            }
+
             AddSubviews();
             // The child count after AddSubviews is kept to check on detach that RemoveSubviews
             // cleared them.

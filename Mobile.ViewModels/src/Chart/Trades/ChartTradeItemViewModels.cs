@@ -22,6 +22,7 @@ using Mobile.ViewModels.Chart.Trades.Positions;
 using Mobile.ViewModels.Chart.Trades.Positions.EntryPrice;
 using Mobile.ViewModels.Chart.Trades.Protection;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Extensions;
 using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels.Chart.Trades
@@ -84,7 +85,8 @@ namespace Mobile.ViewModels.Chart.Trades
         /// <summary>The trade changed on the server: its figures and protections are read again (on the UI thread).</summary>
         protected void OnTradeUpdated() => Services.UIThread.ExecuteAsync(() =>
         {
-            RaisePropertyChanged(null);
+            foreach (var name in new[] { nameof(Price), nameof(TradeSide), "PipsWithTitle", "OrderColor", "OrderTypeWithTradeSide" })
+                RaisePropertyChanged(name);
             StopLossViewModel.Refresh();
             TakeProfitViewModel.Refresh();
         });
@@ -160,11 +162,16 @@ namespace Mobile.ViewModels.Chart.Trades
 
         private decimal? SetPrice => _isStopLoss ? _trade.StopLossPrice : _trade.TakeProfitPrice;
 
-        /// <summary>Where the line stands: the price it is dragged to, else the set one, else the ready-to-create label's.</summary>
-        public double? ProtectionPrice => _isDragging || SetPrice == null ? _dirtyPrice ?? (double?)SetPrice : (double?)SetPrice;
+        /// <summary>Where the line stands: the price it is dragged to, else the set one, else the ready-to-create label's (40 dp off the entry until its view tells).</summary>
+        public double? ProtectionPrice => _isDragging || SetPrice == null ? _dirtyPrice ?? (double?)SetPrice ?? ReadyPrice : (double?)SetPrice;
 
+        private double? ReadyPrice => PanelContext.YTransformation is { } y
+            ? y.GetPriceByPixel(y.GetPixelByPrice(EntryPrice) - DirectionCoefficient * 40d.ToPixels())
+            : null;
+
+        /// <summary>A set one is expanded (with its remove button) while its trade is picked; an unset one shows its ready-to-create label then.</summary>
         public ProtectionViewModelState State => _isDragging ? ProtectionViewModelState.Dragging
-            : SetPrice != null ? _isStopLoss ? ProtectionViewModelState.StopLossIsSet : ProtectionViewModelState.TakeProfitIsSet
+            : SetPrice != null ? _trade.IsPicked ? ProtectionViewModelState.Expanded : _isStopLoss ? ProtectionViewModelState.StopLossIsSet : ProtectionViewModelState.TakeProfitIsSet
             : _trade.IsPicked ? ProtectionViewModelState.Active : ProtectionViewModelState.NotSet;
 
         public string Title => _isStopLoss ? MobileStrings.StopLoss : MobileStrings.TakeProfit;
@@ -217,7 +224,8 @@ namespace Mobile.ViewModels.Chart.Trades
             if (!_trade.IsPicked)
                 _isRemoveAsked = false;
             _profit.Value = ProtectionPrice is { } price ? PositionViewModel.FormatMoney(_trade.ProfitAt((decimal)price)) : null;
-            RaisePropertyChanged(null);
+            foreach (var name in new[] { nameof(State), nameof(ProtectionPrice), nameof(EntryPrice), nameof(DirectionCoefficient), nameof(PipsWithTitle) })
+                RaisePropertyChanged(name);
             _removeCommand.RaiseCanExecuteChanged();
             ((MobileCommand)RemoveProtectionSingleTapCommand).RaiseCanExecuteChanged();
         }
