@@ -92,7 +92,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             TurnOffCommand = new MobileCommand(() => SetCrosshair(false));
             TurnOnDistanceMeasureCommand = new MobileCommand(() => IsDistanceMeasureActive = true);
             TurnOffDistanceMeasureCommand = new MobileCommand(() => IsDistanceMeasureActive = false);
-            HideAlertCommand = new MobileCommand(() => { }, () => false);
+            HideAlertCommand = new MobileCommand(() => trades.Refusal = null, () => trades != null);
+            if (trades != null)
+                trades.RefusalChanged += OnRefusalChanged;
             _plotType.PropertyChanged += (_, _) => RaisePropertyChanged(nameof(ChartPlotType));
             chart.PropertyChanged += (_, e) =>
             {
@@ -269,11 +271,17 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         #region Alerts
 
-        /// <summary>No chart alert is raised yet.</summary>
-        public bool IsVisible => false;
-        public string Title => null;
+        /// <summary>A change of a trade that the chart refused (a protection let go where the trade app does not take it).</summary>
+        public bool IsVisible => _trades?.Refusal != null;
+        public string Title => _trades?.Refusal;
         public ChartAlertMessageIcon Icon => ChartAlertMessageIcon.Warning;
         public IMobileCommand HideAlertCommand { get; }
+
+        private void OnRefusalChanged()
+        {
+            RaisePropertyChanged(nameof(IsVisible));
+            RaisePropertyChanged(nameof(Title));
+        }
 
         #endregion
 
@@ -286,7 +294,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _drawingTools.Dispose();
             }
             _chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel.PropertyChanged -= OnPickedLabelChanged;
-            _trades?.Dispose();
+            if (_trades != null)
+            {
+                _trades.RefusalChanged -= OnRefusalChanged;
+                _trades.Dispose();
+            }
             (SymbolTradeSheetViewModel as IDisposable)?.Dispose();
             _chart.Dispose();
         }

@@ -22,6 +22,7 @@ using Mobile.ViewModels.Chart.Trades.Positions;
 using Mobile.ViewModels.Chart.Trades.Positions.EntryPrice;
 using Mobile.ViewModels.Chart.Trades.Protection;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.Protections;
 using Mobile.ViewModels.Extensions;
 using Mobile.ViewModels.ValueSources;
 
@@ -48,6 +49,9 @@ namespace Mobile.ViewModels.Chart.Trades
         }
 
         public ChartTradesServices Services { get; }
+
+        /// <summary>Tells the user of a change the chart refuses.</summary>
+        public Action<string> Tell { get; set; }
         public IPanelContext PanelContext { get; }
         public IChartColorsViewModel ColorsViewModel { get; }
         public ChartProtectionViewModel StopLossViewModel { get; }
@@ -78,6 +82,9 @@ namespace Mobile.ViewModels.Chart.Trades
 
         /// <summary>The profit (null: not known) if the trade closed at the price.</summary>
         public abstract decimal? ProfitAt(decimal price);
+
+        /// <summary>Why the protection cannot be set at the price (null: it can), as the trade app checks it.</summary>
+        public virtual string Refusal(bool isStopLoss, decimal price) => null;
 
         /// <summary>The command that sets the stop loss and take profit (null: none).</summary>
         public abstract ITradeCommand ModifyProtections(decimal? stopLoss, decimal? takeProfit);
@@ -208,10 +215,14 @@ namespace Mobile.ViewModels.Chart.Trades
             if (!_isDragging)
                 return;
             var price = _dirtyPrice is { } p ? Math.Round((decimal)p, _trade.Services.Digits(_trade)) : (decimal?)null;
-            if (price == null || price == SetPrice)
+            var refusal = price == null || price == SetPrice ? null : _trade.Refusal(_isStopLoss, price.Value);
+            if (price == null || price == SetPrice || refusal != null)
             {
                 _isDragging = false;
+                _dirtyPrice = null;
                 Refresh();
+                if (refusal != null)
+                    _trade.Tell?.Invoke(refusal);
                 return;
             }
 
@@ -284,6 +295,15 @@ namespace Mobile.ViewModels.Chart.Trades
         public IValueViewModel<string> ProfitFormattedWithPrefixViewModel => _profit;
 
         public override decimal? ProfitAt(decimal price) => Services.ProfitsCalculation.CalculateProfits(Position, 2, price, 0m).NetProfit;
+
+        /// <summary>The position screen's protection check: beyond the current price, by the symbol's minimum distance.</summary>
+        public override string Refusal(bool isStopLoss, decimal price)
+        {
+            ModifyPositionProtectionViewModelBase check = isStopLoss ? Services.ProtectionFactory.CreateStopLoss(Position) : Services.ProtectionFactory.CreateTakeProfit(Position);
+            check.IsEnabled = true;
+            check.Price = price;
+            return check.IsValid ? null : check.Errors[nameof(check.Price)];
+        }
 
         public override ITradeCommand ModifyProtections(decimal? stopLoss, decimal? takeProfit) =>
             Services.TradeCommandFactory.ModifyPositionCommand(Position, AbsoluteStopLoss.TryCreateFrom(Position, stopLoss), takeProfit);

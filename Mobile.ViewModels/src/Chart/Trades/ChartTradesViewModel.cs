@@ -18,6 +18,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.Protections;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Chart.Trades
@@ -29,8 +30,9 @@ namespace Mobile.ViewModels.Chart.Trades
         public ChartTradesServices(IPositionRepository positionRepository, IPendingOrderRepository pendingOrderRepository, ITradeCommandFactory tradeCommandFactory,
             ITradingCommandService tradingCommandService, IPositionProfitsCalculationService profitsCalculation, INavigationService navigationService,
             Func<IPosition, ModifyPositionTabbedViewModel> modifyPositionViewModelFactory, IModifyPendingOrderViewModelFactory modifyPendingOrderViewModelFactory,
-            IUIThreadDispatcher uiThread)
+            IModifyPositionProtectionViewModelFactory protectionFactory, IUIThreadDispatcher uiThread)
         {
+            ProtectionFactory = protectionFactory;
             PositionRepository = positionRepository;
             PendingOrderRepository = pendingOrderRepository;
             TradeCommandFactory = tradeCommandFactory;
@@ -50,6 +52,7 @@ namespace Mobile.ViewModels.Chart.Trades
         public INavigationService NavigationService { get; }
         public Func<IPosition, ModifyPositionTabbedViewModel> ModifyPositionViewModelFactory { get; }
         public IModifyPendingOrderViewModelFactory ModifyPendingOrderViewModelFactory { get; }
+        public IModifyPositionProtectionViewModelFactory ProtectionFactory { get; }
         public IUIThreadDispatcher UIThread { get; }
 
         public decimal? PipSize(ChartTradeViewModel trade) => Symbol(trade)?.DigitsInfo?.PipSize;
@@ -73,6 +76,7 @@ namespace Mobile.ViewModels.Chart.Trades
         private readonly Dictionary<object, ChartTradeViewModel> _shown = new();
         private List<IPosition> _positions = new();
         private List<IOrder> _orders = new();
+        private string _refusal;
 
         public ChartTradesViewModel(ISymbol symbol, ChartTradesServices services, ChartViewModel chart)
         {
@@ -94,6 +98,19 @@ namespace Mobile.ViewModels.Chart.Trades
         public ChartTradesServices Services => _services;
         public ChartPositionViewModel PickedPosition => _labels.TopItem as ChartPositionViewModel;
         public ChartPendingOrderViewModel PickedOrder => _labels.TopItem as ChartPendingOrderViewModel;
+
+        /// <summary>The change the chart refused last, told over the chart until it is hidden (null: none).</summary>
+        public string Refusal
+        {
+            get => _refusal;
+            set
+            {
+                _refusal = value;
+                RefusalChanged?.Invoke();
+            }
+        }
+
+        public event Action RefusalChanged;
 
         /// <summary>The repositories raise off the UI thread: the symbol's trades are read there, the labels change on the UI thread.</summary>
         private void OnTradesChanged()
@@ -128,6 +145,7 @@ namespace Mobile.ViewModels.Chart.Trades
                 _shown[trade] = trade is IPosition position
                     ? new ChartPositionViewModel(position, _services, panel.PanelContext, panel.ColorsViewModel)
                     : new ChartPendingOrderViewModel((IOrder)trade, _services, panel.PanelContext, panel.ColorsViewModel);
+                _shown[trade].Tell = refusal => Refusal = refusal;
                 _labels.Add(_shown[trade]);
             }
         }
