@@ -115,7 +115,7 @@ namespace Mobile.ViewModels.Chart.Trades
             _dragged = null;
         }
 
-        /// <summary>The shown protection label under the pixel (the label's drawn bounds, else its line within a finger's width).</summary>
+        /// <summary>The shown protection label under the pixel (its line within a finger's width, or the label's drawn bounds).</summary>
         private ChartProtectionViewModel PartAt(Common.Domain.Geometry.PixelCoordinates pixel)
         {
             foreach (var protection in new[] { StopLossViewModel, TakeProfitViewModel })
@@ -123,9 +123,8 @@ namespace Mobile.ViewModels.Chart.Trades
                 if (protection.State == ProtectionViewModelState.NotSet || protection.ProtectionPrice is not { } price)
                     continue;
                 var bounds = protection.LabelBounds;
-                var hit = bounds != null && bounds.Width > 0
-                    ? pixel.X >= bounds.Left - TouchSlop && pixel.X <= bounds.Right + TouchSlop && pixel.Y >= bounds.Top - TouchSlop && pixel.Y <= bounds.Bottom + TouchSlop
-                    : Math.Abs(PanelContext.YTransformation.GetPixelByPrice(price) - pixel.Y) <= TouchSlop;
+                var hit = Math.Abs(PanelContext.YTransformation.GetPixelByPrice(price) - pixel.Y) <= TouchSlop || bounds != null && bounds.Width > 0
+                    && pixel.X >= bounds.Left - TouchSlop && pixel.X <= bounds.Right + TouchSlop && pixel.Y >= bounds.Top - TouchSlop && pixel.Y <= bounds.Bottom + TouchSlop;
                 if (hit)
                     return protection;
             }
