@@ -1,8 +1,9 @@
 // Stand-in for the Android OS process that hosts the app: creates the app's Application (the class marked
 // [Application], else Android's own), calls its OnCreate, starts its launcher activity ([Activity(MainLauncher = true)],
-// else the one class marked [Activity]), runs the main looper with a frame every 16 ms (layout, global layout, pre-draw)
-// until the screen has settled (its view tree unchanged for 20 frames) or the time is up, and prints the screen's view
-// tree as text: type, id (resource name), text, a text field's error, visibility; open dialogs follow.
+// else the one class marked [Activity]), runs the main looper with a frame every 16 ms (layout, global layout, pre-draw,
+// then the shown views asked to redraw draw on a canvas that keeps nothing) until the screen has settled (its view tree
+// unchanged for 20 frames) or the time is up, and prints the screen's view tree as text: type, id (resource name), text,
+// a text field's error, visibility; open dialogs follow.
 // The launcher gets the MAIN/LAUNCHER intent, or with --uri a VIEW intent with that data (as a link that opens the app).
 // Then it takes the user's steps in order, each run on the main looper and followed by running until the screen settles
 // again; open dialogs take them first. A step that names a view not on the screen stops the run with a message.
@@ -14,6 +15,7 @@
 //   touch <id> <x> <y>   a tap at that point of the view, in its pixels (a chart takes its touches by position)
 //   link <id> <url>     a tap on a link to the url in the page of that web view (its client may take it over, as a mailto: link)
 //   script <id> <i>.<m>  the page's script in that web view calls the app's interface i, method m (window.i.m())
+//   drag <id> <x1> <y1> <x2> <y2>  a finger put on the view at the first point, moved to the second and lifted there
 //   back                 the back key: the top dialog is cancelled, else the activity's back press
 //   wait <seconds>       the app runs on for that long
 // An exception that the app's handler (AndroidEnvironment.UnhandledExceptionRaiser) lets through ends the process, as on
@@ -113,6 +115,7 @@ namespace Android.Host
 			var start = System.Environment.TickCount64;
 			var deadline = start + (long)max.TotalMilliseconds;
 			Action frame = null;
+			var canvas = new Android.Graphics.Canvas();
 			frame = () =>
 			{
 				if (System.Environment.TickCount64 >= deadline) { Looper.MainLooper.Quit(); return; }
@@ -123,6 +126,7 @@ namespace Android.Host
 					root.Layout(0, 0, 1080, 1920);
 					root.ViewTreeObserver.DispatchOnGlobalLayout();
 					root.ViewTreeObserver.DispatchOnPreDraw();
+					foreach (var view in Tree(root).Where(v => v.IsShown).ToList()) view.DrawIfDirty(canvas);
 				}
 				if (Activity?.Window != null) { var now = DumpScreen(); same = now == last ? same + 1 : 0; last = now; }
 				if (same >= 20 && System.Environment.TickCount64 >= start + (long)least.TotalMilliseconds) { settled = true; Looper.MainLooper.Quit(); }
@@ -153,6 +157,8 @@ namespace Android.Host
 				("hold", > 1) => () => Tap(Named(step.Trim().Substring(5).Trim()), hold: HoldMillis),
 				("touch", 3) when words[2].Split(' ') is [var tx, var ty] && float.TryParse(tx, NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
 					&& float.TryParse(ty, NumberStyles.Float, CultureInfo.InvariantCulture, out var y) => () => Tap(Named(words[1]), x, y),
+				("drag", 3) when words[2].Split(' ') is { Length: 4 } p && p.All(v => float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out _)) =>
+					() => Drag(Named(words[1]), p.Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray()),
 				("item", 3) when int.TryParse(words[2], out var n) => () => Tap(Item(Named(words[1]), n) ?? throw new StepException($"\"{words[1]}\" has no item {n}.")),
 				("link", 3) => () => (Named(words[1]) as Android.Webkit.WebView ?? throw new StepException($"\"{words[1]}\" is no web view.")).LoadUrl(words[2]),
 				("script", 3) when words[2].Split('.') is [var name, var method] => () =>
@@ -162,7 +168,7 @@ namespace Android.Host
 				},
 				("back", 1) => () => { if (Dialog.Showing.LastOrDefault() is { } top) top.Cancel(); else Activity.OnBackPressed(); },
 				("wait", 2) when wait != null => () => { },
-				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, link <web view id> <url>, script <web view id> <interface>.<method>, back, wait <seconds>)."),
+				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, link <web view id> <url>, script <web view id> <interface>.<method>, drag <id> <x1> <y1> <x2> <y2>, back, wait <seconds>)."),
 			};
 			new Handler(Looper.MainLooper).Post(() => { try { run(); } catch (StepException e) { failure = $"--step \"{step}\": {e.Message}"; Looper.MainLooper.Quit(); } });
 			var settled = RunUntilSettled(max + (wait ?? default), wait ?? default);
@@ -206,6 +212,24 @@ namespace Android.Host
 			while (target != null && !Touch(target, MotionEventActions.Down)) target = target.Parent as View;
 			if (target != null && hold > 0) new Handler(Looper.MainLooper).PostDelayed(() => Touch(target, MotionEventActions.Up), hold);
 			else if (target != null) Touch(target, MotionEventActions.Up);
+		}
+
+		/// <summary>A finger put on the view at (x1, y1), moved in ten steps a frame apart to (x2, y2) and lifted there, through its
+		/// touch dispatch as Tap does (the view, else the first parent that takes the touch).</summary>
+		static void Drag(View view, float[] p)
+		{
+			if (!view.IsShown) return;
+			var time = SystemClock.UptimeMillis();
+			bool Touch(View v, MotionEventActions action, float t)
+			{
+				var e = MotionEvent.Obtain(time, time + (long)(t * 160), action, p[0] + (p[2] - p[0]) * t, p[1] + (p[3] - p[1]) * t, 0);
+				return v == view ? v.DispatchTouchEvent(e) : v.DispatchTouchEventToSelf(e);
+			}
+			var target = view;
+			while (target != null && !Touch(target, MotionEventActions.Down, 0)) target = target.Parent as View;
+			if (target == null) return;
+			for (var i = 1; i <= 10; i++) Touch(target, MotionEventActions.Move, i / 10f);
+			Touch(target, MotionEventActions.Up, 1);
 		}
 
 		/// <summary>The keyboard's text: the field (the view, or the first field in it) is tapped and, once it has the focus,

@@ -30,6 +30,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly ChartDrawingToolsPanelViewModel _drawingTools;
         private readonly Targets.TradingCentral.ChartTradingCentralTarget _tradingCentralTarget;
         private readonly PriceAlerts.ChartPriceAlertsToolsPanelViewModel _priceAlerts;
+        private readonly Trades.ChartTradesViewModel _trades;
         private ChartSheetKind _selectedSheet;
         private SelectedToolsPanel _selectedToolsPanel = SelectedToolsPanel.Main;
         private bool _isDistanceMeasureActive;
@@ -38,14 +39,23 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             IChartSymbolTradeSheetViewModel symbolTradeSheetViewModel = null, IChartOptionsSheetViewModel optionsSheetViewModel = null,
             ValueSources.IValueViewModel<Controls.ActionBar.ConnectionStatusType> connectionStatusViewModel = null,
             ChartDrawingToolsPanelViewModel drawingTools = null, Action showAllPeriods = null,
-            Targets.TradingCentral.ChartTradingCentralTarget tradingCentralTarget = null, PriceAlerts.ChartPriceAlertsToolsPanelViewModel priceAlerts = null)
+            Targets.TradingCentral.ChartTradingCentralTarget tradingCentralTarget = null, PriceAlerts.ChartPriceAlertsToolsPanelViewModel priceAlerts = null,
+            Trades.ChartTradesViewModel trades = null)
         {
             ConnectionStatusViewModel = connectionStatusViewModel ?? new ValueSources.ValueViewModel<Controls.ActionBar.ConnectionStatusType>(Controls.ActionBar.ConnectionStatusType.Connected);
             _chart = chart;
             _plotType = (PlotTypeViewModel)chart.MainPanelViewModel.PlotTypeViewModel;
             SymbolTradeSheetViewModel = symbolTradeSheetViewModel;
             OptionsSheetViewModel = optionsSheetViewModel;
-            BackCommand = new MobileCommand(navigationService.GoBack);
+            _trades = trades;
+            var labels = chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel;
+            BackCommand = new MobileCommand(() =>
+            {
+                if (labels.TopItem != null)
+                    labels.TopItem = null;
+                else
+                    navigationService.GoBack();
+            });
             HideCommand = new MobileCommand(() => SelectedSheet = ChartSheetKind.None);
             var plotTypeSheet = new ChartPlotTypeSheetViewModel(_plotType, () => SelectedSheet = ChartSheetKind.None);
             PlotTypeSheetViewModel = plotTypeSheet;
@@ -71,7 +81,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 priceAlerts.ShowSheetsOn(() => SelectedSheet, kind => SelectedSheet = kind);
                 priceAlerts.PropertyChanged += OnPriceAlertsPropertyChanged;
             }
-            chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel.PropertyChanged += OnPickedLabelChanged;
+            labels.PropertyChanged += OnPickedLabelChanged;
             var indicators = chart.Indicators;
             IndicatorSheetViewModel = new IndicatorList.Menu.ChartIndicatorSheetViewModel(indicators,
                 () => navigationService.Navigate(new IndicatorList.AddIndicator.AddIndicatorViewModel(IndicatorList.IndicatorKinds.All, indicators, navigationService)),
@@ -95,7 +105,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             TurnOffCommand = new MobileCommand(() => SetCrosshair(false));
             TurnOnDistanceMeasureCommand = new MobileCommand(() => IsDistanceMeasureActive = true);
             TurnOffDistanceMeasureCommand = new MobileCommand(() => IsDistanceMeasureActive = false);
-            HideAlertCommand = new MobileCommand(() => { }, () => false);
+            HideAlertCommand = new MobileCommand(() => trades.Refusal = null, () => trades != null);
+            if (trades != null)
+                trades.RefusalChanged += OnRefusalChanged;
             _plotType.PropertyChanged += (_, _) => RaisePropertyChanged(nameof(ChartPlotType));
             chart.PropertyChanged += (_, e) =>
             {
@@ -126,10 +138,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IChartMainToolsPanelViewModel ChartMainToolsPanelViewModel => this;
         public IChartCrosshairToolsPanelViewModel ChartCrosshairToolsPanelViewModel => this;
 
-        /// <summary>Orders and positions on the chart are not selectable yet, so their panels have nothing to show.</summary>
+        /// <summary>The tools of the drawing, order, position or alert picked on the chart.</summary>
         public IChartDrawingToolsPanelViewModel ChartDrawingToolsPanelViewModel => _drawingTools;
-        public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => null;
-        public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => null;
+        public IChartOrderToolsPanelViewModel ChartOrderToolsPanelViewModel => _trades?.OrderTools;
+        public IChartPositionToolsPanelViewModel ChartPositionToolsPanelViewModel => _trades?.PositionTools;
         public IChartPriceAlertsToolsPanelViewModel ChartPriceAlertsToolsPanelViewModel => _priceAlerts;
 
         public ChartFramePeriod ChartFramePeriod => _chart.ChartFramePeriod;
@@ -288,11 +300,17 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         #region Alerts
 
-        /// <summary>No chart alert is raised yet.</summary>
-        public bool IsVisible => false;
-        public string Title => null;
+        /// <summary>A change of a trade that the chart refused (a protection let go where the trade app does not take it).</summary>
+        public bool IsVisible => _trades?.Refusal != null;
+        public string Title => _trades?.Refusal;
         public ChartAlertMessageIcon Icon => ChartAlertMessageIcon.Warning;
         public IMobileCommand HideAlertCommand { get; }
+
+        private void OnRefusalChanged()
+        {
+            RaisePropertyChanged(nameof(IsVisible));
+            RaisePropertyChanged(nameof(Title));
+        }
 
         #endregion
 
@@ -315,6 +333,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 _priceAlerts.Dispose();
             }
             _chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel.PropertyChanged -= OnPickedLabelChanged;
+            if (_trades != null)
+            {
+                _trades.RefusalChanged -= OnRefusalChanged;
+                _trades.Dispose();
+            }
             (SymbolTradeSheetViewModel as IDisposable)?.Dispose();
             _chart.Dispose();
         }

@@ -37,7 +37,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     /// The full-screen chart of a symbol (its services are taken when a chart is made: the watchlist rows and the overview hold this
     /// factory, and the order screen's services reach back to them): its bars from the chart source at the first favourite period (an hour when
     /// there is none), in the app's theme, with the user's chart options, its indicators and the drawings of the
-    /// drawing repository, and the account's price alerts on the symbol.
+    /// drawing repository, and the account's positions, orders and price alerts on the symbol.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IPhoneFullScreenChartViewModelFactory))]
     public sealed class PhoneFullScreenChartViewModelFactory : IPhoneFullScreenChartViewModelFactory
@@ -61,6 +61,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Lazy<Targets.TradingCentral.ChartTradingCentralTargetServices> _targets;
         private readonly Func<IChartTutorialDialogViewModel> _tutorial;
         private readonly IUIThreadDispatcher _uiThread;
+        private readonly Lazy<Trades.ChartTradesServices> _trades;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
@@ -69,12 +70,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             Lazy<ITradingCommandService> tradingCommandService, Lazy<ICreateOrderViewModelFactory> createOrderFactory,
             Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService,
             Lazy<ISymbolInfoViewModelFactory> symbolInfoFactory, Lazy<Targets.TradingCentral.ChartTradingCentralTargetServices> targets,
-            Func<IChartTutorialDialogViewModel> tutorial, IUIThreadDispatcher uiThread)
+            Func<IChartTutorialDialogViewModel> tutorial, IUIThreadDispatcher uiThread,
+            Lazy<Trades.ChartTradesServices> trades)
         {
             _symbolInfoFactory = symbolInfoFactory;
             _targets = targets;
             _tutorial = tutorial;
             _uiThread = uiThread;
+            _trades = trades;
             _shapePresentedInSheetPanelService = shapePresentedInSheetPanelService;
             _priceAlerts = priceAlerts;
             _symbolStatusFactory = symbolStatusFactory;
@@ -104,7 +107,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 new Sheet.ChartOptionsSheetViewModel(_optionsService, () => _navigationService.Navigate(_tutorial())), drawingTools: drawingTools,
                 showAllPeriods: () => _navigationService.Navigate(new PeriodSelectorTabbedViewModel(chart, _favorites, _navigationService)),
                 tradingCentralTarget: new Targets.TradingCentral.ChartTradingCentralTarget(chart, symbol, _targets.Value),
-                priceAlerts: new PriceAlerts.ChartPriceAlertsToolsPanelViewModel(symbol, _priceAlerts.Value, chart, _uiThread));
+                priceAlerts: new PriceAlerts.ChartPriceAlertsToolsPanelViewModel(symbol, _priceAlerts.Value, chart, _uiThread),
+                trades: new Trades.ChartTradesViewModel(symbol, _trades.Value, chart));
         }
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
