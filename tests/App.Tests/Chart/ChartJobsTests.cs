@@ -398,12 +398,12 @@ namespace App.Tests.Chart
             var labels = chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel;
             var ui = _client.Resolve<IUIThreadDispatcher>();
             await HubClient.Until(() => labels.Items.Count == 2);
-            var grid = new GridArea();
+            var grid = new ChartTradesTests.Grid();
             var tools = (ChartPriceAlertsToolsPanelViewModel)screen.ChartPriceAlertsToolsPanelViewModel;
             await ui.ExecuteAsync(() =>
             {
-                new Mobile.ViewModels.Chart.Controllers.ChartPriceScrollableCollectionControllerFactory(grid).Create(chart.MainPanelViewModel.PanelContext, chart.MainPanelViewModel.ChartPriceScrollables, grid);
-                grid.Tap(100, (float)chart.MainPanelViewModel.PanelContext.YTransformation.GetPixelByPrice(1.41));
+                new Mobile.ViewModels.Chart.Controllers.ChartPriceScrollableCollectionControllerFactory(grid, grid).Create(chart.MainPanelViewModel.PanelContext, chart.MainPanelViewModel.ChartPriceScrollables, grid);
+                grid.Tap(chart.MainPanelViewModel.PanelContext.YTransformation.GetPixelByPrice(1.41));
                 Assert.Equal((1.41, true), (tools.Picked.Price, tools.Picked.IsExpanded));
                 Assert.Equal(SelectedToolsPanel.PriceAlerts, screen.SelectedToolsPanel);
 

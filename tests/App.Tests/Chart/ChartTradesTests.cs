@@ -37,7 +37,7 @@ namespace App.Tests.Chart
     public class ChartTradesTests : IDisposable
     {
         /// <summary>The main panel's grid area, as the labels' controller sees it: its taps and touches (at x = 30).</summary>
-        private sealed class Grid : IViewWithSize, IView, ISingleTapGestureRecognizer, ISingleTapGestureRecognizerFactory, ITouchGestureRecognizer, ITouchGestureRecognizerFactory
+        internal sealed class Grid : IViewWithSize, IView, ISingleTapGestureRecognizer, ISingleTapGestureRecognizerFactory, ITouchGestureRecognizer, ITouchGestureRecognizerFactory
         {
             public int Width => 400;
             public int Height => 300;
