@@ -200,8 +200,6 @@ namespace Android.Host
 		static void Tap(View view, float? x = null, float? y = null, int hold = 0)
 		{
 			if (!view.IsShown) return;
-			// The screen shows a changed view before a finger can touch it: a view that takes its touches by what it drew needs its drawing.
-			view.DrawIfDirty(new Android.Graphics.Canvas());
 			var time = SystemClock.UptimeMillis();
 			bool Touch(View v, MotionEventActions action)
 			{
