@@ -63,6 +63,8 @@ namespace CIdHub
             public double? ClosePrice;
             public DateTime Opened;
             public DateTime? Closed;
+            /// <summary>The channel the trade came through (none when not given).</summary>
+            public string Channel;
 
             /// <summary>Cents in the provider's currency at the price: the price move times the units, reversed for a sell.</summary>
             public long ProfitAt(double price) => Cents((decimal) (price - EntryPrice) * (Sell ? -1 : 1) * Volume / 100m);
@@ -122,7 +124,8 @@ namespace CIdHub
 
         /// <summary>
         /// Adds the trade a --provider-trade option names: provider name:symbol:buy|sell:volume:entry price:days ago opened, then for a
-        /// closed trade :close price:days ago closed (its result is added to that day's result), for example Alpha:EURUSD:buy:1000:1.08:3:1.09:1.
+        /// closed trade :close price:days ago closed (its result is added to that day's result) and optionally :channel, for example
+        /// Alpha:EURUSD:buy:1000:1.08:3:1.09:1 or Alpha:EURUSD:buy:1000:1.08:3:1.09:1:Mobile.
         /// </summary>
         public ProviderTrade AddProviderTrade(string option)
         {
@@ -131,15 +134,15 @@ namespace CIdHub
             lock (_lock)
             {
                 var provider = _providers.FirstOrDefault(p => p.Name == parts[0]);
-                if (provider == null || (parts.Length != 6 && parts.Length != 8))
-                    throw new ArgumentException($"--provider-trade {option}: provider name:symbol:buy|sell:volume:entry price:days ago opened[:close price:days ago closed]");
+                if (provider == null || (parts.Length != 6 && parts.Length != 8 && parts.Length != 9))
+                    throw new ArgumentException($"--provider-trade {option}: provider name:symbol:buy|sell:volume:entry price:days ago opened[:close price:days ago closed[:channel]]");
                 var trade = new ProviderTrade
                 {
                     Id = 6000001 + _providers.Sum(p => p.Trades.Count), Symbol = parts[1], Sell = parts[2].Equals("sell", StringComparison.OrdinalIgnoreCase),
                     Volume = (long) Math.Round(Number(parts[3]) * 100), EntryPrice = Number(parts[4]), Opened = DateTime.UtcNow.AddDays(-Number(parts[5])),
-                    Digits = _market.FirstOrDefault(m => m.Name == parts[1])?.Digits ?? 5
+                    Digits = _market.FirstOrDefault(m => m.Name == parts[1])?.Digits ?? 5, Channel = parts.Length == 9 ? parts[8] : null
                 };
-                if (parts.Length == 8)
+                if (parts.Length >= 8)
                 {
                     trade.ClosePrice = Number(parts[6]);
                     trade.Closed = DateTime.UtcNow.AddDays(-Number(parts[7]));
@@ -422,7 +425,10 @@ namespace CIdHub
             return new ProtoJMStartFollowingRes();
         }
 
-        private static ProtoCHSymbol SymbolOf(ProviderTrade trade) => new ProtoCHSymbol { SymbolName = trade.Symbol, Digits = trade.Digits };
+        private ProtoCHSymbol SymbolOf(ProviderTrade trade) => new ProtoCHSymbol
+        {
+            SymbolName = trade.Symbol, Digits = trade.Digits, Description = Market.FirstOrDefault(m => m.Name == trade.Symbol) is { } market ? Description(market) : null
+        };
 
         /// <summary>A provider's open trades; the profit at the symbol's market price when the market has the symbol.</summary>
         private IHasPayloadType Handle(Session session, ProtoJMProviderPositionListReq request)
@@ -461,9 +467,12 @@ namespace CIdHub
                     // The symbol's base currency (its name's first three letters) in USD, when the rates know it.
                     BaseToUsdConversionRate = trade.Symbol.Length >= 3 && Rate(trade.Symbol[..3], "USD") is decimal usd ? (double) usd : 0,
                     FilledVolume = trade.Volume, CreateTimestamp = Timestamp(trade.Closed.Value), ExecutionTimestamp = Timestamp(trade.Closed.Value),
+                    PositionId = trade.Id, Channel = trade.Channel, Status = ProtoJMDealStatus.FILLED,
+                    // The result is in the provider's currency and the stand-in takes no charges: no commissions, no conversion fee.
                     ClosePositionDetail = new ProtoJMClosePositionDetail
                     {
-                        PositionOpenTimestamp = Timestamp(trade.Opened), EntryPrice = trade.EntryPrice, Profit = profit, NetProfit = profit, Balance = provider.Balance
+                        PositionOpenTimestamp = Timestamp(trade.Opened), EntryPrice = trade.EntryPrice, Profit = profit, NetProfit = profit, Balance = provider.Balance,
+                        ClosedVolume = trade.Volume, PnlConversionFee = 0, MirroringCommission = 0, IntroducingBrokerComission = 0
                     }
                 });
             }

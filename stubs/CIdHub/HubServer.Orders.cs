@@ -206,7 +206,7 @@ namespace CIdHub
                 return Error(nameof(ProtoCSErrorCode.TRADING_BAD_VOLUME), "The volume to close must be above zero and at most the position's");
             var spot = Quote(position.TradeData.SymbolId);
             var buy = position.TradeData.TradeSide == ProtoTradeSide.BUY;
-            return Close(session.Account, book, position, request.Volume, buy ? spot.Bid : spot.Ask, ProtoOrderType.MARKET);
+            return Close(session.Account, book, position, request.Volume, buy ? spot.Bid : spot.Ask, ProtoOrderType.MARKET, null, request);
         }
 
         private IHasPayloadType Handle(Session session, ProtoPositionListReq request)
@@ -436,9 +436,9 @@ namespace CIdHub
             return Executed(account, ProtoExecutionType.ORDER_FILLED, order, position, NewDeal(account, book, order, position, price, volume, null));
         }
 
-        /// <summary>Closes the volume of the position at the price; the profit goes to the balance.</summary>
+        /// <summary>Closes the volume of the position at the price; the profit goes to the balance. A close request's channel and comment go to its order.</summary>
         private IHasPayloadType Close(TraderAccount account, Book book, ProtoPosition position, long volume, double price, ProtoOrderType orderType,
-            ProtoOrder order = null)
+            ProtoOrder order = null, ProtoClosePositionReq request = null)
         {
             var buy = position.TradeData.TradeSide == ProtoTradeSide.BUY;
             var profit = (long) Math.Round((price - position.Price) * (buy ? 1 : -1) * volume / 100.0 * Math.Pow(10, account.MoneyDigits));
@@ -449,7 +449,7 @@ namespace CIdHub
                 TradeData = new ProtoTradeData
                 {
                     SymbolId = position.TradeData.SymbolId, Volume = volume, TradeSide = buy ? ProtoTradeSide.SELL : ProtoTradeSide.BUY, TraderId = account.TraderId,
-                    OpenTimestamp = Now
+                    OpenTimestamp = Now, Channel = request?.Channel, Comment = request?.Comment
                 },
                 UtcLastUpdateTimestamp = Now, MoneyDigits = (uint) account.MoneyDigits
             };

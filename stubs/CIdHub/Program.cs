@@ -6,7 +6,7 @@
 // --symbol <name>:<price>:<digits>:Forex|Metals|Indices|Crypto (repeatable: the market's symbols; else those of symbols.txt beside the program).
 // --closed <symbol name> (repeatable: that symbol's market is closed now; its one session opens an hour from now, for an hour).
 // --provider <name>:<currency>:<balance>:<min investment>:demo|live:<day results, comma-separated> (repeatable: a strategy to copy).
-// --provider-trade <provider name>:<symbol>:buy|sell:<volume>:<entry price>:<days ago opened>[:<close price>:<days ago closed>] (after its provider).
+// --provider-trade <provider name>:<symbol>:buy|sell:<volume>:<entry price>:<days ago opened>[:<close price>:<days ago closed>[:<channel>]] (after its provider).
 // --manager <e-mail>:<password> (repeatable: the broker's managers, who write to users in the chat).
 // --partners <file> (after the users: the partner program's partners and referrals, see HubServer.Partner.cs).
 // --eula-pending <e-mail> (repeatable, after the users: a user who has not acknowledged the updated licence agreement, see HubServer.Agreements.cs).

@@ -368,7 +368,10 @@ namespace Common.Domain.Copy.StrategyProviders.History
         }
     }
 
-    /// <summary>A strategy's deal with what the hub tells of it: prices, and for a closing deal its position's result and charges.</summary>
+    /// <summary>
+    /// A strategy's deal with what the hub tells of it: prices, times, status, position, channel, and for a closing deal its position's
+    /// result, charges and closed volume.
+    /// </summary>
     public sealed class CopyDeal : ICopyDeal, ICopyClosePositionDetail
     {
         public CopyDeal(ProtoJMDeal deal)
@@ -381,6 +384,13 @@ namespace Common.Domain.Copy.StrategyProviders.History
             ExecutionTime = CopyMessageConverter.FromTimestamp(deal.ExecutionTimestamp);
             ExecutionPrice = (decimal) deal.ExecutionPrice;
             BaseToUsdConversionRate = (decimal) deal.BaseToUsdConversionRate;
+            SymbolDescription = deal.Symbol?.Description;
+            CreateTime = CopyMessageConverter.FromTimestamp(deal.CreateTimestamp);
+            PositionId = deal.ShouldSerializePositionId() ? deal.PositionId : null;
+            Channel = deal.Channel;
+            Status = deal.Status == ProtoJMDealStatus.FILLED ? Deals.DealStatus.Filled : Deals.DealStatus.Error;
+            // As a trade deal's: a filled deal opens, or closes when it has close details.
+            PositionImpact = Status == Deals.DealStatus.Filled ? close == null ? Deals.PositionImpact.Opening : Deals.PositionImpact.Closing : null;
             if (close == null)
                 return;
             ClosePositionDetail = this;
@@ -394,6 +404,8 @@ namespace Common.Domain.Copy.StrategyProviders.History
             Swap = Money(close.Swap);
             MirroringCommission = close.ShouldSerializeMirroringCommission() ? Money(close.MirroringCommission) : null;
             IntroducingBrokerCommission = close.ShouldSerializeIntroducingBrokerComission() ? Money(close.IntroducingBrokerComission) : null;
+            PnlConversionFee = close.ShouldSerializePnlConversionFee() ? Money(close.PnlConversionFee) : null;
+            ClosedVolume = close.ShouldSerializeClosedVolume() ? close.ClosedVolume / 100m : null;
         }
 
         public long DealId { get; }
@@ -413,6 +425,14 @@ namespace Common.Domain.Copy.StrategyProviders.History
         public decimal? Swap { get; }
         public decimal? MirroringCommission { get; }
         public decimal? IntroducingBrokerCommission { get; }
+        public decimal? PnlConversionFee { get; }
+        public decimal? ClosedVolume { get; }
+        public string SymbolDescription { get; }
+        public DateTime CreateTime { get; }
+        public long? PositionId { get; }
+        public string Channel { get; }
+        public Deals.DealStatus Status { get; }
+        public Deals.PositionImpact? PositionImpact { get; }
         public int MoneyDigits => CopyMessageConverter.DefaultMoneyDigits;
     }
 }

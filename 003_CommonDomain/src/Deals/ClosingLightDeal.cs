@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Common.Domain.Sizes;
 using Common.Domain.Symbols;
 using Common.Domain.Trade.Calculations;
 using Common.Domain.Trade.TradeStatistics;
@@ -35,6 +36,17 @@ namespace Common.Domain.Deals
         public IClosingDealOffset[] Offsets { get; }
 
         public decimal? ExecutionPrice { get; }
+
+        public Size FilledSize { get; init; }
+
+        /// <summary>Filled less closed, as a deal's opening size.</summary>
+        public Size OpeningSize => ClosedSize == null ? FilledSize : FilledSize - ClosedSize;
+
+        public string Label { get; init; }
+
+        public string Comment { get; init; }
+
+        public string Channel { get; init; }
 
         private void CalculateFirstOffset()
         {

@@ -22,6 +22,11 @@ namespace Common.Domain.Deals
 		long PositionId { get; }
 		long OrderId { get; }
 		Size ClosedSize { get; }
+		Size FilledSize { get; }
+		Size OpeningSize { get; }
+		string Label { get; }
+		string Comment { get; }
+		string Channel { get; }
 		ISymbol Symbol { get; }
 		DealStatus DealStatus { get; }
 		TradeSide TradeSide { get; }

@@ -122,8 +122,8 @@ namespace Mobile.ViewModels.DealDetails.Volume
     }
 
     /// <summary>
-    /// The closed size (in units or as a stake) and its USD value; a closing deal of the history carries no requested
-    /// size and no client buy/sell split, so those rows stay hidden.
+    /// The closed size (in units or as a stake), the opening size (filled less closed) and the USD value; a closing deal of
+    /// the history carries no requested size and no client buy/sell split, so those rows stay hidden.
     /// </summary>
     public sealed class DealDetailsVolumeCardViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, IDealDetailsVolumeCardViewModel
     {
@@ -138,7 +138,7 @@ namespace Mobile.ViewModels.DealDetails.Volume
         public string OpeningSizeTitle => IsStake ? MobileStrings.Stake : MobileStrings.Quantity;
         public string RequestedSizeTitle => IsStake ? MobileStrings.Stake : MobileStrings.Quantity;
         public string FilledSizeValue => PositionViewModel.FormatSize(ClosedAmount);
-        public string OpeningSizeValue => PositionViewModel.FormatSize(ClosedAmount);
+        public string OpeningSizeValue => PositionViewModel.FormatSize(IsStake ? _deal.OpeningSize.Stake : _deal.OpeningSize?.Volume ?? 0m);
         public string RequestedSizeValue => null;
         public string ClosingUsdVolume => PositionViewModel.FormatMoney(IsStake ? null : ClosedAmount * _deal.BaseToUsdConversionRate);
         public string FilledUsdVolume => ClosingUsdVolume;
@@ -231,7 +231,7 @@ namespace Mobile.ViewModels.DealDetails.Info
 
     /// <summary>
     /// The deal's ids, status and impact, and the deals it closed (its offsets, each a link to that deal's details when
-    /// the history holds it). A light closing deal carries no channel, label or comment: those rows stay hidden.
+    /// the history holds it). The channel, label and comment rows show where the deal carries them.
     /// </summary>
     public sealed class DealDetailsInfoCardViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, IDealDetailsInfoCardViewModel
     {
@@ -251,16 +251,16 @@ namespace Mobile.ViewModels.DealDetails.Info
         public string RequestingOrder => _deal.OrderId.ToString(CultureInfo.InvariantCulture);
         public string ResultingPosition => _deal.PositionId.ToString(CultureInfo.InvariantCulture);
         public string PositionImpact { get; }
-        public string Channel => null;
-        public string Label => null;
-        public string Comment => null;
-        public bool IsChannelVisible => false;
+        public string Channel => _deal.Channel;
+        public string Label => _deal.Label;
+        public string Comment => _deal.Comment;
+        public bool IsChannelVisible => !string.IsNullOrEmpty(_deal.Channel);
         public IDealOffsetsViewModel ClosingDealsViewModel { get; }
         public IDealOffsetsViewModel ClosedByDealsViewModel { get; }
         public bool AreClosingDealsVisible => _deal.PositionImpact == Common.Domain.Deals.PositionImpact.Closing;
         public bool AreClosedByDealsVisible => false;
         public bool IsRequestingOrderVisible => _deal.OrderId != 0;
         public bool IsPositionImpactVisible => _deal.PositionImpact.HasValue;
-        public bool AreLabelAndCommentVisible => false;
+        public bool AreLabelAndCommentVisible => !string.IsNullOrEmpty(_deal.Label) || !string.IsNullOrEmpty(_deal.Comment);
     }
 }

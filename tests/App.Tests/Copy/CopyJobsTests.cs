@@ -129,6 +129,24 @@ namespace App.Tests.Copy
         }
 
         [Fact]
+        public async Task A_closed_deals_page_shows_its_symbols_description_opening_size_position_impact_conversion_fee_and_channel()
+        {
+            _client.Hub.AddProviderTrade("Alpha:EURUSD:buy:1000:1.08:3:1.09:1:Mobile");
+            var (providers, _, _) = await SignIn();
+            var deals = _client.Main.ExecuteAsync(() =>
+            {
+                Resolve<StrategyProviderContext>().Show(providers.StrategyProviders.Single(p => p.Name == "Alpha"));
+                return Resolve<Common.Domain.Copy.StrategyProviders.History.ICopyDealsRepository>();
+            }).Result;
+            await Until(() => _client.Main.ExecuteAsync(() => !deals.IsLoading).Result);
+
+            var cards = new Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails.CopyDealDetailsCards(deals.Items.Single());
+            Assert.Equal(("EUR vs USD", "0", "6000001", "Closing", 0m.ToString("N2"), "Mobile", true),
+                (cards.SymbolDescription, cards.OpeningSizeValue, cards.ResultingPosition, cards.PositionImpact, cards.RealizedCurrencyConversionFee, cards.Channel,
+                    cards.IsPositionImpactVisible && cards.IsChannelVisible && cards.IsExecutionTimeVisible));
+        }
+
+        [Fact]
         public void The_strategys_page_shows_its_positions_and_deals_in_lots_money_digits_and_price_digits_as_the_trade_app()
         {
             _client.Hub.AddProviderTrade("Alpha:EURUSD:buy:10000:1.08:3:1.085:1");

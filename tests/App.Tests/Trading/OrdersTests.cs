@@ -225,6 +225,20 @@ namespace App.Tests.Trading
         }
 
         [Fact]
+        public async Task A_closed_deals_page_shows_its_opening_size_as_filled_less_closed_and_the_channel_its_close_was_sent_with()
+        {
+            var position = await Buy(Symbol(), 10000);
+            var deals = Resolve<ILightDealRepository>();
+            await Execute(f => f.ClosePositionCommand(new ClosePositionParameter(MethodNames.OrderWindow, position)));
+            await Until(() => OnMain(() => deals.Items.Count) == 1);
+
+            var deal = OnMain(() => deals.Items.Single());
+            var (volume, info) = (new Mobile.ViewModels.DealDetails.Volume.DealDetailsVolumeCardViewModel(deal),
+                new Mobile.ViewModels.DealDetails.Info.DealDetailsInfoCardViewModel(deal, new PositionImpactLocalizationService(), _ => false, _ => { }));
+            Assert.Equal(("10000", "0", "Mobile", true), (volume.FilledSizeValue, volume.OpeningSizeValue, info.Channel, info.IsChannelVisible));
+        }
+
+        [Fact]
         public async Task A_position_closed_with_at_least_the_builds_review_profit_in_usd_opens_the_review_prompt_and_it_is_not_shown_again()
         {
             var navigation = new RecordingNavigationService();

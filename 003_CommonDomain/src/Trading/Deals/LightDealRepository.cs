@@ -104,7 +104,11 @@ namespace Common.Domain.Trading.Deals
 			return new ClosingLightDeal(deal.DealId, deal.PriceSnapshotId, deal.PositionId, deal.OrderId, symbol, Common.Domain.Deals.DealStatus.Filled,
 				deal.TradeSide.ToDomain(), Common.Domain.Deals.DealType.Market, TradingProtoConverter.ToUtcDateTime(deal.ExecutionTimestamp),
 				TradingProtoConverter.ToUtcDateTime(deal.CreateTimestamp), _profitCalculationService, details, detail.Balance / money, null, offsets,
-				(decimal) deal.ExecutionPrice, (decimal) deal.BaseToUsdConversionRate);
+				(decimal) deal.ExecutionPrice, (decimal) deal.BaseToUsdConversionRate)
+			{
+				FilledSize = Size.FromVolume(TradingProtoConverter.FromProtoVolume(deal.FilledVolume), symbol.LotSize), Label = deal.Label, Comment = deal.Comment,
+				Channel = deal.Channel
+			};
 		}
 	}
 }

@@ -18,8 +18,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
 {
     /// <summary>
     /// The deal details cards (the trade app's card views) over a strategy's closed deal: its symbol,
-    /// side, filled volume, times, prices and result with its charges, as far as the hub tells them
-    /// (a deal from the hub, CopyDeal); the rows it has no value for stay hidden.
+    /// side, filled and opening volume, times, prices, result with its charges, position, impact and
+    /// channel, as far as the hub tells them (a deal from the hub, CopyDeal); the rows it has no value for stay hidden.
     /// </summary>
     public sealed class CopyDealDetailsCards : NotifyPropertyChangedBase, IDealDetailsSymbolCardViewModel, IDealDetailsTimeCardViewModel,
         IDealDetailsResultsAndFeeCardViewModel, IDealDetailsVolumeCardViewModel, IDealDetailsPriceCardViewModel, IDealDetailsInfoCardViewModel
@@ -41,17 +41,17 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
         public string SymbolNameTitle => MobileStrings.Symbol;
         public string SymbolName => _deal.Symbol?.Name;
         public string SymbolDescriptionTitle => MobileStrings.SymbolDescription;
-        public string SymbolDescription => null;
+        public string SymbolDescription => _details?.SymbolDescription;
         public string OpeningDirection => (_deal.TradeSide == Common.Domain.Traders.TradeSide.Buy ? Common.Domain.Traders.TradeSide.Sell : Common.Domain.Traders.TradeSide.Buy).ToString();
         public string ClosingDirection => _deal.TradeSide.ToString();
         public bool IsClosingDirectionVisible => true;
 
         public string OpeningTime => Time(_deal.ClosePositionDetail?.PositionOpenTime);
-        public string ExecutionTime => Time(_deal.ExecutionTime);
+        public string ExecutionTime => Time(_details?.CreateTime);
         public string ClosingTime => Time(_deal.ExecutionTime);
-        public string MatchingTime => null;
-        public bool IsExecutionTimeVisible => false;
-        public bool IsMatchingTimeVisible => false;
+        public string MatchingTime => _details == null ? null : ((int)(_deal.ExecutionTime - _details.CreateTime).TotalMilliseconds).ToString(CultureInfo.InvariantCulture);
+        public bool IsExecutionTimeVisible => _details != null;
+        public bool IsMatchingTimeVisible => _details != null && _deal.ExecutionTime >= _details.CreateTime;
         public bool IsClosingTimeVisible => true;
 
         public string GrossRealizedPnL => Money(_details?.GrossProfit);
@@ -61,15 +61,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
         public string RealizedBrokerCommission => Money(_details?.Commission);
         public string RealizedPartnerCommission => Money(_details?.IntroducingBrokerCommission);
         public string RealizedCopyTradingCommission => Money(_details?.MirroringCommission);
-        public string RealizedCurrencyConversionFee => null;
+        public string RealizedCurrencyConversionFee => Money(_details?.PnlConversionFee);
         public bool AreSwapsVisible => _details?.Swap != null;
         public bool AreCommissionsAndFeesVisible => _details?.Commission != null;
 
         public string FilledSizeTitle => MobileStrings.Quantity;
-        public string OpeningSizeTitle => null;
+        public string OpeningSizeTitle => MobileStrings.Quantity;
         public string RequestedSizeTitle => null;
         public string FilledSizeValue => _deal.FilledVolume.ToString("0.##", CultureInfo.InvariantCulture);
-        public string OpeningSizeValue => null;
+        public string OpeningSizeValue => (_deal.FilledVolume - (_details?.ClosedVolume ?? 0m)).ToString("0.##", CultureInfo.InvariantCulture);
         public string RequestedSizeValue => null;
         public string ClosingUsdVolume => AreUsdVolumesVisible ? CopyFormat.Money(_deal.FilledVolume * _details.BaseToUsdConversionRate, 2, "USD") : null;
         public string FilledUsdVolume => ClosingUsdVolume;
@@ -94,21 +94,21 @@ namespace Mobile.ViewModels.Apps.CopyApp.DealsHistory.DealDetails
         public IMobileCommand EntryPriceClickCommand => null;
 
         public string DealID => _deal.DealId.ToString(CultureInfo.InvariantCulture);
-        public string StatusString => DealStatus.Filled.ToString();
-        public DealStatus StatusValue => DealStatus.Filled;
+        public string StatusString => StatusValue.ToString();
+        public DealStatus StatusValue => _details?.Status ?? DealStatus.Filled;
         public string RequestingOrder => null;
-        public string ResultingPosition => null;
-        public string PositionImpact => null;
-        public string Channel => null;
+        public string ResultingPosition => _details?.PositionId?.ToString(CultureInfo.InvariantCulture);
+        public string PositionImpact => PositionImpactLocalizationService.Localize(_details?.PositionImpact);
+        public string Channel => _details?.Channel;
         public string Label => null;
         public string Comment => null;
-        public bool IsChannelVisible => false;
+        public bool IsChannelVisible => !string.IsNullOrEmpty(Channel);
         public IDealOffsetsViewModel ClosingDealsViewModel => NoOffsets;
         public IDealOffsetsViewModel ClosedByDealsViewModel => NoOffsets;
         public bool AreClosingDealsVisible => false;
         public bool AreClosedByDealsVisible => false;
         public bool IsRequestingOrderVisible => false;
-        public bool IsPositionImpactVisible => false;
+        public bool IsPositionImpactVisible => _details?.PositionImpact != null;
         public bool AreLabelAndCommentVisible => false;
     }
 }
