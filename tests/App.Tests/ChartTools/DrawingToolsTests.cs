@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.Beam;
+using Common.Domain.Drawings.FibonacciFan;
 using Common.Domain.Drawings.FibonacciRetracement;
 using Common.Domain.Drawings.Levels;
 using Common.Domain.Repositories.Collections;
@@ -137,6 +138,34 @@ namespace App.Tests.ChartTools
 
             Assert.Equal((0.5, false), (memento.Levels.Single().Percentage, memento.Levels.Single().IsDisplayed));
             Assert.Equal(2, changes);
+        }
+
+        [Fact]
+        public void A_picked_fans_levels_button_opens_its_price_and_time_levels_and_a_level_switched_off_there_leaves_the_fan()
+        {
+            var memento = new FibonacciFanMemento
+            {
+                PriceLevels = new[] { new DrawingLevelMemento { IsDisplayed = true, Percentage = 0.382 } },
+                TimeLevels = new[] { new DrawingLevelMemento { IsDisplayed = true, Percentage = 0.5 } },
+            };
+            var fan = new MainThreadFibonacciFan(memento, null);
+            var repository = new Chart.DrawingsLayerTests.Repository();
+            repository.Drawings.Add(fan);
+            var tools = new ChartDrawingToolsPanelViewModel("EURUSD", repository, null, null, null, null);
+            var sheet = ChartSheetKind.None;
+            tools.ShowSheetsOn(() => sheet, kind => sheet = kind);
+            MainThreadDrawingRepository.SelectDrawingFrame(fan);
+            var updates = 0;
+            fan.LevelsUpdated += _ => updates++;
+
+            Assert.True(tools.IsDrawingLevelsVisible);
+            tools.OpenDrawingLevelsSheetCommand.Execute();
+            Assert.Equal(ChartSheetKind.PriceTimeLevelsSheet, sheet);
+            Assert.True(tools.IsDrawingLevelsSheetOpen);
+            tools.PriceTimeLevelsSheet.Parameters[1].TapCommand.Execute();
+            ((LevelDrawingParameterViewModel)tools.PriceTimeLevelsSheet.SelectedParameter.ContainedParameters.Single()).IsDisplayed = false;
+
+            Assert.Equal((true, false, 1), (memento.PriceLevels[0].IsDisplayed, memento.TimeLevels[0].IsDisplayed, updates));
         }
     }
 }

@@ -203,6 +203,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 RaisePropertyChanged(nameof(DrawingCoordinatesSheetViewModel));
             else if (e.PropertyName == nameof(_drawingTools.DrawingLevelsSheet))
                 RaisePropertyChanged(nameof(DrawingLevelsSheetViewModel));
+            else if (e.PropertyName == nameof(_drawingTools.PriceTimeLevelsSheet))
+                RaisePropertyChanged(nameof(PriceTimeLevelsSheetViewModel));
             else if (e.PropertyName == nameof(_drawingTools.CreatePriceAlertSheet))
                 RaisePropertyChanged(nameof(CreatePriceAlertSheetViewModel));
         }
@@ -281,11 +283,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.Neutral.IBbspNeutralTargetChartSheetContentViewModel> BbspNeutralTargetSheetViewModel => null;
         public Targets.Bbsp.ChartSheets.IBbspTargetChartSheetViewModel<Targets.Bbsp.ChartSheets.LongShort.IBbspLongShortTargetChartSheetContentViewModel> BbspLongShortTargetSheetViewModel => null;
 
-        /// <summary>The picked drawing's sheets, opened from the drawing tools (none opens the price and time levels sheet).</summary>
+        /// <summary>The picked drawing's sheets, opened from the drawing tools.</summary>
         public Sheet.DrawingDetails.IDrawingDetailsSheetViewModel DrawingDetailsSheetViewModel => _drawingTools?.DrawingDetailsSheet;
         public Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheetViewModel => _drawingTools?.DrawingCoordinatesSheet;
         public Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheetViewModel => _drawingTools?.DrawingLevelsSheet;
-        public Sheet.DrawingDetails.IPriceTimeLevelsSheetViewModel PriceTimeLevelsSheetViewModel => null;
+        public Sheet.DrawingDetails.IPriceTimeLevelsSheetViewModel PriceTimeLevelsSheetViewModel => _drawingTools?.PriceTimeLevelsSheet;
 
         private void OnTradingCentralTargetSheetOpened()
         {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Drawings;
+using Common.Domain.Drawings.FibonacciFan;
 using Common.Domain.Drawings.HorizontalLine;
 using Common.Domain.Drawings.Levels;
 using Common.Domain.Drawings.PlacementMode;
@@ -78,8 +79,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
                 _shapePresentedInSheetPanelService?.SetDefaultShapeIfNeeded(_selected);
                 DrawingCoordinatesSheet = DrawingSheets.Coordinates(_selected, _digits);
             }), () => IsCoordinatesEditingEnabled);
-            OpenDrawingLevelsSheetCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.DrawingLevelsSheet,
-                () => DrawingLevelsSheet = DrawingSheets.Levels((IDrawingWithLevels)_selected)), () => IsDrawingLevelsVisible);
+            OpenDrawingLevelsSheetCommand = new MobileCommand(() =>
+            {
+                if (_selected is IMainThreadFibonacciFan fan)
+                    ToggleSheet(ChartSheetKind.PriceTimeLevelsSheet, () => PriceTimeLevelsSheet = DrawingSheets.PriceTimeLevels(fan));
+                else
+                    ToggleSheet(ChartSheetKind.DrawingLevelsSheet, () => DrawingLevelsSheet = DrawingSheets.Levels((IDrawingWithLevels)_selected));
+            }, () => IsDrawingLevelsVisible);
             RotateClockwiseCommand = new MobileCommand(() => Rotate(RotationDirection.Clockwise), () => CanRotateClockwise);
             RotateCounterclockwiseCommand = new MobileCommand(() => Rotate(RotationDirection.Counterclockwise), () => CanRotateCounterclockwise);
             _createPriceAlertCommand = new MobileCommand(() => ToggleSheet(ChartSheetKind.CreatePriceAlert, () =>
@@ -144,6 +150,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         public Sheet.DrawingDetails.IDrawingDetailsSheetViewModel DrawingDetailsSheet { get; private set; }
         public Sheet.DrawingDetails.IDrawingCoordinatesSheetViewModel DrawingCoordinatesSheet { get; private set; }
         public Sheet.DrawingDetails.IDrawingLevelsSheetViewModel DrawingLevelsSheet { get; private set; }
+        public Sheet.DrawingDetails.IPriceTimeLevelsSheetViewModel PriceTimeLevelsSheet { get; private set; }
         public IChartCreatePriceAlertSheetViewModel CreatePriceAlertSheet { get; private set; }
 
         public bool CanRotateClockwise => _selected is IRotatable && !_selected.IsLocked;
@@ -151,8 +158,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         public bool IsCoordinatesEditingEnabled => _selected != null && !_selected.IsLocked;
         public bool IsDrawingCoordinatesSheetOpen => _sheet() == ChartSheetKind.DrawingCoordinatesSheet;
         public bool IsDrawingEditorSheetOpen => _sheet() == ChartSheetKind.DrawingDetailsSheet;
-        public bool IsDrawingLevelsSheetOpen => _sheet() == ChartSheetKind.DrawingLevelsSheet;
-        public bool IsDrawingLevelsVisible => _selected is IDrawingWithLevels;
+        public bool IsDrawingLevelsSheetOpen => _sheet() is ChartSheetKind.DrawingLevelsSheet or ChartSheetKind.PriceTimeLevelsSheet;
+        public bool IsDrawingLevelsVisible => _selected is IDrawingWithLevels or IMainThreadFibonacciFan;
         public bool IsLocked => _selected?.IsLocked ?? false;
         public bool IsPriceAlertCreationSheetOpened => _sheet() == ChartSheetKind.CreatePriceAlert;
         public IMobileCommand CreatePriceAlertCommand => _createPriceAlertCommand;
@@ -191,7 +198,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             if (selected == _selected)
                 return;
             _selected = selected;
-            if (_sheet() is ChartSheetKind.DrawingDetailsSheet or ChartSheetKind.DrawingCoordinatesSheet or ChartSheetKind.DrawingLevelsSheet or ChartSheetKind.CreatePriceAlert)
+            if (_sheet() is ChartSheetKind.DrawingDetailsSheet or ChartSheetKind.DrawingCoordinatesSheet or ChartSheetKind.DrawingLevelsSheet or ChartSheetKind.PriceTimeLevelsSheet or ChartSheetKind.CreatePriceAlert)
                 _showSheet(ChartSheetKind.None);
             RaiseToolsChanged();
             _createPriceAlertCommand.RaiseCanExecuteChanged();
@@ -223,6 +230,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
                 ChartSheetKind.DrawingDetailsSheet => nameof(DrawingDetailsSheet),
                 ChartSheetKind.DrawingCoordinatesSheet => nameof(DrawingCoordinatesSheet),
                 ChartSheetKind.CreatePriceAlert => nameof(CreatePriceAlertSheet),
+                ChartSheetKind.PriceTimeLevelsSheet => nameof(PriceTimeLevelsSheet),
                 _ => nameof(DrawingLevelsSheet),
             });
             _showSheet(kind);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Common.Domain.Chart;
 using Common.Domain.Drawings.Levels;
 using Core.Binding.Core;
 using Core.Framework.Extension.System;
@@ -59,10 +60,10 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings.Levels
         }
 
         public int? MinLineWidth => 1;
-        public int? MaxLineWidth => 10;
+        public int? MaxLineWidth => ChartConstants.MaxLineWidth;
         public int LineWidthStepSize => 1;
         public int? MinLineDash => 0;
-        public int? MaxLineDash => 10;
+        public int? MaxLineDash => ChartConstants.MaxLineDash;
         public int LineDashStepSize => 1;
     }
 

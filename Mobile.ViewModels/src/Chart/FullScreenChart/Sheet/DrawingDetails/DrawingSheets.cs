@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.Beam;
+using Common.Domain.Drawings.FibonacciFan;
 using Common.Domain.Drawings.HorizontalLine;
 using Common.Domain.Drawings.Levels;
 using Common.Domain.Drawings.Text;
@@ -81,6 +82,19 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails
         /// <summary>A row per level of the drawing: shown or not, and where (in percent of the drawing's range).</summary>
         public static DrawingLevelsSheetViewModel Levels(IDrawingWithLevels drawing) =>
             new(drawing.Levels.Select(l => (object)new LevelDrawingParameterViewModel(l)));
+
+        /// <summary>A fan's price levels and time levels, a row per level as in the levels sheet; the price levels' rows show at once.</summary>
+        public static PriceTimeLevelsSheetViewModel PriceTimeLevels(IMainThreadFibonacciFan fan)
+        {
+            IReadOnlyList<object> Rows(IDrawingLevel[] levels) => levels.Select(l => (object)new LevelDrawingParameterViewModel(l)).ToList();
+            var sheet = new PriceTimeLevelsSheetViewModel(new IDrawingParametersSheetTextParameterViewModel[]
+            {
+                new DrawingParametersSheetTextParameterViewModel(MobileStrings.Price, true, Rows(fan.PriceLevels)),
+                new DrawingParametersSheetTextParameterViewModel(MobileStrings.Time, false, Rows(fan.TimeLevels)),
+            });
+            sheet.Parameters[0].TapCommand.Execute();
+            return sheet;
+        }
 
         /// <summary>The points' icons, the letters A, B and C: chosen here, the code names none.</summary>
         private static readonly SheetDrawingParameterIcon[] PointIcons =
