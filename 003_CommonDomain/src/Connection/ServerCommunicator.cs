@@ -34,11 +34,12 @@ namespace Common.Domain.Connection
 
         public void SendRequestWithoutSubscription(object request) => SendRequest(request);
 
-        /// <summary>The trading server accepted the sign-in to the account (main thread).</summary>
+        /// <summary>The trading server accepted the sign-in to the account (main thread); the account's change is told once ready.</summary>
         internal void OnSignedIn(ICIdTraderAccount account)
         {
-            SetAccount(account);
+            CurrentTraderAccount = account;
             IsReady = true;
+            CurrentTraderAccountChanged.Raise();
         }
 
         /// <summary>Tells the server that the trader leaves the account, then closes the channel.</summary>

@@ -240,6 +240,34 @@ namespace App.Tests.Blotter
         }
 
         [Fact]
+        public async Task A_sign_in_to_an_account_loads_its_deals_into_the_feed()
+        {
+            var second = _client.Hub.AddAccount("ann@example.com", "DemoBroker", "EUR", 5000m, 100, false);
+            await SignIn();
+            var blotter = _client.Resolve<IBlotterItemRepository>();
+            var first = _client.OnMain(() => _client.Manager.Server.CurrentTraderAccount.TraderLogin);
+            var euro = await Symbol("EURUSD");
+            var done = new TaskCompletionSource<ITradeCommand>();
+            _client.OnMain(() =>
+            {
+                var command = _client.Resolve<ITradeCommandFactory>().CreateMarketOrderCommand(new MarketOrderParameter(MethodNames.OrderWindow, TradeSide.Buy, euro,
+                    Size.FromVolume(10000, euro.LotSize), VwapCalculationMode.LiveData));
+                command.Done += c => done.TrySetResult(c);
+                _client.Resolve<ITradingCommandService>().ExecuteCommandWithNotification(command);
+                return 0;
+            });
+            await done.Task.WaitAsync(TimeSpan.FromSeconds(10));
+
+            // The second account's feed holds none of the first's deals; back on the first, its deal is there again.
+            foreach (var (login, deals) in new[] { (second.Login, 0), (first, 1) })
+            {
+                _client.OnMain(() => _client.Manager.LoginToServer(_client.Resolve<Common.Domain.Repositories.Account.ILoginableLinkedAccountRepository>().FindTraderAccount(login)));
+                await Until(() => _client.OnMain(() => _client.Manager.Server.CurrentTraderAccount?.TraderLogin == login && !blotter.IsLoading
+                    && blotter.Items.Count(i => i.ItemType == BlotterItemType.MarketOrderFilled) == deals));
+            }
+        }
+
+        [Fact]
         public async Task A_deposit_a_withdrawal_and_a_newly_linked_account_become_cards_on_the_UI_thread_and_a_refused_withdrawal_none()
         {
             await SignIn();

@@ -66,7 +66,7 @@ namespace Mobile.ViewModels.Apps.Blotter
             });
             _repository.Items.Changed += UpdateItems;
             _repository.Items.Cleared += UpdateItems;
-            _repository.IsLoadingChanged += UpdateState;
+            _repository.IsLoadingChanged += () => _uiThread.ExecuteAsync(UpdateState);
             _repository.HasMoreHistory.Invalidated += UpdateState;
             _filterSettings.Changed += UpdateItems;
             ErrorViewModel.PropertyChanged += (sender, args) => UpdateState();
