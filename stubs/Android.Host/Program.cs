@@ -16,6 +16,7 @@
 //   link <id> <url>     a tap on a link to the url in the page of that web view (its client may take it over, as a mailto: link)
 //   script <id> <i>.<m>  the page's script in that web view calls the app's interface i, method m (window.i.m())
 //   drag <id> <x1> <y1> <x2> <y2>  a finger put on the view at the first point, moved to the second and lifted there
+//                                  (with a last word "cancel": the system cancels the touch there instead)
 //   back                 the back key: the top dialog is cancelled, else the activity's back press
 //   wait <seconds>       the app runs on for that long
 // An exception that the app's handler (AndroidEnvironment.UnhandledExceptionRaiser) lets through ends the process, as on
@@ -157,8 +158,9 @@ namespace Android.Host
 				("hold", > 1) => () => Tap(Named(step.Trim().Substring(5).Trim()), hold: HoldMillis),
 				("touch", 3) when words[2].Split(' ') is [var tx, var ty] && float.TryParse(tx, NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
 					&& float.TryParse(ty, NumberStyles.Float, CultureInfo.InvariantCulture, out var y) => () => Tap(Named(words[1]), x, y),
-				("drag", 3) when words[2].Split(' ') is { Length: 4 } p && p.All(v => float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out _)) =>
-					() => Drag(Named(words[1]), p.Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray()),
+				("drag", 3) when words[2].Split(' ') is { Length: 4 or 5 } p && p.Take(4).All(v => float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+					&& (p.Length == 4 || p[4] == "cancel") =>
+					() => Drag(Named(words[1]), p.Take(4).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray(), p.Length == 5),
 				("item", 3) when int.TryParse(words[2], out var n) => () => Tap(Item(Named(words[1]), n) ?? throw new StepException($"\"{words[1]}\" has no item {n}.")),
 				("link", 3) => () => (Named(words[1]) as Android.Webkit.WebView ?? throw new StepException($"\"{words[1]}\" is no web view.")).LoadUrl(words[2]),
 				("script", 3) when words[2].Split('.') is [var name, var method] => () =>
@@ -168,7 +170,7 @@ namespace Android.Host
 				},
 				("back", 1) => () => { if (Dialog.Showing.LastOrDefault() is { } top) top.Cancel(); else Activity.OnBackPressed(); },
 				("wait", 2) when wait != null => () => { },
-				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, link <web view id> <url>, script <web view id> <interface>.<method>, drag <id> <x1> <y1> <x2> <y2>, back, wait <seconds>)."),
+				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, link <web view id> <url>, script <web view id> <interface>.<method>, drag <id> <x1> <y1> <x2> <y2> [cancel], back, wait <seconds>)."),
 			};
 			new Handler(Looper.MainLooper).Post(() => { try { run(); } catch (StepException e) { failure = $"--step \"{step}\": {e.Message}"; Looper.MainLooper.Quit(); } });
 			var settled = RunUntilSettled(max + (wait ?? default), wait ?? default);
@@ -213,8 +215,8 @@ namespace Android.Host
 		}
 
 		/// <summary>A finger put on the view at (x1, y1), moved in ten steps a frame apart to (x2, y2) and lifted there, through its
-		/// touch dispatch as Tap does (the view, else the first parent that takes the touch).</summary>
-		static void Drag(View view, float[] p)
+		/// touch dispatch as Tap does (the view, else the first parent that takes the touch); cancelled there instead when asked.</summary>
+		static void Drag(View view, float[] p, bool cancel = false)
 		{
 			if (!view.IsShown) return;
 			var time = SystemClock.UptimeMillis();
@@ -227,7 +229,7 @@ namespace Android.Host
 			while (target != null && !Touch(target, MotionEventActions.Down, 0)) target = target.Parent as View;
 			if (target == null) return;
 			for (var i = 1; i <= 10; i++) Touch(target, MotionEventActions.Move, i / 10f);
-			Touch(target, MotionEventActions.Up, 1);
+			Touch(target, cancel ? MotionEventActions.Cancel : MotionEventActions.Up, 1);
 		}
 
 		/// <summary>The keyboard's text: the field (the view, or the first field in it) is tapped and, once it has the focus,

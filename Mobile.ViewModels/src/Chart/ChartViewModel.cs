@@ -30,15 +30,17 @@ namespace Mobile.ViewModels.Chart
         private readonly ChartContextViewModel _chartContextViewModel;
         private readonly MainPanelViewModel _mainPanel;
         private readonly Options.IChartOptionsService _optionsService;
+        private readonly Common.Domain.User.IUserTimeZoneOffsetSource _timeZone;
         private IChartSourceToken _token;
         private bool _hasInvalidDataError;
 
         public ChartViewModel(IChartSourceRepository chartSourceRepository, ISymbol symbol, string symbolName, ChartFramePeriod framePeriod,
             ChartSize chartSize, Theme theme, ChartOption options, Common.Domain.Drawings.IMainThreadDrawingRepository drawingRepository = null,
-            Options.IChartOptionsService optionsService = null)
+            Options.IChartOptionsService optionsService = null, Common.Domain.User.IUserTimeZoneOffsetSource timeZone = null)
         {
             _chartSourceRepository = chartSourceRepository;
             _optionsService = optionsService;
+            _timeZone = timeZone;
             SymbolName = symbolName;
             ChartContext = new ChartContext(_dataManager, chartSize, ZoomService.Create(Math.Round(8d.ToPixels())), drawingRepository, symbolName);
             ColorsViewModel = new ChartColorsViewModel(theme);
@@ -49,6 +51,9 @@ namespace Mobile.ViewModels.Chart
             _mainPanel.SizeProvider.SizeChanged += () => ChartContext.SetWidth(_mainPanel.SizeProvider.Width);
             if (optionsService != null)
                 optionsService.Changed += OnOptionsChanged;
+            if (timeZone != null)
+                timeZone.Invalidated += OnTimeZoneChanged;
+            OnTimeZoneChanged();
             Load();
         }
 
@@ -110,6 +115,9 @@ namespace Mobile.ViewModels.Chart
         /// <summary>An open chart shows the user's options as they are changed (the options sheet, the options page).</summary>
         private void OnOptionsChanged() => ChartOptionsViewModel.Options = _optionsService.Options;
 
+        /// <summary>The time labels are in the user's time zone (UTC without one) and follow its change in the settings.</summary>
+        private void OnTimeZoneChanged() => ChartContext.UserTimeOffset = _timeZone?.Value ?? TimeSpan.Zero;
+
         private void OnHistoryLoaded(int count) => ReadData();
 
         private void OnLiveDataUpdated(int count, bool isNewBar) => ReadData();
@@ -153,6 +161,8 @@ namespace Mobile.ViewModels.Chart
         {
             if (_optionsService != null)
                 _optionsService.Changed -= OnOptionsChanged;
+            if (_timeZone != null)
+                _timeZone.Invalidated -= OnTimeZoneChanged;
             ReleaseToken();
             _mainPanel.Dispose();
         }

@@ -341,9 +341,12 @@ namespace App.Tests.Chart
         }
 
         [Fact]
-        public async Task A_positions_chart_tab_shows_its_symbols_bars_and_its_period_button_loads_those_of_the_next_favourite_period()
+        public async Task A_positions_chart_tab_shows_its_symbols_bars_in_the_users_time_zone_and_its_period_button_loads_those_of_the_next_favourite_period()
         {
             await _client.SignIn();
+            var general = App.Tests.ViewModels.Account.SettingsAndDialogTests.CreateGeneral(new App.Tests.ViewModels.Account.SettingsAndDialogTests.MemoryStorage(),
+                offset: _client.Resolve<Common.Domain.User.IUserTimeZoneOffsetSource>());
+            general.TimezoneOffset = TimeSpan.FromHours(2);
             var services = _client.Resolve<ModifyPositionServices>();
             var position = ProxyFake.Of<IPosition>(new { Symbol = ProxyFake.Of<ISymbol>(new { Name = "GBPUSD", DigitsInfo = new DigitsInfo(5, 4) }) });
             var tab = _client.OnMain(() => new ModifyPositionChartTabViewModel(position, services.FullScreenChartFactory, services.FavoritePeriods, services.NavigationService));
@@ -351,6 +354,11 @@ namespace App.Tests.Chart
             await HubClient.Until(() => Bars() > 20);
             var hourly = (ChartViewModel)tab.ChartViewModel;
             var hourlyBars = Bars();
+            // The time labels read each bar's time in the zone chosen in the settings, and follow its change.
+            TimeSpan Shift() => _client.OnMain(() => hourly.ChartContext.DateTimeTransformationCalculator.GetUserDateTimeByIndex(0) - hourly.DataManager.OpenTime[0].DateTime);
+            Assert.Equal(TimeSpan.FromHours(2), Shift());
+            _client.OnMain(() => general.TimezoneOffset = TimeSpan.FromHours(-5));
+            Assert.Equal(TimeSpan.FromHours(-5), Shift());
 
             _client.OnMain<object>(() => { tab.SwitchTimeFrameShortTapCommand.Execute(); return null; });
 

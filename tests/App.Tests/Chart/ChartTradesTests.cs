@@ -48,12 +48,12 @@ namespace App.Tests.Chart
             ITouchGestureRecognizer ITouchGestureRecognizerFactory.Create(IView view) => this;
             public void Tap(double y) => Drag(y, y, () => SingleTap?.Invoke(new PixelCoordinates(30, (float)y)));
 
-            public void Drag(double from, double to, Action lifted = null)
+            public void Drag(double from, double to, Action lifted = null, bool cancelled = false)
             {
                 TouchDown?.Invoke(new PixelCoordinates(30, (float)from));
                 if (to != from)
                     TouchMoved?.Invoke(new PixelCoordinates(30, (float)to));
-                TouchUp?.Invoke(new PixelCoordinates(30, (float)to));
+                (cancelled ? TouchCancelled : TouchUp)?.Invoke(new PixelCoordinates(30, (float)to));
                 lifted?.Invoke();
             }
         }
@@ -151,7 +151,7 @@ namespace App.Tests.Chart
         }
 
         [Fact]
-        public async Task An_orders_stop_loss_label_removed_by_two_taps_leaves_the_order_on_the_server_which_its_tools_cancel()
+        public async Task An_orders_stop_loss_label_shows_the_new_order_screens_profit_is_kept_by_a_cancelled_drag_and_removed_by_two_taps_leaves_the_order_which_its_tools_cancel()
         {
             await OpenChart();
             var ask = (decimal)_client.Hub.Quote(1).Ask;
@@ -164,6 +164,16 @@ namespace App.Tests.Chart
 
             await Ui(() => _grid.Tap(Pixel(order.Price)));
             Assert.Equal(SelectedToolsPanel.Order, _screen.SelectedToolsPanel);
+            var screen = new Mobile.ViewModels.Controls.Base.StopLoss.SymbolStopLossViewModel(_symbol, () => TradeSide.Buy, () => ask - 0.0030m,
+                () => Size.FromVolume(2000, _symbol.LotSize), null) { IsEnabled = true, PipsValue = 20 };
+            Assert.Equal(("-4.00", "-4.00"), (order.StopLoss.ProtectionDetails.FormattedProfitViewModel.Value, screen.GrossProfit));
+
+            // A drag that the system cancels puts the label back and sends nothing.
+            var stopLoss = order.StopLoss.ProtectionPrice;
+            await Ui(() => _grid.Drag(Pixel(stopLoss.Value), Pixel(stopLoss.Value) + 30, cancelled: true));
+            Assert.Equal((stopLoss, ProtectionViewModelState.Expanded), (order.StopLoss.ProtectionPrice, order.StopLoss.State));
+            await Task.Delay(500);
+            Assert.Equal(ask - 0.0050m, _client.OnMain(() => order.Order.StopLoss));
             await Ui(() => order.StopLoss.ProtectionDetails.RemoveProtectionSingleTapCommand.Execute());
             await Task.Delay(300);
             Assert.NotNull(_client.OnMain(() => order.Order.StopLoss));

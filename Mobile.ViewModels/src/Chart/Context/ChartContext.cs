@@ -51,11 +51,15 @@ namespace Mobile.ViewModels.Chart.Context
 
         public IDateTimeTransformation DateTimeTransformation => new DateTimeTransformation(_xCoordinate, UIThreadDataManager.RecordCount, _zoomParameters);
 
-        /// <summary>The user's time offset the axis labels are shown in.</summary>
+        /// <summary>The user's time offset the axis labels are shown in; a change redraws them.</summary>
         public TimeSpan UserTimeOffset
         {
             get => _calculator.Offset;
-            set => _calculator.Offset = value;
+            set
+            {
+                _calculator.Offset = value;
+                RaiseChanged();
+            }
         }
 
         public bool IsAtDefaultPosition => _isAtDefaultPosition;

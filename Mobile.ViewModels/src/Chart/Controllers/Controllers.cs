@@ -34,6 +34,9 @@ namespace Mobile.ViewModels.Chart.Controllers
 
         /// <summary>The finger is lifted: the part is let go where it was dragged to.</summary>
         void Drop();
+
+        /// <summary>The touch is cancelled: the part goes back where it was and nothing is sent.</summary>
+        void CancelDrag();
     }
 
     public interface IChartPriceScrollableCollectionControllerFactory
@@ -113,7 +116,7 @@ namespace Mobile.ViewModels.Chart.Controllers
         /// <summary>
         /// A tap on a label's price line (within a finger's width) or on one of its draggable parts picks that label and brings it
         /// above the others; a tap away from them drops the pick. A finger put on a draggable part (the picked label's first) and
-        /// moved drags it along the price axis (the chart does not scroll meanwhile), and lifted lets it go there.
+        /// moved drags it along the price axis (the chart does not scroll meanwhile), and lifted lets it go there; a cancelled touch puts it back.
         /// </summary>
         private sealed class ChartPriceScrollableCollectionController : IChartPriceScrollableCollectionController
         {
@@ -137,7 +140,7 @@ namespace Mobile.ViewModels.Chart.Controllers
                 _touchRecognizer.TouchDown += OnTouchDown;
                 _touchRecognizer.TouchMoved += OnTouchMoved;
                 _touchRecognizer.TouchUp += OnTouchUp;
-                _touchRecognizer.TouchCancelled += OnTouchUp;
+                _touchRecognizer.TouchCancelled += OnTouchCancelled;
             }
 
             private void OnSingleTap(PixelCoordinates pixel)
@@ -185,6 +188,14 @@ namespace Mobile.ViewModels.Chart.Controllers
                 _panelContext.ChartContext.Mode.SetValue(ChartMode.Normal);
             }
 
+            private void OnTouchCancelled(PixelCoordinates pixel)
+            {
+                if (_isDragging)
+                    _pressed.CancelDrag();
+                _isDragging = false;
+                OnTouchUp(pixel);
+            }
+
             public void Dispose()
             {
                 _recognizer.SingleTap -= OnSingleTap;
@@ -192,7 +203,7 @@ namespace Mobile.ViewModels.Chart.Controllers
                 _touchRecognizer.TouchDown -= OnTouchDown;
                 _touchRecognizer.TouchMoved -= OnTouchMoved;
                 _touchRecognizer.TouchUp -= OnTouchUp;
-                _touchRecognizer.TouchCancelled -= OnTouchUp;
+                _touchRecognizer.TouchCancelled -= OnTouchCancelled;
                 _touchRecognizer.Release();
             }
         }

@@ -62,6 +62,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Func<IChartTutorialDialogViewModel> _tutorial;
         private readonly IUIThreadDispatcher _uiThread;
         private readonly Lazy<Trades.ChartTradesServices> _trades;
+        private readonly Common.Domain.User.IUserTimeZoneOffsetSource _timeZone;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
@@ -71,8 +72,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService,
             Lazy<ISymbolInfoViewModelFactory> symbolInfoFactory, Lazy<Targets.TradingCentral.ChartTradingCentralTargetServices> targets,
             Func<IChartTutorialDialogViewModel> tutorial, IUIThreadDispatcher uiThread,
-            Lazy<Trades.ChartTradesServices> trades)
+            Lazy<Trades.ChartTradesServices> trades, Common.Domain.User.IUserTimeZoneOffsetSource timeZone)
         {
+            _timeZone = timeZone;
             _symbolInfoFactory = symbolInfoFactory;
             _targets = targets;
             _tutorial = tutorial;
@@ -113,7 +115,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         public ChartViewModel CreateChart(ISymbol symbol, ChartFramePeriod period, ChartSize size) =>
             new ChartViewModel(_chartSourceRepository, symbol, symbol.Name, period, size, _themeProvider.UIThreadTheme ?? Theme.Dark, _optionsService.Options,
-                size == ChartSize.Maximized ? _drawingRepository.Value : null, _optionsService); // only the maximized chart draws drawings (MainPanelView)
+                size == ChartSize.Maximized ? _drawingRepository.Value : null, _optionsService, _timeZone); // only the maximized chart draws drawings (MainPanelView)
     }
 
     namespace Sheet

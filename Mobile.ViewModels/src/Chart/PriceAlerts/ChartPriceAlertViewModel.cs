@@ -75,6 +75,8 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
 
         public void Drop() => _dropped?.Invoke(this);
 
+        public void CancelDrag() => MoveTo(null);
+
         private void OnUpdated() => _uiThread.ExecuteAsync(() =>
         {
             MoveTo(null);

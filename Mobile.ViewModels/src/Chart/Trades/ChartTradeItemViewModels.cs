@@ -115,6 +115,12 @@ namespace Mobile.ViewModels.Chart.Trades
             _dragged = null;
         }
 
+        public void CancelDrag()
+        {
+            _dragged?.CancelDrag();
+            _dragged = null;
+        }
+
         /// <summary>The shown protection label under the pixel (its line within a finger's width, or the label's drawn bounds).</summary>
         private ChartProtectionViewModel PartAt(Common.Domain.Geometry.PixelCoordinates pixel)
         {
@@ -217,15 +223,21 @@ namespace Mobile.ViewModels.Chart.Trades
             var refusal = price == null || price == SetPrice ? null : _trade.Refusal(_isStopLoss, price.Value);
             if (price == null || price == SetPrice || refusal != null)
             {
-                _isDragging = false;
-                _dirtyPrice = null;
-                Refresh();
+                CancelDrag();
                 if (refusal != null)
                     _trade.Tell?.Invoke(refusal);
                 return;
             }
 
             Send(price, () => _isDragging = false);
+        }
+
+        /// <summary>The line goes back to where it stood before the drag; nothing is sent.</summary>
+        public void CancelDrag()
+        {
+            _isDragging = false;
+            _dirtyPrice = null;
+            Refresh();
         }
 
         /// <summary>Reads the trade's protection again: state, line, pips and profit.</summary>
@@ -369,7 +381,9 @@ namespace Mobile.ViewModels.Chart.Trades
 
         public void Cancel() => Services.TradingCommandService.ExecuteCommandWithNotification(Services.TradeCommandFactory.CancelOrderCommand(Order));
 
-        public override decimal? ProfitAt(decimal price) => null;
+        /// <summary>As the new-order screen works it out for a protection at the price.</summary>
+        public override decimal? ProfitAt(decimal price) => Controls.Base.SymbolProtectionViewModelBase.GrossProfitAt(
+            (price - Order.EntryPrice) * (Order.TradeSide == TradeSide.Buy ? 1 : -1), Order.CurrentSize ?? Order.SubmittedSize);
 
         public override ITradeCommand ModifyProtections(decimal? stopLoss, decimal? takeProfit) =>
             Services.TradeCommandFactory.ModifyOrderCommand(Order, Order.EntryPrice, Order.CurrentSize ?? Order.SubmittedSize, Order.ExpireDate, Order.StopTriggerMethod,

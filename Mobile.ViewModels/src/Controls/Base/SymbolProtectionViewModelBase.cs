@@ -87,6 +87,9 @@ namespace Mobile.ViewModels.Controls.Base
             Recalculate();
         }
 
+        /// <summary>The gross profit of the size at the distance (negative: a loss) past the base price; the chart's order labels show it too.</summary>
+        public static decimal GrossProfitAt(decimal distance, Size size) => distance * (size.Kind == DomainSizeKind.Stake ? size.Stake : size.Volume);
+
         public void Recalculate()
         {
             var basePrice = _basePrice();
@@ -96,8 +99,7 @@ namespace Mobile.ViewModels.Controls.Base
             _estimatedPrice.Value = basePrice == null || _symbol == null ? (decimal?)null
                 : _symbol.DigitsInfo.RoundPrice(basePrice.Value + direction * distance);
             var size = _size();
-            GrossProfit = size == null || basePrice == null ? null
-                : (DirectionForBuy * distance * (size.Kind == DomainSizeKind.Stake ? size.Stake : size.Volume)).ToString("n2");
+            GrossProfit = size == null || basePrice == null ? null : GrossProfitAt(DirectionForBuy * distance, size).ToString("n2");
             Errors[nameof(PipsValue)] = IsValid ? null : $"Minimum distance is {PipsDefaultValue} pips";
             RaisePropertyChanged(nameof(GrossProfit));
             RaisePropertyChanged(nameof(EstimatedPrice));

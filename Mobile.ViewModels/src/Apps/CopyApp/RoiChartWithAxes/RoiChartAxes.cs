@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Common.Domain.User;
 using Mobile.ViewModels.Chart;
 
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
 {
-    /// <summary>Maps the dates of a ROI or equity chart to x pixels across its width, and back (phone's time).</summary>
+    /// <summary>Maps the dates of a ROI or equity chart to x pixels across its width, and back (the user's time).</summary>
     public interface IRoiDateTimeTransformation
     {
         double GetPixelByDateTime(DateTime dateTime);
@@ -17,17 +18,19 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
     {
         private readonly DateTime _min;
         private readonly double _ticksPerPixel;
+        private readonly IUserTimeOffsetService _userTime;
 
-        public RoiDateTimeTransformation(DateTime min, DateTime max, int width)
+        public RoiDateTimeTransformation(DateTime min, DateTime max, int width, IUserTimeOffsetService userTime)
         {
             _min = min;
+            _userTime = userTime;
             _ticksPerPixel = (double)Math.Max(1, (max - min).Ticks) / Math.Max(1, width);
         }
 
         public double GetPixelByDateTime(DateTime dateTime) => (dateTime - _min).Ticks / _ticksPerPixel;
 
         public DateTime GetUserDateTimeByPixel(double pixel) =>
-            DateTime.SpecifyKind(_min.AddTicks((long)(pixel * _ticksPerPixel)), DateTimeKind.Utc).ToLocalTime();
+            _userTime.UtcToUserTime(DateTime.SpecifyKind(_min.AddTicks((long)(pixel * _ticksPerPixel)), DateTimeKind.Utc));
     }
 
     /// <summary>The date axis: the first and last date of the line.</summary>

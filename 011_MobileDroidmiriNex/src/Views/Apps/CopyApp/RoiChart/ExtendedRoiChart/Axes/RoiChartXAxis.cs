@@ -84,7 +84,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart.ExtendedRoiChart.Axes
                 return;
             }
 
-            var dateTimeTransformation = new RoiDateTimeTransformation(MinMax.Min, MinMax.Max, Width);
+            var dateTimeTransformation = new RoiDateTimeTransformation(MinMax.Min, MinMax.Max, Width,
+                Core.Framework.Extension.Application.Resolver.Instance.Resolve<Common.Domain.Time.IUserTimeService>());
             SetDateTimeTransformation(dateTimeTransformation);
         }
 
