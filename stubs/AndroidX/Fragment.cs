@@ -123,7 +123,9 @@ namespace AndroidX.Fragment.App
 		public DialogFragment() { }
 		protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public Dialog Dialog { get; protected set; }
-		public virtual bool Cancelable { get; set; } = true;
+		bool cancelable = true;
+		/// <summary>Whether back cancels the dialog: the dialog's own flag, handed to it when it is made.</summary>
+		public virtual bool Cancelable { get => cancelable; set { cancelable = value; Dialog?.SetCancelable(value); } }
 		public bool ShowsDialog { get; set; } = true;
 		public int Theme { get; private set; }
 		public void SetStyle(int style, int theme) => Theme = theme;
@@ -142,6 +144,7 @@ namespace AndroidX.Fragment.App
 				base.MoveTo(State.Created, manager, null);
 				Dialog = OnCreateDialog(null);
 				Dialog.Listener = this;
+				Dialog.SetCancelable(Cancelable);
 				base.MoveTo(target, manager, Dialog.Content);
 				if (View != null && View.Parent == null) Dialog.Content.AddView(View);
 				Dialog.Show();

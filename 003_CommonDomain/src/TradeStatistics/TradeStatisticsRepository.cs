@@ -37,7 +37,7 @@ namespace Common.Domain.TradeStatistics
 	/// <summary>
 	/// Asks the trading server for the account's statistics on a symbol (ProtoCalculateTradeStatisticsReq, a message per
 	/// day) and adds the days up: a row per statistic that the message carries, long and short summed (the largest and
-	/// extreme ones the larger or smaller of the two, the average duration weighed by the trades).
+	/// extreme ones the larger or smaller over the sides that have trades, the average duration weighed by the trades).
 	/// </summary>
 	[Export(InstanceKind.Singleton, typeof(ITradeStatisticsRepository))]
 	public class TradeStatisticsRepository : ITradeStatisticsRepository
@@ -69,7 +69,8 @@ namespace Common.Domain.TradeStatistics
 				Func<decimal, decimal, decimal> pick = null)
 			{
 				var all = pick == null ? days.Sum(@long) + days.Sum(@short)
-					: days.Select(@long).Concat(days.Select(@short)).DefaultIfEmpty(0).Aggregate(pick);
+					: days.Where(d => d.WinningTradesLong + d.LosingTradesLong > 0).Select(@long)
+						.Concat(days.Where(d => d.WinningTradesShort + d.LosingTradesShort > 0).Select(@short)).DefaultIfEmpty(0).Aggregate(pick);
 				items.Add(new TradeStatisticItem(NameOf(field), type, all, digits));
 			}
 

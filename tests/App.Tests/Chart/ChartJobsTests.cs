@@ -386,7 +386,7 @@ namespace App.Tests.Chart
         }
 
         [Fact]
-        public async Task The_symbols_alerts_are_chart_labels_whose_tools_edit_duplicate_and_remove_them_on_the_hub()
+        public async Task The_symbols_alerts_are_chart_labels_whose_tools_edit_duplicate_and_remove_them_on_the_hub_and_the_alerts_tab_follows()
         {
             var symbol = await Quoted("GBPUSD");
             var alerts = _client.Resolve<IPriceAlertRepository>();
@@ -398,6 +398,11 @@ namespace App.Tests.Chart
             var labels = chart.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel;
             var ui = _client.Resolve<IUIThreadDispatcher>();
             await HubClient.Until(() => labels.Items.Count == 2);
+            var tab = await ui.ExecuteAsync(() => new MainPriceAlertsTabViewModel(_client.Resolve<PriceAlertsTabServices>()));
+            await HubClient.Until(() => ui.ExecuteAsync(() => tab.Items.Count).Result == 3);
+            var row = (System.ComponentModel.INotifyPropertyChanged)tab.Items.Single(r => r.PriceString == "1.41");
+            var told = 0;
+            row.PropertyChanged += (_, _) => told++;
             var grid = new ChartTradesTests.Grid();
             var tools = (ChartPriceAlertsToolsPanelViewModel)screen.ChartPriceAlertsToolsPanelViewModel;
             await ui.ExecuteAsync(() =>
@@ -434,6 +439,8 @@ namespace App.Tests.Chart
                 tools.Picked.Drop();
             });
             await HubClient.Until(() => _client.OnMain(() => alerts.Items.Count(a => a.Price == 1.43m)) == 1);
+            // The alerts tab's row tells of each move (1.42, 1.43), so its view shows the new price.
+            await HubClient.Until(() => told == 2);
 
             await ui.ExecuteAsync(() => tools.DuplicateCommand.Execute());
             await HubClient.Until(() => labels.Items.Count == 3);

@@ -59,7 +59,7 @@ namespace App.Tests.Host
         }
 
         [Fact]
-        public void A_mailto_link_in_the_invite_page_starts_the_send_to_intent_and_the_pages_manage_profile_call_opens_the_profile_screen()
+        public void The_invite_tabs_load_their_pages_a_mailto_link_starts_the_send_to_intent_and_the_pages_manage_profile_call_opens_the_profile_screen()
         {
             _hub.AddUser("ann@example.com", "secret");
             _hub.AddAccount("ann@example.com", "DemoBroker", "USD", 10000m, 100, false);
@@ -68,6 +68,8 @@ namespace App.Tests.Host
                 "item menu_list_recycler 1", "wait 2", "link web_view mailto:support@example.com", "script web_view NavigateToManageProfileJavaScriptBridge.postMessage");
 
             Assert.True(code == 0, errors);
+            Assert.Contains("Navigating to http://web.platform.example/partners", output);
+            Assert.Contains("Navigating to http://web.platform.example/settings", output);
             Assert.Contains("I/ActivityManager: START u0 {act=android.intent.action.SENDTO dat=mailto:support@example.com}", errors);
             Assert.Contains("ManageProfileItemView #ProfileItemView", output);
         }

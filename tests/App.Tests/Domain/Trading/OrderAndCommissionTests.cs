@@ -8,6 +8,7 @@ using Common.Domain.Sizes;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Targets;
+using Common.Domain.TradeStatistics;
 using Common.Domain.Trade.Calculations;
 using Common.Domain.Traders;
 using Common.Domain.Trading;
@@ -15,6 +16,7 @@ using Common.Domain.Trading.Commands;
 using Common.Domain.Trading.Parameters;
 using Common.Domain.Trading.Positions;
 using Common.Domain.Trading.Protection;
+using Core.Connection.Protobuf.Server.Common;
 using Xunit;
 
 namespace App.Tests.Domain.Trading
@@ -99,6 +101,16 @@ namespace App.Tests.Domain.Trading
             Assert.Throws<InvalidOperationException>(() => provider.UsdAsset);
             Fake.Get(repository).Raise("Ready");
             Assert.Same(usd, provider.UsdAsset);
+        }
+
+        [Fact]
+        public void A_symbols_min_and_max_net_profit_are_taken_over_the_sides_that_have_trades()
+        {
+            decimal Row(string name, ProtoCalculateTradeStatistics day) => TradeStatisticsRepository.Aggregate(new[] { day }).Single(i => i.Name == name).All;
+
+            // Only a winning sell (+22.00), then only a losing buy (-5.00): the side without trades holds zeros, which are no trade.
+            Assert.Equal(22m, Row("Min net profit", new ProtoCalculateTradeStatistics { WinningTradesShort = 1, MaxNetProfitShort = 2200, MinNetProfitShort = 2200 }));
+            Assert.Equal(-5m, Row("Max net profit", new ProtoCalculateTradeStatistics { LosingTradesLong = 1, MaxNetProfitLong = -500, MinNetProfitLong = -500 }));
         }
     }
 }

@@ -28,14 +28,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         IMobileCommand CancelPriceAlertCommand { get; }
     }
 
-    /// <summary>A price alert row; cancelling is refused on an account shared with the user.</summary>
-    public sealed class PriceAlertViewModel : IPriceAlertViewModel
+    /// <summary>A price alert row, following the alert's changes (on the UI thread); cancelling is refused on an account shared with the user.</summary>
+    public sealed class PriceAlertViewModel : NotifyPropertyChangedBase, IPriceAlertViewModel, IDisposable
     {
-        public PriceAlertViewModel(IPriceAlert alert, IValueViewModel<ISymbolStatus> symbolStatus, Action<IPriceAlert> cancel, Func<bool> canEdit)
+        private readonly IUIThreadDispatcher _uiThread;
+
+        public PriceAlertViewModel(IPriceAlert alert, IValueViewModel<ISymbolStatus> symbolStatus, Action<IPriceAlert> cancel, Func<bool> canEdit, IUIThreadDispatcher uiThread)
         {
             Alert = alert;
             SymbolStatus = symbolStatus;
             CancelPriceAlertCommand = new MobileCommand(() => cancel(alert), canEdit);
+            _uiThread = uiThread;
+            Alert.Updated += OnUpdated;
         }
 
         public IPriceAlert Alert { get; }
@@ -44,6 +48,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         public string PriceString => Alert.Price.ToString(System.Globalization.CultureInfo.InvariantCulture);
         public IValueViewModel<ISymbolStatus> SymbolStatus { get; }
         public IMobileCommand CancelPriceAlertCommand { get; }
+
+        private void OnUpdated() => _uiThread.ExecuteAsync(() => RaisePropertyChanged(null));
+
+        public void Dispose() => Alert.Updated -= OnUpdated;
     }
 
     public interface IPriceAlertsListViewModel : System.ComponentModel.INotifyPropertyChanged
@@ -124,9 +132,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
         private void Refresh()
         {
             var rows = _services.Repository.Items.Where(a => _symbolName == null || a.SymbolName == _symbolName).OrderBy(a => a.SymbolName).ThenBy(a => a.Id)
-                                .Select(alert => new PriceAlertViewModel(alert, UnknownSymbolStatus, a => _services.Repository.Cancel(a.Id), () => CanEdit)).ToList();
+                                .Select(alert => new PriceAlertViewModel(alert, UnknownSymbolStatus, a => _services.Repository.Cancel(a.Id), () => CanEdit, _services.UIThread)).ToList();
             _services.UIThread.ExecuteAsync(() =>
             {
+                foreach (var old in _items.OfType<IDisposable>())
+                    old.Dispose();
                 _items.Clear();
                 foreach (var row in rows)
                     _items.Add(row);

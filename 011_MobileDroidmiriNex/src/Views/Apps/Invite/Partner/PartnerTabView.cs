@@ -29,7 +29,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.Invite.Partner
         {
             base.CreateBindings(view, bindingSet);
 
-            bindingSet.BindProperty(this, v => v.CurrentUrl, vm => vm.CurrentUrl, Core.Binding.Bindings.BindingMode.OneWayToSource)
+            bindingSet.BindProperty(this, v => v.CurrentUrl, vm => vm.CurrentUrl, Core.Binding.Bindings.BindingMode.TwoWay)
                 .BindProperty(this, v => v.CurrentWebViewUrl, vm => vm.CurrentUrl, Core.Binding.Bindings.BindingMode.OneWay)
                 .BindProperty(this, v => v.IsHorizontalSwipeLocked, vm => vm.IsHorizontalScrollDisabled, Core.Binding.Bindings.BindingMode.OneWay);
         }

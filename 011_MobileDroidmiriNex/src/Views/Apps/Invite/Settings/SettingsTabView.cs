@@ -12,8 +12,8 @@ using Core.Binding.BindingContext;
 namespace Mobile.Droid.miriNex.Views.Apps.Invite.Settings
 {
     /// <summary>
-    /// Settings tab; CurrentUrl is pushed into the view model, while the view model's link drives
-    /// loading through CurrentWebViewUrl.
+    /// Settings tab; CurrentUrl follows the view model's link both ways, and CurrentWebViewUrl
+    /// the link alone.
     /// </summary>
     public class SettingsTabView : InviteBaseWebViewTabView<ISettingsTabViewModel>
     {
@@ -28,7 +28,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.Invite.Settings
 
             // CurrentWebViewUrl is bound from the view model's link so the setter can reload only
             // when it differs from the loaded page.
-            bindingSet.BindProperty(this, v => v.CurrentUrl, vm => vm.CurrentUrl, Core.Binding.Bindings.BindingMode.OneWayToSource)
+            bindingSet.BindProperty(this, v => v.CurrentUrl, vm => vm.CurrentUrl, Core.Binding.Bindings.BindingMode.TwoWay)
                 .BindProperty(this, v => v.CurrentWebViewUrl, vm => vm.CurrentUrl, Core.Binding.Bindings.BindingMode.OneWay)
                 .BindProperty(this, v => v.IsHorizontalSwipeLocked, vm => vm.IsHorizontalScrollDisabled, Core.Binding.Bindings.BindingMode.OneWay);
         }
