@@ -7371,6 +7371,9 @@ namespace Mobile.Droid.miriNex {
 			
 			public const int symbol_overview_tabs = 2131233848;
 			
+			// market: the overview main tab's quick trade card (a numeric id the code holds)
+			public const int symbol_overview_quick_trade_main_card = 2131233835;
+			
 			// market: the overview main tab's regular trade card (a numeric id the code holds)
 			public const int symbol_overview_regular_trade_main_card = 2131233838;
 			
@@ -7465,6 +7468,9 @@ namespace Mobile.Droid.miriNex {
 			
 			// aapt resource value: 0x7f080c96 (TabsLineView's tab stack)
 			public const int tabs_line_tab_stack = 2131233942;
+			
+			// aapt resource value: 0x7f0807d9 (QuickTradeButton's background layer that takes the button's shape; the name is a choice)
+			public const int main_shape = 2131232729;
 			
 			// aapt resource value: 0x7f0807e3 (MaintenanceModeView's hours)
 			public const int maintenance_mode_hours_text_view = 2131232739;

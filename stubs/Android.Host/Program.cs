@@ -12,6 +12,7 @@
 //   tap <id or text>     a touch on the view: a view that is not shown, disabled or not clickable does nothing
 //   item <list id> <n>   a touch on the item at position n (from 0) of a list or recycler view
 //   hold <id or text>    a touch held on the view for 0.6 s (a long press)
+//   double <id or text>  two taps on the view 100 ms apart (a double tap)
 //   touch <id> <x> <y>   a tap at that point of the view, in its pixels (a chart takes its touches by position)
 //   link <id> <url>     a tap on a link to the url in the page of that web view (its client may take it over, as a mailto: link)
 //   script <id> <i>.<m>  the page's script in that web view calls the app's interface i, method m (window.i.m())
@@ -155,6 +156,7 @@ namespace Android.Host
 				("clear", 2) => () => TypeText(Named(words[1]), null),
 				("tap", > 1) => () => Tap(Named(step.Trim().Substring(4).Trim())),
 				("hold", > 1) => () => Tap(Named(step.Trim().Substring(5).Trim()), hold: HoldMillis),
+				("double", > 1) => () => { var view = Named(step.Trim().Substring(7).Trim()); Tap(view); Tap(view, later: 100); },
 				("touch", 3) when words[2].Split(' ') is [var tx, var ty] && float.TryParse(tx, NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
 					&& float.TryParse(ty, NumberStyles.Float, CultureInfo.InvariantCulture, out var y) => () => Tap(Named(words[1]), x, y),
 				("drag", 3) when words[2].Split(' ') is { Length: 4 } p && p.All(v => float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out _)) =>
@@ -168,7 +170,7 @@ namespace Android.Host
 				},
 				("back", 1) => () => { if (Dialog.Showing.LastOrDefault() is { } top) top.Cancel(); else Activity.OnBackPressed(); },
 				("wait", 2) when wait != null => () => { },
-				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, touch <id> <x> <y>, link <web view id> <url>, script <web view id> <interface>.<method>, drag <id> <x1> <y1> <x2> <y2>, back, wait <seconds>)."),
+				_ => throw new StepException($"--step \"{step}\": not a step (type <id> <text>, clear <id>, tap <id or text>, item <list id> <n>, hold <id or text>, double <id or text>, touch <id> <x> <y>, link <web view id> <url>, script <web view id> <interface>.<method>, drag <id> <x1> <y1> <x2> <y2>, back, wait <seconds>)."),
 			};
 			new Handler(Looper.MainLooper).Post(() => { try { run(); } catch (StepException e) { failure = $"--step \"{step}\": {e.Message}"; Looper.MainLooper.Quit(); } });
 			var settled = RunUntilSettled(max + (wait ?? default), wait ?? default);
@@ -195,12 +197,13 @@ namespace Android.Host
 		const int HoldMillis = 600;
 
 		/// <summary>A finger's tap at a point of the view (its middle by default), through its touch dispatch as the screen sends
-		/// it: a view not shown gets none. Held, the finger lifts that much later (the looper runs on meanwhile).</summary>
+		/// it: a view not shown gets none. Held, the finger lifts that much later (the looper runs on meanwhile); later, its
+		/// touches are stamped that much after now.</summary>
 		/// A touch that the view does not take goes up to the first parent that takes it (a text in a list row taps the row).
-		static void Tap(View view, float? x = null, float? y = null, int hold = 0)
+		static void Tap(View view, float? x = null, float? y = null, int hold = 0, long later = 0)
 		{
 			if (!view.IsShown) return;
-			var time = SystemClock.UptimeMillis();
+			var time = SystemClock.UptimeMillis() + later;
 			bool Touch(View v, MotionEventActions action)
 			{
 				var e = MotionEvent.Obtain(time, action == MotionEventActions.Up ? time + hold : time, action, x ?? view.Width / 2f, y ?? view.Height / 2f, 0);

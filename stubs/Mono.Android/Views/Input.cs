@@ -39,22 +39,29 @@ namespace Android.Views
 		Start = 8388611, End = 8388613, FillHorizontal = 7, FillVertical = 112, Fill = 119
 	}
 
-	/// <summary>Recognises taps and flings from a stream of touches.</summary>
+	/// <summary>Recognises taps, double taps (a second touch 40 to 300 ms after a tap, as Android's timeouts; it is no single
+	/// tap then) and flings from a stream of touches.</summary>
 	public class GestureDetector : Java.Lang.Object
 	{
 		readonly IOnGestureListener listener;
-		MotionEvent down;
+		MotionEvent down, tapUp;
+		bool doubleTapping;
 		public GestureDetector(Context context, IOnGestureListener listener) { this.listener = listener; }
 		public bool IsLongpressEnabled { get; set; } = true;
 		public virtual bool OnTouchEvent(MotionEvent e)
 		{
 			switch (e.ActionMasked)
 			{
-				case MotionEventActions.Down: down = e; ScheduleLongPress(e); return listener.OnDown(e);
+				case MotionEventActions.Down:
+					down = e; ScheduleLongPress(e);
+					doubleTapping = tapUp != null && e.EventTime - tapUp.EventTime is >= 40 and <= 300 && listener is SimpleOnGestureListener;
+					tapUp = null;
+					return listener.OnDown(e) | (doubleTapping && ((SimpleOnGestureListener)listener).OnDoubleTap(e));
 				case MotionEventActions.Up when down != null:
 					var d = down; down = null;
 					float dx = e.GetX() - d.GetX(), dy = e.GetY() - d.GetY(), dt = Math.Max(1, e.EventTime - d.EventTime) / 1000f;
-					if (Math.Abs(dx) < 8 && Math.Abs(dy) < 8) return listener.OnSingleTapUp(e);
+					if (doubleTapping) return true;
+					if (Math.Abs(dx) < 8 && Math.Abs(dy) < 8) { tapUp = e; return listener.OnSingleTapUp(e); }
 					return listener.OnFling(d, e, dx / dt, dy / dt);
 			}
 			return false;

@@ -20,6 +20,7 @@ using Common.Domain.Symbols.SymbolStatus;
 using Common.Domain.Trading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Dialogs.ColorPicker;
+using Mobile.ViewModels.Services.QuickTrade;
 using Mobile.ViewModels.Symbols.Info;
 using Mobile.ViewModels.Symbols.Trade;
 
@@ -62,6 +63,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly Func<IChartTutorialDialogViewModel> _tutorial;
         private readonly IUIThreadDispatcher _uiThread;
         private readonly Lazy<Trades.ChartTradesServices> _trades;
+        private readonly QuickTradeSettings _quickTrade;
 
         public PhoneFullScreenChartViewModelFactory(IChartSourceRepository chartSourceRepository, IFavoriteChartFramePeriodPersistenceService favorites,
             IThemeProvider themeProvider, IChartOptionsService optionsService, INavigationService navigationService,
@@ -71,8 +73,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             Lazy<Apps.TradeApp.PriceAlerts.PriceAlertsTabServices> priceAlerts, Lazy<IShapePresentedInSheetPanelService> shapePresentedInSheetPanelService,
             Lazy<ISymbolInfoViewModelFactory> symbolInfoFactory, Lazy<Targets.TradingCentral.ChartTradingCentralTargetServices> targets,
             Func<IChartTutorialDialogViewModel> tutorial, IUIThreadDispatcher uiThread,
-            Lazy<Trades.ChartTradesServices> trades)
+            Lazy<Trades.ChartTradesServices> trades, QuickTradeSettings quickTrade)
         {
+            _quickTrade = quickTrade;
             _symbolInfoFactory = symbolInfoFactory;
             _targets = targets;
             _tutorial = tutorial;
@@ -100,7 +103,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var period = _favorites.Items.FirstOrDefault() ?? new StandardTimeFramePeriod(TimeFrame.Hour);
             var drawingTools = new ChartDrawingToolsPanelViewModel(symbol.Name, _drawingRepository.Value, _chartSettings.Value, _persistenceService,
                 _navigationService, _colorSelectionService.Value, symbol, _priceAlerts.Value, _shapePresentedInSheetPanelService.Value, _uiThread);
-            var trade = new SymbolTradeWithInfoViewModel(symbol, false, _symbolInfoFactory.Value.Create(symbol), _tradeCommandFactory.Value,
+            var trade = new SymbolTradeWithInfoViewModel(symbol, _quickTrade, _symbolInfoFactory.Value.Create(symbol), _tradeCommandFactory.Value,
                 _tradingCommandService.Value, _navigationService, _createOrderFactory.Value);
             var chart = CreateChart(symbol, period, ChartSize.Maximized);
             return new PhoneFullScreenChartViewModel(chart, _navigationService, _favorites.Items, new Sheet.ChartSymbolTradeSheetViewModel(trade),

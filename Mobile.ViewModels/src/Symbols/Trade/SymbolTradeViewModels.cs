@@ -9,6 +9,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.QuickTrade;
 using Mobile.ViewModels.Symbols.Info;
 using Mobile.ViewModels.Symbols.Trade.QuickTrade;
 using Mobile.ViewModels.Symbols.Trade.RegularTrade;
@@ -114,14 +115,14 @@ namespace Mobile.ViewModels.Symbols.Trade
     /// </summary>
     public sealed class SymbolTradeWithInfoViewModel : NotifyPropertyChangedBase, ISymbolTradeWithInfoViewModel, IDisposable
     {
-        public SymbolTradeWithInfoViewModel(ISymbol symbol, bool isQuickTradeEnabled, SymbolInfoViewModel info, ITradeCommandFactory tradeCommandFactory,
+        public SymbolTradeWithInfoViewModel(ISymbol symbol, QuickTradeSettings quickTrade, SymbolInfoViewModel info, ITradeCommandFactory tradeCommandFactory,
                                             ITradingCommandService tradingCommandService, INavigationService navigationService,
                                             ICreateOrderViewModelFactory createOrderFactory)
         {
-            IsQuickTradeEnabled = isQuickTradeEnabled;
+            IsQuickTradeEnabled = quickTrade?.IsQuickTrade(symbol) == true;
             var quotes = new SymbolQuotesViewModel(symbol);
             SymbolTradeHeaderViewModel = new SymbolTradeHeaderViewModel(info, quotes);
-            QuickTradeViewModel = new SymbolQuickTradeViewModel(symbol, quotes, tradeCommandFactory, tradingCommandService);
+            QuickTradeViewModel = new SymbolQuickTradeViewModel(symbol, quotes, tradeCommandFactory, tradingCommandService, quickTrade);
             RegularTradeViewModel = new SymbolRegularTradeViewModel(info,
                 side => navigationService.Navigate(createOrderFactory.Create(symbol, side)));
             IMobileCommand Open(NewOrderKind kind) => new MobileCommand(() => navigationService.Navigate(createOrderFactory.Create(symbol, TradeSide.Buy, kind)));

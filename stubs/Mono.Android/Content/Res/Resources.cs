@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Content.Res (Resources, TypedArray, ColorStateList): R ids are the
-// app's Resource.* constants, found by reflection; layouts and values come from the Resources/ folder
+// app's Resource.* constants, found by reflection; layouts, values and inset/layer-list drawables come from the Resources/ folder
 // next to the program.
 using System;
 using System.Collections.Generic;
@@ -112,8 +112,18 @@ namespace Android.Content.Res
 			return values.TryGetValue((type, name), out var v) ? v : throw new NotFoundException($"{type} resource ID #0x{id:x}");
 		}
 
-		/// <summary>Drawing does nothing here, so every drawable is a blank placeholder that keeps its id.</summary>
-		public Drawable GetDrawable(int id, Theme theme) { GetResourceEntryName(id); return new ResourceDrawable(id); }
+		/// <summary>Drawing does nothing here, so every drawable is a blank placeholder that keeps its id; an inset or layer-list
+		/// file of the app's Resources/drawable gives those around placeholders, each layer with its id.</summary>
+		public Drawable GetDrawable(int id, Theme theme) =>
+			FindFile("drawable", GetResourceEntryName(id)) is { } file ? Drawable(XDocument.Load(file).Root, id) : new ResourceDrawable(id);
+		Drawable Drawable(XElement e, int id)
+		{
+			var items = e.Elements("item").ToList();
+			var layers = e.Name.LocalName == "layer-list" ? new LayerDrawable(items.Select(_ => (Drawable)new ResourceDrawable(id)).ToArray()) : null;
+			for (var i = 0; layers != null && i < items.Count; i++)
+				if ((string)items[i].Attribute(XName.Get("id", "http://schemas.android.com/apk/res/android")) is { } name) layers.SetId(i, Identifier(name));
+			return e.Name.LocalName == "inset" ? new InsetDrawable(Drawable(e.Elements().First(), id), 0) : layers ?? (Drawable)new ResourceDrawable(id);
+		}
 		/// <summary>A colour: android.R's black, white and transparent, else the app's Resources/values colour ("#rgb" forms, or "@color/other").</summary>
 		public int GetColor(int id, Theme theme)
 		{

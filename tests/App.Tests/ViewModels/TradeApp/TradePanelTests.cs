@@ -38,7 +38,7 @@ namespace App.Tests.ViewModels.TradeApp
         {
             var symbol = Symbol();
             var createOrders = Fake.Of<ICreateOrderViewModelFactory>();
-            var panel = new SymbolTradeWithInfoViewModel(symbol, false, new SymbolInfoViewModel(symbol, null), CommandFactory(),
+            var panel = new SymbolTradeWithInfoViewModel(symbol, null, new SymbolInfoViewModel(symbol, null), CommandFactory(),
                 Fake.Of<ITradingCommandService>(), Fake.Of<INavigationService>(), createOrders);
 
             panel.StopOrderCommand.Execute();

@@ -34,6 +34,7 @@ using Mobile.ViewModels.Chart.FullScreenChart;
 using Mobile.ViewModels.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.QuickTrade;
 using Mobile.ViewModels.Symbols.Info;
 using Mobile.ViewModels.Symbols.Trade;
 
@@ -112,7 +113,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         {
             var s = _s;
             var info = s.SymbolInfoFactory.Create(symbol);
-            var trade = new SymbolTradeWithInfoViewModel(symbol, false, info, s.TradeCommandFactory, s.TradingCommandService, s.NavigationService, s.CreateOrderFactory);
+            var trade = new SymbolTradeWithInfoViewModel(symbol, s.QuickTrade, info, s.TradeCommandFactory, s.TradingCommandService, s.NavigationService, s.CreateOrderFactory);
             var cards = new SymbolOverviewCards
             {
                 MainCard = new SymbolOverviewMainCardViewModel(trade),
@@ -134,7 +135,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                 Leverage = new SymbolOverviewLeverageCardViewModel(symbol, s.DynamicLeverageRepository),
             };
             return new SymbolOverviewViewModel(symbol, new SymbolStatusMessageViewModel(s.SymbolStatusFactory.Create(symbol)), s.FluidOnBoardingRibbonViewModel,
-                new SymbolOverviewRegularTradeMainTabViewModel(cards), s.SymbolPositionsTabFactory(symbol), s.SymbolOrdersTabFactory.Create(symbol),
+                trade.IsQuickTradeEnabled ? new SymbolOverviewQuickTradeMainTabViewModel(cards) : new SymbolOverviewRegularTradeMainTabViewModel(cards),
+                s.SymbolPositionsTabFactory(symbol), s.SymbolOrdersTabFactory.Create(symbol),
                 s.SymbolHistoryTabFactory(symbol), s.SymbolPriceAlertsTabFactory(symbol));
         }
     }
@@ -155,8 +157,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                       Func<ISymbol, SymbolPositionsTabViewModel> symbolPositionsTabFactory, Func<ISymbol, SymbolHistoryTabViewModel> symbolHistoryTabFactory,
                                       Func<ISymbol, SymbolPriceAlertsTabViewModel> symbolPriceAlertsTabFactory, Func<ISymbol, MarketDepthPageViewModel> marketDepthPageFactory,
                                       ISymbolInfoViewModelFactory symbolInfoFactory, ITradeStatisticsRepository tradeStatisticsRepository, IUIThreadDispatcher uiThread,
-                                      IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null, IFavoriteChartFramePeriodPersistenceService favoritePeriods = null)
+                                      QuickTradeSettings quickTrade, IPhoneFullScreenChartViewModelFactory fullScreenChartFactory = null, IFavoriteChartFramePeriodPersistenceService favoritePeriods = null)
         {
+            QuickTrade = quickTrade;
             SymbolInfoFactory = symbolInfoFactory;
             TradeStatisticsRepository = tradeStatisticsRepository;
             UIThread = uiThread;
@@ -186,6 +189,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         }
 
         public IPhoneFullScreenChartViewModelFactory FullScreenChartFactory { get; }
+        public QuickTradeSettings QuickTrade { get; }
         public ISymbolInfoViewModelFactory SymbolInfoFactory { get; }
         public ITradeStatisticsRepository TradeStatisticsRepository { get; }
         public IUIThreadDispatcher UIThread { get; }

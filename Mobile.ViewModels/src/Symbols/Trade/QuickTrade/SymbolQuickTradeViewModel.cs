@@ -5,6 +5,8 @@ using Common.Domain.Trading.Parameters;
 using Core.Binding.Core;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Services;
+using Mobile.ViewModels.Services.QuickTrade;
 
 namespace Mobile.ViewModels.Symbols.Trade.QuickTrade
 {
@@ -29,8 +31,9 @@ namespace Mobile.ViewModels.Symbols.Trade.QuickTrade
     }
 
     /// <summary>
-    /// Sends a market order of the entered size on a tap, without protections (the symbol
-    /// window's quick trade); nothing is sent while the size is not valid.
+    /// Sends a market order of the entered size with the quick trade settings' market range and protections
+    /// (the symbol window's quick trade), on the first tap in single tap mode, else on the second (without
+    /// settings, on the first and plain); nothing is sent while the size is not valid.
     /// </summary>
     public sealed class SymbolQuickTradeViewModel : Mobile.ViewModels.Base.NotifyPropertyChangedBase, ISymbolQuickTradeViewModel
     {
@@ -38,23 +41,27 @@ namespace Mobile.ViewModels.Symbols.Trade.QuickTrade
         private readonly SizeViewModel _size;
         private readonly ITradeCommandFactory _tradeCommandFactory;
         private readonly ITradingCommandService _tradingCommandService;
+        private readonly QuickTradeSettings _settings;
+        private readonly TapTradeMode _tapTradeMode;
 
         public SymbolQuickTradeViewModel(ISymbol symbol, SymbolQuotesViewModel quotes, ITradeCommandFactory tradeCommandFactory,
-                                         ITradingCommandService tradingCommandService)
+                                         ITradingCommandService tradingCommandService, QuickTradeSettings settings = null)
         {
             _symbol = symbol;
             QuotesViewModel = quotes;
             _size = new SizeViewModel(symbol, null);
             _tradeCommandFactory = tradeCommandFactory;
             _tradingCommandService = tradingCommandService;
-            SellCommand = new MobileCommand(() => Trade(TradeSide.Sell), () => _size.Size != null && symbol.IsShortSellingEnabled);
-            BuyCommand = new MobileCommand(() => Trade(TradeSide.Buy), () => _size.Size != null);
-            SellDoubleTapCommand = SellCommand;
-            BuyDoubleTapCommand = BuyCommand;
+            _settings = settings;
+            _tapTradeMode = settings?.TapTradeMode ?? TapTradeMode.Instant;
+            SellCommand = Command(TradeSide.Sell, TapTradeMode.Instant);
+            BuyCommand = Command(TradeSide.Buy, TapTradeMode.Instant);
+            SellDoubleTapCommand = Command(TradeSide.Sell, TapTradeMode.DoubleTap);
+            BuyDoubleTapCommand = Command(TradeSide.Buy, TapTradeMode.DoubleTap);
             _size.SizeChanged += () =>
             {
-                ((MobileCommand)SellCommand).RaiseCanExecuteChanged();
-                ((MobileCommand)BuyCommand).RaiseCanExecuteChanged();
+                foreach (var command in new[] { SellCommand, BuyCommand, SellDoubleTapCommand, BuyDoubleTapCommand })
+                    ((MobileCommand)command).RaiseCanExecuteChanged();
             };
         }
 
@@ -74,10 +81,18 @@ namespace Mobile.ViewModels.Symbols.Trade.QuickTrade
 
         public IMobileCommand BuyDoubleTapCommand { get; }
 
+        private IMobileCommand Command(TradeSide side, TapTradeMode tradesIn) => new MobileCommand(() =>
+        {
+            if (_tapTradeMode == tradesIn)
+                Trade(side);
+        }, () => _size.Size != null && (side == TradeSide.Buy || _symbol.IsShortSellingEnabled));
+
         private void Trade(TradeSide side)
         {
-            var parameter = new MarketOrderParameter(MethodNames.SymbolWindow, side, _symbol, _size.Size, VwapCalculationMode.LiveData);
-            _tradingCommandService.ExecuteCommandWithNotification(_tradeCommandFactory.CreateMarketOrderCommand(parameter));
+            var parameter = _settings?.MarketOrder(MethodNames.SymbolWindow, side, _symbol, _size.Size)
+                ?? new MarketOrderParameter(MethodNames.SymbolWindow, side, _symbol, _size.Size, VwapCalculationMode.LiveData);
+            _tradingCommandService.ExecuteCommandWithNotification(parameter is MarketRangeOrderParameter range
+                ? _tradeCommandFactory.CreateMarketRangeOrderCommand(range) : _tradeCommandFactory.CreateMarketOrderCommand(parameter));
         }
     }
 }

@@ -9,6 +9,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Services;
+using Mobile.ViewModels.Services.QuickTrade;
 using Mobile.ViewModels.Symbols;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
@@ -107,14 +108,16 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
     public sealed class BlotterTradeViewModelFactory : IBlotterTradeViewModelFactory
     {
         private readonly ITargetTradingService _targetTradingService;
+        private readonly QuickTradeSettings _quickTrade;
 
-        public BlotterTradeViewModelFactory(ITargetTradingService targetTradingService)
+        public BlotterTradeViewModelFactory(ITargetTradingService targetTradingService, QuickTradeSettings quickTrade = null)
         {
+            _quickTrade = quickTrade;
             _targetTradingService = targetTradingService;
         }
 
-        /// <summary>Double tap mode: no setting for instant trading is kept.</summary>
+        /// <summary>In the quick trade settings' tap mode (double tap without them).</summary>
         public BlotterTradeViewModel Create(ISymbol symbol, TradeSide tradeSide, decimal? stopLossPrice, decimal? takeProfitPrice, string methodName) =>
-            new BlotterTradeViewModel(symbol, tradeSide, stopLossPrice, takeProfitPrice, methodName, TapTradeMode.DoubleTap, _targetTradingService);
+            new BlotterTradeViewModel(symbol, tradeSide, stopLossPrice, takeProfitPrice, methodName, _quickTrade?.TapTradeMode ?? TapTradeMode.DoubleTap, _targetTradingService);
     }
 }

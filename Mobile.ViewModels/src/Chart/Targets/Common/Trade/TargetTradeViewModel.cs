@@ -11,6 +11,7 @@ using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Services;
+using Mobile.ViewModels.Services.QuickTrade;
 using Mobile.ViewModels.Symbols;
 using Mobile.ViewModels.ValueSources;
 
@@ -158,18 +159,20 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
         TargetTradeViewModel Create(ISymbol symbol, bool? isRising, decimal? stopLossPrice, decimal? takeProfitPrice, string methodName);
     }
 
-    /// <summary>Creates the trade panel of a target (double tap mode: no setting for instant trading is kept).</summary>
+    /// <summary>Creates the trade panel of a target, in the quick trade settings' tap mode (double tap without them).</summary>
     [Export(typeof(ITargetTradeViewModelFactory))]
     public sealed class TargetTradeViewModelFactory : ITargetTradeViewModelFactory
     {
         private readonly ITargetTradingService _targetTradingService;
+        private readonly QuickTradeSettings _quickTrade;
 
-        public TargetTradeViewModelFactory(ITargetTradingService targetTradingService)
+        public TargetTradeViewModelFactory(ITargetTradingService targetTradingService, QuickTradeSettings quickTrade = null)
         {
+            _quickTrade = quickTrade;
             _targetTradingService = targetTradingService;
         }
 
         public TargetTradeViewModel Create(ISymbol symbol, bool? isRising, decimal? stopLossPrice, decimal? takeProfitPrice, string methodName) =>
-            new TargetTradeViewModel(symbol, isRising, stopLossPrice, takeProfitPrice, methodName, TapTradeMode.DoubleTap, _targetTradingService);
+            new TargetTradeViewModel(symbol, isRising, stopLossPrice, takeProfitPrice, methodName, _quickTrade?.TapTradeMode ?? TapTradeMode.DoubleTap, _targetTradingService);
     }
 }
