@@ -88,6 +88,22 @@ namespace App.Tests.Blotter
             return await found.Task;
         }
 
+        /// <summary>Buys 10,000 units of the symbol through the trading command service and waits for the command's end.</summary>
+        private async Task BuyTenThousand(ISymbol symbol)
+        {
+            var done = new TaskCompletionSource<ITradeCommand>();
+            _client.OnMain(() =>
+            {
+                var command = _client.Resolve<ITradeCommandFactory>().CreateMarketOrderCommand(new MarketOrderParameter(MethodNames.OrderWindow, TradeSide.Buy, symbol,
+                    Size.FromVolume(10000, symbol.LotSize), VwapCalculationMode.LiveData));
+                command.Done += c => done.TrySetResult(c);
+                command.Error += (c, _) => done.TrySetResult(c);
+                _client.Resolve<ITradingCommandService>().ExecuteCommandWithNotification(command);
+                return 0;
+            });
+            await done.Task.WaitAsync(TimeSpan.FromSeconds(10));
+        }
+
         [Fact]
         public async Task The_feed_shows_the_weeks_news_events_and_patterns_newest_first_and_older_weeks_until_one_is_empty()
         {
@@ -204,17 +220,7 @@ namespace App.Tests.Blotter
             await Until(() => _client.OnMain(() => blotter.IsReady && !blotter.IsLoading));
             var euro = await Symbol("EURUSD");
 
-            var done = new TaskCompletionSource<ITradeCommand>();
-            _client.OnMain(() =>
-            {
-                var command = _client.Resolve<ITradeCommandFactory>().CreateMarketOrderCommand(new MarketOrderParameter(MethodNames.OrderWindow, TradeSide.Buy, euro,
-                    Size.FromVolume(10000, euro.LotSize), VwapCalculationMode.LiveData));
-                command.Done += c => done.TrySetResult(c);
-                command.Error += (c, _) => done.TrySetResult(c);
-                _client.Resolve<ITradingCommandService>().ExecuteCommandWithNotification(command);
-                return 0;
-            });
-            await done.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            await BuyTenThousand(euro);
 
             await Until(() => _client.OnMain(() => blotter.HasUpdates.Value && panel.IsVisible));
             await Until(() => panel.Notifications.Cast<object>().Any());
@@ -247,16 +253,7 @@ namespace App.Tests.Blotter
             var blotter = _client.Resolve<IBlotterItemRepository>();
             var first = _client.OnMain(() => _client.Manager.Server.CurrentTraderAccount.TraderLogin);
             var euro = await Symbol("EURUSD");
-            var done = new TaskCompletionSource<ITradeCommand>();
-            _client.OnMain(() =>
-            {
-                var command = _client.Resolve<ITradeCommandFactory>().CreateMarketOrderCommand(new MarketOrderParameter(MethodNames.OrderWindow, TradeSide.Buy, euro,
-                    Size.FromVolume(10000, euro.LotSize), VwapCalculationMode.LiveData));
-                command.Done += c => done.TrySetResult(c);
-                _client.Resolve<ITradingCommandService>().ExecuteCommandWithNotification(command);
-                return 0;
-            });
-            await done.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            await BuyTenThousand(euro);
 
             // The second account's feed holds none of the first's deals; back on the first, its deal is there again.
             foreach (var (login, deals) in new[] { (second.Login, 0), (first, 1) })
