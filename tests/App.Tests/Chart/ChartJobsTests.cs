@@ -108,7 +108,7 @@ namespace App.Tests.Chart
             navigation ??= new RecordingNavigation();
             var source = _client.Resolve<IChartSourceRepository>();
             var chart = _client.OnMain(() => new ChartViewModel(source, symbol, symbol?.Name ?? "EURUSD", new StandardTimeFramePeriod(TimeFrame.Hour), ChartSize.Maximized,
-                Theme.Dark, options, drawings));
+                Theme.Dark, options, drawings, timeZone: _client.Resolve<Common.Domain.User.IUserTimeZoneOffsetSource>()));
             await HubClient.Until(() => _client.OnMain(() => chart.DataManager.RecordCount) > 20);
             return _client.OnMain(() =>
             {
@@ -368,6 +368,36 @@ namespace App.Tests.Chart
             await HubClient.Until(() => Bars() > 0);
             Assert.InRange(Bars(), 1, hourlyBars / 3);
             Assert.True(tab.ShowFullScreenChartCommand.CanExecute());
+        }
+
+        [Fact]
+        public async Task The_crosshairs_time_line_stands_at_the_tapped_bar_and_reads_its_time_in_the_zone_chosen_in_the_settings()
+        {
+            var (screen, chart, _) = await FullScreenChart();
+            var general = App.Tests.ViewModels.Account.SettingsAndDialogTests.CreateGeneral(new App.Tests.ViewModels.Account.SettingsAndDialogTests.MemoryStorage(),
+                offset: _client.Resolve<Common.Domain.User.IUserTimeZoneOffsetSource>());
+            var grid = new GridArea();
+            _client.OnMain<object>(() =>
+            {
+                var panel = chart.MainPanelViewModel;
+                new Mobile.ViewModels.Chart.Controllers.CrosshairPanelControllerFactory(grid).Create(true, panel.PanelContext, panel.CrosshairToolPanelViewModel, grid);
+                general.TimezoneOffset = TimeSpan.FromHours(-5);
+                screen.CrosshairShortTapCommand.Execute();
+                grid.Tap(200, 100);
+                var (calculator, transformation) = (chart.ChartContext.DateTimeTransformationCalculator, chart.ChartContext.DateTimeTransformation);
+                var index = (int)Math.Round(calculator.GetIndexByPixel(transformation, 200));
+                // As the time line draws it: placed by its time, labelled with that time in the user's zone.
+                void Check(int hours)
+                {
+                    var time = panel.CrosshairToolPanelViewModel.PrimaryCrosshairPanelViewModel.DateTimeViewModel.DateTime.Value;
+                    Assert.Equal(calculator.GetPixelByIndex(transformation, index), calculator.GetAbsolutePixelByDateTime(transformation, time));
+                    Assert.Equal(chart.DataManager.OpenTime[index].DateTime.AddHours(hours), calculator.UtcToUserTime(time));
+                }
+                Check(-5);
+                general.TimezoneOffset = TimeSpan.FromHours(3);
+                Check(3);
+                return null;
+            });
         }
 
         [Fact]

@@ -30,7 +30,8 @@ namespace Mobile.ViewModels.Chart.Crosshair
         public ICrosshairDateTimeViewModel DateTimeViewModel => this;
         public IUIThreadPriceLineViewModel UIThreadPriceLineViewModel => _priceLine;
 
-        public DateTime? DateTime => IsActive ? ChartContext.DateTimeTransformationCalculator.GetUserDateTimeByIndex(_model.XIndex) : null;
+        /// <summary>The bar's UTC time, as the time line places it and shows it in the user's time.</summary>
+        public DateTime? DateTime => IsActive ? ChartContext.DateTimeTransformationCalculator.GetUserDateTimeByIndex(_model.XIndex) - ChartContext.DateTimeTransformationCalculator.UserTimeOffset() : null;
 
         private void OnUpdated()
         {
