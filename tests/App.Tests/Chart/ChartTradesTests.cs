@@ -210,5 +210,26 @@ namespace App.Tests.Chart
             Assert.Null(_client.OnMain(() => sell.Position.StopLoss));
             Assert.Equal(ProtectionViewModelState.Active, sell.StopLoss.State);
         }
+
+        [Fact]
+        public async Task An_orders_stop_loss_let_go_on_the_wrong_side_of_its_entry_is_refused_and_told_and_on_the_right_side_is_set()
+        {
+            await OpenChart();
+            var ask = (decimal)_client.Hub.Quote(1).Ask;
+            await Execute(f => f.CreateLimitPendingOrderCommand(MethodNames.OrderWindow, _symbol, Size.FromVolume(2000, _symbol.LotSize), ask - 0.0030m, TradeSide.Buy,
+                stopLoss: new AbsoluteStopLoss(ask - 0.0050m, default, false, false)));
+            await HubClient.Until(() => Shown<ChartPendingOrderViewModel>().Length == 1);
+            var order = Shown<ChartPendingOrderViewModel>()[0];
+
+            // A buy limit's stop loss belongs under its entry (as its Edit screen checks): let go above it, the chart tells why and nothing is sent.
+            await Ui(() => _grid.Drag(Pixel(order.StopLoss.ProtectionPrice.Value), Pixel(order.Price) - 30));
+            Assert.True(_screen.IsVisible);
+            Assert.StartsWith("Minimum distance is", _screen.Title);
+            await Task.Delay(500);
+            Assert.Equal(ask - 0.0050m, _client.OnMain(() => order.Order.StopLoss));
+
+            await Ui(() => _grid.Drag(Pixel(order.StopLoss.ProtectionPrice.Value), (Pixel(order.Price) + Pixel(order.StopLoss.ProtectionPrice.Value)) / 2));
+            await HubClient.Until(() => _client.OnMain(() => order.Order.StopLoss) is { } stopLoss && stopLoss < ask - 0.0030m && stopLoss > ask - 0.0050m);
+        }
     }
 }

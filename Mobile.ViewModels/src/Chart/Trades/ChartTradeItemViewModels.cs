@@ -385,6 +385,18 @@ namespace Mobile.ViewModels.Chart.Trades
         public override decimal? ProfitAt(decimal price) => Controls.Base.SymbolProtectionViewModelBase.GrossProfitAt(
             (price - Order.EntryPrice) * (Order.TradeSide == TradeSide.Buy ? 1 : -1), Order.CurrentSize ?? Order.SubmittedSize);
 
+        /// <summary>The order's Edit screen's protection check: on its side of the entry, by the symbol's minimum distance in pips.</summary>
+        public override string Refusal(bool isStopLoss, decimal price)
+        {
+            Controls.Base.SymbolProtectionViewModelBase check = isStopLoss
+                ? new Controls.Base.StopLoss.SymbolStopLossViewModel(Order.Symbol, () => Order.TradeSide, () => Order.EntryPrice, () => null, null)
+                    { IsGuaranteedStopLoss = Order.IsGuaranteedStopLoss }
+                : new Controls.Base.TakeProfit.SymbolTakeProfitViewModel(Order.Symbol, () => Order.TradeSide, () => Order.EntryPrice, () => null);
+            check.IsEnabled = true;
+            check.PipsValue = (price - Order.EntryPrice) / Services.PipSize(this).GetValueOrDefault(1) * (isStopLoss ? -1 : 1) * (Order.TradeSide == TradeSide.Buy ? 1 : -1);
+            return check.Errors[nameof(check.PipsValue)];
+        }
+
         public override ITradeCommand ModifyProtections(decimal? stopLoss, decimal? takeProfit) =>
             Services.TradeCommandFactory.ModifyOrderCommand(Order, Order.EntryPrice, Order.CurrentSize ?? Order.SubmittedSize, Order.ExpireDate, Order.StopTriggerMethod,
                 AbsoluteStopLoss.TryCreate(stopLoss, Order.StopLossTriggerMethod.GetValueOrDefault(), Order.IsStopLossTrailing, Order.IsGuaranteedStopLoss),
