@@ -68,13 +68,14 @@ namespace App.Tests.Chart
         };
 
         [Fact]
-        public void A_trend_line_picked_by_a_tap_gets_its_width_in_the_editor_and_its_colour_from_the_colour_picker()
+        public void A_trend_line_picked_by_a_tap_gets_its_width_and_dash_in_the_editor_capped_at_5_and_its_colour_from_the_colour_picker()
         {
+            // The dash field is the one showing "0".
             var output = Run(TrendLine.Concat(new[] { "touch MainPanel_ActiveDragLayer 250 40", "touch MainPanel_ActiveDragLayer 250 225", "tap EditImageView",
-                "tap imbView", "tap colorIcon", "type material_incrementable_numeric_control 3", "tap button_custom", "tap color_23", "tap apply_button" }).ToArray());
+                "tap imbView", "tap colorIcon", "type material_incrementable_numeric_control 7", "type 0 9", "tap button_custom", "tap color_23", "tap apply_button" }).ToArray());
 
             Assert.Contains("FullScreenChartDrawingDetailsSheetView #FullScreenChartDrawingDetailsSheetView\n", output);
-            Assert.Contains(@"#material_incrementable_numeric_control_text_input_edit_text ""3""", output);
+            Assert.Equal(2, Regex.Matches(output, @"#material_incrementable_numeric_control_text_input_edit_text ""5""").Count);
             // A colour of the picker is none of the row's ready colours: Custom is underlined in it.
             Assert.Contains("View #view_custom_underline\n", output);
             Assert.DoesNotContain("[dialog]", output);

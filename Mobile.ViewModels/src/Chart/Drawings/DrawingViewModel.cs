@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common.Domain.Chart;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.Beam;
 using Common.Domain.Drawings.HorizontalLine;
@@ -94,8 +95,8 @@ namespace Mobile.ViewModels.Chart.Drawings
         /// <summary>The width and dash of the drawing's lines (its levels' too).</summary>
         internal static IEnumerable<object> LineOf(IMainThreadDrawing d) => new object[]
         {
-            new DrawingNumberParameterViewModel<int>(MobileStrings.LineWidth, () => d.LineWidth, d.SetLineWidthIncludingLevels, 1, 10, 1),
-            new DrawingNumberParameterViewModel<int>(MobileStrings.LineDash, () => d.LineDash, d.SetLineDashIncludingLevels, 0, 10, 1),
+            new DrawingNumberParameterViewModel<int>(MobileStrings.LineWidth, () => d.LineWidth, d.SetLineWidthIncludingLevels, ChartConstants.MinLineWidth, ChartConstants.MaxLineWidth, 1),
+            new DrawingNumberParameterViewModel<int>(MobileStrings.LineDash, () => d.LineDash, d.SetLineDashIncludingLevels, ChartConstants.MinLineDash, ChartConstants.MaxLineDash, 1),
         };
 
         private static Argb ToArgb(Color c) => Argb.From(c.A, c.R, c.G, c.B);
