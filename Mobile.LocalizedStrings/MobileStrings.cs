@@ -183,7 +183,7 @@ namespace Mobile.LocalizedStrings
         public static string CurrentTP => "Current TP";
         public static string CurrentlyCopying => "Currently copying";
         public static string Custom => "Custom";
-        public static string Dash => "Dash";
+        public static string Dash => "-";
         public static string DataConsentCheckboxLabel => "Data consent checkbox label";
         public static string Date => "Date";
         public static string DealDetails_ClosingDirection => "Closing direction";

@@ -50,6 +50,19 @@ namespace App.Tests.Trading
         }
 
         [Fact]
+        public void A_closed_trades_deal_page_hides_the_closed_by_rows_dash_with_the_row()
+        {
+            var (output, errors) = Run("tap watchlist_item_with_spark_chart_buy_button", "wait 2", "tap NewOrderBottomControl", "wait 2",
+                                       "tap Positions", "wait 2", "tap positions_item_close_button", "wait 3", "tap History", "wait 4",
+                                       "tap SymbolName", "wait 3");
+
+            Assert.Empty(errors);
+            Assert.Contains("Group #group_closed_by gone", output);
+            Assert.Contains(@"TextView #tv_closed_by_dash ""-"" gone", output);
+            Assert.DoesNotContain(@"""Dash""", output);
+        }
+
+        [Fact]
         public void The_symbol_state_icon_opens_its_dialog_and_close_positions_closes_the_open_ones()
         {
             var (output, errors) = Run("tap watchlist_item_with_spark_chart_buy_button", "wait 2", "tap NewOrderBottomControl", "wait 2",
