@@ -150,8 +150,8 @@ namespace App.Tests.Chart
             Assert.Equal(SelectedToolsPanel.Main, _screen.SelectedToolsPanel);
         }
 
-        [Fact]
-        public async Task An_orders_stop_loss_label_shows_the_new_order_screens_profit_is_kept_by_a_cancelled_drag_and_removed_by_two_taps_leaves_the_order_which_its_tools_cancel()
+        /// <summary>A buy limit 30 pips under the ask with its stop loss 20 pips under its entry, shown on the opened chart.</summary>
+        private async Task<(ChartPendingOrderViewModel, decimal)> BuyLimitWithStopLoss()
         {
             await OpenChart();
             var ask = (decimal)_client.Hub.Quote(1).Ask;
@@ -159,6 +159,13 @@ namespace App.Tests.Chart
                 stopLoss: new AbsoluteStopLoss(ask - 0.0050m, default, false, false)));
             await HubClient.Until(() => Shown<ChartPendingOrderViewModel>().Length == 1);
             var order = Shown<ChartPendingOrderViewModel>()[0];
+            return (order, ask);
+        }
+
+        [Fact]
+        public async Task An_orders_stop_loss_label_shows_the_new_order_screens_profit_is_kept_by_a_cancelled_drag_and_removed_by_two_taps_leaves_the_order_which_its_tools_cancel()
+        {
+            var (order, ask) = await BuyLimitWithStopLoss();
             Assert.Equal(ProtectionViewModelState.StopLossIsSet, order.StopLoss.State);
             Assert.Equal(ProtectionViewModelState.NotSet, order.TakeProfit.State);
 
@@ -214,12 +221,7 @@ namespace App.Tests.Chart
         [Fact]
         public async Task An_orders_stop_loss_let_go_on_the_wrong_side_of_its_entry_is_refused_and_told_and_on_the_right_side_is_set()
         {
-            await OpenChart();
-            var ask = (decimal)_client.Hub.Quote(1).Ask;
-            await Execute(f => f.CreateLimitPendingOrderCommand(MethodNames.OrderWindow, _symbol, Size.FromVolume(2000, _symbol.LotSize), ask - 0.0030m, TradeSide.Buy,
-                stopLoss: new AbsoluteStopLoss(ask - 0.0050m, default, false, false)));
-            await HubClient.Until(() => Shown<ChartPendingOrderViewModel>().Length == 1);
-            var order = Shown<ChartPendingOrderViewModel>()[0];
+            var (order, ask) = await BuyLimitWithStopLoss();
 
             // A buy limit's stop loss belongs under its entry (as its Edit screen checks): let go above it, the chart tells why and nothing is sent.
             await Ui(() => _grid.Drag(Pixel(order.StopLoss.ProtectionPrice.Value), Pixel(order.Price) - 30));
