@@ -31,6 +31,8 @@ public sealed class CurrentLinkedAccountProvider : ICurrentLinkedAccountProvider
         _loginableLinkedAccountRepository.Accounts.Changed += UpdateState;
         _currentTraderAccountProvider.CurrentTraderAccountChanged += UpdateState;
         _loginableLinkedAccountRepository.IsReadyChanged += UpdateState;
+
+        UpdateState();
     }
 
     public IValueSource<ICIdTraderAccount> CurrentLinkedAccount => _currentLinkedAccount;
