@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 namespace Common.Domain.Copy
 {
     /// <summary>
-    /// Completes a task once the reader's status equals the awaited level, or cancels it when the
+    /// Completes a task once the reader's status reaches or passes the awaited level, or cancels it when the
     /// token fires; each instance lives only as long as its pending wait.
     /// </summary>
     public class AsyncRequestStatusSubscription
@@ -53,9 +53,9 @@ namespace Common.Domain.Copy
 
         private void OnStatusChanged()
         {
-            // Only an exact match completes the wait; a jump past the awaited status leaves it
-            // pending.
-            if (_copyAvailableRequestsStatusReader.Status != _status)
+            // Reaching or jumping past the awaited status completes the wait, matching the entry
+            // check.
+            if (_copyAvailableRequestsStatusReader.Status < _status)
             {
                 return;
             }
