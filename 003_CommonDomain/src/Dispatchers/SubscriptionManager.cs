@@ -16,10 +16,13 @@ namespace Common.Domain.Dispatchers
 
         private readonly ConcurrentDictionary<Type, ICallbackWrapper[]> _subscriptions = new ConcurrentDictionary<Type, ICallbackWrapper[]>();
 
+        private readonly object _sync = new object();
+
         public void AddCallback(Type messageType, ICallbackWrapper callbackWrapper)
         {
-            // Read-then-write is not atomic: two concurrent AddCallback calls for the same type
-            // can each copy the old array, and one addition is then lost.
+            // Read-then-write runs under a lock, so concurrent AddCallback and RemoveCallback calls
+            // for the same type never copy the same old array.
+            lock (_sync)
             if (_subscriptions.TryGetValue(messageType, out var wrappers))
             {
                 // Copy-on-write: a new array one longer, with the new callback appended last, so
@@ -38,6 +41,7 @@ namespace Common.Domain.Dispatchers
 
         public void RemoveCallback(Type messageType, ICallbackWrapper callbackWrapper)
         {
+            lock (_sync)
             if (_subscriptions.TryGetValue(messageType, out var wrappers))
             {
                 // Removes only the first match; a wrapper added twice needs two removals.
