@@ -55,7 +55,7 @@ namespace Common.Domain.Drawings
                         LineDash = mainThreadRay.LineDash,
                         LineWidth = mainThreadRay.LineWidth,
                         ExtendToInfinity = mainThreadRay.ExtendToInfinity,
-                        ShowAngle = mainThreadRay.ExtendToInfinity,
+                        ShowAngle = mainThreadRay.ShowAngle,
                         MagnetType = mainThreadRay.MagnetType
                     };
                 case IMainThreadArrowLine mainThreadArrowLine:
@@ -66,7 +66,7 @@ namespace Common.Domain.Drawings
                         LineDash = mainThreadArrowLine.LineDash,
                         LineWidth = mainThreadArrowLine.LineWidth,
                         ExtendToInfinity = mainThreadArrowLine.ExtendToInfinity,
-                        ShowAngle = mainThreadArrowLine.ExtendToInfinity,
+                        ShowAngle = mainThreadArrowLine.ShowAngle,
                         MagnetType = mainThreadArrowLine.MagnetType
                     };
                 case IMainThreadTrendLine mainThreadTrendLine:
@@ -77,7 +77,7 @@ namespace Common.Domain.Drawings
                         LineDash = mainThreadTrendLine.LineDash,
                         LineWidth = mainThreadTrendLine.LineWidth,
                         ExtendToInfinity = mainThreadTrendLine.ExtendToInfinity,
-                        ShowAngle = mainThreadTrendLine.ExtendToInfinity,
+                        ShowAngle = mainThreadTrendLine.ShowAngle,
                         MagnetType = mainThreadTrendLine.MagnetType
                     };
                 case IMainThreadEquidistantPriceChannel mainThreadEquidistantPriceChannel:
@@ -88,7 +88,7 @@ namespace Common.Domain.Drawings
                         LineDash = mainThreadEquidistantPriceChannel.LineDash,
                         LineWidth = mainThreadEquidistantPriceChannel.LineWidth,
                         ExtendToInfinity = mainThreadEquidistantPriceChannel.ExtendToInfinity,
-                        ShowAngle = mainThreadEquidistantPriceChannel.ExtendToInfinity,
+                        ShowAngle = mainThreadEquidistantPriceChannel.ShowAngle,
                         MagnetType = mainThreadEquidistantPriceChannel.MagnetType
                     };
                 // Levels are copied into new memento objects, not shared, so later edits to the
