@@ -18,12 +18,12 @@ namespace Common.Domain.Extensions
         {
             // The result is a span since DateTime.MinValue, shifted so that a trading-day border
             // falls on a whole day.
-            return utc - DateTime.MinValue.ToUniversalTime() + StartTradingZeroOffset(newYorkUtcOffset);
+            return utc - DateTime.SpecifyKind(DateTime.MinValue, DateTimeKind.Utc) + StartTradingZeroOffset(newYorkUtcOffset);
         }
 
         public static DateTime FromGlobalStartTrading(this TimeSpan alignmentDateUtcTicks, TimeSpan newYorkUtcOffset)
         {
-            return DateTime.MinValue.ToUniversalTime() + (alignmentDateUtcTicks - StartTradingZeroOffset(newYorkUtcOffset));
+            return DateTime.SpecifyKind(DateTime.MinValue, DateTimeKind.Utc) + (alignmentDateUtcTicks - StartTradingZeroOffset(newYorkUtcOffset));
         }
 
         private static TimeSpan StartTradingZeroOffset(TimeSpan newYorkUtcOffset)
