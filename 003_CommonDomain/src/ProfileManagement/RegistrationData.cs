@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.Serialization;
 
 namespace Common.Domain.ProfileManagement
@@ -24,8 +25,8 @@ namespace Common.Domain.ProfileManagement
       set
       {
         // An unparseable or null string leaves DateOfBirth unchanged rather than clearing it.
-        // TryParse uses the current culture, and the "GMT" suffix makes it convert to local time.
-        if (DateTime.TryParse(value, out DateTime dob))
+        // TryParse uses the current culture, and a "GMT" suffix is kept as UTC so the date does not shift.
+        if (DateTime.TryParse(value, null, DateTimeStyles.AdjustToUniversal, out DateTime dob))
         {
           DateOfBirth = dob;
         }
