@@ -33,6 +33,7 @@ namespace Common.Domain.ProfileManagement
 					&& string.Equals(x.Country, y.Country)
 					&& x.AreAllConditionsAccepted == y.AreAllConditionsAccepted
 					&& string.Equals(x.Email, y.Email)
+					&& Equals(x.DateOfBirth, y.DateOfBirth)
 					);
 		}
 	}
