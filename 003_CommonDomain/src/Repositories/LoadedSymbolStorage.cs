@@ -67,8 +67,8 @@ namespace Common.Domain.Repositories
         }
 
         /// <summary>
-        /// Adding a second symbol with the same name or id throws, because Dictionary.Add rejects
-        /// duplicate keys; the duplicate name is logged first.
+        /// Adding a second symbol with the same id throws, because Dictionary.Add rejects
+        /// duplicate keys; a duplicate name is logged and the later symbol replaces the earlier one by name.
         /// </summary>
         public void Add(ISymbol symbolModel)
         {
@@ -76,7 +76,7 @@ namespace Common.Domain.Repositories
             {
                 _logger.Info($"Duplicate symbol name detected, name {symbolModel.Name}, ids: {symbolModel.Id}, {_symbolByName[symbolModel.Name].Id}");
             }
-            _symbolByName.Add(symbolModel.Name, symbolModel);
+            _symbolByName[symbolModel.Name] = symbolModel;
             _symbolById.Add(symbolModel.Id, symbolModel);
             if (symbolModel.IsEnabled)
             {
