@@ -15,14 +15,14 @@ namespace Common.Domain.Symbols.Exchangers.Defer
 		}
 
 		/// <summary>
-		/// A fault completes with null on every call, and SetResult throws if the task has already
-		/// completed.
+		/// A fault completes with null unless the task has already completed.
 		/// </summary>
 		public void OnDeferExchangerChanged(IDeferExchanger deferExchanger)
 		{
 			if (deferExchanger.IsFaulted)
 			{
-				_completionSource.SetResult(null);
+				_handled = true;
+				_completionSource.TrySetResult(null);
 				return;
 			}
 			// _handled allows only one success result, even when further change events arrive.
