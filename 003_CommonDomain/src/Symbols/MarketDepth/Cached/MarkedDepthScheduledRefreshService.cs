@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Common.Domain.Application.Ready;
 using Common.Domain.Promises;
 using Core.Container;
@@ -14,6 +15,7 @@ public class MarkedDepthScheduledRefreshService : ReadyStatusWrapper, IMarkedDep
 {
 	private readonly IMarketDepthRefreshService _marketDepthRefreshService;
 	private readonly IRefreshMarketDepthLoop _refreshMarketDepthLoop;
+	private readonly HashSet<ISymbol> _pendingSymbols = new HashSet<ISymbol>();
 
 	public MarkedDepthScheduledRefreshService(
 		IMarketDepthRefreshService marketDepthRefreshService,
@@ -29,12 +31,18 @@ public class MarkedDepthScheduledRefreshService : ReadyStatusWrapper, IMarkedDep
 	{
 		// The symbol joins the loop only after its first refresh finishes, whether that refresh
 		// succeeded or failed.
+		_pendingSymbols.Add(symbolModel);
 		_marketDepthRefreshService.RefreshMarketDepthFor(symbolModel)
-			.OnCompleted(result => { _refreshMarketDepthLoop.AddSymbol(symbolModel); });
+			.OnCompleted(result =>
+			{
+				if (_pendingSymbols.Remove(symbolModel))
+					_refreshMarketDepthLoop.AddSymbol(symbolModel);
+			});
 	}
 
 	public void RemoveSymbol(ISymbol symbolModel)
 	{
+		_pendingSymbols.Remove(symbolModel);
 		_refreshMarketDepthLoop.RemoveSymbol(symbolModel);
 	}
 
@@ -44,6 +52,7 @@ public class MarkedDepthScheduledRefreshService : ReadyStatusWrapper, IMarkedDep
 	protected override void OnBeforeIsReadyChangedRaised()
 	{
 		base.OnBeforeIsReadyChangedRaised();
+		_pendingSymbols.Clear();
 		_refreshMarketDepthLoop.Clear();
 	}
 
