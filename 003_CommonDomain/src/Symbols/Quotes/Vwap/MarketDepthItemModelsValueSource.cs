@@ -36,10 +36,11 @@ namespace Common.Domain.Symbols.Quotes.Vwap
 
         private void SubscribeToMarketDepthIfReady()
         {
-            // Each ready change that finds the manager ready subscribes again and overwrites the
-            // field. Only the latest subscription is released in Dispose.
+            // Each ready change that finds the manager ready releases the earlier subscription and
+            // subscribes again. The latest subscription is released in Dispose.
             if (_marketDepthSubscriptionManager.IsReady)
             {
+                _subscription?.Unsubscribe();
                 _subscription = _marketDepthSubscriptionManager.Subscribe(_symbolModel);
             }
         }
