@@ -16,22 +16,26 @@ namespace Common.Domain.Symbols.TradingSessions
          // The year comes from the UTC time, so near New Year a local date can be checked against
          // the holiday for the neighbouring year.
          IDateTimeWithTimeZoneInterval? holidayIntervalInTargetDateTimeYear = GetHolidayIntervalInTargetDateTimeYear(holiday, dateTime.DateTimeInUtc.Year);
-         return holidayIntervalInTargetDateTimeYear != null && holidayIntervalInTargetDateTimeYear.ContainsDateTime(dateTime);
+         IDateTimeWithTimeZoneInterval? holidayIntervalInPreviousYear = GetHolidayIntervalInTargetDateTimeYear(holiday, dateTime.DateTimeInUtc.Year - 1);
+         return (holidayIntervalInTargetDateTimeYear != null && holidayIntervalInTargetDateTimeYear.ContainsDateTime(dateTime)) ||
+                (holidayIntervalInPreviousYear != null && holidayIntervalInPreviousYear.ContainsDateTime(dateTime));
       }
 
       /// <summary>
-      /// Takes the first holiday in array order whose interval in the current year has not ended
-      /// yet. Failing that, it takes the first holiday projected into the next year. The result
-      /// depends on the holidays being sorted by start.
+      /// Takes the first holiday in array order whose interval in the previous year, then in the
+      /// current year, has not ended yet. Failing that, it takes the first holiday projected into
+      /// the next year. The result depends on the holidays being sorted by start.
       /// </summary>
       public static IDateTimeWithTimeZoneInterval? TryToGetNearestHolidayIntervalStartingFromDate(this ISymbolHoliday[] holidays,
          DateTimeWithTimeZone dateTime)
       {
          int targetYear = dateTime.DateTimeInUtc.Year;
-         return holidays.Select(holiday => GetHolidayIntervalInTargetDateTimeYear(holiday, targetYear))
+         return holidays.Select(holiday => GetHolidayIntervalInTargetDateTimeYear(holiday, targetYear - 1))
+                        .FirstOrDefault(holidayInterval => holidayInterval?.EndTime >= dateTime) ??
+                holidays.Select(holiday => GetHolidayIntervalInTargetDateTimeYear(holiday, targetYear))
                         .FirstOrDefault(holidayInterval => holidayInterval?.EndTime >= dateTime) ??
                 holidays.Select(holiday => GetHolidayIntervalInTargetDateTimeYear(holiday, targetYear + 1))
-                        .FirstOrDefault();
+                        .FirstOrDefault(holidayInterval => holidayInterval != null);
       }
 
       /// <summary>
@@ -96,7 +100,11 @@ namespace Common.Domain.Symbols.TradingSessions
 
          int intervalStartYear = interval.StartTime.DateTimeInUtc.Year;
          IDateTimeWithTimeZoneInterval? freeFromHolidaysSubInterval = 
-            TryToGetFreeFromHolidaysSubIntervalInTargetYear(holidays, interval, intervalStartYear);
+            TryToGetFreeFromHolidaysSubIntervalInTargetYear(holidays, interval, intervalStartYear - 1);
+         if (freeFromHolidaysSubInterval == null)
+            return null;
+
+         freeFromHolidaysSubInterval = TryToGetFreeFromHolidaysSubIntervalInTargetYear(holidays, freeFromHolidaysSubInterval, intervalStartYear);
          if (freeFromHolidaysSubInterval == null)
             return null;
          
