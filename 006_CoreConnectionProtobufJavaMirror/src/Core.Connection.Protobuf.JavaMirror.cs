@@ -415,19 +415,19 @@ namespace Core.Connection.Protobuf.JavaMirror.Messages
         public string Email { get; set; }
 
         /// <summary>
-        /// Only Email is passed to SecureProperty. Every other field here is handed to Property and
-        /// logged as given.
+        /// Email, phone, date of birth, names and street address are passed to SecureProperty. The
+        /// remaining fields are handed to Property and logged as given.
         /// </summary>
         public void Log(Core.Connection.Protobuf.Common.IProtoLogBuilder builder)
             => builder.Property(City, nameof(City))
                 .Property(Country, nameof(Country))
-                .Property(DateOfBirth, nameof(DateOfBirth))
+                .SecureProperty(DateOfBirth, nameof(DateOfBirth))
                 .SecureProperty(Email, nameof(Email))
-                .Property(FirstName, nameof(FirstName))
-                .Property(Phone, nameof(Phone))
+                .SecureProperty(FirstName, nameof(FirstName))
+                .SecureProperty(Phone, nameof(Phone))
                 .Property(PostalCode, nameof(PostalCode))
-                .Property(StreetAddress, nameof(StreetAddress))
-                .Property(Surname, nameof(Surname));
+                .SecureProperty(StreetAddress, nameof(StreetAddress))
+                .SecureProperty(Surname, nameof(Surname));
     }
 
     /// <summary>
