@@ -52,7 +52,7 @@ namespace Core.Connection.Protobuf.JavaMirror.Messages
 		/// Lists are logged in short form.
 		/// </summary>
 		public void Log(IProtoLogBuilder protoLogger) => protoLogger
-				.Property(Email, "Email")
+				.SecureProperty(Email, "Email")
 				.ListProperty(Group, "Group", ListPropertyOptions.Short)
 				.Property(Login, "Login")
 				.Property(ManagerId, "ManagerId")
