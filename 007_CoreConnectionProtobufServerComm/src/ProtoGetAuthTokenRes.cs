@@ -32,8 +32,8 @@ namespace Core.Connection.Protobuf.Server.Common
     uint IHasPayloadType.PayloadType => checked ((uint) this.PayloadType);
 
     /// <summary>
-    /// The token is logged through the plain Property, not SecureProperty.
+    /// The token is logged through SecureProperty, not the plain Property.
     /// </summary>
-    public void Log(IProtoLogBuilder protoLogger) => protoLogger.Property(this.Token, "Token");
+    public void Log(IProtoLogBuilder protoLogger) => protoLogger.SecureProperty(this.Token, "Token");
   }
 }
