@@ -32,8 +32,8 @@ namespace Core.Connection.Protobuf.Server.Common
     uint IHasPayloadType.PayloadType => checked ((uint) this.PayloadType);
 
     /// <summary>
-    /// Logged through the plain Property, the same as in ProtoGetAuthTokenRes.
+    /// The token is logged through SecureProperty, the same as in ProtoGetAuthTokenRes.
     /// </summary>
-    public void Log(IProtoLogBuilder protoLogger) => protoLogger.Property(this.Token, "Token");
+    public void Log(IProtoLogBuilder protoLogger) => protoLogger.SecureProperty(this.Token, "Token");
   }
 }
