@@ -29,7 +29,18 @@ internal class Registry : IDisposable
     public IEnumerable<IComponentRegistration> Registrations
     {
         // Copied to an array so callers enumerate a snapshot rather than the live dictionary.
-        get { return _registrations.Values.Select(registration => registration.ThreadSafeComponentRegistration).ToArray(); }
+        get
+        {
+            _lock.EnterReadLock();
+            try
+            {
+                return _registrations.Values.Select(registration => registration.ThreadSafeComponentRegistration).ToArray();
+            }
+            finally
+            {
+                _lock.ExitReadLock();
+            }
+        }
     }
 
     public bool HasRegistration(Type serviceType)
