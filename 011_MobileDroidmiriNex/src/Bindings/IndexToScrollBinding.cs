@@ -68,12 +68,25 @@ namespace Mobile.Droid.miriNex.Bindings
 
             _logger.Info($"isNeedToScroll: {isNeedToScroll}, noPosition: {noPosition}");
 
-            // -1 means the layout has no laid-out items yet, so the scroll is queued again; any
-            // other position ends the retries, even if it differs from the target.
-            if (isNeedToScroll && noPosition)
+            // -1 with no laid-out items means the layout is not ready yet, so the scroll is retried
+            // once a layout pass lays out items; any other result ends the retries, even if it
+            // differs from the target.
+            if (isNeedToScroll && noPosition && _view.GetLayoutManager().ChildCount == 0)
             {
-                DispatchScroll();
+                _view.LayoutChange -= OnLayoutChange;
+                _view.LayoutChange += OnLayoutChange;
             }
+        }
+
+        private void OnLayoutChange(object sender, global::Android.Views.View.LayoutChangeEventArgs e)
+        {
+            if (!(_view.GetLayoutManager()?.ChildCount > 0))
+            {
+                return;
+            }
+
+            _view.LayoutChange -= OnLayoutChange;
+            DispatchScroll();
         }
 
         /// <summary>
@@ -103,6 +116,7 @@ namespace Mobile.Droid.miriNex.Bindings
             if (isDisposing)
             {
                 _privateCancellationToken.Cancel();
+                _view.LayoutChange -= OnLayoutChange;
             }
 
             base.Dispose(isDisposing);
