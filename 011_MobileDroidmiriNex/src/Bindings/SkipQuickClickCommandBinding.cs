@@ -51,7 +51,13 @@ namespace Mobile.Droid.miriNex.Bindings
             // Each bound command gets a new wrapper with a 300 ms interval, owned and later
             // disposed by this binding.
             _mobileCommand = _skipQuickClickCommandFactory.Create(value, 300.Milliseconds());
-            // Enabled is set once here when a command is bound.
+            _mobileCommand.CanExecuteChanged += OnCanExecuteChanged;
+            // Enabled is set here when a command is bound and again whenever CanExecute changes.
+            UpdateViewEnabled();
+        }
+
+        private void OnCanExecuteChanged(object sender, EventArgs e)
+        {
             UpdateViewEnabled();
         }
 
@@ -70,6 +76,7 @@ namespace Mobile.Droid.miriNex.Bindings
                 return;
             }
 
+            _mobileCommand.CanExecuteChanged -= OnCanExecuteChanged;
             ((IDisposable)_mobileCommand).Dispose();
             _mobileCommand = null;
         }

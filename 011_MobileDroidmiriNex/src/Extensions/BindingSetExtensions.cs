@@ -172,8 +172,8 @@ namespace Mobile.Droid.miriNex.Extensions
             System.Linq.Expressions.Expression<Func<TSource, IMobileCommand>> sourceCommand)
             where TOwningTarget : class, IMvxBindingContextOwner
         {
-            // Like the variant above but without enabled-state handling. The view stays enabled
-            // whatever the command's executability.
+            // Like the variant above: quick repeats are dropped, and the view's enabled state
+            // follows the command's executability.
             set.Bind(target).ForTargetBindingFactory(v => new SkipQuickClickCommandBinding(v)).To(sourceCommand);
             return set;
         }
