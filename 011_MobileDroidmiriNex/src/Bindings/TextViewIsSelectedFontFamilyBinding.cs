@@ -17,9 +17,9 @@ namespace Mobile.Droid.miriNex.Bindings
         private readonly Typeface _defaultTypeface;
         private readonly Typeface[] _map =
         {
-            Typeface.Create(Application.Context.Resources.GetString(Resource.Font.museo_sans_rounded_300), TypefaceStyle.Normal),
-            Typeface.Create(Application.Context.Resources.GetString(Resource.Font.museo_sans_rounded_500), TypefaceStyle.Normal),
-            Typeface.Create(Application.Context.Resources.GetString(Resource.Font.museo_sans_rounded_500), TypefaceStyle.Bold),
+            Typeface.Create(Application.Context.Resources.GetFont(Resource.Font.museo_sans_rounded_300), TypefaceStyle.Normal),
+            Typeface.Create(Application.Context.Resources.GetFont(Resource.Font.museo_sans_rounded_500), TypefaceStyle.Normal),
+            Typeface.Create(Application.Context.Resources.GetFont(Resource.Font.museo_sans_rounded_500), TypefaceStyle.Bold),
         };
 
         public TextViewIsSelectedFontFamilyBinding(TextView target) : base(target)

@@ -175,7 +175,8 @@ namespace Android.Graphics
 		public static Typeface Default { get; } = new Typeface(null, TypefaceStyle.Normal);
 		public static Typeface DefaultBold { get; } = new Typeface(null, TypefaceStyle.Bold);
 		public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface(familyName, style);
-		public static Typeface Create(Typeface family, TypefaceStyle style) => new Typeface(family?.Family, style);
+		/// <summary>As on Android, a family that already has the style is itself the answer.</summary>
+		public static Typeface Create(Typeface family, TypefaceStyle style) => family?.Style == style ? family : new Typeface(family?.Family, style);
 		public static Typeface DefaultFromStyle(TypefaceStyle style) => new Typeface(null, style);
 	}
 

@@ -33,6 +33,9 @@ namespace Android.Content.Res
 		public Configuration Configuration { get; internal set; } = new Configuration();
 		/// <summary>A string of the app's Resources/values; the font resources have no values, so their entry name stands.</summary>
 		public string GetString(int id) { try { return Value("string", id); } catch (NotFoundException) { return GetResourceEntryName(id); } }
+		/// <summary>A font of the app's font resources, one instance per id as Android caches it; its family is the entry name.</summary>
+		public Typeface GetFont(int id) { lock (fonts) return fonts.TryGetValue(id, out var f) ? f : fonts[id] = Typeface.Create(GetResourceEntryName(id), TypefaceStyle.Normal); }
+		readonly Dictionary<int, Typeface> fonts = new();
 
 		/// <summary>Reads the R classes of the assemblies loaded so far; assemblies loaded later are read on a later call.</summary>
 		void Load() { lock (scanned) LoadNew(); }
