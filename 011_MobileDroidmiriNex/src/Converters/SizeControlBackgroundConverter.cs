@@ -16,6 +16,6 @@ namespace Mobile.Droid.miriNex.Converters
     }
 
     protected override int TypedConvert(Theme theme, object parameter) => theme == Theme.Dark ? 
-      Resource.Drawable.ToolsPanelItemBackgroundLight : Resource.Drawable.ToolsPanelItemBackgroundDark;
+      Resource.Drawable.ToolsPanelItemBackgroundDark : Resource.Drawable.ToolsPanelItemBackgroundLight;
   }
 }
