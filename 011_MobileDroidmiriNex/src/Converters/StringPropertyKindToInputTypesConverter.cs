@@ -23,7 +23,7 @@ public sealed class StringPropertyKindToInputTypesConverter : ValueConverter<Str
             StringPropertyKind.Email => InputTypes.ClassText,
             StringPropertyKind.Regular => InputTypes.ClassText | InputTypes.TextFlagCapSentences,
             StringPropertyKind.Numeric => InputTypes.ClassPhone,
-            StringPropertyKind.Name => InputTypes.TextFlagCapWords | InputTypes.TextVariationPersonName,
+            StringPropertyKind.Name => InputTypes.ClassText | InputTypes.TextFlagCapWords | InputTypes.TextVariationPersonName,
             _ => InputTypes.ClassText
         };
     }
