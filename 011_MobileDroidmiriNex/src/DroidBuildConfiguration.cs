@@ -95,7 +95,7 @@ namespace Mobile.Droid.miriNex
             new RedirectDestination[]
             {
                 new RedirectDestination("cTrader Web", "https://web.platform.example"),
-                new RedirectDestination("cTrader for Windows", "http://download.platform.example/platform-setup.exe"),
+                new RedirectDestination("cTrader for Windows", "https://download.platform.example/platform-setup.exe"),
                 new RedirectDestination("cMirror", "https://mirror.platform.example")
             }
         );
