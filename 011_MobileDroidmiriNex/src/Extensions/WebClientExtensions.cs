@@ -63,7 +63,7 @@ public static class WebClientExtensions
             "mimeType: " + response.MimeType,
             "encoding: " + response.Encoding,
             "reasonPhase: " + response.ReasonPhrase,
-            "headers: {" + FormatDictionary(response.ResponseHeaders) + "}");
+            "headers: {" + (response.ResponseHeaders == null ? "null" : FormatDictionary(response.ResponseHeaders)) + "}");
     }
 
     public static string FormatForLog(this WebResourceError error)
