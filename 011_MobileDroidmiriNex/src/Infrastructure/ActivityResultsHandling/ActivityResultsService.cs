@@ -111,10 +111,15 @@ namespace Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling
                     _currentOneTimeRequestCode = OneTimeRequestCodesStart;
                 }
 
+                // A code from the previous cycle that still waits for its result is skipped, so its
+                // handler keeps it; only when every code waits is one replaced.
+                if (_oneTimeHandlers.ContainsKey(requestCode) && _oneTimeHandlers.Count < OneTimeRequestCodesEnd - OneTimeRequestCodesStart)
+                {
+                    return RegisterOneTimeHandler(handler, callerName, callerFilePath);
+                }
+
                 _logger.Info($"Generated {nameof(requestCode)}: {requestCode} for {callerName} in {callerFilePath}");
-                // Add throws if the code from the previous cycle still has no result, because the
-                // counter has wrapped back onto it.
-                _oneTimeHandlers.Add(requestCode, handler);
+                _oneTimeHandlers[requestCode] = handler;
                 return requestCode;
             }
         }
