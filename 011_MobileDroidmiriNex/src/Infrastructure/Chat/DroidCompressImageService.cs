@@ -41,7 +41,10 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
             using var resizedImage = Bitmap.CreateScaledBitmap(originalImage, (int) width, (int) height, true);
 
             // Frees the original's pixel memory before encoding to lower peak memory use.
-            originalImage.Recycle();
+            if (!ReferenceEquals(resizedImage, originalImage))
+            {
+                originalImage.Recycle();
+            }
             if (resizedImage is null)
             {
                 return null;
