@@ -178,7 +178,8 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
 					.SetMultiChoiceItems(items.Select(x => x.Title).ToArray(), items.Select(x => x.IsChecked).ToArray(),
 						onChange)
 					.SetPositiveButton(MobileStrings.OK, onOk)
-					.SetNegativeButton(MobileStrings.Cancel, onCancel);
+					.SetNegativeButton(MobileStrings.Cancel, onCancel)
+					.SetOnCancelListener(new DialogInterfaceOnCancelListener<bool>(taskCompletionSource, false));
 				builder.Show();
 			});
 			
