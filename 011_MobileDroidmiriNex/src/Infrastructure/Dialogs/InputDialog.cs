@@ -81,6 +81,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
 			// handler.
 			_rootLayout.ViewDetachedFromWindow += OnDetached;
 			_textInputLayout = _rootLayout.FindViewById<TextInputLayout>(Resource.Id.textInputLayout).NotNull();
+			_textInputLayout.EditText.NotNull().Text = _options.DefaultInputText;
 			_textInputLayout.EditText.NotNull().TextChanged += OnTextChanged;
 
 			return _rootLayout;
