@@ -206,10 +206,9 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
             catch (System.Exception e)
             {
                 _logger.Warn(string.Format("Error occured during processing activity result| isDisposed = {0}, error ={1}", new object[]{_isDisposed, e.Message}));
-                // The exception is logged and then rethrown. Because the caller is an async void
-                // handler, the rethrow surfaces as an unhandled exception and does not complete
-                // the task.
-                throw;
+                // The exception is logged and then reported as an error result, so the task
+                // completes and nothing escapes the async void handler that called this.
+                TrySetErrorResult(new Common.Domain.Connection.Error(e.GetType().Name, e.ToString()));
             }
         }
 
