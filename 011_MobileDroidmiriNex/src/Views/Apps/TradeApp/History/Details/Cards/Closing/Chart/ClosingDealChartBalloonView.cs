@@ -82,14 +82,25 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing
                 }
 
                 _textSize = value;
-                UpdateImagePaints();
+                InitItemsToDraw();
                 UpdateTextPaints();
             }
         }
 
         private float _textSize;
 
-        public TradeSide TradeSide { get; set; }
+        public TradeSide TradeSide
+        {
+            get => _tradeSide;
+            set
+            {
+                _tradeSide = value;
+                InitItemsToDraw();
+                Invalidate();
+            }
+        }
+
+        private TradeSide _tradeSide;
 
         public string Title
         {
