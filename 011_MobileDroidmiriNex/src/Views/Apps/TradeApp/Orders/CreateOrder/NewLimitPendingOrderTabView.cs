@@ -34,6 +34,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
                 .BindDataContext(SymbolTakeProfitControl, vm => vm.TakeProfitViewModel)
                 .BindDataContext(SymbolStopLossControl, vm => vm.StopLossViewModel)
                 .BindProperty(SellButton, btn => btn.Enabled, vm => vm.IsSellEnabled, Core.Binding.Bindings.BindingMode.Default)
+                .BindProperty(SellButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Bid, Core.Binding.Bindings.BindingMode.Default)
                 .BindIsSelected(SellButton, vm => vm.TradeSide, TradeSideSellToTrueBuyToFalseConverter.Instance, Core.Binding.Bindings.BindingMode.TwoWay)
                 .BindProperty(BuyButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Ask, Core.Binding.Bindings.BindingMode.Default)
                 .BindIsSelected(BuyButton, vm => vm.TradeSide, TradeSideBuyToTrueSellToFalseConverter.Instance, Core.Binding.Bindings.BindingMode.TwoWay)
