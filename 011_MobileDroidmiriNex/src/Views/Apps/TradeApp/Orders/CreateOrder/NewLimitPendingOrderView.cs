@@ -53,6 +53,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
 
       bindingSet.BindDataContext(SymbolStopLossControl, vm => vm.StopLossViewModel);
 
+      bindingSet.BindProperty(SellButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Bid);
       bindingSet.BindProperty(SellButton, btn => btn.Enabled, vm => vm.IsSellEnabled);
       // Sell and Buy read the same TradeSide through opposite converters, so changing the side
       // flips both buttons together.
