@@ -69,8 +69,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.Modify.Details
 
             bindingSet.BindText(RealizedSwapsValue, model => model.Swap)
                       .BindText(RealizedBrokerCommissionValue, model => model.BrokerCommission)
-                      .BindText(RealizedPartnerCommissionValue, model => model.FollowerCommission)
-                      .BindText(RealizedMirroringCommissionValue, model => model.PartnerCommission)
+                      .BindText(RealizedPartnerCommissionValue, model => model.PartnerCommission)
+                      .BindText(RealizedMirroringCommissionValue, model => model.FollowerCommission)
                       .BindText(GrossRealizedPnLValue, model => model.GrossProfit)
                       .BindText(NetRealizedPnLValue, model => model.NetProfit)
                       .BindVisibility(SwapsGroup, model => model.IsSwapVisible)
