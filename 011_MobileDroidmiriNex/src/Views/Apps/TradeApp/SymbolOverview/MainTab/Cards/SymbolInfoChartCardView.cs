@@ -94,17 +94,22 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
         {
             base.OnLayoutAttachedToWindow();
 
+            BindingContext.DataContextChanged -= OnDataContextChanged;
+            BindingContext.DataContextChanged += OnDataContextChanged;
+
             // Resubscribing first drops any handler left from an earlier attach, so the handler is
             // never attached twice to the same context.
             ResubscribeToDataContextIfPossible();
             RecreateChartViewIfNeeded();
+
+            _previousDataContext = DataContext;
         }
 
         protected override void OnLayoutDetachedFromWindow()
         {
             UnsubscribeFromPreviousDataContextIfPossible();
             
-            // Detaching also removes the data-context listener added in OnBeforeInflate; it is not
+            // Detaching also removes the data-context listener added in OnBeforeInflate; it is
             // added again on a later attach.
             BindingContext.DataContextChanged -= OnDataContextChanged;
             
