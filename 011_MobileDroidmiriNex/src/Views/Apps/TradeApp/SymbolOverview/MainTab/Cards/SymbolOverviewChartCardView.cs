@@ -91,8 +91,13 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
         {
             base.OnLayoutAttachedToWindow();
             
+            BindingContext.DataContextChanged -= OnDataContextChanged;
+            BindingContext.DataContextChanged += OnDataContextChanged;
+            
             ResubscribeToDataContextIfPossible();
             RecreateChartViewIfNeeded();
+            
+            _previousDataContext = DataContext;
         }
 
         /// <summary>
