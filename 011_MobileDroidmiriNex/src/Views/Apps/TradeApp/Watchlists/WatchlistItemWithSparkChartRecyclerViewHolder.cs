@@ -198,6 +198,8 @@ public class WatchlistItemWithSparkChartRecyclerViewHolder : BaseRecyclerViewHol
         // Binding to null is allowed: the row is left unsubscribed and not updated.
         var newViewModel = (IWatchlistSymbolWithSparkChartViewModel)DataContext!;
         CurrentViewModel = newViewModel;
+        _askDirection = TrendDirection.NoTrend;
+        _bidDirection = TrendDirection.NoTrend;
 
         if (CurrentViewModel == null)
         {
@@ -456,6 +458,7 @@ public class WatchlistItemWithSparkChartRecyclerViewHolder : BaseRecyclerViewHol
         ScheduleForUIThread(CurrentViewModel!, OnSymbolStatusUpdated);
         ScheduleForUIThread(CurrentViewModel!, OnPositionsCountUpdated);
         ScheduleForUIThread(CurrentViewModel!, OnPriceDeviationInPercentageUpdated);
+        ScheduleForUIThread(CurrentViewModel!, OnSpreadUpdated);
         ScheduleForUIThread(CurrentViewModel!, OnHasDataUpdated);
         ScheduleForUIThread(CurrentViewModel!, OnChartDirectionTypeUpdated);
     }
