@@ -92,12 +92,12 @@ namespace Mobile.Droid.miriNex.Views.Blotter
                 lastVisiblePositions = LayoutManager?.FindLastVisibleItemPositions(null);
             }
 
-            if (lastVisiblePositions != null && lastVisiblePositions.Any() && outState != null)
+            if (lastVisiblePositions != null && lastVisiblePositions.Any(i => i != -1) && outState != null)
             {
                 // The smallest position across the columns is the topmost item in a staggered
                 // grid, so restoring it never skips items above what the user saw. Nothing is
                 // written when there is no layout manager or no position.
-                outState.PutInt(nameof(_firstVisibleItemPosition), lastVisiblePositions.Min());
+                outState.PutInt(nameof(_firstVisibleItemPosition), lastVisiblePositions.Where(i => i != -1).Min());
             }
 
             base.OnSaveInstanceState(outState);
