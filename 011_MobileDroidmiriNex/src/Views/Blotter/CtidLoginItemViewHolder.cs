@@ -85,11 +85,10 @@ namespace Mobile.Droid.miriNex.Views.Blotter
 
         public CtidLoginItemViewHolder(View view, IMvxAndroidBindingContext context) : base(view, context)
         {
-            // The map container is hidden in the constructor so the row never reserves space for a
+            // The row height is reduced in the constructor so the row never reserves space for a
             // map that can't be shown.
             if (!GoogleMapAvailabilityService.IsGoogleMapAvailable())
             {
-                MapContainer.Visibility = ViewStates.Gone;
                 // With no map the item is shorter, so the row height is fixed here to 296
                 // converted to pixels; checked makes an out-of-range pixel value throw rather than
                 // wrap to a wrong height.
@@ -131,6 +130,10 @@ namespace Mobile.Droid.miriNex.Views.Blotter
                 _mapView = new MapView(ItemView.Context, options);
 
                 MapContainer.AddView(_mapView);
+            }
+            else
+            {
+                MapContainer.Visibility = ViewStates.Gone;
             }
         }
 
