@@ -26,6 +26,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter
 		private bool _bindingsApplied;
 		private bool _isAttachedToWindow;
 		private bool _readyToBind;
+		private bool _subscribedToCulture;
 		
 		private IPrivateCancellationToken _attachedToken = new PrivateCancellationToken();
 		
@@ -81,8 +82,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter
 		
 		void ICurrentCultureChangedUIThreadListener.OnCurrentCultureChangedInUIThread()
 		{
-			// Detached holders are skipped; they localize and bind again through the scheduler on
-			// their next attach.
+			// Detached holders are skipped; they localize and bind again on their next attach.
 			if (!IsAttachedToWindow)
 			{
 				return;
@@ -121,12 +121,27 @@ namespace Mobile.Droid.miriNex.Views.Blotter
 			
 			EnqueueIfNotDone(SubscribeToLocalizationChange, "SubscribeToLocalizationChange");
 			
+			if (_readyToBind)
+			{
+				// Re-attached after a first bind: listen again and refresh texts that may have
+				// missed a culture change while detached.
+				SubscribeToLocalizationChange();
+				Localize();
+				ClearBindings();
+				RestoreBindings();
+			}
+			
 			// Set last, so the change event fires after the steps are queued.
 			IsAttachedToWindow = true;
 		}
 		
 		private void SubscribeToLocalizationChange()
 		{
+			if (_subscribedToCulture)
+			{
+				return;
+			}
+			_subscribedToCulture = true;
 			RootResolver.Instance.Resolve<ICurrentCultureUIThreadNotificationService>().CurrentCultureChangedEvent.AddListener(this, true);
 		}
 
@@ -159,6 +174,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter
 			_attachedToken.Cancel();
 			
 			RootResolver.Instance.Resolve<ICurrentCultureUIThreadNotificationService>().CurrentCultureChangedEvent.RemoveListener(this); 
+			_subscribedToCulture = false;
 			
 			base.OnDetachedFromWindow ();
 		}
