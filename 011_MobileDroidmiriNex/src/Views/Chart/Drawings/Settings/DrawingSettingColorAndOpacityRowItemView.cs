@@ -206,9 +206,9 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
             {
                 return;
             }
-            var dataContext = DataContext;
+            var dataContext = (DataContext as ColorAndOpacityRowParameterViewModel)?.ColorRowParameterViewModel;
 
-            // Runs only when the data context is a ColorRowParameterViewModel.
+            // Runs only when the data context carries a ColorRowParameterViewModel.
             if (dataContext is ColorRowParameterViewModel colorRowParameterViewModel)
             {
                 var colorChildren = HorizontalItemsControl.ItemsPanel.EnumerateDirectChildren()
