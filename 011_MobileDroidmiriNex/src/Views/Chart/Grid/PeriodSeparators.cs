@@ -96,8 +96,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.Grid
                         dateTimeTransformationCalculator.UserTimeOffset())
                     .ToArray();
                 
-                // More than 5000 separators are logged in detail only once per view, and that
-                // frame is skipped to avoid blocking the UI thread.
+                // More than 5000 separators are logged in detail only once per view, and such
+                // frames are skipped to avoid blocking the UI thread.
                 if (times.Length > 5000 && !_isDrawingErrorLogged) {
                     _isDrawingErrorLogged = true;
                     _logger.Info($"Attempt to draw {times.Length} separators. " +
@@ -110,6 +110,11 @@ namespace Mobile.Droid.miriNex.Views.Chart.Grid
                     
                     _logger.DevError("Attempt to draw a lot of separators. This operation can block UI thread");
                         
+                    return;
+                }
+
+                if (times.Length > 5000)
+                {
                     return;
                 }
 
