@@ -65,11 +65,11 @@ namespace Mobile.Droid.miriNex.Views.Chart.Grid
                 var indexDistance = ZoomParameters.GetIndexDistanceForVerticalGridLines(Resources);
                 var height = Height;
                 var width = Width;
-                // The index advances by two on each pass, so only every other index from the first
+                // The index advances by one on each pass, so every index from the first
                 // visible one is tested as a grid index.
                 for (var index = viewPort.XCoordinate.Index;
                     index <= viewPort.MaxVisibleIndex;
-                    ++index, ++index)
+                    ++index)
                 {
                     if (!index.IsGridIndex(indexDistance))
                         continue;
