@@ -119,7 +119,15 @@ namespace Mobile.Droid.miriNex.Views.Chart.Title
 
         private void OnViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
+            _textBoundsCache.Clear();
             Invalidate();
+        }
+
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            UnsubscribeFromViewModel();
+            SubscribeToViewModel();
         }
 
         protected override void OnDetachedFromWindow()
