@@ -191,7 +191,7 @@ public class ProtectionDetailsView : ClosableTradeInformationViewBase, IViewWith
 		_drawableGrip.SetVerticalPadding(base.Resources?.GetDimension(2131099674) ?? 0f);
 		// Error uses the expanded layout so the details stay visible beside the invalid-state
 		// marker.
-		if (_state == ProtectionViewModelState.Expanded || _state == ProtectionViewModelState.Error)
+		if (_state == ProtectionViewModelState.Expanded || _state == ProtectionViewModelState.Dragging || _state == ProtectionViewModelState.DraggingWithProtectionExceedsMarginTmp || _state == ProtectionViewModelState.Error)
 		{
 			return CreateItemsForExpandedMode(resources).ToArray();
 		}
@@ -208,8 +208,8 @@ public class ProtectionDetailsView : ClosableTradeInformationViewBase, IViewWith
 	private IEnumerable<IDrawableItem> CreateItemsForExpandedMode(Resources resources)
 	{
 		yield return MarginFactory.CreateStandard().ApplyResources(resources);
-		// Of the states that reach here, only Expanded and Error do, so Dragging and
-		// DraggingWithProtectionExceedsMarginTmp cannot add the grip on this path.
+		// Expanded, Dragging, DraggingWithProtectionExceedsMarginTmp and Error reach here, and
+		// each of them adds the grip on this path.
 		if (_state == ProtectionViewModelState.Expanded || _state == ProtectionViewModelState.Dragging || _state == ProtectionViewModelState.DraggingWithProtectionExceedsMarginTmp || _state == ProtectionViewModelState.Error)
 		{
 			yield return _drawableGrip.ApplyResources(resources);
