@@ -53,7 +53,7 @@ namespace Mobile.Droid.miriNex.Views.Composition
 
                 // Example: inner width 100 and children 60 and 50 wide give 60 + 50 > 100, so the
                 // second child starts a new line.
-                if (childLeft + childWidth > width)
+                if (childLeft + childWidth > PaddingLeft + width)
                 {
                     childLeft = PaddingLeft;
                     childTop += _lineHeight;
@@ -65,17 +65,17 @@ namespace Mobile.Droid.miriNex.Views.Composition
             // The height shrinks to the content only when it is unbounded, or when it is AtMost
             // and the content is shorter; Exactly keeps the given size.
             if (MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified
-                || (MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.AtMost && childTop + _lineHeight < height))
+                || (MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.AtMost && childTop + _lineHeight - PaddingTop < height))
             {
-                height = childTop + _lineHeight;
+                height = childTop + _lineHeight - PaddingTop;
             }
 
-            SetMeasuredDimension(width, height);
+            SetMeasuredDimension(width + PaddingLeft + PaddingRight, height + PaddingTop + PaddingBottom);
         }
 
         protected override void OnLayout(bool changed, int left, int _, int right, int __)
         {
-            var childRight = right - PaddingRight;
+            var childRight = right - left - PaddingRight;
             var childTop = PaddingTop;
 
             var count = ChildCount;
@@ -89,9 +89,9 @@ namespace Mobile.Droid.miriNex.Views.Composition
 
                 // Wraps when the child would cross the left bound; the same line breaks as
                 // OnMeasure only if the widths match.
-                if (childRight - childWidth < left)
+                if (childRight - childWidth < PaddingLeft)
                 {
-                    childRight = right - PaddingRight;
+                    childRight = right - left - PaddingRight;
                     childTop += _lineHeight;
                 }
                 child.Layout(childRight - childWidth, childTop, childRight, childTop + childHeight);
