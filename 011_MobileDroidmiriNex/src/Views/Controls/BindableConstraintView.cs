@@ -197,19 +197,18 @@ namespace Mobile.Droid.miriNex.Views.Controls
             base.OnAttachedToWindow();
 
             _isAttachedToWindow = true;
+            _isDetachedFromWindow = false;
             // A fresh token per attach, because the one from a previous detach is already
             // cancelled.
             _inflateCancellationToken = new PrivateCancellationToken();
 
-            if (!IsLayoutInflated && InflatePriority != InflatePriority.OnDemand)
+            if (!IsLayoutInflated && _inflatePriority != InflatePriority.OnDemand)
             {
-                // Note this checks the virtual property, while scheduling uses the value read from
-                // attributes.
+                // Both this check and scheduling use the value read from attributes.
                 RootResolver.Instance.Resolve<IViewActionScheduler>()
                     .InvokeOrSchedule(Inflate, _inflatePriority, _inflateCancellationToken.PublicToken);
             }
-
-            if (IsLayoutInflated)
+            else if (IsLayoutInflated)
             {
                 HandleLayoutAttachedToWindow();
             }
@@ -245,7 +244,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             base.OnDetachedFromWindow();
 
             // Guards against a second detach without an attach in between; the flag is reset in
-            // OnLayoutAttachedToWindow, so overrides must call base.
+            // OnAttachedToWindow.
             if (_isDetachedFromWindow)
             {
                 return;
