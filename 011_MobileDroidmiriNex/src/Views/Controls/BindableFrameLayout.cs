@@ -148,13 +148,17 @@ namespace Mobile.Droid.miriNex.Views.Controls
             // A new token each attach because detach cancels the previous one.
             InflateCancellationToken = new PrivateCancellationToken();
 
-            if (!IsLayoutInflated && InflatePriority != InflatePriority.OnDemand)
+            if (!IsLayoutInflated && InflatePriority == InflatePriority.Immediately)
+            {
+                // The subviews made in the constructor went at the last detach; they are made again at once.
+                Inflate();
+            }
+            else if (!IsLayoutInflated && InflatePriority != InflatePriority.OnDemand)
             {
                 RootResolver.Instance.Resolve<IViewActionScheduler>()
                     .InvokeOrSchedule(Inflate, InflatePriority, InflateCancellationToken.PublicToken);
             }
-
-            if (IsLayoutInflated)
+            else if (IsLayoutInflated)
             {
                 HandleLayoutAttachedToWindow();
             }
@@ -199,12 +203,14 @@ namespace Mobile.Droid.miriNex.Views.Controls
             // nothing to remove.
             RemoveSubviews();
 
-            // Subviews stay counted as inflated, yet IsLayoutInflated stays true, so a reattach
-            // does not call AddSubviews again.
+            // Subviews left here would be doubled when the next attach calls AddSubviews again.
             if (_subviewsCount > 0 && ChildCount > 0)
             {
                 _logger.DevError($"You didn't remove subviews in `{nameof(RemoveSubviews)}()` method that had been created in AddSubviews()");
             }
+
+            IsLayoutInflated = false;
+            _isInflatedOnDemand = false;
         }
 
         ~BindableFrameLayout()
