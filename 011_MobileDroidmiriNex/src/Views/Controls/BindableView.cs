@@ -179,12 +179,13 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             base.OnAttachedToWindow();
             _isAttachedToWindow = true;
+            _isDetachedFromWindow = false;
             // A fresh token per attach, so a detach cancels only the inflation scheduled by this
             // attach.
             _inflateCancellationToken = new PrivateCancellationToken();
 
             // UIInvisible here means inflation is left to InflateOnDemand.
-            if (!IsLayoutInflated && InflatePriority != InflatePriority.UIInvisible)
+            if (!IsLayoutInflated && _inflatePriority != InflatePriority.UIInvisible)
                 RootResolver.Instance.Resolve<IViewActionScheduler>().InvokeOrSchedule(Inflate, _inflatePriority, _inflateCancellationToken.PublicToken);
 
             if (IsLayoutInflated) HandleLayoutAttachedToWindow();
@@ -210,7 +211,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
         protected sealed override void OnDetachedFromWindow()
         {
             base.OnDetachedFromWindow();
-            // Repeated detach calls are ignored until OnLayoutAttachedToWindow clears the flag
+            // Repeated detach calls are ignored until the next attach clears the flag
             // again.
             if (_isDetachedFromWindow) return;
 
