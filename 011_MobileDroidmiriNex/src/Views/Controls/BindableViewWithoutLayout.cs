@@ -127,8 +127,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
 					// With no token (never attached) no bindings are created at all.
 					if (_attachedStateCancellationToken != null)
 					{
-						await DataContext.AwaitInitializationIfNeededAsync(_attachedStateCancellationToken.PublicToken);
 						attachedStateCancellationToken = _attachedStateCancellationToken;
+						await DataContext.AwaitInitializationIfNeededAsync(attachedStateCancellationToken.PublicToken);
 						// Detaching during the await cancels the token, so bindings are not
 						// applied to a view that has left the window.
 						if (attachedStateCancellationToken == null || !attachedStateCancellationToken.IsCanceled)
