@@ -281,6 +281,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 			// Subscribed on every attach and removed on every detach, so attach/detach pairs do
 			// not stack handlers.
 			Adapter.ItemIndexClicked += AdapterOnItemIndexClicked;
+			Click += OnClick;
 			InstanceLog("OnAttachedToWindow finished");
 		}
 
@@ -294,10 +295,6 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 			_selectedView = Adapter.CreateSelectedItemView(SelectedItem, SelectedItemContainer, _selectedTemplateId);
 			SelectedItemContainer.RemoveAllViews();
 			SelectedItemContainer.AddView(_selectedView.Content);
-			// Click is added on each call while OnDetachedFromWindow removes it once, so several
-			// selections in a row leave several handlers; the IsShowing check in OnClick stops
-			// them from showing the popup twice.
-			Click += OnClick;
 		}
 
 		protected override void OnDetachedFromWindow()
