@@ -188,6 +188,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 			}
 			itemView.WillUseItemView(dataContext);
 			itemView.DataContext = dataContext;
+			itemView.Content.Clickable = IsClickable(dataContext);
 			return itemView.Content;
 		}
 
@@ -196,12 +197,9 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 			int itemType = ItemTemplateSelector.GetItemViewType(dataContext);
 			var view = ItemTemplateSelector.GetViewCreator(itemType).Invoke(BindingContext.LayoutInflaterHolder, dataContext, parent, templateId);
 			view.Initialize();
-			// Click is wired only when the row is created, so a recycled row keeps the
-			// clickability of the item it was first built for.
-			if(IsClickable(dataContext))
-			{
-				view.Content.Click += new EventHandler(ItemOnClick).AsWeak();
-			}
+			// Click is wired once when the row is created; GetBindableView sets whether the row is
+			// clickable for the item it currently shows.
+			view.Content.Click += new EventHandler(ItemOnClick).AsWeak();
 			return view;
 		}
 
