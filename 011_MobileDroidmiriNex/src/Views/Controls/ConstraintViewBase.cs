@@ -141,14 +141,15 @@ namespace Mobile.Droid.miriNex.Views.Controls
 			base.OnAttachedToWindow();
 
 			_isAttachedToWindow = true;
+			_isDetachedFromWindow = false;
 
 			// A new token on each attach, since detach cancels the previous one and any pending
 			// inflation with it.
 			_inflateCancellationToken = new PrivateCancellationToken();
 
-			// This checks the property, not the stored priority, so a Manual value from the
-			// attribute alone does not stop scheduling here.
-			if (!IsLayoutInflated && InflatePriority != InflatePriority.Manual)
+			// This checks the stored priority, so a Manual value from the attribute also
+			// stops scheduling here.
+			if (!IsLayoutInflated && _inflatePriority != InflatePriority.Manual)
 			{
 				var viewScheduler = RootResolver.Instance.Resolve<IViewActionScheduler>();
 
