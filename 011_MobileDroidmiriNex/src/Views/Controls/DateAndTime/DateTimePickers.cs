@@ -205,9 +205,9 @@ public sealed class TimePickerSubscription :
 
     public void OnClick(View? view)
     {
-        // The positive button is recognised by comparing its upper-cased text with the OK text; if
-        // the OK text is not upper case, every click reports failure.
-        if (view is Button button && button.Text?.ToUpper() == _positiveButtonText)
+        // The positive button is recognised by comparing its text with the OK text, ignoring case.
+        if (view is Button button &&
+            string.Equals(button.Text, _positiveButtonText, StringComparison.CurrentCultureIgnoreCase))
         {
             // Hour is 0 to 23, so e.g. 14:05 gives 14 * 60 + 5 = 845 minutes.
             var timeSpan = TimeSpan.FromMinutes(_materialTimePicker.Hour * 60 + _materialTimePicker.Minute);
