@@ -156,6 +156,9 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
     private void RaiseViewModelsToViewsSynced()
     {
+      // Only a set top item is raised again: with none, UpdateTopItem would reorder a list's rows.
+      if (TopItem != null)
+        UpdateTopItem();
       ViewModelsToViewsSynced?.Raise();
 
       if (DroidBuildConfiguration.Instance.ShowTestTools)
