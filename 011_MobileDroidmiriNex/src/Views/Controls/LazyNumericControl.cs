@@ -131,6 +131,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 			((TextView)_textInputEditText).TextChanged += OnTextChanged;
 			((View)_textInputEditText).FocusChange += OnTextInputEditTextFocusChanged;
 			((TextView)_textInputEditText).EditorAction += OnEditorAction;
+			UpdateFilters();
 		}
 
 		private void OnTextChanged(object sender, EventArgs e)
