@@ -170,6 +170,12 @@ namespace Mobile.Droid.miriNex.Views.Controls
         protected override void OnAttachedToWindow()
         {
             base.OnAttachedToWindow();
+            // Only the filters removed on detach come back; the value is left as it is.
+            _lengthInputFilter.Dispose();
+            _lengthInputFilter = new InputFilterLengthFilter(27);
+            _valueInputFilter.Dispose();
+            _valueInputFilter = new DecimalInputFilter(_maxDigitsAfterDot);
+            _textInputEditText.SetFilters(new IInputFilter[] { _lengthInputFilter, _valueInputFilter });
             _textInputEditText.TextChanged += OnTextChanged;
             _textInputEditText.FocusChange += OnDecoratedEditTextFocusChanged;
         }
