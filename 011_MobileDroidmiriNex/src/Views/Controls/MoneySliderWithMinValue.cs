@@ -175,8 +175,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
                 return;
             }
 
-            // A zero value or zero bound puts the thumb at the start without computing a position.
-            if (_value == 0 || MaxValue == 0 || MinValue.Value == 0)
+            // A zero value, zero maximum or empty range puts the thumb at the start without computing a position.
+            if (_value == 0 || MaxValue == 0 || MaxValue == MinValue)
             {
                 Progress = 0;
                 return;
