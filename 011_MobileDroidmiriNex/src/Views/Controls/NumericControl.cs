@@ -205,6 +205,18 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             base.OnAttachedToWindow();
 
+            var oldLengthInputFilter = _lengthInputFilter;
+            var oldValueInputFilter = _valueInputFilter;
+            _lengthInputFilter = new InputFilterLengthFilter(27);
+            _valueInputFilter = new DecimalInputFilter(_maxDigitsAfterDot);
+            _decoratedEditText.SetFilters(new[]
+            {
+                _lengthInputFilter,
+                _valueInputFilter
+            });
+            oldLengthInputFilter?.Dispose();
+            oldValueInputFilter?.Dispose();
+
             _decoratedEditText.TextChanged += OnTextChanged;
             _decoratedEditText.FocusChanged += OnDecoratedEditTextFocusChanged;
         }
