@@ -202,13 +202,10 @@ namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
                         NotifyItemRangeChanged(e.NewStartingIndex, e.NewItems.Count);
                         break;
                     case NotifyCollectionChangedAction.Move:
-                        // Moves are resolved by looking items up again in the current source,
-                        // after the move has been applied.
+                        // Moves are reported from the old and new starting indices of the change.
                         for (var i = 0; i < e.NewItems.Count; i++)
                         {
-                            var oldItem = e.OldItems[i];
-                            var newItem = e.NewItems[i];
-                            NotifyItemMoved(_itemsSource.GetPosition(oldItem), _itemsSource.GetPosition(newItem));
+                            NotifyItemMoved(e.OldStartingIndex + i, e.NewStartingIndex + i);
                         }
                         break;
                     case NotifyCollectionChangedAction.Reset:
