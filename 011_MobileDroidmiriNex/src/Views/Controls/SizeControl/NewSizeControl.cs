@@ -123,6 +123,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 					return;
 				}
 
+				_actualItemSource = null;
 				_adapter.ItemsSource = value;
 			}
 		}
@@ -384,8 +385,8 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 		}
 
 		/// <summary>
-		/// This applies the list parked by ItemsSource while the popup was open. _actualItemSource
-		/// is not cleared, so every later dismiss re-applies the same list.
+		/// This applies the list parked by ItemsSource while the popup was open. The ItemsSource
+		/// setter clears _actualItemSource, so a later dismiss does not re-apply the same list.
 		/// </summary>
 		private void OnPopupWindowDismissEvent(object sender, EventArgs e)
 		{
