@@ -227,6 +227,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             if (!_listPopupWindow.IsShowing && _actualItemSource != null)
             {
                 ItemsSource = _actualItemSource;
+                _actualItemSource = null;
             }
         }
 
