@@ -70,9 +70,10 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             Core.Framework.Extension.Threading.Asserts.ThreadAssert.IsUI();
 
-            // The timer is stopped on its first tick, so each press raises Triggered at most once,
-            // after the delay.
+            // The timer is restarted on each tick, so Triggered is raised once per delay while
+            // the press lasts.
             _timer.Stop();
+            _timer.Start();
             _buttonWasHold = true;
             TriggerAndScheduleNextTrigger();
         }
