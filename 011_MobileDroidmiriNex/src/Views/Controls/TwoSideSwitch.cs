@@ -100,6 +100,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             _leftOptionView.Click += OnOptionClicked;
             _switch.CheckedChange += SwitchCheckedChange;
             _rightOptionView.Click += OnOptionClicked;
+            UpdateOptionsChecked();
         }
 
         protected override void OnDetachedFromWindow()
