@@ -28,6 +28,11 @@ namespace Mobile.Droid.miriNex.Views.GestureRecognizers
 
 		 private bool ProcessMotionEvent(MotionEvent e1, MotionEvent e2)
         {
+            if (e1 == null || e2 == null)
+            {
+                return false;
+            }
+
             var x1 = e1.GetX();
             var y1 = e1.GetY();
 
@@ -66,7 +71,7 @@ namespace Mobile.Droid.miriNex.Views.GestureRecognizers
         /// </summary>
         private SwipeDirection FromAngle(double angle)
         {
-            if ((angle > 0 && angle <= 45) || (angle >= 315 && angle < 360))
+            if ((angle >= 0 && angle <= 45) || (angle >= 315 && angle < 360))
             {
                 return SwipeDirection.Right;
             }
