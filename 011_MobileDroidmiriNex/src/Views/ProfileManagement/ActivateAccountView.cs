@@ -45,6 +45,10 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
       QuestionnaireSection.BeforeExpanded += OnBeforeSectionExpanded; 
       
       FinalSection.BeforeExpanded += OnBeforeSectionExpanded;
+      
+      DetailsSection.AfterExpanded += OnAfterSectionExpanded;
+      QuestionnaireSection.AfterExpanded += OnAfterSectionExpanded;
+      FinalSection.AfterExpanded += OnAfterSectionExpanded;
     }
     
     /// <summary>
@@ -70,8 +74,7 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
     }
 
     /// <summary>
-    /// Nothing in this class attaches this handler to AfterExpanded, so as shown it is never
-    /// called, although it is detached on destroy.
+    /// Attached to each section's AfterExpanded in OnLayoutCreated and detached on destroy.
     /// </summary>
     private void OnAfterSectionExpanded(object sender, EventArgs e)
     {
