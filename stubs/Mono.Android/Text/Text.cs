@@ -139,7 +139,14 @@ namespace Android.Text.Method
 
 namespace Android.Text.Style
 {
-	public abstract class CharacterStyle : Java.Lang.Object { protected CharacterStyle() { } protected CharacterStyle(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { } }
+	public abstract class CharacterStyle : Java.Lang.Object
+	{
+		protected CharacterStyle() { } protected CharacterStyle(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+		/// <summary>A distinct span with the same effect, so one style can mark several ranges of a text.</summary>
+		public static CharacterStyle Wrap(CharacterStyle cs) => new Passthrough(cs);
+		public virtual CharacterStyle Underlying => this;
+		sealed class Passthrough : CharacterStyle { readonly CharacterStyle style; public Passthrough(CharacterStyle style) { this.style = style; } public override CharacterStyle Underlying => style.Underlying; }
+	}
 	public abstract class MetricAffectingSpan : CharacterStyle
 	{
 		public abstract void UpdateMeasureState(TextPaint textPaint);

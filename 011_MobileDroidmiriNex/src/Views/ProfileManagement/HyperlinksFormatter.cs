@@ -17,7 +17,7 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
     {
         /// <summary>
         /// One UnderlineSpan instance is shared across every title and every call; Android keeps a
-        /// single range per span object, so only the last SetSpan range on a given spannable holds.
+        /// single range per span object, so each title gets its own wrapped copy.
         /// </summary>
         private static readonly UnderlineSpan _underlineSpan = new UnderlineSpan();
 
@@ -36,8 +36,8 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
                 var textLength = hyperlinkViewModel.Title.Length;
 
                 var commandSpan = new CommandSpan { Command = hyperlinkViewModel.Command };
-                selectableSpannableString.SetSpan(_underlineSpan, 0, textLength, SpanTypes.ExclusiveExclusive);
-                selectableSpannableString.SetSpan(foregroundSpan, 0, textLength, SpanTypes.ExclusiveExclusive);
+                selectableSpannableString.SetSpan(CharacterStyle.Wrap(_underlineSpan), 0, textLength, SpanTypes.ExclusiveExclusive);
+                selectableSpannableString.SetSpan(CharacterStyle.Wrap(foregroundSpan), 0, textLength, SpanTypes.ExclusiveExclusive);
                 selectableSpannableString.SetSpan(commandSpan, 0, textLength, SpanTypes.ExclusiveExclusive);
                 resultSpannable.Append(selectableSpannableString);
 
