@@ -53,7 +53,7 @@ namespace Mobile.Droid.miriNex.Views.Settings
 			
 			bindingSet
 				.BindText(UserTimeTextView, vm => vm.UserTime, StringFormatConverter.Instance, "{0:HH:mm dd.MM.yyyy}")
-				.BindChecked(StatusPanelSwitch, vm => vm.ShowStatusPanel, BindingMode.OneWayToSource)
+				.BindChecked(StatusPanelSwitch, vm => vm.ShowStatusPanel, BindingMode.TwoWay)
 				.BindText(view.FindViewById<TextView>(Resource.Id.appVersionTextView), vm => vm.Version);
 
 			// Each combo box binds an item list and a selected value; the item views are set up in
