@@ -64,6 +64,8 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
 
 				if (_contentDataContext == null)
 				{
+					_privateCancellationToken?.Cancel();
+					UnsubscribeFromLayoutChange();
 					_highlightedItems.Clear();
 					_screenHighlightedItems.Clear();
 					this.Invalidate();
@@ -127,6 +129,7 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
 		{
 			_privateCancellationToken?.Cancel();
 			_privateCancellationToken = new PrivateCancellationToken();
+			var cancellationToken = _privateCancellationToken;
 
 			UnsubscribeFromLayoutChange();
 			ClearScreen();
@@ -139,6 +142,9 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
 
 				if (_scrollIfNeededService != null)
 					await _scrollIfNeededService.ScrollIfNeeded(step.Value, _privateCancellationToken.PublicToken);
+
+				if (cancellationToken.IsCanceled)
+					return;
 
 				PrepareHighlightedItems(step.Value);
 			}
