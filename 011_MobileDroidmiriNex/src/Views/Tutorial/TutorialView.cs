@@ -12,6 +12,7 @@ using Core.Container;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
+using Common.Domain.Extensions;
 using Common.Domain.Tutorial;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
@@ -138,7 +139,7 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
 			if (step != null)
 			{
 				if (_waitForTutorialIfNeededService != null)
-					await _waitForTutorialIfNeededService.WaitIfNeeded(step.Value, _privateCancellationToken.PublicToken);
+					await _waitForTutorialIfNeededService.WaitIfNeeded(step.Value, _privateCancellationToken.PublicToken).HandleCancellation();
 
 				if (_scrollIfNeededService != null)
 					await _scrollIfNeededService.ScrollIfNeeded(step.Value, _privateCancellationToken.PublicToken);

@@ -221,9 +221,10 @@ namespace Mobile.Droid.miriNex.Views.Tutorial.Utilities
         {
             _logger.Info($"Dispatch waiting for view ready {id}");
             // The re-check is queued through the dispatcher rather than looped here, so the UI
-            // thread keeps running while it waits. Nothing here ties cancellation to the task's
-            // outcome.
-            _uiThreadDispatcher.ExecuteAsync(() => Wait(cancellationToken), DispatcherPriority.Normal, cancellationToken);
+            // thread keeps running while it waits. A cancelled re-check cancels the task.
+            var taskCompletionSource = _taskCompletionSource!;
+            _uiThreadDispatcher.ExecuteAsync(() => Wait(cancellationToken), DispatcherPriority.Normal, cancellationToken)
+                .ContinueWith(t => { if (t.IsCanceled) taskCompletionSource.TrySetCanceled(); }, TaskScheduler.Default);
         }
     }
 }
