@@ -23,7 +23,7 @@ namespace Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges
                     {
 						Resolver.Instance.Resolve<INavigateToCopyStrategyDetailsPageService>().NavigateToStrategy(strategyIdAsString);
 					}
-                    catch (Java.Lang.Exception ex)
+                    catch (Exception ex)
                     {
 						_logger.Info("Failed navigate to Strategy Details from WebView with id: " + strategyIdAsString);
 						_logger.Error(ex);
