@@ -52,21 +52,21 @@ namespace Core.Connection.Protobuf.CId.Messages
         #region ILoggableProtoObject
 
         /// <summary>
-        /// Email goes through SecureProperty so the address is masked in logs; every other field,
-        /// including phone and address, is logged as plain text.
+        /// Email, phone, date of birth, names and street address go through SecureProperty so
+        /// they are masked in logs; the remaining fields are logged as plain text.
         /// </summary>
         public void Log(IProtoLogBuilder builder)
         {
             builder
                 .Property(City, nameof(City))
                 .Property(Country, nameof(Country))
-                .Property(DateOfBirth, nameof(DateOfBirth))
+                .SecureProperty(DateOfBirth, nameof(DateOfBirth))
                 .SecureProperty(Email, nameof(Email))
-                .Property(FirstName, nameof(FirstName))
-                .Property(Phone, nameof(Phone))
+                .SecureProperty(FirstName, nameof(FirstName))
+                .SecureProperty(Phone, nameof(Phone))
                 .Property(PostalCode, nameof(PostalCode))
-                .Property(StreetAddress, nameof(StreetAddress))
-                .Property(Surname, nameof(Surname));
+                .SecureProperty(StreetAddress, nameof(StreetAddress))
+                .SecureProperty(Surname, nameof(Surname));
         }
 
         #endregion ILoggable
