@@ -67,5 +67,22 @@ namespace App.Tests.Domain.Sessions
             var holiday = new SymbolHoliday("Yearly", (new DateTime(2020, 12, 21) - new DateTime(1970, 1, 1)).Days, 0, null, true, Utc);
             Assert.Equal(At(22, 0), service.GetNextTradingSessionInfo(Symbol(holiday), At(19, 10)).Value.TradingTimeLimitsInterval.StartTime);
         }
+
+        [Fact]
+        public void Yearly_holidays_count_across_new_year()
+        {
+            var current = new CurrentTradingSessionService();
+            var sessions = new TradingSessionsService(current, new NextTradingSessionService());
+            // A past one-off holiday listed first does not hide next year's New Year's Day: Thursday's session ends at its start.
+            var pastOneOff = new SymbolHoliday("Once", (new DateTime(2025, 3, 3) - new DateTime(1970, 1, 1)).Days, 0, null, false, Utc);
+            var newYearsDay = new SymbolHoliday("New Year", (new DateTime(2021, 1, 1) - new DateTime(1970, 1, 1)).Days, 0, null, true, Utc);
+            var newYear = new DateTimeWithTimeZone(new DateTime(2027, 1, 1), Utc);
+            Assert.Equal(newYear, current.TryToGetCurrentTradingSessionInfo(Symbol(pastOneOff, newYearsDay), At(31, 10)).Value.TradingTimeLimitsInterval.EndTime);
+
+            // A yearly break from Dec 31 to Jan 2 still closes the market on Jan 1, and the next session is Monday's.
+            var newYearBreak = new SymbolHoliday("Break", (new DateTime(2020, 12, 31) - new DateTime(1970, 1, 1)).Days, 0, 2 * 86400, true, Utc);
+            Assert.False(sessions.IsMarketOpen(Symbol(newYearBreak), newYear.AddSeconds(10 * 3600)));
+            Assert.Equal(newYear.AddDays(3), new NextTradingSessionService().GetNextTradingSessionInfo(Symbol(newYearBreak), newYear.AddSeconds(10 * 3600)).Value.TradingTimeLimitsInterval.StartTime);
+        }
     }
 }
