@@ -125,7 +125,7 @@ namespace Core.Connection.Protobuf.Server.Common
         .Property(ServerTimeOffs, nameof(ServerTimeOffs))
         .Property(ServerTimeZone, nameof(ServerTimeZone))
         .Property(Live, nameof(Live))
-        .Property(TemporaryPassword, ShouldSerializeTemporaryPassword(), nameof(TemporaryPassword));
+        .SecureProperty(TemporaryPassword, ShouldSerializeTemporaryPassword(), nameof(TemporaryPassword));
     }
   }
 }
