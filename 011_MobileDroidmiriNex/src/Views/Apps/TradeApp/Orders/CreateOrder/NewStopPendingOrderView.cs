@@ -63,8 +63,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
             bindingSet.BindDataContext(PendingOrderExpiryControl, vm => vm.ExpiryViewModel);
             bindingSet.BindDataContext(TakeProfitControl, vm => vm.TakeProfitViewModel);
             bindingSet.BindDataContext(StopLossControl, vm => vm.StopLossViewModel);
-            // The sell button gets an Enabled binding and the buy button gets a Quote binding, so
-            // the two buttons are not wired symmetrically.
+            // The sell button gets its quote and Enabled bindings; the buy button gets its quote.
+            bindingSet.BindProperty(SellButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Bid, bindMode: Core.Binding.Bindings.BindingMode.OneWay);
             bindingSet.BindProperty(SellButton, btn => btn.Enabled, vm => vm.IsSellEnabled, bindMode: Core.Binding.Bindings.BindingMode.OneWay);
             // Selection on both buttons comes from the single TradeSide value through opposite
             // converters, so exactly one side shows as selected.
