@@ -32,6 +32,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
                 .BindDataContext(TakeProfitControl, vm => vm.TakeProfitViewModel)
                 .BindDataContext(StopLossControl, vm => vm.StopLossViewModel)
                 .BindProperty(SellButton, btn => btn.Enabled, vm => vm.IsSellEnabled)
+                .BindProperty(SellButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Bid)
                 .BindIsSelected(SellButton, vm => vm.TradeSide, TradeSideSellToTrueBuyToFalseConverter.Instance, Core.Binding.Bindings.BindingMode.TwoWay)
                 .BindProperty(BuyButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Ask)
                 .BindIsSelected(BuyButton, vm => vm.TradeSide, TradeSideBuyToTrueSellToFalseConverter.Instance, Core.Binding.Bindings.BindingMode.TwoWay)
