@@ -80,6 +80,9 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
 
             bindingSet.BindDataContext(StopLossControl, vm => vm.StopLossViewModel);
 
+            bindingSet.BindProperty(SellButton, btn => btn.Quote,
+                vm => vm.SymbolQuotesViewModel.Bid);
+
             // Only Sell has its Enabled state bound here; Buy gets just its quote and selection.
             bindingSet.BindProperty(SellButton, btn => btn.Enabled,
                 vm => vm.IsSellEnabled);
