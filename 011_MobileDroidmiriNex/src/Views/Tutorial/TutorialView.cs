@@ -142,7 +142,7 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
 					await _waitForTutorialIfNeededService.WaitIfNeeded(step.Value, _privateCancellationToken.PublicToken).HandleCancellation();
 
 				if (_scrollIfNeededService != null)
-					await _scrollIfNeededService.ScrollIfNeeded(step.Value, _privateCancellationToken.PublicToken);
+					await _scrollIfNeededService.ScrollIfNeeded(step.Value, _privateCancellationToken.PublicToken).HandleCancellation();
 
 				if (cancellationToken.IsCanceled)
 					return;

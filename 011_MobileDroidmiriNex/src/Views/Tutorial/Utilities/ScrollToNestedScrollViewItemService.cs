@@ -39,7 +39,8 @@ namespace Mobile.Droid.miriNex.Views.Tutorial.Utilities
             Scroll(cancellationToken);
 
             // Completes only when the scroll offset equals the child's top. If the views never
-            // appear or the offset never matches, the task waits until the retries are cancelled.
+            // appear or the offset never matches, the task waits until the retries are cancelled,
+            // which cancels it.
             return await _taskCompletionSource.Task;
         }
 
@@ -74,8 +75,10 @@ namespace Mobile.Droid.miriNex.Views.Tutorial.Utilities
             _logger.Info("Dispatch scroll to NestedScrollView item");
 
             // The retry is queued at low priority so layout and drawing run between attempts; the
-            // token stops the loop.
-            _uiThreadDispatcher.ExecuteAsync(() => { Scroll(cancellationToken); }, DispatcherPriority.Low, cancellationToken);
+            // token stops the loop, and a cancelled retry cancels the task.
+            var taskCompletionSource = _taskCompletionSource;
+            _uiThreadDispatcher.ExecuteAsync(() => { Scroll(cancellationToken); }, DispatcherPriority.Low, cancellationToken)
+                .ContinueWith(t => { if (t.IsCanceled) taskCompletionSource.TrySetCanceled(); }, TaskScheduler.Default);
         }
     }
 }
