@@ -23,7 +23,7 @@ namespace Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges
 					{
 						Resolver.Instance.Resolve<INavigateToManageProfileService>().Navigate();
 					}
-					catch (Java.Lang.Exception ex)
+					catch (Exception ex)
 					{
 						_logger.Info("Failed navigate to Manage Profile from WebView");
 						_logger.Error(ex);
