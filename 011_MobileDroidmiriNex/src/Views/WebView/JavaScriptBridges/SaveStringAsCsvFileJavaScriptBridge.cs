@@ -23,7 +23,7 @@ namespace Mobile.Droid.miriNex.Views.WebView.JavaScriptBridges
 					{
 						Resolver.Instance.Resolve<ISaveStringAsCsvFile>().SaveAndOpen(data, "invited_traders");
 					}
-					catch (Java.Lang.Exception ex)
+					catch (Exception ex)
 					{
 						_logger.Info("Failed to save a file from WebView");
 						_logger.Error(ex);
