@@ -131,5 +131,15 @@ namespace App.Tests.Droid
 
             Assert.Equal(before * 8, ((Java.Lang.Integer)slop.Get(inner)).IntValue());
         }
+
+        [Fact]
+        public void Money_slider_puts_its_thumb_at_the_value_within_its_bounds_and_at_the_start_when_they_meet()
+        {
+            var slider = new MoneySliderWithMinValue(Context, null) { MinValue = 0, MaxValue = 1000, Value = 250 };
+            Assert.Equal(1250, slider.Progress);
+
+            slider.MinValue = 1000;
+            Assert.Equal(0, slider.Progress);
+        }
     }
 }
