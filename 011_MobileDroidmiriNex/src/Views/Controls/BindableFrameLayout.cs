@@ -145,6 +145,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             base.OnAttachedToWindow();
 
             _isAttachedToWindow = true;
+            _isDetachedFromWindow = false;
             // A new token each attach because detach cancels the previous one.
             InflateCancellationToken = new PrivateCancellationToken();
 
