@@ -187,8 +187,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             // UIInvisible here means inflation is left to InflateOnDemand.
             if (!IsLayoutInflated && _inflatePriority != InflatePriority.UIInvisible)
                 RootResolver.Instance.Resolve<IViewActionScheduler>().InvokeOrSchedule(Inflate, _inflatePriority, _inflateCancellationToken.PublicToken);
-
-            if (IsLayoutInflated) HandleLayoutAttachedToWindow();
+            else if (IsLayoutInflated) HandleLayoutAttachedToWindow();
         }
 
         private void HandleLayoutAttachedToWindow()
