@@ -155,8 +155,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
 				viewScheduler.InvokeOrSchedule(Inflate, _inflatePriority, _inflateCancellationToken.PublicToken);
 			}
-
-			if (IsLayoutInflated)
+			else if (IsLayoutInflated)
 				HandleLayoutAttachedToWindow();
 		}
 
