@@ -309,6 +309,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
       CreateSelectedViewIfNeeded();
       base.OnAttachedToWindow();
       SetupDropDownArrow();
+      Click += OnClick;
       InstanceLog( $"{nameof( OnAttachedToWindow )} finished" );
     }
 
@@ -322,10 +323,6 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
       _selectedView = Adapter.CreateSelectedItemView( SelectedItem, SelectedItemContainer, _selectedTemplateId );
       SelectedItemContainer.RemoveAllViews();
       SelectedItemContainer.AddView( _selectedView.Content );
-      // The click handler is only subscribed once an item is selected, so the popup cannot open
-      // while there is no selection. Each rebuild adds the handler again, so it can run more than
-      // once per click; the IsShowing check in OnClick limits the effect of this.
-      Click += OnClick;
     }
 
     protected override void OnDetachedFromWindow()
