@@ -281,14 +281,13 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 
 			// Item clicks are only handled while attached. The subscription is removed on detach.
 			Adapter.ItemIndexClicked += AdapterOnItemIndexClicked;
+			Click += OnClick;
 
 			InstanceLog("OnAttachedToWindow finished");
 		}
 
 		/// <summary>
 		/// Rebuilds the selected view each time it runs and replaces whatever the container held.
-		/// The click handler is only attached here, so the popup can't be opened until a non-null
-		/// item has been selected.
 		/// </summary>
 		private void CreateSelectedViewIfNeeded()
 		{
@@ -301,8 +300,6 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 				SelectedItemTemplateId);
 			SelectedItemContainer.RemoveAllViews();
 			SelectedItemContainer.AddView(_selectedView.Content);
-
-			Click += OnClick;
 		}
 
 		protected override void OnDetachedFromWindow()
