@@ -45,7 +45,7 @@ namespace App.Tests.Start
         }
 
         [Fact]
-        public void Attached_view_shows_its_view_models_text_and_stops_following_it_once_detached()
+        public void Attached_view_shows_its_view_models_text_stops_following_it_once_detached_and_follows_it_again_once_shown_again()
         {
             new BindingInitializer().Initialize();
             var builder = new ContainerBuilder();
@@ -72,6 +72,10 @@ namespace App.Tests.Start
                 root.RemoveView(view);
                 view.DataContext.Title = "9.99";
                 Assert.Equal("0.00", view.Title.Text);
+
+                root.AddView(view); // the screen is shown again
+                view.DataContext.Title = "1 250.00";
+                Assert.Equal((1, "1 250.00"), (view.ChildCount, view.Title.Text));
             }
             finally
             {
