@@ -1,58 +1,49 @@
-using System.ComponentModel;
+using System.Collections.Generic;
 using Core.Connection.Protobuf.Common;
 using ProtoBuf;
 
 namespace Core.Connection.Protobuf.Server.Common
 {
-	/// <summary>
-	/// Introducing-broker lookup request. It has no parameters, so it identifies nothing beyond its
-	/// payload type.
-	/// </summary>
-	[ProtoContract(Name = @"ProtoIntroducingBrokerReq")]
-	public class ProtoIntroducingBrokerReq : IExtensible, IHasPayloadType
-	{
-		private IExtension __pbn__extensionData;
-		private ProtoCSPayloadType? __pbn__PayloadType;
-		uint IHasPayloadType.PayloadType => (uint)PayloadType;
+    /// <summary>
+    /// Introducing-broker rank data. The optional rank id is kept in a nullable field so "never
+    /// set" differs from an explicit 0.
+    /// </summary>
+    [ProtoContract]
+    public class ProtoIntroducingBroker : IExtensible, ILoggableProtoObject
+    {
+        private IExtension __pbn__extensionData;
+        private int? __pbn__RankId;
 
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"payloadType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(ProtoCSPayloadType.PROTO_INTRODUCING_BROKER_REQ)]
-		public ProtoCSPayloadType PayloadType { get => __pbn__PayloadType ?? ProtoCSPayloadType.PROTO_INTRODUCING_BROKER_REQ; set => __pbn__PayloadType = value; }
-		public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
-		public void ResetPayloadType() => __pbn__PayloadType = default(global::Core.Connection.Protobuf.Server.Common.ProtoCSPayloadType?);
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
-	}
+        [ProtoMember(1,Name = "rankId",IsRequired = false)]
+        public int RankId
+        {
+            get { return __pbn__RankId.GetValueOrDefault(); }
+            set { __pbn__RankId = value; }
+        }
+        /// <summary>
+        /// protobuf-net calls this to decide whether to write field 1; an explicit 0 is still sent,
+        /// while an unset value is skipped.
+        /// </summary>
+        public bool ShouldSerializeRankId() => __pbn__RankId != null;
+        public void ResetRankId() => __pbn__RankId = null;
 
-	/// <summary>
-	/// Reply carrying the introducing broker record as a required nested message.
-	/// </summary>
-	[ProtoContract(Name = @"ProtoIntroducingBrokerRes")]
-	public class ProtoIntroducingBrokerRes : IExtensible, IHasPayloadType, ILoggableProtoObject
-	{
-		private IExtension __pbn__extensionData;
-		private ProtoCSPayloadType? __pbn__PayloadType;
-		uint IHasPayloadType.PayloadType => (uint)PayloadType;
+        [ProtoMember(2,Name = "rank",IsRequired = false)]
+        public List<ProtoTraderRank> Rank { get; } = new List<ProtoTraderRank>();
+  
+        [ProtoMember(3,Name = "monthlyVolumeInUsd",IsRequired = true)]
+        public long MonthlyVolumeInUsd { get; set;}
 
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"payloadType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(ProtoCSPayloadType.PROTO_INTRODUCING_BROKER_RES)]
-		public ProtoCSPayloadType PayloadType { get => __pbn__PayloadType ?? ProtoCSPayloadType.PROTO_INTRODUCING_BROKER_RES; set => __pbn__PayloadType = value; }
-		public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
-		public void ResetPayloadType() => __pbn__PayloadType = default(global::Core.Connection.Protobuf.Server.Common.ProtoCSPayloadType?);
+        public void Log(IProtoLogBuilder protoLogger)
+        {
+            // RankId is logged with its set flag, so an unset id can be told apart from 0 in the
+            // log.
+            protoLogger.Property(RankId, ShouldSerializeRankId(), "RankId")
+                .Property(MonthlyVolumeInUsd, "MonthlyVolumeInUsd")
+                .ListProperty(Rank, "Rank");
+        }
 
-		/// <summary>
-		/// Required, so a reply without it fails to decode. A null value must not be assigned
-		/// before serialising.
-		/// </summary>
-		[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"introducingBroker", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public ProtoIntroducingBroker IntroducingBroker { get; set; }
-
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
-
-		public void Log(IProtoLogBuilder protoLogger)
-		{
-			// The nested record is handed to the logger as a single property.
-			protoLogger.Property(IntroducingBroker, nameof(IntroducingBroker));
-		}
-	}
+    }
 }

@@ -1,60 +1,69 @@
-using System.Collections.Generic;
-using System.ComponentModel;
 using Core.Connection.Protobuf.Common;
 using ProtoBuf;
 
-namespace Core.Connection.Protobuf.Server.Common
+namespace Core.Connection.Protobuf.Server.Common;
+
+/// <summary>
+/// An instrument category; only IsDomEnabled is optional and tracks whether it was set.
+/// </summary>
+[ProtoContract]
+public class ProtoSymbolCategory : IExtensible, ILoggableProtoObject
 {
-	/// <summary>
-	/// Asks for the symbol category list. It has no parameters, so every instance encodes
-	/// identically apart from an explicitly set payload type.
-	/// </summary>
-	[ProtoContract(Name = @"ProtoSymbolCategoryListReq")]
-	public class ProtoSymbolCategoryListReq : IExtensible, IHasPayloadType
-	{
-		private IExtension __pbn__extensionData;
-		private ProtoCSPayloadType? __pbn__PayloadType;
-		uint IHasPayloadType.PayloadType => (uint)PayloadType;
-		
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"payloadType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(ProtoCSPayloadType.PROTO_SYMBOL_CATEGORY_LIST_REQ)]
-		public ProtoCSPayloadType PayloadType { get => __pbn__PayloadType ?? ProtoCSPayloadType.PROTO_SYMBOL_CATEGORY_LIST_REQ; set => __pbn__PayloadType = value; }
-		public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
-		public void ResetPayloadType() => __pbn__PayloadType = default(global::Core.Connection.Protobuf.Server.Common.ProtoCSPayloadType?);
+    private IExtension _extensionData;
+    private bool? _isDomEnabled;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
-	}
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+    {
+        return Extensible.GetExtensionObject(ref _extensionData, createIfMissing);
+    }
 
-	/// <summary>
-	/// Reply holding the category list. Categories uses tag 2, while tag 1 stays reserved for the
-	/// payload type, as in every message here.
-	/// </summary>
-	[ProtoContract(Name = @"ProtoSymbolCategoryListRes")]
-	public class ProtoSymbolCategoryListRes : IExtensible, IHasPayloadType, ILoggableProtoObject
-	{
-		private IExtension __pbn__extensionData;
-		private ProtoCSPayloadType? __pbn__PayloadType;
-		/// <summary>
-		/// Get-only and pre-created, so it is never null. protobuf-net appends decoded items to
-		/// this instance, and an empty list simply writes nothing.
-		/// </summary>
-		[global::ProtoBuf.ProtoMember(2, Name = @"categories")]
-		public global::System.Collections.Generic.List<ProtoSymbolCategory> Categories { get; } = new global::System.Collections.Generic.List<ProtoSymbolCategory>();
-		uint IHasPayloadType.PayloadType => (uint)PayloadType;
-		
-		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"payloadType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(ProtoCSPayloadType.PROTO_SYMBOL_CATEGORY_LIST_RES)]
-		public ProtoCSPayloadType PayloadType { get => __pbn__PayloadType ?? ProtoCSPayloadType.PROTO_SYMBOL_CATEGORY_LIST_RES; set => __pbn__PayloadType = value; }
-		public bool ShouldSerializePayloadType() => __pbn__PayloadType != null;
-		public void ResetPayloadType() => __pbn__PayloadType = default(global::Core.Connection.Protobuf.Server.Common.ProtoCSPayloadType?);
+    [ProtoMember(1, IsRequired = true, Name = @"id")]
+    public long Id { get; set; }
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+    [ProtoMember(2, IsRequired = true, Name = @"assetClassId")]
+    public long AssetClassId { get; set; }
 
-		public void Log(IProtoLogBuilder protoLogger)
-		{
-			// Logs each category rather than only a count, unlike the symbol tree update.
-			protoLogger
-				.ListProperty(Categories, nameof(Categories));
-		}
-	}
+    [ProtoMember(3, IsRequired = true, Name = @"name")]
+    public string Name { get; set; }
+
+    [ProtoMember(4, IsRequired = true, Name = @"color")]
+    public string Color { get; set; }
+
+    /// <summary>
+    /// Stored as double, so ordering between categories can use values between integers.
+    /// </summary>
+    [ProtoMember(5, IsRequired = true, Name = @"sortingNumber")]
+    public double SortingNumber { get; set; }
+
+    [ProtoMember(6, IsRequired = true, Name = @"expanded")]
+    public bool Expanded { get; set; }
+
+    [ProtoMember(7, IsRequired = true, Name = @"isDefault")]
+    public bool IsDefault { get; set; }
+
+    [ProtoMember(8, Name = @"isDomEnabled")]
+    public bool IsDomEnabled
+    {
+        // Unset reads false; ShouldSerializeIsDomEnabled tells false from missing.
+        get { return _isDomEnabled.GetValueOrDefault(); }
+        set { _isDomEnabled = value; }
+    }
+
+    public bool ShouldSerializeIsDomEnabled()
+    {
+        return _isDomEnabled.HasValue;
+    }
+
+    public void ResetIsDomEnabled()
+    {
+        _isDomEnabled = null;
+    }
+
+    /// <summary>
+    /// Only IsDomEnabled passes a presence flag; the rest are required and logged as is.
+    /// </summary>
+    public void Log(IProtoLogBuilder protoLogger)
+    {
+        protoLogger.Property(Id, "Id").Property(Name, "Name").Property(AssetClassId, "AssetClassId").Property(Color, "Color").Property(Expanded, "Expanded").Property(IsDefault, "IsDefault").Property(SortingNumber, "SortingNumber").Property(IsDomEnabled, ShouldSerializeIsDomEnabled(), "IsDomEnabled");
+    }
 }
