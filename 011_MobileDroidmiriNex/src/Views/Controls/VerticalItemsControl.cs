@@ -1,25 +1,40 @@
+using System;
 using Android.Content;
+using Android.Runtime;
+using Android.Util;
 using Android.Views;
-using Android.Widget;
-using Orientation = Android.Widget.Orientation;
 
 namespace Mobile.Droid.miriNex.Views.Controls
 {
-  public abstract class VerticalItemsControl<TViewModel> : ItemsControl<TViewModel>
+  /// <summary>
+  /// Untyped items control whose views come from a factory supplied at runtime.
+  /// </summary>
+  [Register("ctrader.VerticalItemsControl")]
+  public class VerticalItemsControl : VerticalItemsControl<object>
   {
-    protected VerticalItemsControl(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs)
+    private Func<object, Context, View> _viewModelToView;
+
+    public VerticalItemsControl(Context context, IAttributeSet attrs) : base(context, attrs)
     {
     }
 
     /// <summary>
-    /// Stacks item views top to bottom in collection order.
+    /// The factory must be set before ItemsSource, because views are only created when items
+    /// arrive.
     /// </summary>
-    protected override ViewGroup CreateItemsPanel()
+    public void SetViewFactory(Func<object, Context, View> viewModelToView)
     {
-      return new LinearLayout(Context)
-      {
-        Orientation = Orientation.Vertical
-      };
+      _viewModelToView = viewModelToView;
+    }
+    
+    protected override View CreateViewByViewModel(object viewModel)
+    {
+      var context = Context;
+      // Returns null without a factory or context; the base class then tries to add a null view.
+      if (_viewModelToView == null || context == null)
+        return null;
+
+      return _viewModelToView(viewModel, context);
     }
   }
 }
