@@ -2284,7 +2284,7 @@ namespace Mobile.Droid.miriNex {
 			public const int symbol_protection_take_profit_control = 2131429100;
 			
 			public const int fragment_copy_remove_funds = 2131429200;
-			// blotter: layouts the cards inflate in their stubs (values from helper 2's range)
+			// blotter: layouts the cards inflate in their stubs
 			public const int payload_blotter_item_executed_market_content = 2132934657;
 			
 			public const int payload_blotter_item_deposit_content = 2132934658;
