@@ -102,16 +102,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
     [Export(typeof(ISymbolOverviewViewModelFactory))]
     public sealed class SymbolOverviewViewModelFactory : ISymbolOverviewViewModelFactory
     {
-        private readonly SymbolOverviewServices _s;
+        private readonly SymbolOverviewServices _services;
 
         public SymbolOverviewViewModelFactory(SymbolOverviewServices services)
         {
-            _s = services;
+            _services = services;
         }
 
         public SymbolOverviewViewModel Create(ISymbol symbol)
         {
-            var s = _s;
+            var s = _services;
             var info = s.SymbolInfoFactory.Create(symbol);
             var trade = new SymbolTradeWithInfoViewModel(symbol, s.QuickTrade, info, s.TradeCommandFactory, s.TradingCommandService, s.NavigationService, s.CreateOrderFactory);
             var cards = new SymbolOverviewCards
