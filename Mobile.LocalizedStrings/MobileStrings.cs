@@ -454,6 +454,7 @@ namespace Mobile.LocalizedStrings
         public static string ProfileManagement_SingleParent => "Single parent";
         public static string ProfileManagement_SomeOfIt => "Some of it";
         public static string ProfileManagement_Speculation => "Speculation";
+        public static string ProfileManagement_Student => "Student";
         public static string ProfileManagement_Unemployed => "Unemployed";
         public static string ProfileManagement_UploadDocumentName => "Upload document name";
         public static string ProfileManagement_YesAsPerBothOptionsAbove => "Yes as per both options above";

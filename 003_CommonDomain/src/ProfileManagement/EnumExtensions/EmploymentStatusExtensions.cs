@@ -26,7 +26,7 @@ namespace Common.Domain.ProfileManagement.EnumExtensions
                 case EmploymentStatus.Unemployed:
                     return MobileStrings.ProfileManagement_Unemployed;
                 case EmploymentStatus.Student:
-                    return "";
+                    return MobileStrings.ProfileManagement_Student;
                 default:
                     throw new ArgumentOutOfRangeException("employmentStatus", employmentStatus, null);
             }

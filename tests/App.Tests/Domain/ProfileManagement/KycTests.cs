@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using Common.Domain.CId.ProfileManagement;
 using Common.Domain.ProfileManagement;
+using Common.Domain.ProfileManagement.EnumExtensions;
 using Common.Domain.ProfileManagement.EnumWrappers;
 using Xunit;
 using EmploymentStatusEnum = Common.Domain.ProfileManagement.Enums.EmploymentStatus;
@@ -38,6 +39,12 @@ namespace App.Tests.Domain.ProfileManagement
             // Equality looks at the value only, not at the blank flag.
             Assert.Equal(new AnnualIncome(null), AnnualIncome.NotSpecified);
             Assert.NotEqual(new AnnualIncome(AnnualIncomeEnum.Range2), new AnnualIncome(AnnualIncomeEnum.Range3));
+        }
+
+        [Fact]
+        public void TheStudentEmploymentStatusHasALabel()
+        {
+            Assert.Equal("Student", EmploymentStatusEnum.Student.ToText());
         }
 
         /// <summary>A KYC profile that answers the getters named in a dictionary and null (or 0) for the rest.</summary>
