@@ -8,7 +8,7 @@ using JetBrains.Annotations;
 
 namespace Common.Domain.Repositories
 {
-    public interface IRepositoryItemProvider<out T> : IReadyStatusProviderExtended where T : class
+    public interface IRepositoryItemProvider<out T> : IReadyStatusProviderExtended, IDisposable where T : class
     {
         /// <summary>
         /// Setting the same id does nothing; a different id triggers a fresh lookup.
