@@ -39,6 +39,11 @@ namespace Mobile.Droid.miriNex.Views.Blotter.BrokerMessages
                 .BindDataContext(AutochartistTradeView, vm => vm.TradeViewModel)
                 .BindVisibility(AutochartistTradeView, vm => vm.IsSymbolApplicable)
                 .BindInvertedVisibility(SymbolIsNotApplicableTextView, vm => vm.IsSymbolApplicable);
+
+            // A holder can be bound while already attached, in which case the attach callback has
+            // passed; this seeds IsInVisibleArea from the current attach state.
+            if (ViewModel != null)
+                ViewModel.IsInVisibleArea = IsAttachedToWindow;
         }
         
         public override void OnAttachedToWindow()
