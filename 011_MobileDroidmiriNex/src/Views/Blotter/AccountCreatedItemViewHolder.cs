@@ -27,11 +27,9 @@ namespace Mobile.Droid.miriNex.Views.Blotter
                 .BindText(DepositCurrencyValueTextView, vm => vm.DepositCurrency)
                 .BindText(LeverageValueTextView, vm => vm.Leverage)
                 .BindText(AccountTypeValueTextView, vm => vm.AccountTypeString);
-            // Raw drawable resource ids: the first of each pair is used for live accounts, the
-            // second for demo. They are tied to the generated resource table and have to be kept
-            // in step with it when drawables are added or renamed.
-            bindingSet.BindDrawableId(IconImageView, model => model.IsLive, isLive => isLive ? 2131165317 : 2131165315);
-            bindingSet.BindDrawableId(AccountCreatedImageView, model => model.IsLive, isLive => isLive ? 2131165316 : 2131165314);
+            // The first drawable of each pair is used for live accounts, the second for demo.
+            bindingSet.BindDrawableId(IconImageView, model => model.IsLive, isLive => isLive ? Resource.Drawable.blotter_account_created_live_icon : Resource.Drawable.blotter_account_created_demo_icon);
+            bindingSet.BindDrawableId(AccountCreatedImageView, model => model.IsLive, isLive => isLive ? Resource.Drawable.blotter_account_created_live : Resource.Drawable.blotter_account_created_demo);
         }
 
         /// <summary>
