@@ -58,5 +58,46 @@ namespace App.Tests.Controls
                 SynchronizationContext.SetSynchronizationContext(previous);
             }
         }
+
+        private sealed class IdleNow : Mobile.Droid.Infrastructure.Services.IRecyclerViewIdleService
+        {
+            public readonly System.Collections.Generic.List<Action> Queued = new System.Collections.Generic.List<Action>();
+            public void ExecuteWhenIdle(Action action, string name, Core.Framework.Extension.Cancellation.IPublicCancellationToken token) => Queued.Add(action);
+        }
+
+        [Fact]
+        public void Order_card_bound_to_an_item_while_on_screen_marks_the_item_visible()
+        {
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(Application.SynchronizationContext);
+            new DroidBindingInitializer().Initialize();
+            var idle = new IdleNow();
+            var builder = new Core.Container.Build.ContainerBuilder();
+            builder.RegisterInstance<Mobile.Droid.Infrastructure.Services.IOneTimeOperationSchedulerFactory>(new Mobile.Droid.Infrastructure.Services.OneTimeOperationSchedulerFactory(idle)).As<Mobile.Droid.Infrastructure.Services.IOneTimeOperationSchedulerFactory>();
+            builder.RegisterInstance<Mobile.ViewModels.Localization.ICurrentCultureUIThreadNotificationService>(new Mobile.ViewModels.Localization.CurrentCultureUIThreadNotificationService()).As<Mobile.ViewModels.Localization.ICurrentCultureUIThreadNotificationService>();
+            var resolver = new Core.Framework.Extension.Application.Resolver();
+            resolver.Initialize(builder.Build());
+            Common.Domain.Application.RootResolver.CleanUp();
+            Common.Domain.Application.RootResolver.Initialize(resolver);
+            try
+            {
+                var context = new Application();
+                var row = LayoutInflater.From(context).Inflate(Resource.Layout.fragment_blotter_item_broker_message_create_order_with_image_layout, null);
+                var holder = new BrokerMessageCreateOrderWithImageViewHolder(row, new MvxAndroidBindingContext(new MvxSimpleLayoutInflaterHolder(LayoutInflater.From(context)), null));
+                var item = new BrokerMessageCreateNewOrderItem(1, BlotterItemType.BrokerMessageCreateNewOrderWithImage, DateTime.UtcNow, "news", "Buy gold", null, "Now", "<p>Now</p>", null, default);
+                var card = new BrokerNewsCreateOrderItemViewModel(item, new BlotterItemContext(null, null, null, null, null, null, null, null, null, null, null));
+
+                holder.OnAttachedToWindow();
+                holder.DataContext = card;
+                idle.Queued.ForEach(a => a());
+
+                Assert.True(card.IsInVisibleArea);
+            }
+            finally
+            {
+                Common.Domain.Application.RootResolver.CleanUp();
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
     }
 }
