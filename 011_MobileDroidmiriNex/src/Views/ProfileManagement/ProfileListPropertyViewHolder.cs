@@ -23,10 +23,9 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
     public class ProfileListPropertyViewHolder : BaseRecyclerViewHolder<IKycProfileListPropertyViewModel>
     {
         /// <summary>
-        /// Raw resource id used for the warning text color; it is tied to one generated resource
-        /// table and breaks if resource ids are regenerated differently.
+        /// The warning text color, red as in the list row with an info icon.
         /// </summary>
-        private const int WarningTextColorResourceId = 2131034120;
+        private const int WarningTextColorResourceId = Resource.Color.color_red;
 
         public ProfileListPropertyViewHolder(View itemView, IMvxAndroidBindingContext context) : base(itemView, context)
         {
