@@ -17,6 +17,7 @@ using Xunit;
 
 namespace App.Tests.ViewModels.Account
 {
+    [Collection("Binding IoC")]
     public class ActivateAccountViewModelTests
     {
         /// <summary>An interface whose properties keep what is set; unset ones answer the given default.</summary>
@@ -92,6 +93,49 @@ namespace App.Tests.ViewModels.Account
             Assert.Equal("Single", question.Selected.Title);
             Assert.True(((KycProfilePropertyViewModelBase)question).Validate());
             Assert.True(question.HasWarnings);
+        }
+
+        [Fact]
+        public void A_choice_with_a_warning_shows_the_warning_in_red()
+        {
+            var previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(Android.App.Application.SynchronizationContext);
+            new Mobile.Droid.miriNex.Configuration.DroidBindingInitializer().Initialize();
+            var builder = new Core.Container.Build.ContainerBuilder();
+            builder.RegisterInstance(Fake<Mobile.Droid.Infrastructure.Application.IForegroundUIThreadApplicationState>.Create()).As<Mobile.Droid.Infrastructure.Application.IForegroundUIThreadApplicationState>();
+            builder.RegisterInstance(new Mobile.Droid.miriNex.Infrastructure.Views.BindingBehaviorFactory(new Mobile.Droid.miriNex.Infrastructure.Views.BindingSetFactory()))
+                .As<Mobile.Droid.miriNex.Infrastructure.Views.IBindingBehaviorFactory>();
+            var resolver = new Core.Framework.Extension.Application.Resolver();
+            resolver.Initialize(builder.Build());
+            Common.Domain.Application.RootResolver.CleanUp();
+            Common.Domain.Application.RootResolver.Initialize(resolver);
+            try
+            {
+                var profile = Bag<IKycProfile>.Create(out _);
+                profile.MaritalStatusQuestion = MaritalStatusQuestion.Single;
+                var question = (IKycProfileListPropertyViewModel)ActivateAccountViewModel.CreateQuestionnaireProperty("MaritalStatusQuestion", profile, Bag<IKycProfileValidityInformation>.Create(out _));
+                ((KycProfilePropertyViewModelBase)question).Validate();
+                var context = new Android.App.Application();
+                var row = new AndroidX.ConstraintLayout.Widget.ConstraintLayout(context) { Id = Mobile.Droid.miriNex.Resource.Id.listPropertyViewHolder };
+                var comboRow = (Android.Views.ViewGroup)Android.Views.LayoutInflater.From(context).Inflate(Mobile.Droid.miriNex.Resource.Layout.asset_settings_list_item, null); // a combo box with its attributes
+                var combo = comboRow.FindViewById<Android.Views.View>(Mobile.Droid.miriNex.Resource.Id.assetClassOptionComboBox);
+                comboRow.RemoveView(combo);
+                combo.Id = Mobile.Droid.miriNex.Resource.Id.OptionsSelector;
+                foreach (var child in new[] { combo, new Android.Widget.TextView(context) { Id = Mobile.Droid.miriNex.Resource.Id.TitleTextView }, new Android.Widget.TextView(context) { Id = Mobile.Droid.miriNex.Resource.Id.WarningMessage } })
+                    row.AddView(child);
+                var holder = new Mobile.Droid.miriNex.Views.ProfileManagement.ProfileListPropertyViewHolder(row, new Mobile.Droid.miriNex.CoreBinding.Binding.MvxAndroidBindingContext(
+                    new Mobile.Droid.miriNex.CoreBinding.MvxSimpleLayoutInflaterHolder(Android.Views.LayoutInflater.From(context)), null));
+
+                holder.DataContext = question;
+
+                var warning = row.FindViewById<Android.Widget.TextView>(Mobile.Droid.miriNex.Resource.Id.WarningMessage);
+                Assert.Equal(context.Resources.GetColor(Mobile.Droid.miriNex.Resource.Color.color_red, null), (int)warning.CurrentTextColor);
+            }
+            finally
+            {
+                Common.Domain.Application.RootResolver.CleanUp();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
+            }
         }
     }
 }
