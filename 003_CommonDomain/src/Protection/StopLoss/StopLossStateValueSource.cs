@@ -30,11 +30,11 @@ namespace Common.Domain.Protection.StopLoss
         protected override StopLossState CalculateValue()
         {
             var isAllowed = _symbolModel.IsGuaranteedStopLossAllowed;
-            // Limited-risk accounts: None if the symbol disallows guaranteed stops, else Disabled.
+            // Limited-risk accounts: Disabled if the symbol disallows guaranteed stops, else None.
             // Other accounts always get FullAccess.
             if (_isLimitedRiskAccountEagerValueSource.Value)
             {
-                return !isAllowed ? StopLossState.None : StopLossState.Disabled;
+                return isAllowed ? StopLossState.None : StopLossState.Disabled;
             }
 
             return StopLossState.FullAccess;

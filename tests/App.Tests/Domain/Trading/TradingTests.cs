@@ -73,6 +73,16 @@ namespace App.Tests.Domain.Trading
             Assert.Contains(Fake.Get(state).Calls, c => c.Name == "Dispose");
         }
 
+        [Theory]
+        [InlineData(true, StopLossState.None)]
+        [InlineData(false, StopLossState.Disabled)]
+        public void A_limited_risk_account_has_its_stop_loss_disabled_where_the_symbol_allows_no_guaranteed_stop(bool allowed, StopLossState expected)
+        {
+            var source = new StopLossStateValueSource(Fake.Of<ISymbol>(("IsGuaranteedStopLossAllowed", allowed)),
+                Fake.Of<IIsLimitedRiskAccountEagerValueSource>(("Value", true)));
+            Assert.Equal(expected, source.Value);
+        }
+
         [Fact]
         public void Pending_order_protections_given_in_pips_lie_against_and_with_the_trade()
         {
