@@ -30,15 +30,15 @@ namespace Mobile.Droid.miriNex.Converters
                 case PendingOrderTypeWithTradeSide.Sell:
                     return Resource.Drawable.ic_limitsell_pendingorder;
                 case PendingOrderTypeWithTradeSide.BuyLimit:
-                    // BuyLimit and SellLimit use the generic limit and stop drawables, while Buy
-                    // and Sell use limit-prefixed ones.
+                    // BuyLimit and SellLimit use the generic limit drawable, while Buy and Sell
+                    // use limit-prefixed ones.
                     return Resource.Drawable.ic_limit_pendingorder;
                 case PendingOrderTypeWithTradeSide.SellStop:
                     return Resource.Drawable.ic_stopsell_pendingorder;
                 case PendingOrderTypeWithTradeSide.BuyStop:
                     return Resource.Drawable.ic_stopbuy_pendingorder;
                 case PendingOrderTypeWithTradeSide.SellLimit:
-                    return Resource.Drawable.ic_stop_pendingorder;
+                    return Resource.Drawable.ic_limit_pendingorder;
             }
 
             // Throws on any value not listed above.

@@ -7,12 +7,14 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ViewPager2.Widget;
 using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Views.Account.ManageAccounts;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.Help;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.CloseFilteredPositions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.ViewPager;
 using Mobile.Droid.miriNex.Views.GestureRecognizers;
+using Mobile.ViewModels.Chart.Trades.PendingOrders;
 using Xunit;
 
 namespace App.Tests.Droid
@@ -140,6 +142,13 @@ namespace App.Tests.Droid
 
             slider.MinValue = 1000;
             Assert.Equal(0, slider.Progress);
+        }
+
+        [Fact]
+        public void A_sell_limit_order_is_marked_with_the_limit_icon_as_a_buy_limit_is()
+        {
+            Assert.Same(OrderTypeWithTradeSideToImageConverter.ToBitmap(Context, PendingOrderTypeWithTradeSide.BuyLimit),
+                OrderTypeWithTradeSideToImageConverter.ToBitmap(Context, PendingOrderTypeWithTradeSide.SellLimit));
         }
     }
 }
