@@ -15,7 +15,7 @@ namespace Mobile.Droid.miriNex.Converters
     {
         readonly View _view;
 
-        DailyChangeToColorConverter(View view)
+        public DailyChangeToColorConverter(View view)
         {
             _view = view;
         }
