@@ -13,7 +13,7 @@ namespace Mobile.Droid.miriNex.Converters
     {
         readonly View _view;
 
-        TradeSideToColorConverter(View view)
+        public TradeSideToColorConverter(View view)
         {
             _view = view;
         }
