@@ -17,7 +17,7 @@ namespace Mobile.Droid.miriNex.Converters
     {
         readonly View _view;
 
-        SymbolStateToTextColorConverter(View view)
+        public SymbolStateToTextColorConverter(View view)
         {
             _view = view;
         }
