@@ -30,12 +30,16 @@ namespace Common.Domain.Chart
         }
 
         public event Action<IHistoricalTicksProvider, ITickData[], DateTime> Loaded;
+        public event Action<IHistoricalTicksProvider> LoadingError;
 
         public void StopLoading()
         {
             // Only unsubscribes, so a reply already in flight is ignored.
             if (_getTickDataViaTcpProvider != null)
+            {
                 _getTickDataViaTcpProvider.Loaded -= OnTcpProviderTickDataLoaded;
+                _getTickDataViaTcpProvider.LoadingError -= OnTcpProviderLoadingError;
+            }
         }
 
         public void GetTickData(LoadTickDataTask task)
@@ -55,6 +59,7 @@ namespace Common.Domain.Chart
         {
             _getTickDataViaTcpProvider = _getTickDataViaTcpProviderFactory.Create();
             _getTickDataViaTcpProvider.Loaded += OnTcpProviderTickDataLoaded;
+            _getTickDataViaTcpProvider.LoadingError += OnTcpProviderLoadingError;
             _getTickDataViaTcpProvider.GetTickData(_startDateTime, _loadTask.EndDateTime, _loadTask.Symbol,
                 _loadTask.QuoteType);
         }
@@ -85,6 +90,11 @@ namespace Common.Domain.Chart
                 // Reports the ticks and the start of the last requested window.
                 Loaded?.Invoke(this, _tickDataList.ToArray(), _startDateTime);
             }
+        }
+
+        private void OnTcpProviderLoadingError(IGetTickDataViaTcpProvider tickDataProvider)
+        {
+            LoadingError?.Invoke(this);
         }
 
         private void TickDataProcessing(ITickData[] tickData)

@@ -9,6 +9,7 @@ namespace Common.Domain.Chart
     public interface IHistoricalTicksProvider
     {
         event Action<IHistoricalTicksProvider, ITickData[], DateTime> Loaded;
+        event Action<IHistoricalTicksProvider> LoadingError;
         void StopLoading();
         void GetTickData(LoadTickDataTask task);
     }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using App.Tests.Domain.Trading;
+using Common.Domain.Chart;
+using Core.Container;
 using Common.Domain.TrendBars;
 using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Chart;
@@ -41,6 +43,18 @@ namespace App.Tests.Chart
             context.YTransformation = new YTransformation(1.2, 100);
             Assert.Equal(2, listener.Calls);
             Assert.Equal(5, context.ScalePrecisionValueSource.Value);
+        }
+
+        [Fact]
+        public void HistoricalTicksReportTheTcpProvidersLoadingError()
+        {
+            var tcp = Fake.Of<IGetTickDataViaTcpProvider>();
+            var provider = new HistoricalTicksProvider(Fake.Of<IFactory<IGetTickDataViaTcpProvider>>(("Create", tcp)));
+            var errors = 0;
+            provider.LoadingError += _ => errors++;
+            provider.GetTickData(new LoadTickDataTask(100, new DateTime(2024, 7, 3, 12, 0, 0, DateTimeKind.Utc), null, default));
+            Fake.Get(tcp).Raise("LoadingError", tcp);
+            Assert.Equal(1, errors);
         }
     }
 }
