@@ -235,5 +235,24 @@ namespace App.Tests.Copy
             Assert.Equal(9400m, Balance(_account));
             Assert.Null(follower.EquityStopLossThreshold);
         }
+
+        private async Task<(IFollower[] Copies, ICIdTraderAccount Account)> CopyAlphaAndBeta()
+        {
+            var (providers, followers, account) = await SignIn();
+            var copying = Resolve<ICopyingManagementService>();
+            foreach (var name in new[] { "Alpha", "Beta" })
+                Assert.True((await OnMain(() => copying.StartCopyingAsync(providers.StrategyProviders.Single(p => p.Name == name), 1000m, 0m, account, PublicCancellationToken.None))).Succeed);
+            await Until(() => _client.Main.ExecuteAsync(() => followers.Followers.Count == 2).Result);
+            return (_client.Main.ExecuteAsync(() => followers.Followers.ToArray()).Result, account);
+        }
+
+        [Fact]
+        public async Task Each_copy_gets_its_own_account_provider()
+        {
+            var (copies, _) = await CopyAlphaAndBeta();
+            var factory = Resolve<IFactory<IFollower, IFollowerAccountProvider>>();
+            foreach (var copy in copies)
+                Assert.Equal(copy.TraderLogin, (await OnMain(() => factory.Create(copy).GetAsync(PublicCancellationToken.None))).TraderLogin);
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace Common.Domain.Copy.Followers
 		Task<ICIdTraderAccount> GetAsync(IPublicCancellationToken cancellationToken);
 	}
 
-	[Core.Container.Attributes.Export(Core.Container.Attributes.InstanceKind.SingleInstance, typeof(IFollowerAccountProvider))]
+	[Core.Container.Attributes.Export(Core.Container.Attributes.InstanceKind.PerDependency, typeof(IFollowerAccountProvider))]
 	public class FollowerAccountProvider : ReadyStatusProviderBase, IFollowerAccountProvider
 	{
 		private readonly ICopyAccountsRepository _copyAccountsRepository;
