@@ -10,6 +10,7 @@ using Common.Domain.CId.Account;
 using Common.Domain.Connection;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.CopyingManagement;
+using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers.Equity;
 using Common.Domain.Copy.Followers.FundsManagement;
@@ -253,6 +254,16 @@ namespace App.Tests.Copy
             var factory = Resolve<IFactory<IFollower, IFollowerAccountProvider>>();
             foreach (var copy in copies)
                 Assert.Equal(copy.TraderLogin, (await OnMain(() => factory.Create(copy).GetAsync(PublicCancellationToken.None))).TraderLogin);
+        }
+
+        [Fact]
+        public async Task A_second_copys_restart_check_judges_its_own_selected_account()
+        {
+            var (copies, account) = await CopyAlphaAndBeta();
+            var factory = Resolve<IFactory<IFollower, ISelectedAccountProvider, ICanRestartCopyValidator>>();
+            _client.OnMain(() => factory.Create(copies[0], App.Tests.Domain.Trading.Fake.Of<ISelectedAccountProvider>()));
+            var second = _client.OnMain(() => factory.Create(copies[1], App.Tests.Domain.Trading.Fake.Of<ISelectedAccountProvider>(("SelectedAccount", account))));
+            await Until(() => _client.Main.ExecuteAsync(() => second.CanStartCopy).Result);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validati
 	/// Validates a follower restart against the rules from the restart rules factory and re-runs
 	/// the whole check whenever any rule reports an update.
 	/// </summary>
-	[Export(InstanceKind.SingleInstance, typeof(ICanRestartCopyValidator))]
+	[Export(InstanceKind.PerDependency, typeof(ICanRestartCopyValidator))]
 	public class CanRestartCopyValidator: ICanRestartCopyValidator
 	{
 		private readonly IEnumerable<IStartCopyRule> _rules;
