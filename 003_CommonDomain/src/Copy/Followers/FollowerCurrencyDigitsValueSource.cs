@@ -9,7 +9,7 @@ namespace Common.Domain.Copy.Followers
 	{
 	}
 
-	[Core.Container.Attributes.Export(Core.Container.Attributes.InstanceKind.SingleInstance, "Copy", typeof(IFollowerCurrencyDigitsValueSource))]
+	[Core.Container.Attributes.Export(Core.Container.Attributes.InstanceKind.PerDependency, "Copy", typeof(IFollowerCurrencyDigitsValueSource))]
 	public class FollowerCurrencyDigitsValueSource : AbstractValueSource<int>, IFollowerCurrencyDigitsValueSource, IDisposable
 	{
 		private readonly IFollower _follower;
