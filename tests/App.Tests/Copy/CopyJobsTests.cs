@@ -265,5 +265,26 @@ namespace App.Tests.Copy
             var second = _client.OnMain(() => factory.Create(copies[1], App.Tests.Domain.Trading.Fake.Of<ISelectedAccountProvider>(("SelectedAccount", account))));
             await Until(() => _client.Main.ExecuteAsync(() => second.CanStartCopy).Result);
         }
+
+        [Fact]
+        public async Task Copies_from_two_accounts_show_each_its_own_accounts_currency_and_digits()
+        {
+            var yen = _client.Hub.AddAccount("ann@example.com", "DemoBroker", "JPY", 0m, 100, false);
+            (yen.MoneyDigits, yen.Balance, _client.Hub.UsdRates["JPY"]) = (0, 100000, 0.01m);
+            await _client.SignIn();
+            var (providers, followers, parents) = (Resolve<IFilteredStrategyProviderRepository>(), Resolve<IFollowerRepository>(), Resolve<IParentAccountsRepository>());
+            await Until(() => _client.Main.ExecuteAsync(() => followers.IsReady && providers.StrategyProviders.Count == 2 && parents.Accounts.Count == 2).Result);
+            var copying = Resolve<ICopyingManagementService>();
+            foreach (var (name, currency) in new[] { ("Alpha", "USD"), ("Beta", "JPY") })
+                Assert.True((await OnMain(() => copying.StartCopyingAsync(providers.StrategyProviders.Single(p => p.Name == name), 600m, 0m,
+                    parents.Accounts.Single(a => a.DepositCurrency == currency), PublicCancellationToken.None))).Succeed);
+            await Until(() => _client.Main.ExecuteAsync(() => followers.Followers.Count == 2).Result);
+            var (names, digits) = (Resolve<IFactory<IFollower, IFollowerCurrencyNameValueSource>>(), Resolve<IFactory<IFollower, IFollowerCurrencyDigitsValueSource>>());
+            foreach (var copy in _client.Main.ExecuteAsync(() => followers.Followers.ToArray()).Result)
+            {
+                var parent = _client.OnMain(() => parents.FindParentAccount(copy));
+                Assert.Equal((parent.DepositCurrency, parent.DepositCurrencyDigits), _client.OnMain(() => (names.Create(copy).Value, digits.Create(copy).Value)));
+            }
+        }
     }
 }

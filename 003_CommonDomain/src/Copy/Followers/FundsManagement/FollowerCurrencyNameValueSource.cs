@@ -9,7 +9,7 @@ namespace Common.Domain.Copy.Followers.FundsManagement
 	{
 	}
 
-	[Core.Container.Attributes.Export(Core.Container.Attributes.InstanceKind.SingleInstance, "Copy", typeof(IFollowerCurrencyNameValueSource))]
+	[Core.Container.Attributes.Export(Core.Container.Attributes.InstanceKind.PerDependency, "Copy", typeof(IFollowerCurrencyNameValueSource))]
 	public class FollowerCurrencyNameValueSource : AbstractValueSource<string>, IFollowerCurrencyNameValueSource, IDisposable
 	{
 		private readonly IFollower _follower;
