@@ -59,19 +59,13 @@ namespace App.Tests.Controls
             }
         }
 
-        private sealed class IdleNow : Mobile.Droid.Infrastructure.Services.IRecyclerViewIdleService
-        {
-            public readonly System.Collections.Generic.List<Action> Queued = new System.Collections.Generic.List<Action>();
-            public void ExecuteWhenIdle(Action action, string name, Core.Framework.Extension.Cancellation.IPublicCancellationToken token) => Queued.Add(action);
-        }
-
         [Fact]
         public void Order_card_bound_to_an_item_while_on_screen_marks_the_item_visible()
         {
             var previous = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(Application.SynchronizationContext);
             new DroidBindingInitializer().Initialize();
-            var idle = new IdleNow();
+            var idle = new App.Tests.ViewModels.CopyApp.BlotterCardsTests.ManualIdleService();
             var builder = new Core.Container.Build.ContainerBuilder();
             builder.RegisterInstance<Mobile.Droid.Infrastructure.Services.IOneTimeOperationSchedulerFactory>(new Mobile.Droid.Infrastructure.Services.OneTimeOperationSchedulerFactory(idle)).As<Mobile.Droid.Infrastructure.Services.IOneTimeOperationSchedulerFactory>();
             builder.RegisterInstance<Mobile.ViewModels.Localization.ICurrentCultureUIThreadNotificationService>(new Mobile.ViewModels.Localization.CurrentCultureUIThreadNotificationService()).As<Mobile.ViewModels.Localization.ICurrentCultureUIThreadNotificationService>();
@@ -89,7 +83,7 @@ namespace App.Tests.Controls
 
                 holder.OnAttachedToWindow();
                 holder.DataContext = card;
-                idle.Queued.ForEach(a => a());
+                idle.RunAll();
 
                 Assert.True(card.IsInVisibleArea);
             }

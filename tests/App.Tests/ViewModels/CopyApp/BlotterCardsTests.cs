@@ -83,7 +83,7 @@ namespace App.Tests.ViewModels.CopyApp
             Assert.Null(service.UIThreadCurrentTabViewModel);
         }
 
-        private sealed class ManualIdleService : IRecyclerViewIdleService
+        internal sealed class ManualIdleService : IRecyclerViewIdleService
         {
             public readonly List<(Action Action, IPublicCancellationToken Token)> Queued = new();
             public void ExecuteWhenIdle(Action action, string name, IPublicCancellationToken cancellationToken) => Queued.Add((action, cancellationToken));
