@@ -89,7 +89,7 @@ namespace App.Tests.Market
             await Tap(() => card.NavigateToMarketDepthPageCommand.Execute());
             var page = Navigated<MarketDepthPageViewModel>();
             var rows = page.CollectionViewModel.UIThreadCollection;
-            await Until(() => OnUI(() => rows.Count == 5));
+            await Until(() => OnUI(() => rows.Count == 5 && rows.All(r => r.BidViewModel.Price.HasValue && r.AskViewModel.Price.HasValue)));
 
             // Five levels a side, one step apart, the best (highest bid, lowest ask) first, sizes growing away from the price.
             var levels = OnUI(() => rows.ToList());
@@ -103,7 +103,7 @@ namespace App.Tests.Market
 
             // The levels move with the price while the page lives.
             var best = levels[0].BidViewModel.Price.Value.Value;
-            await Until(() => OnUI(() => rows.Count == 5 && rows[0].BidViewModel.Price.Value.Value != best), 20);
+            await Until(() => OnUI(() => rows.Count == 5 && rows[0].BidViewModel.Price is { } price && price.Value != best), 20);
             page.Dispose();
             overview.Dispose();
         }
